@@ -1,0 +1,24 @@
+using Microsoft.Dexterity.Applications;
+using Microsoft.Dexterity.Applications.Dynamics;
+using Microsoft.Dexterity.Applications.DynamicsDictionary;
+using Microsoft.Dexterity.Bridge;
+
+namespace Microsoft.Dexterity.Applications {
+  internal class root {
+    public static DictionaryRoot Dictionary;
+
+    private root() {
+    }
+
+    /// <summary>
+    /// Runs once before first use of Dictionary, so every caller gets an already version-checked
+    /// root.
+    /// </summary>
+    static root() {
+      Dictionary = new DictionaryRoot(3835, false);
+      // Checks the running assembly against the installed dictionary before any screen or table
+      // access.
+      Dictionary.ValidateVersion(System.Reflection.Assembly.GetExecutingAssembly());
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+using Microsoft.Dexterity.Bridge;
+using Microsoft.Dexterity.Shell;
+using System.Data.SqlClient;
+using lanleRa.SmartConnect.GpAddin2010.DexSql;
+using System.ComponentModel;
+
+using Microsoft.Win32;
+
+namespace lanleRa.SmartConnect.GpAddin2010
+{
+    public partial class FormMaintenance : DexUIForm
+    {
+        private BackgroundWorker _worker1;
+        private BackgroundWorker _updateWindowWorker;
+        private bool _run = false;
+        private bool _buildingCache = false;
+    }
+}

@@ -1,0 +1,12 @@
+namespace lanleRa.PelroTec.QueryBuilder
+{
+	/// <summary>
+	/// None is 0, so no ordering is implied unless a value is set.
+	/// </summary>
+	public enum OracleSQLModelOrderType
+	{ 
+		None,
+		Automatic,
+		Sequental
+	}
+}

@@ -1,0 +1,9 @@
+namespace lanleRa.PelroTec.QueryBuilder
+{
+
+	// ---------------------------------------------------------------------------------
+	// Expression
+	public enum SQLCompareWithSet {All, Some, Any}
+
+
+}

@@ -1,0 +1,7 @@
+namespace lanleRa.PelroTec.QueryBuilder
+{
+
+	// ---------------------------------------------
+	// OrderBy directions
+	public enum SQLOrderByOrders {Asc, Desc}
+}

@@ -1,0 +1,172 @@
+/*
+ * Opens a database session for a client once. Calls for the same client id wait until it exists.
+ * For the empty id it uses the default connection string. For any other id it logs on a configured
+ * Windows account and runs the setup under that account. It then registers connectors, a session
+ * factory and the setup in a shared container keyed by client id. Afterwards it ends the
+ * impersonation and records the user's login.
+ */
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Security.Principal;
+using System.Threading;
+using System.Web;
+using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.Web.Engine.DataHelpers;
+
+namespace lanleRa.PelroTec.Web.Engine.Configuration
+{
+    public class MultiSession
+    {
+        /// <summary>
+        /// Client ids whose sessions are being built right now. The list is shared by every
+        /// request, and each path out of CreateSession removes the id again.
+        /// </summary>
+        private static IList<Guid> _creating = new List<Guid>();
+
+        /// <summary>
+        /// The Windows logon call. On success it writes a token for the account into phToken.
+        /// </summary>
+        [DllImport("advapi32.dll", SetLastError = true)]
+        public static extern bool LogonUser(string pszUsername, string pszDomain, string pszPassword, int dwLogonType, int dwLogonProvider, ref IntPtr phToken);
+
+        public static void CreateSession(Guid clientId, string email)
+        {
+            if (SessionFactory.Exists(clientId)) return;
+
+            // Polls every 100 ms while another call builds the same client's session.
+            while (_creating.Contains(clientId))
+                Thread.Sleep(100);
+
+            
+            // Checked again because the call we waited on may have finished the session.
+            if (SessionFactory.Exists(clientId)) return;
+
+            _creating.Add(clientId);
+
+            //Create session for remote client
+            string conn = string.Empty;
+            string path = ConfigurationManager.AppSettings.GetValues("ConnectorPath").First();
+            var installpath = ConfigurationManager.AppSettings.GetValues("InstallPath").First();
+
+            // The empty client id uses the plain appSettings connection string and skips
+            // impersonation.
+            if (clientId == Guid.Empty)
+                conn = ConfigurationManager.AppSettings.GetValues("ConnectionString").First();
+            else
+            {
+                // The instance named "PelroTec" is always used, whatever the client id is.
+                var instanceData = ((PelroTecInstanceSection)ConfigurationManager.GetSection("PelroTecInstanceSection")).InstanceItems
+                    .Cast<InstanceElement>()
+                    .Select(instance => instance)
+                    .ToList<InstanceElement>()
+                    .Cast<InstanceElement>()
+                    .First(t => t.Name == "PelroTec");
+
+                conn = instanceData.ConnectionString;
+
+                IntPtr userToken = IntPtr.Zero;
+                // When logon fails, the in-progress mark is cleared before throwing, so waiting
+                // callers are released.
+                if (LogonUser(instanceData.ImpersonateUsername, instanceData.ImpersonateDomain, instanceData.ImpersonatePassword, 2, 0, ref userToken) == false)
+                {
+                    _creating.Remove(clientId);
+                    throw new Exception("Invalid impersonation user");
+                }
+
+                // The token is stored under the client id, and GetImpersonateUser below reads it
+                // back.
+                SessionFactoryContainer.Current.AddImpersonators(clientId, userToken);
+            }
+
+            WindowsImpersonationContext context = null;
+            // Everything from here until Undo runs as the impersonated account. The recorded user
+            // session name is therefore that account's name.
+            if (SessionFactory.GetImpersonateUser(clientId) != IntPtr.Zero)
+                context = WindowsIdentity.Impersonate(SessionFactory.GetImpersonateUser(clientId));
+
+            SessionFactoryContainer.Current.AddUserSession(clientId, WindowsIdentity.GetCurrent().Name);
+            
+            EventLogHelper.Initialise();
+
+            // These three checks run after impersonation has started. Each one clears the
+            // in-progress mark before it throws.
+            if (string.IsNullOrEmpty(conn))
+            {
+                _creating.Remove(clientId);
+                EventLogHelper.Entry("PelroTec Webservice : The connection string is missing from the web.config", System.Diagnostics.EventLogEntryType.Error, clientId);
+                throw new Exception("PelroTec Webservice : The connection string is missing from the web.config");
+            }
+            if (string.IsNullOrEmpty(path))
+            {
+                _creating.Remove(clientId);
+                EventLogHelper.Entry("PelroTec Webservice : The connection path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
+                throw new Exception("PelroTec Webservice : The connection path is missing from the web.config");
+            }
+            if (string.IsNullOrEmpty(installpath))
+            {
+                _creating.Remove(clientId);
+                EventLogHelper.Entry("PelroTec Webservice : The installation path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
+                throw new Exception("PelroTec Webservice : The installation path is missing from the web.config");
+            }
+            var session = new WebSession(clientId) { Connection = conn, ConnectorPath = path, CommonUi = UiType.Web };
+            
+            try
+            {
+                // The order matters here. Connectors come first, then the factory built from the
+                // connection, and only then the setup for the email, which is registered last.
+                Setup.CommonUi = UiType.Web;
+                Setup.SetupInstallPath = installpath;
+
+                //Add connector factory - meant to merge connectors from all connectors
+                SessionFactoryContainer.Current.AddConnectors(clientId, new ConnectorFactory(session.ConnectorPath));
+
+                //create session factory with connection
+                var factory = session.Create();
+                SessionFactoryContainer.Current.Add(clientId, factory);
+
+                //get setup data - setup memory for session+ current logged in user
+                var setup = new SetupInstance(clientId, session.Connection, session.ConnectorPath);
+                setup.ApplySetup(email);
+
+                // Register storage
+                SessionFactoryContainer.Current.AddSetup(clientId, setup);
+
+                string url = HttpContext.Current.Request.ToString();
+
+                foreach (var b in SessionFactory.GetConnectors().LoadConnectors(true))
+                    b.Save();
+            }
+            catch (Exception ex)
+            {
+                // The outer and inner messages are joined into one event-log entry, for example
+                // "Login failed : Timeout".
+                string error = ex.Message;
+                if( ex.InnerException != null)
+                    error += " : " + ex.InnerException.Message;
+               
+                EventLogHelper.Entry(error, System.Diagnostics.EventLogEntryType.Error, clientId);
+                // The mark is cleared and impersonation ended before rethrowing, so later calls
+                // for this client can try again.
+                _creating.Remove(clientId);
+
+                if(context != null)
+                    context.Undo();
+                
+                throw ex;
+            }
+
+            // Impersonation ends before the login update, so UpdateUserLogin runs under the
+            // process's own identity.
+            if (context != null)
+                context.Undo();
+
+            UserHelper.UpdateUserLogin();
+
+            // The mark is cleared only after the whole session is built and the login recorded.
+            _creating.Remove(clientId);
+        }
+    }
+}

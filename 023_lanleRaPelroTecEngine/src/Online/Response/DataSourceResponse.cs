@@ -1,0 +1,39 @@
+/*
+ * One batch of data-source rows for the front end, each row a column-name-to-value dictionary,
+ * together with a count, a completion flag and error text.
+ */
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using System.ServiceModel;
+
+namespace lanleRa.PelroTec.Engine.Online.Response
+{
+    [DataContract(Namespace = "")]
+    public class DataSourceResponse
+    {
+        #region properties
+
+        public int Count { get; set; }
+        public bool Complete { get; set; }
+        public string Errors { get; set; }
+        public List<Dictionary<string, object>> Data { get; set; }
+
+        #endregion properties
+
+        #region constructors
+
+        /// <summary>
+        /// Starts empty and incomplete with a non-null Data list, so callers can add rows directly.
+        /// Count is not tied to Data.Count and is set separately.
+        /// </summary>
+        public DataSourceResponse() : base()
+        {
+            Count = 0;
+            Complete = false;
+            Errors = string.Empty;
+            Data = new List<Dictionary<string, object>>();
+        }
+
+        #endregion constructors
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Runtime.Serialization;
+using lanleRa.PelroTec.Engine.Encryption;
+
+namespace lanleRa.PelroTec.Engine
+{
+    [Serializable]
+    [DataContract]
+    [Task("Sql Command Task", true)]
+	public class TaskSqlCommand : TaskSqlBase
+	{
+		private string _code;
+        private string _returnVariable;
+        private bool _useTenantConnection;
+
+		[DataMember]
+		public virtual string Code
+		{
+			get { return _code; }
+			set { _code = value; }
+		}
+
+		[DataMember]
+		public virtual string ReturnVariable
+		{
+			get { return _returnVariable; }
+			set { _returnVariable = value; }
+		}
+        
+        [DataMember]
+        public virtual bool UseTenantConnection
+        {
+            get { return _useTenantConnection; }
+            set { _useTenantConnection = value; }
+        }
+
+		public TaskSqlCommand(Map map, TaskTypes taskType) : base(map, taskType){
+			TaskType = taskType;
+		}
+
+		public TaskSqlCommand(){}
+
+		public override TaskBase CopyTask()
+		{
+			return new TaskSqlCommand { TaskType = TaskType, TaskName = TaskName, Sequence = Sequence, OnFailure = OnFailure, OnSuccess = OnSuccess, Success = Success, UsesSourceFields = UsesSourceFields, Code = Code, ReturnVariable = ReturnVariable, UseTenantConnection = UseTenantConnection, Server = Server, UseWindowsAuthentication = UseWindowsAuthentication, Login = Login, Password = Password, SqlDatabase = SqlDatabase, SqlVersion = SqlVersion, DefaultConnection = DefaultConnection };
+		}
+
+        public override bool CheckRequired()
+        {
+            return TaskName != string.Empty && Server != string.Empty && SqlDatabase != string.Empty && Code != string.Empty;
+        }
+
+        public override void HandleDerivedSetup()
+		{
+			_code = string.Empty;
+			_returnVariable = string.Empty;
+            _useTenantConnection = false;
+			base.HandleDerivedSetup();
+            base.UseWindowsAuthentication = false;
+		}
+
+        public virtual bool RunTask(out string error, out string variable, IEnumerable<DataRow> currentRows)
+        {
+            if (currentRows != null && currentRows.Count() > 0)
+            {
+                var row = currentRows.First();
+                foreach (DataColumn column in row.Table.Columns)
+                {
+                    _code = _code.Replace("_" + column.ColumnName, row[column.ColumnName].ToString().Replace("'", "''"));
+                    base.SqlDatabase = base.SqlDatabase.Replace("_" + column.ColumnName, row[column.ColumnName].ToString());
+                    base.Login = base.Login.Replace("_" + column.ColumnName, row[column.ColumnName].ToString());
+                    base.Password = base.Password.Replace("_" + column.ColumnName, row[column.ColumnName].ToString());
+                    base.Server = base.Server.Replace("_" + column.ColumnName, row[column.ColumnName].ToString());
+                }
+            }
+            return RunTask(out error, out variable);
+        }
+
+		public virtual bool RunTask(out string error, out string variable)
+		{
+			error = string.Empty;
+			variable = string.Empty;
+
+			try
+			{
+				using (var conn = new SqlConnection(ConnectionString))
+				{
+					using (var cmd = new SqlCommand(Code, conn))
+                    {
+                        cmd.CommandTimeout = Convert.ToInt32(Setup.SetupCommandTimeout);
+						conn.Open();
+						variable = (string)cmd.ExecuteScalar();
+						conn.Close();
+					}
+				}
+			}
+			catch(Exception ex)
+			{
+				error = ex.Message;
+				return false;
+			}
+
+			return true;
+		}
+
+        public override bool CheckGlobalVariables()
+        {
+
+            return SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables().Any(variable => Code.Contains(variable.Name)); 
+        }
+	}
+}

@@ -1,0 +1,97 @@
+/*
+ * Holds one company chosen for runs of a real-time data source association, with a selected flag.
+ * Setup starts id and name empty, CheckRequired rejects empty values, and equality compares
+ * CompanyId only.
+ */
+using System;
+
+using lanleRa.PelroTec.Engine;
+
+namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Entities {
+    public class MsGpRealTimeRunCompany: EntityBase {
+        Guid _id;
+        string _companyId;
+        string _companyName;
+        bool _selected;
+        /// <summary>
+        /// Backing field for the MsGpRealTimeDataSourceAssociation property, which holds the owning
+        /// association.
+        /// </summary>
+        MsGpRealTimeDataSourceAssociation _msGpRealTimeDataSource;
+
+        public virtual Guid Id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        public virtual string CompanyId {
+            get { return _companyId; }
+            set { _companyId = value; }
+        }
+
+        public virtual string CompanyName {
+            get { return _companyName; }
+            set { _companyName = value; }
+        }
+
+        public virtual bool Selected {
+            get { return _selected; }
+            set { _selected = value; }
+        }
+
+        public virtual MsGpRealTimeDataSourceAssociation MsGpRealTimeDataSourceAssociation
+        {
+            get { return _msGpRealTimeDataSource; }
+            set { _msGpRealTimeDataSource = value; }
+        }
+
+        public MsGpRealTimeRunCompany() {
+        }
+
+        /// <summary>
+        /// Empty strings here mark both fields as unset until real values are assigned, so
+        /// CheckRequired reports false.
+        /// </summary>
+        public override void HandleDerivedSetup() {
+            _companyId = string.Empty;
+            _companyName = string.Empty;
+        }
+
+        public override bool CheckRequired()
+        {
+            // A null value is not equal to string.Empty, so only empty strings fail, not missing
+            // ones.
+            if (_companyId == string.Empty || _companyName == string.Empty) {
+                return false;
+            }
+
+            return true;
+        }
+
+        public override bool Equals(object obj) {
+            bool result = false;
+            
+            if (obj != null) {
+
+                MsGpRealTimeRunCompany rhs = obj as MsGpRealTimeRunCompany;
+
+                if (rhs != null) {
+                    // The association is not compared: two run companies with CompanyId "ACME" are
+                    // equal even under different associations, and both null ids also match.
+                    result = CompanyId == rhs.CompanyId;
+                }
+            }
+
+            return result;
+        }
+
+        public override int GetHashCode() {
+            // Built from type name, the association's string form and CompanyId, e.g.
+            // "Ns.MsGpRealTimeRunCompany||ACME" when the association is null; changing either
+            // value after hashing moves the hash.
+            return (this.GetType().FullName + "|" + MsGpRealTimeDataSourceAssociation + "|" + CompanyId).GetHashCode();
+        }
+
+    }
+}

@@ -1,0 +1,109 @@
+/*
+ * Stores a named query-source connection string, marked with the Encryption attribute, and derives
+ * a display copy in which the values after PWD and UID are replaced by xxx. CheckRequired rejects
+ * the entity until a connection string is present.
+ */
+using System.Runtime.Serialization;
+using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.Engine.Encryption;
+
+// ReSharper disable once CheckNamespace
+namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
+{
+	[DataContract]
+	public class MsGpQueryDataSourceDefault : EntityBase
+	{
+
+		private string _name;
+		[DataMember]
+		public virtual string Name
+		{
+			get{ return _name; }
+			set{ _name = value; }
+		}
+
+
+		private string _connectionString;
+		[DataMember]
+		[Encryption]
+		public virtual string ConnectionString
+		{
+			get{ return _connectionString; }
+			set{ _connectionString = value; }
+		}
+
+		/// <summary>
+		/// Returns the connection string with the password replaced with 'xxx'.
+		/// </summary>
+		public string ConnectionStringDisplay
+		{
+			get
+			{
+				if (string.IsNullOrEmpty(ConnectionString)) return string.Empty;
+
+				var connStr = ConnectionString;
+				foreach (var pair in new[] {"PWD", "UID"})
+				{
+					// Only the first occurrence of each key is masked. The match is
+					// case-sensitive, so pwd= or Password= is left as it is.
+					var pwdPos = connStr.IndexOf(pair);
+					if (pwdPos != -1)
+					{
+						// The cut at position plus four keeps the three-letter key and the
+						// character after it. Example: Driver=x;UID=sa;PWD=s1;DB=a becomes
+						// Driver=x;UID=sa;PWD=xxx;DB=a, and the UID pass then gives
+						// Driver=x;UID=xxx;PWD=xxx;DB=a.
+						var pwd1 = connStr.Substring(0, pwdPos + 4);
+						var pwd2 = connStr.Substring(pwdPos + 4, connStr.Length - (pwdPos + 4));
+						var pwd2Pos = pwd2.IndexOf(";");
+						// With no semicolon after the key, everything that follows is dropped, so
+						// a trailing PWD=s1 becomes PWD=xxx.
+						if (pwd2Pos == -1)
+							connStr = pwd1 + "xxx";
+						else
+							connStr = pwd1 + "xxx" + pwd2.Substring(pwd2Pos, pwd2.Length - pwd2Pos);
+
+					}
+				}
+				
+
+				return connStr;
+			}
+		}
+
+
+        #region Constructors - Note: This is a DataContract object, do not delete or comment out this constructor. DirectSkip constructors, setup and check required are required for DataContracts.
+
+        /// <summary>
+        /// Constructor required by DataContractSerializer
+        /// </summary>
+        public MsGpQueryDataSourceDefault()
+        {
+        }
+
+        #endregion Constructors
+
+        #region EntityBase Implementation
+
+        /// <summary>
+        /// Sets up all properties to default values.
+        /// This is used internally before the CheckRequired method is called.
+        /// </summary>
+        public override void HandleDerivedSetup()
+        {
+            _name = string.Empty;
+            _connectionString = string.Empty;
+        }
+
+        /// <summary>
+        /// Confirms that all required properties have been set.
+        /// </summary>
+        /// <returns>True if all required fields exist</returns>
+        public override bool CheckRequired()
+        {
+            return !string.IsNullOrEmpty(_connectionString);
+        }
+
+        #endregion EntityBase Implementation
+	}
+}

@@ -1,0 +1,22 @@
+/*
+ * Builds the shared Excel model from an Excel2003DataSource with its workbook and ExcelType.Old,
+ * then copies the source's QueryText.
+ */
+#region
+
+using System.Runtime.Serialization;
+using lanleRa.PelroTec.Engine;
+
+#endregion
+
+namespace lanleRa.PelroTec.Connectors.Generic
+{
+	[DataContract(Namespace = "")]
+    public class Excel2003DataSourceModel : ExcelBaseDataSourceModel
+    {
+        public Excel2003DataSourceModel(Excel2003DataSource source): base(source, source.Workbook, RoutineHelper.ExcelType.Old)
+        {
+            QueryText = source.QueryText;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+/*
+ * Registers MssqlTableDestination as a mapped subclass with no columns of its own.
+ */
+using FluentNHibernate;
+using FluentNHibernate.Mapping;
+
+namespace lanleRa.PelroTec.Connectors.Generic.FluentMaps
+{
+    public class MssqlTableDestinationMap : SubclassMap<MssqlTableDestination>
+    {
+        public MssqlTableDestinationMap()
+        {
+        }
+    }
+}
