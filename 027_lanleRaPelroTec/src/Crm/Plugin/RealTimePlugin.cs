@@ -457,11 +457,9 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                                 ClientCredentialType = HttpClientCredentialType.None,
                                 ProxyCredentialType = HttpProxyCredentialType.None
                             },
-                            Message = new BasicHttpMessageSecurity()
-                            {
-                                ClientCredentialType = BasicHttpMessageCredentialType.UserName
-                            }
                         };
+                        // BasicHttpMessageSecurity has no public constructor under Mono: set the one the security holds.
+                        ubs.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.UserName;
 
                         ubs.ReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas()
                         {
@@ -478,7 +476,7 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                             tracingService.Trace("calling the pelrotec service");
                         }
 
-                        lanleRa.PelroTec.Crm2011.Plugin.PelroTec.PelroTecSoapClient client = new lanleRa.PelroTec.Crm2011.Plugin.PelroTec.PelroTecSoapClient(b, new System.ServiceModel.EndpointAddress(_webServiceUrl));
+                        lanleRa.PelroTec.CrmV9.Plugin.PelroTec.PelroTecSoapClient client = new lanleRa.PelroTec.CrmV9.Plugin.PelroTec.PelroTecSoapClient(b, new System.ServiceModel.EndpointAddress(_webServiceUrl));
 
 
                         tracingService.Trace("create the web service object");

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using System.Xml.Serialization;
+using CrmStub;
+using Microsoft.Xrm.Sdk;
+using Xunit;
+
+namespace lanleRa.PelroTec.Tests
+{
+    public class CrmPluginTests
+    {
+        // Job 1: a tracked entity's create and update add a change row; an update of no tracked field adds none.
+        [Theory]
+        [InlineData(typeof(lanleRa.PelroTec.Crm.Plugin.ChangePlugin))]
+        [InlineData(typeof(lanleRa.PelroTec.Crm2016.Plugin.ChangePlugin))]
+        public void ChangePluginWritesChangeRowsForTrackedChanges(Type plugin)
+        {
+            var crm = new OrganizationService();
+            crm.DefineEntity("account", "name");
+            crm.DefineEntity("eones_change_master", "eones_name");
+            crm.DefineEntity("eones_ch_account", "eones_account");
+            crm.Create(new Entity("eones_change_master")
+            {
+                ["eones_entity"] = "account", ["eones_map"] = "MAP1",
+                ["eones_iscreate"] = true, ["eones_isupdate"] = true, ["eones_fieldfilter"] = "name"
+            });
+            crm.RegisterStep(plugin, null, "Create", "account");
+            crm.RegisterStep(plugin, null, "Update", "account");
+
+            Guid id = crm.Create(new Entity("account") { ["name"] = "Contoso", ["telephone1"] = "1" });
+            crm.Update(new Entity("account", id) { ["name"] = "Contoso Ltd" });
+            crm.Update(new Entity("account", id) { ["telephone1"] = "2" });
+
+            var rows = crm.Records("eones_ch_account").OrderBy(r => r.GetAttributeValue<DateTime>("createdon")).ToList();
+            Assert.Equal(new[] { 500000000, 500000001 }, rows.Select(r => r.GetAttributeValue<OptionSetValue>("eones_action").Value));
+            Assert.Equal(new[] { "Contoso", "Contoso Ltd" }, rows.Select(r => r.GetAttributeValue<string>("eones_account")));
+            Assert.All(rows, r => Assert.Equal(id, r.GetAttributeValue<EntityReference>("eones_account_trackingid").Id));
+            Assert.All(rows, r => Assert.Equal("MAP1", r["eones_map"]));
+        }
+
+        // Job 2: on create, update and delete the real-time plug-in sends the record's DataSet XML to
+        // the web service of its configuration: REST POST {url}/crm/{id}/{1|2|3} for a .svc URL,
+        // else the SOAP call RunMapCrmEntity(xml, id, message).
+        [Theory]
+        [InlineData("PelroTec.svc")]
+        [InlineData("PelroTec.asmx")]
+        public void RealTimePluginSendsRecordToWebService(string service)
+        {
+            int port;
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var received = new List<Tuple<string, string, string>>();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            listener.Start();
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var http = listener.GetContext();
+                        string body = new StreamReader(http.Request.InputStream).ReadToEnd();
+                        lock (received) received.Add(Tuple.Create(http.Request.HttpMethod + " " + http.Request.Url.AbsolutePath, http.Request.Headers["SOAPAction"], body));
+                        byte[] answer = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><RunMapCrmEntityResponse xmlns=\"http://tempuri.org\"><RunMapCrmEntityResult>done</RunMapCrmEntityResult></RunMapCrmEntityResponse></s:Body></s:Envelope>");
+                        http.Response.ContentType = "text/xml; charset=utf-8";
+                        http.Response.OutputStream.Write(answer, 0, answer.Length);
+                        http.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true };
+            thread.Start();
+            try
+            {
+                var schema = new DataSet();
+                schema.Tables.Add("account");
+                schema.Tables[0].Columns.Add("accountid", typeof(Guid));
+                schema.Tables[0].Columns.Add("name", typeof(string));
+                var schemaText = new StringWriter();
+                new XmlSerializer(typeof(DataSet)).Serialize(schemaText, schema);
+                string dataSourceId = Guid.NewGuid().ToString();
+                string config = new XElement("MsCrm2011RealTimeDataSource",
+                    new XElement("Id", dataSourceId),
+                    new XElement("SchemaString", schemaText.ToString()),
+                    new XElement("FetchXml", "<fetch><entity name=\"account\"><attribute name=\"accountid\" /><attribute name=\"name\" /><filter><condition attribute=\"accountid\" operator=\"eq\" value=\"00000000-0000-0000-0000-000000000000\" /></filter></entity></fetch>"),
+                    new XElement("ReturnOptionSetsAsStrings", "false"),
+                    new XElement("RealTimeCallBackUrl", string.Format("http://127.0.0.1:{0}/{1}", port, service)),
+                    new XElement("WebUser", "crm"), new XElement("WebPass", "secret"), new XElement("WebDomain", "")).ToString();
+
+                var crm = new OrganizationService();
+                crm.DefineEntity("account", "name");
+                crm.RegisterStep(typeof(lanleRa.PelroTec.Crm.Plugin.RealTimePlugin), config, "Create", "account");
+                crm.RegisterStep(typeof(lanleRa.PelroTec.Crm.Plugin.RealTimePlugin), config, "Update", "account");
+                // The record must still exist for the plug-in's fetch, so Delete runs at pre-operation.
+                crm.RegisterStep(typeof(lanleRa.PelroTec.Crm.Plugin.RealTimePlugin), config, "Delete", "account", 20);
+
+                Guid id = crm.Create(new Entity("account") { ["name"] = "Contoso" });
+                crm.Update(new Entity("account", id) { ["name"] = "Fabrikam" });
+                crm.Delete("account", id);
+
+                Assert.Equal(3, received.Count);
+                string[] names = { "Contoso", "Fabrikam", "Fabrikam" };
+                string[] messages = { "Create", "Update", "Delete" };
+                for (int i = 0; i < 3; i++)
+                {
+                    string xml;
+                    if (service.EndsWith("svc"))
+                    {
+                        Assert.Equal(string.Format("POST /{0}/crm/{1}/{2}", service, dataSourceId, i + 1), received[i].Item1);
+                        xml = received[i].Item3;
+                    }
+                    else
+                    {
+                        Assert.Equal("POST /" + service, received[i].Item1);
+                        Assert.Equal("http://tempuri.org/RunMapCrmEntity", received[i].Item2.Trim('"'));
+                        XNamespace tempuri = "http://tempuri.org";
+                        var call = XDocument.Parse(received[i].Item3).Descendants(tempuri + "RunMapCrmEntity").Single();
+                        Assert.Equal(dataSourceId, call.Element(tempuri + "realTimeDataSourceId").Value);
+                        Assert.Equal(messages[i], call.Element(tempuri + "eventType").Value);
+                        xml = call.Element(tempuri + "crmEntityXml").Value;
+                    }
+                    var data = new DataSet();
+                    data.ReadXml(new StringReader(xml), XmlReadMode.ReadSchema);
+                    Assert.Equal(id, (Guid)data.Tables["account"].Rows[0]["accountid"]);
+                    Assert.Equal(names[i], data.Tables["account"].Rows[0]["name"]);
+                }
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+    }
+}
