@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 
 using Dynamics = Microsoft.Dexterity.Applications.Dynamics;
-using VBA = Microsoft.Dexterity.Applications.DynamicsDictionary.VBADictionary;
 
 using Microsoft.Dexterity.Bridge;
 #endregion

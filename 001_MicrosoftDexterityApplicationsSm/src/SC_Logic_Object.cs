@@ -5,8 +5,6 @@ using System.IO.Compression;
 using System.Windows.Forms;
 
 using Microsoft.Dexterity.Bridge;
-using Microsoft.Dexterity.Bridge.DataAccess;
-using Microsoft.Dexterity.Bridge.SqlServer;
 using Microsoft.Dexterity.Applications;
 using Microsoft.Dexterity.Applications.DynamicsDictionary;
 

@@ -53,11 +53,11 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.formName == null)
                     {
-wrappedTable = global::Dynamics.Dictionary.Tables["SC_Excel2007DataSource"];
+wrappedTable = this.root.Dictionary.Tables["SC_Excel2007DataSource"];
                     }
                     else
                     {
-                        wrappedTable =  global::Dynamics.Dictionary.Forms[this.formName].Tables["SC_Excel2007DataSource"];
+                        wrappedTable =  this.root.Dictionary.Forms[this.formName].Tables["SC_Excel2007DataSource"];
                     }
                 }
                 return wrappedTable;

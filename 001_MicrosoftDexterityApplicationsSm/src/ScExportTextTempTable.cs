@@ -53,11 +53,11 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.formName == null)
                     {
-wrappedTable = global::Dynamics.Dictionary.Tables["SC_Export_Text_TEMP"];
+wrappedTable = this.root.Dictionary.Tables["SC_Export_Text_TEMP"];
                     }
                     else
                     {
-                        wrappedTable =  global::Dynamics.Dictionary.Forms[this.formName].Tables["SC_Export_Text_TEMP"];
+                        wrappedTable =  this.root.Dictionary.Forms[this.formName].Tables["SC_Export_Text_TEMP"];
                     }
                 }
                 return wrappedTable;

@@ -50,11 +50,11 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.formName == null)
                     {
-wrappedTable = global::Dynamics.Dictionary.Tables["SC_Field_Types_TEMP"];
+wrappedTable = this.root.Dictionary.Tables["SC_Field_Types_TEMP"];
                     }
                     else
                     {
-                        wrappedTable =  global::Dynamics.Dictionary.Forms[this.formName].Tables["SC_Field_Types_TEMP"];
+                        wrappedTable =  this.root.Dictionary.Forms[this.formName].Tables["SC_Field_Types_TEMP"];
                     }
                 }
                 return wrappedTable;

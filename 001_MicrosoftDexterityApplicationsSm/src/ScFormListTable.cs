@@ -52,11 +52,11 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.formName == null)
                     {
-wrappedTable = global::Dynamics.Dictionary.Tables["SC_Form_List"];
+wrappedTable = this.root.Dictionary.Tables["SC_Form_List"];
                     }
                     else
                     {
-                        wrappedTable =  global::Dynamics.Dictionary.Forms[this.formName].Tables["SC_Form_List"];
+                        wrappedTable =  this.root.Dictionary.Forms[this.formName].Tables["SC_Form_List"];
                     }
                 }
                 return wrappedTable;

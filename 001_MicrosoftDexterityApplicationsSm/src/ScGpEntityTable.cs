@@ -53,11 +53,11 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.formName == null)
                     {
-wrappedTable = global::Dynamics.Dictionary.Tables["SC_GP_Entity"];
+wrappedTable = this.root.Dictionary.Tables["SC_GP_Entity"];
                     }
                     else
                     {
-                        wrappedTable =  global::Dynamics.Dictionary.Forms[this.formName].Tables["SC_GP_Entity"];
+                        wrappedTable =  this.root.Dictionary.Forms[this.formName].Tables["SC_GP_Entity"];
                     }
                 }
                 return wrappedTable;

@@ -8,6 +8,8 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
 	{
 		public partial class DqFunction : FunctionBase
 		{
+			private Dictionary<string, string> userProperties;
+			private string documentation;
 			public Dictionary<string, string> UserProperties
 			{
 				get

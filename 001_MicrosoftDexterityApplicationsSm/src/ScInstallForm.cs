@@ -37,7 +37,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             /// WrappedScript is read, not when the proxy is built.
             /// </summary>
             protected override Script WrappedScript => 
-                ScInstallForm.root.Dictionary.Forms["SC_Install"].Procedures["AddNodeTypeRecords"];
+                root.Dictionary.Forms["SC_Install"].Procedures["AddNodeTypeRecords"];
 
             [CLSCompliant(false)]
             public static ScInstallForm.AddNodeTypeRecordsProcedure _Instance
@@ -167,7 +167,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             /// up only on first use.
             /// </summary>
             protected override Script WrappedScript =>
-                ScInstallForm.root.Dictionary.Forms["SC_Install"].Procedures["AddParameterRecords"];
+                root.Dictionary.Forms["SC_Install"].Procedures["AddParameterRecords"];
 
             [CLSCompliant(false)]
             public static ScInstallForm.AddParameterRecordsProcedure _Instance
@@ -271,7 +271,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             }
 
             protected override Script WrappedScript =>
-                ScInstallForm.root.Dictionary.Forms["SC_Install"].Procedures["AddTextToFile"];
+                root.Dictionary.Forms["SC_Install"].Procedures["AddTextToFile"];
 
             [CLSCompliant(false)]
             public static ScInstallForm.AddTextToFileProcedure _Instance
@@ -397,7 +397,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             /// The procedure is found by name on each access.
             /// </summary>
             protected override Script WrappedScript =>
-                ScInstallForm.root.Dictionary.Forms["SC_Install"].Procedures["CheckTables"];
+                root.Dictionary.Forms["SC_Install"].Procedures["CheckTables"];
 
             [CLSCompliant(false)]
             public static ScInstallForm.CheckTablesProcedure _Instance
@@ -499,7 +499,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             }
 
             protected override Script WrappedScript =>
-                ScInstallForm.root.Dictionary.Forms["SC_Install"].Procedures["CreateExtenderNodes"];
+                root.Dictionary.Forms["SC_Install"].Procedures["CreateExtenderNodes"];
 
             [CLSCompliant(false)]
             public static ScInstallForm.CreateExtenderNodesProcedure _Instance
@@ -601,7 +601,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             }
 
             protected override Script WrappedScript =>
-                ScInstallForm.root.Dictionary.Forms["SC_Install"].Procedures["CreateFunctions"];
+                root.Dictionary.Forms["SC_Install"].Procedures["CreateFunctions"];
 
             [CLSCompliant(false)]
             public static ScInstallForm.CreateFunctionsProcedure _Instance
@@ -703,7 +703,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             }
 
             protected override Script WrappedScript =>
-                ScInstallForm.root.Dictionary.Forms["SC_Install"].Procedures["CreateLists"];
+                root.Dictionary.Forms["SC_Install"].Procedures["CreateLists"];
 
             [CLSCompliant(false)]
             public static ScInstallForm.CreateListsProcedure _Instance
@@ -806,7 +806,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             }
 
             protected override Script WrappedScript =>
-                ScInstallForm.root.Dictionary.Forms["SC_Install"].Procedures["CreateProcsMaster1"];
+                root.Dictionary.Forms["SC_Install"].Procedures["CreateProcsMaster1"];
 
             [CLSCompliant(false)]
             public static ScInstallForm.CreateProcsMaster1Procedure _Instance
@@ -956,7 +956,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             }
 
             protected override Script WrappedScript =>
-                ScInstallForm.root.Dictionary.Forms["SC_Install"].Procedures["CreateProcsMaster2"];
+                root.Dictionary.Forms["SC_Install"].Procedures["CreateProcsMaster2"];
 
             [CLSCompliant(false)]
             public static ScInstallForm.CreateProcsMaster2Procedure _Instance

@@ -785,20 +785,5 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                 typedHandler(this, new InvokeEventArgs(args, returnValue));
             }
         }
-
-        public class FormFunctions {
-            protected internal FormFunctions() {
-            }
-        }
-
-        public class FormTables {
-            protected internal FormTables() {
-            }
-        }
-
-        public class FormCommands {
-            protected internal FormCommands() {
-            }
-        }
     }
 }

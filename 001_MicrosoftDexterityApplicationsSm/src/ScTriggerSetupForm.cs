@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using Microsoft.Dexterity.Bridge;
 using Microsoft.Dexterity.Applications;
-using DexScript = Microsoft.Dexterity.Applications.BuiltInFunctions;
 
 namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
 {

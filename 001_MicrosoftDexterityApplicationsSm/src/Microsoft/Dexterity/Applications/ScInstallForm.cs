@@ -9,7 +9,7 @@ namespace Microsoft.Dexterity.Applications {
     namespace SmartConnectDictionary {
         using System.CodeDom.Compiler;
         using System.ComponentModel;
-        using System.Security.Permissions;
+        using SecurityAction = System.Security.Permissions.SecurityAction;
         
         
         /// <summary>

@@ -631,7 +631,16 @@ namespace Microsoft.Dexterity.Applications {
             public Microsoft.Dexterity.Applications.SmartConnectDictionary.ScOpenForm ScOpen => Microsoft.Dexterity.Applications.SmartConnectDictionary.ScOpenForm.Instance;
 
             [OriginalName("SC_Open_Dummy")]
-            public Microsoft.Dexterity.Applications.SmartConnectDictionary.ScOpenDummyForm ScOpenDummy => Microsoft.Dexterity.Applications.SmartConnectDictionary.ScOpenDummyForm.Instance;
+            public Microsoft.Dexterity.Applications.PelroTecDictionary.ScOpenDummyForm ScOpenDummy => Microsoft.Dexterity.Applications.PelroTecDictionary.ScOpenDummyForm.Instance;
+
+            [OriginalName("SC_AD_Links")]
+            public Microsoft.Dexterity.Applications.SmartConnectDictionary.ScAdLinksForm ScAdLinks => Microsoft.Dexterity.Applications.SmartConnectDictionary.ScAdLinksForm.Instance;
+
+            [OriginalName("SC_RunMap")]
+            public Microsoft.Dexterity.Applications.SmartConnectDictionary.ScRunMapForm ScRunMap => Microsoft.Dexterity.Applications.SmartConnectDictionary.ScRunMapForm.Instance;
+
+            [OriginalName("SC_Setup")]
+            public Microsoft.Dexterity.Applications.PelroTecDictionary.ScSetupForm ScSetup => Microsoft.Dexterity.Applications.PelroTecDictionary.ScSetupForm.Instance;
 
             [OriginalName("SC_RealTime_Object")]
             public Microsoft.Dexterity.Applications.SmartConnectDictionary.ScRealTimeObjectForm ScRealTimeObject => Microsoft.Dexterity.Applications.SmartConnectDictionary.ScRealTimeObjectForm.Instance;

@@ -1,5 +1,4 @@
 using Microsoft.Dexterity.Applications;
-using Microsoft.Dexterity.Applications.Dynamics;
 using Microsoft.Dexterity.Applications.DynamicsDictionary;
 using Microsoft.Dexterity.Bridge;
 
@@ -8,6 +7,10 @@ namespace Microsoft.Dexterity.Applications {
     public static DictionaryRoot Dictionary;
 
     private root() {
+    }
+
+    public static Argument PrimitiveToArgument<T>(FieldReadOnly<T> field) {
+      return DictionaryRoot.PrimitiveToArgument<T>(field);
     }
 
     /// <summary>
@@ -21,4 +24,11 @@ namespace Microsoft.Dexterity.Applications {
       Dictionary.ValidateVersion(System.Reflection.Assembly.GetExecutingAssembly());
     }
   }
+}
+
+/// <summary>
+/// Some wrappers name the root as global::root; it is the same dictionary.
+/// </summary>
+internal class root {
+  public static Microsoft.Dexterity.Bridge.DictionaryRoot Dictionary => Microsoft.Dexterity.Applications.root.Dictionary;
 }
