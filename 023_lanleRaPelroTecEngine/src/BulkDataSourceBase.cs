@@ -5,9 +5,9 @@
  */
 using lanleRa.PelroTec.Engine.Entities;
 using lanleRa.PelroTec.Engine.Import;
-using eFluentNHibernate.Conventions;
 using System;
 using System.Runtime.Serialization;
+using JetBrains.Annotations;
 
 namespace lanleRa.PelroTec.Engine
 {

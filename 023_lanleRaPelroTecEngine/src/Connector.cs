@@ -19,7 +19,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using lanleRa.PelroTec.Engine.Entities;
-using lanleRa.PelroTec.Engine.UI;
 
 namespace lanleRa.PelroTec.Engine
 {

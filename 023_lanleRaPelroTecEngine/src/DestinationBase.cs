@@ -75,7 +75,8 @@ namespace lanleRa.PelroTec.Engine
             StartTime,
             EndTime,
             Elapsed,
-            SuccessCount
+            SuccessCount,
+            Replace
         }
 
         #endregion
@@ -1445,7 +1446,7 @@ namespace lanleRa.PelroTec.Engine
             {
                 try
                 {
-                    if (this.Map.DataSourceExclusion != Map.DataSourceExclusions.NoExclusion)
+                    if (this.Map.DataSourceExclusion != Map.DataSourceExclusions.DoNothing)
                     {
                         _tblData = RemoveDataSourceBlanks(_tblData);
                     }
@@ -2179,7 +2180,7 @@ namespace lanleRa.PelroTec.Engine
                 // value. A false result with rows still returns false, with an empty error.
                 returnValue = _map.ValidateDataSource(out _tblData, true);
 
-                if (this.Map.DataSourceExclusion != Map.DataSourceExclusions.NoExclusion)
+                if (this.Map.DataSourceExclusion != Map.DataSourceExclusions.DoNothing)
                 {
                     _tblData = RemoveDataSourceBlanks(_tblData);
                 }
@@ -2631,7 +2632,7 @@ namespace lanleRa.PelroTec.Engine
 
                 // Under the registration module checked here, rows beyond the allowed bulk count
                 // are not processed; the loop ends and the run continues as if it were complete.
-                if (RegistrationObject.Instance.Module == RegistrationModule.PelroTecXF)
+                if (RegistrationObject.Instance.Module == RegistrationObject.PelroTecModule.PelroTecXF)
                 {
                     if (_current > RegistrationObject.Instance.AllowedBulkRecordCount)
                     {

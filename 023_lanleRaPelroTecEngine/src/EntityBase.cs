@@ -9,7 +9,6 @@
  * EncryptionAttribute. No session outlives a call, so every returned object is detached from
  * NHibernate.
  */
-using lanleRa.PelroTec.Engine.Data;
 using lanleRa.PelroTec.Engine.Encryption;
 using lanleRa.PelroTec.Engine.Entities;
 using NHibernate;

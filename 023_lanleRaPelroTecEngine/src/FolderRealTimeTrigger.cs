@@ -21,6 +21,15 @@ namespace lanleRa.PelroTec.Engine
         {}
         #endregion Constructors
 
+        public override void HandleDerivedSetup()
+        {
+        }
+
+        public override bool CheckRequired()
+        {
+            return true;
+        }
+
 
 
         #region Static Methods

@@ -10,10 +10,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using lanleRa.PelroTec.Connectors.Generic;
-using lanleRa.PelroTec.Engine.Connectors.Generic;
 using lanleRa.PelroTec.Engine.Entities;
-using lanleRa.PelroTec.Engine.Extensions;
 
 namespace lanleRa.PelroTec.Engine
 {

@@ -253,7 +253,7 @@ namespace lanleRa.PelroTec.Engine {
         /// Appends a map-level detail with a 1-based sequence taken from the current count. The
         /// tenant is stored on the detail but does not split the numbering.
         /// </summary>
-        public void AddDetail(string message, string error, bool success, LogMapDetailType type, string tenant) {
+        public void AddDetail(string message, string error, bool success, LogMapDetailType type, string tenant = "") {
             LogMapDetails.Add(new LogMapDetail(message, error, success, type, (LogMapDetails.Count + 1), this, tenant));
         }
         

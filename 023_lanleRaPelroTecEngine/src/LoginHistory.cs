@@ -3,6 +3,7 @@
  * five newest rows remain for the current setup user.
  */
 using System;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 
 namespace lanleRa.PelroTec.Engine
 {

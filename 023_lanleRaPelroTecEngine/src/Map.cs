@@ -20,6 +20,7 @@ using System.Xml;
 using System.Runtime.Serialization;
 using System.Xml.Linq;
 using lanleRa.PelroTec.Engine.Entities;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 
 namespace lanleRa.PelroTec.Engine
 {
@@ -52,6 +53,10 @@ namespace lanleRa.PelroTec.Engine
             MapAccess = 0,
             RunAndMapAccess = 1,
             Service = 2,
+            Silent = 3,
+            None = 4,
+            AllObjects = 5,
+            OnlySpecifiedUser = 6,
         }
 
         public enum RollingColumnTypes
@@ -83,7 +88,8 @@ namespace lanleRa.PelroTec.Engine
             WindowsService = 3,
             WindowsSchedule = 4,
             Manual = 5,
-            Other = 6
+            Other = 6,
+            Scheduler = 7
         }
 
 

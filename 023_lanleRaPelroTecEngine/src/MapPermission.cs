@@ -118,7 +118,7 @@ namespace lanleRa.PelroTec.Engine
         {
             // Single quotes in the id are doubled to fit inside the SQL string literal, and null
             // becomes an empty string; for example O'Brien is sent as O''Brien.
-            Guid[] mapPermissionIds = EntityBase.ReturnSQLResults("Select MapPermissionId from MapPermission where Map = '" + (mapId ?? string.Empty).Replace("'", "''") + "'");
+            Guid[] mapPermissionIds = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<Guid>(EntityBase.ReturnSQLResults("Select MapPermissionId from MapPermission where Map = '" + (mapId ?? string.Empty).Replace("'", "''") + "'")));
 			foreach (Guid permissionId in mapPermissionIds)
 			{
 				MapPermission mapPermission = EntityBase.Get(typeof(MapPermission), permissionId) as MapPermission;

@@ -5,6 +5,7 @@
  * same bulk and manual fallbacks. CheckRequired demands a map id and a user name.
  */
 using System;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 
 namespace lanleRa.PelroTec.Engine
 {

@@ -19,10 +19,7 @@ using System.Runtime.Serialization;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using lanleRa.PelroTec.Engine.Exports;
 using lanleRa.PelroTec.Engine.Import;
-using lanleRa.PelroTec.Engine.Requests;
-using lanleRa.PelroTec.RemoteLoader.EntityZero;
 
 namespace lanleRa.PelroTec.Engine
 {
@@ -230,7 +227,7 @@ namespace lanleRa.PelroTec.Engine
             // false is returned.
             if (QueryText == string.Empty)
             {
-                MessageHelper.Show(Message.Query_String_Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageHelper.Show(168, MessageBoxButtons.OK, MessageBoxIcon.Error); // 168: The query cannot be empty.
                 return false;
             }
 

@@ -69,7 +69,11 @@ namespace lanleRa.PelroTec.Engine
             /// <summary>
             /// Elite,
             /// </summary>
-            Elite
+            Elite,
+
+            // Modules that DestinationBase (bulk record limit) and the GP connector name.
+            PelroTecXF,
+            Core
         }
 
         /// <summary>

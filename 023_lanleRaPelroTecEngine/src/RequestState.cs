@@ -5,7 +5,6 @@
  */
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using lanleRa.PelroTec.Engine.Tasks;
 
     namespace lanleRa.PelroTec.Engine
 {

@@ -100,7 +100,9 @@ namespace lanleRa.PelroTec.Engine
             UserInterface,
             WindowsService,
             WebService,
-            WcfRestService
+            WcfRestService,
+            ScService,
+            RealTimeService
         }
     }
 }

@@ -1,9 +1,13 @@
 using System;
 using System.Configuration;
 using System.Data;
+#if SETUP_GP_CRM4
 using lanleRa.PelroTec.Crm;
+#endif
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using System.Windows.Forms;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 
 namespace lanleRa.PelroTec.Engine
 {
@@ -13,7 +17,7 @@ namespace lanleRa.PelroTec.Engine
     /// shared by every instance in the process.
     /// </summary>
     [Serializable]
-    public class Setup
+    public class Setup : EntityBase
     {
 
         #region constants
@@ -52,7 +56,10 @@ namespace lanleRa.PelroTec.Engine
 
         private static bool _powerUser;
 
+#if SETUP_GP_CRM4
+        // The older GP (DataHelper) and CRM 4 (Config) settings load; neither is in this build.
         private Config.AuthenticationTypes _authenticationType;
+#endif
 
 
         #endregion
@@ -203,6 +210,7 @@ namespace lanleRa.PelroTec.Engine
             }
         }
 
+#if SETUP_GP_CRM4
         //CRMAUTHTYPE
         public Config.AuthenticationTypes AuthenticationType
         {
@@ -216,6 +224,7 @@ namespace lanleRa.PelroTec.Engine
             }
         }
 
+#endif
         [XmlIgnore]
         public static string CrmUserName
         {
@@ -355,10 +364,12 @@ namespace lanleRa.PelroTec.Engine
         /// Loads the settings from the database. Any failure is swallowed and leaves the instance
         /// with emptied fields rather than throwing.
         /// </summary>
+#if SETUP_GP_CRM4
         public Setup(DataHelper GPDataHelper)
         {
             GetSetup(GPDataHelper);
         }
+#endif
         /// <summary>
         /// Parameterless constructor for serialization. It loads nothing, so every string field
         /// stays null until it is set.
@@ -369,6 +380,7 @@ namespace lanleRa.PelroTec.Engine
 
         #region methods
 
+#if SETUP_GP_CRM4
         private void GetSetup(DataHelper GPDataHelper)
         {
             try
@@ -418,6 +430,7 @@ namespace lanleRa.PelroTec.Engine
             }
         }
 
+#endif
         private void Empty()
         {
             _defaultQueueName = string.Empty;
@@ -429,7 +442,9 @@ namespace lanleRa.PelroTec.Engine
             _managementConsolePath = string.Empty;
             _crmCredentialsSpecified = false;
             _showProgressForRealTime = false;
+#if SETUP_GP_CRM4
             _authenticationType = 0;
+#endif
         }
 
         private static Configuration GetSchedulerConfig()
@@ -516,6 +531,7 @@ namespace lanleRa.PelroTec.Engine
             return false;
         }
 
+#if SETUP_GP_CRM4
         private void SetupCrmConfig()
         {
             Config.Instance.ServerName = CrmURL; 
@@ -544,6 +560,173 @@ namespace lanleRa.PelroTec.Engine
                   HelperBase.Credentials = System.Net.CredentialCache.DefaultCredentials;
             }
         }
+#endif
+        #endregion
+
+        #region program settings (written for the build)
+
+        // The stored settings record of the program database (SetupId 1) and the process-wide
+        // settings the hosts read from lanleRa.PelroTec.Setup.config through AppConfigHelper.
+
+        private static Setup _instance;
+        private static User _user;
+
+        public virtual int Id { get; set; }
+        public virtual DateTime ModifiedDate { get; set; }
+        public virtual int LogKeepAmount { get; set; }
+        public virtual int LogKeepDays { get; set; }
+        public virtual string DateFormat { get; set; }
+        public virtual string Culture { get; set; }
+        public virtual string ScriptOption { get; set; }
+        public virtual string WebserviceURL { get; set; }
+        public virtual string DefaultWebServiceUser { get; set; }
+        public virtual string DefaultWebServicePassword { get; set; }
+        public virtual string DefaultWebServiceDomain { get; set; }
+        public virtual bool EnableWebServiceSecurity { get; set; }
+        public virtual bool EnablePelroTecWeb { get; set; }
+        public virtual int WebTimeoutMinutes { get; set; }
+        public virtual string RegistrationObject { get; set; }
+        public virtual string RegistrationKey { get; set; }
+        public virtual string SmtpUsername { get; set; }
+        public virtual string SmtpPassword { get; set; }
+        public virtual string SmtpDomain { get; set; }
+        public virtual string SmtpPort { get; set; }
+        public virtual bool SmtpUseSsl { get; set; }
+        public virtual string ErrorFilePath { get; set; }
+        public virtual string AdminPassword { get; set; }
+        public virtual string HelpOption { get; set; }
+        public virtual string ProcessErrorsFilePath { get; set; }
+        public virtual DateTime CustomerFeedBackDate { get; set; }
+        public virtual string ScUpgradeVersion { get; set; }
+
+        public static string SetupInstallPath { get; set; }
+        public static string SetupConnectorPath { get; set; }
+        public static string SetupConnectionTimeout { get; set; }
+        public static string SetupCommandTimeout { get; set; }
+        public static string ScSqlPassword { get; set; }
+        public static string Debug { get; set; }
+        public static string WebHelpUrl { get; set; }
+        public static string RegistrationServiceUrl { get; set; }
+        public static string CurrentSqlInstance { get; set; }
+        public static int FactoryRefreshInterval { get; set; }
+        public static int FolderRealtimeInterval { get; set; }
+        public static int LogMaintenanceInterval { get; set; }
+        public static int ChangeMaintenanceInterval { get; set; }
+        public static int WebLogMaintenanceInterval { get; set; }
+        public static int WebSecurityEmailInterval { get; set; }
+        public static int WindowsServiceThreadTimeOut { get; set; }
+        public static UiType CommonUi { get; set; }
+        public static string SkinName { get; set; }
+        public static System.Drawing.Color FontColor { get; set; }
+        public static System.Drawing.FontStyle FontStyle { get; set; }
+
+        private static readonly HelpHelper _helpHelper = new HelpHelper();
+
+        public static HelpHelper HelpHelper
+        {
+            get { return _helpHelper; }
+        }
+
+        /// <summary>
+        /// The product version registrations are made for: major.minor of the engine assembly.
+        /// </summary>
+        public static string ScRegistrationVersion
+        {
+            get { return typeof(Setup).Assembly.GetName().Version.ToString(2); }
+        }
+
+        /// <summary>
+        /// The signed-in user; unless set by the host, the user the current setup resolved.
+        /// </summary>
+        public static User User
+        {
+            get
+            {
+                if (_user == null && SessionFactory.GetSetup() != null)
+                    _user = SessionFactory.GetSetup().User;
+                return _user;
+            }
+            set { _user = value; }
+        }
+
+        /// <summary>
+        /// The stored settings record, read once and kept until DisposeInstance.
+        /// </summary>
+        public static Setup Instance
+        {
+            get { return _instance ?? (_instance = GetById()); }
+        }
+
+        public static void DisposeInstance()
+        {
+            _instance = null;
+            _user = null;
+        }
+
+        /// <summary>
+        /// Reads the settings record; a database without one gives a new record with defaults.
+        /// </summary>
+        public static Setup GetById()
+        {
+            return Get<Setup>(1) ?? new Setup();
+        }
+
+        public override void HandleDerivedSetup()
+        {
+            Id = 1;
+            ModifiedDate = new DateTime(1900, 1, 1);
+            CustomerFeedBackDate = new DateTime(1900, 1, 1);
+            ScUpgradeVersion = string.Empty;
+        }
+
+        public override bool CheckRequired()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Opens the program database for this process (key Guid.Empty): loads the connectors from
+        /// SetupInstallPath + connectorPath, builds the session factory for connectionString and
+        /// applies the stored settings for the current Windows user. Entries made by an earlier
+        /// call are replaced.
+        /// </summary>
+        public static void CreateSession(string connectorPath, string connectionString)
+        {
+            SessionFactory.DisposeSession(Guid.Empty);
+            DisposeInstance();
+            SessionFactoryContainer.Current.AddConnectors(Guid.Empty, new ConnectorFactory(SetupInstallPath + connectorPath));
+            var session = new WebSession(Guid.Empty) { Connection = connectionString, ConnectorPath = connectorPath, CommonUi = CommonUi };
+            SessionFactoryContainer.Current.Add(Guid.Empty, session.Create());
+            var setup = new SetupInstance(Guid.Empty, connectionString, SetupInstallPath + connectorPath);
+            SessionFactoryContainer.Current.AddSetup(Guid.Empty, setup);
+            setup.ApplySetup(null);
+        }
+
+        /// <summary>
+        /// Writes a line to the debug logs when the Debug setting is on (true or 1).
+        /// </summary>
+        public static void CreateDebugLogEntry(string message, WriteToDebugLogHelper.DebugLogType logType = WriteToDebugLogHelper.DebugLogType.Service, string optional = "")
+        {
+            if (string.Equals(Debug, "true", StringComparison.OrdinalIgnoreCase) || Debug == "1")
+                WriteToDebugLogHelper.Write(message, logType, optional);
+        }
+
+        /// <summary>
+        /// True when a form of formType is open; that form is brought to the front.
+        /// </summary>
+        public static bool IsFormAlreadyOpen(Type formType)
+        {
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.GetType() == formType)
+                {
+                    form.Activate();
+                    return true;
+                }
+            }
+            return false;
+        }
+
         #endregion
     }
 }

@@ -161,7 +161,7 @@ namespace lanleRa.PelroTec.Engine
             _errors = errors;
             _task = log;
 
-            if (TaskType != TaskTypes.Map) return true;
+            if (TaskType != TaskTypes.MapDataCheck) return true;
 
             TaskSqlValidationTable table = null;
             try

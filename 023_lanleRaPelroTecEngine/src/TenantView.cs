@@ -6,7 +6,6 @@
  * stays flagged once it is seen. The list-taking overloads also write the new tenants back into
  * the map or data source, so Map must be set before they are called.
  */
-using lanleRa.PelroTec.Engine.Communication;
 using lanleRa.PelroTec.Engine.Import;
 using System;
 using System.Collections.Generic;

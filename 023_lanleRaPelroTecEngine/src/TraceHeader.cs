@@ -6,8 +6,6 @@
  */
 using System;
 using System.Collections.Generic;
-using eCommerce.Integration.DataHelpers;
-using eCommerce.Integration.Collections;
 
 namespace lanleRa.PelroTec.Engine                            
 {

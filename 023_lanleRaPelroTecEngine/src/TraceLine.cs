@@ -4,7 +4,6 @@
  * defaults and a required-field check that always passes.
  */
 using System;
-using eCommerce.Integration.DataHelpers;
 
 namespace lanleRa.PelroTec.Engine                            
 {

@@ -8,7 +8,6 @@
  * column's Name so later columns can read it, and ValidateColumnOrder checks that the source
  * column comes no later than this one.
  */
-using lanleRa.PelroTec.Engine.Data;
 using lanleRa.PelroTec.Engine.Entities;
 using lanleRa.PelroTec.RemoteLoader;
 using NHibernate;

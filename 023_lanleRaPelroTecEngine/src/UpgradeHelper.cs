@@ -3,7 +3,6 @@
  */
 using System.Windows.Forms;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Std;
 
 
 namespace lanleRa.PelroTec.Engine                            

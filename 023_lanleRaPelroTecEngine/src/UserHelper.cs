@@ -4,7 +4,6 @@
  * group up and adds each named detail that is absent. Because of this, the method can run any
  * number of times and only fills gaps.
  */
-using lanleRa.PelroTec.Engine.Communication;
 using System.Collections.Generic;
 using System.Linq;
 

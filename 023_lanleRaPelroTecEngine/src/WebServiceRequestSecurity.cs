@@ -9,7 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Encrypt = lanleRa.PelroTec.Engine.Encryption.Encryption;
+using Encrypt = lanleRa.PelroTec.Engine.Encryption.EncryptionAttribute;
 
 namespace lanleRa.PelroTec.Engine
 {

@@ -24,6 +24,7 @@ using NHibernate.Mapping;
 using NHibernate.Tool.hbm2ddl;
 using Configuration = NHibernate.Cfg.Configuration;
 using FluentConfiguration = FluentNHibernate.Cfg.FluentConfiguration;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 
 namespace lanleRa.PelroTec.Engine
 {
@@ -45,24 +46,20 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Every WebSession uses the same cache entry. A cached factory therefore keeps the
-        /// mappings of the connectors loaded when it was first built, whatever key this instance
-        /// holds. The clone's connection provider is repointed so its queries go to Connection
-        /// rather than to the first database.
+        /// Factories are cached per connection string, so a WebSession for a database that has a
+        /// factory already gets that one; a cached factory keeps the mappings of the connectors
+        /// loaded when it was first built, whatever key this instance holds.
         /// </summary>
         public ISessionFactory Create()
         {
             ISessionFactory sessionFactory;
-            if (SessionFactoryContainer.SessionFactoryCache.ContainsKey("session"))
+            if (SessionFactoryContainer.SessionFactoryCache.ContainsKey(Connection))
             {
                 ISessionFactory factory = null;
-                SessionFactoryContainer.SessionFactoryCache.TryGetValue("session", out factory);
+                SessionFactoryContainer.SessionFactoryCache.TryGetValue(Connection, out factory);
                 if (factory != null)
                 {
-                    var clonedFactory = factory.DeepClone();
-                    var provider = ((NHibernate.Impl.SessionFactoryImpl)clonedFactory).ConnectionProvider;
-                    provider.UpdateConnection(Connection);
-                    return clonedFactory;
+                    return factory;
                 }
             }
             var fluentConfiguration = Fluently.Configure()
@@ -73,7 +70,7 @@ namespace lanleRa.PelroTec.Engine
             fluentConfiguration.ExposeConfiguration(BuildSchema);
 
             sessionFactory = fluentConfiguration.BuildSessionFactory();
-            ((ICollection<KeyValuePair<string, ISessionFactory>>)SessionFactoryContainer.SessionFactoryCache).Add(new KeyValuePair<string, ISessionFactory>("session",
+            ((ICollection<KeyValuePair<string, ISessionFactory>>)SessionFactoryContainer.SessionFactoryCache).Add(new KeyValuePair<string, ISessionFactory>(Connection,
                 sessionFactory));
             return sessionFactory;
         }
@@ -120,13 +117,14 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Adds every type whose namespace ends in .FluentMaps as a fluent map, each with the
-        /// conventions from the PropertyConvention assembly. For example, a namespace X.FluentMaps
-        /// matches, while X.FluentMaps.Extra does not.
+        /// Adds every top-level type whose namespace ends in .FluentMaps as a fluent map (nested
+        /// types, such as the compiler's lambda classes, are no maps), each with the conventions
+        /// from the PropertyConvention assembly. For example, a namespace X.FluentMaps matches,
+        /// while X.FluentMaps.Extra does not.
         /// </summary>
         private static void AddManualMapsFromAssembly(FluentMappingsContainer container, Assembly assembly)
         {
-            var loadedMappings = assembly.GetTypes().Where(t => t.Namespace != null && t.Namespace.EndsWith(".FluentMaps"));
+            var loadedMappings = assembly.GetTypes().Where(t => t.Namespace != null && t.Namespace.EndsWith(".FluentMaps") && !t.IsNested);
             foreach (var mapping in loadedMappings)
                 // add and apply our conventions
                 container.Add(mapping).Conventions.AddFromAssemblyOf<PropertyConvention>();

@@ -20,7 +20,8 @@ namespace lanleRa.PelroTec.Engine
 			MapRun,
 			WebService,
 			ServiceManagement,
-            ServiceMemory
+            ServiceMemory,
+            Saas
 		}
 
 		/// <summary>

@@ -16,18 +16,6 @@ using System.IO;
 
 namespace lanleRa.PelroTec.Engine
 {
-    /// <summary>
-    /// Attaches a one-line description to each fn method. The text is kept in a private field, and
-    /// the methods themselves never read it.
-    /// </summary>
-    class FunctionAttribute : Attribute
-    {
-        string Description;
-        public FunctionAttribute(string description)
-        {
-            Description = description;
-        }
-    };
     public class fn
     {
         /// <summary>

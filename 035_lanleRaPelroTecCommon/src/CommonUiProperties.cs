@@ -8,7 +8,19 @@ namespace lanleRa.PelroTec.Common
         public enum UiType
         {
             ExternalUi = 0,
-            GpUi = 1
+            GpUi = 1,
+            // Values the engine and its hosts name (written for the build)
+            Common,
+            WindowsUI,
+            WindowsService,
+            LocalService,
+            Service,
+            PelroTec,
+            SmartClient,
+            External,
+            Web,
+            WebPortal,
+            Ignored
         }
 
         public static UiType CommonUi { get; set; }

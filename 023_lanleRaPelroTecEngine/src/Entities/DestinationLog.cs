@@ -80,7 +80,7 @@ namespace lanleRa.PelroTec.Engine.Entities
             {
                 // A failed write is recorded in the event log, prefixed with the map id, and makes
                 // Save return false.
-                lanleRa.PelroTec.Engine.Helpers.EventLogHelper.Entry(map.Id + ": " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
+                lanleRa.PelroTec.Engine.EventLogHelper.Entry(map.Id + ": " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
                 return false;
             }
             return true;

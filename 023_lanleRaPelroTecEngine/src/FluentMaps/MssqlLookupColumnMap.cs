@@ -4,7 +4,6 @@
  */
 using FluentNHibernate.Mapping;
 
-using lanleRa.PelroTec.Engine.MappingColumns;
 
 namespace lanleRa.PelroTec.Engine.FluentMaps
 {

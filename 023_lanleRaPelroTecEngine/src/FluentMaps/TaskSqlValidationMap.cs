@@ -4,7 +4,6 @@
  * table name and base query pass through the EncryptedString user type, and the validation fields
  * load together with the task.
  */
-using lanleRa.PelroTec.Engine.ProcessObjects;
 using FluentNHibernate.Mapping;
 
 namespace lanleRa.PelroTec.Engine.FluentMaps

@@ -7,8 +7,6 @@
  * giving month-first or day-first output. Trace logs are built in two steps: the map/run
  * constructor runs first, then ApplyModel.
  */
-using lanleRa.PelroTec.Data;
-using lanleRa.PelroTec.Data.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

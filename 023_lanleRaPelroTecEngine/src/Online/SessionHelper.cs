@@ -20,6 +20,7 @@ using System.Text;
 using System.Threading;
 using NHibernate.Tool.hbm2ddl;
 using System.Configuration;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 
 namespace lanleRa.PelroTec.Engine.Online
 {
@@ -203,9 +204,9 @@ namespace lanleRa.PelroTec.Engine.Online
         {
             foreach (Type type in assembly.GetTypes())
             {
-                // Every type in a namespace ending in .FluentMaps is added as an explicit mapping;
-                // types with no namespace are skipped.
-                if (type.Namespace != null && type.Namespace.EndsWith(".FluentMaps"))
+                // Every top-level type in a namespace ending in .FluentMaps is added as an explicit
+                // mapping; types with no namespace and nested (compiler-made) types are skipped.
+                if (type.Namespace != null && type.Namespace.EndsWith(".FluentMaps") && !type.IsNested)
                 {
                     FluentMappingsContainer f = container.Add(type);
                     f.Conventions.AddFromAssemblyOf<PropertyConvention>();

@@ -8,7 +8,6 @@
  * of ends. Both pooled lists go back to Helpers.WayPointListCache however the method exits.
  */
 namespace lanleRa.PelroTec.Engine.QueryBuilder {
-    using QueryBuilder.Errors;
     
     
     internal partial class AccessParser : BaseParser {

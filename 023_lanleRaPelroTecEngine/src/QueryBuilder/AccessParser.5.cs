@@ -9,9 +9,6 @@
  * counterpart records them.
  */
 using System;
-using lanleRa.PelroTec.Engine.SQLTree;
-using lanleRa.PelroTec.Engine.QueryBuilder.Helpers;
-using lanleRa.PelroTec.Engine.QueryBuilder.Access;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

@@ -8,7 +8,6 @@
  * Scratch lists come from Helpers.WayPointListCache and always go back to it in finally blocks.
  * AddWayNode tags each path with the index of the choice it made.
  */
-using lanleRa.PelroTec.Engine.Definitions;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {
@@ -18,7 +17,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     /// numeric arguments to AddWayNode are choice indexes local to each routine, so reordering
     /// alternatives inside a routine changes the indexes recorded on the paths.
     /// </summary>
-    internal class AccessParser : BaseParser
+    internal partial class AccessParser : BaseParser
     {
         /// <summary>
         /// Only forwards both arguments to BaseParser; the routines below read SQLContext and

@@ -373,7 +373,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                             // BadToken is -1 when the parser recorded no position; otherwise it
                             // indexes the scanner token that SQLError reports.
                             Token badToken = (parser.BadToken != -1) ? scanner.GetToken(parser.BadToken) : null;
-                            throw new SQLError(Localizer.GetString("strBadSelectStatement", strBadSelectStatement), badToken);
+                            throw new SQLError(Helpers.Localizer.GetString("strBadSelectStatement", strBadSelectStatement), badToken);
                         }
                     } finally {
                         WayPointListCache.Put(wayPointsList);
@@ -384,7 +384,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             }
             // Reached only when there is no syntax provider, because every path inside the if
             // block returns or throws.
-            throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+            throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
         }
 
         /// <summary>
@@ -413,7 +413,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                             return parser.ParseSubQuery();
                         } else {
                             Token badToken = (parser.BadToken != -1) ? scanner.GetToken(parser.BadToken) : null;
-                            throw new SQLError(Localizer.GetString("strBadSelectStatement", strBadSelectStatement), badToken);
+                            throw new SQLError(Helpers.Localizer.GetString("strBadSelectStatement", strBadSelectStatement), badToken);
                         }
                     } finally {
                         WayPointListCache.Put(wayPointsList);
@@ -422,7 +422,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     wayPoint._Release();
                 }
             }
-            throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+            throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
         }
 
         /// <summary>
@@ -645,7 +645,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     wayPoint._Release();
                 }
             }
-            throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+            throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
         }
 
         /// <summary>
@@ -682,7 +682,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     wayPoint._Release();
                 }
             }
-            throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+            throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
         }
 
         /// <summary>
@@ -728,7 +728,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     wayPoint._Release();
                 }
             }
-            throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+            throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
         }
 
         /// <summary>
@@ -757,7 +757,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                             return parser.ParseFromSource();
                         } else {
                             Token badToken = (parser.BadToken != -1) ? scanner.GetToken(parser.BadToken) : null;
-                            throw new SQLError(Localizer.GetString("strBadFromObjectExpression", strBadFromObjectExpression), badToken);
+                            throw new SQLError(Helpers.Localizer.GetString("strBadFromObjectExpression", strBadFromObjectExpression), badToken);
                         }
                     } finally {
                         WayPointListCache.Put(wayPointsList);
@@ -766,7 +766,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     wayPoint._Release();
                 }
             }
-            throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+            throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
         }
 
         /// <summary>
@@ -788,7 +788,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 }
                 return result;
             } else {
-                throw new AstException(Localizer.GetString("strBadObjectName", strBadObjectName));
+                throw new AstException(Helpers.Localizer.GetString("strBadObjectName", strBadObjectName));
             }
         }
 
@@ -849,7 +849,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (SyntaxProvider != null) {
                 SyntaxProvider.GetDatabaseList(this, databaseList);
             } else {
-                throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+                throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
             }
         }
 
@@ -857,7 +857,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (SyntaxProvider != null) {
                 SyntaxProvider.LoadMetadataObjects(this, metadataContainer, metadataFilter, database);
             } else {
-                throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+                throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
             }
         }
 
@@ -865,7 +865,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (SyntaxProvider != null) {
                 SyntaxProvider.LoadMetadataRelations(this, metadataContainer, metadataFilter, database);
             } else {
-                throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+                throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
             }
         }
 
@@ -873,7 +873,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (SyntaxProvider != null) {
                 SyntaxProvider.LoadMetadataCustomAggregateNames(this, metadataContainer, database);
             } else {
-                throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+                throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
             }
         }
 
@@ -881,7 +881,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (SyntaxProvider != null) {
                 SyntaxProvider.LoadMetadataForTable(this, metadataTable);
             } else {
-                throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+                throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
             }
         }
 
@@ -889,7 +889,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (SyntaxProvider != null) {
                 SyntaxProvider.LoadMetadataForView(this, metadataView);
             } else {
-                throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+                throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
             }
         }
 
@@ -897,7 +897,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (SyntaxProvider != null) {
                 SyntaxProvider.LoadMetadataForProcedure(this, metadataProcedure);
             } else {
-                throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+                throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
             }
         }
 
@@ -905,7 +905,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (SyntaxProvider != null) {
                 SyntaxProvider.LoadMetadataForSynonym(this, metadataSynonym);
             } else {
-                throw new AstException(Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
+                throw new AstException(Helpers.Localizer.GetString("strNoSyntaxProvider", strNoSyntaxProvider));
             }
         }
 

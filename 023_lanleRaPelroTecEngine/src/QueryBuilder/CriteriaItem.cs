@@ -465,7 +465,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-             if (!QueryBuilder.IsDisposing)
+             if (disposing && !QueryBuilder.IsDisposing)
              {
                  if (!_criteriaList.IsDisposing)
                  {

@@ -629,7 +629,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 		
-		public SQLExpressionItem GetConditionTree(ConditionType[] conditionTypes)
+		public SQLExpressionItem GetConditionTree(params ConditionType[] conditionTypes)
 		// --------------------------------------------------------------- //
 		{
 			int maxi = 0;
@@ -719,7 +719,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			{
 				retval = new SQLOrderByClause(SQLContext);
 				for(int i = 0; i < OrderByItems.Count; i++)
-					if(OrderByItems[i].SortType != SortType.None)
+					if(OrderByItems[i].SortType != ItemSortType.None)
 						retval.Add(OrderByItems[i].GetOrderByItem());
 			}
 			else

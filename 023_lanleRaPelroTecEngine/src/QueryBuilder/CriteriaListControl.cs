@@ -1284,7 +1284,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     {
                         cb.Items.Add(i.ToString());
                     }
-                    if (criteria.SortType == SortType.NotSorted)
+                    if (criteria.SortType == ItemSortType.None)
                     {
                         cb.Items.Add((CriteriaList.OrderByItemsCount + 1).ToString());
                     }

@@ -8,7 +8,6 @@
  * from WayPointListCache and are returned in finally blocks, so the pool is refilled even when a
  * nested rule throws.
  */
-using lanleRa.PelroTec.Engine.QueryBuilder.Helpers;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

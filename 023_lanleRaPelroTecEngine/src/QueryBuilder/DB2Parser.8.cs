@@ -13,7 +13,6 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     using System;
     using System.Linq;
 
-    using lanleRa.PelroTec.Business.MetaInfoTools.Selectors;
 
     internal partial class DB2Parser : BaseParser
     {

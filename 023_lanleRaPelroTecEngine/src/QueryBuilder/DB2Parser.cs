@@ -8,7 +8,6 @@
  * no path is left, and every helper returns at once in that case.
  */
 namespace lanleRa.PelroTec.Engine.QueryBuilder {
-    using Helpers;
 
     partial class DB2Parser: BaseParser
     {

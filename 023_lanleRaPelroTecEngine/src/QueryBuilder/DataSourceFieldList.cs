@@ -434,7 +434,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                         if (cancel) return;
 
                         if (field == null)
-                            criteria = objDataSource.Query.CriteriaList.AddField(objDataSource, null);
+                            criteria = objDataSource.Query.CriteriaList.AddField(objDataSource, (SQLQualifiedName)null);
                         else
                             criteria = objDataSource.Query.CriteriaList.AddField(objDataSource, field.Name);
 

@@ -260,7 +260,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 							}
 							else
 							{
-								if (l.Place == LinkPlaceType.Where)
+								if (l.Place == LinkPlace.Where)
 								{
 									if ((object)l.DatasourceOwner == (object)datasource)
 									{

@@ -17,7 +17,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 	/// <summary>
 	/// Синтаксический анализатор-парсер SQL-запросов
 	/// </summary>
-	internal class FirebirdParser : BaseParser
+	internal partial class FirebirdParser : BaseParser
 	{
 		/// <summary>
 		/// Scanner and context go straight to BaseParser; this class adds only the Firebird grammar
@@ -40,7 +40,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			
 			// Scratch lists come from WayPointListCache and go back in the finally block, so the
 			// pool gets them back even when a nested WayCalc call throws.
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				// oldstep keeps a copy of the incoming paths for the skip branch, while ends
@@ -64,7 +64,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// needs WITH. selectStatement reads this mark before anything else.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -95,7 +95,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// after queryExpression.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -124,7 +124,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// extender, not on the statement itself.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -152,7 +152,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -164,7 +164,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// and keeps nothing of it.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -180,7 +180,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -193,7 +193,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// identifierWayCalc also accepts as a name.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -209,7 +209,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -223,7 +223,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// withClause.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				// The incoming paths are saved as exits marked 0 before any round, so zero further
@@ -253,7 +253,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -265,7 +265,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// reads one 1 per UNION and a final 0.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -288,7 +288,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -299,7 +299,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional ALL after UNION; the skip mark is added only when SELECT follows directly.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -315,7 +315,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -327,7 +327,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// loop in orderByClause.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -347,7 +347,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -359,7 +359,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// the first.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -377,7 +377,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -389,7 +389,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// while loop of forUpdateClause.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -409,7 +409,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -423,7 +423,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// bare 'C' only the skip path gets past the expected DOT.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -440,7 +440,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -451,7 +451,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// ORDER BY inside a sub-select, read by subSelectStatement after its query expression.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -467,7 +467,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -479,7 +479,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// aliasExpressionList.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -499,7 +499,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -514,11 +514,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// is an identifier (0) or a string literal (1), as aliasExpression reads it.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -541,12 +541,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -558,7 +558,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// next, because AS follows the name directly when the list is absent.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -576,7 +576,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -589,11 +589,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// index into the token's text and strips quotes only for 1.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -621,12 +621,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -638,7 +638,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// then as the Alt3 index.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -654,7 +654,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -665,11 +665,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// ASC is index 0 and DESC is 1; orderByItem sets SQLOrderByOrders.Desc only for 1.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -690,12 +690,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -706,7 +706,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional 'NULLS FIRST' or 'NULLS LAST', read as a flag and then as the Alt4 index.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -723,7 +723,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -734,11 +734,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// FIRST maps to index 0 and NullsFirst, LAST to 1 and NullsLast in orderByItem.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -759,12 +759,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -776,7 +776,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// HAVING, PLAN, and querySpecification reads their five marks in that same order.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -792,7 +792,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -804,7 +804,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// it may combine OR, AND and NOT.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -821,7 +821,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -833,7 +833,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// GROUP is tested here.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -849,7 +849,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -860,7 +860,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional 'HAVING condition', handled exactly like WHERE.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -877,7 +877,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -889,7 +889,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// extender.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -905,7 +905,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -916,7 +916,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional 'TRANSACTION name' right after SELECT, kept on the extender as Transaction.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -933,7 +933,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -946,7 +946,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// for SKIP.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -964,7 +964,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -976,7 +976,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// FIRST flag was 1.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -993,7 +993,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1007,11 +1007,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// tokens decide.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1037,12 +1037,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1054,7 +1054,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// path; fromClause then leaves the FROM clause empty.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -1070,7 +1070,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1082,7 +1082,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// them into one flat SQLExpressionOr.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -1102,7 +1102,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1113,7 +1113,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Further ', expression' entries in GROUP BY, read by the loop in groupByList.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -1133,7 +1133,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1147,11 +1147,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// expects '(' right after SORT.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1197,12 +1197,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1215,7 +1215,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// separator.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -1234,7 +1234,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1245,7 +1245,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional SORT in front of MERGE; the skip mark needs MERGE as the next token.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -1261,7 +1261,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1274,11 +1274,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// indexed retrieval (1), ORDER for the navigational scan (2).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1306,12 +1306,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1322,7 +1322,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional INDEX list after 'ORDER index' in a navigational scan.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -1338,7 +1338,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1350,7 +1350,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// next token is ')', which indexListWayCalc expects after the loop.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -1372,7 +1372,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1384,11 +1384,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// (1), which recurses through sortedStreamsListWayCalc.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1411,12 +1411,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1428,11 +1428,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// first) or a bracketed merge list (1).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1456,12 +1456,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1473,7 +1473,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// joinStreamsList case 0.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -1493,7 +1493,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1505,11 +1505,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// a bracketed merge list (1); no loop here allows a third stream.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1534,12 +1534,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1552,7 +1552,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// can start a select item.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -1569,7 +1569,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1580,7 +1580,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Further ', selectItem' entries, read by the inner while loop in selectList.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -1600,7 +1600,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1612,7 +1612,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// expressionsList.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -1632,7 +1632,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1644,7 +1644,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// AND bind tighter than the OR loop above it.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -1664,7 +1664,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1677,11 +1677,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// the left operand may be missing unless fStrictLogicalExpressions is set.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1703,12 +1703,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1723,11 +1723,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// needs a predicate before ')'.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1771,12 +1771,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1790,11 +1790,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Branch 1 parses a full expression.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1814,12 +1814,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1834,11 +1834,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// lookahead sets include NOT.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1942,12 +1942,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -1959,11 +1959,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// it as a constant keyword.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -1984,12 +1984,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2001,11 +2001,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// subquery (1). The two token sets share no token, so at most one branch is taken.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2026,12 +2026,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2042,7 +2042,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional NOT between IS and NULL; the skip mark needs NULL as the next token.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2058,7 +2058,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2069,7 +2069,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional NOT before LIKE; the skip mark needs LIKE next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2085,7 +2085,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2097,7 +2097,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// mark.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2114,7 +2114,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2125,7 +2125,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional NOT before SIMILAR; the skip mark needs SIMILAR next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2141,7 +2141,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2153,7 +2153,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// LIKE.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2170,7 +2170,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2181,7 +2181,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional NOT before BETWEEN; the skip mark needs BETWEEN next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2197,7 +2197,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2208,7 +2208,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional NOT before IN; the skip mark needs IN next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2224,7 +2224,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2236,11 +2236,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// value list (1). SELECT is not in the value-list set, so at most one branch is taken.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2261,12 +2261,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2277,7 +2277,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional NOT before CONTAINING; the skip mark needs CONTAINING next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2293,7 +2293,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2304,7 +2304,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional NOT before STARTING; the skip mark needs STARTING next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2320,7 +2320,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2332,7 +2332,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// compared expression.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2348,7 +2348,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2361,11 +2361,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// own text.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2435,12 +2435,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2452,11 +2452,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// SQLCompareWithSet in expressionCompWithSet.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2484,12 +2484,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2501,7 +2501,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// operand, read by the loop in expressionAdd.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -2521,7 +2521,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2533,11 +2533,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// token and keeps its text.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2565,12 +2565,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2583,7 +2583,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// '+' and '-'.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -2603,7 +2603,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2614,11 +2614,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// MULTIPLY 0, DIVIDE 1; expressionFactor keeps only the consumed token's text.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2639,12 +2639,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2657,11 +2657,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// '- - x' takes branch 0 twice.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2683,12 +2683,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2699,11 +2699,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// MINUS 0, PLUS 1, TILDE 2; expressionUnary uses t.val as the prefix operator text.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2731,12 +2731,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2751,11 +2751,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// function call needs '(' after the name.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2862,12 +2862,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2878,7 +2878,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional integer after '?', stored by expressionTerm as the parameter's Name.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -2894,7 +2894,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2905,11 +2905,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// After ':' the parameter name is an identifier (0) or an integer (1).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2930,12 +2930,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2947,11 +2947,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// ':'.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -2972,12 +2972,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -2990,11 +2990,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// 10) stand alone.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3079,12 +3079,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3097,11 +3097,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// parameter list.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3123,12 +3123,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3140,7 +3140,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// that can start a parameter, or the closing ')'.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -3156,7 +3156,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3167,11 +3167,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// ALL 0, DISTINCT 1; SQLFunction sets the Distinct prefix only for 1.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3192,12 +3192,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3211,11 +3211,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// form they are conditions.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3245,12 +3245,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3262,7 +3262,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Opt38 and the final Expect of END require.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -3286,7 +3286,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3298,7 +3298,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// for stopping.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -3322,7 +3322,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3333,7 +3333,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional 'ELSE expression' in CASE; the skip mark needs END next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -3350,7 +3350,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3362,7 +3362,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// substringFunction stores three parameters, without it two.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -3379,7 +3379,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3390,11 +3390,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// EXTRACT field: a date/time part (0) or a time-zone part (1).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3415,12 +3415,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3431,11 +3431,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Date/time part: YEAR to MINUTE through Alt34 (0), or SECOND on its own (1).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3456,12 +3456,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3472,11 +3472,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Time-zone part: TIMEZONE_HOUR (0) or TIMEZONE_MINUTE (1).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3497,12 +3497,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3514,11 +3514,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// nonSecondDatetimeField maps them to keywords.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3560,12 +3560,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3579,7 +3579,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// that stopped after two finds '(' after its final name.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -3601,7 +3601,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3614,11 +3614,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// overlap.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3639,12 +3639,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3656,11 +3656,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// DECIMAL/NUMERIC with optional precision and scale (2).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3690,12 +3690,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3707,11 +3707,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// PRECISION.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3775,12 +3775,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3792,11 +3792,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// [VARYING] (2). The bracketed length is handled afterwards by Opt43 for all three.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3827,12 +3827,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3843,7 +3843,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional VARYING after NCHAR.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -3859,7 +3859,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3870,7 +3870,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional NATIONAL; the skip mark needs CHAR or CHARACTER next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -3886,7 +3886,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3897,11 +3897,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// CHAR (0) or CHARACTER (1), written back with that spelling by SQLType.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -3922,12 +3922,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3938,7 +3938,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional VARYING after CHAR or CHARACTER.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -3954,7 +3954,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3966,7 +3966,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// bracket symbols.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -3984,7 +3984,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -3995,11 +3995,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// DECIMAL (0) or NUMERIC (1).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -4020,12 +4020,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4036,7 +4036,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional '(precision [, scale])'; Opt45 handles the scale.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4055,7 +4055,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4067,7 +4067,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// 'NUMERIC(10)' skips it.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4084,7 +4084,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4098,11 +4098,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// goes on.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -4132,12 +4132,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4149,7 +4149,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// takes string literals, since aliasExpression allows a string as alias.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4166,7 +4166,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4178,7 +4178,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// itself.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4194,7 +4194,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4206,7 +4206,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// read by the loop in tableSource.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -4225,7 +4225,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4239,11 +4239,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// optional: aliasObjectWayCalc is called directly.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -4280,12 +4280,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4297,7 +4297,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// keyword.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4313,7 +4313,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4324,7 +4324,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional alias after a named object, with the same token set as Opt48.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4340,7 +4340,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4352,11 +4352,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// or '[kind] JOIN source [nested joins] ON condition' (1).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -4386,12 +4386,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4403,11 +4403,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// (1).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -4429,12 +4429,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4445,11 +4445,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// INNER (0), or LEFT/RIGHT/FULL with optional OUTER (1).
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -4471,12 +4471,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4487,11 +4487,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// LEFT 0, RIGHT 1, FULL 2, matching the SQLJoinKind classes joinedTable creates.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -4519,12 +4519,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4535,7 +4535,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional OUTER; the skip mark needs JOIN next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4551,7 +4551,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4563,7 +4563,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// joined source and then Iter20 for more.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4580,7 +4580,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4592,7 +4592,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// must follow.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -4613,7 +4613,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4624,7 +4624,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// Optional AS before a table alias; the skip mark needs an identifier-like token next.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4640,7 +4640,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4652,7 +4652,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// gives functionParametersList a null result.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.CopyFrom(ends);
@@ -4669,7 +4669,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4680,7 +4680,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// More ', expression' parameters after the first.
 			if (ends.Count == 0) { return; };
 
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try
 			{
 				oldstep.CopyFrom(ends);
@@ -4700,7 +4700,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4712,11 +4712,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// consumes the token, and identifier() keeps its text.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -4772,12 +4772,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 
@@ -4789,11 +4789,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// AstTokenString with the raw token text.
 			if (ends.Count == 0) { return; };
 			
-			WayPointList oldstep = QueryBuilder.Helpers.WayPointListCache.Get();
+			WayPointList oldstep = Helpers.WayPointListCache.Get();
 			try 
 			{
 				oldstep.MoveFrom(ends);
-				WayPointList newstep = QueryBuilder.Helpers.WayPointListCache.Get();
+				WayPointList newstep = Helpers.WayPointListCache.Get();
 				try 
 				{
 					ends.CopyFrom(oldstep);
@@ -4814,12 +4814,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				finally
 				{
-					QueryBuilder.Helpers.WayPointListCache.Put(newstep);
+					Helpers.WayPointListCache.Put(newstep);
 				}
 			}
 			finally
 			{
-				QueryBuilder.Helpers.WayPointListCache.Put(oldstep);
+				Helpers.WayPointListCache.Put(oldstep);
 			}
 		}
 

@@ -377,7 +377,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			//registring syntax providers:
 			SyntaxProviderList.RegisterSyntaxProvider(typeof(AutoSyntaxProvider)); 
             SyntaxProviderList.RegisterSyntaxProvider(typeof(SQL92SyntaxProvider));
+#if SQL89_SCANNER // SQL-89 is left out of the build: neither copy has a scanner for its parser
             SyntaxProviderList.RegisterSyntaxProvider(typeof(SQL89SyntaxProvider));
+#endif
             SyntaxProviderList.RegisterSyntaxProvider(typeof(SQL2003SyntaxProvider));
             SyntaxProviderList.RegisterSyntaxProvider(typeof(DB2SyntaxProvider));
             SyntaxProviderList.RegisterSyntaxProvider(typeof(FirebirdSyntaxProvider));
@@ -776,7 +778,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
           Copy, And, Or, Xor, SrcUnique, DestUnique
         }
 
-        internal static void IListAssign(IList mainList, IList listA, IListAssignOp oper, IList listB)
+        internal static void IListAssign(IList mainList, IList listA, IListAssignOp oper, IList listB = null)
         {
           IList a;
           IList b;

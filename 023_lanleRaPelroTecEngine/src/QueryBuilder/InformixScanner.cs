@@ -15,7 +15,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 	/// The reading state used here (ch, valCh, pos, line, lineStart, fBuffer, oldEols) and the
 	/// ignore and start tables are inherited, not declared in this class.
 	/// </summary>
-	class InformixScanner : BaseScanner {
+	partial class InformixScanner : BaseScanner {
 
 		/// <summary>
 		/// Count of possible char values, 0 through 65535.

@@ -2295,7 +2295,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 						id.Token = Convert.ToString(myQuery.GetValue(0));
 						// The identifier is marked case-sensitive unless the syntax provider
 						// reports csInsensitive.
-						id.CaseSensitive = sqlContext.SyntaxProvider.IdentCaseSens != CaseSensitivity.csInsensitive;
+						id.CaseSensitive = sqlContext.SyntaxProvider.IdentCaseSens != IdentCaseSensitivity.Insensitive;
 						result = true;
 					}
 				}

@@ -7,9 +7,6 @@
  * AddWayNode and its branch number, and scratch lists are borrowed from Helpers.WayPointListCache
  * and handed back in finally blocks.
  */
-using lanleRa.Perceptive.CoreLib;
-using lanleRa.Perceptive.RTF;
-using lanleRa.Perceptive.SyntacticParsingParser;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

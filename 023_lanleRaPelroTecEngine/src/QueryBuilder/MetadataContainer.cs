@@ -833,7 +833,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 			// changed flag is set here directly.
 			this.BeginUpdate();
 			try {
-				Helpers.IListMove<MetadataObject>(this.Items, currentIndex, newIndex);
+				Helpers.IListMove(this.Items, currentIndex, newIndex);
 				this.SetObjectsUpdated();
 				this.NotifyUpdated();
 			}

@@ -1,6 +1,6 @@
 using System.Data;
 using System;
-using Helpers = lanleRa.PelroTec.Engine.QueryBuilder.QueryBuilderHelpers;
+using Helpers = lanleRa.PelroTec.Engine.QueryBuilder.Helpers;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

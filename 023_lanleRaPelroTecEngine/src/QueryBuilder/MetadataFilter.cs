@@ -14,7 +14,7 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.Utils;
-using Helpers = lanleRa.PelroTec.Engine.QueryBuilder.QueryBuilderHelpers;
+using Helpers = lanleRa.PelroTec.Engine.QueryBuilder.Helpers;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

@@ -201,7 +201,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
           }
           else
           {
-            throw new AstException(Localizer.GetString("strBadObjectName", Helpers.Helpers.strBadObjectName));
+            throw new AstException(Helpers.Localizer.GetString("strBadObjectName", Helpers.strBadObjectName));
           }
         }
         else
@@ -259,24 +259,24 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         result.SetAttribute("type", "fk");
       }
 
-      result.AppendChild(KeyFields.GetXMLNode(doc, Helpers.Helpers.xmlKeyFieldsTag, Helpers.Helpers.xmlFieldNameTag));
-      result.AppendChild(Helpers.Helpers.CreateNodeWithValue(doc, Helpers.Helpers.xmlKeyCardinalityTag,
-        Helpers.Helpers.MetadataRelationCardinalityToString(KeyCardinality)));
+      result.AppendChild(KeyFields.GetXMLNode(doc, Helpers.xmlKeyFieldsTag, Helpers.xmlFieldNameTag));
+      result.AppendChild(Helpers.CreateNodeWithValue(doc, Helpers.xmlKeyCardinalityTag,
+        Helpers.MetadataRelationCardinalityToString(KeyCardinality)));
 
       // An empty database and an empty schema are left out of the XML; the name, both field lists
       // and both cardinalities are always written.
       if (ChildDatabase.Count != 0)
       {
-        result.AppendChild(ChildDatabase.GetXMLNode(doc, Helpers.Helpers.xmlChildDatabaseTag, Helpers.Helpers.xmlItemTag));
+        result.AppendChild(ChildDatabase.GetXMLNode(doc, Helpers.xmlChildDatabaseTag, Helpers.xmlItemTag));
       }
       if (!ChildSchema.IsEmpty())
       {
-        result.AppendChild(ChildSchema.GetXMLNode(doc, Helpers.Helpers.xmlChildSchemaTag));
+        result.AppendChild(ChildSchema.GetXMLNode(doc, Helpers.xmlChildSchemaTag));
       }
-      result.AppendChild(ChildName.GetXMLNode(doc, Helpers.Helpers.xmlChildNameTag));
-      result.AppendChild(ChildFields.GetXMLNode(doc, Helpers.Helpers.xmlChildFieldsTag, Helpers.Helpers.xmlFieldNameTag));
-      result.AppendChild(Helpers.Helpers.CreateNodeWithValue(doc, Helpers.Helpers.xmlChildCardinalityTag,
-        Helpers.Helpers.MetadataRelationCardinalityToString(ChildCardinality)));
+      result.AppendChild(ChildName.GetXMLNode(doc, Helpers.xmlChildNameTag));
+      result.AppendChild(ChildFields.GetXMLNode(doc, Helpers.xmlChildFieldsTag, Helpers.xmlFieldNameTag));
+      result.AppendChild(Helpers.CreateNodeWithValue(doc, Helpers.xmlChildCardinalityTag,
+        Helpers.MetadataRelationCardinalityToString(ChildCardinality)));
 
       return result;
     }
@@ -297,16 +297,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         Inverted = false;
       }
 
-      XmlElement el = Helpers.Helpers.FindChildElByName(Helpers.Helpers.xmlKeyFieldsTag, node);
+      XmlElement el = Helpers.FindChildElByName(Helpers.xmlKeyFieldsTag, node);
       if (el != null)
       {
-        KeyFields.LoadFromXMLNode(el, Helpers.Helpers.xmlFieldNameTag);
+        KeyFields.LoadFromXMLNode(el, Helpers.xmlFieldNameTag);
       }
 
-      val = Helpers.Helpers.GetValueFromChildNode(node, Helpers.Helpers.xmlKeyCardinalityTag);
+      val = Helpers.GetValueFromChildNode(node, Helpers.xmlKeyCardinalityTag);
       if (!String.IsNullOrEmpty(val))
       {
-        KeyCardinality = Helpers.Helpers.StringToMetadataRelationCardinality(val);
+        KeyCardinality = Helpers.StringToMetadataRelationCardinality(val);
       }
       else
       {
@@ -316,25 +316,25 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
       // A missing child element leaves that part as it was, so loading into a relation that is
       // already in use can keep old values.
-      el = Helpers.Helpers.FindChildElByName(Helpers.Helpers.xmlChildDatabaseTag, node);
+      el = Helpers.FindChildElByName(Helpers.xmlChildDatabaseTag, node);
       if (el != null)
       {
-        ChildDatabase.LoadFromXMLNode(el, Helpers.Helpers.xmlItemTag);
+        ChildDatabase.LoadFromXMLNode(el, Helpers.xmlItemTag);
       }
 
-      el = Helpers.Helpers.FindChildElByName(Helpers.Helpers.xmlChildSchemaTag, node);
+      el = Helpers.FindChildElByName(Helpers.xmlChildSchemaTag, node);
       if (el != null)
       {
         ChildSchema.LoadFromXMLNode(el);
       }
 
-      el = Helpers.Helpers.FindChildElByName(Helpers.Helpers.xmlChildNameTag, node);
+      el = Helpers.FindChildElByName(Helpers.xmlChildNameTag, node);
       if (el != null)
       {
         ChildName.LoadFromXMLNode(el);
       }
 
-      el = Helpers.Helpers.FindChildElByName(Helpers.Helpers.xmlChildFieldsTag, node);
+      el = Helpers.FindChildElByName(Helpers.xmlChildFieldsTag, node);
 
       // The parts were loaded straight into their objects without going through the setters, so
       // ChildTable must be rebuilt here from the new values.
@@ -342,13 +342,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
       if (el != null)
       {
-        ChildFields.LoadFromXMLNode(el, Helpers.Helpers.xmlFieldNameTag);
+        ChildFields.LoadFromXMLNode(el, Helpers.xmlFieldNameTag);
       }
 
-      val = Helpers.Helpers.GetValueFromChildNode(node, Helpers.Helpers.xmlChildCardinalityTag);
+      val = Helpers.GetValueFromChildNode(node, Helpers.xmlChildCardinalityTag);
       if (!String.IsNullOrEmpty(val))
       {
-        ChildCardinality = Helpers.Helpers.StringToMetadataRelationCardinality(val);
+        ChildCardinality = Helpers.StringToMetadataRelationCardinality(val);
       }
       else
       {

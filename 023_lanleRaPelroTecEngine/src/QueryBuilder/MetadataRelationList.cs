@@ -38,7 +38,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
     protected override string GetXMLItemName()
     {
-      return Helpers.Helpers.xmlRelationTag;
+      return Helpers.xmlRelationTag;
     }
 
     public MetadataRelation Add()

@@ -16,7 +16,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     /// calls by passing one list through them in order, as in `dbObjectWayCalc(ends); Expect(ends,
     /// 269);`.
     /// </summary>
-    internal class MySQLParser : BaseParser
+    internal partial class MySQLParser : BaseParser
     {
         /// <summary>
         /// Optional identifier. The skip copy is marked with 0 only when the look-ahead on it is

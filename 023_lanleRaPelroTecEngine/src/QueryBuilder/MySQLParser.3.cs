@@ -8,12 +8,6 @@
  * scratch lists are borrowed from Helpers.WayPointListCache and returned in finally blocks.
  */
 using System;
-using lanleRa.PelroTec.Engine.QueryBuilder.QBObjects;
-using lanleRa.PelroTec.Engine.QueryBuilder.Exceptions;
-using Boolean = lanleRa.PelroTec.Engine.QueryBuilder.QBObjects.Boolean;
-using Double = lanleRa.PelroTec.Engine.QueryBuilder.QBObjects.Double;
-using lanleRa.PelroTec.Engine.QueryBuilder.OperationCommands;
-using lanleRa.PelroTec.Engine.QueryBuilder.QBObjects.Functions;
 
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder

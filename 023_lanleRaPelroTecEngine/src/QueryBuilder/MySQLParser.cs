@@ -9,7 +9,6 @@
  * matched. AddWayNode tags a path with the index of the branch it took, and every scratch list
  * comes from WayPointListCache and goes back in a finally block.
  */
-using SCE.Interfaces;
 using lanleRa.PelroTec.Engine.Helpers;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder

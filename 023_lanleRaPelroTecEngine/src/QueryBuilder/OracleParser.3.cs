@@ -14,7 +14,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 	/// Every method here returns at once on an empty position list, before borrowing from the
 	/// cache, so callers can chain rule calls without checking whether any path is still alive.
 	/// </summary>
-	internal class OracleParser : BaseParser
+	internal partial class OracleParser : BaseParser
 	{
 		/// <summary>
 		/// Parses one condition operand: a parenthesised logical expression, an expression followed

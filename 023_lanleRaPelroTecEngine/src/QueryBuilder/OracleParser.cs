@@ -15,7 +15,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 	/// returning a new one, so a caller must pass a list it owns and read the result from that same
 	/// list afterwards. Nested helpers such as Opt8 calling Alt3 hand the same list down.
 	/// </summary>
-	internal class OracleParser: BaseParser
+	internal partial class OracleParser : BaseParser
 	{
 		/// <summary>
 		/// Adds no state of its own. Scanner and SQL context go straight to the base class, which

@@ -9,7 +9,6 @@
  * Scratch lists are borrowed from WayPointListCache and always returned in finally blocks.
  */
 using System.Linq;
-using lanleRa.PelroTec.Engine.QueryBuilder.Helpers;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

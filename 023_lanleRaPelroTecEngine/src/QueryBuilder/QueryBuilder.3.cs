@@ -2291,7 +2291,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 throw new QueryBuilderException("metadataContainer parameter must be not null.");
             }
-            using (MetadataEditorForm dlg = new MetadataEditorForm(metadataContainer, false))
+            using (MetadataContainerEditorForm dlg = new MetadataContainerEditorForm(metadataContainer, false))
             {
                 if (metadataFilter != null)
                 {
@@ -2312,7 +2312,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 throw new QueryBuilderException("metadataContainer parameter must be not null.");
             }
-            using (MetadataEditorForm dlg = new MetadataEditorForm(metadataContainer, true))
+            using (MetadataContainerEditorForm dlg = new MetadataContainerEditorForm(metadataContainer, true))
             {
                 return dlg.ShowDialog() == DialogResult.OK;
             }

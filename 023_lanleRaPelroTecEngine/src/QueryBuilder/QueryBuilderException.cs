@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data.Sql;
 using DevExpress.Data;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Internal.Common;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

@@ -7,7 +7,6 @@
  */
 using System.ComponentModel;
 using System.Windows.Forms;
-using lanleRa.PelroTec.Engine.Internal.Common;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

@@ -16,7 +16,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 	//-----------------------------------------------------------------------------------
 	// SQL2003Scanner
 	//-----------------------------------------------------------------------------------
-	internal class SQL2003Scanner : BaseScanner
+	internal partial class SQL2003Scanner : BaseScanner
 	{
 		/// <summary>
 		/// Number of distinct 16-bit char values, one slot per possible UTF-16 code unit.

@@ -16,7 +16,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     /// <summary>
     /// Function or Table Function as the data source for SQLSelect
     /// </summary>
-    public class SQLFromFunction : SQLFromSource
+    public partial class SQLFromFunction : SQLFromSource
     {
         public SQLDatabaseObject Name;
         public SQLExpressionList Params;
@@ -36,6 +36,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         public void BuildFunctionNameExpression(SQLBuilder builder, SQLBuilderSelectFormat format)
         {
+            TakeLegacyFields();
             // The alt-name path is taken only when a metadata object is linked, the builder has
             // UseAltNames on and AltName is non-empty; otherwise the parsed Name is written.
             if ((this.MetadataObject != null) &&

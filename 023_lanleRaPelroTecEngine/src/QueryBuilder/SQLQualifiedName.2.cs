@@ -207,12 +207,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         public AstToken ExtractPrefix()
         {
-            return Extract(Count - 1);
+            return (AstToken)Extract(Count - 1);
         }
 
         public AstToken ExtractName()
         {
-            return Extract(0);
+            return (AstToken)Extract(0);
         }
 
         public void RemoveLastName()

@@ -338,7 +338,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     /// Aggregate call such as Count(Distinct x) or Count(*), made of a function name, an optional
     /// Distinct or Unique prefix and a parameter list.
     /// </summary>
-    public class SQLExpressionAggregate : SQLExpressionItem
+    public partial class SQLExpressionAggregate : SQLExpressionItem
     {
         public SQLQualifiedName Name;
         public SQLAggregateParamPrefix Prefix;
@@ -356,6 +356,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// </summary>
         public void BuildFunctionName(SQLBuilder builder, SQLBuilderSelectFormat format)
         {
+            TakeLegacyFields();
             if (Name != null)
             {
                 if ((Name.Count == 1) && (Name.DBLink == null) &&
@@ -1227,7 +1228,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     /// Function call: the name, then the parameters in parentheses separated by a comma and a
     /// space.
     /// </summary>
-    public class SQLExpressionFunction : SQLExpressionItem
+    public partial class SQLExpressionFunction : SQLExpressionItem
     {
         public SQLQualifiedName Name;
         public AstNodeWithList Params;
@@ -1264,6 +1265,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
         {
+            TakeLegacyFields();
             if (Name != null)
             {
                 // Builtin names go through normalization and other names print as stored; a null

@@ -9,7 +9,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 /// Kinds 0 to 143 are token kinds, and noSym (144) marks text that fits no rule; kinds without a
 /// named constant below are set by number in CheckLiteral and NextToken.
 /// </summary>
-internal class SQLiteScanner : BaseScanner {
+internal partial class SQLiteScanner : BaseScanner {
 	/// <summary>
 	/// Matches the 65535 upper bound used in the "any character except" ranges of the state
 	/// machine.

@@ -13,7 +13,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 using System.Collections.Generic;
-using lanleRa.PelroTec.Engine.Metadata;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

@@ -8,7 +8,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using lanleRa.PelroTec.Engine.Internal.Common;
 
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder

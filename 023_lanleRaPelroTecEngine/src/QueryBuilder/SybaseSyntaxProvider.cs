@@ -14,8 +14,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Reflection;
 
-using lanleRa.PelroTec.Engine.QueryBuilder.Design;
-using lanleRa.PelroTec.Engine.QueryBuilder.Design.Common;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {

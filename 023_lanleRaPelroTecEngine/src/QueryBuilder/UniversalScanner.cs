@@ -18,7 +18,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     /// classes and the first keywords, and the remaining kinds appear as literals in CheckLiteral
     /// and NextToken.
     /// </summary>
-    internal class UniversalScanner : BaseScanner
+    internal partial class UniversalScanner : BaseScanner
     {
         /// <summary>
         /// One entry per UTF-16 code unit, so a table of this size can be indexed by any char

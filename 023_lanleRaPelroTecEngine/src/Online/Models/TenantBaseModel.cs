@@ -2,7 +2,6 @@
  * Common base for tenant descriptions returned to the front end: display name, server name and
  * technical name. Concrete tenant types derive from it.
  */
-using lanleRa.PelroTec.Engine.Connectors;
 using lanleRa.PelroTec.Engine.Entities;
 
 namespace lanleRa.PelroTec.Engine.Online.Models

@@ -1,7 +1,0 @@
-namespace lanleRa.PelroTec.QueryBuilder
-{
-	/// <summary>
-	/// Partition is 0 and is the value an uninitialised field holds.
-	/// </summary>
-	public enum OraclePartitionType {Partition, SubPartition}
-}

@@ -1,9 +1,0 @@
-namespace lanleRa.PelroTec.QueryBuilder
-{
-
-	// ---------------------------------------------
-	// SQL Builder data structure
-
-	public enum SQLBuilderElementType {String, Space, NewLinePoint, AddIndent, EndIndent}
-
-}

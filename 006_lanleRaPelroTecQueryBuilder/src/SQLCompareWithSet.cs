@@ -1,9 +1,0 @@
-namespace lanleRa.PelroTec.QueryBuilder
-{
-
-	// ---------------------------------------------------------------------------------
-	// Expression
-	public enum SQLCompareWithSet {All, Some, Any}
-
-
-}

@@ -1,7 +1,0 @@
-namespace lanleRa.PelroTec.QueryBuilder
-{
-
-	// ---------------------------------------------
-	// OrderBy directions
-	public enum SQLOrderByOrders {Asc, Desc}
-}

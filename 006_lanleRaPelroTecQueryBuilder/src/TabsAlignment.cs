@@ -1,8 +1,0 @@
-namespace lanleRa.PelroTec.QueryBuilder
-{
-	/// <summary>
-	/// Left is 0 and is the default alignment.
-	/// </summary>
-	public enum TabsAlignment {Left, Right}
-
-}

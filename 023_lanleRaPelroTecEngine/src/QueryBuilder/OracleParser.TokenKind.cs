@@ -1,0 +1,136 @@
+/*
+ * Token kinds that OracleParser names in OracleParser.3.cs, where CheckLAToken and Expect take
+ * them directly: a word OracleScanner knows gets the kind the scanner gives it (after MapKind);
+ * the brackets and identifiers their kinds; the names OracleScanner has no word for get numbers
+ * from 1000 on, which no token carries, so those branches never match.
+ */
+namespace lanleRa.PelroTec.Engine.QueryBuilder
+{
+    internal partial class OracleParser
+    {
+        protected bool CheckLAToken(WayPointList ends, params TokenKind[] tokens)
+        {
+            return CheckLAToken(ends, System.Array.ConvertAll(tokens, k => (int)k));
+        }
+
+        public void Expect(WayPointList ends, TokenKind n)
+        {
+            Expect(ends, (int)n);
+        }
+
+        internal enum TokenKind
+        {
+            ALL = 23,
+            ANY = 26,
+            ANYDATA = 1000,
+            ASINTEGER = 1001,
+            ASTERISK = 1002,
+            AT = 1003,
+            BETWEEN = 30,
+            BOOLEAN = 1004,
+            BOTH = 1005,
+            CASE = 225,
+            CAST = 208,
+            COLLATE = 1006,
+            COLON_PARAMETER = 1007,
+            CONCAT = 233,
+            CURRENT = 40,
+            CURRENT_DATE = 1008,
+            CURRENT_TIME = 1009,
+            CURRENT_TIMESTAMP = 1010,
+            DATE = 41,
+            DAYOFMONTH = 1011,
+            DAYOFWEEK = 1012,
+            DAYOFYEAR = 1013,
+            DENSE_RANK = 1014,
+            EQUAL = 1015,
+            ESCAPE = 160,
+            EXISTS = 50,
+            EXTRACT = 1016,
+            FACTORIAL = 1017,
+            FALSE = 159,
+            FIRST = 1018,
+            FLOAT = 52,
+            FOLLOWING = 180,
+            FOR = 53,
+            GREATER_THAN = 1019,
+            GREATER_THAN_OR_EQUAL = 1020,
+            HOUR = 174,
+            HOUR_MINUTE = 1021,
+            ID = 4,
+            IGNORE = 153,
+            IN = 60,
+            INFINITE = 1022,
+            INTEGER = 65,
+            INTERVAL = 207,
+            IS = 68,
+            KEEP = 155,
+            LAST = 1023,
+            LEADING = 1024,
+            LESS_THAN = 1025,
+            LESS_THAN_OR_EQUAL = 1026,
+            LIKE = 70,
+            LITERAL = 1027,
+            LOCATE = 1028,
+            LPAREN = 130,
+            LTRIM = 1029,
+            MINUS = 74,
+            MINUTE = 175,
+            MONTH = 172,
+            NAN = 1030,
+            NILKEYWORD = 1031,
+            NOCYCLE = 135,
+            NOT = 80,
+            NOT_EQUAL = 1032,
+            NOT_EQUAL_BANG = 1033,
+            NOT_EQUAL_CARET = 1034,
+            NOT_EQUAL_TILDE = 1035,
+            NULL = 82,
+            NULLS = 1036,
+            NUMBER = 83,
+            ORDINAL = 1037,
+            OSERROR = 1038,
+            OVER = 176,
+            PARTITION = 150,
+            PERCENTILE_CONT = 1039,
+            PLUS = 1040,
+            POSITION = 1041,
+            PRECEDING = 179,
+            PRIOR = 92,
+            QUARTEROFYEAR = 1042,
+            QUESTION = 1043,
+            QUOTED_ID = 5,
+            RANGE = 177,
+            RANK = 1044,
+            REPEAT = 1045,
+            RESPECT = 1046,
+            ROLLUP = 254,
+            ROWNUM = 229,
+            ROWS = 100,
+            RPAREN = 131,
+            RTRIM = 1047,
+            SECOND = 170,
+            SELECT = 101,
+            SIBLINGS = 1048,
+            SLASH = 1049,
+            SOME = 161,
+            SUBSTRING = 224,
+            SYSDATE = 110,
+            TRAILING = 1050,
+            TRIM = 1051,
+            TRUE = 158,
+            UNBOUNDED = 178,
+            WEEK = 1052,
+            WEEKOFMONTH = 1053,
+            WEEKOFQUARTER = 1054,
+            WEEKOFYEAR = 1055,
+            WITH = 127,
+            WITHIN = 1056,
+            XMLEXISTS = 1057,
+            XMLQUERY = 1058,
+            XMLSEQUENCE = 1059,
+            XMLSERIALIZE = 1060,
+            YEAR = 171
+        }
+    }
+}

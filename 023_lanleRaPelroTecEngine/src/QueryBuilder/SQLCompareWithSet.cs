@@ -1,0 +1,9 @@
+namespace lanleRa.PelroTec.Engine.QueryBuilder
+{
+
+	// ---------------------------------------------------------------------------------
+	// Expression
+	public enum SQLCompareWithSet {All, Some, Any}
+
+
+}

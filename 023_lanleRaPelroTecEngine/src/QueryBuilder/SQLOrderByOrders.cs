@@ -1,0 +1,7 @@
+namespace lanleRa.PelroTec.Engine.QueryBuilder
+{
+
+	// ---------------------------------------------
+	// OrderBy directions
+	public enum SQLOrderByOrders {Asc, Desc}
+}

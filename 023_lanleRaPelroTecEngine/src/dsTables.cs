@@ -1,0 +1,35 @@
+/*
+ * Written for the build: the columns data set the map setup screens fill through
+ * Map.FillColumnsTable; only its tblColumns table is named by the engine.
+ */
+using System;
+using System.Data;
+
+namespace lanleRa.PelroTec.Engine
+{
+    [Serializable]
+    public class dsTables : DataSet
+    {
+        private readonly tblColumnsDataTable _tblColumns;
+
+        public dsTables()
+        {
+            _tblColumns = new tblColumnsDataTable();
+            Tables.Add(_tblColumns);
+        }
+
+        public tblColumnsDataTable tblColumns
+        {
+            get { return _tblColumns; }
+        }
+
+        [Serializable]
+        public class tblColumnsDataTable : DataTable
+        {
+            public tblColumnsDataTable()
+                : base("tblColumns")
+            {
+            }
+        }
+    }
+}
