@@ -41,9 +41,10 @@ namespace lanleRa.PelroTec.RunMapConsole
 		{
 			// GetStdHandle takes an unsigned value, so the signed -11 is cast unchecked to uint.
 			const uint STD_OUTPUT_HANDLE = unchecked((uint)-11);
-			var stdHandle = GetStdHandle(STD_OUTPUT_HANDLE);
 			const int FOREGROUND_BLACK = 0;
-			SetConsoleTextAttribute(stdHandle, FOREGROUND_BLACK);
+			// kernel32 exists only on Windows.
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+				SetConsoleTextAttribute(GetStdHandle(STD_OUTPUT_HANDLE), FOREGROUND_BLACK);
 
 			_mapIdParameter = cmdLine.Length > 0 ? cmdLine[0] : string.Empty;
 
