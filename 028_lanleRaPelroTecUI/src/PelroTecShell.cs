@@ -9,20 +9,6 @@ using Microsoft.Dexterity.Shell.UI;
 
 namespace lanleRa.PelroTec.UI
 	{
-	/// <summary>
-	/// Holds a sheet's name and type together as one value.
-	/// </summary>
-	public struct SheetInfo
-		{
-		public string SheetName;
-		public string SheetType;
-		public SheetInfo(string SheetName, string SheetType)
-			{
-			this.SheetName = SheetName;
-			this.SheetType = SheetType;
-			}
-		}
-
 	public class PelroTecForm : DexUIForm
 		{
 		private bool _designTime = false;

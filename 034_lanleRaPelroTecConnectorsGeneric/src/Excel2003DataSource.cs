@@ -14,7 +14,6 @@ using System.Collections.Generic;
 using lanleRa.PelroTec.Engine;
 using System.Web.Script.Serialization;
 using lanleRa.PelroTec.Engine.QueryBuilder;
-using lanleRa.PelroTec.Engine.Export;
 using lanleRa.PelroTec.Engine.Import;
 using System.Linq;
 
@@ -306,6 +305,16 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override void HandleRunComplete(DataTable data, DataTable errorTable)
 		{
 
+		}
+
+		public override IList<TenantBase> GetDataSourceTenants()
+		{
+			throw new NotImplementedException();
+		}
+
+		public override void SetQueryBuilder(QueryBuilder queryBuilder)
+		{
+			throw new NotImplementedException();
 		}
 	}
 }

@@ -1,5 +1,5 @@
 /*
- * Builds the shared Excel model from an Excel2003DataSource with its workbook and ExcelType.Old,
+ * Builds the shared Excel model from an Excel2003DataSource with its workbook and ExcelType.Excel2003,
  * then copies the source's QueryText.
  */
 #region
@@ -14,7 +14,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 	[DataContract(Namespace = "")]
     public class Excel2003DataSourceModel : ExcelBaseDataSourceModel
     {
-        public Excel2003DataSourceModel(Excel2003DataSource source): base(source, source.Workbook, RoutineHelper.ExcelType.Old)
+        public Excel2003DataSourceModel(Excel2003DataSource source): base(source, source.Workbook, RoutineHelper.ExcelType.Excel2003)
         {
             QueryText = source.QueryText;
         }

@@ -14,7 +14,6 @@ using System.Data;
 using lanleRa.PelroTec.Engine;
 using System.Web.Script.Serialization;
 using lanleRa.PelroTec.Engine.QueryBuilder;
-using lanleRa.PelroTec.Engine.Export;
 using lanleRa.PelroTec.Engine.Import;
 using System.Linq;
 
@@ -304,6 +303,21 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override void UpdateDataSourceJson(string source)
         {
 
+        }
+
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void SetQueryBuilder(QueryBuilder queryBuilder)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+            throw new NotImplementedException();
         }
     }
 }

@@ -67,7 +67,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // The sheet name in QueryText goes straight into the brackets; for "Sheet1$" the query
             // is "select * from [Sheet1$]".
             string qString = "select * from [" + QueryText.Trim() + "]";
-            var cString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Xlsx, _workbook.Trim());
+            var cString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2016, _workbook.Trim());
             table = RoutineHelper.FillTableFromODBC(cString, qString);
             return true;
         }
@@ -75,7 +75,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override bool BuildDataPreview(out DataTable table)
         {
             string qString = "select * from [" + QueryText.Trim() + "]";
-            var cString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Xlsx, _workbook.Trim());
+            var cString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2016, _workbook.Trim());
             // The preview is capped at PreviewCount rows, which HandleDerivedSetup sets to 10.
             table = RoutineHelper.FillTableFromODBC(cString, qString, PreviewCount);
             return true;
@@ -85,7 +85,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             // top 1 returns at most one row, which is enough to show the worksheet's columns.
             string qString = "select top 1 * from [" + QueryText.Trim() + "]";
-            var cString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Xlsx, _workbook.Trim());
+            var cString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2016, _workbook.Trim());
             table = RoutineHelper.FillTableFromODBC(cString, qString);
             return true;
         }

@@ -291,7 +291,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                                 // QueryText.Trim() is bracketed as the table name, so every
                                 // workbook is read from the same named table as the template.
                                 string query = "select * from [" + QueryText.Trim() + "]";
-                                DataTable tempTable = RoutineHelper.FillTableFromODBC(RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version97, fInfo.FullName.Trim()), query);
+                                DataTable tempTable = RoutineHelper.FillTableFromODBC(RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2003, fInfo.FullName.Trim()), query);
                                 // The counts are compared before SourceFile is added, so both are
                                 // the files' own columns: a 5-column template accepts only files
                                 // that also read as 5 columns.
@@ -339,7 +339,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                             try
                             {
                                 string query = "select * from [" + QueryText.Trim() + "]";
-                                DataTable tempTable = RoutineHelper.FillTableFromODBC(RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version07, fInfo.FullName.Trim()), query);
+                                DataTable tempTable = RoutineHelper.FillTableFromODBC(RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2007, fInfo.FullName.Trim()), query);
                                 if (tempTable.Columns.Count != templateTable.Columns.Count)
                                 {
                                     throw new Exception("Number of columns does not match template file.");
@@ -375,7 +375,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                             try
                             {
                                 string query = "select * from [" + QueryText.Trim() + "]";
-                                DataTable tempTable = RoutineHelper.FillTableFromODBC(RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version10, fInfo.FullName.Trim()), query);
+                                DataTable tempTable = RoutineHelper.FillTableFromODBC(RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2010, fInfo.FullName.Trim()), query);
                                 if (tempTable.Columns.Count != templateTable.Columns.Count)
                                 {
                                     throw new Exception("Number of columns does not match template file.");
@@ -412,7 +412,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                             try
                             {
                                 string query = "select * from [" + QueryText.Trim() + "]";
-                                DataTable tempTable = RoutineHelper.FillTableFromODBC(RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version12, fInfo.FullName.Trim()), query);
+                                DataTable tempTable = RoutineHelper.FillTableFromODBC(RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2013, fInfo.FullName.Trim()), query);
                                 if (tempTable.Columns.Count != templateTable.Columns.Count)
                                 {
                                     throw new Exception("Number of columns does not match template file.");
@@ -635,7 +635,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             if(FileType == FileTypes.Excel2003)
             {
                 string query = "select * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version97, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2003, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);
                 foreach (DataColumn col in table.Columns)
                 {
@@ -647,7 +647,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             else if (FileType == FileTypes.Excel2007)
             {
                 string query = "select * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version07, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2007, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);
                 foreach (DataColumn col in table.Columns)
                 {
@@ -657,7 +657,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             else if (FileType == FileTypes.Excel2010)
             {
                 string query = "select * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version10, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2010, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);
                 foreach (DataColumn col in table.Columns)
                 {
@@ -667,7 +667,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             else if (FileType == FileTypes.Excel2013)
             {
                 string query = "select * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version12, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2013, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);
                 foreach (DataColumn col in table.Columns)
                 {
@@ -677,7 +677,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             else if(FileType == FileTypes.Excel2016)
             {
                 string query = "select * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version16, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2016, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);
                 foreach (DataColumn col in table.Columns)
                 {
@@ -728,31 +728,31 @@ namespace lanleRa.PelroTec.Connectors.Generic
             if(FileType == FileTypes.Excel2003)
             {
                 string query = "select top 1 * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version97, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2003, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);  
             }
             else if (FileType == FileTypes.Excel2007)
             {
                 string query = "select top 1 * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version07, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2007, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);  
             }
             else if (FileType == FileTypes.Excel2010)
             {
                 string query = "select top 1 * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version10, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2010, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);  
             }
             else if (FileType == FileTypes.Excel2013)
             {
                 string query = "select top 1 * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version12, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2013, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);
             }
             else if(FileType == FileTypes.Excel2016)
             {
                 string query = "select top 1 * from [" + QueryText.Trim() + "]";
-                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Version16, _templateFile.Trim());
+                string conString = RoutineHelper.ReturnExcelString(RoutineHelper.ExcelType.Excel2016, _templateFile.Trim());
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);  
             }
             else if (FileType == FileTypes.Text)

@@ -110,7 +110,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             }
             catch (Exception ex)
             {
-                MessageHelper.Show(MessageHelper.MessageCode.UnableToReadFile, MessageBoxButtons.OK, MessageBoxIcon.Warning, ex.Message);
+                MessageHelper.Show("Unable to read file. " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
         }
@@ -160,7 +160,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 }
                 catch (Exception ex)
                 {
-                    MessageHelper.Show(MessageHelper.MessageCode.UnableToReadFile, MessageBoxButtons.OK, MessageBoxIcon.Warning, ex.Message);
+                    MessageHelper.Show("Unable to read file. " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             else
@@ -178,7 +178,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 }
                 catch (Exception ex)
                 {
-                    MessageHelper.Show(MessageHelper.MessageCode.UnableToReadFile, MessageBoxButtons.OK, MessageBoxIcon.Warning, ex.Message);
+                    MessageHelper.Show("Unable to read file. " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
@@ -314,7 +314,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             }
             catch (Exception ex)
             {
-                MessageHelper.Show(MessageHelper.MessageCode.UnableToReadFile, MessageBoxButtons.OK, MessageBoxIcon.Warning, ex.Message);
+                MessageHelper.Show("Unable to read file. " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
         }

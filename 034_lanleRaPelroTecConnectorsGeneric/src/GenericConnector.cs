@@ -310,7 +310,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 switch (registerEvent)
                 {
-                    case RealTimeDataSourceBase.RealTimeRegisterEvent.Unregister:
+                    case RealTimeDataSourceBase.RealTimeRegisterEvent.Deregister:
                         IList<MssqlRealTimeDataSource> rts = EntityBase.GetList<MssqlRealTimeDataSource>();
                         foreach (MssqlRealTimeDataSource rt in rts)
                             rt.HandleUnRegisterAll();
@@ -1445,5 +1445,17 @@ namespace lanleRa.PelroTec.Connectors.Generic
         }
 
         #endregion
+
+        /// <summary>
+        /// The connector keeps no named instances, so every name gives the default instance.
+        /// </summary>
+        public override ConnectorInstance GetInstanceByName(string name)
+        {
+            return GetDefaultInstance();
+        }
+
+        public override void ClearInstances()
+        {
+        }
     }
 }

@@ -75,5 +75,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
             copy.Connector = Connector;
             return copy;
         }
+
+        public override bool CheckRequired()
+        {
+            return true;
+        }
     }
 }

@@ -630,7 +630,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             var result = new SendEventArgs(tenantBase);
             if (map.LogDebug)
-                map.Log.AddDocumentDetail(current, "Creating document", "", true, LogDocumentDetailType.Send, tenantBase.Name ?? "", "");
+                map.Log.AddDocumentDetail(current, "Creating document", "", true, LogDocumentDetailType.send, tenantBase.Name ?? "", "");
 
             switch (_fileType)            {
                 case FileTypes.Csv:
@@ -643,7 +643,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             }
 
             if (map.LogDebug)
-                map.Log.AddDocumentDetail(current, "Document created", "", true, LogDocumentDetailType.Send, tenantBase.Name ?? "", "");
+                map.Log.AddDocumentDetail(current, "Document created", "", true, LogDocumentDetailType.send, tenantBase.Name ?? "", "");
             return result;
         }
 
@@ -932,7 +932,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public bool Csv_HandleLineParametersBegin(MapLine mapLine, long lineNo, string tenantName)
         {
             if (mapLine.Map.LogDebug)
-                mapLine.Map.Log.AddDocumentDetail(lineNo, string.Format("Creating new string builder {0}", mapLine.TechnicalName), "", true, LogDocumentDetailType.DataDetail, tenantName, mapLine.Id.ToString());
+                mapLine.Map.Log.AddDocumentDetail(lineNo, string.Format("Creating new string builder {0}", mapLine.TechnicalName), "", true, LogDocumentDetailType.parameterprocessing, tenantName, mapLine.Id.ToString());
 
             _csvString = new StringBuilder();
 
@@ -1168,7 +1168,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public bool Excel_HandleLineParametersBegin(MapLine mapLine, long lineNo, string tenantName)
         {
             if (mapLine.Map.LogDebug)
-                mapLine.Map.Log.AddDocumentDetail(lineNo, string.Format("Adding data table row {0}", mapLine.TechnicalName), "", true, LogDocumentDetailType.DataDetail, tenantName, mapLine.Id.ToString());
+                mapLine.Map.Log.AddDocumentDetail(lineNo, string.Format("Adding data table row {0}", mapLine.TechnicalName), "", true, LogDocumentDetailType.parameterprocessing, tenantName, mapLine.Id.ToString());
 
             _excelRow = _dtExcel.NewRow();
             return true;
@@ -1375,5 +1375,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         }
 
         #endregion
+
+        public override void UpdateMapTenants(InvalidImportObject importObject)
+        {
+        }
     }
 }

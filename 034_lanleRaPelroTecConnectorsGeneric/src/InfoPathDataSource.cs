@@ -169,5 +169,20 @@ namespace lanleRa.PelroTec.Connectors.Generic
         { }
 
         #endregion MTM Methods
+
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void SetQueryBuilder(QueryBuilder queryBuilder)
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         /// Starts as UnKnown so SqlServerVersion queries the server on first use and caches any
         /// known result.
         /// </summary>
-        private MsSqlServerVersion _sqlVersion = MsSqlServerVersion.UnKnown;
+        private MsSqlServerVersion _sqlVersion = MsSqlServerVersion.NoneSelected;
         /// <summary>
         /// Cached result of loading _mssqlConnection; reset to null whenever the connection name
         /// changes so the next read reloads it.
@@ -330,7 +330,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             var table = new DataTable();
             try
             {
-                BuildSchema(ref table, QueryText);
+                BuildSchema(out table, QueryText);
                 table.Dispose();
             }
             catch
@@ -1234,7 +1234,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             // Uses the helper's version-specific ODBC string once the server version is known,
             // otherwise a fixed driver string with the same authentication choice.
-            get { return SqlServerVersion != MsSqlServerVersion.UnKnown ? MssqlHelper.OdbcConnectionString(SqlServerVersion, UseWindowsAuthentication, MssqlServer, MssqlDatabase, Login, Password) : 
+            get { return SqlServerVersion != MsSqlServerVersion.NoneSelected ? MssqlHelper.OdbcConnectionString(SqlServerVersion, UseWindowsAuthentication, MssqlServer, MssqlDatabase, Login, Password) : 
                 UseWindowsAuthentication ? string.Format("Driver={{SQL Server Native Client 11.0}};Server={0};Database={1};Trusted_Connection=yes;", 
                 MssqlServer, MssqlDatabase) : string.Format("Driver={{SQL Server Native Client 11.0}};Server={0};Database={1};Uid={2};Pwd={3};", MssqlServer, MssqlDatabase, Login, Password); }
         }
@@ -1256,7 +1256,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 // Queries the server only while the version is still unknown, so an unknown result
                 // is retried on the next read.
-                if (_sqlVersion == MsSqlServerVersion.UnKnown)
+                if (_sqlVersion == MsSqlServerVersion.NoneSelected)
                 {
                     _sqlVersion = MssqlHelper.GetSqlServerVersion(ConnectionString);
                 }

@@ -488,7 +488,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             if (mapLine.Map.LogDebug)
             {
                 mapLine.Map.Log.AddDocumentDetail(lineNo, string.Format("Adding Xml Element {0}", mapLine.TechnicalName)
-                    , "", true, (int)LogDocumentDetailType.Info, tenantName, mapLine.Id.ToString());
+                    , "", true, LogDocumentDetailType.xmlcreate, tenantName, mapLine.Id.ToString());
             }
 
             // The table name is chosen the same way as in HandleLineBegin, so the payload names
@@ -503,7 +503,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 if (mapLine.Map.LogDebug)
                 {
                     mapLine.Map.Log.AddDocumentDetail(lineNo, "Adding UpdateExisting element to xml"
-                        , "", true, (int)LogDocumentDetailType.Info, tenantName, mapLine.Id.ToString());
+                        , "", true, LogDocumentDetailType.xmlcreate, tenantName, mapLine.Id.ToString());
                 }
             }
             else if (mapLine.ForDelete)
@@ -512,7 +512,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 if (mapLine.Map.LogDebug)
                 {
                     mapLine.Map.Log.AddDocumentDetail(lineNo, "Adding Delete element to xml"
-                        , "", true, (int)LogDocumentDetailType.Info, tenantName, mapLine.Id.ToString());
+                        , "", true, LogDocumentDetailType.xmlcreate, tenantName, mapLine.Id.ToString());
                 }
             }
             else
@@ -521,7 +521,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 if (mapLine.Map.LogDebug)
                 {
                     mapLine.Map.Log.AddDocumentDetail(lineNo, "Adding Insert element to xml"
-                        , "", true, (int)LogDocumentDetailType.Info, tenantName, mapLine.Id.ToString());
+                        , "", true, LogDocumentDetailType.xmlcreate, tenantName, mapLine.Id.ToString());
                 }
             }
 
@@ -845,7 +845,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             if (map.LogDebug)
             {
                 map.Log.AddDocumentDetail(current, @"Reading connection details"
-                    , "", true, (int)LogDocumentDetailType.VerboseInfo, tenantBase.Name ?? "", string.Empty);
+                    , "", true, LogDocumentDetailType.send, tenantBase.Name ?? "", string.Empty);
             }
 
             // The bool that HandleSend returns is not used here. Any outcome reaches the caller
@@ -1492,5 +1492,19 @@ namespace lanleRa.PelroTec.Connectors.Generic
         }
 
         #endregion
+
+        /// <summary>
+        /// The server followed by the descriptions of the mapped lines (one table or procedure each).
+        /// </summary>
+        public override string GetDestinationDetails()
+        {
+            var lines = new StringBuilder();
+            foreach (var line in Map.Lines)
+            {
+                if (line.Mapped)
+                    lines.Append(lines.Length == 0 ? line.Description : ", " + line.Description);
+            }
+            return "SQL server: " + MssqlServer + Environment.NewLine + lines;
+        }
     }
 }

@@ -96,7 +96,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         /// <summary>
         /// Cached server version; NotSet means it has not been looked up yet.
         /// </summary>
-        private MsSqlServerVersion _sqlVersion = MsSqlServerVersion.NotSet;
+        private MsSqlServerVersion _sqlVersion = MsSqlServerVersion.NoneSelected;
 
         #endregion
 
@@ -344,7 +344,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 // Looked up once through the full connection string; if the lookup itself returns
                 // NotSet, the next read tries again.
-                if (_sqlVersion == MsSqlServerVersion.NotSet)
+                if (_sqlVersion == MsSqlServerVersion.NoneSelected)
                     _sqlVersion = MssqlHelper.GetSqlServerVersion(this.ConnectionString);
 
                 return _sqlVersion;
@@ -401,7 +401,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 // known, the helper picks the ODBC string; otherwise a fixed Native Client 11.0
                 // string is used. The doubled braces are string.Format escapes, so the driver name
                 // comes out inside single braces.
-                if (this.SqlServerVersion != MsSqlServerVersion.NotSet)
+                if (this.SqlServerVersion != MsSqlServerVersion.NoneSelected)
                 {
                     return MssqlHelper.OdbcConnectionString(this.SqlServerVersion, this.UseWindowsAuthentication, this.MssqlServer, this.MssqlDatabase, this.Login, this.Password);
                 }
@@ -1440,5 +1440,13 @@ namespace lanleRa.PelroTec.Connectors.Generic
         #endregion
 
 
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+        }
+
+        public override void UpdateDataSource(InvalidImportObject invalidImportObject)
+        {
+        }
     }
 }

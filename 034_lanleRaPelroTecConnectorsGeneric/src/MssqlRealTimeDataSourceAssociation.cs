@@ -119,5 +119,33 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override void UpdateDataSourceJson(string source)
         {
         }
+
+        public override bool ValidateQueryString()
+        {
+            return RealTimeDataSource.ValidateQueryString();
+        }
+
+        public override bool RequiredForModify()
+        {
+            return RealTimeDataSource.RequiredForModify();
+        }
+
+        public override string GetDataSourceDetails()
+        {
+            return RealTimeDataSource.GetDataSourceDetails();
+        }
+
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            return RealTimeDataSource.GetDataSourceTenants();
+        }
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+        }
+
+        public override void UpdateDataSource(InvalidImportObject invalidImportObject)
+        {
+        }
     }
 }

@@ -109,7 +109,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     comm.CommandTimeout = Convert.ToInt32(Setup.SetupCommandTimeout);
                     try
                     {
-                        if (map.LogDebug) map.Log.AddDocumentDetail(current, "Building stored procedure call", "", true, LogDocumentDetailType.TenantPostOtherDebug, tenantName, "");
+                        if (map.LogDebug) map.Log.AddDocumentDetail(current, "Building stored procedure call", "", true, LogDocumentDetailType.send, tenantName, "");
                         comm.CommandType = CommandType.StoredProcedure;
                         XmlNodeList parameterNameList = XmlDoc.SelectNodes(@"//ROOT/Parameters/Parameter/Name");
                         XmlNodeList parameterValueList = XmlDoc.SelectNodes(@"//ROOT/Parameters/Parameter/Value");
@@ -135,11 +135,11 @@ namespace lanleRa.PelroTec.Connectors.Generic
                                 comm.Parameters.Add(param);
                             }
                         }
-                        if (map.LogDebug) map.Log.AddDocumentDetail(current, "Executing stored procedure", "", true, LogDocumentDetailType.TenantPostOtherDebug, tenantName, "");
+                        if (map.LogDebug) map.Log.AddDocumentDetail(current, "Executing stored procedure", "", true, LogDocumentDetailType.send, tenantName, "");
                         #pragma warning disable
                         SqlDataReader reader = comm.ExecuteReader();
                         #pragma warning restore
-                        if (map.LogDebug) map.Log.AddDocumentDetail(current, "Stored procedure run complete", "", true, LogDocumentDetailType.TenantPostOtherDebug, tenantName, "");
+                        if (map.LogDebug) map.Log.AddDocumentDetail(current, "Stored procedure run complete", "", true, LogDocumentDetailType.send, tenantName, "");
                         ((System.Collections.IEnumerable)comm.Parameters).Cast<SqlParameter>().Where(x => x.Direction == ParameterDirection.Output).ToList();
                         if (Convert.ToInt32(((System.Collections.IEnumerable)comm.Parameters).Cast<SqlParameter>().First(x => x.SqlDbType == SqlDbType.Int && x.Direction == ParameterDirection.Output).Value) != 0)
                         {

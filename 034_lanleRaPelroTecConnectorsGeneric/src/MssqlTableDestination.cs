@@ -146,7 +146,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 comm.Transaction = transaction;
                 try
                 {
-                    if (map.LogDebug) map.Log.AddDocumentDetail(current, "Building table statements", "", true, LogDocumentDetailType.TenantPostOtherDebug, tenantName, "");
+                    if (map.LogDebug) map.Log.AddDocumentDetail(current, "Building table statements", "", true, LogDocumentDetailType.send, tenantName, "");
                     foreach (string strComm in _stringList)
                     {
                         comm.CommandText = strComm;
@@ -155,9 +155,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
                             throw new Exception("The record already exists and the Update If Exists flag is not set to allow updates.");
                         }
                     }
-                    if (map.LogDebug) map.Log.AddDocumentDetail(current, "Executing table transactions", "", true, LogDocumentDetailType.TenantPostOtherDebug, tenantName, "");
+                    if (map.LogDebug) map.Log.AddDocumentDetail(current, "Executing table transactions", "", true, LogDocumentDetailType.send, tenantName, "");
                     transaction.Commit();
-                    if (map.LogDebug) map.Log.AddDocumentDetail(current, "Table send complete", "", true, LogDocumentDetailType.TenantPostOtherDebug, tenantName, "");
+                    if (map.LogDebug) map.Log.AddDocumentDetail(current, "Table send complete", "", true, LogDocumentDetailType.send, tenantName, "");
                     args.Success = true;
                     return true;
                 }

@@ -30,7 +30,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         private string _username = string.Empty;
 
         [DataMember()
-        , Encryption.Encryption()]
+        , Engine.Encryption.Encryption()]
         public string Username
         {
             get { return _username; }
@@ -42,7 +42,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         private string _password = string.Empty;
 
         [DataMember()
-        , Encryption.Encryption()]
+        , Engine.Encryption.Encryption()]
         public string Password
         {
             get { return _password; }

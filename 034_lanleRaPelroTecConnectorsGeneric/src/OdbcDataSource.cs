@@ -17,10 +17,8 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Web.Script.Serialization;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Export;
 using lanleRa.PelroTec.Engine.Import;
 using lanleRa.PelroTec.Engine.QueryBuilder;
-using lanleRa.PelroTec.Engine.QueryBuilder.Tools;
 using lanleRa.PelroTec.Engine.Encryption;
 
 namespace lanleRa.PelroTec.Connectors.Generic
@@ -336,7 +334,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // QueryText as map variables carrying their current value.
             foreach(GlobalVariable globalVariable in SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables())
             {
-                if(globalVariable.Name.IsValueInScript(QueryText))
+                if(ScSystemHelper.IsValueInScript(globalVariable.Name, QueryText))
                 {
                     vars.Add(new MapVariable(globalVariable, Map) {Value = globalVariable.Value});
                 }
@@ -372,5 +370,15 @@ namespace lanleRa.PelroTec.Connectors.Generic
             catch {} // not critical
         }
         #endregion
+
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            throw new NotImplementedException();
+        }
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+            throw new NotImplementedException();
+        }
     }
 }

@@ -145,7 +145,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     }
 
                     table = dt;
-                    table.ReplaceInvalidColumnName();
+                    RoutineHelper.ReplaceInvalidColumnName(table);
                 }
             }
             else
@@ -316,7 +316,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             // On success the schema is saved only when Required() allows it; on any other event a
             // stored schema is deleted.
-            if (finalizationEvent == FinalizationEvent.Success)
+            if (finalizationEvent == FinalizationEvent.Save)
             {
                 if (Schema != null && Schema.Required())
                 {

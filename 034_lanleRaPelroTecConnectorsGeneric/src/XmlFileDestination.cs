@@ -454,7 +454,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (mapLine.Map.LogDebug)
             {
-                mapLine.Map.Log.AddDocumentDetail(lineNo, "Adding Xml Element " + mapLine.TechnicalName, "", true, LogDocumentDetailType.MapDebug, tenantName, mapLine.Id.ToString());
+                mapLine.Map.Log.AddDocumentDetail(lineNo, "Adding Xml Element " + mapLine.TechnicalName, "", true, LogDocumentDetailType.xmlcreate, tenantName, mapLine.Id.ToString());
             }
 
             // New pending rows for this record. GetDataRow adds one detached row per table as

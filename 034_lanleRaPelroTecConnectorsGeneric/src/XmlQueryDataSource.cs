@@ -198,7 +198,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             var eventMetadataProvider = new EventMetadataProvider();
             eventMetadataProvider.GetFields += QueryBuilderGetFields;
             queryBuilder.MetadataProvider = eventMetadataProvider;
-            queryBuilder.LinkOptions.LinkManipulations = LinkManipulations.EditLinkComplex;
+            queryBuilder.LinkOptions.LinkManipulations = LinkManipulations.AllowAll;
         }
 
         /// <summary>
