@@ -1,0 +1,164 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading.Tasks;
+using CrmStub;
+using lanleRa.PelroTec.Crm;
+using lanleRa.PelroTec.Crm.CrmSdk;
+using Microsoft.Xrm.Sdk;
+using Microsoft.Xrm.Sdk.Messages;
+using Xunit;
+
+namespace lanleRa.PelroTec.Tests
+{
+    /// <summary>002, the CRM 4 helper library, against the CRM 4 services stand-in (stubs/Crm4).</summary>
+    public class Crm4HelperTests
+    {
+        private static OrganizationService Organization(string name)
+        {
+            var organization = new OrganizationService();
+            organization.DefineEntity("account", "name");
+            Crm4Server.Organizations[name] = organization;
+            Config.Instance.ServerName = "crm4";
+            Config.Instance.OrganizationName = name;
+            Config.Instance.AuthenticationType = Config.AuthenticationTypes.AD;
+            return organization;
+        }
+
+        [Fact]
+        public void FetchXmlBuiltByTheQueryHelperReturnsTheMatchingRecords()
+        {
+            OrganizationService organization = Organization("Fetch");
+            organization.Create(new Entity("account") { ["name"] = "Contoso" });
+            organization.Create(new Entity("account") { ["name"] = "Fabrikam" });
+            var query = new QueryExpressionHelper("account");
+            query.Columns.AddColumn("name");
+            query.Criteria.Conditions.AddCondition("name", ConditionOperator.Equal, "Contoso");
+
+            string result = HelperBase.RetrieveFetchXmlResults(query.FetchXmlQuery.OuterXml);
+
+            Assert.Contains("<name>Contoso</name>", result);
+            Assert.DoesNotContain("Fabrikam", result);
+        }
+
+        [Fact]
+        public void QueryExpressionIsTurnedIntoFetchXmlByTheServer()
+        {
+            OrganizationService organization = Organization("Query");
+            organization.Create(new Entity("account") { ["name"] = "Contoso" });
+            organization.Create(new Entity("account") { ["name"] = "Fabrikam" });
+            var query = new QueryExpressionHelper("account");
+            query.Columns.AddColumn("name");
+            query.Criteria.FilterOperator = LogicalOperator.Or;
+            query.Criteria.Conditions.AddCondition("name", ConditionOperator.Like, "Fab%");
+            query.Criteria.Conditions.AddCondition("name", ConditionOperator.Null);
+
+            string result = HelperBase.RetrieveFetchXmlResults(HelperBase.RetrieveFetchXml(query.Query));
+
+            Assert.Contains("<name>Fabrikam</name>", result);
+            Assert.DoesNotContain("Contoso", result);
+        }
+
+        [Fact]
+        public void EntityAttributesAreListedWithTheirCrmTypes()
+        {
+            Organization("Attributes");
+
+            DataTable attributes = HelperBase.RetrieveEntityAttributes("http://crm4/MSCRMServices/2007/MetadataService.asmx", "account").Tables[0];
+
+            Assert.Equal("PrimaryKey", attributes.Select("Attribute = 'accountid'")[0]["Type"]);
+            Assert.Equal("String", attributes.Select("Attribute = 'name'")[0]["Type"]);
+        }
+
+        [Fact]
+        public void OrganizationsComeFromTheDiscoveryService()
+        {
+            Organization("Discovered");
+
+            DataTable organizations = HelperBase.RetrieveOrganizations().Tables[0];
+
+            DataRow row = organizations.Select("Organization = 'Discovered'").Single();
+            Assert.Equal("http://crm4/MSCRMServices/2007/MetadataService.asmx", row["Meta Url"]);
+        }
+
+        [Fact]
+        public void DuplicateDetectionRuleIsReplacedNotRepeated()
+        {
+            OrganizationService organization = Organization("Duplicates");
+            organization.DefineEntity("duplicaterule", "name");
+            organization.DefineEntity("duplicaterulecondition", "baseattributename");
+
+            HelperBase.CreateEnableDuplicateDetection("http://crm4/MSCRMServices/2007/MetadataService.asmx", "Duplicates", "account", new[] { "name" }, "M1");
+            HelperBase.CreateEnableDuplicateDetection("http://crm4/MSCRMServices/2007/MetadataService.asmx", "Duplicates", "account", new[] { "name" }, "M1");
+
+            Assert.Equal("Map M1 entity account", organization.Records("duplicaterule").Single()["name"]);
+            var account = (RetrieveEntityResponse)organization.Execute(new RetrieveEntityRequest { LogicalName = "account" });
+            Assert.True(account.EntityMetadata.IsDuplicateDetectionEnabled.Value);
+        }
+    }
+
+    /// <summary>The eConnect helpers (003, 022); sending a document for real needs a SQL Server.</summary>
+    public class EconnectHelperTests
+    {
+        [Fact]
+        public void FirstHelperWrapsEconnectFailuresUnderItsOwnSource()
+        {
+            var ex = Assert.Throws<Exception>(() => new lanleRa.PelroTec.eConnect.eConnect().Execute("<notEconnect/>", "data source=127.0.0.1;initial catalog=TWO"));
+
+            Assert.Equal("econnect", ex.Source);
+            Assert.Contains("eConnect", ex.InnerException.InnerException.Message);
+        }
+
+        [Fact]
+        public void Gp2010HelperRethrowsAFailureThatIsNotTransient()
+        {
+            var ex = Assert.Throws<Exception>(() => new lanleRa.PelroTec.eConnect2010.eConnect().Execute("<notEconnect/>", "data source=127.0.0.1;initial catalog=TWO", false));
+
+            Assert.StartsWith("eConnect error", ex.Message);
+        }
+    }
+
+    /// <summary>018, the SQL CLR procedure that posts a row change to the program's real-time service.</summary>
+    public class MssqlRealTimeProcedureTests
+    {
+        [Fact]
+        public void ProcedurePostsTheXmlToTheDataSourceEventAddress()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            int number = ((IPEndPoint)port.LocalEndpoint).Port;
+            port.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + number + "/");
+                listener.Start();
+                Task<HttpListenerContext> request = listener.GetContextAsync();
+
+                StoredProcedures.lanleRaMssqlRealTimeStoredProcedure("http://127.0.0.1:" + number, "user", Encrypt("secret"), "DOMAIN", "ds1", "insert", "<row id=\"1\"/>");
+
+                Assert.True(request.Wait(10000));
+                HttpListenerContext context = request.Result;
+                Assert.Equal("POST", context.Request.HttpMethod);
+                Assert.Equal("/mssql/ds1/insert", context.Request.Url.AbsolutePath);
+                Assert.Equal("<row id=\"1\"/>", new StreamReader(context.Request.InputStream).ReadToEnd());
+                context.Response.Close();
+            }
+        }
+
+        private static string Encrypt(string text)
+        {
+            byte[] key = Encoding.ASCII.GetBytes("PLACEHLD");
+            using (var rc2 = new RC2CryptoServiceProvider())
+            using (ICryptoTransform encryptor = rc2.CreateEncryptor(key, key))
+            {
+                byte[] plain = Encoding.Unicode.GetBytes(text);
+                return Convert.ToBase64String(encryptor.TransformFinalBlock(plain, 0, plain.Length));
+            }
+        }
+    }
+}
