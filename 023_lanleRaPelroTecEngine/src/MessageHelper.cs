@@ -24,6 +24,21 @@ namespace lanleRa.PelroTec.Engine
     public static class MessageHelper
     {
         /// <summary>
+        /// Ids of installed messages (InstallMessages) under the names the screens call them by.
+        /// </summary>
+        public static class MessageInformationCode
+        {
+            public const int ExceptionErrorPleaseSupplyAFile = 198;
+            public const int ExportCompletedSuccessfully = 199;
+        }
+
+        public static class Messages
+        {
+            public const int DeleteConfirmation = 24;
+            public const int ColumnInUse = 81;
+        }
+
+        /// <summary>
         /// Id used by the parameterless and replacement GetMessage helpers; every id-based caller
         /// assigns it immediately before calling them, since those helpers take no id argument.
         /// </summary>

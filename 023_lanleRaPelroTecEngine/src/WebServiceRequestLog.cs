@@ -67,6 +67,11 @@ namespace lanleRa.PelroTec.Engine
             set { _errorMessage = value; }
         }
 
+        /// <summary>
+        /// What the logging keeps of this request when it is run again (not stored).
+        /// </summary>
+        public virtual WebServiceLoggingAction Action { get; set; }
+
         public override void HandleDerivedSetup()
         {
             _requestDate = DateTime.Now;

@@ -1961,8 +1961,8 @@ namespace lanleRa.PelroTec.UI
                         // told that map publishing has ended.
                         if (map.Save(true))
                         {
-                            map.DataSource.HandleFinalization(DataSourceBase.FinalizationEvent.EndOfPublishMap);
-                            map.Destination.HandleFinalization(DestinationBase.FinalizationEvent.EndOfPublishMap);
+                            map.DataSource.HandleFinalization(DataSourceBase.FinalizationEvent.Save);
+                            map.Destination.HandleFinalization(DestinationBase.FinalizationEvent.Save);
                             return true;
                         }
                     }

@@ -21,8 +21,6 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Entities;
-using lanleRa.PelroTec.Engine.Setup;
-using lanleRa.PelroTec.Engine.SystemPermission;
 
 namespace lanleRa.PelroTec.UI
 {
@@ -1280,7 +1278,7 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         public bool CheckUser()
         {
-            if (!User.AccessSystem(SecurityPermission.ExportFromPelroTec))
+            if (!Setup.User.AccessSystem(SystemPermission.SecurityPermission.ImportExport))
             {
                 MessageHelper.Show("You do not have access to this window.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 Close();

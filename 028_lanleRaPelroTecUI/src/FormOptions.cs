@@ -91,7 +91,7 @@ namespace lanleRa.PelroTec.UI
             this.HandleLogDebugDocumentsChanged();
 
             this.HandleLogStatusChange();
-            if (_map.ScriptLanguage == Map.ScriptOptions.VB)
+            if (_map.ScriptLanguage == Map.ScriptOptions.VisualBasic)
             {
                 rbVB.Checked = true;
             }
@@ -143,7 +143,7 @@ namespace lanleRa.PelroTec.UI
 
         private void rbVB_CheckedChanged(object sender, EventArgs e)
         {
-            _map.ScriptLanguage = Map.ScriptOptions.VB;
+            _map.ScriptLanguage = Map.ScriptOptions.VisualBasic;
         }
 
         private void chkLogError_CheckedChanged(object sender, EventArgs e)

@@ -565,7 +565,7 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void InitializeUI()
         {
-            if (!lanleRa.PelroTec.Engine.Setup.User.AccessSystem(SystemPermission.SecurityPermission.ManageSchedules))
+            if (!lanleRa.PelroTec.Engine.Setup.User.AccessSystem(SystemPermission.SecurityPermission.Schedule))
             {
                 MessageHelper.Show(196, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();

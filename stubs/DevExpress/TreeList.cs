@@ -669,7 +669,9 @@ namespace DevExpress.XtraTreeList.Nodes
         public object Tag { get { return _tag; } set { _tag = value; UpdateShown(); } }
         internal object DataRecord;
         public int Level { get { int l = 0; for (TreeListNode p = ParentNode; p != null; p = p.ParentNode) l++; return l; } }
-        public bool HasChildren { get { return Nodes.Count > 0; } }
+        private bool _hasChildren;
+        /// <summary>True when the node has child nodes, or when the caller marked it as having some.</summary>
+        public bool HasChildren { get { return Nodes.Count > 0 || _hasChildren; } set { _hasChildren = value; } }
         public bool HasAsParent(TreeListNode node) { for (TreeListNode p = ParentNode; p != null; p = p.ParentNode) if (p == node) return true; return false; }
         public int Index { get { return Owner == null ? -1 : Owner.IndexOf(this); } }
         public TreeListNode FirstNode { get { return Nodes.FirstNode; } }

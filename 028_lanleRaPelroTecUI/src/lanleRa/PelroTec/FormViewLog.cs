@@ -748,7 +748,7 @@ namespace lanleRa.PelroTec
             #region Map Script
 
             // Same steps as the pre tasks, for MapScript tasks shown as map data checks.
-            list = _log.LogMapTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.MapScript).OrderBy(t => t.Sequence).ToList();
+            list = _log.LogMapTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.MapDataCheck).OrderBy(t => t.Sequence).ToList();
 
             if (radioErrors.EditValue == "Errors")
             {
@@ -758,7 +758,7 @@ namespace lanleRa.PelroTec
             if (list.Count > 0)
             {
                 var mapScriptNode = treeTasks.AppendNode(new object[] { "Map DataChecks" }, null);
-                mapScriptNode.Tag = TaskBase.TaskTypes.MapScript;
+                mapScriptNode.Tag = TaskBase.TaskTypes.MapDataCheck;
 
                 var success = true;
                 foreach (var ldt in list)
@@ -783,7 +783,7 @@ namespace lanleRa.PelroTec
             #region Post Tasks
 
             // Post success tasks follow the same steps.
-            list = _log.LogMapTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.MapSuccess).OrderBy(t => t.Sequence).ToList();
+            list = _log.LogMapTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.MapPostSuccess).OrderBy(t => t.Sequence).ToList();
 
             if (radioErrors.EditValue == "Errors")
             {
@@ -793,7 +793,7 @@ namespace lanleRa.PelroTec
             if (list.Count > 0)
             {
                 var postSuccessNode = treeTasks.AppendNode(new object[] { "Map Post Success Tasks" }, null);
-                postSuccessNode.Tag = TaskBase.TaskTypes.MapSuccess;
+                postSuccessNode.Tag = TaskBase.TaskTypes.MapPostSuccess;
 
                 var success = true;
                 foreach (var ldt in list)
@@ -814,7 +814,7 @@ namespace lanleRa.PelroTec
             }
 
             //Error Tasks List
-            list = _log.LogMapTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.MapFailure).OrderBy(t => t.Sequence).ToList();
+            list = _log.LogMapTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.MapPostFailure).OrderBy(t => t.Sequence).ToList();
 
             if (radioErrors.EditValue == "Errors")
             {
@@ -826,7 +826,7 @@ namespace lanleRa.PelroTec
             if (list.Count > 0)
             {
                 var postErrorNode = treeTasks.AppendNode(new object[] { "Map Post Failure Tasks" }, null);
-                postErrorNode.Tag = TaskBase.TaskTypes.MapFailure;
+                postErrorNode.Tag = TaskBase.TaskTypes.MapPostFailure;
 
                 var success = true;
                 foreach (var ldt in list)
@@ -1057,7 +1057,7 @@ namespace lanleRa.PelroTec
                         #region Success Tasks
 
                         // Success tasks use the same ordering and filter as the pre tasks.
-                        ll = ld.LogDocumentTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.DocumentSuccess && t.TenantName == tenant).OrderBy(t => t.TaskType).OrderBy(t => t.Sequence).ToList();
+                        ll = ld.LogDocumentTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.DocumentPostSuccess && t.TenantName == tenant).OrderBy(t => t.TaskType).OrderBy(t => t.Sequence).ToList();
                         if (radioErrors.EditValue.ToString() == "Errors")
                         {
                             ll = ll.Where(t => t.WasSuccessful == false).ToList();
@@ -1073,7 +1073,7 @@ namespace lanleRa.PelroTec
                             taskNode.Tag = "DocumentTasks";
 
                             var titem = treeDocuments.AppendNode(new object[] { "Document Post Success Tasks" }, taskNode);
-                            titem.Tag = TaskBase.TaskTypes.DocumentSuccess;
+                            titem.Tag = TaskBase.TaskTypes.DocumentPostSuccess;
 
                             var success = true;
                             foreach (var logDocumentTask in ll)
@@ -1104,7 +1104,7 @@ namespace lanleRa.PelroTec
                         #region Error Tasks
 
                         // Failure tasks use the same ordering and filter.
-                        ll = ld.LogDocumentTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.DocumentFailure && t.TenantName == tenant).OrderBy(t => t.TaskType).OrderBy(t => t.Sequence).ToList();
+                        ll = ld.LogDocumentTasks.Where(t => t.LogTaskType == TaskBase.TaskTypes.DocumentPostFailure && t.TenantName == tenant).OrderBy(t => t.TaskType).OrderBy(t => t.Sequence).ToList();
 
                         if (radioErrors.EditValue.ToString() == "Errors")
                         {
@@ -1121,7 +1121,7 @@ namespace lanleRa.PelroTec
                             taskNode.Tag = "DocumentTasks";
 
                             var titem = treeDocuments.AppendNode(new object[] { "Document Post Failure Tasks" }, taskNode);
-                            titem.Tag = TaskBase.TaskTypes.DocumentFailure;
+                            titem.Tag = TaskBase.TaskTypes.DocumentPostFailure;
 
                             var success = true;
                             foreach (var logDocumentTask in ll)
@@ -1432,7 +1432,7 @@ namespace lanleRa.PelroTec
                         }
 
                         //Success Tasks
-                        else if ((TaskBase.TaskTypes)treeDocuments.FocusedNode.Tag == TaskBase.TaskTypes.DocumentSuccess)
+                        else if ((TaskBase.TaskTypes)treeDocuments.FocusedNode.Tag == TaskBase.TaskTypes.DocumentPostSuccess)
                         {
 
                             var l = d.LogDocumentTasks.Where(t => t.LogTaskType == (TaskBase.TaskTypes)treeDocuments.FocusedNode.Tag).OrderBy(t => t.TaskType).OrderBy(t => t.Sequence).ToList();
@@ -1448,7 +1448,7 @@ namespace lanleRa.PelroTec
                         }
 
                         //Failure Tasks
-                        else if ((TaskBase.TaskTypes)treeDocuments.FocusedNode.Tag == TaskBase.TaskTypes.DocumentFailure)
+                        else if ((TaskBase.TaskTypes)treeDocuments.FocusedNode.Tag == TaskBase.TaskTypes.DocumentPostFailure)
                         {
                             var l = d.LogDocumentTasks.Where(t => t.LogTaskType == (TaskBase.TaskTypes)treeDocuments.FocusedNode.Tag).OrderBy(t => t.TaskType).OrderBy(t => t.Sequence).ToList();
                             if (radioErrors.EditValue.ToString() == "Errors")
@@ -1904,7 +1904,7 @@ namespace lanleRa.PelroTec
             foreach (var dt in _log.DataTables)
             {
                 // The first matching table wins.
-                if (dt.TableType == LogDataTableType.MapLine && dt.MapLine == mapLine)
+                if (dt.TableType == LogDataTableType.Mapped && dt.MapLine == mapLine)
                 {
                     sLineName = dt.TableName;
                     break;
