@@ -1116,7 +1116,7 @@ namespace lanleRa.PelroTec.Engine
 
         #endregion
 
-        public static void CentreWindowsForm(Form form)
+        public static void CentreWindowsForm(this Form form)
         {
             // Determines the size of the entire working area
             Rectangle bounds = Screen.GetBounds(form.Bounds);
@@ -1131,7 +1131,7 @@ namespace lanleRa.PelroTec.Engine
         /// Centres form within the working area of the screen that shows parent, so the taskbar is
         /// excluded.
         /// </summary>
-        public static void CentreWindowsForm(Form form, Form parent)
+        public static void CentreWindowsForm(this Form form, Form parent)
         {
             // Determines the size of the entire working area
             form.StartPosition = FormStartPosition.Manual;
