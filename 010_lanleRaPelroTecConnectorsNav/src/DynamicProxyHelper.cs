@@ -94,7 +94,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
                 {
                     try
                     {
-                        _dynAssembly = RemoteFactory.CreateNavProxy(
+                        _dynAssembly = RemoteFactory.CreateNavProxy(new object[] {
                             _authType,
                             _serviceName,
                             _url,
@@ -103,7 +103,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
                             _domain,
                             _username,
                             _password,
-                            _proxyType);
+                            _proxyType });
                     }
                     catch (Exception ex)
                     {

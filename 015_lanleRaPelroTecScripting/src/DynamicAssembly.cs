@@ -21,7 +21,7 @@ using lanleRa.PelroTec.Connectors.Nav;
 using System.Windows.Forms;
 using lanleRa.PelroTec.RemoteLoader;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Map;
+using static lanleRa.PelroTec.Engine.Map;
 
 namespace lanleRa.PelroTec.Scripting
 {
@@ -814,9 +814,9 @@ namespace lanleRa.PelroTec.Scripting
 
         /// <summary>
         /// Generates class PreTaskCode with global variables, connection fields and one function
-        /// per Before task script. Each function is named "Before_" plus the task name, so task
-        /// LoadRates becomes Before_LoadRates. Task names are inserted unchanged, so they must
-        /// already be valid identifiers and unique within the Before group.
+        /// per MapPre task script. Each function is named "MapPre_" plus the task name, so task
+        /// LoadRates becomes MapPre_LoadRates. Task names are inserted unchanged, so they must
+        /// already be valid identifiers and unique within the MapPre group.
         /// </summary>
         private void BuildTasksBeforeAssembly()
         {
@@ -825,9 +825,9 @@ namespace lanleRa.PelroTec.Scripting
 
             SetGlobalVariables(classBase);
 
-            // Only Before tasks belong here; After, AfterReceive and document tasks are compiled
+            // Only MapPre tasks belong here; map post and document tasks are compiled
             // by the other two builders.
-            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.Before))
+            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.MapPre))
             {
                 // Matches the runtime type name exactly, so only TaskScript itself contributes
                 // code, and other task kinds are skipped.
@@ -836,7 +836,7 @@ namespace lanleRa.PelroTec.Scripting
                     // Code is trimmed before insertion, and "true" is passed as third argument, as
                     // for every task and restriction function.
                     classBase.AddFunction(
-                        String.Format("{0}_{1}", TaskBase.TaskTypes.Before, ((TaskScript)taskBase).TaskName), ((TaskScript)taskBase).Code.Trim(),
+                        String.Format("{0}_{1}", TaskBase.TaskTypes.MapPre, ((TaskScript)taskBase).TaskName), ((TaskScript)taskBase).Code.Trim(),
                         "true");
                 }
             }
@@ -851,8 +851,8 @@ namespace lanleRa.PelroTec.Scripting
         }
         
         /// <summary>
-        /// Generates class AfterTaskCode with functions for both After and AfterReceive task
-        /// scripts. The prefixes After_ and AfterReceive_ keep a task name that appears in both
+        /// Generates class AfterTaskCode with functions for both MapPostSuccess and MapPostFailure task
+        /// scripts. The prefixes MapPostSuccess_ and MapPostFailure_ keep a task name that appears in both
         /// groups from producing two identical functions.
         /// </summary>
         private void BuildTasksAfterAssembly()
@@ -862,24 +862,24 @@ namespace lanleRa.PelroTec.Scripting
 
             SetGlobalVariables(classBase);
 
-            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.After))
+            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.MapPostSuccess))
             {
                 if (taskBase.GetType().Name == "TaskScript")
                 {
                     classBase.AddFunction(
-                        TaskBase.TaskTypes.After.ToString() + "_" + taskBase.TaskName, ((TaskScript)taskBase).Code.Trim(),
+                        TaskBase.TaskTypes.MapPostSuccess.ToString() + "_" + taskBase.TaskName, ((TaskScript)taskBase).Code.Trim(),
                         "true");
                 }
             }
 
-            // AfterReceive tasks share this class with After tasks, so one AfterTaskCode instance
+            // MapPostFailure tasks share this class with MapPostSuccess tasks, so one AfterTaskCode instance
             // serves both stages.
-            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.AfterReceive))
+            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.MapPostFailure))
             {
                 if (taskBase.GetType().Name == "TaskScript")
                 {
                     classBase.AddFunction(
-                        TaskBase.TaskTypes.AfterReceive.ToString() + "_" + taskBase.TaskName, ((TaskScript)taskBase).Code.Trim(),
+                        TaskBase.TaskTypes.MapPostFailure.ToString() + "_" + taskBase.TaskName, ((TaskScript)taskBase).Code.Trim(),
                         "true");
                 }
             }
@@ -894,7 +894,7 @@ namespace lanleRa.PelroTec.Scripting
         }
 
         /// <summary>
-        /// Generates class DocumentTaskCode with Start_, Default_ and End_ functions for task
+        /// Generates class DocumentTaskCode with DocumentPre_, DocumentPostSuccess_ and DocumentPostFailure_ functions for task
         /// scripts of those types, added in that order. If any of them is flagged UsesSourceFields,
         /// string fields for the map's columns are added too. Task code can then read source values
         /// that the host sets through SetVariable.
@@ -910,9 +910,9 @@ namespace lanleRa.PelroTec.Scripting
             // task is enough to add the column fields for all of them.
             Boolean usesSourceFields = false;
 
-            // Start, Default and End tasks share one class, and the stage prefixes keep equal task
-            // names apart, such as Start_Load and End_Load.
-            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.Start))
+            // DocumentPre, DocumentPostSuccess and DocumentPostFailure tasks share one class, and the stage prefixes keep equal task
+            // names apart, such as DocumentPre_Load and DocumentPostFailure_Load.
+            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.DocumentPre))
             {                
                 if (taskBase.GetType().Name == "TaskScript")
                 {
@@ -920,12 +920,12 @@ namespace lanleRa.PelroTec.Scripting
                     {
                         usesSourceFields = true;
                     }
-                    classBase.AddFunction(String.Format("{0}_{1}", TaskBase.TaskTypes.Start, taskBase.TaskName), ((TaskScript)taskBase).Code.Trim(),
+                    classBase.AddFunction(String.Format("{0}_{1}", TaskBase.TaskTypes.DocumentPre, taskBase.TaskName), ((TaskScript)taskBase).Code.Trim(),
                         "true");
                 }
             }
 
-            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.Default))
+            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.DocumentPostSuccess))
             {
                 if (taskBase.GetType().Name == "TaskScript")
                 {
@@ -933,12 +933,12 @@ namespace lanleRa.PelroTec.Scripting
                     {
                         usesSourceFields = true;
                     }
-                    classBase.AddFunction(String.Format("{0}_{1}", TaskBase.TaskTypes.Default, taskBase.TaskName), ((TaskScript)taskBase).Code.Trim(),
+                    classBase.AddFunction(String.Format("{0}_{1}", TaskBase.TaskTypes.DocumentPostSuccess, taskBase.TaskName), ((TaskScript)taskBase).Code.Trim(),
                         "true");
                 }
             }
 
-            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.End))
+            foreach (TaskBase taskBase in _mapTasks.Where(w => w.TaskType == TaskBase.TaskTypes.DocumentPostFailure))
             {
                 if (taskBase.GetType().Name == "TaskScript")
                 {
@@ -946,7 +946,7 @@ namespace lanleRa.PelroTec.Scripting
                     {
                         usesSourceFields = true;
                     }
-                    classBase.AddFunction(String.Format("{0}_{1}", TaskBase.TaskTypes.End, taskBase.TaskName), ((TaskScript)taskBase).Code.Trim(),
+                    classBase.AddFunction(String.Format("{0}_{1}", TaskBase.TaskTypes.DocumentPostFailure, taskBase.TaskName), ((TaskScript)taskBase).Code.Trim(),
                         "true");
                 }
             }

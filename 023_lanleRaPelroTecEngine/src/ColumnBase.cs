@@ -22,6 +22,7 @@ namespace lanleRa.PelroTec.Engine
 
         private string _name;
 
+        [NonSerialized]
         private Map _map;
 
         private int _sequence;

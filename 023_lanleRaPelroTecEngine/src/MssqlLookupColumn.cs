@@ -47,6 +47,7 @@ namespace lanleRa.PelroTec.Engine
         /// Cached shared connection, cleared whenever DefaultConnection is assigned so that the
         /// next read loads the record for the new key.
         /// </summary>
+        [NonSerialized]
         private MssqlDefaults _mssqlDefault;
         private MsSqlLookupColumnOption _mssqlLookupColumnOption;
         /// <summary>

@@ -23,6 +23,7 @@ namespace lanleRa.PelroTec.Engine
         private string _password;
         private string _database;
         private string _sqlVersion;
+        [NonSerialized]
         private MssqlDefaults _mssqlConnection;
         /// <summary>
         /// Key of the shared connection record. An empty key means the task's own fields are used.

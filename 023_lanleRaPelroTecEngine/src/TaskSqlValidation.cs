@@ -80,6 +80,7 @@ namespace lanleRa.PelroTec.Engine
             set { _requireDataExists = value; }
         }
 
+        [NonSerialized]
         private BackgroundWorker _worker;
 
         private List<TaskSqlValidationTable> _errors;

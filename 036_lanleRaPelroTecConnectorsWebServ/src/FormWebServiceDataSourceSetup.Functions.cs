@@ -220,7 +220,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                 if (!ShowHideConvert(_currentMethod.MethodReturnType))
                 {
                     //Build method lines
-                    var methodLines = DynAssembly.Invoke("GetMethodLines", _setup, _currentMethod.MethodReturnType, _currentMethod.IsEnum, _currentMethod.IsArray) as IList<MethodLine>;
+                    var methodLines = DynAssembly.Invoke("GetMethodLines", new object[] { _setup, _currentMethod.MethodReturnType, _currentMethod.IsEnum, _currentMethod.IsArray }) as IList<MethodLine>;
 
                     if (methodLines != null)
                     {
@@ -340,8 +340,8 @@ namespace lanleRa.PelroTec.Connectors.WebService
                 string assemPath = string.Format("{0}\\{1}.dll", WebServiceConnector.Instance.DllFilePath, _setup.Id);
                 // Credentials are passed as domain and user joined by a backslash, so domain D and
                 // user U give D\U.
-                _dynAssembly = RemoteFactory.CreateWebProxy(_setup.Url, _setup.IgnoreWsdlErrors, _setup.UseCredentials,
-                string.Format(@"{0}\{1}", _setup.DomainName, _setup.UserName), _setup.Password, assemPath);
+                _dynAssembly = RemoteFactory.CreateWebProxy(new object[] { _setup.Url, _setup.IgnoreWsdlErrors, _setup.UseCredentials,
+                string.Format(@"{0}\{1}", _setup.DomainName, _setup.UserName), _setup.Password, assemPath });
             }
             catch (Exception ex)
             {

@@ -369,7 +369,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                         {
                             // Otherwise the proxy returns the line tree for the return type,
                             // numbered with its own NodeId and ParentNodeId values.
-                            collectionLines = DynAssembly.Invoke("GetMethodLines", _setup, _currentMethod.MethodReturnType, _currentMethod.IsEnum, _currentMethod.IsArray) as IList<MethodLine>;
+                            collectionLines = DynAssembly.Invoke("GetMethodLines", new object[] { _setup, _currentMethod.MethodReturnType, _currentMethod.IsEnum, _currentMethod.IsArray }) as IList<MethodLine>;
                         }
                         catch (Exception ex)
                         {
@@ -591,7 +591,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     // setup.
                     var maxNodeId = _setup.Lines.Max(x => x.NodeId);
 
-                    var derivedClassLines = DynAssembly.Invoke("GetMethodDerivedLines", _setup, methodLine, maxNodeId) as IList<MethodLine>;
+                    var derivedClassLines = DynAssembly.Invoke("GetMethodDerivedLines", new object[] { _setup, methodLine, maxNodeId }) as IList<MethodLine>;
                     if (derivedClassLines != null)
                     {
                         foreach (var line in derivedClassLines)
@@ -633,7 +633,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     var maxNodeId = _setup.Lines.Max(x => x.NodeId);
 
                     //Generate new method lines
-                    var derivedClassLines = DynAssembly.Invoke("BuildDerivedMethods", _setup, methodLine, maxNodeId) as IList<MethodLine>;
+                    var derivedClassLines = DynAssembly.Invoke("BuildDerivedMethods", new object[] { _setup, methodLine, maxNodeId }) as IList<MethodLine>;
                     if (derivedClassLines != null)
                     {
                         foreach (var line in derivedClassLines)

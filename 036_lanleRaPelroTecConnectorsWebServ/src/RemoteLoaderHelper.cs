@@ -10,6 +10,7 @@ using System;
 using System.Security.Policy;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.RemoteLoader;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 
 namespace lanleRa.PelroTec.Connectors.WebService
 {
@@ -76,7 +77,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
         private AppDomain _scriptDomain;
         private AppDomainSetup _scriptDomainSetup;
 
-        public object CallMethod(string methodName, object[] parameters)
+        public object CallMethod(string methodName, params object[] parameters)
         {
             return DynAssembly.Invoke(methodName, parameters);
         }

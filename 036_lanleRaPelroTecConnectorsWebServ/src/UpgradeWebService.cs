@@ -74,7 +74,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                 {
                     var dllFilePath = string.Format("{0}\\{1}.dll", WebServiceConnector.Instance.DllFilePath, _wsService.Id);
 
-                    _dynAssembly = RemoteFactory.CreateWebProxy(_wsService.WebServiceUrl, _wsService.IgnoreWsdlErrors, _wsService.UseCredentials, _wsService.UserName, _wsService.Password, dllFilePath);
+                    _dynAssembly = RemoteFactory.CreateWebProxy(new object[] { _wsService.WebServiceUrl, _wsService.IgnoreWsdlErrors, _wsService.UseCredentials, _wsService.UserName, _wsService.Password, dllFilePath });
                 }
                 return _dynAssembly;
             }
@@ -227,7 +227,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
 
                 try
                 {
-                    returnType = DynAssembly.Invoke("GetDestinationMethodReturnType", wsService.ServiceEndpoint, wsService.MethodName) as string;
+                    returnType = DynAssembly.Invoke("GetDestinationMethodReturnType", new object[] { wsService.ServiceEndpoint, wsService.MethodName }) as string;
                 }
                 catch{}
 

@@ -11,6 +11,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using lanleRa.PelroTec.Engine;
+using Import = lanleRa.PelroTec.Engine.Import;
+using QueryBuilder = lanleRa.PelroTec.Engine.QueryBuilder;
 
 namespace lanleRa.PelroTec.Connectors.WebService
 {

@@ -284,7 +284,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
 				{
 					foreach (WebDestinationDataSourceMapLink link in Service.ChildMaps.OrderBy(x => x.Sequence))
 					{
-						Map childMap = Map.Get(link.MapId, Map.SecurityCheck.DisableSecurityCheck, false, Map.MapRunType.Remote);
+						Map childMap = Map.Get(link.MapId, Map.SecurityCheck.None, false, Map.MapRunType.Other);
 						if (childMap != null)
 						{
 							_childMaps.Add(childMap);

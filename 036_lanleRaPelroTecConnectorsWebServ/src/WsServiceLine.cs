@@ -10,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using lanleRa.PelroTec.Engine;
-using eFluentNHibernate.Conventions;
+using JetBrains.Annotations;
 
 namespace lanleRa.PelroTec.Connectors.WebService
 {
@@ -182,7 +182,11 @@ namespace lanleRa.PelroTec.Connectors.WebService
             EndPoint,
             Method,
             Parameter,
-            Property
+            Property,
+            // the line kinds AssemblyHelper (019) tells apart on a send run
+            WebServiceInput,
+            WebServiceOutput,
+            Custom
         }
         #endregion
 
@@ -213,6 +217,14 @@ namespace lanleRa.PelroTec.Connectors.WebService
             _parameterName = string.Empty;
             _derivedClasses = new List<WsServiceLineDerivedClass>();
             _proxyClientName = string.Empty;
+        }
+
+        /// <summary>
+        /// Written for the build: EntityBase asks every entity; a line has no required field.
+        /// </summary>
+        public override bool CheckRequired()
+        {
+            return true;
         }
         #endregion
     }
