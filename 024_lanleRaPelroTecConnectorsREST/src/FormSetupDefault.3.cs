@@ -10,8 +10,6 @@
 #region
 
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Proxy;
-using lanleRa.PelroTec.Engine.ServiceReferencePelroTec;
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -35,10 +33,10 @@ namespace lanleRa.PelroTec.Connectors.REST
 
             // Both credentials get the same flags. Each method further down attaches them by
             // looking them up under these same names.
-            RestProviderParameter parameterUsername = provider.GetParameterByName("Username");
+            RestParameter parameterUsername = provider.GetParameterByName("Username");
             parameterUsername.UpdateParameter(false, "<username>", true, false, "Username");
             
-            RestProviderParameter parameterPassword = provider.GetParameterByName("Password");
+            RestParameter parameterPassword = provider.GetParameterByName("Password");
             parameterPassword.UpdateParameter(false, "<password>", true, false, "Password");
             
             _definition = provider.GetDefinitionByName("Entity Entry Definition");

@@ -105,7 +105,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // Nested JSON fields are found by name under a parent's FieldNo, so each level must be
             // fetched before its children can be located.
             _returnType = newProvider.GetReturnTypeByName("Contacts");
-            _returnType.UpdateReturnType(lanleRa.PelroTec.Engine.ReturnFormat.json);
+            _returnType.UpdateReturnType(ReturnFormat.json);
             _returnType.GetFieldByName("contacts").UpdateField(true);
 
             // The same "contacts" field is fetched again and regrouped as a List, and its FieldNo
@@ -131,7 +131,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // list, so _returnField1 is the properties object and _returnField2 walks each named
             // property.
             _returnType = newProvider.GetReturnTypeByName("Recent Contacts");
-            _returnType.UpdateReturnType(lanleRa.PelroTec.Engine.ReturnFormat.json);
+            _returnType.UpdateReturnType(ReturnFormat.json);
             _returnType.GetFieldByName("vid").UpdateField(true);
             _returnField1 = _returnType.GetFieldByName("properties");
             _returnField2 = _returnType.GetFieldByNameByParent("lastname", _returnField1.FieldNo);
@@ -143,7 +143,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // methods. The same two-step pattern repeats for every property: find it under
             // "properties", then mark its "value" child.
             _returnType = newProvider.GetReturnTypeByName("Contact");
-            _returnType.UpdateReturnType(lanleRa.PelroTec.Engine.ReturnFormat.json);
+            _returnType.UpdateReturnType(ReturnFormat.json);
             _returnType.GetFieldByName("vid").UpdateField(true);
             _returnField1 = _returnType.GetFieldByName("properties");
             _returnField2 = _returnType.GetFieldByNameByParent("lastname", _returnField1.FieldNo);
@@ -254,7 +254,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // The body text is produced from the method only after all twenty fields are set, so
             // moving this call above the field updates would build it from their earlier state.
             // Writes send POST, accept only JSON, and report through "Entity Entry Definition".
-            _method.UpdateMethod(GetHubspotContactJsonString(_method), "application/json", "https://api.hubapi.com/contacts/v1/contact?hapikey={hapikey}", newProvider.GetReturnTypeByName("Contact"), "POST", false, true, "application/json", "Entity Entry Definition");
+            _method.UpdateMethod(_method.GetJsonString(_method), "application/json", "https://api.hubapi.com/contacts/v1/contact?hapikey={hapikey}", newProvider.GetReturnTypeByName("Contact"), "POST", false, true, "application/json", "Entity Entry Definition");
             // This method goes into the "Entries" group, while the other write method below goes
             // into "Updates".
             _method.SetGroupAssociation(newProvider.GetGroupByName("Entries"));
@@ -292,7 +292,7 @@ namespace lanleRa.PelroTec.Connectors.REST
 
             // The body is built the same way as for "Create Contact", but the URL also carries the
             // contact's email, so a request needs both the key and email parameters.
-            _method.UpdateMethod(GetHubspotContactJsonString(_method), "application/json", "https://api.hubapi.com/contacts/v1/contact/createOrUpdate/email/{email}?hapikey={hapikey}", newProvider.GetReturnTypeByName("Contact"), "POST", false, true, "application/json", "Entity Entry Definition");
+            _method.UpdateMethod(_method.GetJsonString(_method), "application/json", "https://api.hubapi.com/contacts/v1/contact/createOrUpdate/email/{email}?hapikey={hapikey}", newProvider.GetReturnTypeByName("Contact"), "POST", false, true, "application/json", "Entity Entry Definition");
             _method.SetGroupAssociation(newProvider.GetGroupByName("Updates"));
 
             // Saving comes last so that every group, parameter, definition, return type and method

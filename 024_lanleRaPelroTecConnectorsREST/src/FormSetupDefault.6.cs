@@ -31,10 +31,10 @@ namespace lanleRa.PelroTec.Connectors.REST
             RestProvider restProvider = GetProvider("Timely");
 
             //Group
-            RestGroup restGroupLists = restProvider.GetGroupByName("Lists");
+            RestProviderGroup restGroupLists = restProvider.GetGroupByName("Lists");
 
             //Group
-            RestGroup restGroupEntries = restProvider.GetGroupByName("Entries");
+            RestProviderGroup restGroupEntries = restProvider.GetGroupByName("Entries");
 
             //Parameter
             RestQueryParameter restParameterQueryLimit =
@@ -425,7 +425,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             RestProvider restProvider = GetProvider("Zendesk");
 
             //Group
-            RestGroup restGroupTickets = restProvider.GetGroupByName("Tickets");
+            RestProviderGroup restGroupTickets = restProvider.GetGroupByName("Tickets");
 
             //Parameter
             RestParameter restParameterAuthorization = restProvider.GetParameterByName("Authorization");

@@ -24,7 +24,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // yields an empty string.
             switch (hashType)
             {
-                case RestHashType.HmacSha256: return GetHmacSha256(toBeHashed, secret);
+                case RestHashType.hmac_sha_256: return GetHmacSha256(toBeHashed, secret);
             }
             return String.Empty;
         }

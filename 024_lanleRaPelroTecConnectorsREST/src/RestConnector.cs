@@ -82,7 +82,7 @@ namespace lanleRa.PelroTec.Connectors.REST
         {
             // Sets UseNull to 0 on every RestDestination row where it is null. Rows that already
             // hold a value are not matched, so running the install again changes nothing.
-            SQLQuery query = EntityBase.ExecuteSQLQuery(@"update RestDestination set UseNull = 0 where UseNull is null");
+            EntityBase.ExecuteSQLQuery(@"update RestDestination set UseNull = 0 where UseNull is null");
         }
 
         public override IList<string> UpgradeDataBaseColumnCommands()
@@ -528,5 +528,17 @@ namespace lanleRa.PelroTec.Connectors.REST
         }
 
         #endregion
+
+        /// <summary>
+        /// The connector keeps no named instances, so every name gives the default instance.
+        /// </summary>
+        public override ConnectorInstance GetInstanceByName(string name)
+        {
+            return GetDefaultInstance();
+        }
+
+        public override void ClearInstances()
+        {
+        }
     }
 }

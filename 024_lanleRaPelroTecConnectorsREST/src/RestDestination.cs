@@ -26,7 +26,7 @@ using System.Runtime.Serialization;
 
 namespace lanleRa.PelroTec.Connectors.REST
 {
-	[Destination("REST Service Destination", hasLines: true, hasTenants: true, designerMode: false, image: "rest_destination.png")]
+	[Destination("REST Service Destination", true, true, false, "rest_destination.png")]
 	public class RestDestination : DestinationBase
 	{
 		public RestDestination() { }
@@ -350,7 +350,7 @@ namespace lanleRa.PelroTec.Connectors.REST
 				{
 					// An array-typed field whose name contains this parameter's name switches the
 					// value to list form below.
-					if (restField.ValueType == JObjectType.array && restField.FieldName.Contains(search.Replace("{", "").Replace("}", "")))
+					if (restField.ValueType == JObjectType.jarray && restField.FieldName.Contains(search.Replace("{", "").Replace("}", "")))
 					{
 						value = value.ToString().Replace(" ", "").Replace(",", "\",\"");
 						isArrayField = true;
@@ -637,7 +637,7 @@ namespace lanleRa.PelroTec.Connectors.REST
 
                     while(postData.Contains(findString))
                     {
-                        if (field.ValueType == JObjectType.array)
+                        if (field.ValueType == JObjectType.jarray)
                         {
                             // An array left unfilled, such as ["{tags}"], becomes an empty array
                             // before the scalar replacement runs.

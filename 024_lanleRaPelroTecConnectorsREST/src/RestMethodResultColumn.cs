@@ -8,13 +8,7 @@
  */
 using lanleRa.PelroTec.Connectors.REST.Helpers;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Columns;
-using lanleRa.PelroTec.Engine.Common.Abstractions;
-using lanleRa.PelroTec.Engine.Databases;
-using lanleRa.PelroTec.Engine.Destinations;
 using lanleRa.PelroTec.Engine.Entities;
-using lanleRa.PelroTec.Engine.ProviderInterfaces;
-using lanleRa.PelroTec.Engine.Routines;
 using lanleRa.PelroTec.RemoteLoader;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

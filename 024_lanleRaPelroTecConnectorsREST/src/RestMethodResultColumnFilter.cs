@@ -3,7 +3,6 @@
  * element, an operator, and a value resolved against the current row. Each rule is a persisted
  * entity that refers back to the column owning it.
  */
-using lanleRa.PelroTec.Engine.ProviderInterfaces;
 using System;
 using System.Runtime.Serialization;
 using lanleRa.PelroTec.Engine;

@@ -6,7 +6,7 @@
  * only when both names are filled in.
  */
 using System;
-using eFluentNHibernate.Conventions;
+using JetBrains.Annotations;
 using lanleRa.PelroTec.Engine;
 using System.Runtime.Serialization;
 

@@ -142,10 +142,10 @@ namespace lanleRa.PelroTec.Connectors.REST
             _specialProcessingField = String.Empty;
 
             // Reads the configured script language from the setup. Only the exact text
-            // "VisualBasic" selects Visual Basic; any other value selects JavaScript.
+            // "VisualBasic" selects Visual Basic; any other value selects C#.
             try
             {
-                _scriptOption =  (SessionFactory.GetSetup().ScriptOption == "VisualBasic") ? ScriptOption.visualbasic : ScriptOption.javascript;
+                _scriptOption =  (SessionFactory.GetSetup().ScriptOption == "VisualBasic") ? ScriptOption.visualbasic : ScriptOption.csharp;
             }
             catch
             {
