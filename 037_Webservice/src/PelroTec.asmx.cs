@@ -9,7 +9,6 @@ using System.Threading;
 
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Webservice;
-using SetupStaticValues=lanleRa.PelroTec.Engine.SetupStaticValues;
 
 /// <summary>
 /// Summary description for PelroTec.
@@ -341,7 +340,7 @@ public class PelroTec : System.Web.Services.WebService
 
                 lanleRa.PelroTec.Engine.Setup.CreateSession(Setup.SetupConnectorPath, connStr);
 
-                lanleRa.PelroTec.Engine.Setup.CommonUi = lanleRa.PelroTec.Engine.UiType.Ignored;
+                lanleRa.PelroTec.Engine.Setup.CommonUi = lanleRa.PelroTec.Common.CommonUiProperties.UiType.Ignored;
 
                 RunningServers.CreateUpdateServerRecord(lanleRa.PelroTec.Engine.RunningServers.
                     ServerTypes.RealTimeService);

@@ -1,0 +1,10 @@
+/*
+ * Written for the build: the request-side context IWebFormatter names; nothing in the repo reads
+ * members of it.
+ */
+namespace lanleRa.PelroTec.Wcf.Library.ServiceModel.Dispatcher
+{
+    public class WebFormatterDeserializationContext
+    {
+    }
+}
