@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.UI;
 
 namespace lanleRa.PelroTec.Connectors.NAV.Odata
 {

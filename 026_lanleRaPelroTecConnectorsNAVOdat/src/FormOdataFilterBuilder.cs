@@ -400,7 +400,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 
             try
             {
-                result = _dataSource.MsNavConnector.WebHelper.CallService(Enumarators.HttpMethod.Get, url, String.Empty,
+                result = _dataSource.MsNavConnector.WebHelper.CallService(0, url, String.Empty,
                     String.Empty, false);
 
                 JsonHelper.AddRecordToTableFromJson(dt, result, "value");

@@ -66,7 +66,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 		{
 			HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
 			request.Method = "GET";
-			if (_connector.AuthenticationType == AuthenticationType.Windows)
+			if (_connector.AuthenticationType == MsNavOdataConnector.DynAuthenticationType.DynNav)
 			{
 				request.Credentials = new NetworkCredential(_connector.UserName, _connector.Password);
 			}
@@ -155,7 +155,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 				request.Method = "POST";
 				request.ContentType = "application/json";
 				request.Accept = "application/json";
-				if (_connector.AuthenticationType == AuthenticationType.Windows)
+				if (_connector.AuthenticationType == MsNavOdataConnector.DynAuthenticationType.DynNav)
 				{
 					request.Credentials = new NetworkCredential(_connector.UserName, _connector.Password );
 				}
@@ -215,7 +215,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 			request.Method = "POST";
 			request.ContentType = "application/json";
 			request.Accept = "application/json";
-			if (_connector.AuthenticationType == AuthenticationType.Windows)
+			if (_connector.AuthenticationType == MsNavOdataConnector.DynAuthenticationType.DynNav)
 			{
 				request.Credentials = new NetworkCredential(_connector.UserName, _connector.Password);
 			}
@@ -267,7 +267,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 			request.ContentType = "application/json";
 			request.Accept = "application/json";
 			request.Headers.Add("If-Match", etag);
-			if (_connector.AuthenticationType == AuthenticationType.Windows)
+			if (_connector.AuthenticationType == MsNavOdataConnector.DynAuthenticationType.DynNav)
 			{
 				request.Credentials = new NetworkCredential(_connector.UserName, _connector.Password);
 			}
@@ -313,7 +313,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 		{
 			HttpWebRequest request = WebRequest.Create(url) as HttpWebRequest;
 			request.Method = "DELETE";
-			if (_connector.AuthenticationType == AuthenticationType.Windows)
+			if (_connector.AuthenticationType == MsNavOdataConnector.DynAuthenticationType.DynNav)
 			{
 				request.Credentials = new NetworkCredential(_connector.UserName, _connector.Password);
 			}

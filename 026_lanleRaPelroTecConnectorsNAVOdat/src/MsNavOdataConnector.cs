@@ -448,6 +448,34 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 
         }
 
+        // The engine's Connector asks these of every connector; this one imports no connector
+        // objects and offers no Excel template.
+        public override void HandleConnectorImportObjects(IList<EntityBase> entities, out string errorString,
+            System.ComponentModel.BackgroundWorker worker)
+        {
+            errorString = string.Empty;
+        }
+
+        public override void HandleConnectorImportObjects(EntityBase entity, out string errorString)
+        {
+            errorString = string.Empty;
+        }
+
+        public override string[] GetConnectorImportObjectFriendlyValue(EntityBase entity)
+        {
+            return new string[] { };
+        }
+
+        public override Form GetTemplateForm(bool includeHeader, bool includeDetails, bool createMap)
+        {
+            return new Form();
+        }
+
+        public override DestinationBase GetTemplateDestination(ExcelTemplateObject template)
+        {
+            return null;
+        }
+
         #endregion
 
         #region INHERITED PROPERTIES

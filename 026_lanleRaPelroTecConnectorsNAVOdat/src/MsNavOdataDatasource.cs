@@ -18,6 +18,7 @@ using Newtonsoft.Json.Linq;
 
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.QueryBuilder;
+using Import = lanleRa.PelroTec.Engine.Import;
 using System.Web;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;

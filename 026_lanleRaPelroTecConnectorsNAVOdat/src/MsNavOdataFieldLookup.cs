@@ -236,6 +236,22 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             return string.Empty;
         }
 
+        // The engine's ColumnBase asks these of every column; this lookup has no import checks and
+        // no web page of its own.
+        public override void ValidateImportColumn()
+        {
+        }
+
+        public override string GetColumnUrl()
+        {
+            return string.Empty;
+        }
+
+        public override string GetColumnImageClass()
+        {
+            return "fa fa-table";
+        }
+
         #endregion
 
         #region Variables

@@ -56,6 +56,12 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             _dataSourceColumnType = string.Empty;
         }
 
+        // EntityBase asks this of every entity; a lookup field has no required setting.
+        public override bool CheckRequired()
+        {
+            return true;
+        }
+
         #endregion Methods
 
         #region Properties
