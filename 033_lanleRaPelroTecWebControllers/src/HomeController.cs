@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Web.Mvc;
-using lanleRa.PelroTec.Engine.BusinessObjects;
 using lanleRa.PelroTec.Web.Engine.DataHelpers;
 using lanleRa.PelroTec.Web.Engine.WebHelpers;
 using Kendo.Mvc.UI;

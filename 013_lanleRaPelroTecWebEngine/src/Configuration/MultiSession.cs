@@ -14,6 +14,7 @@ using System.Security.Principal;
 using System.Threading;
 using System.Web;
 using lanleRa.PelroTec.Engine;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 using lanleRa.PelroTec.Web.Engine.DataHelpers;
 
 namespace lanleRa.PelroTec.Web.Engine.Configuration
@@ -163,7 +164,7 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
             if (context != null)
                 context.Undo();
 
-            UserHelper.UpdateUserLogin();
+            DataHelpers.UserHelper.UpdateUserLogin();
 
             // The mark is cleared only after the whole session is built and the login recorded.
             _creating.Remove(clientId);

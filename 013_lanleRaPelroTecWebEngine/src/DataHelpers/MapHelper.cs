@@ -165,7 +165,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                 // FindConnector is given the full type name and is expected to return the
                 // connector that owns it. The loop then picks the matching data source within that
                 // connector.
-                ConnectorBase c = SessionFactory.GetConnectors().FindConnector(type);
+                Connector c = SessionFactory.GetConnectors().FindConnector(type);
                 foreach (ConnectorDataSource ds in c.DataSources)
                 {
                     if (ds.Type.FullName == type)
@@ -193,7 +193,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
         {
             try
             {
-                ConnectorBase c = SessionFactory.GetConnectors().FindConnector(type);
+                Connector c = SessionFactory.GetConnectors().FindConnector(type);
                 foreach (ConnectorDestination d in c.Destinations)
                 {
                     if (d.Type.FullName == type)
@@ -414,7 +414,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                 //match on technical name to an existing parameter
                 if(line.Parameters.Any(t => t.TechnicalName == col.TechnicalName))
                 {
-                    MapLineParameter param = line.Parameters.First(t => t.TechnicalName == col.TechnicalName);
+                    PelroTec.Engine.Entities.MapLineParameter param = line.Parameters.First(t => t.TechnicalName == col.TechnicalName);
                     // A parameter with no column setting gets one only when the chosen ColumnName
                     // names a source column on the map. Otherwise it stays unmapped.
                     if(param.ColumnSetting == null) //it was new
@@ -723,21 +723,21 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                 // set), docpost (a DocumentPreProcessing or ImportDocumentPostProcessing task) and
                 // mappost (an ImportMapPostProcessing or MapPostProcessing task).
                 case "":
-                    if(!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.ImportStagingPreProcessing))
+                    if(!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPre))
                     {
                         if(map.DataSource == null)
                         {
-                            if(!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DataSourcePreProcessing))
+                            if(!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapDataCheck))
                             {
                                 if(map.Lines.Count <= 0)
                                 {
-                                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DataChecksPreProcessing))
+                                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPre))
                                     {
                                         if (map.Destination == null)
                                         {
-                                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPreProcessing || t.TaskType == TaskBase.TaskTypes.ImportDocumentPostProcessing))
+                                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || t.TaskType == TaskBase.TaskTypes.DocumentPostFailure))
                                             {
-                                                if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.ImportMapPostProcessing || t.TaskType == TaskBase.TaskTypes.MapPostProcessing))
+                                                if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess || t.TaskType == TaskBase.TaskTypes.MapPostFailure))
                                                 {
                                                     return "final";
                                                 }
@@ -761,17 +761,17 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                 case "mappre":
                     if (map.DataSource == null)
                     {
-                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DataSourcePreProcessing))
+                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapDataCheck))
                         {
                             if (map.Lines.Count <= 0)
                             {
-                                if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DataChecksPreProcessing))
+                                if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPre))
                                 {
                                     if (map.Destination == null)
                                     {
-                                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPreProcessing || t.TaskType == TaskBase.TaskTypes.ImportDocumentPostProcessing))
+                                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || t.TaskType == TaskBase.TaskTypes.DocumentPostFailure))
                                         {
-                                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.ImportMapPostProcessing || t.TaskType == TaskBase.TaskTypes.MapPostProcessing))
+                                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess || t.TaskType == TaskBase.TaskTypes.MapPostFailure))
                                             {
                                                 return "final";
                                             }
@@ -789,17 +789,17 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                     }
                     return "datasource";
                 case "datasource":
-                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DataSourcePreProcessing))
+                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapDataCheck))
                     {
                         if (map.Lines.Count <= 0)
                         {
-                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DataChecksPreProcessing))
+                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPre))
                             {
                                 if (map.Destination == null)
                                 {
-                                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPreProcessing || t.TaskType == TaskBase.TaskTypes.ImportDocumentPostProcessing))
+                                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || t.TaskType == TaskBase.TaskTypes.DocumentPostFailure))
                                     {
-                                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.ImportMapPostProcessing || t.TaskType == TaskBase.TaskTypes.MapPostProcessing))
+                                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess || t.TaskType == TaskBase.TaskTypes.MapPostFailure))
                                         {
                                             return "final";
                                         }
@@ -817,13 +817,13 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                 case "datachecks":
                     if (map.Lines.Count <= 0)
                     {
-                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DataChecksPreProcessing))
+                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPre))
                         {
                             if (map.Destination == null)
                             {
-                                if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPreProcessing || t.TaskType == TaskBase.TaskTypes.ImportDocumentPostProcessing))
+                                if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || t.TaskType == TaskBase.TaskTypes.DocumentPostFailure))
                                 {
-                                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.ImportMapPostProcessing || t.TaskType == TaskBase.TaskTypes.MapPostProcessing))
+                                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess || t.TaskType == TaskBase.TaskTypes.MapPostFailure))
                                     {
                                         return "final";
                                     }
@@ -837,13 +837,13 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                     }
                     return "mapping";
                 case "mapping":
-                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DataChecksPreProcessing))
+                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPre))
                     {
                         if (map.Destination == null)
                         {
-                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPreProcessing || t.TaskType == TaskBase.TaskTypes.ImportDocumentPostProcessing))
+                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || t.TaskType == TaskBase.TaskTypes.DocumentPostFailure))
                             {
-                                if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.ImportMapPostProcessing || t.TaskType == TaskBase.TaskTypes.MapPostProcessing))
+                                if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess || t.TaskType == TaskBase.TaskTypes.MapPostFailure))
                                 {
                                     return "final";
                                 }
@@ -857,9 +857,9 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                 case "docpre":
                     if (map.Destination == null)
                     {
-                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPreProcessing || t.TaskType == TaskBase.TaskTypes.ImportDocumentPostProcessing))
+                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || t.TaskType == TaskBase.TaskTypes.DocumentPostFailure))
                         {
-                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.ImportMapPostProcessing || t.TaskType == TaskBase.TaskTypes.MapPostProcessing))
+                            if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess || t.TaskType == TaskBase.TaskTypes.MapPostFailure))
                             {
                                 return "final";
                             }
@@ -869,9 +869,9 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                     }
                     return "destination";
                 case "destination":
-                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPreProcessing || t.TaskType == TaskBase.TaskTypes.ImportDocumentPostProcessing))
+                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || t.TaskType == TaskBase.TaskTypes.DocumentPostFailure))
                     {
-                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.ImportMapPostProcessing || t.TaskType == TaskBase.TaskTypes.MapPostProcessing))
+                        if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess || t.TaskType == TaskBase.TaskTypes.MapPostFailure))
                         {
                             return "final";
                         }
@@ -879,7 +879,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                     }
                     return "docpost";
                 case "docpost":
-                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.ImportMapPostProcessing || t.TaskType == TaskBase.TaskTypes.MapPostProcessing))
+                    if (!map.Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess || t.TaskType == TaskBase.TaskTypes.MapPostFailure))
                     {
                         return "final";
                     }
@@ -904,7 +904,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
         {
             try
             {
-                ConnectorBase c = SessionFactory.GetConnectors().FindConnector(source);
+                Connector c = SessionFactory.GetConnectors().FindConnector(source);
                 foreach (ConnectorDataSource ds in c.DataSources)
                 {
                     if (ds.Type.FullName == source)
@@ -932,7 +932,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
             string path = "../../images/connector/";
             try
             {
-                ConnectorBase c = SessionFactory.GetConnectors().FindConnector(target);
+                Connector c = SessionFactory.GetConnectors().FindConnector(target);
                 foreach (ConnectorDestination d in c.Destinations)
                 {
                     if (d.Type.FullName == target)
@@ -957,7 +957,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
         {
             try
             {
-                ConnectorBase c = SessionFactory.GetConnectors().FindConnector(source);
+                Connector c = SessionFactory.GetConnectors().FindConnector(source);
                 foreach (ConnectorDataSource ds in c.DataSources)
                 {
                     if (ds.Type.FullName == source)

@@ -14,7 +14,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
         {
             try
             {
-                var map = PelroTec.Engine.Map.Get(mapId);
+                var map = PelroTec.Engine.Map.Get(mapId, PelroTec.Engine.Map.SecurityCheck.OnlySpecifiedUser, false, PelroTec.Engine.Map.MapRunType.Manual);
                 var model = new SetupModel
                 {
                     mapId = map.Id,
@@ -43,7 +43,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
 
         public static List<Dictionary<string, object>> GetMapDataPreview(SetupModel model)
         {
-            var map = PelroTec.Engine.Map.Get(model.mapId);
+            var map = PelroTec.Engine.Map.Get(model.mapId, PelroTec.Engine.Map.SecurityCheck.OnlySpecifiedUser, false, PelroTec.Engine.Map.MapRunType.Manual);
             if (map == null)
                 return null;
             var list = new List<Dictionary<string, object>>();
@@ -65,7 +65,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
 
         public static string ValidateDataSource(SetupModel model)
         {
-            var map = PelroTec.Engine.Map.Get(model.mapId);
+            var map = PelroTec.Engine.Map.Get(model.mapId, PelroTec.Engine.Map.SecurityCheck.OnlySpecifiedUser, false, PelroTec.Engine.Map.MapRunType.Manual);
             if (map == null)
                 return null;
             if (model.dataSourceType == map.DataSourceType.Substring(map.DataSourceType.LastIndexOf(".") + 1).ToLower())
@@ -116,7 +116,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
 
         public static List<LineSetupModel> RefreshMapLines(SetupModel model)
         {
-            var map = PelroTec.Engine.Map.Get(model.mapId);
+            var map = PelroTec.Engine.Map.Get(model.mapId, PelroTec.Engine.Map.SecurityCheck.OnlySpecifiedUser, false, PelroTec.Engine.Map.MapRunType.Manual);
             if (map == null)
                 return null;
 

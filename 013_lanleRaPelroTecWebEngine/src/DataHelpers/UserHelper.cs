@@ -7,6 +7,7 @@ using System.Text;
 using System.Web;
 using System.Web.Hosting;
 using lanleRa.PelroTec.Engine;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 using lanleRa.PelroTec.Web.Engine.Models;
 
 namespace lanleRa.PelroTec.Web.Engine.DataHelpers

@@ -9,7 +9,6 @@ namespace lanleRa.PelroTec.Web.Engine.Extensions
 {
     using System.Collections.Generic;
     using Kendo.Mvc;
-    using Kendo.Mvc.Extensions;
     using Kendo.Mvc.UI;
     using System;
     using System.ComponentModel;
@@ -88,7 +87,7 @@ namespace lanleRa.PelroTec.Web.Engine.Extensions
                 filterString.AppendFormat("{0}{1} {2} {3}", filterString.Length == 0 ? "(" : "", GetFilter(item), filterString.Length == 0 ? filters.LogicalOperator.ToString().ToUpper() : "", filterString.Length == 0 ? "" : ")");
             }
 
-            return string.Empty;
+            return filterString.ToString();
         }
 
         private string GetFilter(FilterDescriptor filter)
@@ -101,11 +100,11 @@ namespace lanleRa.PelroTec.Web.Engine.Extensions
             switch (filter.Operator)
             {
                 case FilterOperator.Contains:
-                    return filterBuilder.AppendFormat(" = '*{0}*'", value).ToString();
+                    return filterBuilder.AppendFormat(" LIKE '*{0}*'", value).ToString();
                 case FilterOperator.DoesNotContain:
-                    return filterBuilder.AppendFormat(" <> '*{0}*'", value).ToString();
+                    return filterBuilder.AppendFormat(" NOT LIKE '*{0}*'", value).ToString();
                 case FilterOperator.EndsWith:
-                    return filterBuilder.AppendFormat(" = '*{0}'", value).ToString();
+                    return filterBuilder.AppendFormat(" LIKE '*{0}'", value).ToString();
                 case FilterOperator.IsEqualTo:
                     return filterBuilder.AppendFormat(" = '{0}'", value).ToString();
                 case FilterOperator.IsGreaterThan:
@@ -119,7 +118,7 @@ namespace lanleRa.PelroTec.Web.Engine.Extensions
                 case FilterOperator.IsNotEqualTo:
                     return filterBuilder.AppendFormat(" <> '{0}'", value).ToString();
                 case FilterOperator.StartsWith:
-                    return filterBuilder.AppendFormat(" = '{0}*'", value).ToString();
+                    return filterBuilder.AppendFormat(" LIKE '{0}*'", value).ToString();
                 // An operator with no case here yields an empty string, which adds nothing to the
                 // filter text.
                 default:

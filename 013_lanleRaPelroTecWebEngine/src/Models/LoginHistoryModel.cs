@@ -15,7 +15,7 @@ namespace lanleRa.PelroTec.Web.Engine.Models
         public string LoginDate { get; set; }
         public string UserId { get; set; }
         public string LoginType { get; set; }
-        public string UserUrl => string.IsNullOrEmpty(UserId) ? string.Empty : UserHelper.GetUserUrl(UserId);
+        public string UserUrl => string.IsNullOrEmpty(UserId) ? string.Empty : DataHelpers.UserHelper.GetUserUrl(UserId);
 
         /// <summary>
         /// history.User must be non-null, since email, name and id are read from it.

@@ -57,17 +57,17 @@ namespace lanleRa.PelroTec.Web.Engine.Models
             switch (stage)
             {
                 case "pnlMappre":
-                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapBeforeTask) ? "" : "hidden";
+                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPre) ? "" : "hidden";
                 case "pnlCheck":
-                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DataCheckTask) ? "" : "hidden";
+                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapDataCheck) ? "" : "hidden";
                 case "pnlMapPost":
                     // The after-map panel also shows when the only task is a MapErrorTask, since
                     // either task type satisfies Any.
-                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapAfterTask || t.TaskType == TaskBase.TaskTypes.MapErrorTask) ? "" : "hidden";
+                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess || t.TaskType == TaskBase.TaskTypes.MapPostFailure) ? "" : "hidden";
                 case "pnlDocPre":
-                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocBeforeTask) ? "" : "hidden";
+                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPre) ? "" : "hidden";
                 case "pnlDocPost":
-                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocAfterTask || t.TaskType == TaskBase.TaskTypes.DocErrorTask) ? "" : "hidden";
+                    return Tasks.Any(t => t.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || t.TaskType == TaskBase.TaskTypes.DocumentPostFailure) ? "" : "hidden";
                 case "pnlLines":
                     return Destination != null ? "" : "hidden";
                 default:

@@ -6,6 +6,7 @@
  * FormOptionDetailModel.
  */
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.Engine.Online;
 using lanleRa.PelroTec.Engine.Security;
 using System;
 using System.Collections.Generic;

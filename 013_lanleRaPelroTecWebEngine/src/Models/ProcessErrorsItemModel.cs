@@ -21,7 +21,7 @@ namespace lanleRa.PelroTec.Web.Engine.Models
         /// An empty or null UserName is replaced by the literal "xx" before the lookup, so
         /// UserHelper always receives a non-empty name.
         /// </summary>
-        public string UserUrl => UserHelper.GetUserUrlByName(string.IsNullOrEmpty(UserName) ? "xx" : UserName);
+        public string UserUrl => DataHelpers.UserHelper.GetUserUrlByName(string.IsNullOrEmpty(UserName) ? "xx" : UserName);
         public string ErrorCount { get; set; }
         public string RunType { get; set; }
 

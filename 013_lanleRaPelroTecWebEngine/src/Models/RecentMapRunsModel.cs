@@ -88,7 +88,7 @@ namespace lanleRa.PelroTec.Web.Engine.Models
             {
                 if (string.IsNullOrEmpty(UserId))
                     return string.Empty;
-                return UserHelper.GetUserUrl(UserId);
+                return DataHelpers.UserHelper.GetUserUrl(UserId);
             }
         }
 

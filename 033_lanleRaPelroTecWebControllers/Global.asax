@@ -1,0 +1,1 @@
+<%@ Application Inherits="lanleRa.PelroTec.Web.MvcApplication" Language="C#" %>

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using Kendo.Mvc;
+using Kendo.Mvc.UI;
+using lanleRa.PelroTec.Web.Engine.Extensions;
+using Xunit;
+
+namespace lanleRa.PelroTec.Tests
+{
+    public class WebAppTests
+    {
+        private static lanleRaDataTable Table()
+        {
+            var table = new lanleRaDataTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("City");
+            table.Rows.Add("Anna ", "Oslo");
+            table.Rows.Add("Bert", "Rome");
+            table.Rows.Add("Carl", "Oslo");
+            table.Rows.Add("Dora", "Lima");
+            return table;
+        }
+
+        [Fact]
+        public void Select_SortsDescendingAndCutsThePage()
+        {
+            var request = new DataSourceRequest { Page = 2, PageSize = 3 };
+            request.Sorts.Add(new SortDescriptor { Member = "Name", SortDirection = ListSortDirection.Descending });
+
+            List<Dictionary<string, object>> page = Table().Select(request);
+
+            // page 2 of 3 holds the fourth row and two empty entries; values come back trimmed
+            Assert.Equal(3, page.Count);
+            Assert.Equal("Anna", page[0]["Name"]);
+            Assert.Empty(page[1]);
+        }
+
+        [Fact]
+        public void Select_FiltersByEqualityAndContains()
+        {
+            var request = new DataSourceRequest { Page = 1, PageSize = 2 };
+            request.Filters.Add(new FilterDescriptor { Member = "City", Operator = FilterOperator.IsEqualTo, Value = "Oslo" });
+            var rows = Table().Select(request);
+            Assert.Equal("Anna", rows[0]["Name"]);
+            Assert.Equal("Carl", rows[1]["Name"]);
+
+            request.Filters[0] = new FilterDescriptor { Member = "Name", Operator = FilterOperator.Contains, Value = "or" };
+            rows = Table().Select(request);
+            Assert.Equal("Dora", rows[0]["Name"]);
+            Assert.Empty(rows[1]);
+        }
+
+        [Fact]
+        public void Select_JoinsACompositeFilterWithItsOperator()
+        {
+            var either = new CompositeFilterDescriptor { LogicalOperator = FilterCompositionLogicalOperator.Or };
+            either.FilterDescriptors.Add(new FilterDescriptor { Member = "City", Operator = FilterOperator.IsEqualTo, Value = "Rome" });
+            either.FilterDescriptors.Add(new FilterDescriptor { Member = "City", Operator = FilterOperator.IsEqualTo, Value = "Lima" });
+            var request = new DataSourceRequest { Page = 1, PageSize = 3 };
+            request.Filters.Add(either);
+
+            var rows = Table().Select(request);
+
+            Assert.Equal("Bert", rows[0]["Name"]);
+            Assert.Equal("Dora", rows[1]["Name"]);
+            Assert.Empty(rows[2]);
+        }
+    }
+}
