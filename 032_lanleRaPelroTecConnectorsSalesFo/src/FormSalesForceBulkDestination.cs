@@ -7,14 +7,13 @@
  * On load the stored names are turned back into labels for display, and _isLoading keeps that
  * initial fill from flagging the map.
  */
-using lanleRa.PelroTec.Connectors.DatabaseDestinations;
-using lanleRa.PelroTec.Connectors.FileDestination;
 using lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService;
 using System;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.UI;
 using lanleRa.PelroTec.RemoteLoader;
 using System.Collections.Generic;
 using System.Linq;

@@ -510,7 +510,6 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
       // 
       // vistaDBSyntaxProvider1
       // 
-      this.vistaDBSyntaxProvider1.DefaultSchema = "dbo";
       // 
       // tableLayoutPanel1
       // 

@@ -10,6 +10,7 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.UI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -18,7 +18,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using lanleRa.PelroTec.Common;
 using lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService;
-using lanleRa.PelroTec.Connectors.SalesForce.SalesForceMetadataService;
 using lanleRa.PelroTec.Engine;
 
 #endregion

@@ -385,7 +385,6 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "FormSalesForceLookupColumn";
-            PelroTecTheme = lanleRa.PelroTec.Engine.PelroTecTheme.Green;
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Entity Lookup Column";
             FormClosing += new System.Windows.Forms.FormClosingEventHandler(FormSalesForceLookupColumn_FormClosing);

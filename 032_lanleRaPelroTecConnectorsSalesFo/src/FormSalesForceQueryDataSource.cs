@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using lanleRa.PelroTec.Common;
 using lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService;
-using lanleRa.PelroTec.Connectors.SalesForce.SalesForceMetadataService;
 using lanleRa.PelroTec.Engine;
 
 #endregion

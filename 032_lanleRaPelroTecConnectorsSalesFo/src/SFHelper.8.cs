@@ -20,15 +20,10 @@ using DevExpress.XtraEditors;
 using lanleRa.PelroTec.Common;
 using lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Common.MappingComponents;
-using lanleRa.PelroTec.Engine.Configuration;
 using Newtonsoft.Json;
-using lanleRa.PelroTec.Common.ConnectorArguments;
 using System.Linq.Expressions;
 using lanleRa.PelroTec.Engine.QueryBuilder;
-using lanleRa.PelroTec.Engine.Query;
 using System.Drawing;
-using lanleRa.PelroTec.Remote;
 using System.Text.RegularExpressions;
 
 namespace lanleRa.PelroTec.Connectors.SalesForce
@@ -499,7 +494,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             {
                 entityName = "[Case]";
             }
-            MetadataTable MT = container.AddTable("", entityName, false);
+            MetadataTable MT = container.AddTable("", entityName, false, null);
             MT.AltName = displayName.Trim();
             return MT;
         }

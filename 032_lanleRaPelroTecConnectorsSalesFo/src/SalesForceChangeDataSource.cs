@@ -254,7 +254,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 				dsp.GetFields += QueryBuilderGetFields;
 				queryBuilder.MetadataProvider = dsp;
 
-				queryBuilder.LinkOptions.LinkManipulations = LinkManipulations.Insert;
+				queryBuilder.LinkOptions.LinkManipulations = LinkManipulations.AllowAll;
 			}
 			catch
 			{
@@ -311,9 +311,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 		public override bool RequiredForModify()
 		{
-			// Calls the base CheckRequired, not this class's override, so no change table is
-			// created here; it also needs a non-empty translation.
-			if (!base.CheckRequired()) return false;
+			// Not this class's CheckRequired, so no change table is created here; it needs a
+			// non-empty translation.
 			return !string.IsNullOrEmpty(_parsedSFQuery);
 		}
 
@@ -345,12 +344,12 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 		/// <summary>
 		/// Triggers are always deleted and then recreated, so changes to ForCreate, ForUpdate,
-		/// ForDelete or FilterFields take effect. After SaveAndClose disables the source,
+		/// ForDelete or FilterFields take effect. After Delete disables the source,
 		/// CreateTriggers adds none. A failed step is reported, and the next step still runs.
 		/// </summary>
 		public override void HandleFinalization(FinalizationEvent finalizationEvent)
 		{
-			if (finalizationEvent == FinalizationEvent.SaveAndClose)
+			if (finalizationEvent == FinalizationEvent.Delete)
 			{
 				Enabled = false;
 			}
@@ -664,5 +663,15 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 		}
 
 		#endregion
+
+		// A Salesforce org has no tenants.
+		public override IList<TenantBase> GetDataSourceTenants()
+		{
+			return new List<TenantBase>();
+		}
+
+		public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+		{
+		}
 	}
 }

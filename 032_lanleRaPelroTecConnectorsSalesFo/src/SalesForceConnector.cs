@@ -1055,5 +1055,15 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         }
 
         #endregion
+
+        // The connector keeps no named instances, so every name gives the default instance.
+        public override ConnectorInstance GetInstanceByName(string name)
+        {
+            return GetDefaultInstance();
+        }
+
+        public override void ClearInstances()
+        {
+        }
     }
 }

@@ -147,7 +147,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                         {
                             if (map.LogDebug)
                             {
-                                map.Log.AddDocumentDetail(current, "Writing the document to file", "", true, LogDocumentDetailType.Destination, tenantName);
+                                map.Log.AddDocumentDetail(current, "Writing the document to file", "", true, LogDocumentDetailType.send, tenantName, "");
                             }
 
                             tw.WriteStartDocument();

@@ -236,7 +236,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 				dsp.GetFields += QueryBuilderGetFields;
 				queryBuilder.MetadataProvider = dsp;
 
-				queryBuilder.LinkOptions.LinkManipulations = LinkManipulations.Insert;
+				queryBuilder.LinkOptions.LinkManipulations = LinkManipulations.AllowAll;
 			} 
 			catch
 			{
@@ -334,5 +334,15 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 		}
 
 		#endregion
+
+		// A Salesforce org has no tenants.
+		public override IList<TenantBase> GetDataSourceTenants()
+		{
+			return new List<TenantBase>();
+		}
+
+		public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+		{
+		}
 	}
 }

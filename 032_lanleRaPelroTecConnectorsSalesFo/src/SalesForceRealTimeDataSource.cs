@@ -15,7 +15,6 @@ using DevExpress.XtraTreeList.Nodes;
 using lanleRa.PelroTec.Common;
 using lanleRa.PelroTec.Connectors.SalesForce.Online;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Forms;
 using lanleRa.PelroTec.Engine.Import;
 using lanleRa.PelroTec.Engine.QueryBuilder;
 using Newtonsoft.Json;
@@ -424,7 +423,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 EventMetadataProvider metaData = new EventMetadataProvider();
                 metaData.GetFields += QueryBuilderGetFields;
                 queryBuilder.MetadataProvider = metaData;
-                queryBuilder.LinkOptions.LinkManipulations = LinkManipulations.AllowEditFieldName;
+                queryBuilder.LinkOptions.LinkManipulations = LinkManipulations.AllowAll;
             }
             catch
             {
@@ -909,5 +908,19 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             return string.Empty;
         }
         #endregion
+
+        // A Salesforce org has no tenants.
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            return new List<TenantBase>();
+        }
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+        }
+
+        public override void UpdateDataSource(InvalidImportObject invalidImportObject)
+        {
+        }
     }
 }

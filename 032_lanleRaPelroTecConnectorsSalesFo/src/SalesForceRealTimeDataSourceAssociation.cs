@@ -115,5 +115,19 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 		{
 			return true;
 		}
+
+		public override bool RequiredForModify()
+		{
+			return true;
+		}
+
+		public override bool ValidateQueryString()
+		{
+			return true;
+		}
+
+		public override void UpdateDataSource(InvalidImportObject invalidImportObject)
+		{
+		}
 	}
 }

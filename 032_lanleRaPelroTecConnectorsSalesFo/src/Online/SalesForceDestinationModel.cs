@@ -7,7 +7,6 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
-using lanleRa.PelroTec.Common.Interfaces;
 using lanleRa.PelroTec.Engine.Online;
 using lanleRa.PelroTec.Connectors.SalesForce.Online.Models;
 

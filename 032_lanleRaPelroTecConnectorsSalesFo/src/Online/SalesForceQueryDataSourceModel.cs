@@ -3,7 +3,6 @@
  * details, the parsed query text and the owning map's Id to what the base model copies.
  */
 using System.Runtime.Serialization;
-using lanleRa.PelroTec.Common.Interfaces;
 using lanleRa.PelroTec.Engine.Online;
 using lanleRa.PelroTec.Connectors.SalesForce.Online.Models;
 

@@ -4,7 +4,6 @@
  * no label lookup and no splitting of FilterFields.
  */
 using System.Runtime.Serialization;
-using lanleRa.PelroTec.Common.Interfaces;
 using lanleRa.PelroTec.Engine.Online;
 using lanleRa.PelroTec.Connectors.SalesForce.Online.Models;
 

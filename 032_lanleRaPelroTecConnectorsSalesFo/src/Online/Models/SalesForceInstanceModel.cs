@@ -5,7 +5,6 @@
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using lanleRa.PelroTec.Common;
-using lanleRa.PelroTec.Common.Interfaces;
 
 namespace lanleRa.PelroTec.Connectors.SalesForce.Online.Models
 {
