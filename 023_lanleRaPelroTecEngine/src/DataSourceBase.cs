@@ -27,7 +27,8 @@ namespace lanleRa.PelroTec.Engine
         public enum FinalizationEvent
         {
             Save,
-            Delete
+            Delete,
+            MapSave
         }
 
         public abstract bool AllowModify { get; }

@@ -1,5 +1,5 @@
 /*
- * Numbers the logged stages of document processing from 1 to 12, each with a System.ComponentModel
+ * Numbers the logged stages of document processing from 1 to 16 (13 to 16 are the debug stages the CRM connector logs), each with a System.ComponentModel
  * Description label.
  */
 using System.ComponentModel;
@@ -58,5 +58,13 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         [Description("Sending xml document")]
         send = 12, 
+        [Description("Debug")]
+        Debug = 13,
+        [Description("CRM debug")]
+        CrmDebug = 14,
+        [Description("Debug information")]
+        DebugInfo = 15,
+        [Description("Mapping debug")]
+        MappingDebug = 16,
     }
 }

@@ -32,6 +32,17 @@ namespace lanleRa.PelroTec.Engine
             public const int ExportCompletedSuccessfully = 199;
         }
 
+        /// <summary>
+        /// Ids of installed messages (InstallMessages) under the names the CRM connector calls them by.
+        /// </summary>
+        public static class MessageCode
+        {
+            public const int NotAllFieldsCompleted = 203;
+            public const int DeletesWillOnlyHappenIfProcessed = 343;
+            public const int YouHaveSelectedLinesForDeletionDoYouWantToProceed = 344;
+            public const int SourceTablesChangedBeforePublishingToChangeDataSourceWhenReorderingLinesTheChangesWillNotSave = 345;
+        }
+
         public static class Messages
         {
             public const int DeleteConfirmation = 24;

@@ -47,7 +47,10 @@ namespace lanleRa.PelroTec.Engine
         {
             Register,
             Deregister,
-            Update
+            Update,
+            SyncRegister,
+            SyncDeRegisterOnly,
+            RegisterAllIsActive
         }
 
         #endregion

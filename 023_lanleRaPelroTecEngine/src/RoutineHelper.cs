@@ -250,7 +250,7 @@ namespace lanleRa.PelroTec.Engine
         /// expression. Every row is replaced by a new row in the Added state, so the original row
         /// objects and their RowState values are not kept.
         /// </summary>
-        public static void SortDataTable(DataTable dataTable, string sortColumn)
+        public static void SortDataTable(this DataTable dataTable, string sortColumn)
         {          
                // Clone copies only the schema, so the sorted rows can be staged in copyDataTable
                // before the original is emptied.

@@ -511,19 +511,19 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             // None = Left = 0
             // Join = Left = 1
             // BTW... you should not be able to select right and join
-            if(link.LeftType == LinkSideType.Normal && link.RightType == LinkSideType.Normal)
+            if(link.LeftType == LinkSideType.Inner && link.RightType == LinkSideType.Inner)
             {
                 return JoinOperator.Inner;
             }
-            if(link.LeftType == LinkSideType.Normal && link.RightType == LinkSideType.LeftOuter)
+            if(link.LeftType == LinkSideType.Inner && link.RightType == LinkSideType.Outer)
             {
                 return JoinOperator.LeftOuter;
             }
-            if(link.LeftType == LinkSideType.LeftOuter && link.RightType == LinkSideType.Normal)
+            if(link.LeftType == LinkSideType.Outer && link.RightType == LinkSideType.Inner)
             {
                 return JoinOperator.LeftOuter;
             }
-            if(link.LeftType == LinkSideType.LeftOuter && link.RightType == LinkSideType.LeftOuter)
+            if(link.LeftType == LinkSideType.Outer && link.RightType == LinkSideType.Outer)
             {
                 return JoinOperator.Natural;
             }

@@ -32,6 +32,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
         #region Properties
 
+        string IMsCrmDataSource.OrganisationName { get { return OrganizationName; } set { OrganizationName = value; } }
+
         /// <summary>
         /// The setter trims the value, so assigning null throws.
         /// </summary>

@@ -308,6 +308,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                        };
         }
 
+        public override ConnectorInstance GetInstanceByName(string name)
+        {
+            return GetDefaultInstance();
+        }
+
+        public override void ClearInstances()
+        {
+        }
+
         public override ConnectorInstance GetInstanceFromModel(object model)
         {
             return null;

@@ -32,6 +32,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         /// </summary>
         private string _organizationName;
 
+        string IMsCrmDataSource.OrganisationName { get { return OrganizationName; } set { OrganizationName = value; } }
+
         /// <summary>
         /// list the name of the org
         /// </summary>

@@ -62,6 +62,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
         #region Public Properties
 
+        string IMsCrmDataSource.OrganisationName { get { return OrganizationName; } set { OrganizationName = value; } }
+
         /// <summary>
         /// Gets or Sets the Organization Technical Name
         /// </summary>

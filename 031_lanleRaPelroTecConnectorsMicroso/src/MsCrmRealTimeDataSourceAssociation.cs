@@ -184,7 +184,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 {
                     if (rtds.OrganizationName == importMapping.SourceTenant)
                     {
-                        IList<MsCrmTenant> list = MsCrmTenant.GetList<MsCrmTenant>().Where(o => o.TechnicalName == importMapping.TargetTenant).ToList<MsCrmTenant>();
+                        IList<MsCrmTenant> list = EntityBase.GetList<MsCrmTenant>().Where(o => o.TechnicalName == importMapping.TargetTenant).ToList<MsCrmTenant>();
                         // A target tenant that does not exist leaves the source unchanged.
                         if (list.Count != 0)
                         {
@@ -207,7 +207,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 {
                     if (rtds.OrganizationName == importMapping.TechnicalName)
                     {
-                        IList<MsCrmTenant> list = MsCrmTenant.GetList<MsCrmTenant>().Where(o => o.TechnicalName == importMapping.NewTechnicalName).ToList<MsCrmTenant>();
+                        IList<MsCrmTenant> list = EntityBase.GetList<MsCrmTenant>().Where(o => o.TechnicalName == importMapping.NewTechnicalName).ToList<MsCrmTenant>();
                         if (list.Count != 0)
                         {
                             rtds.OrganizationName = importMapping.NewTechnicalName;
@@ -252,6 +252,32 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
         public override void UpdateDataSourceJson(string source)
         {
+        }
+
+        /// <summary>
+        /// The association holds no query of its own.
+        /// </summary>
+        public override bool ValidateQueryString()
+        {
+            return true;
+        }
+
+        public override bool RequiredForModify()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// The tenants are those of the associated real-time data source.
+        /// </summary>
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            return RealTimeDataSource.GetDataSourceTenants();
+        }
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+            RealTimeDataSource.UpdateDataSourceTenants(tenants);
         }
     }
 }

@@ -1,10 +1,12 @@
 /*
  * Stands in for 002's web references to the CRM 4.0 services (lanleRa.PelroTec.Crm.CrmSdk =
  * CrmService.asmx, .CrmSdk.Discovery = CrmDiscoveryService.asmx, .CrmMetaDataService =
- * MetadataService.asmx) and the Passport logon helper. Only the members 002 calls are here. There
+ * MetadataService.asmx) and the Passport logon helper, and for the same web references of the CRM 4
+ * connector (031, built with CRM4_CONNECTOR: the same types under
+ * lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.*). Only the members 002 and 031 call are here. There
  * is no CRM 4 server, so the proxies work on the organizations of CrmStub.Crm4Server (in-memory
  * organizations of stubs/Crm), found by the organization name of the authentication token:
- * records are created, deleted and queried there, fetch XML runs there, and metadata is read from
+ * records are created, updated, deleted and queried there, fetch XML runs there, and metadata is read from
  * and updated in that organization's entity definitions.
  */
 using System;
@@ -21,7 +23,11 @@ using XrmQuery = Microsoft.Xrm.Sdk.Query;
 using XrmMessages = Microsoft.Xrm.Sdk.Messages;
 using XrmMetadata = Microsoft.Xrm.Sdk.Metadata;
 
+#if CRM4_CONNECTOR
+namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
+#else
 namespace lanleRa.PelroTec.Crm
+#endif
 {
     /// <summary>Passport (Windows Live ID) logon: no Passport service can be reached here, so it refuses.</summary>
     public class LogonManager
@@ -33,15 +39,24 @@ namespace lanleRa.PelroTec.Crm
     }
 }
 
+#if CRM4_CONNECTOR
+namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.CrmSdk
+#else
 namespace lanleRa.PelroTec.Crm.CrmSdk
+#endif
 {
     public class CrmAuthenticationToken
     {
+#if CRM4_CONNECTOR
+        public CrmSdk.AuthenticationType AuthenticationType;
+#else
         public int AuthenticationType;
+#endif
         public string CrmTicket;
         public string OrganizationName;
     }
 
+    public enum AuthenticationType { AD, Passport, Spla }
     public abstract class Request { }
     public abstract class Response { }
     public class QueryExpressionToFetchXmlRequest : Request { public QueryBase Query; }
@@ -56,10 +71,48 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
     public class TargetCompoundDuplicateRule : TargetCompound { public duplicaterule DuplicateRule; public duplicaterulecondition[] DuplicateRuleConditions; }
     public class CompoundCreateRequest : Request { public TargetCompound Target; }
     public class CompoundCreateResponse : Response { public Guid Id; }
+    public class RetrieveMultipleRequest : Request { public QueryBase Query; public bool ReturnDynamicEntities; }
+    public class RetrieveMultipleResponse : Response { public BusinessEntityCollection BusinessEntityCollection; }
+    public class TargetCreateDynamic { public DynamicEntity Entity; }
+    public class TargetUpdateDynamic { public DynamicEntity Entity; }
+    public class TargetDeleteDynamic : TargetDelete { public string EntityName; public Guid EntityId; }
+    public abstract class OptionalParameter { }
+    public class CreateDuplicatesOptionalParameter : OptionalParameter { public bool Value; }
+    public class CreateRequest : Request { public TargetCreateDynamic Target; public OptionalParameter[] OptionalParameters; }
+    public class CreateResponse : Response { public Guid id; }
+    public class UpdateRequest : Request { public TargetUpdateDynamic Target; }
+    public class UpdateResponse : Response { }
+    public class ImportAllXmlRequest : Request { public string CustomizationXml; }
+    public class PublishAllXmlRequest : Request { }
 
+    [System.Xml.Serialization.XmlInclude(typeof(DynamicEntity))]
     public abstract class BusinessEntity { }
     public class BusinessEntityCollection { public string EntityName; public BusinessEntity[] BusinessEntities; }
-    public class DynamicEntity : BusinessEntity { public string Name; public Property[] Properties; }
+    public class DynamicEntity : BusinessEntity
+    {
+        public string Name;
+        public Property[] Properties = new Property[0];
+
+        /// <summary>The value of the named property (its CRM type, e.g. Lookup or CrmMoney, or a string); setting replaces or adds the property.</summary>
+        public object this[string name]
+        {
+            get
+            {
+                Property property = Properties.FirstOrDefault(p => p.Name == name);
+                if (property == null) throw new KeyNotFoundException("The property " + name + " is not in the entity " + Name + ".");
+                return property.GetType().GetField("Value").GetValue(property);
+            }
+            set
+            {
+                Type type = value is string ? typeof(StringProperty) : typeof(Property).Assembly.GetType(typeof(Property).Namespace + "." + value.GetType().Name + "Property");
+                if (type == null) throw new ArgumentException("A " + value.GetType().Name + " value has no CRM property type.");
+                var property = (Property)Activator.CreateInstance(type);
+                property.Name = name;
+                type.GetField("Value").SetValue(property, value);
+                Properties = Properties.Where(p => p.Name != name).Concat(new[] { property }).ToArray();
+            }
+        }
+    }
     public enum EntityName { duplicaterule, duplicaterulecondition }
     public class duplicaterule : BusinessEntity
     {
@@ -73,26 +126,53 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
         public Key duplicateruleconditionid;
     }
 
+    // the serializer writes a record's properties under their CRM types, as the generated proxies declare them
+    [System.Xml.Serialization.XmlInclude(typeof(StringProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(CrmMoneyProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(CrmBooleanProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(CrmDateTimeProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(PicklistProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(CrmDecimalProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(CrmFloatProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(CrmNumberProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(KeyProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(UniqueIdentifierProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(LookupProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(CustomerProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(OwnerProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(StatusProperty))]
+    [System.Xml.Serialization.XmlInclude(typeof(EntityNameReferenceProperty))]
     public abstract class Property { public string Name; }
     public class StringProperty : Property { public string Value; }
     public class CrmMoneyProperty : Property { public CrmMoney Value; }
-    public class CrmBooleanProperty : Property { public CrmBoolean Value; }
+    public class CrmBooleanProperty : Property { public CrmBoolean Value; public CrmBooleanProperty() { } public CrmBooleanProperty(string name, CrmBoolean value) { Name = name; Value = value; } }
     public class CrmDateTimeProperty : Property { public CrmDateTime Value; }
     public class PicklistProperty : Property { public Picklist Value; }
     public class CrmDecimalProperty : Property { public CrmDecimal Value; }
     public class CrmFloatProperty : Property { public CrmFloat Value; }
     public class CrmNumberProperty : Property { public CrmNumber Value; }
-    public class KeyProperty : Property { public Key Value; }
+    public class KeyProperty : Property { public Key Value; public KeyProperty() { } public KeyProperty(string name, Key value) { Name = name; Value = value; } }
     public class UniqueIdentifierProperty : Property { public UniqueIdentifier Value; }
+    public class LookupProperty : Property { public Lookup Value; }
+    public class CustomerProperty : Property { public Customer Value; }
+    public class OwnerProperty : Property { public Owner Value; }
+    public class StatusProperty : Property { public Status Value; }
+    public class EntityNameReferenceProperty : Property { public EntityNameReference Value; }
     public class CrmMoney { public decimal Value; }
-    public class CrmBoolean { public bool Value; }
-    public class CrmDateTime { public string Value; }
+    public class CrmBoolean { public bool Value; public CrmBoolean() { } public CrmBoolean(bool value) { Value = value; } }
+    public class CrmDateTime { public string Value; public string date, time; }
     public class Picklist { public int Value; public Picklist() { } public Picklist(int value) { Value = value; } }
     public class CrmDecimal { public decimal Value; }
     public class CrmFloat { public double Value; }
     public class CrmNumber { public int Value; }
-    public class Key { public Guid Value; }
-    public class UniqueIdentifier { public Guid Value; }
+    public class Key { public Guid Value; public Key() { } public Key(Guid value) { Value = value; } }
+    public class UniqueIdentifier { public Guid Value; public UniqueIdentifier() { } public UniqueIdentifier(Guid value) { Value = value; } }
+    /// <summary>A reference to a record of the entity type named.</summary>
+    public class Lookup { public string type; public Guid Value; public Lookup() { } public Lookup(string type, Guid value) { this.type = type; Value = value; } }
+    public class Customer : Lookup { public Customer() { } public Customer(string type, Guid value) : base(type, value) { } }
+    public class Owner : Lookup { public Owner() { } public Owner(string type, Guid value) : base(type, value) { } }
+    public class Status { public int Value; }
+    public class EntityNameReference { public string Value; public EntityNameReference() { } public EntityNameReference(string value) { Value = value; } }
 
     public abstract class ColumnSetBase { }
     public class AllColumns : ColumnSetBase { }
@@ -143,9 +223,24 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
         public Response Execute(Request request)
         {
             if (request is ExecuteFetchRequest)
-                return new ExecuteFetchResponse { FetchXmlResult = new Microsoft.Crm.Sdk.CrmService(Organization).Fetch(((ExecuteFetchRequest)request).FetchXml) };
+                return new ExecuteFetchResponse { FetchXmlResult = new global::Microsoft.Crm.Sdk.CrmService(Organization).Fetch(((ExecuteFetchRequest)request).FetchXml) };
             if (request is QueryExpressionToFetchXmlRequest)
                 return new QueryExpressionToFetchXmlResponse { FetchXml = FetchXml((QueryExpression)((QueryExpressionToFetchXmlRequest)request).Query) };
+            if (request is RetrieveMultipleRequest)
+                return new RetrieveMultipleResponse { BusinessEntityCollection = RetrieveMultiple(((RetrieveMultipleRequest)request).Query) };
+            if (request is CreateRequest)
+                return new CreateResponse { id = Create(((CreateRequest)request).Target.Entity) };
+            if (request is UpdateRequest)
+            {
+                Organization.Update(ToEntity(((UpdateRequest)request).Target.Entity));
+                return new UpdateResponse();
+            }
+            if (request is DeleteRequest && ((DeleteRequest)request).Target is TargetDeleteDynamic)
+            {
+                var target = (TargetDeleteDynamic)((DeleteRequest)request).Target;
+                Delete(target.EntityName, target.EntityId);
+                return new DeleteResponse();
+            }
             if (request is DeleteRequest && ((DeleteRequest)request).Target is TargetDeleteDuplicateRule)
             {
                 Delete("duplicaterule", ((TargetDeleteDuplicateRule)((DeleteRequest)request).Target).EntityId);
@@ -249,6 +344,8 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
             if (value == null) return;
             if (value is Key) { entity.Id = ((Key)value).Value; value = entity.Id; }
             else if (value is Picklist) value = new Xrm.OptionSetValue(((Picklist)value).Value);
+            else if (value is Lookup) value = new Xrm.EntityReference(((Lookup)value).type, ((Lookup)value).Value);
+            else if (value is Status) value = new Xrm.OptionSetValue(((Status)value).Value);
             else if (value is CrmMoney) value = new Xrm.Money(((CrmMoney)value).Value);
             else if (value is CrmDateTime) value = DateTime.Parse(((CrmDateTime)value).Value, CultureInfo.InvariantCulture);
             else if (!(value is string)) value = value.GetType().GetField("Value").GetValue(value);
@@ -278,12 +375,16 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
                 else if (v is int) p = new CrmNumberProperty { Value = new CrmNumber { Value = (int)v } };
                 else if (v is decimal) p = new CrmDecimalProperty { Value = new CrmDecimal { Value = (decimal)v } };
                 else if (v is double) p = new CrmFloatProperty { Value = new CrmFloat { Value = (double)v } };
-                else if (v is Xrm.EntityReference) p = new UniqueIdentifierProperty { Value = new UniqueIdentifier { Value = ((Xrm.EntityReference)v).Id } };
+                else if (v is Xrm.EntityReference) p = new LookupProperty { Value = new Lookup(((Xrm.EntityReference)v).LogicalName, ((Xrm.EntityReference)v).Id) };
                 else p = new StringProperty { Value = Convert.ToString(v, CultureInfo.InvariantCulture) };
                 p.Name = attribute.Key;
                 properties.Add(p);
             }
-            if (entity.Id != Guid.Empty) properties.Add(new KeyProperty { Name = entity.LogicalName + "id", Value = new Key { Value = entity.Id } });
+            if (entity.Id != Guid.Empty)
+            {
+                properties.RemoveAll(p => p.Name == entity.LogicalName + "id");
+                properties.Insert(0, new KeyProperty { Name = entity.LogicalName + "id", Value = new Key { Value = entity.Id } });
+            }
             return new DynamicEntity { Name = entity.LogicalName, Properties = properties.ToArray() };
         }
 
@@ -388,7 +489,11 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
     }
 }
 
+#if CRM4_CONNECTOR
+namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.CrmSdk.Discovery
+#else
 namespace lanleRa.PelroTec.Crm.CrmSdk.Discovery
+#endif
 {
     public abstract class Request { }
     public abstract class Response { }
@@ -426,11 +531,19 @@ namespace lanleRa.PelroTec.Crm.CrmSdk.Discovery
     }
 }
 
+#if CRM4_CONNECTOR
+namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.CrmMetaDataService
+#else
 namespace lanleRa.PelroTec.Crm.CrmMetaDataService
+#endif
 {
     public class CrmAuthenticationToken
     {
+#if CRM4_CONNECTOR
+        public CrmSdk.AuthenticationType AuthenticationType;
+#else
         public int AuthenticationType;
+#endif
         public string CrmTicket;
         public string OrganizationName;
     }
@@ -448,8 +561,8 @@ namespace lanleRa.PelroTec.Crm.CrmMetaDataService
     public class UpdateEntityRequest : MetadataServiceRequest { public EntityMetadata Entity; }
     public class UpdateEntityResponse : MetadataServiceResponse { }
 
-    public abstract class CrmMetadata { public string LogicalName; public CrmLabel DisplayName; }
-    public class EntityMetadata : CrmMetadata { public CrmNumber ObjectTypeCode; public CrmBoolean DuplicateDetection; public AttributeMetadata[] Attributes; }
+    public abstract class CrmMetadata { public string LogicalName; public CrmLabel DisplayName; public CrmNumber ObjectTypeCode; }
+    public class EntityMetadata : CrmMetadata { public CrmBoolean DuplicateDetection; public AttributeMetadata[] Attributes; }
     public class AttributeMetadata : CrmMetadata { public string AttributeOf; public CrmBoolean ValidForRead; public CrmAttributeType AttributeType; public CrmAttributeRequiredLevel RequiredLevel; }
     public class LookupAttributeMetadata : AttributeMetadata { public string[] Targets; }
     public class CrmLabel { public LocLabel UserLocLabel; }
