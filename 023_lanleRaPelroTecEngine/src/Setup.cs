@@ -677,6 +677,8 @@ namespace lanleRa.PelroTec.Engine
             ModifiedDate = new DateTime(1900, 1, 1);
             CustomerFeedBackDate = new DateTime(1900, 1, 1);
             ScUpgradeVersion = string.Empty;
+            // Mapped as not null, and SetupInstance.CheckNullSetupFields does not fill these.
+            DateFormat = Culture = WebserviceURL = RegistrationKey = ErrorFilePath = string.Empty;
         }
 
         public override bool CheckRequired()
@@ -686,20 +688,30 @@ namespace lanleRa.PelroTec.Engine
 
         /// <summary>
         /// Opens the program database for this process (key Guid.Empty): loads the connectors from
-        /// SetupInstallPath + connectorPath, builds the session factory for connectionString and
-        /// applies the stored settings for the current Windows user. Entries made by an earlier
-        /// call are replaced.
+        /// SetupInstallPath + connectorPath, builds the session factory for connectionString,
+        /// applies the stored settings for the current Windows user and loads each connector's
+        /// defaults. Entries made by an earlier call are replaced. Until a stored user is found,
+        /// User is a new, unsaved user for the Windows account (the login saves it on a new install).
         /// </summary>
         public static void CreateSession(string connectorPath, string connectionString)
         {
             SessionFactory.DisposeSession(Guid.Empty);
             DisposeInstance();
+            // Building the factory makes one of each mapped entity, and some stamp the current user.
+            var adUser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
+            User = new User { AdUser = adUser.ToLower(), AdUserName = adUser };
             SessionFactoryContainer.Current.AddConnectors(Guid.Empty, new ConnectorFactory(SetupInstallPath + connectorPath));
             var session = new WebSession(Guid.Empty) { Connection = connectionString, ConnectorPath = connectorPath, CommonUi = CommonUi };
             SessionFactoryContainer.Current.Add(Guid.Empty, session.Create());
+            SessionFactoryContainer.Current.AddUserSession(Guid.Empty, adUser);
             var setup = new SetupInstance(Guid.Empty, connectionString, SetupInstallPath + connectorPath);
             SessionFactoryContainer.Current.AddSetup(Guid.Empty, setup);
             setup.ApplySetup(null);
+            User = User.GetByAdUser(adUser) ?? User;
+            foreach (var connector in SessionFactory.GetConnectors().Connectors)
+            {
+                connector.LoadDefaults();
+            }
         }
 
         /// <summary>

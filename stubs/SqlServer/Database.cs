@@ -33,7 +33,7 @@ namespace SqlServerStandIn
 
         SqliteConnection Open(string dir, string name)
         {
-            var conn = new SqliteConnection("Data Source=" + Path.Combine(dir, name + ".sqlite") + ";Version=3;Default Timeout=30");
+            var conn = new SqliteConnection("Data Source=" + Path.Combine(dir, name + ".sqlite") + ";Version=3;Default Timeout=30;Journal Mode=Wal");
             conn.Open();
             Action<string> Run = sql => { using (var c = conn.CreateCommand()) { c.CommandText = sql; c.ExecuteNonQuery(); } };
             Run("PRAGMA busy_timeout=30000");
