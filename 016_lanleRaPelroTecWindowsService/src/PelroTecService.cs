@@ -19,6 +19,7 @@ using System.Linq;
 using System.Diagnostics;
 using System.Threading;
 using System.IO;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 
 namespace lanleRa.PelroTec.WindowsService
 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Configuration.Install;
 using System.Reflection;
 using System.ServiceProcess;
+using Installer = System.Configuration.Install.Installer;
 
 namespace lanleRa.PelroTec.WindowsService
 {

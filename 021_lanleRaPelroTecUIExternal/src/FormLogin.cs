@@ -25,6 +25,7 @@ using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraEditors.ViewInfo;
 using lanleRa.PelroTec.Common;
 using lanleRa.PelroTec.Engine;
+using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 
 namespace lanleRa.PelroTec.UI.External
 {

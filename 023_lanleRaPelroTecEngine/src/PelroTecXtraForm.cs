@@ -59,6 +59,8 @@ namespace lanleRa.PelroTec.Engine
 
         private void PelroTecXtraForm_Load(object sender, EventArgs e)
         {
+            // The login window is shown before any user exists.
+            if (Setup.User == null) return;
             // Looks up by GetType().FullName, so a form derived from this class uses its own
             // type's name, not this base class's name.
             if (Setup.User.UserFormOptions.Any(x => x.FormNameSpace == GetType().FullName))
