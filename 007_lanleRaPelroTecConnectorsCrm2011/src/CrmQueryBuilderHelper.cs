@@ -341,7 +341,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             CreateQueryBuilder();
             var dt = new DataTable();
 
-            foreach (var attribute in _queryExpressionHelper.Columns.Attributes)
+            foreach (string attribute in _queryExpressionHelper.Columns.Attributes)
             {
                 dt.Columns.Add(attribute.Replace("[", "").Replace("]",""));
             }
@@ -356,7 +356,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// </summary>
         private void AddLinkEntityAttributes(ref DataTable table, LinkEntityHelperCollection linkedEntities)
         {
-            foreach (var linkEntity in linkedEntities)
+            foreach (LinkEntityHelper linkEntity in linkedEntities)
             {
                 foreach (var attribute in linkEntity.Columns.Attributes)
                 {
@@ -503,13 +503,13 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// </summary>
         private static JoinOperator ConvertOperator(Link link)
         {
-            if (link.LeftType == LinkSideType.Mandatory && link.RightType == LinkSideType.Mandatory)
+            if (link.LeftType == LinkSideType.Inner && link.RightType == LinkSideType.Inner)
                 return JoinOperator.Inner;
-            if (link.LeftType == LinkSideType.Mandatory && link.RightType == LinkSideType.Optional)
+            if (link.LeftType == LinkSideType.Inner && link.RightType == LinkSideType.Outer)
                 return JoinOperator.LeftOuter;
-            if (link.LeftType == LinkSideType.Optional && link.RightType == LinkSideType.Mandatory)
+            if (link.LeftType == LinkSideType.Outer && link.RightType == LinkSideType.Inner)
                 return JoinOperator.LeftOuter;
-            if (link.LeftType == LinkSideType.Optional && link.RightType == LinkSideType.Optional)
+            if (link.LeftType == LinkSideType.Outer && link.RightType == LinkSideType.Outer)
                 return JoinOperator.Natural;
 
             return JoinOperator.Inner;

@@ -18,7 +18,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using lanleRa.PelroTec.Common;
 using lanleRa.PelroTec.Engine;
-using Microsoft.Xrm.Tooling.Connector;
+using lanleRa.PelroTec.UI;
 using DevExpress.XtraEditors;
 using lanleRa.PelroTec.Connectors.Crm2011.Properties;
 

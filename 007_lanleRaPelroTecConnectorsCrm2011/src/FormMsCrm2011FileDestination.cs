@@ -27,6 +27,7 @@ using System.ServiceModel;
 using System.ServiceModel.Security;
 using System.ServiceModel.Description;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.UI;
 using lanleRa.PelroTec.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;

@@ -9,6 +9,7 @@
  * pass and edit change.
  */
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.UI;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -7,6 +7,7 @@
  * organizations are resolved once by a prompt and remembered. UpgradeMap hands replaced legacy
  * objects back through two fields, which the caller deletes and clears after each map.
  */
+extern alias crm4;
 using System;
 using System.Data;
 using System.Linq;
@@ -19,7 +20,7 @@ using System.IO;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Entities;
 using lanleRa.PelroTec.Common;
-using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm;
+using crm4::lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm;
 
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
@@ -191,7 +192,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     {
                         txtType4.Text = "Active Directory";
                     }
-                    else if (_crm4Connector.AuthenticationType == MsCrmConnector.AuthenticationTypes.Online)
+                    else if (_crm4Connector.AuthenticationType == MsCrmConnector.AuthenticationTypes.CRMOnline)
                     {
                         txtType4.Text = "CRM Online";
                     }

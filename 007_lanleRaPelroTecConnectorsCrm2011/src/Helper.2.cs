@@ -19,7 +19,6 @@ using System.Security.Principal;
 using DevExpress.XtraEditors;
 using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Crm.Sdk.Messages;
-using Microsoft.Crm.Sdk.ServerConnection;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Discovery;
 using Microsoft.Xrm.Sdk.Messages;
@@ -27,10 +26,7 @@ using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
 
 using lanleRa.PelroTec.Common;
-using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Connector;
-using Microsoft.Xrm.Tooling.Connector;
 
 namespace lanleRa.PelroTec.Connectors.Crm2011
 {

@@ -14,10 +14,9 @@ using System.Security;
 using System.Windows.Forms;
 
 using CrmSdk;
+using Label = Microsoft.Xrm.Sdk.Label;
 using lanleRa.PelroTec.Common;
-using lanleRa.PelroTec.Common.Dialogs;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Connectors.Crm;
 
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Client;

@@ -24,6 +24,9 @@ using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
 
 using CrmSdk;
+using Label = Microsoft.Xrm.Sdk.Label;
+using DateTimeFormat = Microsoft.Xrm.Sdk.Metadata.DateTimeFormat;
+using ImeMode = Microsoft.Xrm.Sdk.Metadata.ImeMode;
 
 using lanleRa.PelroTec.Engine;
 

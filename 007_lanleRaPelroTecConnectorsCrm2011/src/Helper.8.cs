@@ -12,8 +12,6 @@
 using CrmSdk;
 using lanleRa.PelroTec.Connectors.Crm2011.Properties;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Common;
-using lanleRa.PelroTec.Engine.Common.Properties;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Client;
 using Microsoft.Xrm.Sdk.Messages;

@@ -22,7 +22,6 @@ using Microsoft.Xrm.Sdk.Client;
 using Microsoft.Xrm.Sdk.Discovery;
 using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Messages;
-using PluginRegistrationTool;
 using AttributeMetadata = Microsoft.Xrm.Sdk.Metadata.AttributeMetadata;
 using RetrieveEntityResponse = Microsoft.Xrm.Sdk.Messages.RetrieveEntityResponse;
 using OrganizationDetail = Microsoft.Xrm.Sdk.Discovery.OrganizationDetail;

@@ -181,7 +181,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             var json = GetDataSourceDetails();
 
             LocalHelper.GetDataFromLocal(url, json, local.Username, local.Password, local.Domain,
-                0, local.MaximumRequestedRecords, out error, out table);
+                0, local.MaximumRequestedRecords, out error, out table, false);
             if (error != string.Empty)
             {
                 throw new Exception(error);
@@ -299,13 +299,13 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             {
                 if (!QueryText.ToLower().Contains(TrackTableName().ToLower()))
                 {
-                    MessageHelper.Show(167, MessageBoxButtons.OK, MessageBoxIcon.Hand, new string[1] { TrackTableName() });
+                    MessageHelper.Show(167, MessageBoxButtons.OK, MessageBoxIcon.Hand, new List<string> { TrackTableName() });
                     return false;
                 }
             }
             else if (!QueryText.ToLower().Contains(Instance.CrmHelper.ChangeTableName(EntityTechnicalName).ToLower()))
             {
-                MessageHelper.Show(167, MessageBoxButtons.OK, MessageBoxIcon.Hand, new string[1] { Instance.CrmHelper.ChangeTableName(EntityTechnicalName) });
+                MessageHelper.Show(167, MessageBoxButtons.OK, MessageBoxIcon.Hand, new List<string> { Instance.CrmHelper.ChangeTableName(EntityTechnicalName) });
                 return false;
             }
                 

@@ -10,7 +10,6 @@ using System.Runtime.Serialization;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Online;
 using Newtonsoft.Json;
-using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.Constants;
 using System.Xml.Serialization;
 
 namespace lanleRa.PelroTec.Connectors.Crm2011

@@ -16,7 +16,6 @@ using lanleRa.PelroTec.Engine.Encryption;
 using System.Windows.Forms;
 using Microsoft.Xrm.Sdk.Discovery;
 using Microsoft.Xrm.Sdk.Client;
-using lanleRa.PelroTec.Connectors.Crm2011.Destination;
 using System.Data;
 using System.Data.SqlClient;
 using System.Xml.Linq;
@@ -1154,12 +1153,12 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         {
             try
             {
-                if (registerEvent == RealTimeDataSourceBase.RealTimeRegisterEvent.DeRegistration)
+                if (registerEvent == RealTimeDataSourceBase.RealTimeRegisterEvent.Deregister)
                 {
                     this.DeRegisterRealtimeTriggers();
                     return;
                 }
-                else if (registerEvent == RealTimeDataSourceBase.RealTimeRegisterEvent.Registration)
+                else if (registerEvent == RealTimeDataSourceBase.RealTimeRegisterEvent.Register)
                 {
                     foreach (MsCrm2011RealTimeDataSource realTimeDataSource in EntityBase.GetList<MsCrm2011RealTimeDataSource>())
                     {

@@ -20,8 +20,6 @@ using System.ServiceModel.Description;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.Common;
-using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.Helpers;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Entities;
 using lanleRa.PelroTec.Engine.Encryption;
@@ -34,8 +32,6 @@ using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Metadata.Query;
 using Microsoft.Xrm.Sdk.Query;
 using Microsoft.Xrm.Sdk.WebServiceClient;
-using DependencyType = lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.Common.DependencyType;
-using LabelMappingRecord = lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.Helpers.LabelMappingRecord;
 #endregion
 
 namespace lanleRa.PelroTec.Connectors.Crm2011

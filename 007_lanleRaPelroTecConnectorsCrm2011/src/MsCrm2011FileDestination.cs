@@ -268,7 +268,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             try
             {
                 if (map.LogDebug)
-                    map.Log.AddDocumentDetail(current, "Serializing document", string.Empty, true, LogDocumentDetailType.Debug, tenantName);
+                    map.Log.AddDocumentDetail(current, "Serializing document", string.Empty, true, LogDocumentDetailType.Debug, tenantName, "");
 
 
                 //write serializable object to file
@@ -287,7 +287,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     using (var writer = new XmlTextWriter(stream, new UTF8Encoding()))
                     {
                         if (map.LogDebug)
-                            map.Log.AddDocumentDetail(current, "Writing the document to file", string.Empty, true, LogDocumentDetailType.Debug, tenantName);
+                            map.Log.AddDocumentDetail(current, "Writing the document to file", string.Empty, true, LogDocumentDetailType.Debug, tenantName, "");
 
                         // A forward-only writer cannot go back, so elements appear exactly in the
                         // order of these calls. The in-memory path below uses the same element
@@ -613,7 +613,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 // Logged on both paths, including the in-memory one, where no XML is written to
                 // the file.
                 if (map.LogDebug)
-                    map.Log.AddDocumentDetail(current, "Document write to file completed", utf8WithoutBom, true, LogDocumentDetailType.Debug, tenantName);
+                    map.Log.AddDocumentDetail(current, "Document write to file completed", utf8WithoutBom, true, LogDocumentDetailType.Debug, tenantName, "");
             }
             catch (Exception oEx)
             {

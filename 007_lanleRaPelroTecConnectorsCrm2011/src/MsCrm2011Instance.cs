@@ -7,8 +7,6 @@
  * in the database for destinations and data sources that name this instance.
  */
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Common;
-using lanleRa.PelroTec.Engine.Common.Properties;
 using Microsoft.Crm.Sdk;
 using Microsoft.Xrm.Sdk.Client;
 using Newtonsoft.Json;

@@ -3,7 +3,6 @@
  * type, SSL flag, organization, username and domain, into a model.
  */
 using lanleRa.PelroTec.Engine.Online;
-using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.Constants;
 using System.Xml.Serialization;
 
 namespace lanleRa.PelroTec.Connectors.Crm2011

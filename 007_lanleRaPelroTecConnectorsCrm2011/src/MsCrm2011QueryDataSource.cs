@@ -128,7 +128,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             var json = GetDataSourceJson();
             
             LocalHelper.GetDataFromLocal(url, json, local.Username, local.Password, local.Domain, 
-                0, local.MaximumRequestedRecords, out error, out table);
+                0, local.MaximumRequestedRecords, out error, out table, false);
             if (error != string.Empty)
             {
                 throw new Exception(error);

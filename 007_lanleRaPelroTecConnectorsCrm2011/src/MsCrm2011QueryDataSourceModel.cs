@@ -7,7 +7,6 @@ using System;
 using System.Runtime.Serialization;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Online;
-using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.Constants;
 using System.Xml.Serialization;
 
 namespace lanleRa.PelroTec.Connectors.Crm2011

@@ -14,8 +14,6 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using lanleRa.PelroTec.Connectors.Crm;
-using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Import;
 using lanleRa.PelroTec.Engine.QueryBuilder;
@@ -732,6 +730,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 					Organization = map.TargetTenant;
 				}		
 			}
+		}
+
+		public override void UpdateDataSource(InvalidImportObject invalidImportObject)
+		{
+			UpdateDataSourceTenants(invalidImportObject.InvalidTenants);
 		}
 
 		public override void Dispose()

@@ -317,6 +317,16 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             }
         }
 
+        public override bool ValidateQueryString()
+        {
+            return true;
+        }
+
+        public override bool RequiredForModify()
+        {
+            return false;
+        }
+
         /// <summary>
         /// Gets the data source JSON.
         /// </summary>

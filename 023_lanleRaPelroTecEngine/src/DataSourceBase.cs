@@ -28,7 +28,8 @@ namespace lanleRa.PelroTec.Engine
         {
             Save,
             Delete,
-            MapSave
+            MapSave,
+            AfterBatch
         }
 
         public abstract bool AllowModify { get; }

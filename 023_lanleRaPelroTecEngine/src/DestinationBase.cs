@@ -76,7 +76,9 @@ namespace lanleRa.PelroTec.Engine
             EndTime,
             Elapsed,
             SuccessCount,
-            Replace
+            Replace,
+            Error,
+            Success
         }
 
         #endregion

@@ -1,5 +1,5 @@
 /*
- * Numbers the logged stages of document processing from 1 to 16 (13 to 16 are the debug stages the CRM connector logs), each with a System.ComponentModel
+ * Numbers the logged stages of document processing from 1 to 19 (13 to 19 are the debug and processing stages the CRM connectors log), each with a System.ComponentModel
  * Description label.
  */
 using System.ComponentModel;
@@ -66,5 +66,11 @@ namespace lanleRa.PelroTec.Engine
         DebugInfo = 15,
         [Description("Mapping debug")]
         MappingDebug = 16,
+        [Description("File processing")]
+        FileProcess = 17,
+        [Description("Message")]
+        Message = 18,
+        [Description("Template")]
+        Template = 19,
     }
 }

@@ -142,6 +142,14 @@ namespace lanleRa.PelroTec.Engine
     /// </summary>
     public class ColumnOption
     {
+        /// <summary>
+        /// Positions of the technical name and the display name in an entity lookup table.
+        /// </summary>
+        public enum Positions
+        {
+            Technical = 0,
+            DisplayName = 1
+        }
 
         private string _columnName;
         private string _columnDescription;

@@ -508,7 +508,7 @@ namespace lanleRa.PelroTec.Engine
         /// such as "A-B" and "A+B" both becoming "A_B", make the rename throw a
         /// DuplicateNameException.
         /// </summary>
-        public static void ReplaceInvalidColumnName(DataTable table)
+        public static void ReplaceInvalidColumnName(this DataTable table)
         {
             foreach (DataColumn c in table.Columns)
             {
