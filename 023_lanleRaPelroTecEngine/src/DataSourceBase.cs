@@ -29,7 +29,19 @@ namespace lanleRa.PelroTec.Engine
             Save,
             Delete,
             MapSave,
-            AfterBatch
+            AfterBatch,
+            Saved = Save,
+            Deleted = Delete,
+            Success,
+            Failure,
+            MapDisable,
+            References,
+            ImportComplete,
+            Export,
+            ExportCancelled,
+            SourceDefinitionUpdated,
+            OnStart,
+            OnStop
         }
 
         public abstract bool AllowModify { get; }

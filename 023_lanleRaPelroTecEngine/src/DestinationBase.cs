@@ -59,7 +59,8 @@ namespace lanleRa.PelroTec.Engine
         public enum FinalizationEvent
         {
             Save,
-            Delete
+            Delete,
+            LockMap
         }
 
         /// <summary>

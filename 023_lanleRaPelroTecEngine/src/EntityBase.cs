@@ -479,6 +479,21 @@ namespace lanleRa.PelroTec.Engine
         /// <typeparam name="T">The type to be returned in the list.</typeparam>
         /// <param name="query">The actual query to the data</param>
         /// <returns>Returns a list of entities for the Type selected and filter.</returns>
+        public static IList<T> GetByQuery<T>(string query, IList<object> parameters)
+        {
+            using (ISession s = SessionFactory.GetSession().OpenSession())
+            {
+                var q = s.CreateQuery(query);
+                for (int i = 0; i < parameters.Count; i++)
+                {
+                    q.SetParameter(i, parameters[i]);
+                }
+                var result = q.List().Cast<T>().ToList();
+                SetDisplayExisting(result);
+                return result;
+            }
+        }
+
         public static IList<T> GetByQuery<T>(string query)
         {
             using (ISession s = SessionFactory.GetSession().OpenSession())

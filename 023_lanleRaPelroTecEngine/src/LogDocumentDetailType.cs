@@ -1,5 +1,5 @@
 /*
- * Numbers the logged stages of document processing from 1 to 19 (13 to 19 are the debug and processing stages the CRM connectors log), each with a System.ComponentModel
+ * Numbers the logged stages of document processing from 1 to 22 (13 to 22 are the debug and processing stages the CRM and GP connectors log), each with a System.ComponentModel
  * Description label.
  */
 using System.ComponentModel;
@@ -72,5 +72,11 @@ namespace lanleRa.PelroTec.Engine
         Message = 18,
         [Description("Template")]
         Template = 19,
+        [Description("Debug message")]
+        DebugMessage = 20,
+        [Description("Validation")]
+        Validation = 21,
+        [Description("Closing instance connection")]
+        CloseInstanceConnect = 22,
     }
 }

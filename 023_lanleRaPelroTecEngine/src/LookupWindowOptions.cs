@@ -168,6 +168,10 @@ namespace lanleRa.PelroTec.Engine
             get { return _visible; } 
         }
 
+        public ColumnOption(string columnName, string columnDescription) : this(columnName, columnDescription, true)
+        {
+        }
+
         public ColumnOption(string columnName, string columnDescription, bool visible)
         {
             _columnDescription = columnDescription;

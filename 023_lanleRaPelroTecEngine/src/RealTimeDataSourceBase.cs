@@ -41,6 +41,9 @@ namespace lanleRa.PelroTec.Engine
             ForUpdate,
             ForDelete,
             None,
+            Create = ForCreate,
+            Update = ForUpdate,
+            Delete = ForDelete,
         }
 
         public enum RealTimeRegisterEvent
@@ -50,7 +53,10 @@ namespace lanleRa.PelroTec.Engine
             Update,
             SyncRegister,
             SyncDeRegisterOnly,
-            RegisterAllIsActive
+            RegisterAllIsActive,
+            EngineStarted,
+            EngineStopped,
+            EngineReloadConfig
         }
 
         #endregion

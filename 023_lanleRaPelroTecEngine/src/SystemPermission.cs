@@ -23,7 +23,8 @@ namespace lanleRa.PelroTec.Engine
             ImportExport = 8,
             ViewLogs = 9,
             EditMsgpQuery,
-            EditMsCrmQuery
+            EditMsCrmQuery,
+            EditNodeMaintenace
         }
 
         private Guid _id;

@@ -31,7 +31,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
     {
         /// <summary>
         /// Version that MsGpConnector.Instance reported at the most recent construction. It is
-        /// compared with GpVersions.Gp2013 throughout to choose between the older and newer table
+        /// compared with GpVersions.GP2013 throughout to choose between the older and newer table
         /// layouts, and it holds the enum's default value until a constructor has run.
         /// </summary>
         private static MsGpConnector.GpVersions _currentVersion;
@@ -57,10 +57,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             _currentVersion = MsGpConnector.Instance.GpVersion;
             // Any GpVersions value at or above Gp2013 takes the newer table, and every lower value
             // takes the older one.
-            _formTableName = _currentVersion >= MsGpConnector.GpVersions.Gp2013
+            _formTableName = _currentVersion >= MsGpConnector.GpVersions.GP2013
                                   ? "EXT20200"
                                   : "EXT40300";
-            _windowTableName = _currentVersion >= MsGpConnector.GpVersions.Gp2013
+            _windowTableName = _currentVersion >= MsGpConnector.GpVersions.GP2013
                                    ? "EXT20100"
                                    : "EXT40100";
         }
@@ -253,7 +253,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 string sql = string.Empty;
 
-                if (_currentVersion >= MsGpConnector.GpVersions.Gp2013)
+                if (_currentVersion >= MsGpConnector.GpVersions.GP2013)
                 {
                     sql = string.Format("select distinct rtrim(Extender_Window_ID) as WindowID," +
                                         "rtrim(Extender_Window_Name) as WindowName from {0}.dbo.sysobjects ",
@@ -301,7 +301,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
                 string sql = string.Empty;
 
-                if (_currentVersion >= MsGpConnector.GpVersions.Gp2013)
+                if (_currentVersion >= MsGpConnector.GpVersions.GP2013)
                 {
                     sql = string.Format("select distinct rtrim(Extender_Window_ID) as FormID, rtrim(Extender_Window_Name) as FormName from {0}.dbo.EXT20100",
                                         interCompanyId);
@@ -377,7 +377,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             try
             {
                 StringBuilder sql = new StringBuilder();
-                if (_currentVersion >= MsGpConnector.GpVersions.Gp2013)
+                if (_currentVersion >= MsGpConnector.GpVersions.GP2013)
                 {
                     sql.AppendFormat("select Extender_Window_ID from {0}.dbo.EXT20100 where Extender_Window_ID = '{1}' ", interCompanyId, SqlEscape(windowName));
                 }
@@ -464,7 +464,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public DataTable GetExtenderTypes()
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return GetExtenderTypes2010();
             return GetExtenderTypes2013();
         }
@@ -486,10 +486,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         public static string GetExtenderTypeName(int type)
         {
             var name = string.Empty;
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Window) name = "Window";
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form) name = "Form";
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailForm) name = "Detail Form";
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailWindow) name = "Detail Window";
+            if (type == (int)ExtenderEnums.ExtenderTypes.Window) name = "Window";
+            if (type == (int)ExtenderEnums.ExtenderTypes.Form) name = "Form";
+            if (type == (int)ExtenderEnums.ExtenderTypes.DetailForm) name = "Detail Form";
+            if (type == (int)ExtenderEnums.ExtenderTypes.DetailWindow) name = "Detail Window";
             return name;
         }
 
@@ -500,8 +500,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         public static string GetExtenderFieldName(int type)
         {
             var name = string.Empty;
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form || type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailForm) name = "UD_Form_Field_ID";
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Window || type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailWindow) name = "PT_UD_Key";
+            if (type == (int)ExtenderEnums.ExtenderTypes.Form || type == (int)ExtenderEnums.ExtenderTypes.DetailForm) name = "UD_Form_Field_ID";
+            if (type == (int)ExtenderEnums.ExtenderTypes.Window || type == (int)ExtenderEnums.ExtenderTypes.DetailWindow) name = "PT_UD_Key";
             return name;
         }
 
@@ -513,8 +513,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         public static string GetExtenderFormFieldName(int type)
         {
             var name = string.Empty;
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form || type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailForm) name = "Extender_Form_ID";
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Window || type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailWindow) name = "PT_Window_ID";
+            if (type == (int)ExtenderEnums.ExtenderTypes.Form || type == (int)ExtenderEnums.ExtenderTypes.DetailForm) name = "Extender_Form_ID";
+            if (type == (int)ExtenderEnums.ExtenderTypes.Window || type == (int)ExtenderEnums.ExtenderTypes.DetailWindow) name = "PT_Window_ID";
             return name;
         }
 
@@ -537,7 +537,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public static string[] GetExtenderFieldNames(int type, string interCompanyId)
         {
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form || type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailForm)
+            if (type == (int)ExtenderEnums.ExtenderTypes.Form || type == (int)ExtenderEnums.ExtenderTypes.DetailForm)
             {
                 var name = GetExtenderFormFieldName(type);
                 // Schema probe: the syscolumns rows of the user table (xtype 'U') named by the
@@ -552,7 +552,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 // Form probes the version's form table and DetailForm always probes EXT43100.
                 // [TABLENAME] is a plain text marker inside a quoted literal that Replace swaps
                 // out, not a bracketed SQL identifier.
-                if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form)
+                if (type == (int)ExtenderEnums.ExtenderTypes.Form)
                     sql = sql.Replace("[TABLENAME]", _formTableName);
                 else
                     sql = sql.Replace("[TABLENAME]", "EXT43100");
@@ -569,7 +569,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 // Before Gp2013 windows have a window ID and four key string columns instead of
                 // five key values.
-                if (_currentVersion >= MsGpConnector.GpVersions.Gp2013)
+                if (_currentVersion >= MsGpConnector.GpVersions.GP2013)
                     return GetExtenderWindowFieldName();
                 return new[] { "PT_Window_ID", "Key_Strings_1", "Key_Strings_2", "Key_Strings_3", "Key_Strings_4" };
             }
@@ -583,7 +583,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public static string[] GetExtenderFormFieldNames(int type, string id, string interCompanyId)
         {
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form || type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailForm)
+            if (type == (int)ExtenderEnums.ExtenderTypes.Form || type == (int)ExtenderEnums.ExtenderTypes.DetailForm)
             {
                 var sql = @"SELECT [name]
 	            FROM syscolumns 
@@ -591,7 +591,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 	            FROM sysobjects where xtype = 'U' AND [name] = '[TABLENAME]')
 	            AND [name] = 'Extender_Second_Prompt'";
                 var secondPromptSql = string.Empty;
-                if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form)
+                if (type == (int)ExtenderEnums.ExtenderTypes.Form)
                 {
                     sql = sql.Replace("[TABLENAME]", _formTableName);
                     // The second prompt is queried only when the column exists, because selecting
@@ -643,7 +643,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             else
             {
                 var sql = string.Empty;
-                if (_currentVersion >= MsGpConnector.GpVersions.Gp2013)
+                if (_currentVersion >= MsGpConnector.GpVersions.GP2013)
                 {
                     // Gp2013+ window keys: the non-blank Extender_Key_Fields_1..5 are joined with
                     // ', ' and then split on ','. Example: 'Customer', 'Document' and three blanks
@@ -713,13 +713,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             var sql = string.Empty;
             var ds = new DataSet();
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailForm ||
-                type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form)
+            if (type == (int)ExtenderEnums.ExtenderTypes.DetailForm ||
+                type == (int)ExtenderEnums.ExtenderTypes.Form)
             {
-                if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form)
+                if (type == (int)ExtenderEnums.ExtenderTypes.Form)
                     sql = string.Format("select Extender_Form_ID_Prompt as FormPrompt from {0} where Extender_Form_ID = '{1}'", _formTableName, SqlEscape(id.Trim()));
 
-                if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailForm)
+                if (type == (int)ExtenderEnums.ExtenderTypes.DetailForm)
                     sql = "select Extender_Form_ID_Prompt as FormPrompt from EXT43100 where Extender_Form_ID = '" + SqlEscape(id.Trim()) + "'";
 
                 var formatName = string.Empty;
@@ -750,7 +750,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             var sql = string.Empty;
             var ds = new DataSet();
 
-            if (_currentVersion >= MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion >= MsGpConnector.GpVersions.GP2013)
             {
 
                 sql = string.Format("Select * from EXT20100 where Extender_Window_ID = '{0}'", SqlEscape(id.Trim()));
@@ -778,9 +778,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
             // Ordering by name makes the joined keys come out alphabetically, not in any stored
             // sequence.
-            if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailWindow)
+            if (type == (int)ExtenderEnums.ExtenderTypes.DetailWindow)
                 sql = "select Long_Field_Name from EXT40151 where PT_Window_ID = '" + SqlEscape(id.Trim()) + "' ORDER BY Long_Field_Name";
-            else if (type == (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Window)
+            else if (type == (int)ExtenderEnums.ExtenderTypes.Window)
                 sql = "select FIELDNAM from EXT40101 where PT_Window_ID = '" + SqlEscape(id.Trim()) + "' ORDER BY FIELDNAM";
             ds = GPQueryHelper.ExecuteSqlDataSet(sql, interCompanyId);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -816,19 +816,19 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             dt.Rows.Add(dt.NewRow());
             dt.Rows.Add(dt.NewRow());
             dt.Rows[0][0] = "Window";
-            dt.Rows[0][1] = (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Window;
+            dt.Rows[0][1] = (int)ExtenderEnums.ExtenderTypes.Window;
             dt.Rows[0][2] = "EXT00100";
 
             dt.Rows[1][0] = "Form";
-            dt.Rows[1][1] = (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form;
+            dt.Rows[1][1] = (int)ExtenderEnums.ExtenderTypes.Form;
             dt.Rows[1][2] = "EXT00200";
 
             dt.Rows[2][0] = "Detail Form";
-            dt.Rows[2][1] = (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailForm;
+            dt.Rows[2][1] = (int)ExtenderEnums.ExtenderTypes.DetailForm;
             dt.Rows[2][2] = "EXT00700";
 
             dt.Rows[3][0] = "Detail Window";
-            dt.Rows[3][1] = (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.DetailWindow;
+            dt.Rows[3][1] = (int)ExtenderEnums.ExtenderTypes.DetailWindow;
             dt.Rows[3][2] = "EXT00185";
 
             return dt;
@@ -849,11 +849,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             dt.Rows.Add(dt.NewRow());
             dt.Rows.Add(dt.NewRow());
             dt.Rows[0][0] = "Window";
-            dt.Rows[0][1] = (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Window;
+            dt.Rows[0][1] = (int)ExtenderEnums.ExtenderTypes.Window;
             dt.Rows[0][2] = "EXT01100";
 
             dt.Rows[1][0] = "Form";
-            dt.Rows[1][1] = (int)MicrosoftDynamicsGpDataLookupSources.MsgpExtenderTypes.Form;
+            dt.Rows[1][1] = (int)ExtenderEnums.ExtenderTypes.Form;
             dt.Rows[1][2] = "EXT01200";
             return dt;
         }
@@ -1117,7 +1117,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public DataTable Get2013Forms(string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new DataTable();
 
             DataTable returnTable = null;
@@ -1140,7 +1140,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public DataTable Get2013DetailForms(string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new DataTable();
 
             DataTable returnTable = null;
@@ -1167,7 +1167,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public DataTable Get2013ExtraWindows(string interCompanyId, bool fieldWindow)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new DataTable();
 
             DataTable returnTable = null;
@@ -1204,7 +1204,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public DataTable Get2013DetailWindows(string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new DataTable();
 
             DataTable returnTable = null;
@@ -1228,7 +1228,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public DataTable Get2013Windows(string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new DataTable();
 
             DataTable returnTable = null;
@@ -1251,7 +1251,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public DataTable Get2013NoteWindows(string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new DataTable();
 
             DataTable returnTable = null;
@@ -1277,7 +1277,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public object[] Get2013ExtenderFormFields(string formId, string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new object[] { };
 
             try
@@ -1299,7 +1299,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public object[] Get2013ExtenderWindowFields(string windowId, string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new object[] { };
 
             try
@@ -1321,7 +1321,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public object[] Get2013ExtenderDetailWindowFields(string windowId, string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new object[] { };
 
             DataTable returnTable = null;
@@ -1343,7 +1343,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public object[] Get2013ExtenderDetailFormFields(string formId, string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new object[] { };
 
             DataTable returnTable = null;
@@ -1366,7 +1366,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         public object[] Get2013ExtenderFormExtraWindowFields(string formId, string windowId, string interCompanyId)
         {
-            if (_currentVersion < MsGpConnector.GpVersions.Gp2013)
+            if (_currentVersion < MsGpConnector.GpVersions.GP2013)
                 return new object[] { };
 
             DataTable returnTable = null;

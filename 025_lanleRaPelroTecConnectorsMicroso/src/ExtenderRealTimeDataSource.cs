@@ -1352,5 +1352,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             /// </summary>
             QueryWhere = 1
         }
+        public override void UpdateDataSource(InvalidImportObject invalidImportObject)
+        {
+        }
     }
 }

@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using lanleRa.PelroTec.Common.Interfaces;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Import;
 
@@ -222,6 +221,24 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 }
             }
             return ret;
+        }
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            return RealTimeDataSource == null ? new List<TenantBase>() : RealTimeDataSource.GetDataSourceTenants();
+        }
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+        }
+
+        public override bool RequiredForModify()
+        {
+            return false;
+        }
+
+        public override bool ValidateQueryString()
+        {
+            return true;
         }
     }
 }

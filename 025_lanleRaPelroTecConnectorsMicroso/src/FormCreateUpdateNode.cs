@@ -579,8 +579,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
             btnDelete = new DevExpress.XtraEditors.SimpleButton();
             tableLayoutPanel1 = new TableLayoutPanel();
-            var idLabel = new RequiredFieldLabel();
-            var displayNameLabel = new RequiredFieldLabel();
+            var idLabel = new lanleRa.PelroTec.Common.ScLabel();
+            var displayNameLabel = new lanleRa.PelroTec.Common.ScLabel();
             ((System.ComponentModel.ISupportInitialize)(idTextBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(nodeBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(displayNameTextBox.Properties)).BeginInit();

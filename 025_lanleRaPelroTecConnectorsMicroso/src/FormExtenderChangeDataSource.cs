@@ -225,16 +225,16 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 			// current value. An unmatched type leaves an empty table.
 			switch (Convert.ToInt16(this.cmbExtenderType.EditValue))
 			{
-				case (int)ExtenderEnums.ExtenderTypes.ExtenderDetailForm:
+				case (int)ExtenderEnums.ExtenderTypes.DetailForm:
 					data = _extenderHelper.GetExtenderDetailForms(ExtenderEnums.ExtenderSearchTypes.ViewExists, _extenderChangeDataSource.InterCompanyId);
 					break;
-				case (int)ExtenderEnums.ExtenderTypes.ExtenderDetailWindow:
+				case (int)ExtenderEnums.ExtenderTypes.DetailWindow:
 					data = _extenderHelper.GetExtenderDetailWindows(ExtenderEnums.ExtenderSearchTypes.ViewExists, _extenderChangeDataSource.InterCompanyId);
 					break;
-				case (int)ExtenderEnums.ExtenderTypes.ExtenderForm:
+				case (int)ExtenderEnums.ExtenderTypes.Form:
 					data = _extenderHelper.GetExtenderForms(ExtenderEnums.ExtenderSearchTypes.ViewExists, _extenderChangeDataSource.InterCompanyId);
 					break;
-				case (int)ExtenderEnums.ExtenderTypes.ExtenderWindow:
+				case (int)ExtenderEnums.ExtenderTypes.Window:
 					data = _extenderHelper.GetExtenderWindows(ExtenderEnums.ExtenderSearchTypes.ViewExists, _extenderChangeDataSource.InterCompanyId);
 					break;
 				default:
@@ -335,16 +335,16 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
 			switch (extenderType)
 			{
-				case (int)ExtenderEnums.ExtenderTypes.ExtenderDetailForm:
+				case (int)ExtenderEnums.ExtenderTypes.DetailForm:
 					data = _extenderHelper.GetExtenderDetailForms(ExtenderEnums.ExtenderSearchTypes.ViewExists, this.cmbCompany.EditValue.ToString());
 					break;
-				case (int)ExtenderEnums.ExtenderTypes.ExtenderDetailWindow:
+				case (int)ExtenderEnums.ExtenderTypes.DetailWindow:
 					data = _extenderHelper.GetExtenderDetailWindows(ExtenderEnums.ExtenderSearchTypes.ViewExists, this.cmbCompany.EditValue.ToString());
 					break;
-				case (int)ExtenderEnums.ExtenderTypes.ExtenderForm:
+				case (int)ExtenderEnums.ExtenderTypes.Form:
 					data = _extenderHelper.GetExtenderForms(ExtenderEnums.ExtenderSearchTypes.ViewExists, this.cmbCompany.EditValue.ToString());
 					break;
-				case (int)ExtenderEnums.ExtenderTypes.ExtenderWindow:
+				case (int)ExtenderEnums.ExtenderTypes.Window:
 					data = _extenderHelper.GetExtenderWindows(ExtenderEnums.ExtenderSearchTypes.ViewExists, this.cmbCompany.EditValue.ToString());
 					break;
 				default:

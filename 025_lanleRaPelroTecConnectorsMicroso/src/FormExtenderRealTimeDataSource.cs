@@ -318,16 +318,16 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     var bExists = false; 
                     switch (_extenderRealTimeDataSource.ExtenderType)
                     {
-                        case ((int)ExtenderEnums.ExtenderTypes.ExtenderForm):
+                        case ((int)ExtenderEnums.ExtenderTypes.Form):
                             bExists = ExtenderHelper.ExtenderFormExists(_extenderRealTimeDataSource.InterCompanyId, _extenderRealTimeDataSource.ExtenderId);
                             break;
-                        case ((int)ExtenderEnums.ExtenderTypes.ExtenderDetailForm):
+                        case ((int)ExtenderEnums.ExtenderTypes.DetailForm):
                             bExists = ExtenderHelper.ExtenderDetailFormExists(_extenderRealTimeDataSource.InterCompanyId, _extenderRealTimeDataSource.ExtenderId);
                             break;
-                        case ((int)ExtenderEnums.ExtenderTypes.ExtenderWindow):
+                        case ((int)ExtenderEnums.ExtenderTypes.Window):
                             bExists = ExtenderHelper.ExtenderWindowExists(_extenderRealTimeDataSource.InterCompanyId, _extenderRealTimeDataSource.ExtenderId);
                             break;
-                        case ((int)ExtenderEnums.ExtenderTypes.ExtenderDetailWindow):
+                        case ((int)ExtenderEnums.ExtenderTypes.DetailWindow):
                             bExists = ExtenderHelper.ExtenderDetailWindowExists(_extenderRealTimeDataSource.InterCompanyId, _extenderRealTimeDataSource.ExtenderId);
                             break;
                     }

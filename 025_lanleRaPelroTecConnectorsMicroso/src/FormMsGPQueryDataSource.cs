@@ -15,7 +15,6 @@ using lanleRa.PelroTec.Engine;
 using ADODB;
 
 using DevExpress.XtraEditors.Controls;
-using lanleRa.PelroTec.Engine.SystemPermission;
 
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp

@@ -34,9 +34,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
       this.gpDestinationBindingSource = new System.Windows.Forms.BindingSource(this.components);
       this.nodeTypeTextBox = new DevExpress.XtraEditors.TextEdit();
       this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-      lanleRa.PelroTec.Common.RequiredFieldLabel groupLabel = new lanleRa.PelroTec.Common.RequiredFieldLabel();
+      lanleRa.PelroTec.Common.ScLabel groupLabel = new lanleRa.PelroTec.Common.ScLabel();
       this.buttonEditGroup = new DevExpress.XtraEditors.ButtonEdit();
-      lanleRa.PelroTec.Common.RequiredFieldLabel nodeTypeLabel = new lanleRa.PelroTec.Common.RequiredFieldLabel();
+      lanleRa.PelroTec.Common.ScLabel nodeTypeLabel = new lanleRa.PelroTec.Common.ScLabel();
       this.buttonEditNodeType = new DevExpress.XtraEditors.ButtonEdit();
       this.btnExtender = new DevExpress.XtraEditors.SimpleButton();
       ((System.ComponentModel.ISupportInitialize)(this.groupNumberTextBox.Properties)).BeginInit();

@@ -406,9 +406,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         private DevExpress.XtraEditors.ButtonEdit buttonEditGroup;
         private DevExpress.XtraEditors.ButtonEdit buttonEditNodeType;
         private DevExpress.XtraEditors.SimpleButton btnExtender;
-        private RequiredFieldLabel groupLabel;
-        private RequiredFieldLabel nodeTypeLabel;
-        private RequiredFieldLabel requiredFieldLabel1;
+        private lanleRa.PelroTec.Common.ScLabel groupLabel;
+        private lanleRa.PelroTec.Common.ScLabel nodeTypeLabel;
+        private lanleRa.PelroTec.Common.ScLabel requiredFieldLabel1;
 
         /// <summary>
         /// Required method for Designer support - do not modify
@@ -421,10 +421,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             this.nodeTypeTextBox = new DevExpress.XtraEditors.TextEdit();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.btnExtender = new DevExpress.XtraEditors.SimpleButton();
-            this.groupLabel = new lanleRa.PelroTec.Common.RequiredFieldLabel();
-            this.nodeTypeLabel = new lanleRa.PelroTec.Common.RequiredFieldLabel();
+            this.groupLabel = new lanleRa.PelroTec.Common.ScLabel();
+            this.nodeTypeLabel = new lanleRa.PelroTec.Common.ScLabel();
             this.pathTextBox = new DevExpress.XtraEditors.ButtonEdit();
-            this.requiredFieldLabel1 = new lanleRa.PelroTec.Common.RequiredFieldLabel();
+            this.requiredFieldLabel1 = new lanleRa.PelroTec.Common.ScLabel();
             this.buttonEditGroup = new DevExpress.XtraEditors.ButtonEdit();
             this.buttonEditNodeType = new DevExpress.XtraEditors.ButtonEdit();
             ((System.ComponentModel.ISupportInitialize)(this.groupTextBox.Properties)).BeginInit();

@@ -26,9 +26,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             this.buttonEditGroup = new DevExpress.XtraEditors.ButtonEdit();
             this.buttonEditNodeType = new DevExpress.XtraEditors.ButtonEdit();
             this.btnExtender = new DevExpress.XtraEditors.SimpleButton();
-            lanleRa.PelroTec.Common.RequiredFieldLabel groupLabel = new lanleRa.PelroTec.Common.RequiredFieldLabel();
-            lanleRa.PelroTec.Common.RequiredFieldLabel nodeTypeLabel = new lanleRa.PelroTec.Common.RequiredFieldLabel();
-            lanleRa.PelroTec.Common.RequiredFieldLabel pathLabel = new lanleRa.PelroTec.Common.RequiredFieldLabel();
+            lanleRa.PelroTec.Common.ScLabel groupLabel = new lanleRa.PelroTec.Common.ScLabel();
+            lanleRa.PelroTec.Common.ScLabel nodeTypeLabel = new lanleRa.PelroTec.Common.ScLabel();
+            lanleRa.PelroTec.Common.ScLabel pathLabel = new lanleRa.PelroTec.Common.ScLabel();
             ((System.ComponentModel.ISupportInitialize)(this.groupTextBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.fileDestinationBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nodeTypeTextBox.Properties)).BeginInit();

@@ -924,10 +924,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
       /// </summary>
       private void InitializeComponent()
       {
-         RequiredFieldLabel technicalNameLabel;
-         RequiredFieldLabel displayNameLabel;
+         lanleRa.PelroTec.Common.ScLabel technicalNameLabel;
+         lanleRa.PelroTec.Common.ScLabel displayNameLabel;
          ScLabel label1;
-         RequiredFieldLabel requiredFieldLabel1;
+         lanleRa.PelroTec.Common.ScLabel requiredFieldLabel1;
          var resources = new ComponentResourceManager(typeof(FormNodeMaintenance));
          nodeTypeBindingSource = new BindingSource();
          displayNameTextBox = new TextEdit();
@@ -963,10 +963,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
          btnCopyNode = new SimpleButton();
          backgroundWorkerImport = new BackgroundWorker();
          backgroundWorkerExport = new BackgroundWorker();
-         technicalNameLabel = new RequiredFieldLabel();
-         displayNameLabel = new RequiredFieldLabel();
+         technicalNameLabel = new lanleRa.PelroTec.Common.ScLabel();
+         displayNameLabel = new lanleRa.PelroTec.Common.ScLabel();
          label1 = new ScLabel();
-         requiredFieldLabel1 = new RequiredFieldLabel();
+         requiredFieldLabel1 = new lanleRa.PelroTec.Common.ScLabel();
          ((ISupportInitialize)nodeTypeBindingSource).BeginInit();
          ((ISupportInitialize)displayNameTextBox.Properties).BeginInit();
          ((ISupportInitialize)nodeBindingSource).BeginInit();

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using HelpProvider = lanleRa.PelroTec.Common.HelpProvider;
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 {

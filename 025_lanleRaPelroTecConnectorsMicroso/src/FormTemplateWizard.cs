@@ -14,6 +14,7 @@ using System.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.UI;
 using System.Text;
 using System.Windows.Forms;
 

@@ -9,19 +9,9 @@
  * name in the same run updates it instead of inserting it again.
  */
 using System;
-using lanleRa.PelroTec.Engine.MSSQL;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.DataInterface;
-using lanleRa.PelroTec.Database.SQL.Models;
-using lanleRa.PelroTec.Database.SQL.Installer;
 using NHibernate;
 using System.Web.Script.Serialization;
-using lanleRa.PelroTec.Distribution.Helpers;
-using lanleRa.Framework.Log.Metadata;
-using lanleRa.PelroTec.Connectors.BaseClass;
-using lanleRa.PelroTec.Entity.Settings;
-using lanleRa.PelroTec.Entity.Documents;
-using lanleRa.PelroTec.Engine.Connectors;
 using System.Windows.Forms;
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp

@@ -9,7 +9,6 @@
  * fields name their node by its id string. Every lookup returns the first match in list order, or
  * null when nothing matches.
  */
-using lanleRa.PelroTec.Common.Model;
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 {

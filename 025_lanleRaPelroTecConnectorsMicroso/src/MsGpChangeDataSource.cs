@@ -19,6 +19,7 @@ using System.Windows.Forms;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Import;
 using lanleRa.PelroTec.Engine.QueryBuilder;
+using DataSourceBase = lanleRa.PelroTec.Engine.DataSourceBase;
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 {
@@ -368,7 +369,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             var dataSourceJson = GetDataSourceJson();
 
             LocalHelper.GetPreviewFromLocal(action, dataSourceJson, server.Username, server.Password, server.Domain,
-                                            0, server.MaximumRequestedRecords, 0, out error, out table);
+                                            0, server.MaximumRequestedRecords, 0, out error, out table, false);
             if (error != string.Empty)
             {
                 throw new Exception(error);
@@ -1182,7 +1183,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
                     // Any data source for this company and table keeps the shared table, whatever
                     // its map.
-                    List<MsGPChangeDataSource> datasources =
+                    IList<MsGPChangeDataSource> datasources =
                         GetByQuery<MsGPChangeDataSource>(string.Format("from MsGPChangeDataSource where InterCompanyId = '{0}' and TablePhysicalName='{1}'",
                                                             SqlLiteral(dbName), SqlLiteral(tableName)));
 

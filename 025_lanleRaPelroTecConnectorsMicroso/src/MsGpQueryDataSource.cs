@@ -475,5 +475,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         }
 
         #endregion My Methods
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            return new List<TenantBase>();
+        }
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+        }
     }
 }

@@ -20,7 +20,6 @@ using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Import;
 using DevExpress.XtraGrid.Columns;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Entities;
-using lanleRa.PelroTec.Engine.Export;
 using DevExpress.Utils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
@@ -731,7 +730,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 					{
 						company.CompanyId = tenantMap.TargetTenant;
 						// The tenant lookup uses the already-updated CompanyId.
-						MsGpTenant myTenant = MsGpTenant.Get<MsGpTenant>(company.CompanyId);
+						MsGpTenant myTenant = EntityBase.Get<MsGpTenant>(company.CompanyId);
 						company.CompanyName = myTenant.Name; 
 					}
 				}
@@ -753,7 +752,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 					if (company.CompanyId == tenantMap.TechnicalName)
 					{
 						company.CompanyId = tenantMap.NewTechnicalName;
-                        MsGpTenant myTenant = MsGpTenant.Get<MsGpTenant>(company.CompanyId);
+                        MsGpTenant myTenant = EntityBase.Get<MsGpTenant>(company.CompanyId);
                         company.CompanyName = myTenant.Name;
 					}
 				}
@@ -1368,5 +1367,22 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 			return;
 		}
 		#endregion
+		public override void UpdateDataSource(InvalidImportObject invalidImportObject)
+		{
+		}
+
+		public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+		{
+			foreach (InvalidTenant tenantMap in tenants)
+			{
+				foreach (MsGpRealTimeRegisterCompany company in RegisteredCompanies)
+				{
+					if (company.CompanyId == tenantMap.TechnicalName)
+					{
+						company.CompanyId = tenantMap.NewTechnicalName;
+					}
+				}
+			}
+		}
 	}
 }

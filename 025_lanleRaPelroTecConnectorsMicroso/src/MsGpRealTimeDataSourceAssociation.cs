@@ -685,5 +685,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         }
 
         #endregion
+        public override bool RequiredForModify()
+        {
+            return false;
+        }
+
+        public override bool ValidateQueryString()
+        {
+            return true;
+        }
     }
 }

@@ -20,6 +20,7 @@ using System.Xml;
 using lanleRa.PelroTec.Engine;
 using HtmlAgilityPack;
 using MessageHelper = lanleRa.PelroTec.Engine.MessageHelper;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 using System.Net;
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp

@@ -285,5 +285,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             return;
         }
         #endregion DataSourceBase
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            return new List<TenantBase>();
+        }
+
+        public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
+        {
+        }
     }
 }

@@ -249,5 +249,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             return;
         }
         #endregion DataSourceBase
+        public override IList<TenantBase> GetDataSourceTenants()
+        {
+            return new List<TenantBase>();
+        }
+
+        public override void UpdateDataSourceTenants(IList<lanleRa.PelroTec.Engine.Import.InvalidTenant> tenants)
+        {
+        }
     }
 }

@@ -1,7 +1,6 @@
 /*
  * Maps a display name and sequence for a node-to-node-type association.
  */
-using lanleRa.PelroTec.Engine.Nodes;
 using FluentNHibernate.Mapping;
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.FluentMaps

@@ -15,9 +15,7 @@ using System.Runtime.Serialization;
 using System.Text;
 using System.Xml.Serialization;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Controller;
 using lanleRa.PelroTec.Engine.Helpers;
-using lanleRa.PelroTec.Engine.Nodes.Base;
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Helper
 {
