@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -141,6 +142,72 @@ namespace lanleRa.PelroTec.Tests
             finally
             {
                 listener.Close();
+            }
+        }
+
+        // Job 3: the CRM 4 plug-in (020), run by the README's example command, fetches the account of
+        // each event and calls RunMapCrmEntity of the service its configuration names.
+        [Fact]
+        public void Crm4PluginInTheExampleCallsTheServiceOnEachEvent()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var calls = new List<XElement>();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var http = listener.GetContext();
+                        XNamespace tempuri = "http://tempuri.org";
+                        lock (calls) calls.Add(XDocument.Load(http.Request.InputStream).Descendants(tempuri + "RunMapCrmEntity").Single());
+                        byte[] answer = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><RunMapCrmEntityResponse xmlns=\"http://tempuri.org\"><RunMapCrmEntityResult /></RunMapCrmEntityResponse></s:Body></s:Envelope>");
+                        http.Response.ContentType = "text/xml; charset=utf-8";
+                        http.Response.OutputStream.Write(answer, 0, answer.Length);
+                        http.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            string config = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllText(config, File.ReadAllText(Path.Combine(root, "stubs", "Crm", "Example", "Crm4Plugin.config.xml")).Replace("http://127.0.0.1:8080/", string.Format("http://127.0.0.1:{0}/", port)));
+                var example = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" lanleRa.PelroTec.Crm.Plugin.GenericPlugin \"{2}\"",
+                    Path.Combine(root, "stubs", "Crm", "Example", "bin", "Debug", "net48", "CrmStub.Example.exe"),
+                    Path.Combine(root, "020_lanleRaPelroTecCrmPlugin", "bin", "Debug", "net48", "lanleRa.PelroTec.Crm.Plugin.dll"), config)) { UseShellExecute = false, RedirectStandardOutput = true });
+                example.StandardOutput.ReadToEnd();
+                example.WaitForExit();
+                Assert.Equal(0, example.ExitCode);
+
+                // Create, the name update and the phone update; the background calls may arrive in any order.
+                XNamespace ns = "http://tempuri.org";
+                Assert.Equal(new[] { "Create", "Update", "Update" }, calls.Select(c => c.Element(ns + "eventType").Value).OrderBy(e => e));
+                Assert.All(calls, c => Assert.Equal("5e1b6a2c-0d51-4c8e-9b57-2f0a7d3c9e41", c.Element(ns + "realTimeDataSourceId").Value));
+                var names = calls.Select(c =>
+                {
+                    var data = new DataSet();
+                    data.ReadXml(new StringReader(c.Element(ns + "crmEntityXml").Value), XmlReadMode.ReadSchema);
+                    return (string)data.Tables["Table"].Rows[0]["name"];
+                });
+                Assert.Contains("Contoso", names);
+                Assert.Contains("Contoso Ltd", names);
+            }
+            finally
+            {
+                listener.Close();
+                File.Delete(config);
             }
         }
     }

@@ -107,6 +107,11 @@ namespace CrmStub
                 plugin = (IPlugin)Activator.CreateInstance(pluginType, unsecureConfiguration);
             else
                 plugin = (IPlugin)Activator.CreateInstance(pluginType);
+            return RegisterStep(plugin, message, entityName, stage, asynchronous, imageName, imageAttributes);
+        }
+
+        public PluginStep RegisterStep(IPlugin plugin, string message, string entityName, int stage = 40, bool asynchronous = false, string imageName = "PelroTecImage", params string[] imageAttributes)
+        {
             var step = new PluginStep { Plugin = plugin, Message = message, EntityName = entityName, Stage = stage, Asynchronous = asynchronous, ImageName = imageName, ImageAttributes = imageAttributes.Length == 0 ? null : imageAttributes };
             steps.Add(step);
             return step;

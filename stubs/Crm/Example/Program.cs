@@ -1,6 +1,9 @@
 /*
  * Plays Dynamics CRM for one plug-in (stands in for the CRM server raising plug-in events):
  *   mono CrmStub.Example.exe <plug-in assembly> <plug-in type> [unsecure configuration file]
+ * A CRM 4 plug-in (Microsoft.Crm.Sdk.IPlugin) runs in the same pipeline as CRM 4 runs it: created
+ * with its configuration, handed a CRM 4 context (message, caller origin the application, the image
+ * PostImage as a dynamic entity with its key, a CRM 4 service over the organization).
  * The organization holds account, the change master table eones_change_master with one row that
  * tracks account creates and updates of the field name under map MAP1, and the change table
  * eones_ch_account. The plug-in is registered on Create and Update of account as the CRM
@@ -37,14 +40,46 @@ namespace CrmStub.Example
                 ["eones_name"] = "account changes", ["eones_entity"] = "account", ["eones_map"] = "MAP1",
                 ["eones_iscreate"] = true, ["eones_isupdate"] = true, ["eones_fieldfilter"] = "name"
             });
+            bool crm4 = typeof(Microsoft.Crm.Sdk.IPlugin).IsAssignableFrom(type);
             foreach (string message in new[] { "Create", "Update" })
-                crm.RegisterStep(type, config, message, "account", 40, true);
+                if (crm4)
+                    crm.RegisterStep(new Crm4Step((Microsoft.Crm.Sdk.IPlugin)Activator.CreateInstance(type, config)), message, "account", 40, true, "PostImage");
+                else
+                    crm.RegisterStep(type, config, message, "account", 40, true);
             Console.WriteLine("Registered {0} on Create and Update of account (post-operation, asynchronous)", type.FullName);
 
             Guid id = Raise(crm, "Create account 'Contoso'", () => crm.Create(new Entity("account") { ["name"] = "Contoso", ["telephone1"] = "555-0100" }));
             Raise(crm, "Update account name to 'Contoso Ltd'", () => { crm.Update(new Entity("account", id) { ["name"] = "Contoso Ltd" }); return id; });
             Raise(crm, "Update account telephone1 only", () => { crm.Update(new Entity("account", id) { ["telephone1"] = "555-0199" }); return id; });
             return 0;
+        }
+
+        /// <summary>A CRM 4 plug-in step: the CRM 4 context built from the step's context.</summary>
+        class Crm4Step : IPlugin
+        {
+            readonly Microsoft.Crm.Sdk.IPlugin plugin;
+
+            public Crm4Step(Microsoft.Crm.Sdk.IPlugin plugin)
+            {
+                this.plugin = plugin;
+            }
+
+            public void Execute(IServiceProvider services)
+            {
+                var context = (IPluginExecutionContext)services.GetService(typeof(IPluginExecutionContext));
+                var factory = (IOrganizationServiceFactory)services.GetService(typeof(IOrganizationServiceFactory));
+                var crm4 = new Microsoft.Crm.Sdk.PluginExecutionContext { MessageName = context.MessageName, CrmService = new Microsoft.Crm.Sdk.CrmService(factory.CreateOrganizationService(context.UserId)) };
+                foreach (var image in context.PreEntityImages) crm4.PreEntityImages[image.Key] = Dynamic(image.Value);
+                foreach (var image in context.PostEntityImages) crm4.PostEntityImages[image.Key] = Dynamic(image.Value);
+                plugin.Execute(crm4);
+            }
+
+            static Microsoft.Crm.Sdk.DynamicEntity Dynamic(Entity record)
+            {
+                var entity = new Microsoft.Crm.Sdk.DynamicEntity(record.LogicalName);
+                entity.Properties[record.LogicalName + "id"] = new Microsoft.Crm.Sdk.Key(record.Id);
+                return entity;
+            }
         }
 
         static Guid Raise(OrganizationService crm, string title, Func<Guid> operation)
