@@ -924,11 +924,6 @@ SQLRETURN SQL_API SQLFreeStmt(SQLHSTMT handle, SQLUSMALLINT option)
     return SQL_SUCCESS;
 }
 
-SQLRETURN SQL_API SQLCloseCursor(SQLHSTMT handle)
-{
-    return SQLFreeStmt(handle, SQL_CLOSE);
-}
-
 /* Attributes are taken and not used: files have no login or query time-outs. */
 SQLRETURN SQL_API SQLSetEnvAttr(SQLHENV handle, SQLINTEGER attribute, SQLPOINTER value, SQLINTEGER length)
 {
@@ -1029,12 +1024,6 @@ SQLRETURN SQL_API SQLGetInfo(SQLHDBC handle, SQLUSMALLINT type, SQLPOINTER value
 SQLRETURN SQL_API SQLPrepare(SQLHSTMT handle, SQLCHAR *sql, SQLINTEGER len)
 {
     return prepare(handle, (const char *)sql, len);
-}
-
-SQLRETURN SQL_API SQLExecute(SQLHSTMT handle)
-{
-    ((Stmt *)handle)->row = -1;
-    return SQL_SUCCESS;
 }
 
 SQLRETURN SQL_API SQLExecDirect(SQLHSTMT handle, SQLCHAR *sql, SQLINTEGER len)
