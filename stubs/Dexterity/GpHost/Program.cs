@@ -24,6 +24,13 @@ namespace Microsoft.Dexterity.GpHost
 		{
 			if (args.Length == 0) { Console.Error.WriteLine("usage: GpHost <addin.dll> [--global N=V] [--open|--close P:Form/Window] [--set P:Form/Window/Field=V] [--click P:Form/Window/Button]"); return 2; }
 			Assembly addIn = Assembly.LoadFrom(Path.GetFullPath(args[0]));
+			// GP probes its AddIns folder for the assemblies an add-in references; here that is the add-in's folder.
+			string addInFolder = Path.GetDirectoryName(addIn.Location);
+			AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+			{
+				string file = Path.Combine(addInFolder, new AssemblyName(e.Name).Name + ".dll");
+				return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+			};
 			for (int i = 1; i + 1 < args.Length; i += 2)
 				if (args[i] == "--global") SetValue(Dynamics.Dictionary.Globals[Name(args[i + 1])], Value(args[i + 1]));
 
@@ -44,17 +51,26 @@ namespace Microsoft.Dexterity.GpHost
 				if (dictionary == null) throw new InvalidOperationException("No dictionary for " + target);
 				Window window = dictionary.Forms[path[0]].Windows[path[1]];
 				Console.WriteLine(what + " " + target);
-				switch (what)
+				try
 				{
-					case "--open": window.Open(); break;
-					case "--close": window.Close(); break;
-					case "--click": ((PushButton)window.Fields[path[2]]).Click(); break;
-					case "--set":
-						FieldBase field = window.Fields[path[2]];
-						SetValue(field, Value(target));
-						field.RunValidate();
-						break;
-					default: throw new ArgumentException("unknown option " + what);
+					switch (what)
+					{
+						case "--open": window.Open(); break;
+						case "--close": window.Close(); break;
+						case "--click": ((PushButton)window.Fields[path[2]]).Click(); break;
+						case "--set":
+							FieldBase field = window.Fields[path[2]];
+							SetValue(field, Value(target));
+							field.RunValidate();
+							break;
+						default: throw new ArgumentException("unknown option " + what);
+					}
+				}
+				catch (Exception e) when (!(e is ArgumentException))
+				{
+					// GP reports an exception an add-in's event handler throws and goes on running.
+					Console.WriteLine("Unhandled exception in the add-in: " + e.GetType().FullName + ": " + e.Message);
+					Console.Error.WriteLine(e);
 				}
 			}
 			// Screens the add-in opened stay up until the user closes them.

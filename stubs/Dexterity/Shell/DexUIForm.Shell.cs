@@ -1,6 +1,7 @@
 // Stand-in for Microsoft.Dexterity.Shell as the GP 2010 add-in (004) names it: DexUIForm, a plain
-// WinForms Form with the button and label providers its designers use, and DexButtonType. GP draws
-// the controls in its own style; here toolbar buttons are flattened and label links are remembered.
+// WinForms Form with the button and label providers and the window settings its designers use, and
+// DexButtonType. GP draws the controls in its own style; here toolbar buttons are flattened and label
+// links and window settings are remembered.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -39,5 +40,11 @@ namespace Microsoft.Dexterity.Shell
 	{
 		protected DexButtonProvider dexButtonProvider = new DexButtonProvider();
 		protected DexLabelProvider dexLabelProvider = new DexLabelProvider();
+
+		/// <summary>GP's toolbar and status areas and its resize handles; GP draws them, the stand-in keeps the settings.</summary>
+		public bool ControlArea { get; set; }
+		public bool StatusArea { get; set; }
+		public bool HResizeable { get; set; }
+		public bool VResizeable { get; set; }
 	}
 }

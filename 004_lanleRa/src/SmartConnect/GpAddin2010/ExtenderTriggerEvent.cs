@@ -1,9 +1,10 @@
+using lanleRa.PelroTec.Engine;
 using Microsoft.Dexterity.Applications;
 using System;
 using System.Data;
 using System.Threading;
 
-namespace lanleRa.SmartConnect.GpAddin2010
+namespace lanleRa.PelroTec.GpAddin2010
 {
     [Serializable()]
     public class ExtenderTriggerEvent

@@ -1,4 +1,4 @@
-namespace lanleRa.SmartConnect.GpAddin2010
+namespace lanleRa.PelroTec.GpAddin2010
 {
     partial class FormMaintenance
     {

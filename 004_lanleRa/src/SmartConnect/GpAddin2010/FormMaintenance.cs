@@ -3,12 +3,11 @@ using System.Windows.Forms;
 using Microsoft.Dexterity.Bridge;
 using Microsoft.Dexterity.Shell;
 using System.Data.SqlClient;
-using lanleRa.SmartConnect.GpAddin2010.DexSql;
 using System.ComponentModel;
 
 using Microsoft.Win32;
 
-namespace lanleRa.SmartConnect.GpAddin2010
+namespace lanleRa.PelroTec.GpAddin2010
 {
     public partial class FormMaintenance : DexUIForm
     {

@@ -1,4 +1,4 @@
-namespace lanleRa.SmartConnect.GpAddin2010
+namespace lanleRa.PelroTec.GpAddin2010
 {
     partial class FormRunMap
     {
@@ -44,7 +44,7 @@ namespace lanleRa.SmartConnect.GpAddin2010
             this.btnOK.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnOK.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnOK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnOK.Image = global::lanleRa.SmartConnect.GpAddin2010.Properties.Resources.ok;
+            this.btnOK.Image = global::lanleRa.PelroTec.GpAddin2010.Properties.Resources.ok;
             this.btnOK.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnOK.Location = new System.Drawing.Point(2, 0);
             this.btnOK.Name = "btnOK";
@@ -64,7 +64,7 @@ namespace lanleRa.SmartConnect.GpAddin2010
             this.btnRun.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnRun.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnRun.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnRun.Image = global::lanleRa.SmartConnect.GpAddin2010.Properties.Resources.run;
+            this.btnRun.Image = global::lanleRa.PelroTec.GpAddin2010.Properties.Resources.run;
             this.btnRun.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnRun.Location = new System.Drawing.Point(76, 0);
             this.btnRun.Name = "btnRun";

@@ -6,13 +6,14 @@ using System.Text;
 using System.Data;
 using System.Xml;
 using System.Windows.Forms;
+using lanleRa.PelroTec.Engine;
 using Microsoft.Dexterity.Bridge;
 using Microsoft.Dexterity.Shell;
 using System.ComponentModel;
-using lanleRa.SmartConnect.GpAddin2010.SmartConnect;
+using lanleRa.PelroTec.GpAddin2010.PelroTec;
 
 
-namespace lanleRa.SmartConnect.GpAddin2010
+namespace lanleRa.PelroTec.GpAddin2010
 {
     public partial class FormRunMap : DexUIForm
     {
@@ -70,12 +71,47 @@ namespace lanleRa.SmartConnect.GpAddin2010
 
         private void FillDropDown()
         {
+            if (_maps == null)
+                _maps = GetMaps();
             cmbMap.DataSource = _maps;
             cmbMap.ValueMember = _maps.Columns[0].ColumnName;
             cmbMap.DisplayMember = _maps.Columns[0].ColumnName;
             cmbMap.SelectedIndex = -1;
             if (_maps.Rows.Count == 1)
                 cmbMap.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Opened from the menu, the screen is handed no maps: it lists the maps of the service the
+        /// add-in's settings name (GET {url}/getmaplist), each with that service's address. The list
+        /// is empty when the service cannot be reached.
+        /// </summary>
+        private DataTable GetMaps()
+        {
+            var maps = new DataTable();
+            maps.Columns.Add("MapId");
+            maps.Columns.Add("Url");
+            GetCredentials();
+            try
+            {
+                var request = WebRequest.Create(_slUrl + "/getmaplist");
+                request.Credentials = new NetworkCredential(_slWebUser, _slPass, _slDomain);
+                using (var response = request.GetResponse())
+                {
+                    var doc = new XmlDocument();
+                    doc.Load(response.GetResponseStream());
+                    foreach (XmlNode item in doc.DocumentElement.ChildNodes)
+                        foreach (XmlNode field in item.ChildNodes)
+                            if (field.LocalName == "MapId")
+                                maps.Rows.Add(field.InnerText, _slUrl);
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogHelper.Initialise();
+                EventLogHelper.Entry("Error listing maps " + Environment.NewLine + ex.Message, System.Diagnostics.EventLogEntryType.Error);
+            }
+            return maps;
         }
 
         private void GetCredentials()
@@ -203,27 +239,33 @@ namespace lanleRa.SmartConnect.GpAddin2010
             {
                 try
                 {
-                    _dataTable.TableName = "lanleRa";
-                    var request = WebRequest.Create(string.Format("{0}/runmapdatatable/all/{1}/1", _slUrl, _mapToProcess));
+                    // Opened from the menu no data table is handed in: the map runs on its own data source.
+                    var request = WebRequest.Create(_dataTable == null
+                        ? string.Format("{0}/runmap/{1}", _slUrl, _mapToProcess)
+                        : string.Format("{0}/runmapdatatable/all/{1}/1", _slUrl, _mapToProcess));
                     request.Credentials = new NetworkCredential(_slWebUser, _slPass, _slDomain);
-                    request.Method = "POST";
+                    if (_dataTable != null)
+                    {
+                        _dataTable.TableName = "lanleRa";
+                        request.Method = "POST";
 
-                    var sw = new StringWriter();
+                        var sw = new StringWriter();
 
-                    _dataTable.WriteXml(sw, XmlWriteMode.WriteSchema);
-                    sw.Close();
+                        _dataTable.WriteXml(sw, XmlWriteMode.WriteSchema);
+                        sw.Close();
 
-                    string data = sw.ToString();
+                        string data = sw.ToString();
 
-                    request.ContentLength = data.Length;
-                    request.ContentType = "text/xml";
-
-
-                    Stream _s1 = request.GetRequestStream();
+                        request.ContentLength = data.Length;
+                        request.ContentType = "text/xml";
 
 
-                    _s1.Write(Encoding.ASCII.GetBytes(data), 0, data.Length);
-                    _s1.Close();
+                        Stream _s1 = request.GetRequestStream();
+
+
+                        _s1.Write(Encoding.ASCII.GetBytes(data), 0, data.Length);
+                        _s1.Close();
+                    }
 
                     //get the response back
                     var response = request.GetResponse();
@@ -330,7 +372,7 @@ namespace lanleRa.SmartConnect.GpAddin2010
                 try
                 {
                     ICredentials credentials = CredentialCache.DefaultCredentials;
-                    var scWs = new SmartConnect.SmartConnect();
+                    var scWs = new PelroTec.PelroTec();
                     scWs.PreAuthenticate = false;
                     scWs.Url = _webServiceUrl;
                     scWs.Credentials = credentials;

@@ -1,6 +1,6 @@
 using Microsoft.Dexterity.Applications;
 
-namespace lanleRa.SmartConnect.GpAddin2010 {
+namespace lanleRa.PelroTec.GpAddin2010 {
     public class GpInstaller {
         public GpInstaller() {
         }

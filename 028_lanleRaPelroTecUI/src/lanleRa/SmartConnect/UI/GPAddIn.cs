@@ -1,7 +1,10 @@
+#if GPADDIN_CLASSIC
 using lanleRa.SmartConnect.ADPicker;
-using lanleRa.SmartConnect.Engine;
+#endif
+using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.UI;
 using Microsoft.Dexterity.Applications;
-using Microsoft.Dexterity.Applications.Dynamics;
+using Microsoft.Dexterity.Applications.DynamicsDictionary;
 using System;
 using System.Data;
 using System.Data.Odbc;
@@ -11,7 +14,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-namespace lanleRa.SmartConnect.UI
+namespace lanleRa.PelroTec.GpAddin2010
 {
 	public class GPAddIn : Microsoft.Dexterity.Bridge.IDexterityAddIn
 	{
@@ -31,10 +34,10 @@ namespace lanleRa.SmartConnect.UI
 			Type[] types = curAssm.GetTypes();
 			foreach (Type type in types)
 			{
-				// Only forms deriving from SmartConnectForm directly or one level down are
+				// Only forms deriving from DexUIForm directly or one level down are
 				// checked. Type.BaseType is null for System.Object and interfaces, so if the
 				// assembly holds such a type, BaseType.BaseType throws and the loop stops.
-				if(type.BaseType == typeof(SmartConnectForm) || type.BaseType.BaseType == typeof(SmartConnectForm))
+				if(type.BaseType == typeof(Microsoft.Dexterity.Shell.DexUIForm) || type.BaseType.BaseType == typeof(Microsoft.Dexterity.Shell.DexUIForm))
 				{
 					if(this.HasAccessToForm(helper, type.Name))
 					{
@@ -129,11 +132,13 @@ namespace lanleRa.SmartConnect.UI
 			install.CreateLists();
 		}
 
+#if GPADDIN_CLASSIC
 		void LocalUnregisterTriggers_ClickAfterOriginal(object sender, System.EventArgs e)
 		{
 			Installer install = new Installer();
 			install.DeRigisterTriggers();
 		}
+#endif
 
 		#region Connect GPConnection
 
@@ -196,12 +201,12 @@ namespace lanleRa.SmartConnect.UI
 					message = obj as GpTriggerEvent;
 				}
 				{
-					DataHelper helper = new DataHelper(_cn);
+					Helper = new DataHelper(_cn);
 					// User, company and language come from the running GP session rather than from
 					// the XML, overriding whatever the message carried.
 					message.UserName = Microsoft.Dexterity.Applications.Dynamics.Globals.UserId.Value;
 					message.CompanyId = Microsoft.Dexterity.Applications.Dynamics.Globals.IntercompanyId.Value;
-					message.Process(helper, (int)Microsoft.Dexterity.Applications.Dynamics.Globals.LanguageId.Value);
+					message.Process();
 				}
 			}
 			// Only the first 14 characters of the element name are compared, so "ExtenderTrigge"
@@ -215,10 +220,10 @@ namespace lanleRa.SmartConnect.UI
 					message = obj as ExtenderTriggerEvent;
 				}
 				{
-					DataHelper helper = new DataHelper(_cn);
+					Helper = new DataHelper(_cn);
 					message.UserName = Microsoft.Dexterity.Applications.Dynamics.Globals.UserId.Value;
 					message.CompanyId = Microsoft.Dexterity.Applications.Dynamics.Globals.IntercompanyId.Value;
-					message.Process(helper, (int)Microsoft.Dexterity.Applications.Dynamics.Globals.LanguageId.Value);
+					message.Process();
 				}
 			}
 		}
@@ -233,7 +238,7 @@ namespace lanleRa.SmartConnect.UI
 				((Microsoft.Dexterity.Bridge.Field<string>)_windowSetup.CrmUserName).Value = Setup.CrmUserName;
 				((Microsoft.Dexterity.Bridge.Field<string>)_windowSetup.CrmPassword).Value = Setup.CrmPassword;
 				((Microsoft.Dexterity.Bridge.Field<string>)_windowSetup.CrmDomain).Value = Setup.CrmDomain;
-				((Microsoft.Dexterity.Bridge.Field<string>)_windowSetup.SmartConnectConnectionString).Value = Setup.SchedulerConnectionString;
+				((Microsoft.Dexterity.Bridge.Field<string>)_windowSetup.PelroTecConnectionString).Value = Setup.SchedulerConnectionString;
 			}
 			catch(Exception)
 			{
@@ -244,7 +249,7 @@ namespace lanleRa.SmartConnect.UI
 		}
 		private void OkButton_ClickAfterOriginal(object sender, System.EventArgs e)
 		{
-			Setup.SchedulerConnectionString = ((Microsoft.Dexterity.Bridge.Field<string>)_windowSetup.SmartConnectConnectionString).Value;
+			Setup.SchedulerConnectionString = ((Microsoft.Dexterity.Bridge.Field<string>)_windowSetup.PelroTecConnectionString).Value;
 			Setup.SaveSchedulerConfig();
 			Setup.CrmUserName = ((Microsoft.Dexterity.Bridge.Field<string>)_windowSetup.CrmUserName).Value;
 			Setup.CrmPassword = ((Microsoft.Dexterity.Bridge.Field<string>)_windowSetup.CrmPassword).Value;
@@ -256,6 +261,7 @@ namespace lanleRa.SmartConnect.UI
 			Installer install = new Installer();
 			install.CreateStoredProcedures();
 		}
+#if GPADDIN_CLASSIC
 		private void LocalLookup_ClickAfterOriginal(object sender, System.EventArgs e)
 		{
 			// Create a new ADPicker object
@@ -326,6 +332,7 @@ namespace lanleRa.SmartConnect.UI
 				}
 			}
 		}
+#endif
 		#endregion
 
 		#region Forms
@@ -334,23 +341,39 @@ namespace lanleRa.SmartConnect.UI
 		/// failure blocks opening the map setup window until the open window closes and resets it.
 		/// </summary>
 		private static bool _columnsAdded = true;
+#if GPADDIN_UI_SCREENS
 		private static FormMapSetup _formMapSetup;
+#endif
 		private static FormRunMap _formRunMap;
+#if GPADDIN_UI_SCREENS
 		private static FormProcessErrors _formProcessErrors;
+#endif
 		private static FormExport _formExport;
+#if GPADDIN_UI_SCREENS
 		private static FormImport _formImport;
+#endif
+#if GPADDIN_UI_SCREENS
 		private static FormActivity _formActivity;
+#endif
+#if GPADDIN_UI_SCREENS
 		private static FormDuplicateMap _formDuplicate;
+#endif
+#if GPADDIN_TODO
 		private static FormTranslationTable _formTranslationTable;
+#endif
+#if GPADDIN_TODO
 		private static FormRealTimeDataSourceList _formRealTimeDataSourceList;
-		private static FormUpgrade _formUpgrade;
+#endif
+		private static FormMaintenance _formUpgrade;
+#if GPADDIN_CLASSIC
 		private static FormWizardLoad _formWizardLoad;
+#endif
 
 		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScAdLinksForm _formSCLinkAD = Microsoft.Dexterity.Applications.SmartConnect.Forms.ScAdLinks;
 		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScAdLinksForm.LinkAdAccountWindow _windowLinkAccount = _formSCLinkAD.LinkAdAccount;
 
-		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScOpenDummyForm _formSCDummy = Microsoft.Dexterity.Applications.SmartConnect.Forms.ScOpenDummy;
-		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScOpenDummyForm.DummyOpenerWindow _windowSCDummy = _formSCDummy.DummyOpener;
+		private static Microsoft.Dexterity.Applications.PelroTecDictionary.ScOpenDummyForm _formSCDummy = Microsoft.Dexterity.Applications.SmartConnect.Forms.ScOpenDummy;
+		private static Microsoft.Dexterity.Applications.PelroTecDictionary.ScOpenDummyForm.DummyOpenerWindow _windowSCDummy = _formSCDummy.DummyOpener;
 
 		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScRunMapForm _formSCRunMap = Microsoft.Dexterity.Applications.SmartConnect.Forms.ScRunMap;
 		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScRunMapForm.RunMapWindow _windowSCRunMap = _formSCRunMap.RunMap;
@@ -362,8 +385,8 @@ namespace lanleRa.SmartConnect.UI
 		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScInstallForm.InstallerWindow _windowInstaller = _formInstall.Installer;
 		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScInstallForm.SecurityWindow _windowSecurity = _formInstall.Security;
 
-		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScSetupForm _formSetup = Microsoft.Dexterity.Applications.SmartConnect.Forms.ScSetup;
-		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScSetupForm.ScSetupWindow _windowSetup = _formSetup.ScSetup;
+		private static Microsoft.Dexterity.Applications.PelroTecDictionary.ScSetupForm _formSetup = Microsoft.Dexterity.Applications.SmartConnect.Forms.ScSetup;
+		private static Microsoft.Dexterity.Applications.PelroTecDictionary.ScSetupForm.ScSetupWindow _windowSetup = _formSetup.ScSetup;
 
 		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScRealTimeObjectForm _formRealTime = Microsoft.Dexterity.Applications.SmartConnect.Forms.ScRealTimeObject;
 		private static Microsoft.Dexterity.Applications.SmartConnectDictionary.ScRealTimeObjectForm.TriggerWindow _windowRealTime = _formRealTime.Trigger;
@@ -410,6 +433,7 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.ProcessErrors).ToString())
 			{
 				FormProcessErrors openForm = (FormProcessErrors)IsFormAlreadyOpen(typeof(FormProcessErrors));
@@ -423,6 +447,7 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#endif
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Export).ToString())
 			{
 				FormExport openForm = (FormExport)IsFormAlreadyOpen(typeof(FormExport));
@@ -436,6 +461,7 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Import).ToString())
 			{
 				FormImport openForm = (FormImport)IsFormAlreadyOpen(typeof(FormImport));
@@ -449,6 +475,8 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#endif
+#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Activity).ToString())
 			{
 				FormActivity openForm = (FormActivity)IsFormAlreadyOpen(typeof(FormActivity));
@@ -462,6 +490,8 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#endif
+#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Duplicate).ToString())
 			{
 				FormDuplicateMap openForm = (FormDuplicateMap)IsFormAlreadyOpen(typeof(FormDuplicateMap));
@@ -475,6 +505,8 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#endif
+#if GPADDIN_TODO
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.TranslationTable).ToString())
 			{
 				FormTranslationTable openForm = (FormTranslationTable)IsFormAlreadyOpen(typeof(FormTranslationTable));
@@ -488,6 +520,8 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#endif
+#if GPADDIN_TODO
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.RealTimeDataSources).ToString())
 			{
 				FormRealTimeDataSourceList openForm = (FormRealTimeDataSourceList)IsFormAlreadyOpen(typeof(FormRealTimeDataSourceList));
@@ -501,12 +535,13 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#endif
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Maintenance).ToString())
 			{
-				FormUpgrade openForm = (FormUpgrade)IsFormAlreadyOpen(typeof(FormUpgrade));
+				FormMaintenance openForm = (FormMaintenance)IsFormAlreadyOpen(typeof(FormMaintenance));
 				if(openForm == null)
 				{
-					_formUpgrade = new FormUpgrade();
+					_formUpgrade = new FormMaintenance();
 					_formUpgrade.Show();
 				}
 				else
@@ -514,6 +549,7 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#if GPADDIN_CLASSIC
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Wizard).ToString())
 			{
 				FormWizardLoad openForm = (FormWizardLoad)IsFormAlreadyOpen(typeof(FormWizardLoad));
@@ -529,12 +565,16 @@ namespace lanleRa.SmartConnect.UI
 					openForm.Select();
 				}
 			}
+#endif
+#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.MapSetup).ToString())
 			{
 				OpenMapSetup();
 			}
+#endif
 		}
 
+#if GPADDIN_UI_SCREENS
 		private static void OpenMapSetup()
 		{
 			FormMapSetup openForm = (FormMapSetup)IsFormAlreadyOpen(typeof(FormMapSetup));
@@ -552,6 +592,7 @@ namespace lanleRa.SmartConnect.UI
 				openForm.Select();
 			}
 		}
+#endif
 
 		/// <summary>
 		/// Returns the first open form of exactly this type; subclasses do not match.
@@ -616,7 +657,7 @@ namespace lanleRa.SmartConnect.UI
 		private static string _errorColumn;
 
 		private static System.Data.DataTable _tblGeneric = null;
-		private static lanleRa.SmartConnect.Engine.dsTables _dsTables;
+		private static lanleRa.PelroTec.Engine.dsTables _dsTables;
 
 		/// <summary>
 		/// Registers the column both in the engine's column table and on the generic data table.
@@ -628,7 +669,7 @@ namespace lanleRa.SmartConnect.UI
 			if(_tblGeneric == null)
 			{ _tblGeneric = new DataTable(); }
 			if(_dsTables == null)
-			{ _dsTables = new lanleRa.SmartConnect.Engine.dsTables(); }
+			{ _dsTables = new lanleRa.PelroTec.Engine.dsTables(); }
 
 			try
 			{
@@ -652,6 +693,7 @@ namespace lanleRa.SmartConnect.UI
 			return true;
 		}
 
+#if GPADDIN_CLASSIC
 		private static void SmartConnectMapId_Change(object sender, System.EventArgs e)
 		{
 			Process process = new Process(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCRunMap.TextField).Value, ((Microsoft.Dexterity.Bridge.Field<string>)_windowSCRunMap.SmartConnectMapId).Value);
@@ -659,6 +701,7 @@ namespace lanleRa.SmartConnect.UI
 			((Microsoft.Dexterity.Bridge.Field<string>)_windowSCRunMap.LocalError).Value = process.Error;
 			process = null;
 		}
+#endif
 		private static string GetDSN()
 		{
 			return Microsoft.Dexterity.Applications.Dynamics.Globals.SqlDataSourceName.Value;
@@ -710,6 +753,8 @@ namespace lanleRa.SmartConnect.UI
 		#endregion
 
 		#region Initialization
+		/// <summary>The connection's helper that the trigger events query the changed rows through.</summary>
+		public static DataHelper Helper { get; private set; }
 		OdbcConnection _cn;
 		Microsoft.Dexterity.GPConnection _gPConn;
 		public void Initialize()
@@ -724,25 +769,34 @@ namespace lanleRa.SmartConnect.UI
 			_windowSCDummy.LocalSqlScript.Change += LocalSqlScript_Change;
 
 			_windowSCOpen.LocalRow.Change += LocalRow_Change;
+#if GPADDIN_UI_SCREENS
 			_windowSCOpen.CloseAfterOriginal += _windowSCOpen_CloseAfterOriginal;
+#endif
+#if GPADDIN_CLASSIC
 			_windowSCRunMap.SmartConnectMapId.Change += SmartConnectMapId_Change;
 			_windowLinkAccount.LocalLookup.ClickAfterOriginal += LocalLookup_ClickAfterOriginal;
+#endif
 			_windowInstaller.LocalProcedures.ClickAfterOriginal += LocalProcedures_ClickAfterOriginal;
 			_windowInstaller.LocalLists.ClickAfterOriginal += LocalLists_ClickAfterOriginal;
 			_windowInstaller.LocalExtenderNodes.ClickAfterOriginal += LocalExtenderNodes_ClickAfterOriginal;
 			_windowSecurity.LocalLoadSecurity.ClickAfterOriginal += LocalLoadSecurity_ClickAfterOriginal;
+#if GPADDIN_CLASSIC
 			_windowMaintenance.LocalUnregisterTriggers.ClickAfterOriginal += LocalUnregisterTriggers_ClickAfterOriginal;
+#endif
 			_windowSetup.OkButton.ClickAfterOriginal += OkButton_ClickAfterOriginal;
 			_windowSetup.OpenAfterOriginal += _windowSetup_OpenAfterOriginal;
 			_windowRealTime.TextField.Change += TextField_Change;
 
+#if GPADDIN_CLASSIC
 			// This second subscription attaches the same handler again, so one click runs it
 			// twice.
 			_windowMaintenance.LocalUnregisterTriggers.ClickAfterOriginal += LocalUnregisterTriggers_ClickAfterOriginal;
+#endif
 			_windowExtenderViewCreator.LocalViewBody.Change += LocalViewBody_Change;
 		}
 		#endregion
 
+#if GPADDIN_UI_SCREENS
 		/// <summary>
 		/// When the transfer window closes, the collected rows are handed to a new map setup window
 		/// as its data source, or a message explains why not. Column state is always cleared
@@ -753,7 +807,6 @@ namespace lanleRa.SmartConnect.UI
 			if(_cn == null || this._gPConn == null)
 			{ Connect(); }
 
-			MessageHelper message = new MessageHelper(new DataHelper(_cn));
 
 			if(_columnsAdded)
 			{
@@ -771,20 +824,22 @@ namespace lanleRa.SmartConnect.UI
 				}
 				else
 				{
-					// 184 and 20 are message IDs looked up through MessageHelper for the current
-					// language; 20 takes the failed column name as its argument.
-					message.Show((int)Microsoft.Dexterity.Applications.Dynamics.Globals.LanguageId.Value, 184, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					// 184 and 20 are message IDs looked up through MessageHelper; 20 takes the
+					// failed column name as its argument.
+					MessageHelper.Show(184, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 			else
 			{
-				message.Show((int)Microsoft.Dexterity.Applications.Dynamics.Globals.LanguageId.Value, 20, MessageBoxButtons.OK, MessageBoxIcon.Error, _errorColumn);
+				MessageHelper.Show(20, MessageBoxButtons.OK, MessageBoxIcon.Error, _errorColumn);
 			}
 			_dsTables = null;
 			_tblGeneric = null;
 			_columnsAdded = true;
 		}
+#endif
 
+#if GPADDIN_UI_SCREENS
 		private void _formMapSetup_Closed(object sender, System.EventArgs e)
 		{
 			SmartListDataSource.CurrentSmartListData = null;
@@ -792,5 +847,6 @@ namespace lanleRa.SmartConnect.UI
 			// Unsubscribing on close keeps a replaced _formMapSetup from holding this handler.
 			_formMapSetup.Closed -= _formMapSetup_Closed;
 		}
+#endif
 	}
 }

@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Resources;
 using Microsoft.Dexterity.Applications;
 
-namespace lanleRa.SmartConnect.UI
+namespace lanleRa.PelroTec.GpAddin2010
 {
     /// <summary>
     /// Drives the database side of setup; each public step opens its own connection and closes it
@@ -14,9 +14,8 @@ namespace lanleRa.SmartConnect.UI
     {
         private System.Data.Odbc.OdbcConnection _cn;
         private Microsoft.Dexterity.GPConnection _gPConn;
-        private lanleRa.SmartConnect.Engine.DataHelper _dataHelper;
-        private lanleRa.SmartConnect.Engine.MessageHelper _message;
-        private lanleRa.SmartConnect.Engine.ExtenderHelper _extenderHelper;
+        private lanleRa.PelroTec.Engine.DataHelper _dataHelper;
+        private lanleRa.PelroTec.Engine.ExtenderHelper _extenderHelper;
         
         public Installer()
         {
@@ -36,7 +35,7 @@ namespace lanleRa.SmartConnect.UI
             {
                 Connect();
 
-                _dataHelper = new lanleRa.SmartConnect.Engine.DataHelper(_cn);
+                _dataHelper = new lanleRa.PelroTec.Engine.DataHelper(_cn);
 
                 Assembly assem = Assembly.GetExecutingAssembly();
                 ResourceManager _manager = new ResourceManager("lanleRa.SmartConnect.UI.Properties.Resources", assem);
@@ -57,8 +56,7 @@ namespace lanleRa.SmartConnect.UI
             }
             catch (Exception ex)
             {
-                _message.Show((int)Dynamics.Globals.LanguageId.Value,
-                               130,
+                lanleRa.PelroTec.Engine.MessageHelper.Show(130,
                                MessageBoxButtons.OK,
                                MessageBoxIcon.Error,
                                true,
@@ -83,7 +81,7 @@ namespace lanleRa.SmartConnect.UI
             {
                 Connect();
 
-                _dataHelper = new lanleRa.SmartConnect.Engine.DataHelper(_cn);
+                _dataHelper = new lanleRa.PelroTec.Engine.DataHelper(_cn);
 
                 Assembly assem = Assembly.GetExecutingAssembly();
                 ResourceManager _manager = new ResourceManager("lanleRa.SmartConnect.UI.Properties.Resources", assem);
@@ -111,8 +109,7 @@ namespace lanleRa.SmartConnect.UI
             }
             catch (Exception ex)
             {
-                _message.Show((int)Dynamics.Globals.LanguageId.Value,
-                              130,
+                lanleRa.PelroTec.Engine.MessageHelper.Show(130,
                               MessageBoxButtons.OK,
                               MessageBoxIcon.Error,
                               true,
@@ -136,7 +133,7 @@ namespace lanleRa.SmartConnect.UI
             {
                 Connect();
 
-                _dataHelper = new lanleRa.SmartConnect.Engine.DataHelper(_cn);
+                _dataHelper = new lanleRa.PelroTec.Engine.DataHelper(_cn);
 
                 Assembly assem = Assembly.GetExecutingAssembly();
                 ResourceManager _manager = new ResourceManager("lanleRa.SmartConnect.UI.Properties.Resources", assem);
@@ -209,8 +206,7 @@ namespace lanleRa.SmartConnect.UI
             }
             catch (Exception ex)
             {
-                _message.Show((int)Dynamics.Globals.LanguageId.Value,
-                       130,
+                lanleRa.PelroTec.Engine.MessageHelper.Show(130,
                        MessageBoxButtons.OK,
                        MessageBoxIcon.Error,
                        true,
@@ -234,10 +230,10 @@ namespace lanleRa.SmartConnect.UI
             {
                 Connect();
 
-                _dataHelper = new lanleRa.SmartConnect.Engine.DataHelper(_cn);
+                _dataHelper = new lanleRa.PelroTec.Engine.DataHelper(_cn);
 
                 //Create the Sql view that holds the SELECT 
-                string viewName = lanleRa.SmartConnect.Engine.ExtenderHelper.FormatViewName(extenderType, extenderID);
+                string viewName = lanleRa.PelroTec.Engine.ExtenderHelper.FormatViewName(extenderType, extenderID);
                 // Brackets the name and doubles any closing bracket. Example: a]b becomes [a]]b].
                 string quotedViewName = "[" + viewName.Replace("]", "]]") + "]";
 
@@ -255,8 +251,7 @@ namespace lanleRa.SmartConnect.UI
             }
             catch (Exception ex)
             {
-                _message.Show((int)Dynamics.Globals.LanguageId.Value,
-                        177,
+                lanleRa.PelroTec.Engine.MessageHelper.Show(177,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Error,
                         true,
@@ -282,6 +277,7 @@ namespace lanleRa.SmartConnect.UI
             dW.LocalLoadTempTables.RunValidate();
         }
 
+#if GPADDIN_CLASSIC
         /// <summary>
         /// Removes registered plugin assemblies from every CRM organisation. Returns true when the
         /// step failed; errors are shown with message 183.
@@ -294,8 +290,8 @@ namespace lanleRa.SmartConnect.UI
             {
                 Connect();
 
-                _dataHelper = new lanleRa.SmartConnect.Engine.DataHelper(_cn);
-                lanleRa.SmartConnect.Engine.CrmHelper crm = new lanleRa.SmartConnect.Engine.CrmHelper(new lanleRa.SmartConnect.Engine.Setup(_dataHelper));
+                _dataHelper = new lanleRa.PelroTec.Engine.DataHelper(_cn);
+                lanleRa.PelroTec.Engine.CrmHelper crm = new lanleRa.PelroTec.Engine.CrmHelper(new lanleRa.PelroTec.Engine.Setup(_dataHelper));
 
                 //Get a list of CRM Organisations
                 System.Data.DataSet organisations = crm.GetOrganisations();
@@ -319,8 +315,7 @@ namespace lanleRa.SmartConnect.UI
             }
             catch (Exception ex)
             {
-                _message.Show((int)Dynamics.Globals.LanguageId.Value,
-                               183,
+                lanleRa.PelroTec.Engine.MessageHelper.Show(183,
                                MessageBoxButtons.OK,
                                MessageBoxIcon.Error,
                                true,
@@ -344,8 +339,8 @@ namespace lanleRa.SmartConnect.UI
             {
                 Connect();
 
-                _dataHelper = new lanleRa.SmartConnect.Engine.DataHelper(_cn);
-                lanleRa.SmartConnect.Engine.CrmHelper crm = new lanleRa.SmartConnect.Engine.CrmHelper(new lanleRa.SmartConnect.Engine.Setup(_dataHelper));
+                _dataHelper = new lanleRa.PelroTec.Engine.DataHelper(_cn);
+                lanleRa.PelroTec.Engine.CrmHelper crm = new lanleRa.PelroTec.Engine.CrmHelper(new lanleRa.PelroTec.Engine.Setup(_dataHelper));
                 
                 //Get a list of CRM Organisations
                 System.Data.DataSet organisations = crm.GetOrganisations();
@@ -398,8 +393,7 @@ namespace lanleRa.SmartConnect.UI
             }
             catch (Exception ex)
             {
-                _message.Show((int)Dynamics.Globals.LanguageId.Value,
-                               182,
+                lanleRa.PelroTec.Engine.MessageHelper.Show(182,
                                MessageBoxButtons.OK,
                                MessageBoxIcon.Error,
                                true,
@@ -419,16 +413,17 @@ namespace lanleRa.SmartConnect.UI
         public bool UpgradeModel(int language, string companyID)
         {
             this.Connect();
-            _dataHelper = new lanleRa.SmartConnect.Engine.DataHelper(_cn);
+            _dataHelper = new lanleRa.PelroTec.Engine.DataHelper(_cn);
 
-            lanleRa.SmartConnect.Engine.UpgradeHelper.StartUpgrade_CrmEntityDataSources(_dataHelper, language);
-            lanleRa.SmartConnect.Engine.UpgradeHelper.StartUpgrade_GpEntityDataSource(_dataHelper, language);
-            lanleRa.SmartConnect.Engine.UpgradeHelper.StartUpgrade_Maps(companyID, _dataHelper, language);
-            lanleRa.SmartConnect.Engine.UpgradeHelper.StartUpgrade_MapDataSource(companyID, _dataHelper, language, Dynamics.Globals.UserId.Value);
+            lanleRa.PelroTec.Engine.UpgradeHelper.StartUpgrade_CrmEntityDataSources(_dataHelper, language);
+            lanleRa.PelroTec.Engine.UpgradeHelper.StartUpgrade_GpEntityDataSource(_dataHelper, language);
+            lanleRa.PelroTec.Engine.UpgradeHelper.StartUpgrade_Maps(companyID, _dataHelper, language);
+            lanleRa.PelroTec.Engine.UpgradeHelper.StartUpgrade_MapDataSource(companyID, _dataHelper, language, Dynamics.Globals.UserId.Value);
 
             this.ShutDown();
             return true;
         }
+#endif
 
         /// <summary>
         /// Startup has to run before a GPConnection is created, and Init has to run before Connect.
@@ -452,8 +447,7 @@ namespace lanleRa.SmartConnect.UI
 
             // The message helper is bound to this connection, so the catch blocks show errors
             // through it.
-            this._dataHelper = new lanleRa.SmartConnect.Engine.DataHelper(_cn);
-            this._message = new lanleRa.SmartConnect.Engine.MessageHelper(this._dataHelper);
+            this._dataHelper = new lanleRa.PelroTec.Engine.DataHelper(_cn);
         }
 
         /// <summary>
