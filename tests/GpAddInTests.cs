@@ -4,8 +4,11 @@ using System.Data.Odbc;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.GpAddin2010;
+using lanleRa.PelroTec.UI;
 using Microsoft.Dexterity.Bridge;
 using Xunit;
 
@@ -14,9 +17,27 @@ namespace lanleRa.PelroTec.Tests
     public class GpAddInTests
     {
         // GP creates the add-in once and calls Initialize once.
-        static GpAddInTests()
+        private static readonly Lazy<bool> initialized = new Lazy<bool>(() => { new GPAddIn().Initialize(); return true; });
+
+        public GpAddInTests()
         {
-            new GPAddIn().Initialize();
+            Initialize();
+        }
+
+        internal static void Initialize()
+        {
+            Assert.True(initialized.Value);
+        }
+
+        // The dictionary's menu opens the add-in's dummy window with the number of the screen to open.
+        internal static void ChooseMenu(int screen)
+        {
+            var opener = Microsoft.Dexterity.Applications.SmartConnect.Forms.ScOpenDummy.DummyOpener;
+            opener.Open();
+            ((Field<string>)opener.LocalFormToOpen).Value = screen.ToString();
+            opener.LocalFormToOpen.RunValidate();
+            Application.DoEvents();
+            Assert.False(opener.IsOpen);
         }
 
         // Job 1: the GP host loads the add-in and calls Initialize; the dictionary's real-time trigger
@@ -54,17 +75,10 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void MenuOpensRunScreen()
         {
-            var opener = Microsoft.Dexterity.Applications.SmartConnect.Forms.ScOpenDummy.DummyOpener;
             try
             {
-                for (var i = 0; i < 2; i++)
-                {
-                    opener.Open();
-                    ((Field<string>)opener.LocalFormToOpen).Value = "3";
-                    opener.LocalFormToOpen.RunValidate();
-                    Application.DoEvents();
-                    Assert.False(opener.IsOpen);
-                }
+                ChooseMenu(3);
+                ChooseMenu(3);
                 Assert.Single(Application.OpenForms.OfType<FormRunMap>());
             }
             finally
@@ -83,6 +97,68 @@ namespace lanleRa.PelroTec.Tests
             ((Field<string>)trigger).Value = "<?xml version=\"1.0\" encoding=\"utf-16\"?><ExtenderTriggerEvent><TableName>EXT00100</TableName><Operation>2</Operation><ExtFormID>F1</ExtFormID></ExtenderTriggerEvent>";
             Assert.Throws<OdbcException>(() => trigger.RunValidate());
             Assert.Equal(ConnectionState.Closed, GPAddIn.Helper.DexConnection.State);
+        }
+    }
+
+    [Collection("ProgramDatabase")]
+    public class GpAddInScreenTests
+    {
+        public GpAddInScreenTests(ProgramDatabaseFixture database)
+        {
+            GpAddInTests.Initialize();
+        }
+
+        private static T Find<T>(Form form, string name) where T : class
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // Job 3: the menu's translation table setup saves a table with its lines, and lists it.
+        [Fact]
+        public void MenuOpensTranslationTableSetupThatSavesTables()
+        {
+            GpAddInTests.ChooseMenu(12);
+            var form = Application.OpenForms.OfType<FormTranslationTable>().Single();
+            try
+            {
+                Find<TextBox>(form, "txtId").Text = "gpcountry";
+                Find<TextBox>(form, "txtDisplayName").Text = "Countries";
+                Find<DataTable>(form, "_lines").Rows.Add("ZA", "South Africa");
+                Find<Button>(form, "btnSave").PerformClick();
+
+                Assert.Equal("South Africa", EntityBase.Get<TranslationTable>("GPCOUNTRY").Lines.Single().ToValue);
+                Assert.Contains("GPCOUNTRY", Find<ListBox>(form, "lstTables").Items.Cast<string>());
+
+                // Saved again with other lines, the table keeps only those.
+                Find<ListBox>(form, "lstTables").SelectedItem = "GPCOUNTRY";
+                var lines = Find<DataTable>(form, "_lines");
+                lines.Rows.Clear();
+                lines.Rows.Add("NA", "Namibia");
+                Find<Button>(form, "btnSave").PerformClick();
+                Assert.Equal("NA", EntityBase.Get<TranslationTable>("GPCOUNTRY").Lines.Single().FromValue);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        // Job 4: the menu's real-time data source list shows the sources the database holds.
+        [Fact]
+        public void MenuOpensRealTimeDataSourceList()
+        {
+            GpAddInTests.ChooseMenu(13);
+            var form = Application.OpenForms.OfType<FormRealTimeDataSourceList>().Single();
+            try
+            {
+                var sources = (DataTable)Find<DataGridView>(form, "dgvSources").DataSource;
+                Assert.Equal(EntityBase.GetList<RealTimeDataSourceBase>().Count, sources.Rows.Count);
+                Assert.Equal("Registered", sources.Columns[4].ColumnName);
+            }
+            finally
+            {
+                form.Dispose();
+            }
         }
     }
 }

@@ -358,12 +358,8 @@ namespace lanleRa.PelroTec.GpAddin2010
 #if GPADDIN_UI_SCREENS
 		private static FormDuplicateMap _formDuplicate;
 #endif
-#if GPADDIN_TODO
 		private static FormTranslationTable _formTranslationTable;
-#endif
-#if GPADDIN_TODO
 		private static FormRealTimeDataSourceList _formRealTimeDataSourceList;
-#endif
 		private static FormMaintenance _formUpgrade;
 #if GPADDIN_CLASSIC
 		private static FormWizardLoad _formWizardLoad;
@@ -506,7 +502,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 				}
 			}
 #endif
-#if GPADDIN_TODO
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.TranslationTable).ToString())
 			{
 				FormTranslationTable openForm = (FormTranslationTable)IsFormAlreadyOpen(typeof(FormTranslationTable));
@@ -520,8 +515,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 					openForm.Select();
 				}
 			}
-#endif
-#if GPADDIN_TODO
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.RealTimeDataSources).ToString())
 			{
 				FormRealTimeDataSourceList openForm = (FormRealTimeDataSourceList)IsFormAlreadyOpen(typeof(FormRealTimeDataSourceList));
@@ -535,7 +528,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 					openForm.Select();
 				}
 			}
-#endif
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Maintenance).ToString())
 			{
 				FormMaintenance openForm = (FormMaintenance)IsFormAlreadyOpen(typeof(FormMaintenance));
