@@ -1,6 +1,6 @@
 /*
  * Written for the build: the columns data set the map setup screens fill through
- * Map.FillColumnsTable; only its tblColumns table is named by the engine.
+ * Map.FillColumnsTable; only its tblColumns table is named by the engine, and its columns by the GP add-in.
  */
 using System;
 using System.Data;
@@ -29,6 +29,11 @@ namespace lanleRa.PelroTec.Engine
             public tblColumnsDataTable()
                 : base("tblColumns")
             {
+                // the columns the GP add-in fills for each SmartList column it is sent
+                Columns.Add("Column");
+                Columns.Add("Type", typeof(int));
+                Columns.Add("Function", typeof(int));
+                Columns.Add("Grouped", typeof(int));
             }
         }
     }
