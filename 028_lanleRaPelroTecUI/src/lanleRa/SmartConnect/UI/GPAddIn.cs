@@ -799,7 +799,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 			if(_cn == null || this._gPConn == null)
 			{ Connect(); }
 
-
 			if(_columnsAdded)
 			{
 				FormMapSetup openForm = (FormMapSetup)IsFormAlreadyOpen(typeof(FormMapSetup));
