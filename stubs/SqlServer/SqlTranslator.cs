@@ -226,7 +226,79 @@ namespace SqlServerStandIn
                 else if (w == "+" && (IsString(At(t, Prev(t, i))) || IsString(At(t, Next(t, i))))) t[i] = "||";
             }
             if (first == "create" && second == "table") CreateTable(t);
+            if (first == "select") { OrderByListNames(t); JoinLimit(t); }
             return string.Concat(t);
+        }
+
+        // SQL Server binds an ORDER BY name to the select list first: "SELECT e.MapId ... ORDER BY MapId" orders
+        // by e.MapId, where SQLite would find MapId ambiguous between the joined tables.
+        static void OrderByListNames(List<string> t)
+        {
+            int depth = 0, from = -1;
+            var listed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (t[i] == "(") depth++;
+                else if (t[i] == ")") depth--;
+                else if (depth != 0) continue;
+                else if (from < 0 && Is(t[i], "from")) from = i;
+                else if (from < 0 && At(t, i + 1) == "." && Regex.IsMatch(At(t, i + 2), @"^(\w+|\[[^\]]*\])$") &&
+                         (At(t, Next(t, i + 2)) == "," || Is(At(t, Next(t, i + 2)), "from")))
+                    listed[t[i + 2].Trim('[', ']')] = t[i] + "." + t[i + 2];
+                else if (from > 0 && Is(t[i], "order") && Is(At(t, Next(t, i)), "by"))
+                    for (int k = Next(t, Next(t, i)); k < t.Count && t[k] != ")"; k++)
+                        if (At(t, k - 1) != "." && At(t, k + 1) != "." && listed.ContainsKey(t[k].Trim('[', ']')))
+                            t[k] = listed[t[k].Trim('[', ']')];
+            }
+        }
+
+        // SQLite joins at most 64 tables, SQL Server 256 (NHibernate's outer joins over the subclass tables of all
+        // connectors pass 64): a left join that only the select list reads becomes one subquery per column read.
+        static void JoinLimit(List<string> t)
+        {
+            var joins = new List<int[]>();
+            int depth = 0, from = -1, end = t.Count;
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (t[i] == "(") depth++;
+                else if (t[i] == ")") depth--;
+                else if (depth != 0 || t[i] == " ") continue;
+                else if (from < 0) { if (Is(t[i], "from")) from = i; }
+                else if (Is(t[i], "join") || Is(t[i], "left") || Is(t[i], "inner") || Is(t[i], "where") || Is(t[i], "order") || Is(t[i], "group"))
+                {
+                    if (joins.Count > 0 && joins[joins.Count - 1][3] < 0) joins[joins.Count - 1][3] = i;
+                    if (Is(t[i], "where") || Is(t[i], "order") || Is(t[i], "group")) { end = i; break; }
+                    if (Is(t[i], "left") && Is(At(t, Next(t, i)), "outer") && Is(At(t, Next(t, Next(t, i))), "join"))
+                    {
+                        int table = Next(t, Next(t, Next(t, i))), alias = Next(t, table), on = Next(t, alias);
+                        if (Is(At(t, on), "on")) joins.Add(new[] { i, table, alias, -1 });
+                        i = on;
+                    }
+                    else joins.Add(new[] { i, -1, -1, -1 });
+                }
+            }
+            if (joins.Count > 0 && joins[joins.Count - 1][3] < 0) joins[joins.Count - 1][3] = end;
+            for (int j = joins.Count - 1; j >= 0 && joins.Count >= 64; j--)
+            {
+                int[] join = joins[j];
+                if (join[1] < 0) continue;
+                string alias = t[join[2]];
+                bool elsewhere = false;
+                for (int k = 0; k < t.Count && !elsewhere; k++)
+                    elsewhere = (k > from && t[k] == alias && At(t, k + 1) == "." && (k < join[0] || k > join[3])) ||
+                                (k < from && t[k].StartsWith("(SELECT ") && Regex.IsMatch(t[k], @"\b" + alias + @"\."));
+                if (elsewhere) continue;
+                string table = t[join[1]], condition = string.Concat(t.GetRange(Next(t, join[2]) + 1, join[3] - Next(t, join[2]) - 1)).Trim();
+                t.RemoveRange(join[0], join[3] - join[0]);
+                // each column read becomes its subquery in place: the list keeps its length, the places found above stay
+                for (int k = 0; k < from; k++)
+                    if (t[k] == alias && At(t, k + 1) == ".")
+                    {
+                        t[k] = "(SELECT " + alias + "." + t[k + 2] + " FROM " + table + " " + alias + " WHERE " + condition + ")";
+                        t[k + 1] = t[k + 2] = "";
+                    }
+                joins.RemoveAt(j);
+            }
         }
 
         // Column types: IDENTITY becomes SQLite's autoincrement key; (MAX) becomes a length; text compares without case.
