@@ -124,6 +124,9 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                 //Add connector factory - meant to merge connectors from all connectors
                 SessionFactoryContainer.Current.AddConnectors(clientId, new ConnectorFactory(session.ConnectorPath));
 
+                // Building the factory makes one of each mapped entity, and some stamp the current user.
+                Setup.User = new User { Email = email };
+
                 //create session factory with connection
                 var factory = session.Create();
                 SessionFactoryContainer.Current.Add(clientId, factory);
@@ -131,6 +134,7 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                 //get setup data - setup memory for session+ current logged in user
                 var setup = new SetupInstance(clientId, session.Connection, session.ConnectorPath);
                 setup.ApplySetup(email);
+                Setup.User = setup.User;
 
                 // Register storage
                 SessionFactoryContainer.Current.AddSetup(clientId, setup);
