@@ -22,9 +22,11 @@ namespace lanleRa.PelroTec.Tests
 
         /// <summary>
         /// unixODBC reads ODBCSYSINI (the stand-in's odbcinst.ini, written by its build) and ODBCINI
-        /// (this test's data source names) once per process, at its first call.
+        /// (this test's data source names) once per process, at its first call: they are set when the
+        /// test assembly loads, before any test class makes one.
         /// </summary>
-        static OdbcDataSourceTests()
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void SetOdbcEnvironment()
         {
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "stubs", "Odbc")))
@@ -163,5 +165,14 @@ namespace lanleRa.PelroTec.Tests
             Assert.Contains("'missing.csv' was not found", error.Message);
             Assert.Contains(EntityBase.GetList<LogEventLog>(), l => l.Message.StartsWith("ODBCMISSING: ") && l.Message.EndsWith(error.Message));
         }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>net48 lacks the attribute; the compiler runs the marked method when the module loads.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }
