@@ -38,7 +38,7 @@ namespace lanleRa.PelroTec.RemoteLoader
         #endregion
         #region Public Methods
 
-        public IRemoteInterface Create(Object[] constructorObjects)
+        public IRemoteInterface Create(params Object[] constructorObjects)
         {
             // CreateInstanceFrom loads the assembly by file path into this domain and returns an
             // ObjectHandle, and Unwrap yields the object. The cast throws InvalidCastException if

@@ -1,7 +1,8 @@
 /*
  * Written for the build (callers name it; the repo lacks it; HelpContentIndex lists
  * lanleRa_PelroTec_Engine_FormPreview): shows a table of preview rows in a read-only grid. The
- * NAV OData filter builder opens it with the rows the service returned.
+ * NAV OData filter builder opens it with the rows the service returned; the map setup and line
+ * mapping screens open it with their owner, and it shows itself modally.
  */
 using System.Data;
 using System.Windows.Forms;
@@ -29,6 +30,12 @@ namespace lanleRa.PelroTec.Engine
             ClientSize = new System.Drawing.Size(618, 370);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Preview";
+        }
+
+        public FormPreview(DataTable table, Form owner) : this(table)
+        {
+            RoutineHelper.CentreWindowsForm(this, owner);
+            ShowDialog(owner);
         }
     }
 }

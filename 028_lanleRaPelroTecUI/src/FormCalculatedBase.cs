@@ -1151,7 +1151,7 @@ namespace lanleRa.PelroTec.UI
             txtSyntax.Size = new Size(713, 444);
             txtSyntax.TabIndex = 0;
             txtSyntax.Text = "";
-            txtSyntax.TypeOfSyntax = SyntaxHighlightingTextBox.SyntaxType.Sql;
+            txtSyntax.TypeOfSyntax = SyntaxHighlightingTextBox.SyntaxType.SQL;
             txtSyntax.WordWrap = false;
             txtSyntax.DragDrop += txtSyntax_DragDrop;
             txtSyntax.DragOver += txtSyntax_DragOver;

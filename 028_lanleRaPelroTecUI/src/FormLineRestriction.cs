@@ -90,28 +90,28 @@ namespace lanleRa.PelroTec.UI
       // Gathers the global variables and the map context and passes AssemblyOptions.None to get
       // the full executer.
       List<GlobalVariable> globalVariables = ((IEnumerable<GlobalVariable>) SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables()).ToList<GlobalVariable>();
-      List<MapNamespace> namespaces = this.Namespaces;
-      List<AssemblyLocation> referencedAssemblies = this.ReferencedAssemblies;
-      List<object> connections = this.Connections;
+      var namespaces = this.Namespaces;
+      var referencedAssemblies = this.ReferencedAssemblies;
+      var connections = this.Connections;
       Map.ScriptOptions scriptOptions = this.es.ScriptLanguage;
-      List<MapLine> mapLines = this.MapLines;
-      DestinationDefinition destinationDefinition = this.es.DestinationDefinition;
-      List<MapColumn> mapColumns = this.MapColumns;
-      List<MapTask> mapTasks = this.MapTasks;
+      var mapLines = this.MapLines;
+      var destinationDefinition = this.es.DestinationDefinition;
+      var mapColumns = this.MapColumns;
+      var mapTasks = this.MapTasks;
       return (IRemoteInterface) RemoteFactory.Create((object) globalVariables, (object) namespaces, (object) referencedAssemblies, (object) AssemblyOptions.None, (object) null, (object) connections, (object) scriptOptions, (object) mapLines, (object) destinationDefinition, (object) mapColumns, (object) mapTasks);
     }
 
     public override IRemoteInterface HandleCreateFunctionOnlyExecuter()
     {
       List<GlobalVariable> globalVariables = ((IEnumerable<GlobalVariable>) SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables()).ToList<GlobalVariable>();
-      List<MapNamespace> namespaces = this.Namespaces;
-      List<AssemblyLocation> referencedAssemblies = this.ReferencedAssemblies;
-      List<object> connections = this.Connections;
+      var namespaces = this.Namespaces;
+      var referencedAssemblies = this.ReferencedAssemblies;
+      var connections = this.Connections;
       Map.ScriptOptions scriptOptions = this.es.ScriptLanguage;
-      List<MapLine> mapLines = this.MapLines;
-      DestinationDefinition destinationDefinition = this.es.DestinationDefinition;
-      List<MapColumn> mapColumns = this.MapColumns;
-      List<MapTask> mapTasks = this.MapTasks;
+      var mapLines = this.MapLines;
+      var destinationDefinition = this.es.DestinationDefinition;
+      var mapColumns = this.MapColumns;
+      var mapTasks = this.MapTasks;
       // Same arguments as the full executer except AssemblyOptions.FunctionsOnly.
       return (IRemoteInterface) RemoteFactory.Create((object) globalVariables, (object) namespaces, (object) referencedAssemblies, (object) AssemblyOptions.FunctionsOnly, (object) null, (object) connections, (object) scriptOptions, (object) mapLines, (object) destinationDefinition, (object) mapColumns, (object) mapTasks);
     }
@@ -212,7 +212,7 @@ namespace lanleRa.PelroTec.UI
       this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.ClientSize = new System.Drawing.Size(908, 629);
-      this.HelpContextKey = new int?(100005);
+      this.HelpContextKey = 100005;
       this.Name = "FormNodeRestriction";
       this.Text = "Restriction";
       this.ResumeLayout(false);

@@ -1241,7 +1241,7 @@ namespace lanleRa.PelroTec.UI
 					selectColumns = selectColumns.Substring(0, selectColumns.Length - 1);
 
 					DataSetHelper helper = new DataSetHelper();
-					DataSet ds = helper.SelectGroupByInto("table", recordSource, selectColumns, string.Empty, groupBy);
+					DataTable ds = helper.SelectGroupByInto("table", recordSource, selectColumns, string.Empty, groupBy);
 
 					new FormPreview(ds, this);
 				}
@@ -2408,10 +2408,6 @@ namespace lanleRa.PelroTec.UI
 			this.btnSqlLookup.Name = "btnSqlLookup";
 			this.btnSqlLookup.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
 			this.btnSqlLookup.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnSqlLookup_ItemClick);
-			// 
-			// vistaDBSyntaxProvider1
-			// 
-			this.vistaDBSyntaxProvider1.DefaultSchema = "dbo";
 			// 
 			// tableLayoutPanel1
 			// 
