@@ -111,7 +111,7 @@ namespace lanleRa.PelroTec.UI
         private void FormMapTasksEmail_Load(object sender, EventArgs e)
         {
             // Only map-level failure and success tasks show the two include-errors check boxes.
-            if (_task != null && (_task.TaskType == TaskBase.TaskTypes.MapFailure || _task.TaskType == TaskBase.TaskTypes.MapSuccess))
+            if (_task != null && (_task.TaskType == TaskBase.TaskTypes.MapPostFailure || _task.TaskType == TaskBase.TaskTypes.MapPostSuccess))
             {
                 // Show the error checkBoxes for these task types
                 checkEditIncludeProcessErrors.Visible = true;
@@ -435,7 +435,7 @@ namespace lanleRa.PelroTec.UI
 
             IList global = EntityBase.ReturnSQLResults("Select Name, Name as Name1 from GlobalVariable order by Name asc");
 
-            if (_task.TaskType == TaskBase.TaskTypes.Execute || _task.TaskType == TaskBase.TaskTypes.Export || _task.TaskType == TaskBase.TaskTypes.Validation)
+            if (_task.TaskType == TaskBase.TaskTypes.DocumentPre || _task.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || _task.TaskType == TaskBase.TaskTypes.DocumentPostFailure)
             {
                 foreach (ColumnBase col in _task.Map.Columns.Where(w => w.GetType() == typeof(DataSourceColumn)).OrderBy(c => c.Name))
                 {
@@ -471,7 +471,7 @@ namespace lanleRa.PelroTec.UI
             // The query returns Name twice so each row fills both lookup columns.
             IList global = EntityBase.ReturnSQLResults("Select Name, Name as Name1 from GlobalVariable order by Name asc");
 
-            if (_task.TaskType == TaskBase.TaskTypes.Execute || _task.TaskType == TaskBase.TaskTypes.Export || _task.TaskType == TaskBase.TaskTypes.Validation)
+            if (_task.TaskType == TaskBase.TaskTypes.DocumentPre || _task.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || _task.TaskType == TaskBase.TaskTypes.DocumentPostFailure)
             {
                 // Matches the exact DataSourceColumn type, so subclasses are skipped. Rows are
                 // appended after the global variables and sorted by name. For example, column
@@ -592,7 +592,7 @@ namespace lanleRa.PelroTec.UI
             // Recomputed on every save and every test. For example, a source column Amount and a
             // message containing "_Amount" set UsesSourceFields to true; other task types leave
             // the flag as it was.
-            if (_task.TaskType == TaskBase.TaskTypes.Execute || _task.TaskType == TaskBase.TaskTypes.Export || _task.TaskType == TaskBase.TaskTypes.Validation)
+            if (_task.TaskType == TaskBase.TaskTypes.DocumentPre || _task.TaskType == TaskBase.TaskTypes.DocumentPostSuccess || _task.TaskType == TaskBase.TaskTypes.DocumentPostFailure)
             {
                 bool validFields = false;
                 foreach (ColumnBase col in _task.Map.Columns.Where(w => w.GetType() == typeof(DataSourceColumn)))
@@ -747,7 +747,7 @@ namespace lanleRa.PelroTec.UI
                 }
                 // RunTask fills message by reference; a non-empty message is shown in place of the
                 // address report.
-                task.RunTask(ref message, Setup.Instance.SmtpServer, null, null);
+                task.RunTask(out message, Setup.Instance.SmtpServer, null, null);
 
                 if (message != string.Empty)
                 {

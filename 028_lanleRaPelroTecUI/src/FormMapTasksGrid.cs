@@ -482,7 +482,7 @@ namespace lanleRa.PelroTec.UI
             if (ClearControls())
             {
                 // This handler is reachable only when BindGrid has enabled the button, which it
-                // does for the DataValidation and DocPre groups.
+                // does for the MapDataCheck and DocumentPre groups.
                 TaskSqlValidation task = new TaskSqlValidation(_map, _taskType) { Sequence = _map.GetNextSequence(_taskType) };
                 ShowSqlValidationForm(task,true);
             }
@@ -505,15 +505,15 @@ namespace lanleRa.PelroTec.UI
             }
             groupControl1.Text = GetTaskTypeName(_taskType);
 
-            // SQL validation tasks can be added only to the DataValidation and DocPre groups.
-            if (_taskType == TaskBase.TaskTypes.DataValidation || _taskType == TaskBase.TaskTypes.DocPre)
+            // SQL validation tasks can be added only to the MapDataCheck and DocumentPre groups.
+            if (_taskType == TaskBase.TaskTypes.MapDataCheck || _taskType == TaskBase.TaskTypes.DocumentPre)
                 btnSqlValidation.Enabled = true;
             else
                 btnSqlValidation.Enabled = false;
 
-            // The DataValidation group accepts only SQL validation tasks, so every other Add item
+            // The MapDataCheck group accepts only SQL validation tasks, so every other Add item
             // is disabled.
-            if (_taskType == TaskBase.TaskTypes.DataValidation)
+            if (_taskType == TaskBase.TaskTypes.MapDataCheck)
             {
                 btnRunFile.Enabled = false;
                 btnCopyFile.Enabled = false;
@@ -547,12 +547,12 @@ namespace lanleRa.PelroTec.UI
             switch (type)
             {
 				case TaskBase.TaskTypes.MapPre: return "Tasks that run before the map";
-                case TaskBase.TaskTypes.MapSuccess: return "Tasks that run if the map succeeds";
-                case TaskBase.TaskTypes.MapFail: return "Tasks that run if the map fails";
-                case TaskBase.TaskTypes.DocPre: return "Tasks that run before a document";
-                case TaskBase.TaskTypes.DocSuccess: return "Tasks that run if a document succeeds";
-                case TaskBase.TaskTypes.DataValidation: return "Data validation that runs before the map";
-                // The default branch covers DocFail and any other value of the enum.
+                case TaskBase.TaskTypes.MapPostSuccess: return "Tasks that run if the map succeeds";
+                case TaskBase.TaskTypes.MapPostFailure: return "Tasks that run if the map fails";
+                case TaskBase.TaskTypes.DocumentPre: return "Tasks that run before a document";
+                case TaskBase.TaskTypes.DocumentPostSuccess: return "Tasks that run if a document succeeds";
+                case TaskBase.TaskTypes.MapDataCheck: return "Data validation that runs before the map";
+                // The default branch covers DocumentPostFailure and any other value of the enum.
                 default: return "Tasks that run if a document fails";
             }
         }
@@ -708,24 +708,24 @@ namespace lanleRa.PelroTec.UI
                 case TaskBase.TaskTypes.MapPre:
                     _formMapTasks.UpdateTreeViewStatus("MapPre", hasTasks);
                     break;
-                case TaskBase.TaskTypes.MapFail:
+                case TaskBase.TaskTypes.MapPostFailure:
                     _formMapTasks.UpdateTreeViewStatus("MapFail", hasTasks);
                     break;
-                case TaskBase.TaskTypes.MapSuccess:
+                case TaskBase.TaskTypes.MapPostSuccess:
                     _formMapTasks.UpdateTreeViewStatus("MapSuccess", hasTasks);
                     break;
-                case TaskBase.TaskTypes.DocPre:
+                case TaskBase.TaskTypes.DocumentPre:
                     _formMapTasks.UpdateTreeViewStatus("DocPre", hasTasks);
                     break;
-                case TaskBase.TaskTypes.DocFail:
+                case TaskBase.TaskTypes.DocumentPostFailure:
                     _formMapTasks.UpdateTreeViewStatus("DocFail", hasTasks);
                     break;
-                case TaskBase.TaskTypes.DocSuccess: 
+                case TaskBase.TaskTypes.DocumentPostSuccess: 
                     _formMapTasks.UpdateTreeViewStatus("DocSuccess", hasTasks);
                     break;
-                // The DataValidation group is reported under the key "DataChecks". Every other
-                // group's key is its enum name.
-                case TaskBase.TaskTypes.DataValidation:
+                // Each key is the name of the group's node in the FormMapTasks tree; the MapDataCheck
+                // group's node is "DataChecks".
+                case TaskBase.TaskTypes.MapDataCheck:
                     _formMapTasks.UpdateTreeViewStatus("DataChecks", hasTasks);
                     break;
             }

@@ -271,9 +271,9 @@ namespace lanleRa.PelroTec.UI
             chkVariables.Checked = _task.UseGlobalsFromParent;
             chkShowInNewTab.Checked = _task.ShowInNewProcessTab;
             cmbFailure.SelectedIndex = _task.OnFailure;
-            // Success and Failure task types cannot take parent data. The checkbox is disabled but
+            // Map success and map failure tasks cannot take parent data. The checkbox is disabled but
             // still shows the value loaded above.
-            if(_task.TaskType == TaskBase.TaskTypes.Success || _task.TaskType == TaskBase.TaskTypes.Failure)
+            if(_task.TaskType == TaskBase.TaskTypes.MapPostSuccess || _task.TaskType == TaskBase.TaskTypes.MapPostFailure)
             {
                 chkUseParentData.Enabled = false;
             }

@@ -322,8 +322,8 @@ namespace lanleRa.PelroTec.UI
             // empty lookup rather than null.
             _dataSourceColumns = new List<CodeColumn>();
 
-            if (_form._task.TaskType == TaskBase.TaskTypes.Sql || _form._task.TaskType == TaskBase.TaskTypes.MapToMap 
-                || _form._task. TaskType == TaskBase.TaskTypes.MssqlCommand || _form._task.TaskType == TaskBase.TaskTypes.Code)
+            if (_form._task.TaskType == TaskBase.TaskTypes.MapPre || _form._task.TaskType == TaskBase.TaskTypes.MapDataCheck 
+                || _form._task.TaskType == TaskBase.TaskTypes.MapPostSuccess || _form._task.TaskType == TaskBase.TaskTypes.MapPostFailure)
             { return; }
 
             // GetType() == typeof matches the exact type only, so subclasses of DataSourceColumn

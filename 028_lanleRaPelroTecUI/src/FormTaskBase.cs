@@ -361,17 +361,17 @@ namespace lanleRa.PelroTec.UI
         {
             switch (type)
             {
-                case TaskBase.TaskTypes.BeforeMap:
+                case TaskBase.TaskTypes.MapPre:
                     return "Tasks that run before the map";
-                case TaskBase.TaskTypes.OnMapSuccess:
+                case TaskBase.TaskTypes.MapPostSuccess:
                     return "Tasks that run if the map succeeds";
-                case TaskBase.TaskTypes.OnMapFail:
+                case TaskBase.TaskTypes.MapPostFailure:
                     return "Tasks that run if the map fails";
-                case TaskBase.TaskTypes.BeforeDocument:
+                case TaskBase.TaskTypes.DocumentPre:
                     return "Tasks that run before a document";
-                case TaskBase.TaskTypes.OnDocumentSuccess:
+                case TaskBase.TaskTypes.DocumentPostSuccess:
                     return "Tasks that run if a document succeeds";
-                case TaskBase.TaskTypes.RowValidation:
+                case TaskBase.TaskTypes.MapDataCheck:
                     return "Data validation that runs before the map";
                 default:
                     // The default branch covers the document-failure stage and any other TaskTypes

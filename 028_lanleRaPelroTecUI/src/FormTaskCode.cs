@@ -362,26 +362,15 @@ namespace lanleRa.PelroTec.UI
 		/// <returns>IRemoteInterface.</returns>
 		public override IRemoteInterface HandleCreateFullExecuter()
 		{
-			// Advanced is the default, and the checks below narrow it by task type; the type
-			// groups do not overlap, so at most one applies. For example, a Command task gets
-			// BasicNoTasks, a SourceScript task gets SourceData, and any other type keeps
-			// Advanced.
+			// Advanced is the default; a document task (DocumentPre, DocumentPostSuccess or
+			// DocumentPostFailure) gets BasicNoTasks.
 			Engine.AssemblyOptions aso = Engine.AssemblyOptions.Advanced;
 
-			if (_task.TaskType == Engine.TaskBase.TaskTypes.Precondition || _task.TaskType == Engine.TaskBase.TaskTypes.Command || _task.TaskType == Engine.TaskBase.TaskTypes.PostExecute)
+			if (_task.TaskType == Engine.TaskBase.TaskTypes.DocumentPre || _task.TaskType == Engine.TaskBase.TaskTypes.DocumentPostSuccess || _task.TaskType == Engine.TaskBase.TaskTypes.DocumentPostFailure)
 			{
 				aso = Engine.AssemblyOptions.BasicNoTasks;
 			}
 
-			if (_task.TaskType == Engine.TaskBase.TaskTypes.Destination || _task.TaskType == Engine.TaskBase.TaskTypes.DestinationScript)
-			{
-				aso = Engine.AssemblyOptions.Basic;
-			}
-
-			if (_task.TaskType == Engine.TaskBase.TaskTypes.SourceScript)
-			{
-				 aso = Engine.AssemblyOptions.SourceData;
-			}
             
             // The executer receives the global variables from the session setup and the
             // namespaces, assemblies, connections, map lines, columns and tasks held by the form.
@@ -469,9 +458,9 @@ namespace lanleRa.PelroTec.UI
 		/// </summary>
 		public override void HandleSetupTree()
 		{
-			// Source-field nodes are cleared for every type except PostExecute, Precondition and
-			// Command, so the validation scan finds fields only for those three.
-			if (_task.TaskType != Engine.TaskBase.TaskTypes.PostExecute && _task.TaskType != Engine.TaskBase.TaskTypes.Precondition && _task.TaskType != Engine.TaskBase.TaskTypes.Command)
+			// Source-field nodes are cleared for every type except the three document task types,
+			// so the validation scan finds fields only for those three.
+			if (_task.TaskType != Engine.TaskBase.TaskTypes.DocumentPostFailure && _task.TaskType != Engine.TaskBase.TaskTypes.DocumentPre && _task.TaskType != Engine.TaskBase.TaskTypes.DocumentPostSuccess)
 			{
 				_sourceField.Nodes.Clear();
 			}
@@ -596,11 +585,11 @@ namespace lanleRa.PelroTec.UI
 		}
 
 		/// <summary>
-		/// Returns false only for the SourceScript, Destination and DestinationScript task types.
+		/// Every task type shows GlobalCompanyID.
 		/// </summary>
 		public override bool ShowScriptGlobal()
 		{
-			return _task.TaskType != Engine.TaskBase.TaskTypes.SourceScript && _task.TaskType != Engine.TaskBase.TaskTypes.Destination && _task.TaskType != Engine.TaskBase.TaskTypes.DestinationScript;
+			return true;
 		}
 
 		/// <summary>
