@@ -105,7 +105,7 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void SetHighlight()
         {
-            this.txtSyntax.TypeOfSyntax = this.rbCsharp.Checked ? Common.SyntaxHighlightingTextBox.SyntaxType.CSharp : Common.SyntaxHighlightingTextBox.SyntaxType.VB;
+            this.txtSyntax.TypeOfSyntax = this.rbCsharp.Checked ? Common.SyntaxHighlightingTextBox.SyntaxType.CSharp : Common.SyntaxHighlightingTextBox.SyntaxType.VbNet;
             this.txtSyntax.ForceColor();
         }
 
@@ -278,7 +278,7 @@ namespace lanleRa.PelroTec.UI
             // The language radio button is set from the map's ScriptLanguage, not from the
             // template.
             rbCsharp.Checked = (es.ScriptLanguage == Map.ScriptOptions.CSharp);
-            rbVB.Checked = (es.ScriptLanguage == Map.ScriptOptions.VB);
+            rbVB.Checked = (es.ScriptLanguage == Map.ScriptOptions.VisualBasic);
 
             _setup = false;
         }
