@@ -805,7 +805,7 @@ namespace lanleRa.PelroTec.UI
 
             // The binding source is sorted by the generated column name, while the tree follows
             // the original name order.
-            bindingSourceColumns.DataSource = _codeColumns.OrderBy(c => c.ColumnName);
+            bindingSourceColumns.DataSource = _codeColumns.OrderBy(c => c.ColumnName).ToList();
 
             TreeNode mainNode = new TreeNode();
             TreeNode stringNode = new TreeNode() { Text = "String", Name = "String" };
