@@ -1,7 +1,8 @@
 /*
  * Written for the build (callers name it; the repo lacks it; HelpContentIndex lists
  * lanleRa_PelroTec_Engine_FormPreview): shows a table of preview rows in a read-only grid. The
- * NAV OData filter builder opens it with the rows the service returned.
+ * NAV OData filter builder opens it with the rows the service returned; the map setup screen and
+ * the node mapping screen open it with their owner, which shows it at once as a dialog.
  */
 using System.Data;
 using System.Windows.Forms;
@@ -29,6 +30,11 @@ namespace lanleRa.PelroTec.Engine
             ClientSize = new System.Drawing.Size(618, 370);
             StartPosition = FormStartPosition.CenterParent;
             Text = "Preview";
+        }
+
+        public FormPreview(DataTable table, Form owner) : this(table)
+        {
+            ShowDialog(owner);
         }
     }
 }

@@ -268,7 +268,7 @@ namespace lanleRa.PelroTec.UI
                 if (e.Column.Name == "MapTaskType")
                 {
                     var repositoryItemTextEdit = new RepositoryItemTextEdit();
-                    if (task.TaskType == TaskBase.TaskTypes.DocumentPostFail)
+                    if (task.TaskType == TaskBase.TaskTypes.DocumentPostFailure)
                     {
                         repositoryItemTextEdit.NullText = "Document Post Fail";
                     }
@@ -284,7 +284,7 @@ namespace lanleRa.PelroTec.UI
                     {
                         repositoryItemTextEdit.NullText = "Map Data Check";
                     }
-                    else if (task.TaskType == TaskBase.TaskTypes.MapPostFail)
+                    else if (task.TaskType == TaskBase.TaskTypes.MapPostFailure)
                     {
                         repositoryItemTextEdit.NullText = "Map Post Fail";
                     }

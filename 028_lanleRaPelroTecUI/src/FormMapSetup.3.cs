@@ -19,7 +19,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Entities;
-using lanleRa.PelroTec.Engine.SystemPermission;
 using DevExpress.XtraTreeList;
 
 namespace lanleRa.PelroTec.UI
@@ -71,11 +70,11 @@ namespace lanleRa.PelroTec.UI
 			//--------------------------------
 			// Pre Check Validation
 			//--------------------------------
-			_sqlNode = this.TreeListTasks.AppendNode(new object[] { "Map Data Checks", TaskBase.TaskTypes.Check }, _mapNode);
-			_sqlNode.Tag = TaskBase.TaskTypes.Check;
+			_sqlNode = this.TreeListTasks.AppendNode(new object[] { "Map Data Checks", TaskBase.TaskTypes.MapDataCheck }, _mapNode);
+			_sqlNode.Tag = TaskBase.TaskTypes.MapDataCheck;
 
 			// Add Each Check Validation
-			List<TaskBase> sqlTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.Check).OrderBy(t => t.Sequence).ToList();
+			List<TaskBase> sqlTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.MapDataCheck).OrderBy(t => t.Sequence).ToList();
 
 			foreach (TaskBase t in sqlTask)
 			{
@@ -91,11 +90,11 @@ namespace lanleRa.PelroTec.UI
 			_docNode = this.TreeListTasks.AppendNode(new object[] { "Document Tasks" }, null);
 
 			// Pre Document
-			_docPreNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run before the document", TaskBase.TaskTypes.DocPre }, _docNode);
-			_docPreNode.Tag = TaskBase.TaskTypes.DocPre;
+			_docPreNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run before the document", TaskBase.TaskTypes.DocumentPre }, _docNode);
+			_docPreNode.Tag = TaskBase.TaskTypes.DocumentPre;
 
 			// Add Each Doc Pre Task
-			List<TaskBase> docPreTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.DocPre).OrderBy(t => t.Sequence).ToList();
+			List<TaskBase> docPreTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.DocumentPre).OrderBy(t => t.Sequence).ToList();
 
 			foreach (TaskBase tPreDoc in docPreTask)
 			{
@@ -106,11 +105,11 @@ namespace lanleRa.PelroTec.UI
 			}
 
 			// Post Fail Document
-			_docPostFailNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run if the document fails", TaskBase.TaskTypes.DocFailed }, _docNode);
-			_docPostFailNode.Tag = TaskBase.TaskTypes.DocFailed;
+			_docPostFailNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run if the document fails", TaskBase.TaskTypes.DocumentPostFailure }, _docNode);
+			_docPostFailNode.Tag = TaskBase.TaskTypes.DocumentPostFailure;
 
 			// Add Each Doc Post Fail Task
-			List<TaskBase> docPostFailTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.DocFailed).OrderBy(t => t.Sequence).ToList();
+			List<TaskBase> docPostFailTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.DocumentPostFailure).OrderBy(t => t.Sequence).ToList();
 
 			foreach (TaskBase tPostFailDoc in docPostFailTask)
 			{
@@ -121,11 +120,11 @@ namespace lanleRa.PelroTec.UI
 			}
 
 			// Post Success Document
-			_docPostSuccNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run if the document succeeds", TaskBase.TaskTypes.DocSuccess }, _docNode);
-			_docPostSuccNode.Tag = TaskBase.TaskTypes.DocSuccess;
+			_docPostSuccNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run if the document succeeds", TaskBase.TaskTypes.DocumentPostSuccess }, _docNode);
+			_docPostSuccNode.Tag = TaskBase.TaskTypes.DocumentPostSuccess;
 
 			// Add Each Doc Post Success Task
-			List<TaskBase> docPostSuccTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.DocSuccess).OrderBy(t => t.Sequence).ToList();
+			List<TaskBase> docPostSuccTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.DocumentPostSuccess).OrderBy(t => t.Sequence).ToList();
 
 			foreach (TaskBase tPostSuccDoc in docPostSuccTask)
 			{
@@ -143,11 +142,11 @@ namespace lanleRa.PelroTec.UI
 			_postNode = this.TreeListTasks.AppendNode(new object[] { "Map Post Tasks" }, null);
 		
 			// Postmap Failed
-			_mapPostFailNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run if the map fails", TaskBase.TaskTypes.MapFailed }, _postNode);
-			_mapPostFailNode.Tag = TaskBase.TaskTypes.MapFailed;
+			_mapPostFailNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run if the map fails", TaskBase.TaskTypes.MapPostFailure }, _postNode);
+			_mapPostFailNode.Tag = TaskBase.TaskTypes.MapPostFailure;
 
 			// Add Each MapPostFailTask
-			List<TaskBase> mapPostFailTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.MapFailed).OrderBy(t => t.Sequence).ToList();
+			List<TaskBase> mapPostFailTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.MapPostFailure).OrderBy(t => t.Sequence).ToList();
 
 			foreach (TaskBase tPostFail in mapPostFailTask)
 			{
@@ -158,11 +157,11 @@ namespace lanleRa.PelroTec.UI
 			}
 
 			// Postmap Succeeded
-			_mapPostSuccNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run if the map succeeds", TaskBase.TaskTypes.MapSuccess }, _postNode);
-			_mapPostSuccNode.Tag = TaskBase.TaskTypes.MapSuccess;
+			_mapPostSuccNode = this.TreeListTasks.AppendNode(new object[] { "Tasks that run if the map succeeds", TaskBase.TaskTypes.MapPostSuccess }, _postNode);
+			_mapPostSuccNode.Tag = TaskBase.TaskTypes.MapPostSuccess;
 
 			// Add Each MapPostSuccTask
-			List<TaskBase> mapPostSuccTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.MapSuccess).OrderBy(t => t.Sequence).ToList();
+			List<TaskBase> mapPostSuccTask = _map.Tasks.Where(t => t.TaskType == TaskBase.TaskTypes.MapPostSuccess).OrderBy(t => t.Sequence).ToList();
 
 			foreach (TaskBase tPostSucc in mapPostSuccTask)
 			{
@@ -303,9 +302,9 @@ namespace lanleRa.PelroTec.UI
 
 			if (errors != string.Empty)
 			{
-				errors = errors + MessageHelper.GetMessage("m199") + Environment.NewLine;
-				errors = errors + MessageHelper.GetMessage("m200") + Environment.NewLine;
-                errors = errors + MessageHelper.GetMessage("m264");
+				errors = errors + MessageHelper.GetMessage(199) + Environment.NewLine;
+				errors = errors + MessageHelper.GetMessage(200) + Environment.NewLine;
+                errors = errors + MessageHelper.GetMessage(264);
 
 				switch (MessageHelper.Show(errors, MessageBoxButtons.YesNo, MessageBoxIcon.Error))
 				{
@@ -395,7 +394,7 @@ namespace lanleRa.PelroTec.UI
 		/// </summary>
 		public bool CheckUser()
 		{
-			if (Setup.User.AccessSystem(SecurityPermission.SelectMapsAndResources) == false)
+			if (Setup.User.AccessSystem(SystemPermission.SecurityPermission.CreateMap) == false)
 			{
 				MessageHelper.Show("You do not have access to this window.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				this.Close();
@@ -510,7 +509,7 @@ namespace lanleRa.PelroTec.UI
 					return;
 				}
 
-                _map = GetMap(txtMapID.Text.ToUpper(), Map.SecurityCheck.Edit, true);
+                _map = GetMap(txtMapID.Text.ToUpper(), Map.SecurityCheck.MapAccess, true);
 
 				// Tested before the null check because GetMap also returns null on error, and an
 				// error must not be handled as a new map.
@@ -570,7 +569,7 @@ namespace lanleRa.PelroTec.UI
 			_mapGetErrorFound = false;
 			try
 			{
-                return Map.Get(mapId, check, withLock, Map.MapRunType.Normal);
+                return Map.Get(mapId, check, withLock, Map.MapRunType.Setup);
 			}
 			catch (PelroTecException ex)
 			{
@@ -588,7 +587,7 @@ namespace lanleRa.PelroTec.UI
 						{
                             // The retry assigns _map as well as returning it; a failed retry is
                             // swallowed and falls through to the restart below.
-                            _map = Map.Get(mapId, check, withLock, Map.MapRunType.Normal);
+                            _map = Map.Get(mapId, check, withLock, Map.MapRunType.Setup);
 							return _map;
 						}
 						catch
@@ -795,7 +794,7 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void HandleSecurity()
         {
-			if (Setup.User.AccessSystem(SecurityPermission.ControlScheduler) == false)
+			if (Setup.User.AccessSystem(SystemPermission.SecurityPermission.Schedule) == false)
 			{
 				btnSchedule.Enabled = false;
 			}

@@ -410,7 +410,7 @@ namespace lanleRa.PelroTec.UI
                 }
 
 
-                if (Setup.User.AccessSystem(SystemPermission.SecurityPermission.MapTenants))
+                if (Setup.User.AccessSystem(SystemPermission.SecurityPermission.InterCompany))
                 {
                     if (_map.Required())
                     {

@@ -104,7 +104,7 @@ namespace lanleRa.PelroTec.UI
 
                     // The group tag is compared through its string form, so an enum tag matches by
                     // member name. The Validate group offers SQL validation alone.
-                    if (_treeListHitInfo.Node.Tag.ToString() == TaskBase.TaskTypes.Validate.ToString())
+                    if (_treeListHitInfo.Node.Tag.ToString() == TaskBase.TaskTypes.MapDataCheck.ToString())
                     {
                         barButtonItemCopyFile.Enabled = false;
                         barButtonItemDeleteFile.Enabled = false;
@@ -140,7 +140,7 @@ namespace lanleRa.PelroTec.UI
                         barButtonItemSendEmail.Enabled = true;
                         // Outside Validate, SQL validation is offered only in the DocumentSql
                         // group. In any other group this item is disabled.
-                        barButtonItemSqlValidation.Enabled = _treeListHitInfo.Node.Tag.ToString() == TaskBase.TaskTypes.DocumentSql.ToString();
+                        barButtonItemSqlValidation.Enabled = _treeListHitInfo.Node.Tag.ToString() == TaskBase.TaskTypes.DocumentPre.ToString();
                     }
                 }
             }            
@@ -306,13 +306,13 @@ namespace lanleRa.PelroTec.UI
                             // than copy or delete is titled as a move.
                             if (treeListHitInfo.Node.Tag is TaskBase)
                             {
-                                if (((TaskIo)treeListHitInfo.Node.Tag).Operation == TaskIo.IoTaskTypes.CopyFile)
+                                if (((TaskIo)treeListHitInfo.Node.Tag).Operation == TaskIo.IoTaskTypes.Copy)
                                 {
                                     form.Text = "Task: Copy File";
                                 }
                                 else
                                 {
-                                    if (((TaskIo)treeListHitInfo.Node.Tag).Operation == TaskIo.IoTaskTypes.DeleteFile)
+                                    if (((TaskIo)treeListHitInfo.Node.Tag).Operation == TaskIo.IoTaskTypes.Delete)
                                     {
                                         form.Text = "Task: delete File";
                                     }

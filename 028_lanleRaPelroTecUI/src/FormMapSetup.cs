@@ -25,14 +25,9 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using lanleRa.PelroTec.Common;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Adapters;
 using lanleRa.PelroTec.Engine.Entities;
-using lanleRa.PelroTec.Engine.LogProcessorRemote;
-using lanleRa.PelroTec.Engine.MessageProcessorRemote;
-using lanleRa.PelroTec.Engine.Setup;
-using lanleRa.PelroTec.Engine.Utils;
-using lanleRa.PelroTec.Engine.Utils.Logging;
 using lanleRa.PelroTec.UI.Properties;
+using SplitButtonDemo;
 using Newtonsoft.Json;
 using System;
 using System.Collections;
@@ -409,7 +404,7 @@ namespace lanleRa.PelroTec.UI
 
             // The chosen row comes back into txtKeyTemp. This handler never touches listBoxKeys or
             // _map.KeyColumns itself.
-            var lstReturnToTextBoxOpts = new List<ReturnToTextBoxOption> { new ReturnToTextBoxOption(txtKeyTemp) };
+            var lstReturnToTextBoxOpts = new List<ReturnToTextBoxOption> { new ReturnToTextBoxOption(txtKeyTemp, 0) };
 
             var lstColumnOptions = new List<ColumnOption>
             {
@@ -575,7 +570,7 @@ namespace lanleRa.PelroTec.UI
                 // Removes column settings whose value matches the line's destination column,
                 // ignoring case. A null Value or DestinationColumn would throw
                 // NullReferenceException here.
-                foreach (var columnSetting in mapLine.ColumnSettings.Where(w=>w.Value.ToLower() == mapLine.DestinationColumn.ToLower()).ToList())
+                foreach (var columnSetting in mapLine.ColumnSettings.Where(w=>w.ColumnName.ToLower() == mapLine.TechnicalName.ToLower()).ToList())
                 {
                     mapLine.ColumnSettings.Remove(columnSetting);
                 }
@@ -773,7 +768,7 @@ namespace lanleRa.PelroTec.UI
                     RestartWindow(true);
                 }
                 _map = null;
-                _map = GetMap(mapId, Map.SecurityCheck.Yes, false);
+                _map = GetMap(mapId, Map.SecurityCheck.RunAndMapAccess, false);
                 if (_mapGetErrorFound)
                 {
                     _map = new Map();
@@ -786,7 +781,7 @@ namespace lanleRa.PelroTec.UI
                         // The progress window is built for a normal run and then only given focus
                         // with Select. If its constructor throws, the error is shown, f stays null
                         // and Select is skipped.
-                        f = new FormProgressMulti(_map.Id, false, Map.MapRunType.Normal);
+                        f = new FormProgressMulti(_map.Id, false, Map.MapRunType.Setup);
                         RoutineHelper.CentreWindowsForm(f, this);
                     }
                     catch (Exception ex)
@@ -804,7 +799,7 @@ namespace lanleRa.PelroTec.UI
             // Stamps the local time and the user before saving. The HandleSave result is not
             // checked, and the restart flag is true only for this one call.
             _map.ModifiedDate = DateTime.Now;
-            _map.ModifiedUser = User.AdUser;
+            _map.ModifiedUser = Setup.User.AdUser;
             _restartingWindow = true;
             HandleSave(_restartingWindow);
             _restartingWindow = false;

@@ -15,7 +15,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.UI.Controls;
 
 
 namespace lanleRa.PelroTec.UI {

@@ -415,7 +415,7 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemTextEdit(); }
         public new RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)base.Properties; } }
         public override string EditorTypeName { get { return "TextEdit"; } }
-        protected override void UpdateDisplay() { if (Box != null) Box.Text = GetDisplayText(); }
+        protected override void UpdateDisplay() { if (Box != null) Box.Text = base.GetDisplayText(); }
         protected override string GetDisplayText() { if (Box != null && Box.Focused) return Box.Text; return base.GetDisplayText(); }
         protected override void OnPropertiesChanged()
         {
