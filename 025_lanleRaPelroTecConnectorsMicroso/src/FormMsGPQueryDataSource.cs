@@ -297,7 +297,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             // Without the edit-query permission, both the unlock button and the query box stay
             // disabled.
-            if (lanleRa.PelroTec.Engine.Setup.User.AccessSystem(SecurityPermission.EditEditQuery))
+            if (lanleRa.PelroTec.Engine.Setup.User.AccessSystem(SystemPermission.SecurityPermission.EditMsgpQuery))
             {
                 btnEditSOQL.Enabled = true;
                 txtParsedQuery.Enabled = true;

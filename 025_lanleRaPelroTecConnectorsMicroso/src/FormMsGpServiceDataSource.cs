@@ -599,7 +599,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             if (string.IsNullOrEmpty(_dataSource.ActionUrl)) return;
 
 
-            DataTable dtMethods = ServiceHelper.GetMethods(_dataSource.ActionUrl);
+            DataTable dtMethods = ServiceHelper.GetMethods(_dataSource.ActionUrl, 0);
             // One pick fills both the hidden template editor and beMethod; beMethod's handler then
             // reads the template stored by txtUriTemplate's handler.
             List<ReturnToTextBoxOption> listReturnToTextBoxOption = new List<ReturnToTextBoxOption>()

@@ -227,7 +227,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         private void beSbaSetupName_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            List<ReturnToTextBoxOption> rtto = new List<ReturnToTextBoxOption>() { new ReturnToTextBoxOption(beSbaSetupName) };
+            List<ReturnToTextBoxOption> rtto = new List<ReturnToTextBoxOption>() { new ReturnToTextBoxOption(beSbaSetupName, 0) };
             List<ColumnOption> columnOptions = new List<ColumnOption>()
             {
                 new ColumnOption("Name", "Name"), new ColumnOption("Url", "Url"), new ColumnOption("Tenant", "Tenant")

@@ -28,6 +28,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         public const int FormLookUp_NoRecordsToDisplay = 212;
     }
 
+    internal static class StockMessage
+    {
+        /// <summary>"There is no data to look up."</summary>
+        public const int NoDataLookupFields = 613;
+    }
+
     /// <summary>
     /// Source column positions (0 = first) a lookup returns into its text box (ReturnToTextBoxOption).
     /// </summary>

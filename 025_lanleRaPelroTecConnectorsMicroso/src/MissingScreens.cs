@@ -1,34 +1,30 @@
 /*
- * Written for the build: three screens MsGpConnector's ribbon buttons open are missing from the
- * first commit (Dynamics GP query defaults list and editor, Extender maintenance). Only what the
- * callers use is here: each is an empty PelroTecXtraForm titled after its button, so the buttons
- * open a window instead of failing to load.
+ * Written for the build (missing from the first commit): the screens MsGpConnector's ribbon buttons
+ * and the query data source screen open, each a FormEntityMaintenance over its stored records. The
+ * Dynamics GP query defaults list shows the named connections and opens the defaults window on a
+ * double-click; that window lists, edits and saves them (name and connection string, which the
+ * query data source uses through GpQueryDefaultId). Extender maintenance lists, edits and saves the
+ * Extender objects the GP destinations keep.
  */
 using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 {
-    public class FormMsGpQueryDefaultsList : PelroTecXtraForm
+    public class FormMsGpQueryDefaultsList : FormEntityMaintenance<MsGpQueryDataSourceDefault>
     {
         public FormMsGpQueryDefaultsList()
-        {
-            Text = "Dynamics GP Query Data Source Defaults";
-        }
+            : base("Dynamics GP Query Data Source Defaults", d => true, () => new MsGpQueryDataSourceDefault(), typeof(FormMsGpQueryDefaults), "Name", "ConnectionStringDisplay") { }
     }
 
-    public class FormMsGpQueryDefaults : PelroTecXtraForm
+    public class FormMsGpQueryDefaults : FormEntityMaintenance<MsGpQueryDataSourceDefault>
     {
         public FormMsGpQueryDefaults()
-        {
-            Text = "Dynamics GP Query";
-        }
+            : base("Dynamics GP Query", d => true, () => new MsGpQueryDataSourceDefault(), null, "Name", "ConnectionString") { }
     }
 
-    public class FormExtenderMaintenance : PelroTecXtraForm
+    public class FormExtenderMaintenance : FormEntityMaintenance<MsGpExtenderObject>
     {
         public FormExtenderMaintenance()
-        {
-            Text = "Extender Maintenance";
-        }
+            : base("Extender Maintenance", o => true, () => new MsGpExtenderObject(), null, "ExtenderType", "ExtenderId", "ExtenderDisplayName", "AllCompanies", "SelectedCompanies") { }
     }
 }

@@ -17,6 +17,15 @@ namespace ADODB
         string ConnectionString { get; set; }
     }
 
+    /// <summary>Values of the provider's "Prompt" property.</summary>
+    public enum ConnectPromptEnum
+    {
+        adPromptAlways = 1,
+        adPromptComplete = 2,
+        adPromptCompleteRequired = 3,
+        adPromptNever = 4
+    }
+
     public class Property
     {
         public object Value { get; set; }

@@ -1,18 +1,18 @@
 /*
- * Written for the build from the callers of the maintenance windows the connector's ribbon opens
- * (GenericConnector, FormOdbcDataSource, FormOleDbDataSource, FormMsSqlTenantUpdate): a grid of the
- * stored records of one entity type with the named properties as columns. New rows become new
- * records; Save saves every record shown (through its own Save) and deletes the removed ones;
- * a read-only list opens its editor window on a double-click.
+ * Written for the build from the callers of the maintenance windows the connectors' ribbons open
+ * (GenericConnector, FormOdbcDataSource, FormOleDbDataSource, FormMsSqlTenantUpdate; MsGpConnector,
+ * FormMsGPQueryDataSource): a grid of the stored records of one entity type with the named
+ * properties as columns. New rows become new records; Save saves every record shown (through its
+ * own Save) and deletes the removed ones; a read-only list opens its editor window on a
+ * double-click.
  */
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using lanleRa.PelroTec.Engine;
 
-namespace lanleRa.PelroTec.Connectors.Generic
+namespace lanleRa.PelroTec.Engine
 {
     public class FormEntityMaintenance<T> : PelroTecXtraForm where T : EntityBase, new()
     {
