@@ -464,9 +464,9 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 					}
 				}
 
-				// Map.Get is called with SecurityCheck.NoCheck; a null result is handled in the
+				// Map.Get is called with SecurityCheck.None; a null result is handled in the
 				// else branch below.
-				Map _map = Map.Get(_mapName, Map.SecurityCheck.NoCheck, false, Map.MapRunType.Normal);
+				Map _map = Map.Get(_mapName, Map.SecurityCheck.None, false, Map.MapRunType.Manual);
 				if (_map != null)
 				{
 					SalesForceRealTimeDataSourceAssociation _association = _map.DataSource as SalesForceRealTimeDataSourceAssociation;
