@@ -199,7 +199,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         /// workbook part and returns each sheet's name and type, with "worksheet" when no type
         /// attribute is present.
         /// </summary>
-        public List<SheetInfo> XLGetSheetInfo(string fileName)
+        public static List<SheetInfo> XLGetSheetInfo(string fileName)
         {
             var result = new List<SheetInfo>();
 

@@ -1,6 +1,6 @@
-namespace lanleRa.PelroTec.UI
+namespace lanleRa.PelroTec.Connectors.Generic
 {
-    partial class FormExcel2003DataSource
+    partial class FormTextFileDataSource
     {
         /// <summary>
         /// Required designer variable.
@@ -11,8 +11,10 @@ namespace lanleRa.PelroTec.UI
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing) {
-            if (disposing && (components != null)) {
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
                 components.Dispose();
             }
             base.Dispose(disposing);
@@ -20,28 +22,27 @@ namespace lanleRa.PelroTec.UI
 
         #region Windows Form Designer generated code
 
-        /// <summary>
-        /// Required method for Designer support - do not modify
-        /// the contents of this method with the code editor.
-        /// </summary>
-        private void InitializeComponent() {
+        private void InitializeComponent()
+        {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormExcel2003DataSource));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormTextFileDataSource));
             this.txtConnectionString = new System.Windows.Forms.TextBox();
             this.lblWorkbook = new System.Windows.Forms.Label();
             this.btnLookup = new System.Windows.Forms.Button();
             this.tblColumnsBindinSource = new System.Windows.Forms.BindingSource(this.components);
-            this.cmbSheet = new System.Windows.Forms.ComboBox();
             this.lblSheet = new System.Windows.Forms.Label();
+            this.txtDelimanator = new System.Windows.Forms.TextBox();
+            this.chkHeader = new System.Windows.Forms.CheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.tblColumnsBindinSource)).BeginInit();
             this.SuspendLayout();
             // 
             // txtConnectionString
             // 
+            this.txtConnectionString.BackColor = System.Drawing.SystemColors.Window;
             this.txtConnectionString.Enabled = false;
-            this.txtConnectionString.Location = new System.Drawing.Point(128, 0);
+            this.txtConnectionString.Location = new System.Drawing.Point(132, 0);
             this.txtConnectionString.Name = "txtConnectionString";
-            this.txtConnectionString.Size = new System.Drawing.Size(352, 20);
+            this.txtConnectionString.Size = new System.Drawing.Size(347, 20);
             this.txtConnectionString.TabIndex = 1;
             // 
             // lblWorkbook
@@ -51,7 +52,7 @@ namespace lanleRa.PelroTec.UI
             this.lblWorkbook.Name = "lblWorkbook";
             this.lblWorkbook.Size = new System.Drawing.Size(106, 13);
             this.lblWorkbook.TabIndex = 3;
-            this.lblWorkbook.Text = "Excel Workbook";
+            this.lblWorkbook.Text = "Text File";
             // 
             // btnLookup
             // 
@@ -60,7 +61,7 @@ namespace lanleRa.PelroTec.UI
             this.btnLookup.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnLookup.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnLookup.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnLookup.Image = global::lanleRa.PelroTec.UI.Properties.Resources.Field_Lookup;
+            this.btnLookup.Image = global::lanleRa.PelroTec.Connectors.Generic.Properties.Resources.Field_Lookup;
             this.btnLookup.Location = new System.Drawing.Point(481, 0);
             this.btnLookup.Name = "btnLookup";
             this.btnLookup.Size = new System.Drawing.Size(20, 20);
@@ -69,32 +70,39 @@ namespace lanleRa.PelroTec.UI
             this.btnLookup.UseVisualStyleBackColor = false;
             this.btnLookup.Click += new System.EventHandler(this.btnLookup_Click);
             // 
-            // cmbSheet
-            // 
-            this.cmbSheet.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbSheet.FormattingEnabled = true;
-            this.cmbSheet.Location = new System.Drawing.Point(128, 20);
-            this.cmbSheet.Name = "cmbSheet";
-            this.cmbSheet.Size = new System.Drawing.Size(222, 21);
-            this.cmbSheet.TabIndex = 6;
-            this.cmbSheet.SelectionChangeCommitted += new System.EventHandler(this.cmbSheet_SelectionChangeCommitted);
-            // 
             // lblSheet
             // 
-            this.lblSheet.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblSheet.Location = new System.Drawing.Point(3, 26);
+            this.lblSheet.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblSheet.Location = new System.Drawing.Point(3, 23);
             this.lblSheet.Name = "lblSheet";
             this.lblSheet.Size = new System.Drawing.Size(106, 13);
             this.lblSheet.TabIndex = 7;
-            this.lblSheet.Text = "Sheet";
+            this.lblSheet.Text = "Deliminator";
             // 
-            // FormExcel2003DataSource
+            // txtDelimanator
+            // 
+            this.txtDelimanator.BackColor = System.Drawing.SystemColors.Window;
+            this.txtDelimanator.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.txtDelimanator.Location = new System.Drawing.Point(132, 23);
+            this.txtDelimanator.Name = "txtDelimanator";
+            this.txtDelimanator.Size = new System.Drawing.Size(25, 13);
+            this.txtDelimanator.TabIndex = 8;
+            // 
+            // chkHeader
+            // 
+            this.chkHeader.AutoSize = true;
+            this.chkHeader.Location = new System.Drawing.Point(163, 22);
+            this.chkHeader.Name = "chkHeader";
+            this.chkHeader.Size = new System.Drawing.Size(108, 17);
+            this.chkHeader.TabIndex = 9;
+            this.chkHeader.Text = "Has Header Row";
+            this.chkHeader.UseVisualStyleBackColor = true;
+            // 
+            // FormTextFileDataSource
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(501, 48);
-            this.Controls.Add(this.lblSheet);
-            this.Controls.Add(this.cmbSheet);
+            this.ClientSize = new System.Drawing.Size(501, 24);
             this.Controls.Add(this.lblWorkbook);
             this.Controls.Add(this.txtConnectionString);
             this.Controls.Add(this.btnLookup);
@@ -102,14 +110,14 @@ namespace lanleRa.PelroTec.UI
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "FormExcel2003DataSource";
+            this.Name = "FormTextFileDataSource";
             this.Text = "Datasource";
-            this.Load += new System.EventHandler(this.FormDataSourceExcel2003_Load);
+            this.Load += new System.EventHandler(this.FormTextFileDataSource_Load);
             ((System.ComponentModel.ISupportInitialize)(this.tblColumnsBindinSource)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
-
         }
+
         #endregion
 
         private System.Windows.Forms.TextBox txtConnectionString;
@@ -118,7 +126,8 @@ namespace lanleRa.PelroTec.UI
         private System.Windows.Forms.BindingSource tblColumnsBindinSource;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.ComboBox cmbSheet;
         private System.Windows.Forms.Label lblSheet;
+        private System.Windows.Forms.TextBox txtDelimanator;
+        private System.Windows.Forms.CheckBox chkHeader;
     }
 }

@@ -4,15 +4,13 @@ using System.Windows.Forms;
 
 using lanleRa.PelroTec.Engine;
 
-namespace lanleRa.PelroTec.UI
+namespace lanleRa.PelroTec.Connectors.Generic
 {
-    public partial class FormTextFileDataSource : Form
+    public partial class FormTextFileDataSource : PelroTecXtraForm
     {
         private TextFileDataSource _textFileDataSource;
-        private MessageHelper _message = null;
         private DataTable _tblGeneric = null;
         private dsTables _dsTables = null;
-        private FormMapSetup _frmMapSetup;
 
         private DataTable _sheets;
 
@@ -62,11 +60,11 @@ namespace lanleRa.PelroTec.UI
             // Changed as they were.
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                _textFileDataSource.Changed = true;
+                _textFileDataSource.Map.IsDirty = true;
                 txtConnectionString.Text = ofd.FileName;
                 // QueryString gets just the file name and Path the full path, so picking
                 // C:\data\in.txt stores "in.txt" and "C:\data\in.txt".
-                _textFileDataSource.QueryString = ofd.SafeFileName;
+                _textFileDataSource.QueryText = ofd.SafeFileName;
                 _textFileDataSource.Path = txtConnectionString.Text;
             }
         }

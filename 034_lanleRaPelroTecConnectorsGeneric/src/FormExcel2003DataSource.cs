@@ -6,9 +6,9 @@ using System.Data.OleDb;
 using lanleRa.PelroTec.Engine;
 
 
-namespace lanleRa.PelroTec.UI
+namespace lanleRa.PelroTec.Connectors.Generic
 {
-    public partial class FormExcel2003DataSource : Form
+    public partial class FormExcel2003DataSource : PelroTecXtraForm
     {
 		private Excel2003DataSource _excel2003DataSource;
 		private DataTable _sheets;
@@ -36,7 +36,7 @@ namespace lanleRa.PelroTec.UI
 			_excel2003DataSource.Workbook = string.Empty;
 
 			// Reset the record state and queryString
-			_excel2003DataSource.QueryString = string.Empty;
+			_excel2003DataSource.QueryText = string.Empty;
 			_excel2003DataSource.DisplayingExistingRecord = false;
 		}
 
@@ -45,7 +45,7 @@ namespace lanleRa.PelroTec.UI
 			Clear();
 
 			_excel2003DataSource.Workbook = txtConnectionString.Text.Trim();
-			_excel2003DataSource.QueryString = cmbSheet.SelectedValue.ToString();
+			_excel2003DataSource.QueryText = cmbSheet.SelectedValue.ToString();
 		}
 
 		private void ShowExisting()
@@ -56,7 +56,7 @@ namespace lanleRa.PelroTec.UI
 
 			// This must follow GetExcel2003Sheets, because the stored sheet can only be selected
 			// once the list holds it.
-			cmbSheet.SelectedValue = _excel2003DataSource.QueryString;
+			cmbSheet.SelectedValue = _excel2003DataSource.QueryText;
 		}
 
 		private void btnLookup_Click(object sender, EventArgs e)
@@ -69,7 +69,7 @@ namespace lanleRa.PelroTec.UI
 				return;
 
 			// Mark Datasource as changed
-			_excel2003DataSource.Changed = true;
+			_excel2003DataSource.Map.IsDirty = true;
 
 			txtConnectionString.Text = dialog.FileName;
 
@@ -81,12 +81,12 @@ namespace lanleRa.PelroTec.UI
 
 		private void cmbSheet_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			if (cmbSheet.SelectedValue.ToString() != _excel2003DataSource.QueryString)
+			if (cmbSheet.SelectedValue.ToString() != _excel2003DataSource.QueryText)
 			{
-				_excel2003DataSource.QueryString = cmbSheet.SelectedValue.ToString();
+				_excel2003DataSource.QueryText = cmbSheet.SelectedValue.ToString();
 
 				// The settings count as complete only when both a workbook and a sheet are set.
-				if (_excel2003DataSource.QueryString != string.Empty
+				if (_excel2003DataSource.QueryText != string.Empty
 					&& _excel2003DataSource.Workbook != string.Empty)
 					_excel2003DataSource.DisplayingExistingRecord = true;
 			}

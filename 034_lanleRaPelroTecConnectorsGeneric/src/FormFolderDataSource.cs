@@ -9,18 +9,21 @@ using System.IO.Packaging;
 using System.Windows.Forms;
 using System.Xml;
 
-namespace lanleRa.PelroTec.UI
+using lanleRa.PelroTec.Common;
+using lanleRa.PelroTec.Engine;
+
+namespace lanleRa.PelroTec.Connectors.Generic
 {
     /// <summary>
     /// Edits a folder data source: the file type, template file, Excel sheet, and the source,
     /// success and failure folders.
     /// </summary>
-    public class FormFolderDataSource : Form
+    public class FormFolderDataSource : PelroTecXtraForm
     {
         /// <summary>
         /// Every edit on the form is written to this object's properties as it happens.
         /// </summary>
-        private lanleRa.PelroTec.Engine.FolderDataSource _folderDataSource;
+        private FolderDataSource _folderDataSource;
         private DataTable _sheets;
         private System.ComponentModel.IContainer components = null;
         private Label lblFileType;
@@ -37,12 +40,12 @@ namespace lanleRa.PelroTec.UI
         private Label lblSourceFolder;
         private Label lblSuccessFolder;
         private Label lblFailureFolder;
-        private SyntaxColoringRichEditBox txtQuery;
+        private SyntaxHighlightingTextBox txtQuery;
         private ComboBox cmbSheet;
         private Label lblSheet;
         private string TextFileName = string.Empty;
 
-        public FormFolderDataSource(lanleRa.PelroTec.Engine.FolderDataSource folderDataSource, bool creatingNew)
+        public FormFolderDataSource(FolderDataSource folderDataSource, bool creatingNew)
         {
             InitializeComponent();
             _folderDataSource = folderDataSource;
@@ -62,7 +65,7 @@ namespace lanleRa.PelroTec.UI
 
         private void Clear()
         {
-            _folderDataSource.FileType = lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Excel_2003;
+            _folderDataSource.FileType = FolderDataSource.FileTypes.Excel2003;
             _folderDataSource.TemplateFile = string.Empty;
             _folderDataSource.SourceFolder = string.Empty;
             _folderDataSource.SuccessFolder = string.Empty;
@@ -81,20 +84,20 @@ namespace lanleRa.PelroTec.UI
             txtSourceFolder.Text = _folderDataSource.SourceFolder;
             txtSuccessFolder.Text = _folderDataSource.SuccessFolder;
             txtFailureFolder.Text = _folderDataSource.FailureFolder;
-            txtQuery.Text = _folderDataSource.QueryString;
+            txtQuery.Text = _folderDataSource.QueryText;
 
             // Must run after the file type is selected, because it reads
             // cmbFileType.SelectedValue. It must also run before the sheet value is set, so the
             // sheet list is already filled.
             DisplayQuery();
-            cmbSheet.SelectedValue = _folderDataSource.QueryString;
+            cmbSheet.SelectedValue = _folderDataSource.QueryText;
             LockSheets();
             txtQuery.Visible = false;
         }
 
         private void BuildFileTypeCombo()
         {
-            cmbFileType.DataSource = System.Enum.GetValues(typeof(lanleRa.PelroTec.Engine.FolderDataSource.FileTypes));
+            cmbFileType.DataSource = System.Enum.GetValues(typeof(FolderDataSource.FileTypes));
             // No type is selected until ShowExisting picks the stored one.
             cmbFileType.SelectedIndex = -1;
         }
@@ -103,19 +106,19 @@ namespace lanleRa.PelroTec.UI
         {
             OpenFileDialog fd = new OpenFileDialog();
 
-            if (cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Excel_2003.ToString())
+            if (cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Excel2003.ToString())
             {
                 fd.Filter = "Excel 2003 (*.xls)|*.xls";
             }
-            else if (cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Excel_2007.ToString())
+            else if (cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Excel2007.ToString())
             {
                 fd.Filter = "Excel 2007 (*.xlsx)|*.xlsx";
             }
-            else if (cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Text_File.ToString())
+            else if (cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Text.ToString())
             {
                 fd.Filter = "All Files (*.*)|*.*";
             }
-            else if (cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Xml_File.ToString())
+            else if (cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Xml.ToString())
             {
                 fd.Filter = "xml files (*.xml)|*.xml";
                 // The XML file need not exist yet, but its folder must.
@@ -126,7 +129,7 @@ namespace lanleRa.PelroTec.UI
 
             if (fd.ShowDialog() == DialogResult.OK)
             {
-                _folderDataSource.Changed = true;
+                _folderDataSource.Map.IsDirty = true;
                 txtTemplateFile.Text = fd.FileName;
                 _folderDataSource.TemplateFile = txtTemplateFile.Text;
                 // This is the name without its folder. DisplayQuery uses it as the query for text
@@ -178,10 +181,10 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void txtQuery_TextChanged(object sender, EventArgs e)
         {
-            _folderDataSource.Changed = true;
-            if (txtQuery.Text != _folderDataSource.QueryString)
+            _folderDataSource.Map.IsDirty = true;
+            if (txtQuery.Text != _folderDataSource.QueryText)
             {
-                _folderDataSource.QueryString = txtQuery.Text;
+                _folderDataSource.QueryText = txtQuery.Text;
             }
         }
 
@@ -351,28 +354,28 @@ namespace lanleRa.PelroTec.UI
 
         private void DisplayQuery()
         {
-            if (cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Excel_2003.ToString())
+            if (cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Excel2003.ToString())
             {
                 GetExcel2003Sheets(_folderDataSource.TemplateFile);
             }
-            else if (cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Excel_2007.ToString())
+            else if (cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Excel2007.ToString())
             {
                 GetExcel2007Sheets(_folderDataSource.TemplateFile);
             }
-            else if (cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Text_File.ToString())
+            else if (cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Text.ToString())
             {
                 // TextFileName is only set by the template lookup in this session, so an existing
                 // text record keeps its stored query.
                 if (TextFileName != string.Empty)
                 {
                     txtQuery.Text = TextFileName;
-                    _folderDataSource.QueryString = txtQuery.Text;
+                    _folderDataSource.QueryText = txtQuery.Text;
                 }
             }
-            else if (cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Xml_File.ToString())
+            else if (cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Xml.ToString())
             {
                 // XML sources carry no query string.
-                _folderDataSource.QueryString = string.Empty;
+                _folderDataSource.QueryText = string.Empty;
                 txtQuery.Text = string.Empty;
             }
 
@@ -384,8 +387,8 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void LockSheets()
         {
-            if (cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Excel_2003.ToString()
-                || cmbFileType.SelectedValue.ToString() == lanleRa.PelroTec.Engine.FolderDataSource.FileTypes.Excel_2007.ToString())
+            if (cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Excel2003.ToString()
+                || cmbFileType.SelectedValue.ToString() == FolderDataSource.FileTypes.Excel2007.ToString())
             {
                 cmbSheet.Enabled = true;
             }
@@ -402,25 +405,25 @@ namespace lanleRa.PelroTec.UI
 
         private void cmbSheet_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            if (cmbSheet.SelectedValue.ToString() != _folderDataSource.QueryString)
+            if (cmbSheet.SelectedValue.ToString() != _folderDataSource.QueryText)
             {
                 // Clearing first makes TextChanged fire even if the box already holds this name.
                 // That handler marks the data source changed and copies the text into QueryString.
                 txtQuery.Text = string.Empty;
                 txtQuery.Text = cmbSheet.SelectedValue.ToString();
                 txtQuery.Visible = false;
-                _folderDataSource.QueryString = txtQuery.Text;
+                _folderDataSource.QueryText = txtQuery.Text;
             }
         }
 
         private void cmbFileType_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            _folderDataSource.Changed = true;
+            _folderDataSource.Map.IsDirty = true;
             // The template and sheet list belong to the previous file type, so both are discarded.
             txtTemplateFile.Text = string.Empty;
             _folderDataSource.TemplateFile = string.Empty;
             ClearSheetCombo();
-            _folderDataSource.FileType = (lanleRa.PelroTec.Engine.FolderDataSource.FileTypes)Convert.ToInt32(cmbFileType.SelectedIndex);
+            _folderDataSource.FileType = (FolderDataSource.FileTypes)Convert.ToInt32(cmbFileType.SelectedIndex);
             LockSheets();
         }
 
@@ -452,7 +455,7 @@ namespace lanleRa.PelroTec.UI
             this.lblFailureFolder = new System.Windows.Forms.Label();
             this.cmbSheet = new System.Windows.Forms.ComboBox();
             this.lblSheet = new System.Windows.Forms.Label();
-            this.txtQuery = new SyntaxColoringRichEditBox();
+            this.txtQuery = new SyntaxHighlightingTextBox();
             this.SuspendLayout();
             // 
             // lblFileType
@@ -499,7 +502,7 @@ namespace lanleRa.PelroTec.UI
             this.btnLookupTempFile.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnLookupTempFile.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnLookupTempFile.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnLookupTempFile.Image = lanleRa.PelroTec.UI.Properties.Resources.Field_Lookup;
+            this.btnLookupTempFile.Image = lanleRa.PelroTec.Connectors.Generic.Properties.Resources.Field_Lookup;
             this.btnLookupTempFile.Location = new System.Drawing.Point(478, 25);
             this.btnLookupTempFile.Name = "btnLookupTempFile";
             this.btnLookupTempFile.Size = new System.Drawing.Size(20, 20);
@@ -541,7 +544,7 @@ namespace lanleRa.PelroTec.UI
             this.btnLookupSource.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnLookupSource.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnLookupSource.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnLookupSource.Image = lanleRa.PelroTec.UI.Properties.Resources.Field_Lookup;
+            this.btnLookupSource.Image = lanleRa.PelroTec.Connectors.Generic.Properties.Resources.Field_Lookup;
             this.btnLookupSource.Location = new System.Drawing.Point(478, 66);
             this.btnLookupSource.Name = "btnLookupSource";
             this.btnLookupSource.Size = new System.Drawing.Size(20, 21);
@@ -556,7 +559,7 @@ namespace lanleRa.PelroTec.UI
             this.btnLookupSuccess.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnLookupSuccess.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnLookupSuccess.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnLookupSuccess.Image = lanleRa.PelroTec.UI.Properties.Resources.Field_Lookup;
+            this.btnLookupSuccess.Image = lanleRa.PelroTec.Connectors.Generic.Properties.Resources.Field_Lookup;
             this.btnLookupSuccess.Location = new System.Drawing.Point(478, 86);
             this.btnLookupSuccess.Name = "btnLookupSuccess";
             this.btnLookupSuccess.Size = new System.Drawing.Size(20, 21);
@@ -571,7 +574,7 @@ namespace lanleRa.PelroTec.UI
             this.btnLookupFailure.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnLookupFailure.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
             this.btnLookupFailure.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnLookupFailure.Image = lanleRa.PelroTec.UI.Properties.Resources.Field_Lookup;
+            this.btnLookupFailure.Image = lanleRa.PelroTec.Connectors.Generic.Properties.Resources.Field_Lookup;
             this.btnLookupFailure.Location = new System.Drawing.Point(478, 106);
             this.btnLookupFailure.Name = "btnLookupFailure";
             this.btnLookupFailure.Size = new System.Drawing.Size(20, 21);

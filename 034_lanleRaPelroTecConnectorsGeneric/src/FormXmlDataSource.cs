@@ -8,18 +8,17 @@ using System.Windows.Forms;
 using System.Data.Common;
 
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.UI;
-using lanleRa.PelroTec.UI.Properties;
+using lanleRa.PelroTec.Connectors.Generic.Properties;
 
 #endregion // Using Directives
 
-namespace lanleRa.PelroTec.UI
+namespace lanleRa.PelroTec.Connectors.Generic
 	{
 	/// <summary>
 	/// Borderless panel holding the XML file path for an XmlDataSource. The text box and the data
 	/// source's Path stay in step through TextChanged.
 	/// </summary>
-	public class FormXmlDataSource : Form
+	public class FormXmlDataSource : PelroTecXtraForm
 		{
 		private IContainer components;
 		private Label label1;
@@ -143,7 +142,7 @@ namespace lanleRa.PelroTec.UI
 			{
 			// This also fires when ShowExisting assigns the stored path on load, so Changed is set
 			// then too.
-			_xmlDataSource.Changed = true;
+			_xmlDataSource.Map.IsDirty = true;
 			// Skips the write when Path already matches. Text typed here is stored untrimmed.
 			if (!(txtFilePath.Text == _xmlDataSource.Path))
 				{

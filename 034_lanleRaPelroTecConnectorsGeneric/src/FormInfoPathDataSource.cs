@@ -8,19 +8,18 @@ using System.Xml.Serialization;
 using System.IO;
 
 
-using lanleRa.PelroTec.UI.Properties;
-using lanleRa.PelroTec.UI;
+using lanleRa.PelroTec.Connectors.Generic.Properties;
 using lanleRa.PelroTec.Engine;
 
 #endregion // Using Directives
 
-namespace lanleRa.PelroTec.UI
+namespace lanleRa.PelroTec.Connectors.Generic
 	{
 	/// <summary>
 	/// Borderless panel holding the XSD schema path for an InfoPathDataSource. The text box is
 	/// disabled, so the path can only be set by browsing.
 	/// </summary>
-	public class FormInfoPathDataSource : Form
+	public class FormInfoPathDataSource : PelroTecXtraForm
 		{
 		private InfoPathDataSource _infoPathDataSource;
 
@@ -84,7 +83,7 @@ namespace lanleRa.PelroTec.UI
 				{
 				// Changed is set only when the dialog is confirmed. Cancelling leaves the data
 				// source untouched.
-				_infoPathDataSource.Changed = true;
+				_infoPathDataSource.Map.IsDirty = true;
 
 				txtConnectionString.Text = schemaFileBrowser.FileName;
 
