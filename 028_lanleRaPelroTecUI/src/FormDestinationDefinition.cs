@@ -65,10 +65,10 @@ namespace lanleRa.PelroTec.UI
         public override void HandleClear()
         {
             // Same default as HandleSetupVisual, so clearing gives the starting script a new map
-            // gets; the semicolon is appended only for VBScript.
+            // gets; the semicolon is appended only for C#.
             txtSyntax.Text = "return string.Empty";
 
-            if (_map.ScriptLanguage == Map.ScriptOptions.VBScript)
+            if (_map.ScriptLanguage == Map.ScriptOptions.CSharp)
             {
                 txtSyntax.Text += ";";
             }
@@ -136,7 +136,7 @@ namespace lanleRa.PelroTec.UI
                 //probably a new map - put default return type
                 txtSyntax.Text = "return string.Empty";
 
-                if (_map.ScriptLanguage == Map.ScriptOptions.VBScript)
+                if (_map.ScriptLanguage == Map.ScriptOptions.CSharp)
                 {
                     txtSyntax.Text += ";";
                 }
