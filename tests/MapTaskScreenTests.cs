@@ -200,5 +200,130 @@ namespace lanleRa.PelroTec.Tests
 
             Assert.Equal("if (_CUSTOMER == \"Smith\") return false;\nreturn true;", Reopen("RESTRICTMAP").Lines.Single().RestrictionString);
         }
+
+        [Fact]
+        public void DestinationDefinitionEditedThroughItsScreenIsKept()
+        {
+            var map = NewXmlMap("DEFINITIONMAP");
+            using (var form = new FormDestinationDefinition(new FormTenants(map), map))
+            {
+                form.Show();
+                form.txtSyntax.Text = "return \"Sales\";";
+                Assert.Empty(AnswerMessageBoxes(form.btnOk.PerformClick));
+                Assert.True(form.IsDisposed);
+            }
+            Assert.True(map.Save(true));
+
+            var stored = Reopen("DEFINITIONMAP");
+            Assert.Equal("return \"Sales\";", stored.DestinationDefinition);
+            Assert.True(stored.UsesDefinedDestination);
+        }
+
+        [Fact]
+        public void MapValueOfAGlobalVariableIsKeptWithTheMap()
+        {
+            new GlobalVariable { Name = "GBL_REGION", Value = "EU", IsUser = true }.Save();
+            var map = NewXmlMap("VARIABLEMAP");
+            map.DestinationDefinition = "return GBL_REGION;";
+            Assert.True(map.Save(true));
+            map = Reopen("VARIABLEMAP");
+            using (var form = new FormMapTasksGlobalVariables(map))
+            {
+                form.Show();
+                var view = Find<DevExpress.XtraGrid.Views.Grid.GridView>(form, "dgvVariables");
+                Assert.Equal("EU", view.GetRowCellValue(0, "Value"));
+                view.SetRowCellValue(0, "Value", "US");
+            }
+            Assert.True(map.Save(true));
+
+            var variable = Reopen("VARIABLEMAP").Variables.Single();
+            Assert.Equal(new object[] { "GBL_REGION", "US", true }, new object[] { variable.Variable.Name, variable.Value, variable.IsValueOverriden });
+        }
+
+        [Fact]
+        public void CommandTemplateFillsTheSqlCommandTask()
+        {
+            var map = NewXmlMap("TEMPLATEMAP");
+            new TemplateVariable { Name = "TABLE", Prompt = "Table to clear", DataType = TemplateVariableType.FreeText }.Save();
+            // The program database's server (the SQL Server stand-in) lists its databases.
+            var server = new System.Data.SqlClient.SqlConnectionStringBuilder(SessionFactory.GetSetup().ConnectionString);
+            var template = new MssqlCommandTemplate { Name = "CLEARTABLE", Description = "Clears a table", Server = server.DataSource, UseWindowsAuthentication = false, Login = server.UserID, Password = server.Password, SqlDatabase = server.InitialCatalog, SqlCommand = "delete from {TABLE}", OnSuccess = 1, OnFailure = 2 };
+            var task = new TaskSqlCommand(map, TaskBase.TaskTypes.MapPre);
+            using (var editor = new FormMapTasksSqlCommand(map, task, true))
+            {
+                editor.Show();
+                FormMssqlCommandTemplateSelect select = null;
+                var messages = ShowDialog(() => { using (var form = new FormMssqlCommandTemplateSelect(template, editor, map)) form.ShowDialog(); },
+                    () => (select = Application.OpenForms.OfType<FormMssqlCommandTemplateSelect>().SingleOrDefault()) != null,
+                    () =>
+                    {
+                        Find<DevExpress.XtraGrid.Views.Grid.GridView>(select, "dgvVariables").SetRowCellValue(0, "Value", "Orders");
+                        Find<BarButtonItem>(select, "btnOk").PerformClick();
+                        return true;
+                    });
+                Assert.Empty(messages);
+                Assert.Equal("delete from Orders", editor.txtCommand.Text);
+                Assert.Equal(new object[] { "delete from Orders", server.DataSource, server.InitialCatalog, 1, 2 }, new object[] { task.Code, task.Server, task.SqlDatabase, task.OnSuccess, task.OnFailure });
+            }
+        }
+
+        [Fact]
+        public void ScriptTemplateIsSavedThroughItsScreen()
+        {
+            var map = NewXmlMap("SCRIPTTEMPLATEMAP");
+            using (var form = new FormScriptTemplate(new ScriptTemplate(), map, true))
+            {
+                form.Show();
+                Type(form.txtName, "TRIMNAME");
+                Type(Find<TextEdit>(form, "txtDescription"), "Trims the customer name");
+                form.txtSyntax.Text = "return _CUSTOMER.Trim();";
+                Assert.Empty(AnswerMessageBoxes(form.btnOk.PerformClick));
+            }
+
+            var stored = EntityBase.Get<ScriptTemplate>("TRIMNAME");
+            Assert.Equal(new[] { "Trims the customer name", "return _CUSTOMER.Trim();" }, new[] { stored.Description, stored.Code });
+        }
+
+        [Fact]
+        public void SecondTaskOfTheSameNameIsRefused()
+        {
+            var map = NewXmlMap("DUPLICATETASKMAP");
+            using (var tasks = new FormMapTasks(map))
+            {
+                tasks.Show();
+                var grid = Find<FormMapTasksGrid>(tasks, "_grid");
+                foreach (var path in new[] { "/usr/bin/first", "/usr/bin/second" })
+                {
+                    Find<BarButtonItem>(grid, "btnRunFile").PerformClick();
+                    var editor = Find<TaskForm>(grid, "_taskForm");
+                    Type(Find<TextEdit>(editor, "txtName"), "REPORT");
+                    Type(Find<TextEdit>(editor, "txtFilePath"), path);
+                    var messages = AnswerMessageBoxes(Find<BarButtonItem>(grid, "btnSave").PerformClick);
+                    Assert.Equal(path == "/usr/bin/first" ? 0 : 1, messages.Count);
+                }
+                // The refused task stays in its editor; cancelling drops it.
+                Find<BarButtonItem>(grid, "btnCancel").PerformClick();
+            }
+
+            Assert.Equal("/usr/bin/first", ((TaskRunFile)map.Tasks.Single()).FilePath);
+        }
+
+        [Fact]
+        public void RestrictionWithoutAReturnValueIsRefusedAndCancelPutsTheOldOneBack()
+        {
+            var map = NewXmlMap("BADRESTRICTMAP");
+            var line = map.Lines.Single();
+            line.RestrictionString = "return true;";
+            using (var form = new FormLineRestriction(line))
+            {
+                form.Show();
+                form.txtSyntax.Text = "var x = 1;";
+                Assert.Single(AnswerMessageBoxes(form.btnOk.PerformClick));
+                Assert.False(form.IsDisposed);
+                form.btnCancel.PerformClick();
+            }
+
+            Assert.Equal("return true;", line.RestrictionString);
+        }
     }
 }
