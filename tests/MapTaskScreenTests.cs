@@ -309,6 +309,26 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void CopyTaskOpenedAsTheMapSetupOpensItStaysACopy()
+        {
+            var map = NewXmlMap("COPYTASKMAP");
+            // The map setup screen opens copy, move and delete tasks through ShowMoveFileForm.
+            using (var form = new FormTaskBase(map, TaskBase.TaskTypes.DocumentPre))
+            {
+                form.ShowMoveFileForm(new TaskIo(map, TaskBase.TaskTypes.DocumentPre) { Operation = TaskIo.IoTaskTypes.Copy }, true);
+                form.Show();
+                var editor = Find<TaskForm>(form, "_taskForm");
+                Type(Find<TextEdit>(editor, "txtName"), "ARCHIVE");
+                Type(Find<TextEdit>(editor, "txtFromPath"), "/data/in.xml");
+                Type(Find<TextEdit>(editor, "txtToPath"), "/data/archive.xml");
+                Assert.Empty(AnswerMessageBoxes(Find<BarButtonItem>(form, "btnSave").PerformClick));
+            }
+
+            var task = (TaskIo)map.Tasks.Single();
+            Assert.Equal(new object[] { TaskIo.IoTaskTypes.Copy, "/data/archive.xml" }, new object[] { task.Operation, task.ToPath });
+        }
+
+        [Fact]
         public void RestrictionWithoutAReturnValueIsRefusedAndCancelPutsTheOldOneBack()
         {
             var map = NewXmlMap("BADRESTRICTMAP");

@@ -1,7 +1,8 @@
 /*
  * Written for the build (FormTaskBase and FormMapTasksGrid open it for copy, move and delete file
- * tasks; the repo lacks it): edits one TaskIo. The operation comes from the screen that opens it;
- * delete has no target path. The task's values go into the controls on load and back into the task
+ * tasks; the repo lacks it): edits one TaskIo. The task's own operation decides what is edited (the
+ * map setup screen opens copy, move and delete tasks alike through ShowMoveFileForm); delete has no
+ * target path. The task's values go into the controls on load and back into the task
  * on save; Cancel puts back what the task held when the editor opened.
  */
 using System;
@@ -33,11 +34,10 @@ namespace lanleRa.PelroTec.UI
             InitializeComponent();
             _map = map;
             _task = task;
-            _task.Operation = operation;
             _oldTask = (TaskIo)task.CopyTask();
             _oldTask.Enable = task.Enable;
             _addToCollection = add;
-            Text = operation + " File";
+            Text = task.Operation + " File";
         }
 
         private void FormMapTasksIO_Load(object sender, EventArgs e)
