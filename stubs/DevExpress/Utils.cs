@@ -117,19 +117,29 @@ namespace DevExpress.Utils
         public ImageCollectionStreamer ImageStream
         {
             get { return _stream; }
-            set { _stream = value; if (value != null) foreach (Image i in value.Images) _images.Add(i); }
+            set { _stream = value; if (value != null) foreach (Image i in value.Images) _images.Add(i); Refill(); }
         }
-        public void AddImage(Image image) { _images.Add(image); }
-        public void AddImage(Image image, string name) { _images.Add(image, name); }
+        public void AddImage(Image image) { _images.Add(image); Refill(); }
+        public void AddImage(Image image, string name) { _images.Add(image, name); Refill(); }
         public Image this[int index] { get { return index >= 0 && index < _images.Count ? _images[index] : null; } }
         public void BeginInit() { }
         public void EndInit() { }
-        /// <summary>A WinForms ImageList holding the same images.</summary>
+        private ImageList _list;
+        /// <summary>
+        /// A WinForms ImageList holding the same images; the one list is refilled when images are
+        /// added later (designers give a control the collection before its ImageStream is set).
+        /// </summary>
         public ImageList ToImageList()
         {
-            ImageList list = new ImageList { ImageSize = ImageSize, ColorDepth = ColorDepth.Depth32Bit };
-            for (int i = 0; i < _images.Count; i++) if (_images[i] != null) list.Images.Add(_images.GetName(i) ?? i.ToString(), _images[i]);
-            return list;
+            if (_list == null) _list = new ImageList { ImageSize = ImageSize, ColorDepth = ColorDepth.Depth32Bit };
+            Refill();
+            return _list;
+        }
+        private void Refill()
+        {
+            if (_list == null) return;
+            _list.Images.Clear();
+            for (int i = 0; i < _images.Count; i++) if (_images[i] != null) _list.Images.Add(_images.GetName(i) ?? i.ToString(), _images[i]);
         }
     }
 

@@ -133,8 +133,17 @@ namespace SqlServerStandIn
             {
                 string w = t[i];
                 string lw = w.ToLowerInvariant();
-                // dbo. and db.. prefixes
-                if ((lw == "dbo" || lw == "[dbo]") && At(t, i + 1) == ".") { t.RemoveRange(i, 2); i--; continue; }
+                // dbo. and db.. prefixes; in db.dbo.table the db names another database, as in db..table.
+                if ((lw == "dbo" || lw == "[dbo]") && At(t, i + 1) == ".")
+                {
+                    if (At(t, i - 1) == "." && Regex.IsMatch(At(t, i - 2), @"^\[?\w+\]?$"))
+                    {
+                        string db = t[i - 2].Trim('[', ']');
+                        if (!Other.Contains(db, StringComparer.OrdinalIgnoreCase)) Other.Add(db);
+                        t[i - 2] = "\"" + db + "\"";
+                    }
+                    t.RemoveRange(i, 2); i--; continue;
+                }
                 if (At(t, i + 1) == "." && At(t, i + 2) == "." && Regex.IsMatch(w, @"^\[?\w+\]?$"))
                 {
                     // db..table names a table of another database: that database's file is attached under its name.
@@ -151,6 +160,7 @@ namespace SqlServerStandIn
                     t.Insert(Close(t, Next(t, i)) + 1, ")");
                     t[i] = "(SELECT object_id FROM sys_objects WHERE name = tds_objname";
                 }
+                else if (lw == "@@servername") t[i] = "'" + Environment.MachineName.Replace("'", "''") + "'";
                 else if (lw == "isnull" && At(t, Next(t, i)) == "(") t[i] = "ifnull";
                 else if (lw == "substring") t[i] = "substr";
                 else if (lw == "datalength") t[i] = "length";
