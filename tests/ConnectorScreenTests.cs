@@ -13,6 +13,8 @@ using System.Threading;
 using System.Windows.Forms;
 using CrmStub;
 using lanleRa.PelroTec.Connectors.Crm2011;
+using lanleRa.PelroTec.Connectors.Generic;
+using lanleRa.PelroTec.Connectors.REST;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp;
 using lanleRa.PelroTec.Connectors.SalesForce;
@@ -23,6 +25,7 @@ using lanleRa.PelroTec.Engine.Security;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Client;
 using Microsoft.Xrm.Sdk.Discovery;
+using Microsoft.Xrm.Sdk.Messages;
 using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
 using Xunit;
@@ -103,6 +106,7 @@ namespace lanleRa.PelroTec.Tests
             Crm = new OrganizationService();
             foreach (var attribute in Crm.DefineEntity("account", "name").Attributes)
                 attribute.RequiredLevel = new AttributeRequiredLevelManagedProperty(AttributeRequiredLevel.None);
+            Crm.Execute(new CreateAttributeRequest { EntityName = "account", Attribute = new StringAttributeMetadata("accountnumber") { LogicalName = "accountnumber", RequiredLevel = new AttributeRequiredLevelManagedProperty(AttributeRequiredLevel.None) } });
             var crm2011Connector = (MsCrm2011Connector)Connectors.FindConnector(typeof(MsCrm2011Connector).FullName);
             crm2011Connector.ServerAndPort = "127.0.0.1:5555";
             crm2011Connector.Organization = "Org";
@@ -234,23 +238,36 @@ namespace lanleRa.PelroTec.Tests
         /// </summary>
         private static List<string> Show(Form form)
         {
+            return Answering(form.Show, null);
+        }
+
+        /// <summary>
+        /// Runs the action and closes each message box or other window it opens (pressing the
+        /// button captioned answer where there is one); returns their texts.
+        /// </summary>
+        private static List<string> Answering(Action action, string answer)
+        {
             var texts = new List<string>();
             var before = Application.OpenForms.Cast<Form>().ToList();
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (var other in Application.OpenForms.Cast<Form>().Where(f => f != form && !before.Contains(f)).ToList())
+                    foreach (var other in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal).ToList())
                     {
                         var text = other.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         texts.Add(text != null ? (string)text.GetValue(other) : other.GetType().Name + " " + string.Join(" ", Texts(other)));
-                        other.Close();
+                        var button = other.Controls.OfType<Button>().FirstOrDefault(b => answer != null && b.Text.Replace("&", "") == answer);
+                        if (button != null)
+                            button.PerformClick();
+                        else
+                            other.Close();
                     }
                 };
                 ThreadExceptionEventHandler failed = (s, e) => texts.Add(e.Exception.ToString());
                 Application.ThreadException += failed;
                 timer.Start();
-                form.Show();
+                action();
                 Application.DoEvents();
                 Application.ThreadException -= failed;
             }
@@ -271,7 +288,8 @@ namespace lanleRa.PelroTec.Tests
         /// <summary>
         /// Each data source and destination type of every loaded connector opens its setup screen
         /// through GetSetupUI with the connector's assembly (and its log screen through GetLogUI
-        /// where the type allows a log) and shows it without an error or a message.
+        /// where the type allows a log) and shows it without an error or a message; so does the GP
+        /// connector's own setup screen.
         /// </summary>
         [Fact]
         public void EveryDataSourceAndDestinationOpensItsScreen()
@@ -319,8 +337,210 @@ namespace lanleRa.PelroTec.Tests
                     }
                 }
             }
+            // The one connector setup screen the connectors hold opens through Connector.GetSetupForm.
+            var gp = _session.Connectors.FindConnector(typeof(MsGpConnector).FullName);
+            using (var form = gp.GetSetupForm(gp.Assembly))
+                failures.AddRange(Show(form).Select(m => form.GetType().Name + ": " + m));
             Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
             Assert.NotEqual(0, shown);
+        }
+
+        private static T Find<T>(object owner, string name) where T : class
+        {
+            for (var type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            return null;
+        }
+
+        /// <summary>The editor on the row of a FormSetupFields screen that the caption labels.</summary>
+        private static Control Row(Form form, string caption)
+        {
+            var layout = form.Controls.OfType<TableLayoutPanel>().Single();
+            var label = layout.Controls.OfType<System.Windows.Forms.Label>().First(l => l.Text == caption);
+            return layout.Controls[layout.Controls.IndexOf(label) + 1];
+        }
+
+        /// <summary>
+        /// The GP query defaults window saves a named connection, and the query data source's
+        /// screen then offers it among its connections.
+        /// </summary>
+        [Fact]
+        public void GpQueryDefaultIsSavedAndOfferedToTheQueryDataSource()
+        {
+            using (var form = new FormMsGpQueryDefaults())
+            {
+                // A row added to the grid's list, as the grid's new row adds it.
+                var added = Find<System.ComponentModel.BindingList<MsGpQueryDataSourceDefault>>(form, "_items").AddNew();
+                added.Name = "Payables";
+                added.ConnectionString = "DSN=GP;UID=sa;PWD=secret";
+                Assert.Empty(Show(form));
+                Assert.True(form.SaveAll());
+            }
+            Assert.Equal("DSN=GP;UID=sa;PWD=secret", EntityBase.Get<MsGpQueryDataSourceDefault>("Payables").ConnectionString);
+
+            var dataSource = new MsGPQueryDataSource { GpQueryDefaultId = "Payables" };
+            dataSource.Map = NewMap();
+            using (var screen = dataSource.GetSetupUI(dataSource.Connector.Assembly, false))
+            {
+                Assert.Empty(Show(screen));
+                var connections = Find<DevExpress.XtraEditors.ComboBoxEdit>(screen, "cmbConnectionType");
+                Assert.Equal(new object[] { "Custom Connection", "Payables" }, connections.Properties.Items.Cast<object>().ToArray());
+                Assert.Equal("Payables", connections.SelectedItem);
+            }
+        }
+
+        /// <summary>
+        /// The GP change data source's filter screen lists the fields of its table and keeps the
+        /// ticked ones as its filter fields.
+        /// </summary>
+        [Fact]
+        public void GpChangeFilterScreenKeepsTheTickedFieldsOfTheTable()
+        {
+            var dataSource = new MsGPChangeDataSource { ProductID = 0, Series = 3, TablePhysicalName = "RM00101", FilterFields = "CUSTNAME" };
+            dataSource.Map = NewMap();
+            using (var form = new FormMsGpChangeDataSourceFields(dataSource, "Microsoft Dynamics GP", "Sales", "RM Customer Master"))
+            {
+                Assert.Empty(Show(form));
+                var fields = form.Controls.OfType<CheckedListBox>().Single();
+                Assert.Equal(new[] { "Customer Name (CUSTNAME)", "Customer Number (CUSTNMBR)" }, fields.Items.Cast<object>().Select(i => i.ToString()).ToArray());
+                Assert.Equal(new[] { 0 }, fields.CheckedIndices.Cast<int>().ToArray());
+                fields.SetItemChecked(0, false);
+                fields.SetItemChecked(1, true);
+                form.Controls.OfType<Button>().Single().PerformClick();
+            }
+            Assert.Equal("CUSTNMBR", dataSource.FilterFields);
+            Assert.True(dataSource.Map.IsDirty);
+        }
+
+        /// <summary>
+        /// The CRM change data source's filter screen lists the attributes of its entity in the
+        /// organization and keeps the ticked ones as its filter fields.
+        /// </summary>
+        [Fact]
+        public void CrmChangeFilterScreenKeepsTheTickedAttributesOfTheEntity()
+        {
+            var dataSource = new MsCrm2011ChangeDataSource { OrganizationName = "Org", EntityTechnicalName = "account", FilterFields = "name" };
+            dataSource.Map = NewMap();
+            using (var form = new FormMsCrm2011ChangeDataSourceFields(dataSource))
+            {
+                Assert.Empty(Show(form));
+                var attributes = form.Controls.OfType<CheckedListBox>().Single();
+                Assert.Contains("accountnumber", attributes.Items.Cast<string>());
+                Assert.Equal(new[] { "name" }, attributes.CheckedItems.Cast<string>().ToArray());
+                attributes.SetItemChecked(attributes.Items.IndexOf("accountnumber"), true);
+                form.Controls.OfType<Button>().Single().PerformClick();
+            }
+            Assert.Equal(new[] { "accountnumber", "name" }, dataSource.FilterFields.Split(',').OrderBy(f => f).ToArray());
+        }
+
+        /// <summary>
+        /// The service setup window saves a complete setup and refuses an incomplete one with the
+        /// program's message.
+        /// </summary>
+        [Fact]
+        public void GpServiceSetupIsSavedOnlyWhenComplete()
+        {
+            using (var form = new FormMsGpSbaSetup(null))
+            {
+                Assert.Empty(Show(form));
+                var boxes = form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<TextBox>().ToList();
+                var values = new[] { "Main", "http://127.0.0.1:8090/GPService", "tenant", "TWO", "CORP", "gpuser", "secret" };
+                for (var i = 0; i < values.Length; i++)
+                    boxes[i].Text = values[i];
+                var save = form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<Button>().First(b => b.Text == "Save");
+                boxes[2].Text = string.Empty;
+                Assert.Equal(new[] { "Please enter all required Fields." }, Answering(save.PerformClick, null));
+                Assert.Null(EntityBase.Get<MsGpSbaSetup>("Main"));
+                boxes[2].Text = "tenant";
+                Assert.Empty(Answering(save.PerformClick, null));
+            }
+            var saved = EntityBase.Get<MsGpSbaSetup>("Main");
+            Assert.Equal("http://127.0.0.1:8090/GPService", saved.Url);
+            Assert.Equal("secret", saved.Password);
+        }
+
+        /// <summary>
+        /// The Salesforce real-time log screen lists the logged changes and removes the selected
+        /// entry with its log.
+        /// </summary>
+        [Fact]
+        public void SalesForceLogScreenListsAndRemovesTheSelectedEntry()
+        {
+            var log = new SalesForceRealTimeDataSourceLog("001A", "Update") { Entity = "Account", LogDate = DateTime.Now };
+            log.Maps.Add(new SalesForceRealTimeDataSourceLogMapStatus(log, "SFMAP") { RunError = "Timeout" });
+            Assert.True(log.Save());
+            var dataSource = new SalesForceRealTimeDataSource { SObject = "Account" };
+            using (var form = dataSource.GetLogUI(dataSource.Connector.Assembly))
+            {
+                Assert.Empty(Show(form));
+                Find<DevExpress.XtraEditors.SimpleButton>(form, "btnRefresh").PerformClick();
+                var grid = Find<DataGridView>(form, "dgvLog");
+                Assert.Equal(new[] { "Account|Update|SFMAP|N|Timeout" }, grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells["Entity"].Value, r.Cells["Action"].Value, r.Cells["Map"].Value, r.Cells["Successful"].Value, r.Cells["Error"].Value)).ToArray());
+                grid.Rows[0].Cells["Selected"].Value = true;
+                var answers = Answering(Find<DevExpress.XtraEditors.SimpleButton>(form, "btnRemoveSelected").PerformClick, "Yes");
+                Assert.Equal("1 log records deleted" + Environment.NewLine + "1 map records deleted.", answers.Last());
+                Assert.Equal(0, grid.Rows.Count);
+            }
+            Assert.Empty(EntityBase.GetList<SalesForceRealTimeDataSourceLog>());
+        }
+
+        /// <summary>
+        /// The REST data source screen picks a provider, group and method that read data, and
+        /// keeps the value typed for the method's parameter as a condition.
+        /// </summary>
+        [Fact]
+        public void RestDataSourceScreenSetsTheMethodAndItsCondition()
+        {
+            var provider = new RestProvider { ProviderName = "Shop" };
+            var lists = provider.GetGroupByName("Lists");
+            var region = provider.GetParameterByName("Region");
+            var read = provider.GetMethodByName("Get Customers");
+            read.UpdateMethod(string.Empty, string.Empty, "http://127.0.0.1/customers?region={region}", provider.GetReturnTypeByName("Customers"), "GET", true, false, "application/json", string.Empty);
+            read.GetParameter(region);
+            read.SetGroupAssociation(lists);
+            Assert.True(provider.Save());
+
+            var dataSource = new RestDataSource(NewMap());
+            using (var form = dataSource.GetSetupUI(dataSource.Connector.Assembly, true))
+            {
+                Assert.Empty(Show(form));
+                var combos = form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<ComboBox>().ToList();
+                combos[0].SelectedItem = combos[0].Items.Cast<RestProvider>().Single(p => p.ProviderName == "Shop");
+                combos[1].SelectedIndex = 0;
+                combos[2].SelectedIndex = 0;
+                var conditions = form.Controls.OfType<DataGridView>().Single();
+                Assert.Equal("Region", conditions.Rows[0].Cells[0].Value);
+                conditions.Rows[0].Cells[1].Value = "EU";
+            }
+            Assert.Equal(new[] { "Shop", "Lists", "Get Customers" }, new[] { dataSource.ProviderName, dataSource.GroupName, dataSource.MethodName });
+            Assert.Equal("Region=EU", string.Join(";", dataSource.Conditions.Select(c => c.ParameterName + "=" + c.ParameterValue)));
+            Assert.True(dataSource.Map.IsDirty);
+        }
+
+        /// <summary>
+        /// The MSSQL table destination's screen writes its connection and table into the
+        /// destination, and its add button adds the table's line to the map.
+        /// </summary>
+        [Fact]
+        public void MssqlTableScreenAddsTheTableLine()
+        {
+            var map = NewMap();
+            var destination = new MssqlTableDestination { Map = map };
+            using (var form = destination.GetSetupUI(destination.Connector.Assembly))
+            {
+                Assert.Empty(Show(form));
+                Row(form, "Server").Text = _session.Server;
+                Row(form, "Database").Text = "Sales";
+                Row(form, "Table").Text = "[dbo].[Orders]";
+                form.Controls.OfType<TableLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Add table line").PerformClick();
+            }
+            Assert.Equal(new[] { _session.Server, "Sales", "[dbo].[Orders]" }, new[] { destination.MssqlServer, destination.MssqlDatabase, destination.MssqlTable });
+            Assert.Equal(new[] { "[dbo].[Orders]" }, map.Lines.Select(l => l.TechnicalValue).ToArray());
+            Assert.True(map.IsDirty);
         }
 
         private static IEnumerable<string> Texts(Control control)
