@@ -1,17 +1,17 @@
 /*
- * Written for the build: the plain field rows of the connector's setup screens that no version
- * holds (the Excel 2013/2016, MSSQL and file destination screens GetSetupUI opens by name). Each
- * row reads its value from the data source or destination when the screen loads and writes it back
- * as the user edits it; a change made after loading marks the map dirty and runs the screen's
- * Changed step. Text rows can carry a browse button for a file or a folder.
+ * Written for the build: the plain field rows of the connectors' setup screens that no version
+ * holds (the Generic connector's Excel 2013/2016, MSSQL and file destination screens and the
+ * real-time association screens GetSetupUI opens by name). Each row reads its value from the data
+ * source or destination when the screen loads and writes it back as the user edits it; a change
+ * made after loading marks the map dirty and runs the screen's Changed step. Text rows can carry a
+ * browse button for a file or a folder.
  */
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using lanleRa.PelroTec.Engine;
 
-namespace lanleRa.PelroTec.Connectors.Generic
+namespace lanleRa.PelroTec.Engine
 {
     public class FormSetupFields : PelroTecXtraForm
     {
