@@ -739,7 +739,7 @@ namespace lanleRa.PelroTec.Engine
             // literals form one line, and a NewLine comes only before the question.
             CreateMessage(612, "The real-time data source web service url has changed. Any real time data sources currently registered must be " +
                 "re-registered to include the new web service url." + System.Environment.NewLine + "Are you sure you wish to continue with his change?");
-            CreateMessage(613, "There is no data to look up.");
+            CreateMessage(615, "There is no data to look up.");
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
     internal static class StockMessage
     {
         /// <summary>"There is no data to look up."</summary>
-        public const int NoDataLookupFields = 613;
+        public const int NoDataLookupFields = 615;
     }
 
     /// <summary>
