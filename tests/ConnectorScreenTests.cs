@@ -17,6 +17,7 @@ using lanleRa.PelroTec.Connectors.Generic;
 using lanleRa.PelroTec.Connectors.REST;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp;
+using lanleRa.PelroTec.Connectors.NAV.Odata;
 using lanleRa.PelroTec.Connectors.SalesForce;
 using lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService;
 using lanleRa.PelroTec.Engine;
@@ -39,7 +40,8 @@ namespace lanleRa.PelroTec.Tests
     /// </summary>
     public class ConnectorScreenFixture : IDisposable
     {
-        public static readonly string[] Built = { "Generic", "REST", "NAV.Odata", "SalesForce", "Microsoft.Dynamics.Crm", "Crm2011", "Microsoft.Dynamics.Gp" };
+        /// <summary>A type of each built connector's assembly (the test run loads them from its own folder first).</summary>
+        public static readonly Type[] Built = { typeof(GenericConnector), typeof(RestDataSource), typeof(MsNavOdataConnector), typeof(SalesForceConnector), typeof(MsCrmConnector), typeof(MsCrm2011Connector), typeof(MsGpConnector) };
         public readonly Guid Key = Guid.NewGuid();
         public readonly ConnectorFactory Connectors;
         public readonly string Server;
@@ -50,8 +52,8 @@ namespace lanleRa.PelroTec.Tests
         public ConnectorScreenFixture()
         {
             Directory.CreateDirectory(Path.Combine(_folder, "Connectors"));
-            foreach (var name in Built)
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Connectors." + name + ".dll"), Path.Combine(_folder, "Connectors", "lanleRa.PelroTec.Connectors." + name + ".dll"));
+            foreach (var type in Built)
+                File.Copy(type.Assembly.Location, Path.Combine(_folder, "Connectors", Path.GetFileName(type.Assembly.Location)));
             Connectors = new ConnectorFactory(Path.Combine(_folder, "Connectors"));
             Connectors.LoadConnectors(false);
             SessionFactoryContainer.Current.AddConnectors(Key, Connectors);
@@ -390,6 +392,12 @@ namespace lanleRa.PelroTec.Tests
                 var connections = Find<DevExpress.XtraEditors.ComboBoxEdit>(screen, "cmbConnectionType");
                 Assert.Equal(new object[] { "Custom Connection", "Payables" }, connections.Properties.Items.Cast<object>().ToArray());
                 Assert.Equal("Payables", connections.SelectedItem);
+            }
+            // The ribbon's list shows it too (its double-click opens the window above).
+            using (var list = new FormMsGpQueryDefaultsList())
+            {
+                Assert.Empty(Show(list));
+                Assert.Equal(new object[] { "Payables" }, list.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value).ToArray());
             }
         }
 
