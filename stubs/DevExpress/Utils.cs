@@ -106,7 +106,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A list of images, indexed by position; the WinForms ImageList it fills is available through ImageList.</summary>
-    public class ImageCollection : Component, ISupportInitialize
+    public partial class ImageCollection : Component, ISupportInitialize
     {
         private readonly ImageCollectionImages _images = new ImageCollectionImages();
         private ImageCollectionStreamer _stream;
@@ -124,7 +124,6 @@ namespace DevExpress.Utils
         public Image this[int index] { get { return index >= 0 && index < _images.Count ? _images[index] : null; } }
         public void BeginInit() { }
         public void EndInit() { }
-        private ImageList _list;
         /// <summary>
         /// A WinForms ImageList holding the same images; the one list is refilled when images are
         /// added later (designers give a control the collection before its ImageStream is set).
@@ -134,12 +133,6 @@ namespace DevExpress.Utils
             if (_list == null) _list = new ImageList { ImageSize = ImageSize, ColorDepth = ColorDepth.Depth32Bit };
             Refill();
             return _list;
-        }
-        private void Refill()
-        {
-            if (_list == null) return;
-            _list.Images.Clear();
-            for (int i = 0; i < _images.Count; i++) if (_images[i] != null) _list.Images.Add(_images.GetName(i) ?? i.ToString(), _images[i]);
         }
     }
 
