@@ -78,5 +78,10 @@ namespace lanleRa.PelroTec.Engine
         Validation = 21,
         [Description("Closing instance connection")]
         CloseInstanceConnect = 22,
+        /// <summary>
+        /// Late binding lookup
+        /// </summary>
+        [Description("Late binding lookup")]
+        LateBinding = 23,
     }
 }

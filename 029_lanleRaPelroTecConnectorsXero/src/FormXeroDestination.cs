@@ -17,6 +17,7 @@ using DevExpress.XtraEditors.Controls;
 
 using lanleRa.PelroTec.Common;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.UI;
 
 namespace lanleRa.PelroTec.Connectors.Xero
 {

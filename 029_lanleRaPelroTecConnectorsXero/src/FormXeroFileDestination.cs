@@ -10,6 +10,7 @@
  */
 using System;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.UI;
 using System.Data;
 using System.IO;
 using System.Xml;

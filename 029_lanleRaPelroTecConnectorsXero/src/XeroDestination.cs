@@ -18,7 +18,6 @@ using lanleRa.PelroTec.RemoteLoader;
 using System.Data;
 using XeroApi;
 using XeroApi.Model;
-using lanleRa.PelroTec.Engine.Enums;
 
 namespace lanleRa.PelroTec.Connectors.Xero
 {

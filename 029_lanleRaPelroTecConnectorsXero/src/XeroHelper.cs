@@ -18,6 +18,8 @@ using XeroApi;
 using XeroApi.Linq;
 using XeroApi.Model;
 using XeroApi.OAuth;
+using User = XeroApi.Model.User;
+using Link = XeroApi.Model.Link;
 
 #endregion System
 

@@ -18,5 +18,17 @@ namespace lanleRa.PelroTec.Connectors.Xero
         {
             return true;
         }
+
+        public override TenantBase CopyTenant(Map map)
+        {
+            return new XeroTenant(map)
+            {
+                IsUserAdded = IsUserAdded,
+                Name = Name,
+                Selected = Selected,
+                ServerName = ServerName,
+                TechnicalName = TechnicalName
+            };
+        }
     }
 }
