@@ -368,7 +368,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     TreeListNode newNode = null;
 
                     // Make sure we are not adding the parent node
-                    if (parentNode != null && mainEntity.GetType().ToString() == parentNode.Tag)
+                    if (parentNode != null && mainEntity.GetType().ToString() == parentNode.Tag.ToString())
                     {
                         // Create the node with no prefix
                         newNode = treeListFields.AppendNode(new object[] { row["Name"] }, parentNode);

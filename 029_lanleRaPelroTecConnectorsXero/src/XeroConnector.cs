@@ -72,7 +72,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
         public override void HandleDerivedSetup()
         {
             _consumerKey = string.Empty;
-            _certificateBinary = null;
+            _certificateBinary = new byte[0];
             _certificatePassword = string.Empty;
         }
 

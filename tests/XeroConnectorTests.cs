@@ -1,0 +1,267 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using lanleRa.PelroTec.Connectors.Xero;
+using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.Engine.Entities;
+using XeroApi;
+using XeroApi.Model;
+using Xunit;
+
+namespace lanleRa.PelroTec.Tests
+{
+    /// <summary>
+    /// The Xero connector in the program's connectors folder, loaded by the program's own session
+    /// code, with its consumer key and certificate set, and the Xero stand-in's organisation that
+    /// this key and certificate open (registered anew, empty, for each test).
+    /// </summary>
+    [Collection("ProgramDatabase")]
+    public class XeroConnectorTests
+    {
+        private const string Key = "XEROTESTCONSUMERKEY";
+        private const string Password = "secret";
+        private static readonly byte[] Certificate = NewCertificate("CN=PelroTec tests");
+        private readonly ProgramDatabaseFixture _database;
+        private readonly XeroConnector _connector;
+
+        public XeroConnectorTests(ProgramDatabaseFixture database)
+        {
+            _database = database;
+            if (SessionFactory.GetConnectors().FindConnector(typeof(XeroConnector).ToString()) == null)
+            {
+                File.Copy(typeof(XeroConnector).Assembly.Location, Path.Combine(database.InstallFolder, "Connectors", "lanleRa.PelroTec.Connectors.Xero.dll"), true);
+                File.Copy(typeof(Repository).Assembly.Location, Path.Combine(database.InstallFolder, "Connectors", "XeroApi.dll"), true);
+                var connection = SessionFactory.GetSetup().ConnectionString;
+                SessionFactoryContainer.SessionFactoryCache.Remove(connection);
+                Setup.CreateSession(Setup.SetupConnectorPath, connection);
+            }
+            _connector = SessionFactory.GetConnectors().Connectors.OfType<XeroConnector>().Single();
+            _connector.ConsumerKey = Key;
+            _connector.CertificateBinary = Certificate;
+            _connector.CertificatePassword = Password;
+            LocalOrganisation.Add(Key, new X509Certificate2(Certificate, Password), "Demo Company", "GLOBAL");
+        }
+
+        /// <summary>A private application's certificate with its key, as a PKCS#12 file.</summary>
+        private static byte[] NewCertificate(string subject)
+        {
+            var key = new RSACryptoServiceProvider(1024);
+            var builder = new Mono.Security.X509.X509CertificateBuilder(3) { SerialNumber = new byte[] { 1 }, IssuerName = subject, SubjectName = subject, NotBefore = DateTime.Now.AddDays(-1), NotAfter = DateTime.Now.AddYears(1), SubjectPublicKey = key };
+            var pkcs12 = new Mono.Security.X509.PKCS12 { Password = Password };
+            pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(builder.Sign(key)));
+            pkcs12.AddPkcs8ShroudedKeyBag(key);
+            return pkcs12.GetBytes();
+        }
+
+        private Repository Org
+        {
+            get { return _connector.Helper.Repository; }
+        }
+
+        private static DataTable Read(Map map, string entity, string fields, params XeroDataSourceCondition[] conditions)
+        {
+            var source = new XeroQueryDataSource(map) { EntityName = entity, FieldsString = fields };
+            foreach (var condition in conditions)
+            {
+                condition.XeroQueryDataSource = source;
+                source.Conditions.Add(condition);
+            }
+            map.DataSource = source;
+            DataTable table;
+            Assert.True(map.ValidateDataSource(out table, true));
+            return table;
+        }
+
+        private static XeroDataSourceCondition Where(string property, string op, string value)
+        {
+            return new XeroDataSourceCondition { EntityProperty = property, Operator = op, RowValue = value };
+        }
+
+        /// <summary>
+        /// A map whose Xero destination writes contacts (update if exists): its default line and
+        /// parameters, Name and ContactNumber mapped from the given source columns.
+        /// </summary>
+        private static XeroDestination ContactDestination(Map map, string nameColumn, string numberColumn)
+        {
+            var destination = new XeroDestination(map) { SelectedEntities = "XeroApi.Model.Contact" };
+            map.Destination = destination;
+            var line = destination.HandleGetDefaultDestinationLines().Single();
+            line.UpdateIfExists = true;
+            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+            map.Lines.Add(line);
+            line.Parameters.Single(p => p.TechnicalName == "Name").ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == nameColumn));
+            line.Parameters.Single(p => p.TechnicalName == "ContactNumber").ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == numberColumn));
+            return destination;
+        }
+
+        /// <summary>The calls a map run makes for one source row: one document, one line, its values, Send.</summary>
+        private static SendEventArgs SendRow(Map map, DataRow row, long number)
+        {
+            var destination = map.Destination;
+            var line = map.Lines.Single();
+            var tenant = destination.CreateDefinedDestinationTenant("Xero");
+            Assert.True(destination.HandleMapBegin());
+            destination.HandleLineParametersBegin(line, number, tenant.Name);
+            foreach (var parameter in line.Parameters.Where(p => p.ColumnSetting != null))
+                destination.HandleParamterColumnValue(parameter, row, number, tenant.Name, null, new List<KeyValuePair<string, object>>());
+            return destination.Send(tenant, number, map);
+        }
+
+        [Fact]
+        public void EngineLoadsTheConnectorFromTheFolderWithItsStoredSettings()
+        {
+            _connector.Save();
+
+            var loaded = new ConnectorFactory(Setup.SetupInstallPath + Setup.SetupConnectorPath).LoadConnectors(true).OfType<XeroConnector>().Single();
+
+            Assert.Equal("PelroTec Xero Connector", loaded.Name);
+            Assert.Equal(Key, loaded.ConsumerKey);
+            Assert.Equal(Certificate, loaded.CertificateBinary);
+            Assert.Contains(loaded.DataSources, d => d.Type == typeof(XeroQueryDataSource));
+            Assert.Contains(loaded.Destinations, d => d.Type == typeof(XeroDestination));
+            Assert.Contains(loaded.Destinations, d => d.Type == typeof(XeroFileDestination));
+        }
+
+        [Fact]
+        public void QueryDataSourceReturnsTheRecordsItsConditionSelects()
+        {
+            Org.Create(new Contact { Name = "Acme", EmailAddress = "acme@example.org", ContactStatus = "ACTIVE" });
+            Org.Create(new Contact { Name = "Bolt", EmailAddress = "bolt@example.org", ContactStatus = "ARCHIVED" });
+            Org.Create(new Contact { Name = "Crane", EmailAddress = "crane@example.org", ContactStatus = "ACTIVE" });
+
+            var table = Read(new Map { Id = "XEROCONTACTS" }, "XeroApi.Model.Contact", "Name,EmailAddress", Where("ContactStatus", "=", "ACTIVE"));
+
+            Assert.Equal(new[] { "Name", "EmailAddress" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
+            Assert.Equal(new[] { "Acme", "Crane" }, table.Rows.Cast<DataRow>().Select(r => (string)r["Name"]).OrderBy(n => n).ToArray());
+        }
+
+        /// <summary>
+        /// Every condition must hold, each compares as its property's type (a decimal total of 25
+        /// is under 100, though "25" sorts after "100"), and a field can read a property of a
+        /// record the entity holds (the invoice's contact name).
+        /// </summary>
+        [Fact]
+        public void QueryConditionsAllHoldAndCompareAsTheirPropertiesType()
+        {
+            var acme = Org.Create(new Contact { Name = "Acme" });
+            var bolt = Org.Create(new Contact { Name = "Bolt" });
+            Org.Create(new Invoice { Type = "ACCREC", Contact = acme, InvoiceNumber = "INV-1", Status = "AUTHORISED", Total = 250m });
+            Org.Create(new Invoice { Type = "ACCREC", Contact = bolt, InvoiceNumber = "INV-2", Status = "AUTHORISED", Total = 25m });
+            Org.Create(new Invoice { Type = "ACCREC", Contact = bolt, InvoiceNumber = "INV-3", Status = "DRAFT", Total = 400m });
+
+            var table = Read(new Map { Id = "XEROINVOICES" }, "XeroApi.Model.Invoice", "InvoiceNumber,Contact_Name,Total",
+                Where("Total", ">=", "100"), Where("Status", "=", "AUTHORISED"));
+
+            Assert.Equal("INV-1|Acme|250", string.Join(";", table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray))));
+        }
+
+        /// <summary>
+        /// Reads the organisation's items and writes a contact for each through the destination:
+        /// the contact that has the item's name is updated (its other values kept), the other is
+        /// created.
+        /// </summary>
+        [Fact]
+        public void DestinationCreatesAndUpdatesContacts()
+        {
+            Org.Create(new Contact { Name = "Acme", EmailAddress = "acme@example.org" });
+            Org.Create(new Item { Code = "C-1", Description = "Acme" });
+            Org.Create(new Item { Code = "C-2", Description = "Dove" });
+            var map = new Map { Id = "XEROITEMS" };
+            var table = Read(map, "XeroApi.Model.Item", "Code,Description");
+            ContactDestination(map, "Description", "Code");
+
+            for (var record = 0; record < table.Rows.Count; record++)
+            {
+                var result = SendRow(map, table.Rows[record], record + 1);
+                Assert.True(result.Success, result.Error);
+            }
+
+            var contacts = Org.Contacts.OrderBy(c => c.Name).ToList();
+            Assert.Equal(new[] { "Acme|C-1|acme@example.org", "Dove|C-2|" }, contacts.Select(c => c.Name + "|" + c.ContactNumber + "|" + c.EmailAddress).ToArray());
+        }
+
+        /// <summary>
+        /// A contact with no values is refused with Xero's validation message, and a contact that
+        /// the organisation does not accept the connector's certificate for with its error.
+        /// </summary>
+        [Fact]
+        public void DestinationRefusesAnEmptyContactAndARefusedRequest()
+        {
+            Org.Create(new Item { Code = "C-1" });
+            Org.Create(new Item { Code = "C-2", Description = "Dove" });
+            var map = new Map { Id = "XEROEMPTY" };
+            var table = Read(map, "XeroApi.Model.Item", "Code,Description");
+            ContactDestination(map, "Description", "Description");
+            var rows = table.Rows.Cast<DataRow>().OrderBy(r => r["Code"]).ToArray();
+
+            var empty = SendRow(map, rows[0], 1);
+            Assert.False(empty.Success);
+            Assert.Equal("Failed to import Contact :  - A Contact needs a Name. ", empty.Error);
+            Assert.Empty(Org.Contacts.ToList());
+
+            LocalOrganisation.Add(Key, new X509Certificate2(NewCertificate("CN=Other"), Password), "Demo Company", "GLOBAL");
+            var refused = SendRow(map, rows[1], 2);
+            Assert.False(refused.Success);
+            Assert.Equal("Failed to import Contact: Dove - The request is not signed with the certificate registered for consumer key '" + Key + "'.", refused.Error);
+        }
+
+        /// <summary>
+        /// The screens the map setup opens (GetSetupUI finds "Form" + class name in the connector's
+        /// assembly) show the stored choices; the destination screens build the default lines.
+        /// </summary>
+        [Fact]
+        public void SetupScreensOpenThroughGetSetupUI()
+        {
+            var map = new Map { Id = "XEROSCREENS" };
+            var source = new XeroQueryDataSource(map) { EntityName = "XeroApi.Model.Contact", FieldsString = "Name" };
+            source.Conditions.Add(new XeroDataSourceCondition(source) { EntityProperty = "ContactStatus", RowValue = "ACTIVE" });
+            var destination = new XeroDestination(map) { SelectedEntities = "XeroApi.Model.Invoice" };
+            var file = new XeroFileDestination(map) { SelectedEntities = "XeroApi.Model.Contact", Path = "/tmp" };
+            var lines = new List<string>();
+            destination.DefaultLinesFinalised += (s, e) => lines.AddRange(e.Lines.Select(l => l.TechnicalValue));
+            file.DefaultLinesFinalised += (s, e) => lines.AddRange(e.Lines.Select(l => l.TechnicalValue));
+
+            var forms = new[] { source.GetSetupUI(_connector.Assembly, false), destination.GetSetupUI(_connector.Assembly), file.GetSetupUI(_connector.Assembly) };
+            try
+            {
+                foreach (var form in forms)
+                    form.Show();
+                Application.DoEvents();
+
+                Assert.Equal(new[] { "FormXeroQueryDataSource", "FormXeroDestination", "FormXeroFileDestination" }, forms.Select(f => f.GetType().Name).ToArray());
+                Assert.True(forms.All(f => f.Visible));
+                Assert.Equal("XeroApi.Model.Contact", Text(forms[0], "buttonEditEntity"));
+                Assert.Equal("XeroApi.Model.Invoice", Text(forms[1], "buttonEditEntities"));
+                Assert.Equal("XeroApi.Model.Contact", Text(forms[2], "buttonEditEntities"));
+                Assert.Equal("/tmp", Text(forms[2], "txtPath"));
+                Assert.Equal(new[] { "XeroApi.Model.Invoice", "XeroApi.Model.Invoice:XeroApi.Model.LineItem", "XeroApi.Model.Contact" }, lines.ToArray());
+
+                // the query screen's field selection: its tree of the entity's fields, with those
+                // of the records it holds, hands the ticked ones back when it closes
+                var query = (FormXeroQueryDataSource)forms[0];
+                using (var fields = new FormEntityFieldSelection(source, source.Helper.CreateEntity("XeroApi.Model.Invoice"), new List<string> { "InvoiceNumber", "Contact_Name" }, query))
+                {
+                    fields.Show();
+                    Application.DoEvents();
+                    fields.Close();
+                }
+                Assert.Equal(new[] { "Contact_Name", "InvoiceNumber" }, query.SelectedFields.ToArray());
+            }
+            finally
+            {
+                foreach (var form in forms)
+                    form.Dispose();
+            }
+        }
+
+        private static string Text(Form form, string control)
+        {
+            return form.Controls.Find(control, true).Single().Text;
+        }
+    }
+}
