@@ -8,7 +8,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using lanleRa.PelroTec.Connectors.Xero;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Entities;
 using XeroApi;
 using XeroApi.Model;
 using Xunit;
@@ -26,12 +25,10 @@ namespace lanleRa.PelroTec.Tests
         private const string Key = "XEROTESTCONSUMERKEY";
         private const string Password = "secret";
         private static readonly byte[] Certificate = NewCertificate("CN=PelroTec tests");
-        private readonly ProgramDatabaseFixture _database;
         private readonly XeroConnector _connector;
 
         public XeroConnectorTests(ProgramDatabaseFixture database)
         {
-            _database = database;
             if (SessionFactory.GetConnectors().FindConnector(typeof(XeroConnector).ToString()) == null)
             {
                 File.Copy(typeof(XeroConnector).Assembly.Location, Path.Combine(database.InstallFolder, "Connectors", "lanleRa.PelroTec.Connectors.Xero.dll"), true);

@@ -26,7 +26,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
 
         public override ConnectorPermissionBase Get(User user, Connector connector)
         {
-            return (ConnectorPermissionBase)connector.GetUserPermission(user);
+            return connector.GetUserPermission(user);
         }
 
         public override void SyncConnectorPermissions()
