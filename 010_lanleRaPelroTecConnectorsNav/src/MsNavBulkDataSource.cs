@@ -20,11 +20,7 @@ using System.Runtime.Serialization;
 namespace lanleRa.PelroTec.Connectors.Nav
 {
     [DataContract]
-    [DataSource(displayName: "Dynamics NAV/D365 BC",
-        allowQueryMaintenanceEdit: true,
-        allowQueryMaintenanceRun: false,
-        allowQueryMaintenanceDuplicateData: false,
-        image: "nav_bulk_datasource.png")]
+    [DataSource("Dynamics NAV/D365 BC", true, false, false, "nav_bulk_datasource.png")]
     public class MsNavBulkDataSource : BulkDataSourceBase
     {
         #region Variables
@@ -214,7 +210,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
                 // Calls the method by name with its arguments in the order filters, company,
                 // parameters. A result that is not a DataTable leaves table null, and the method
                 // still returns true.
-                table = ProxyHelper.DynAssembly.Invoke("GetData", filters, _company, parameters) as DataTable;
+                table = ProxyHelper.DynAssembly.Invoke("GetData", new object[] { filters, _company, parameters }) as DataTable;
             
 
             }
@@ -277,7 +273,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
 
                 // Uses the same split and error handling as BuildData, but asks the proxy for
                 // GetDataSchema.
-                table = ProxyHelper.DynAssembly.Invoke("GetDataSchema", filters, _company, parameters) as DataTable;
+                table = ProxyHelper.DynAssembly.Invoke("GetDataSchema", new object[] { filters, _company, parameters }) as DataTable;
 
 
             }

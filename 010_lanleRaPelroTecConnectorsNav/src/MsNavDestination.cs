@@ -1033,6 +1033,49 @@ namespace lanleRa.PelroTec.Connectors.Nav
             return true;
         }
 
+        public override bool AllowLocal
+        {
+            get { return false; }
+        }
+
+        public override bool AllowExportXml
+        {
+            get { return false; }
+        }
+
+        public override IList<string> OutXmlStrings
+        {
+            get { return new List<string>(); }
+        }
+
+        public override void Copy(DestinationBase destination)
+        {
+        }
+
+        public override IList<ColumnBase> HandleGetDestinationDefinedSourceColumns(MapLine line)
+        {
+            return new List<ColumnBase>();
+        }
+
+        public override string GetDestinationDetails()
+        {
+            return ServiceName;
+        }
+
+        public override string GetDestinationJson()
+        {
+            return string.Empty;
+        }
+
+        public override string GetDestinationDetailUrl()
+        {
+            return string.Empty;
+        }
+
+        public override void UpdateDestinationJson(string json)
+        {
+        }
+
         /// <summary>
         /// Releases the proxy and clears it so a later read of ProxyHelper builds a new one.
         /// </summary>

@@ -27,7 +27,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
     /// </summary>
     [Serializable]
     [DataContract]
-    [Column("Page Field Lookup", true, 6)]
+    [Column("Page Field Lookup", true, 6, "", "")]
     public class MsNavPageFieldLookupColumn : MsNavPageBaseColumn
     {
 
@@ -109,7 +109,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
     /// </summary>
     [Serializable]
     [DataContract]
-    [Column("Page Key Lookup", true, 6)]
+    [Column("Page Key Lookup", true, 6, "", "")]
     public class MsNavPageKeyLookupColumn : MsNavPageBaseColumn
     {
 
@@ -177,6 +177,11 @@ namespace lanleRa.PelroTec.Connectors.Nav
             }
 
             return column;
+        }
+
+        public override string GetColumnImageClass()
+        {
+            return string.Empty;
         }
     }
     #endregion
@@ -379,6 +384,11 @@ namespace lanleRa.PelroTec.Connectors.Nav
         /// </summary>
         public override void ValidateImportColumn()
         {
+        }
+
+        public override string GetColumnUrl()
+        {
+            return string.Empty;
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
             service.UseDefaultCredentials = false;
 
             //   set the right Credentials
-            if (_connector.AuthenticationType == MsNavConnector.AuthenticationTypes.Windows)
+            if (_connector.AuthenticationType == MsNavConnector.DynAuthenticationType.DynNav)
             {
                 // Windows authentication sends the domain along with the name and password; every
                 // other type sends the name and password only.
@@ -98,7 +98,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
 
             //   open the services file
             var webRequest = WebRequest.Create(url);
-            if (_connector.AuthenticationType == MsNavConnector.AuthenticationTypes.Windows)
+            if (_connector.AuthenticationType == MsNavConnector.DynAuthenticationType.DynNav)
             {
                 webRequest.Credentials = new NetworkCredential(_connector.SystemUsername, _connector.SystemPassword, _connector.SystemDomain);
             }

@@ -12,6 +12,12 @@ namespace lanleRa.PelroTec.Engine
 {
     public class UserMessage : EntityBase
     {
+        /// <summary>
+        /// Installed message the web service setup screen shows when a save is refused
+        /// (InstallMessages 26, "Please enter all required Fields.").
+        /// </summary>
+        public const int ErrorOnSave = 26;
+
         private Guid _id;
         /// <summary>
         /// Declared with new, so this Guid-typed property hides the base class's Id.
