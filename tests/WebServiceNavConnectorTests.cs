@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization;
+using System.Security.Principal;
+using System.Threading;
+using System.Xml.Linq;
+using lanleRa.PelroTec.Connectors.Nav;
+using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.Engine.Entities;
+using lanleRa.PelroTec.Engine.Security;
+using NavStandIn;
+using Xunit;
+
+namespace lanleRa.PelroTec.Tests
+{
+    /// <summary>
+    /// The NAV connector loaded from a connectors folder as the engine loads it, in a session of its
+    /// own (selected by a principal), pointed at the NAV web services stand-in (stubs/Nav) with a
+    /// company CRONUS holding three customers. The page proxies are built in the script domain,
+    /// rooted at the install folder (here: beside the tests, where the scripting part sits).
+    /// </summary>
+    public class NavSessionFixture : IDisposable
+    {
+        public readonly Guid Key = Guid.NewGuid();
+        public readonly NavServer Server;
+        public readonly MsNavConnector Connector;
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "nav-" + Guid.NewGuid().ToString("N"));
+        private readonly string _installPath = Setup.SetupInstallPath;
+
+        public NavSessionFixture()
+        {
+            Directory.CreateDirectory(_folder);
+            File.Copy(typeof(MsNavConnector).Assembly.Location, Path.Combine(_folder, "lanleRa.PelroTec.Connectors.Nav.dll"));
+            var connectors = new ConnectorFactory(_folder);
+            connectors.LoadConnectors(false);
+            SessionFactoryContainer.Current.AddConnectors(Key, connectors);
+            Connector = (MsNavConnector)connectors.Connectors.Single();
+            Setup.SetupInstallPath = AppDomain.CurrentDomain.BaseDirectory;
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Server = new NavServer(port);
+            Server.Load(XElement.Parse(
+                "<Nav><Page Name=\"Customer\"><Field Name=\"No\" Type=\"Code\" Key=\"true\" /><Field Name=\"Name\" /><Field Name=\"City\" /><Field Name=\"Balance\" Type=\"Decimal\" /></Page>" +
+                "<Page Name=\"Contact\"><Field Name=\"No\" Type=\"Code\" Key=\"true\" /><Field Name=\"Name\" /><Field Name=\"City\" /></Page>" +
+                "<Company Name=\"CRONUS\"><Customer No=\"C1\" Name=\"Smith\" City=\"Leeds\" Balance=\"12.5\" /><Customer No=\"C2\" Name=\"Jones\" City=\"York\" Balance=\"3\" />" +
+                "<Customer No=\"C3\" Name=\"Brown\" City=\"Leeds\" Balance=\"0\" /><Contact No=\"K1\" Name=\"Dove\" City=\"Hull\" /></Company></Nav>"));
+            Server.Start();
+            Connector.ServiceUrl = string.Format("http://127.0.0.1:{0}/DynamicsNAV/WS", port);
+            Connector.DefaultCompany = "CRONUS";
+        }
+
+        public IPrincipal Enter()
+        {
+            var previous = Thread.CurrentPrincipal;
+            Thread.CurrentPrincipal = new PelroTecPrincipal(new GenericIdentity("nav-tests")) { ClientId = Key };
+            return previous;
+        }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+            Setup.SetupInstallPath = _installPath;
+            try { Directory.Delete(_folder, true); }
+            catch (IOException) { }
+        }
+    }
+
+    public class NavConnectorTests : IClassFixture<NavSessionFixture>, IDisposable
+    {
+        private readonly NavSessionFixture _session;
+        private readonly IPrincipal _previous;
+
+        public NavConnectorTests(NavSessionFixture session)
+        {
+            _session = session;
+            _previous = _session.Enter();
+        }
+
+        public void Dispose()
+        {
+            Thread.CurrentPrincipal = _previous;
+        }
+
+        /// <summary>A map made without its constructor (a new Map reads the stored setup record).</summary>
+        private static Map NewMap(string id)
+        {
+            var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
+            map.Id = id;
+            map.Columns = new List<ColumnBase>();
+            map.Lines = new List<MapLine>();
+            map.KeyColumns = new List<KeyColumn>();
+            map.Variables = new List<MapVariable>();
+            return map;
+        }
+
+        private static Map MapReading(string id, string page, string city, out DataTable table)
+        {
+            var map = NewMap(id);
+            var source = new MsNavBulkDataSource(map) { ServiceName = page, Company = "CRONUS" };
+            source.FilterFields.Add(new MsNavBulkDataSourceField { FieldName = "City", FieldValue = city, MsNavBulkDataSource = source });
+            map.DataSource = source;
+            Assert.True(map.ValidateDataSource(out table, true));
+            return map;
+        }
+
+        [Fact]
+        public void BulkDataSourceReadsThePageRecordsItsFiltersSelect()
+        {
+            DataTable table;
+            MapReading("NAVIN", "Customer", "Leeds", out table);
+
+            Assert.Equal(new[] { "Smith", "Brown" }, table.Rows.Cast<DataRow>().Select(r => (string)r["Name"]).ToArray());
+            Assert.Equal(12.5m, table.Rows[0]["Balance"]);
+        }
+    
+        /// <summary>
+        /// Reads a contact through the map, maps its number, name and city onto the Customer page's
+        /// main line and makes the destination calls a map run makes: the record is created in the
+        /// company the tenant names.
+        /// </summary>
+        [Fact]
+        public void DestinationCreatesARecordOnThePage()
+        {
+            DataTable table;
+            var map = MapReading("NAVOUT", "Contact", "Hull", out table);
+            var destination = new MsNavDestination(map) { ServiceName = "Customer" };
+            map.Destination = destination;
+            var line = destination.HandleGetDefaultDestinationLines().First(l => !l.ForDelete);
+            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+            map.Lines.Add(line);
+            var mapped = line.Parameters.Where(p => new[] { "No", "Name", "City" }.Contains(p.TechnicalName)).ToList();
+            foreach (var parameter in mapped)
+                parameter.ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == parameter.TechnicalName));
+
+            var tenant = destination.CreateDefinedDestinationTenant("CRONUS");
+            Assert.True(destination.HandleMapBegin());
+            destination.HandleLineBegin(line, new[] { table.Rows[0] });
+            destination.HandleLineParametersBegin(line, 1, tenant.Name);
+            foreach (var parameter in mapped)
+            {
+                destination.HandleParameterBegin(parameter, 1, tenant.Name);
+                destination.HandleParamterColumnValue(parameter, table.Rows[0], 1, tenant.Name, null, new List<KeyValuePair<string, object>>());
+                destination.HandleParameterEnd(parameter, 1, tenant.Name);
+            }
+            destination.HandleLineParametersEnd(line, 1, tenant.Name);
+            var result = destination.Send(tenant, 1, map);
+            destination.Dispose();
+
+            Assert.True(result.Success, result.Error);
+            var created = _session.Server.Records("CRONUS", "Customer").Single(r => r["No"] == "K1");
+            Assert.Equal("Dove", created["Name"]);
+            Assert.Equal("Hull", created["City"]);
+        }
+    }
+}
