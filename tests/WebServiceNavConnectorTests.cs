@@ -161,3 +161,144 @@ namespace lanleRa.PelroTec.Tests
         }
     }
 }
+
+namespace lanleRa.PelroTec.Tests
+{
+    using lanleRa.PelroTec.Connectors.Generic;
+    using lanleRa.PelroTec.Connectors.WebService;
+    using lanleRa.PelroTec.RemoteLoader;
+
+    /// <summary>
+    /// The program's own ASMX service (037, PelroTec.asmx) served from its folder by the web host
+    /// stand-in on a free port; its WSDL is what the web service connector's proxies are built from.
+    /// </summary>
+    public class AsmxSiteFixture : IDisposable
+    {
+        public readonly string Url;
+        private readonly System.Diagnostics.Process _host;
+
+        public AsmxSiteFixture()
+        {
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs", "WebHost")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var exe = Directory.GetFiles(Path.Combine(root, "stubs", "WebHost", "bin", "Debug", "net48"), "*.exe").Single();
+            _host = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+                string.Format("\"{0}\" --root \"{1}\" --port {2}", exe, Path.Combine(root, "037_Webservice"), port)) { UseShellExecute = false });
+            Url = string.Format("http://127.0.0.1:{0}/PelroTec.asmx", port);
+            for (var tries = 0; ; tries++)
+            {
+                try
+                {
+                    using (var client = new WebClient())
+                        client.DownloadString(Url + "?wsdl");
+                    break;
+                }
+                catch (WebException)
+                {
+                    if (tries > 150) throw;
+                    Thread.Sleep(200);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!_host.HasExited)
+                _host.Kill();
+            _host.WaitForExit();
+        }
+    }
+
+    [Collection("ProgramDatabase")]
+    public class WebServiceConnectorTests : IClassFixture<AsmxSiteFixture>
+    {
+        private readonly ProgramDatabaseFixture _database;
+        private readonly AsmxSiteFixture _site;
+        private readonly string _proxies;
+
+        /// <summary>
+        /// The connectors folder that the setup config names holds the web service, NAV and Generic
+        /// connectors when the session's factory is built (as in an install folder); the web service
+        /// connector writes its proxies into its DLL folder.
+        /// </summary>
+        public WebServiceConnectorTests(ProgramDatabaseFixture database, AsmxSiteFixture site)
+        {
+            _database = database;
+            _site = site;
+            var connectors = Path.Combine(database.InstallFolder, "Connectors");
+            if (SessionFactory.GetConnectors().FindConnector(typeof(WebServiceConnector).FullName) == null)
+            {
+                foreach (var assembly in new[] { typeof(WebServiceConnector).Assembly, typeof(MsNavConnector).Assembly, typeof(GenericConnector).Assembly })
+                    File.Copy(assembly.Location, Path.Combine(connectors, Path.GetFileName(assembly.Location)), true);
+                var connection = SessionFactory.GetSetup().ConnectionString;
+                SessionFactoryContainer.SessionFactoryCache.Remove(connection);
+                Setup.CreateSession(Setup.SetupConnectorPath, connection);
+            }
+            _proxies = Path.Combine(database.InstallFolder, "Proxies");
+            Directory.CreateDirectory(_proxies);
+            WebServiceConnector.Instance.ClearInstance();
+            WebServiceConnector.Instance.DllFilePath = _proxies;
+        }
+
+        /// <summary>The script domain as the setup screens make it, rooted beside the program.</summary>
+        private static RemoteLoaderFactory ScriptDomainFactory()
+        {
+            var domain = AppDomain.CreateDomain("PelroTecScriptingDomain", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            return (RemoteLoaderFactory)domain.CreateInstanceAndUnwrap("lanleRa.PelroTec.RemoteLoader", "lanleRa.PelroTec.RemoteLoader.RemoteLoaderFactory");
+        }
+
+        private static Map NewMap(string id)
+        {
+            var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
+            map.Id = id;
+            map.Columns = new List<ColumnBase>();
+            map.Lines = new List<MapLine>();
+            map.KeyColumns = new List<KeyColumn>();
+            map.Variables = new List<MapVariable>();
+            map.RuntimeVariables = new List<GlobalVariable>();
+            return map;
+        }
+
+        [Fact]
+        public void EngineLoadsBothConnectorsFromTheConnectorsFolder()
+        {
+            var connectors = SessionFactory.GetConnectors();
+            var webService = Assert.IsType<WebServiceConnector>(connectors.FindConnector(typeof(WebServiceConnector).FullName));
+            var nav = Assert.IsType<MsNavConnector>(connectors.FindConnector(typeof(MsNavConnector).FullName));
+            Assert.Contains(webService.DataSources, d => d.Type == typeof(WebServiceQueryDataSource));
+            Assert.Contains(webService.Destinations, d => d.Type == typeof(WsDestinationBase));
+            Assert.Contains(nav.DataSources, d => d.Type == typeof(MsNavBulkDataSource));
+            Assert.Contains(nav.Destinations, d => d.Type == typeof(MsNavDestination));
+        }
+
+        /// <summary>
+        /// A data source setup made as the setup screen makes it (the proxy built from the WSDL into
+        /// the DLL folder, the chosen method, the proxy's bytes) and saved; the query data source that
+        /// names it calls the operation when the map reads it.
+        /// </summary>
+        [Fact]
+        public void QueryDataSourceReturnsTheRowsOfAnOperation()
+        {
+            var path = Path.Combine(_proxies, "WHOAMI.dll");
+            var proxy = ScriptDomainFactory().CreateWebProxy(new object[] { _site.Url + "?wsdl", true, false, string.Empty, string.Empty, path });
+            var method = ((IList<WebServiceMethod>)proxy.Invoke("GetWebServiceMethods", null)).First(m => m.EndpointName == "PelroTecSoap" && m.MethodName == "TestCurrentUser");
+            new WebServiceDataSourceSetup
+            {
+                Id = "WHOAMI", Url = _site.Url + "?wsdl", IgnoreWsdlErrors = true, EndpointName = method.EndpointName, MethodName = method.MethodName, MethodReturnType = method.MethodReturnType,
+                ProxyClientName = method.ProxyClientName, BindingType = method.Binding, MaxTimeOutMins = 1, DllFile = File.ReadAllBytes(path)
+            }.Save();
+
+            var map = NewMap("WSIN");
+            map.DataSource = new WebServiceQueryDataSource(map) { DataSourceName = "WHOAMI", Parameters = new List<DataSourceParameter>() };
+            DataTable table;
+            Assert.True(map.ValidateDataSource(out table, true));
+
+            Assert.Equal(WindowsIdentity.GetCurrent().Name, (string)Assert.Single(table.Rows.Cast<DataRow>())[0]);
+        }
+    }
+}

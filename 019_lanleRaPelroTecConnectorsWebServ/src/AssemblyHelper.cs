@@ -232,7 +232,8 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             }
             else if (policy != null && policy.LocalName == "Policy")
             {
-                results.Add(MetadataSection.CreateFromPolicy(policy, null));
+                // what CreateFromPolicy builds; Mono's System.ServiceModel lacks that factory
+                results.Add(new MetadataSection(MetadataSection.PolicyDialect, null, policy));
             }
             else
             {
@@ -256,7 +257,15 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             WsdlImporter importer = new WsdlImporter(new MetadataSet(_metadataCollection));
 
             AddStateForDataContractSerializerImport(importer);
-            AddStateForXmlSerializerImport(importer);
+            try
+            {
+                AddStateForXmlSerializerImport(importer);
+            }
+            catch (MissingMethodException)
+            {
+                // Mono's XmlSerializerImportOptions has none of these members; the endpoints, all
+                // that is read here, import without them.
+            }
             // ImportAllEndpoints returns every endpoint described in the metadata;
             // CallWebServiceMethod later picks one by contract name, and Errors keeps the warnings
             // and errors gathered while importing.

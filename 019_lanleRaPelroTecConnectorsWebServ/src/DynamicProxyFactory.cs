@@ -72,6 +72,21 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             var generator = new ServiceContractGenerator(unit);
             foreach (var contract in contracts)
                 generator.GenerateServiceContractType(contract);
+            // Mono's importer leaves a request's action at "*"; the binding's soapAction is what the
+            // service routes on, so the generated contract (named after its port type) gets it.
+            var actions = new Dictionary<string, string>();
+            foreach (var binding in discovery.Documents.Values.OfType<System.Web.Services.Description.ServiceDescription>().SelectMany(d => d.Bindings.Cast<System.Web.Services.Description.Binding>()))
+                foreach (System.Web.Services.Description.OperationBinding operation in binding.Operations)
+                    foreach (var soap in operation.Extensions.OfType<System.Web.Services.Description.SoapOperationBinding>())
+                        actions[binding.Type.Name + "/" + operation.Name] = soap.SoapAction;
+            string action;
+            foreach (CodeNamespace space in unit.Namespaces)
+                foreach (CodeTypeDeclaration type in space.Types)
+                    foreach (CodeTypeMember member in type.Members)
+                        foreach (CodeAttributeDeclaration attribute in member.CustomAttributes)
+                            foreach (CodeAttributeArgument argument in attribute.Arguments)
+                                if (argument.Name == "Action" && "*".Equals((argument.Value as CodePrimitiveExpression)?.Value) && actions.TryGetValue(type.Name + "/" + member.Name, out action))
+                                    argument.Value = new CodePrimitiveExpression(action);
 
             var parameters = new CompilerParameters(new[] { "System.dll", "System.Xml.dll", "System.Data.dll", "System.Runtime.Serialization.dll", "System.ServiceModel.dll" });
             if (string.IsNullOrEmpty(assemblyFileName))
