@@ -13,6 +13,7 @@ using lanleRa.PelroTec.Connectors.Nav;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Entities;
 using lanleRa.PelroTec.Engine.Security;
+using System.Windows.Forms;
 using NavStandIn;
 using Xunit;
 
@@ -299,6 +300,74 @@ namespace lanleRa.PelroTec.Tests
             Assert.True(map.ValidateDataSource(out table, true));
 
             Assert.Equal(WindowsIdentity.GetCurrent().Name, (string)Assert.Single(table.Rows.Cast<DataRow>())[0]);
+        }
+
+        private static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// The destination setup screen builds the service's proxy from the WSDL and stores the
+        /// chosen operation with its lines (a string reply counts as the error text). Records read
+        /// from an XML file go through the calls a map run makes for each document; the service's
+        /// replies show the mapped map id and data reached the operation.
+        /// </summary>
+        [Fact]
+        public void DestinationCallsTheOperationWithMappedValues()
+        {
+            using (var form = new FormWebServiceMaint())
+            {
+                form.Show();
+                Find<TextBox>(form, "txtName").Text = "RUNWITHDATA";
+                Find<TextBox>(form, "txtUrl").Text = _site.Url + "?wsdl";
+                Find<CheckBox>(form, "chkIgnoreErrors").Checked = true;
+                Find<Button>(form, "btnConnect").PerformClick();
+                var methods = Find<ComboBox>(form, "cmbMethod");
+                methods.SelectedIndex = methods.Items.IndexOf("PelroTecSoap - RunMapWithDataTable");
+                Find<Button>(form, "btnSave").PerformClick();
+            }
+            var service = EntityBase.GetFirstByQuery<WsService>("from WsService where WebServiceName = 'RUNWITHDATA'");
+            service.DestinationReturnType = new StringReturnType { WsService = service, UseStringAsError = 0 };
+            Assert.True(service.Save());
+
+            var file = Path.Combine(_proxies, "runs.xml");
+            File.WriteAllText(file, new XElement("Runs",
+                new XElement("Run", new XElement("MapId", string.Empty), new XElement("Data", "<NewDataSet><Order><Id>1</Id></Order></NewDataSet>")),
+                new XElement("Run", new XElement("MapId", "ORDERS"), new XElement("Data", "<NewDataSet />"))).ToString());
+            var map = NewMap("WSOUT");
+            map.DataSource = new XmlDataSource(map) { Path = file };
+            DataTable table;
+            Assert.True(map.ValidateDataSource(out table, true));
+            var destination = new WsDestinationBase(map) { WsServiceName = "RUNWITHDATA" };
+            map.Destination = destination;
+            var line = destination.HandleGetDefaultDestinationLines().Single();
+            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+            map.Lines.Add(line);
+            foreach (var parameter in line.Parameters)
+                parameter.ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == (parameter.Name == "mapId" ? "MapId" : "Data")));
+
+            var tenant = destination.HandleGetDefaultTenants(0).Single();
+            var replies = new List<string>();
+            for (var record = 0; record < table.Rows.Count; record++)
+            {
+                Assert.True(destination.HandleMapBegin());
+                destination.HandleLineBegin(line, new[] { table.Rows[record] });
+                destination.HandleLineParametersBegin(line, record + 1, tenant.Name);
+                foreach (var parameter in line.Parameters)
+                {
+                    Assert.True(destination.HandleParameterBegin(parameter, record + 1, tenant.Name));
+                    destination.HandleParamterColumnValue(parameter, table.Rows[record], record + 1, tenant.Name, null, new List<KeyValuePair<string, object>>());
+                    destination.HandleParameterEnd(parameter, record + 1, tenant.Name);
+                }
+                destination.HandleLineParametersEnd(line, record + 1, tenant.Name);
+                var result = destination.Send(tenant, record + 1, map);
+                Assert.False(result.Success);
+                replies.Add(result.Error);
+            }
+            destination.HandleRunEnded();
+
+            Assert.Equal(new[] { "PelroTec Webservice : The map id was not passed in.", "PelroTec Webservice : Data could not be validated" }, replies);
         }
     }
 }

@@ -25,16 +25,16 @@ namespace lanleRa.PelroTec.Connectors.WebService
         private IRemoteInterface _dynAssembly;
         private bool _isLoading;
 
-        private readonly ListBox lstServices = new ListBox { Dock = DockStyle.Left, Width = 180, DisplayMember = "WebServiceName" };
-        private readonly TextBox txtName = new TextBox();
-        private readonly TextBox txtUrl = new TextBox();
-        private readonly CheckBox chkIgnoreErrors = new CheckBox { Text = "Ignore WSDL errors", AutoSize = true };
-        private readonly CheckBox chkUseCredentials = new CheckBox { Text = "Use credentials", AutoSize = true };
-        private readonly TextBox txtUserName = new TextBox();
-        private readonly TextBox txtPassword = new TextBox { UseSystemPasswordChar = true };
-        private readonly NumericUpDown seMaxTimeOut = new NumericUpDown { Minimum = 1, Maximum = 1440 };
-        private readonly ComboBox cmbMethod = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly Label lblLines = new Label { AutoSize = true };
+        private readonly ListBox lstServices = new ListBox { Name = "lstServices", Dock = DockStyle.Left, Width = 180, DisplayMember = "WebServiceName" };
+        private readonly TextBox txtName = new TextBox { Name = "txtName" };
+        private readonly TextBox txtUrl = new TextBox { Name = "txtUrl" };
+        private readonly CheckBox chkIgnoreErrors = new CheckBox { Name = "chkIgnoreErrors", Text = "Ignore WSDL errors", AutoSize = true };
+        private readonly CheckBox chkUseCredentials = new CheckBox { Name = "chkUseCredentials", Text = "Use credentials", AutoSize = true };
+        private readonly TextBox txtUserName = new TextBox { Name = "txtUserName" };
+        private readonly TextBox txtPassword = new TextBox { Name = "txtPassword", UseSystemPasswordChar = true };
+        private readonly NumericUpDown seMaxTimeOut = new NumericUpDown { Name = "seMaxTimeOut", Minimum = 1, Maximum = 1440 };
+        private readonly ComboBox cmbMethod = new ComboBox { Name = "cmbMethod", DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly Label lblLines = new Label { Name = "lblLines", AutoSize = true };
 
         public FormWebServiceMaint()
         {
@@ -77,7 +77,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
 
         private static Button MakeButton(string text, EventHandler click)
         {
-            var button = new Button { Text = text };
+            var button = new Button { Name = "btn" + text, Text = text };
             button.Click += click;
             return button;
         }
