@@ -160,6 +160,31 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("Dove", created["Name"]);
             Assert.Equal("Hull", created["City"]);
         }
+
+        /// <summary>
+        /// The setup screens the engine opens by name for the NAV data source and destination: the
+        /// data source screen lists the companies and page services of the NAV system.
+        /// </summary>
+        [Fact]
+        public void SetupScreensOpenByName()
+        {
+            var assembly = typeof(MsNavConnector).Assembly;
+            var map = NewMap("NAVSCREENS");
+            var source = new MsNavBulkDataSource(map) { ServiceName = "Customer", Company = "CRONUS" };
+            using (var form = source.GetSetupUI(assembly, true))
+            {
+                form.Show();
+                Assert.Equal("FormMsNavBulkDataSource", form.GetType().Name);
+                Assert.Equal(new object[] { "CRONUS" }, ((ComboBox)form.Controls.Find("cmbCompany", true).Single()).Items.Cast<object>());
+                Assert.Equal(new object[] { "Customer", "Contact" }, ((ComboBox)form.Controls.Find("cmbService", true).Single()).Items.Cast<object>());
+                Assert.EndsWith("/DynamicsNAV/WS/Page/Customer", form.Controls.Find("txtServiceUrl", true).Single().Text);
+            }
+            using (var form = new MsNavDestination(map).GetSetupUI(assembly))
+            {
+                form.Show();
+                Assert.Equal("FormMsNavDestination", form.GetType().Name);
+            }
+        }
     }
 }
 
@@ -368,6 +393,74 @@ namespace lanleRa.PelroTec.Tests
             destination.HandleRunEnded();
 
             Assert.Equal(new[] { "PelroTec Webservice : The map id was not passed in.", "PelroTec Webservice : Data could not be validated" }, replies);
+        }
+
+        /// <summary>
+        /// Runs the action and closes each message box it shows; returns their texts.
+        /// </summary>
+        private static List<string> AnswerMessageBoxes(Action action)
+        {
+            var texts = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        /// <summary>
+        /// The setup screens the engine opens by name for the connector's data sources and
+        /// destination, and the connector's own setup screen, open on new objects.
+        /// </summary>
+        [Fact]
+        public void SetupScreensOpenByName()
+        {
+            var assembly = typeof(WebServiceConnector).Assembly;
+            var map = NewMap("WSSCREENS");
+            var forms = new[]
+            {
+                new WebServiceQueryDataSource(map).GetSetupUI(assembly, true),
+                new WebDestinationDataSource(map).GetSetupUI(assembly, true),
+                new WsDestinationBase(map).GetSetupUI(assembly),
+                WebServiceConnector.Instance.GetSetupForm(assembly)
+            };
+            foreach (var form in forms)
+            {
+                Assert.Empty(AnswerMessageBoxes(form.Show));
+                Assert.True(form.Visible);
+                form.Close();
+            }
+            Assert.Equal(new[] { "FormWebServiceQueryDataSource", "FormWebDestinationDataSource", "FormWsDestinationBase", "FormWebServiceConnector" },
+                forms.Select(f => f.GetType().Name));
+        }
+
+        /// <summary>
+        /// The data source setup screen refuses to save a setup without a url, with the installed
+        /// message its save names (installed here alone: the whole list takes minutes on the stand-in).
+        /// </summary>
+        [Fact]
+        public void DataSourceSetupWithoutUrlIsRefused()
+        {
+            InstallMessages.CreateMessage(UserMessage.ErrorOnSave, "Please enter all required Fields.");
+            using (var form = new FormWebServiceDataSourceSetup())
+            {
+                form.Show();
+                // typed into the name box, which has the focus
+                Find<DevExpress.XtraEditors.ButtonEdit>(form, "txtName").Controls.OfType<TextBox>().Single().Text = "NOURL";
+                typeof(FormWebServiceDataSourceSetup).GetMethod("txtName_Leave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                var save = (DevExpress.XtraBars.BarItem)typeof(FormWebServiceDataSourceSetup).GetField("btnSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+
+                Assert.Equal(new[] { "Please enter all required Fields." }, AnswerMessageBoxes(save.PerformClick));
+            }
+            Assert.Null(EntityBase.Get<WebServiceDataSourceSetup>("NOURL"));
         }
     }
 }
