@@ -176,7 +176,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                         var dllFileName = string.Format("{0}\\{1}.dll", Instance.DllFilePath, _dllFileName);
 
                         _dynAssembly =
-                            RemoteFactory.CreateWebProxy(new object[] {_currentUrl, _ignoreWsdlErrors, dllFileName});
+                            RemoteFactory.CreateWebProxy(new object[] {_currentUrl, _ignoreWsdlErrors, _currentUseCred, _currentUserName, _currentPassword, dllFileName});
                     }
                     catch (Exception e)
                     {
