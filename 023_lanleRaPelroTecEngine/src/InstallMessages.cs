@@ -739,6 +739,8 @@ namespace lanleRa.PelroTec.Engine
             // literals form one line, and a NewLine comes only before the question.
             CreateMessage(612, "The real-time data source web service url has changed. Any real time data sources currently registered must be " +
                 "re-registered to include the new web service url." + System.Environment.NewLine + "Are you sure you wish to continue with his change?");
+            CreateMessage(613, "Are you sure you would like to run this map for all tenants now?");
+            CreateMessage(614, "Could not find the map or tenant for these errors.");
         }
 
         /// <summary>

@@ -89,7 +89,13 @@ namespace lanleRa.PelroTec.Engine
             WindowsSchedule = 4,
             Manual = 5,
             Other = 6,
-            Scheduler = 7
+            Scheduler = 7,
+            Normal = 8,
+            Full = 9,
+            Saved = 10,
+            RunMapTask = 11,
+            MapAndSync = 12,
+            Unknown = 13
         }
 
 

@@ -24,7 +24,12 @@ namespace lanleRa.PelroTec.Engine
             ViewLogs = 9,
             EditMsgpQuery,
             EditMsCrmQuery,
-            EditNodeMaintenace
+            EditNodeMaintenace,
+            ProcessErrors = 13,
+            // the default permission FormSecurity gives a new user combines these
+            CanDelete = 256,
+            CanCreateCompanyMaps = 512,
+            PerformDblClickPick = 1024
         }
 
         private Guid _id;
@@ -80,6 +85,14 @@ namespace lanleRa.PelroTec.Engine
                         return "Edit MS Crm Query";
                     case SecurityPermission.EditMsgpQuery:
                         return "Edit MS GP Query";
+                    case SecurityPermission.ProcessErrors:
+                        return "Process Errors";
+                    case SecurityPermission.CanDelete:
+                        return "Delete";
+                    case SecurityPermission.CanCreateCompanyMaps:
+                        return "Create Company Maps";
+                    case SecurityPermission.PerformDblClickPick:
+                        return "Double Click Pick";
                 }
                 return string.Empty;
             }

@@ -27,8 +27,6 @@ using lanleRa.PelroTec.Common;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Entities;
 using lanleRa.PelroTec.Engine.Import;
-using lanleRa.PelroTec.Engine.Setup;
-using lanleRa.PelroTec.Engine.SystemPermission;
 using lanleRa.PelroTec.UI.Properties;
 
 namespace lanleRa.PelroTec.UI
@@ -583,7 +581,7 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         public bool CheckUser()
         {
-            if (User.AccessSystem(SecurityPermission.SystemPermissionImport))
+            if (Setup.User.AccessSystem(SystemPermission.SecurityPermission.ImportExport))
                 return true;
 
             MessageHelper.Show("You do not have access to this window.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -2413,7 +2411,7 @@ namespace lanleRa.PelroTec.UI
 
 
                     // Looks up a stored map with the same Id under a write security check.
-                    var existingMap = Map.Get(map.Id, Map.SecurityCheck.Write, true, Map.MapRunType.Unknown);
+                    var existingMap = Map.Get(map.Id, Map.SecurityCheck.MapAccess, true, Map.MapRunType.Unknown);
 
                     if (existingMap != null)
                     {
@@ -2716,7 +2714,7 @@ namespace lanleRa.PelroTec.UI
                     }
 
                     // The importing user becomes the owner of the saved map.
-                    map.Owner = User.AdUser;
+                    map.Owner = Setup.User.AdUser;
                     map.Save();
                     
 

@@ -781,7 +781,7 @@ namespace lanleRa.PelroTec.UI
             {
                 // Loads the map with a security check. Any failure shows the tenant-not-found
                 // message and ends the run before the buttons are touched.
-                var tempMap = Map.Get(_mapId, Map.SecurityCheck.DoSecurityCheck, false, MapRunType.Normal);
+                var tempMap = Map.Get(_mapId, Map.SecurityCheck.RunAndMapAccess, false, MapRunType.Normal);
 
                 if (_disablePreTasks)
                 {
@@ -790,7 +790,7 @@ namespace lanleRa.PelroTec.UI
                         // Only pre-tasks that are enabled at this moment are switched off and
                         // remembered, so tasks that were already disabled stay disabled
                         // afterwards.
-                        if (task.TaskType == TaskBase.TaskTypes.Pre && task.Enable)
+                        if (task.TaskType == TaskBase.TaskTypes.MapPre && task.Enable)
                         {
                             task.Enable = false;
                             task.Save();

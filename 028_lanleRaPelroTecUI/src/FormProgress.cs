@@ -408,7 +408,7 @@ namespace lanleRa.PelroTec.UI
         {
             // Loads the map with a run-permission check. Load must succeed before anything is
             // shown, because the title and the worker argument both use _map.
-            this._map = Map.Get(mapId, Map.SecurityCheck.CheckRun, false, mapRunType);
+            this._map = Map.Get(mapId, Map.SecurityCheck.RunAndMapAccess, false, mapRunType);
             // Shows the next run number, for example a stored RunNumber of 41 gives "Run Number
             // 42".
             this.Text = this.Text + " , " + this._map.Id + ", Run Number " + (this._map.RunNumber + 1);
@@ -550,10 +550,10 @@ namespace lanleRa.PelroTec.UI
                 case DestinationBase.LabelOption.ErrorCount:
                     this.lblErrorCountValue.Text = message;
                     break;
-                case DestinationBase.LabelOption.RunSuccessful:
+                case DestinationBase.LabelOption.SuccessCount:
                     this.lblRunSuccessValue.Text = message;
                     break;
-                case DestinationBase.LabelOption.ElapsedTime:
+                case DestinationBase.LabelOption.Elapsed:
                     this.lblElapsedValue.Text = message;
                     break;
                 default:

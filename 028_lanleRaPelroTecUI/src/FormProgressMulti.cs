@@ -14,8 +14,6 @@ using System.Windows.Forms;
 using System.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
-using lanleRa.PelroTec.Common.Helpers;
-using lanleRa.PelroTec.Common.SecurityModel;
 using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.UI
@@ -207,7 +205,7 @@ namespace lanleRa.PelroTec.UI
             {
                 // The map is loaded once before the loop, so every tab shows the same run number:
                 // the stored RunNumber plus one, so a stored 41 shows as 42.
-                var map = Map.Get(_mapId, Map.SecurityCheck.Query, false, _mapRunType);
+                var map = Map.Get(_mapId, Map.SecurityCheck.MapAccess, false, _mapRunType);
                 foreach (var item in _tenanToRun)
                 {
                     MapProgressTab tab = new MapProgressTab(_mapId, item.Key.Tables[0], item.Value, null, _mapRunType);
@@ -273,7 +271,7 @@ namespace lanleRa.PelroTec.UI
 
         public void AddMapRun(string mapId, DataTable table, TenantBase tenant, long runNumber)
         {
-            var map = Map.Get(_mapId, Map.SecurityCheck.Query, false, _mapRunType);
+            var map = Map.Get(_mapId, Map.SecurityCheck.MapAccess, false, _mapRunType);
             MapProgressTab tab = new MapProgressTab(_mapId, table, tenant, null, _mapRunType);
             // With a form map id of MAP1 and a runNumber of 7, the name is MAP1_ProcessErrors_7.
             // The tab text shows 7 in brackets, and after "Run Number:" it shows the stored run

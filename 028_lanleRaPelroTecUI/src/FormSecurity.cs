@@ -11,7 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.DirectoryServices;
+//using System.DirectoryServices;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -24,7 +24,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraEditors.Repository;
-using ADPicker = lanleRa.PelroTec.Engine.ADPicker;
+//using ADPicker = lanleRa.PelroTec.Engine.ADPicker;
 
 namespace lanleRa.PelroTec.UI
 {

@@ -99,7 +99,7 @@ namespace lanleRa.PelroTec.UI
 
 		public void DoSetup(string mapId, Map.MapRunType mapRun)
 		{
-		    _map = Map.Get(mapId, Map.SecurityCheck.CheckBoth, false, mapRun);
+		    _map = Map.Get(mapId, Map.SecurityCheck.RunAndMapAccess, false, mapRun);
             _map.IsProgress = true;
 		    // The caption shows one more than the map's stored RunNumber; for example, a stored 4
 		    // gives "Run Number 5".
@@ -116,7 +116,7 @@ namespace lanleRa.PelroTec.UI
 
 		public void DoSetup(RunMapEventArgs args)
 		{
-		    _map = Map.Get(args.MapTask.RunMapID, Map.SecurityCheck.CheckBoth, false, Map.MapRunType.Saved);
+		    _map = Map.Get(args.MapTask.RunMapID, Map.SecurityCheck.RunAndMapAccess, false, Map.MapRunType.Saved);
             _map.IsProgress = true;
 		    this.Text = string.Format("Run Map Task {0}, Map {1}, Run Number {2}", args.MapTask.TaskName, _map.Id, _map.RunNumber + 1);
 			InitialiseBackgroundWorker();
@@ -188,7 +188,7 @@ namespace lanleRa.PelroTec.UI
                 lblErrorCountValue.Text = message;
             }
 
-            if (option == DestinationBase.LabelOption.RunSuccess)
+            if (option == DestinationBase.LabelOption.SuccessCount)
             {
                 lblRunSuccessValue.Text = message;
             }
