@@ -1,0 +1,125 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using lanleRa.PelroTec.Connectors.Generic;
+using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.Engine.Entities;
+using lanleRa.PelroTec.UI;
+using Xunit;
+
+namespace lanleRa.PelroTec.Tests
+{
+    [Collection("ProgramDatabase")]
+    public class ProgressImportSecurityTests
+    {
+        private readonly ProgramDatabaseFixture _database;
+
+        public ProgressImportSecurityTests(ProgramDatabaseFixture database)
+        {
+            _database = database;
+        }
+
+        private static T Field<T>(object owner, string name) where T : class
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Saves an XML-file-to-XML-file map through the program's classes, as RunMapTests does.
+        /// </summary>
+        private Map SaveMap(string id)
+        {
+            File.Copy(typeof(GenericConnector).Assembly.Location, Path.Combine(_database.InstallFolder, "Connectors", "lanleRa.PelroTec.Connectors.Generic.dll"), true);
+            var connection = SessionFactory.GetSetup().ConnectionString;
+            SessionFactoryContainer.SessionFactoryCache.Remove(connection);
+            Setup.CreateSession(Setup.SetupConnectorPath, connection);
+            var folder = Path.Combine(_database.InstallFolder, id);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "orders.xml"), "<Orders><Order><Id>1001</Id><Customer>Smith</Customer></Order></Orders>");
+            var map = new Map { Id = id, MapDescription = "Orders to XML file", AllowAnyRun = true, LogEnabled = true };
+            map.DataSource = new XmlDataSource(map) { Path = Path.Combine(folder, "orders.xml") };
+            DataTable table;
+            Assert.True(map.ValidateDataSource(out table, true));
+            var destination = new XmlFileDestination
+            {
+                Map = map,
+                Path = Path.Combine(folder, "export.xml").Replace('/', '\\'),
+                OverwriteExisting = true,
+                XmlFormat = "<Export lanleRaXmlNodeType=\"Element\"><Sale lanleRaXmlNodeType=\"Element\"><Number lanleRaRequired=\"true\" lanleRaXmlContent=\"String\" lanleRaXmlNodeType=\"Element\" /></Sale></Export>"
+            };
+            map.Destination = destination;
+            var line = destination.HandleGetDefaultDestinationLines().Single();
+            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+            map.Lines.Add(line);
+            line.Parameters[0].ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == "Id"));
+            map.KeyColumns.Add(new KeyColumn { Map = map, ColumnName = "Id" });
+            Assert.True(map.Save(true));
+            return map;
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            var end = DateTime.Now.AddSeconds(60);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void SavedMapRunShowsItsProgressAndStopsAtTheRegistrationCheck()
+        {
+            SaveMap("PROGRESSMAP");
+            // As FormMapSetup's Run button opens it.
+            var form = new FormProgressMulti("PROGRESSMAP", false, Map.MapRunType.Normal);
+            var tab = (MapProgressTab)Field<DevExpress.XtraTab.XtraTabControl>(form, "tcRuns").TabPages.Single();
+            WaitFor(() => tab.IsComplete);
+            WaitFor(() => Field<Control>(form, "btnDone").Enabled);
+            // The run shows its steps up to "Processing Records" (start time, record count, run
+            // number 1) and stops at the registration module check: no registration is stored,
+            // so the run is not successful and nothing is written.
+            Assert.Null(RegistrationObject.Instance);
+            Assert.Equal("PROGRESSMAP, Run Number 1", tab.Text);
+            Assert.Equal("Processing Records........", Field<Control>(tab, "lblMessage").Text);
+            Assert.Equal("1", Field<Control>(tab, "lblRecordCountValue").Text);
+            Assert.NotEqual(string.Empty, Field<Control>(tab, "lblStartTimeValue").Text);
+            Assert.False(tab.WasSuccessful);
+            Assert.Equal(1, Map.Get("PROGRESSMAP", Map.SecurityCheck.Silent, false, Map.MapRunType.Setup).RunNumber);
+            Assert.False(File.Exists(Path.Combine(_database.InstallFolder, "PROGRESSMAP", "export.xml")));
+            Application.DoEvents();
+            form.Close();
+        }
+
+        [Fact]
+        public void ProcessErrorsScreenListsTheRowsARunLogged()
+        {
+            var map = SaveMap("ERRORSMAP");
+            map = Map.Get("ERRORSMAP", Map.SecurityCheck.Silent, false, Map.MapRunType.Manual);
+            var tenant = map.Destination.HandleGetDefaultTenants(1)[0];
+            var failed = new DataTable("Orders");
+            failed.Columns.Add("Id");
+            failed.Columns.Add("Customer");
+            failed.Rows.Add("1001", "Smith");
+            failed.Rows[0].RowError = "Customer Smith is on hold";
+            // The run's own logging of failed rows (DestinationBase.SaveErrorFiles).
+            Assert.True(map.SaveErrorFile(new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<TenantBase, DataTable>> { new System.Collections.Generic.KeyValuePair<TenantBase, DataTable>(tenant, failed) }));
+
+            // As the management window opens it for a selected run.
+            using (var form = new FormProcessErrors("ERRORSMAP", map.RunNumber, Map.MapRunType.Unknown))
+            {
+                form.Show();
+                var grid = Field<DevExpress.XtraGrid.GridControl>(form, "gridControl1");
+                var shown = ((DataSet)grid.DataSource).Tables[0];
+                Assert.Equal("Orders to XML file", Field<Control>(form, "txtDescription").Text);
+                Assert.Equal(new[] { "Id", "Customer" }, shown.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                Assert.Equal("Smith", shown.Rows.Cast<DataRow>().Single()["Customer"]);
+                Assert.Equal("Customer Smith is on hold", shown.Rows[0].RowError);
+            }
+        }
+    }
+}
