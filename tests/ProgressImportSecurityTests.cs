@@ -60,6 +60,27 @@ namespace lanleRa.PelroTec.Tests
             return map;
         }
 
+        /// <summary>
+        /// Runs the action and closes each message box it shows; returns their texts.
+        /// </summary>
+        private static System.Collections.Generic.List<string> AnswerMessageBoxes(Action action)
+        {
+            var texts = new System.Collections.Generic.List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
         private static void WaitFor(Func<bool> done)
         {
             var end = DateTime.Now.AddSeconds(60);
@@ -120,6 +141,56 @@ namespace lanleRa.PelroTec.Tests
                 Assert.Equal("Smith", shown.Rows.Cast<DataRow>().Single()["Customer"]);
                 Assert.Equal("Customer Smith is on hold", shown.Rows[0].RowError);
             }
+        }
+    
+        [Fact]
+        public void ExportedMapImportsUnderNewIdsAndOtherFilesAreRefused()
+        {
+            // The installer's messages, so the screens' numbered messages have their texts.
+            InstallMessages.CreateMessages();
+            var original = SaveMap("EXPORTMAP");
+            var file = Path.Combine(_database.InstallFolder, "EXPORTMAP", "maps.sce");
+            using (var export = new FormExport())
+            {
+                export.Show();
+                var tree = Field<DevExpress.XtraTreeList.TreeList>(export, "treeExport");
+                WaitFor(() => tree.Nodes[0].Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Any(n => ((Map)n.Tag).Id == "EXPORTMAP"));
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in tree.Nodes[0].Nodes)
+                    node.Checked = ((Map)node.Tag).Id == "EXPORTMAP";
+                Field<Control>(export, "txtFile").Text = file;
+                Assert.Equal(new[] { "Export completed" }, AnswerMessageBoxes(Field<DevExpress.XtraBars.BarButtonItem>(export, "btnExport").PerformClick));
+            }
+
+            using (var import = new FormImport())
+            {
+                import.Show();
+                var mapNode = Field<DevExpress.XtraTreeList.Nodes.TreeListNode>(import, "_mapNode");
+                Action<string> choose = path =>
+                {
+                    // As the file box's dialog hands the chosen file over.
+                    typeof(FormImport).GetField("_files", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, new[] { path });
+                    typeof(FormImport).GetMethod("ReadFiles", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(import, null);
+                };
+
+                Assert.Equal(new[] { "No importable entities were found within selected files" },
+                    AnswerMessageBoxes(() => choose(Path.Combine(_database.InstallFolder, "EXPORTMAP", "orders.xml"))));
+                Assert.Equal(0, mapNode.Nodes.Count);
+
+                Assert.Empty(AnswerMessageBoxes(() => choose(file)));
+                Assert.Equal("EXPORTMAP", ((Map)mapNode.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single().Tag).Id);
+                Assert.Equal(new[] { "Import completed" }, AnswerMessageBoxes(() =>
+                {
+                    Field<DevExpress.XtraBars.BarButtonItem>(import, "btnImport").PerformClick();
+                    WaitFor(() => !Field<System.ComponentModel.BackgroundWorker>(import, "_worker").IsBusy);
+                    Application.DoEvents();
+                }));
+            }
+            // The stored map was replaced by the imported one, whose records have new ids.
+            var imported = Map.Get("EXPORTMAP", Map.SecurityCheck.Silent, false, Map.MapRunType.Setup);
+            Assert.Equal("Orders to XML file", imported.MapDescription);
+            Assert.NotEqual(original.DataSource.Id, imported.DataSource.Id);
+            Assert.NotEqual(original.Lines.Single().Id, imported.Lines.Single().Id);
+            Assert.Equal("Id", imported.Lines.Single().Parameters[0].ColumnSetting.Column.Name);
         }
     }
 }

@@ -1458,7 +1458,7 @@ namespace lanleRa.PelroTec.UI
                 {
                     try
                     {
-                        var mapNodes = XElement.Load(file).Elements("Maps").Select(c => c);
+                        var mapNodes = XElement.Load(file).Elements("Maps").Elements();
                         var version = string.Empty;
                         foreach (var mapNode in mapNodes)
                         {
@@ -1537,7 +1537,7 @@ namespace lanleRa.PelroTec.UI
                         var reader = new StreamReader(file);
                         var decryptStr = reader.ReadToEnd();
                         reader.Close();
-                        var mapNodes = XElement.Load(new StringReader(EncryptionHelper.DecryptStringAES(decryptStr))).Elements("Maps").Select(c => c);
+                        var mapNodes = XElement.Load(new StringReader(EncryptionHelper.DecryptStringAES(decryptStr))).Elements("Maps").Elements();
                         var version = string.Empty;
                         foreach (var mapNode in mapNodes)
                         {
@@ -2297,7 +2297,7 @@ namespace lanleRa.PelroTec.UI
                     SessionFactory.GetConnectors()
                         .RegisteredConnectors.First(x => (Type) x.GetType() == (Type) node1.Tag);
                 string errorMessage = string.Empty;
-                connector.HandleConnectorImportObjects(convertedNodes, ref errorMessage, _worker);
+                connector.HandleConnectorImportObjects(convertedNodes, out errorMessage, _worker);
                 if (!string.IsNullOrEmpty(errorMessage))
                 {
                     _importErrors = true;

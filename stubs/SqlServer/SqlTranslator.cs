@@ -118,6 +118,18 @@ namespace SqlServerStandIn
                 }
                 throw new InvalidOperationException("Could not find stored procedure '" + exec.Groups[1].Value + "'.");
             }
+            if (first == "delete" && !Is(second, "from"))
+            {
+                // DELETE t WHERE ... (FROM left out) and DELETE t FROM t JOIN ... WHERE ... (the rows of t a join selects).
+                int target = Next(t, 0), after = Next(t, target);
+                if (Is(At(t, after), "from"))
+                {
+                    string rest = string.Concat(t.GetRange(after, t.Count - after));
+                    t.RemoveRange(target, t.Count - target);
+                    t.AddRange(Tokens("FROM " + second + " WHERE rowid IN (SELECT " + second + ".rowid " + rest + ")"));
+                }
+                else t.Insert(target, "FROM ");
+            }
             if (first == "alter" && second == "table")
             {
                 int add = Next(t, Next(t, Next(t, 0)));
