@@ -192,5 +192,26 @@ namespace lanleRa.PelroTec.Tests
             Assert.NotEqual(original.Lines.Single().Id, imported.Lines.Single().Id);
             Assert.Equal("Id", imported.Lines.Single().Parameters[0].ColumnSetting.Column.Name);
         }
+    
+        [Fact]
+        public void SecurityScreenListsUsersAndSavesAPermissionChange()
+        {
+            var adUser = Setup.User.AdUser;
+            using (var form = new FormSecurity())
+            {
+                Assert.Empty(AnswerMessageBoxes(form.Show));
+                var users = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "userDataGridView");
+                var permissions = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "permissionDataGridView");
+                Assert.Contains(adUser, Enumerable.Range(0, users.RowCount).Select(i => (string)users.GetRowCellValue(i, "AdUser")));
+                var runMaps = Enumerable.Range(0, permissions.RowCount).Single(i => permissions.GetRowCellDisplayText(i, "PermissionsDisplayName") == "Run Maps");
+                Assert.Equal(false, permissions.GetRowCellValue(runMaps, "Enabled"));
+
+                // Ticked in the Allow column; OK saves and closes.
+                permissions.SetRowCellValue(runMaps, "Enabled", true);
+                Assert.Empty(AnswerMessageBoxes(Field<Button>(form, "btnOk").PerformClick));
+                Assert.False(form.Visible);
+            }
+            Assert.True(SystemPermission.GetByUserAndPermission(User.GetByAdUser(adUser), SystemPermission.SecurityPermission.RunMaps).Enabled);
+        }
     }
 }

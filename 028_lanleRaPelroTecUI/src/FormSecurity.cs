@@ -11,7 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-//using System.DirectoryServices;
+using System.DirectoryServices;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -24,7 +24,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraEditors.Repository;
-//using ADPicker = lanleRa.PelroTec.Engine.ADPicker;
+using ADPicker = lanleRa.PelroTec.Engine.ADPicker;
 
 namespace lanleRa.PelroTec.UI
 {
@@ -634,7 +634,7 @@ namespace lanleRa.PelroTec.UI
                 // Clearing the source first makes the grid drop its old rows before the new
                 // sequence is bound.
                 userBindingSource.DataSource = null;
-                userBindingSource.DataSource = _users.OrderBy(o => o.AdUserName);
+                userBindingSource.DataSource = _users.OrderBy(o => o.AdUserName).ToList();
             }
             catch (Exception ex)
             {
@@ -764,7 +764,7 @@ namespace lanleRa.PelroTec.UI
             // The grid is bound only when the user has at least one map entry.
             this._mapPermissions = _selectedUser.UserMapPermissions;
             if (_mapPermissions.Count > 0)
-                userMapAccessBindingSource.DataSource = _selectedUser.UserMapPermissions.OrderBy(x => x.Map);
+                userMapAccessBindingSource.DataSource = _selectedUser.UserMapPermissions.OrderBy(x => x.Map).ToList();
         }
 
         /// <summary>
@@ -885,7 +885,7 @@ namespace lanleRa.PelroTec.UI
             // Any(t => true) is simply a non-empty test; an empty list leaves the grid with no
             // source.
             if (_selectedUser.UserMapPermissions.Any(t => true))
-                userMapAccessBindingSource.DataSource = _selectedUser.UserMapPermissions.OrderBy(x => x.Map);
+                userMapAccessBindingSource.DataSource = _selectedUser.UserMapPermissions.OrderBy(x => x.Map).ToList();
             userMapAccessDataGridView.EndUpdate();
         }
 
