@@ -202,7 +202,8 @@ namespace lanleRa.PelroTec.Tests
                 Assert.Empty(AnswerMessageBoxes(form.Show));
                 var users = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "userDataGridView");
                 var permissions = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "permissionDataGridView");
-                Assert.Contains(adUser, Enumerable.Range(0, users.RowCount).Select(i => (string)users.GetRowCellValue(i, "AdUser")));
+                // The signed-in user's row is chosen; the right-hand grids follow it.
+                users.FocusedRowHandle = Enumerable.Range(0, users.RowCount).Single(i => (string)users.GetRowCellValue(i, "AdUser") == adUser);
                 var runMaps = Enumerable.Range(0, permissions.RowCount).Single(i => permissions.GetRowCellDisplayText(i, "PermissionsDisplayName") == "Run Maps");
                 Assert.Equal(false, permissions.GetRowCellValue(runMaps, "Enabled"));
 
