@@ -593,7 +593,7 @@ namespace lanleRa.PelroTec.UI
         /// Rebuilds the tree from _files. Each category is filled by its own pass over all files,
         /// so each file is loaded, and an encrypted one read and decrypted, once per category. In
         /// every pass only direct children of the root that carry the category's element name are
-        /// used, one entity per element. Parse and deserialise failures are swallowed at element or
+        /// used, one entity per element (maps: each element inside the Maps group). Parse and deserialise failures are swallowed at element or
         /// file level, so a bad file or entry adds nothing. At the end every loaded category is
         /// ticked, and a notice is shown when nothing was found.
         /// </summary>
