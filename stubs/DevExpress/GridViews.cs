@@ -688,7 +688,9 @@ namespace DevExpress.XtraGrid.Views.Base
             if (cell.GetType() != want)
             {
                 DataGridViewCell n = (DataGridViewCell)Activator.CreateInstance(want);
-                Grid.Rows[rowIndex].Cells[columnIndex] = n;
+                // Mono's cell collection inserts on an indexer set, so the old cell is taken out first.
+                Grid.Rows[rowIndex].Cells.RemoveAt(columnIndex);
+                Grid.Rows[rowIndex].Cells.Insert(columnIndex, n);
                 cell = n;
                 if (n is DataGridViewComboBoxCell) ((DataGridViewComboBoxCell)n).DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
             }
