@@ -89,7 +89,10 @@ namespace lanleRa.PelroTec.Engine
             WindowsSchedule = 4,
             Manual = 5,
             Other = 6,
-            Scheduler = 7
+            Scheduler = 7,
+            None = 8,
+            Import = 9,
+            Unknown = 10
         }
 
 

@@ -1,4 +1,3 @@
-using Microsoft.Dexterity.Shell.UI;
 using System;
 using System.ComponentModel;
 using System.Resources;
@@ -6,13 +5,11 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Drawing;
 using lanleRa.PelroTec.UI;
-using Microsoft.Dexterity.Applications;
-using Microsoft.Dexterity.Applications.DynamicsDictionary;
 using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.UI
 {
-	public partial class FormDuplicateMap : PelroTecForm
+	public partial class FormDuplicateMap : PelroTecXtraForm
 	{
 		// Form overrides dispose to clean up the component list.
 		[DebuggerNonUserCode()]
@@ -52,7 +49,7 @@ namespace lanleRa.PelroTec.UI
 			// 
 			this.btnOK.Anchor = AnchorStyles.Top;
 			this.btnOK.BackColor = System.Drawing.Color.Transparent;
-			this.dexButtonProvider.SetButtonType(this.btnOK, DexButtonType.ToolbarWithSeparator); this.btnOK.FlatAppearance.BorderSize = 0;
+			this.btnOK.FlatAppearance.BorderSize = 0;
 			this.btnOK.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
 			this.btnOK.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
 			this.btnOK.FlatStyle = FlatStyle.Flat;
@@ -71,7 +68,6 @@ namespace lanleRa.PelroTec.UI
 			// 
 			this.btnRun.Anchor = AnchorStyles.Top;
 			this.btnRun.BackColor = System.Drawing.Color.Transparent;
-			this.dexButtonProvider.SetButtonType(this.btnRun, DexButtonType.ToolbarWithSeparator);
 			this.btnRun.FlatAppearance.BorderSize = 0;
 			this.btnRun.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
 			this.btnRun.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
@@ -90,7 +86,6 @@ namespace lanleRa.PelroTec.UI
 			// label1
 			// 
 			this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.dexLabelProvider.SetLinkField(this.label1, "cmbMap");
 			this.label1.Location = new System.Drawing.Point(12, 53);
 			this.label1.Name = "label1";
 			this.label1.Size = new System.Drawing.Size(59, 13);
@@ -112,7 +107,6 @@ namespace lanleRa.PelroTec.UI
 			// label2
 			// 
 			this.label2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.dexLabelProvider.SetLinkField(this.label2, "txtDescription");
 			this.label2.Location = new System.Drawing.Point(12, 72);
 			this.label2.Name = "label2";
 			this.label2.Size = new System.Drawing.Size(116, 13);
@@ -132,7 +126,6 @@ namespace lanleRa.PelroTec.UI
 			// label3
 			// 
 			this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.dexLabelProvider.SetLinkField(this.label3, "txtNewName");
 			this.label3.Location = new System.Drawing.Point(12, 90);
 			this.label3.Name = "label3";
 			this.label3.Size = new System.Drawing.Size(116, 13);
@@ -154,7 +147,6 @@ namespace lanleRa.PelroTec.UI
 			// label4
 			// 
 			this.label4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.dexLabelProvider.SetLinkField(this.label4, "txtNewDecription");
 			this.label4.Location = new System.Drawing.Point(12, 109);
 			this.label4.Name = "label4";
 			this.label4.Size = new System.Drawing.Size(136, 13);
@@ -185,7 +177,6 @@ namespace lanleRa.PelroTec.UI
 			// label5
 			// 
 			this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-			this.dexLabelProvider.SetLinkField(this.label5, "cmbCompany");
 			this.label5.Location = new System.Drawing.Point(12, 143);
 			this.label5.Name = "label5";
 			this.label5.Size = new System.Drawing.Size(136, 13);
@@ -216,7 +207,6 @@ namespace lanleRa.PelroTec.UI
 			this.Name = "FormDuplicateMap";
 			this.Text = "Duplicate Map";
 			this.Load += new System.EventHandler(this.FormRunMap_Load);
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormRunMap_FormClosed);
 			this.ResumeLayout(false);
             this.PerformLayout();
 

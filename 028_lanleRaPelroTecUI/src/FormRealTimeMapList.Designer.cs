@@ -65,7 +65,6 @@ namespace lanleRa.PelroTec.UI
             // 
             this.btnMapSequence.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this.btnMapSequence.BackColor = System.Drawing.Color.Transparent;
-            this.dexButtonProvider.SetButtonType(this.btnMapSequence, Microsoft.Dexterity.Shell.UI.DexButtonType.ToolbarWithSeparator);
             this.btnMapSequence.FlatAppearance.BorderSize = 0;
             this.btnMapSequence.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnMapSequence.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
@@ -85,7 +84,6 @@ namespace lanleRa.PelroTec.UI
             // 
             this.btnProcess.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this.btnProcess.BackColor = System.Drawing.Color.Transparent;
-            this.dexButtonProvider.SetButtonType(this.btnProcess, Microsoft.Dexterity.Shell.UI.DexButtonType.ToolbarWithSeparator);
             this.btnProcess.FlatAppearance.BorderSize = 0;
             this.btnProcess.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
             this.btnProcess.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;

@@ -1,15 +1,13 @@
-using Microsoft.Dexterity.Applications;
-using Microsoft.Dexterity.Bridge;
 using lanleRa.PelroTec.Engine;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Data.Odbc;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace lanleRa.PelroTec.UI
 {
-    public partial class FormRealTimeMapList : Microsoft.Dexterity.Shell.UI.DexUIForm
+    public partial class FormRealTimeMapList : PelroTecXtraForm
     {
         /// <summary>
         /// Grid column indexes, matching the order in which BuildDataGrid adds columns; adding,
@@ -19,39 +17,22 @@ namespace lanleRa.PelroTec.UI
         private const int UPDATE_COLUMN = 4;
         private const int DELETE_COLUMN = 5;
 
-        private System.Data.Odbc.OdbcConnection _cn;
-        private Microsoft.Dexterity.GPConnection _gPConn;
-        private lanleRa.PelroTec.Engine.DataHelper _connection;
-        private lanleRa.PelroTec.Engine.RealTimeDataSource _realTimeDataSource;
+        private RealTimeDataSourceBase _realTimeDataSource;
         private List<lanleRa.PelroTec.Engine.RealTimeDataSourceMapListItem> _listItem;
         private bool _formChanged;
 
         #region Constructor
-        public FormRealTimeMapList(lanleRa.PelroTec.Engine.RealTimeDataSource realTimeDataSource)
+        public FormRealTimeMapList(RealTimeDataSourceAssociationBase association)
         {
-            // The connection is opened before the designer controls and the grid are built, and
-            // the data source is stored before InitializeUI, which reads it.
-            connect();
+            // The data source is stored before InitializeUI, which reads it.
             InitializeComponent();
-            _realTimeDataSource = realTimeDataSource;
+            _realTimeDataSource = association.RealTimeDataSource;
             InitializeUI();
         }
 
         #endregion
      
         #region Private Methods
-        private void connect()
-        {
-            _cn = new OdbcConnection();
-            Microsoft.Dexterity.GPConnection.Startup();
-            _gPConn = new Microsoft.Dexterity.GPConnection();
-            _gPConn.Init("Fabricam", "<product-security-key>");
-            // The database is the current company from the Dynamics globals; the server, user and
-            // password come from the same globals in the Connect call.
-            _cn.ConnectionString = "DATABASE=" + Dynamics.Globals.IntercompanyId.Value;
-            _gPConn.Connect(_cn, Dynamics.Globals.SqlDataSourceName.Value, Dynamics.Globals.UserId.Value, Dynamics.Globals.SqlPassword.Value);
-            _connection = new DataHelper(_cn);
-        }
         private void InitializeUI()
         {
             BuildDataGrid();
@@ -125,9 +106,9 @@ namespace lanleRa.PelroTec.UI
             deleteColumn.DataPropertyName = "Delete";
             deleteColumn.Name = "Delete";
             deleteColumn.Width = 80;
-            // Extender data sources get a read-only Delete column, so their maps cannot be ticked
-            // for delete events.
-            if (_realTimeDataSource is lanleRa.PelroTec.Engine.ExtenderRealTimeDataSource)
+            // Data sources that take no delete events get a read-only Delete column, so their maps
+            // cannot be ticked for delete events.
+            if (!_realTimeDataSource.AllowDeletes())
             {
                 deleteColumn.ReadOnly = true;
             }
@@ -165,38 +146,38 @@ namespace lanleRa.PelroTec.UI
                 {
                     // Ticking gives the map the next free Create sequence, so a newly ticked map
                     // runs after those already linked.
-                    item.CreateSeq = _realTimeDataSource.GetNextSequence(RealTimeDataSource.EntityEvents.Create);
+                    item.CreateSeq = _realTimeDataSource.GetNextSequence(_realTimeDataSource.LinkedMapsForCreate.Cast<RealTimeDataSourceMapLinkBase>().ToList());
                 }
                 else
                 {
                     // Unticking removes this map's link from the Create list and closes the gap in
                     // the numbering, found by the sequence the item held while ticked.
-                    lanleRa.PelroTec.Engine.RealTimeDataSourceMapLink.DeleteAndReOrder(
-                        _realTimeDataSource.LinkedMapsForCreate, lanleRa.PelroTec.Engine.RealTimeDataSourceMapLink.FindLinkBySequence(_realTimeDataSource.LinkedMapsForCreate, item.CreateSeq));
+                    CreateRealTimeDataSourceMapLink.DeleteAndReOrder(
+                        _realTimeDataSource.LinkedMapsForCreate, (CreateRealTimeDataSourceMapLink)RealTimeDataSourceMapLinkBase.FindLinkBySequence(_realTimeDataSource.LinkedMapsForCreate.Cast<RealTimeDataSourceMapLinkBase>().ToList(), item.CreateSeq));
                 }
             }
             else if (e.ColumnIndex == UPDATE_COLUMN)
             {
                 if (value)
                 {
-                    item.UpdateSeq = _realTimeDataSource.GetNextSequence(RealTimeDataSource.EntityEvents.Update);
+                    item.UpdateSeq = _realTimeDataSource.GetNextSequence(_realTimeDataSource.LinkedMapsForUpdate.Cast<RealTimeDataSourceMapLinkBase>().ToList());
                 }
                 else
                 {
-                    lanleRa.PelroTec.Engine.RealTimeDataSourceMapLink.DeleteAndReOrder(
-                        _realTimeDataSource.LinkedMapsForUpdate, lanleRa.PelroTec.Engine.RealTimeDataSourceMapLink.FindLinkBySequence(_realTimeDataSource.LinkedMapsForUpdate, item.UpdateSeq));
+                    UpdateRealTimeDataSourceMapLink.DeleteAndReOrder(
+                        _realTimeDataSource.LinkedMapsForUpdate, (UpdateRealTimeDataSourceMapLink)RealTimeDataSourceMapLinkBase.FindLinkBySequence(_realTimeDataSource.LinkedMapsForUpdate.Cast<RealTimeDataSourceMapLinkBase>().ToList(), item.UpdateSeq));
                 }
             }
             else if (e.ColumnIndex == DELETE_COLUMN)
             {
                 if (value)
                 {
-                    item.DeleteSeq = _realTimeDataSource.GetNextSequence(RealTimeDataSource.EntityEvents.Delete);
+                    item.DeleteSeq = _realTimeDataSource.GetNextSequence(_realTimeDataSource.LinkedMapsForDelete.Cast<RealTimeDataSourceMapLinkBase>().ToList());
                 }
                 else
                 {
-                    lanleRa.PelroTec.Engine.RealTimeDataSourceMapLink.DeleteAndReOrder(
-                        _realTimeDataSource.LinkedMapsForDelete, lanleRa.PelroTec.Engine.RealTimeDataSourceMapLink.FindLinkBySequence(_realTimeDataSource.LinkedMapsForDelete, item.DeleteSeq));
+                    DeleteRealTimeDataSourceMapLink.DeleteAndReOrder(
+                        _realTimeDataSource.LinkedMapsForDelete, (DeleteRealTimeDataSourceMapLink)RealTimeDataSourceMapLinkBase.FindLinkBySequence(_realTimeDataSource.LinkedMapsForDelete.Cast<RealTimeDataSourceMapLinkBase>().ToList(), item.DeleteSeq));
                 }
             }
             // On untick the list items are refreshed from the links, which were renumbered above;
@@ -223,14 +204,12 @@ namespace lanleRa.PelroTec.UI
 
             if (_formChanged)
             {
-                // Answering No reloads the stored record, dropping unsaved choices; Yes and any
-                // other result save.
-                var result = _realTimeDataSource.MessageHelper.Show(Dynamics.Globals.LanguageId, 12, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                // Answering No leaves the stored record as it was; Yes and any other result save.
+                var result = MessageHelper.Show(12, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                 switch (result)
                 {
                     case DialogResult.No:
-                        _realTimeDataSource.DisplayExistingRecord();
                         break;
                     case DialogResult.Yes:
                     default:
@@ -241,7 +220,7 @@ namespace lanleRa.PelroTec.UI
         }
         private void btnProcess_Click(object sender, System.EventArgs e)
         {
-            DialogResult result = _realTimeDataSource.MessageHelper.Show(Dynamics.Globals.LanguageId, 169, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult result = MessageHelper.Show(169, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
             switch (result)
             {
