@@ -90,9 +90,14 @@ namespace lanleRa.PelroTec.Engine
             Manual = 5,
             Other = 6,
             Scheduler = 7,
-            None = 8,
-            Import = 9,
-            Unknown = 10
+            Normal = 8,
+            Full = 9,
+            Saved = 10,
+            RunMapTask = 11,
+            MapAndSync = 12,
+            Unknown = 13,
+            None = 14,
+            Import = 15
         }
 
 
