@@ -27,7 +27,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Map;
+using MapRunType = lanleRa.PelroTec.Engine.Map.MapRunType;
 
 
 // ReSharper disable once CheckNamespace
@@ -784,7 +784,7 @@ namespace lanleRa.PelroTec.UI.External
 			sb.AppendFormat("Select Top {0} [MapId],[RunNumber],[TenantServerName],[TenantTechnicalName],[RunDate],[RunUser],[RunType],[ErrorCount], [ProcessErrorsId],[DataTableXml] ", _managementSetting.RecentErrorNumber);
 			sb.Append("From ProcessErrors ");
 			sb.AppendFormat("WHERE [RunDate] > '{0}'", _managementSetting.RecentErrorFromDate.ToString(DATETIME_FORMAT));
-			List<object[]> results = EntityBase.ReturnSQLResults(sb.ToString());
+			List<object[]> results = EntityBase.ReturnSQLResults(sb.ToString()).Cast<object[]>().ToList();
 			foreach (object[] t in results)
 			{
 				ProcessErrors processError = new ProcessErrors()
@@ -870,7 +870,7 @@ namespace lanleRa.PelroTec.UI.External
 		{
 			// Without the ScheduleMap permission the method returns before clearing anything, so
 			// the grid keeps its previous rows (none on first load).
-			if (!Setup.User.AccessSystem(SystemPermission.SecurityPermission.ScheduleMap)) return;
+			if (!Setup.User.AccessSystem(SystemPermission.SecurityPermission.Schedule)) return;
 			scheduleMasterBindigSource.Clear();
 
 			IList<ScheduleMaster> scheduleList;
@@ -943,7 +943,7 @@ namespace lanleRa.PelroTec.UI.External
 			// means TOP keeps the latest runs.
 			sb.AppendFormat("where ra.EndTime > '{0}' ", lastRunDate);
 			sb.Append("order by ra.EndTime desc");
-			List<object[]> results = EntityBase.ReturnSQLResults(sb.ToString());
+			List<object[]> results = EntityBase.ReturnSQLResults(sb.ToString()).Cast<object[]>().ToList();
 			foreach (object[] t in results)
 			{
 				MapList map = new MapList
@@ -1210,10 +1210,10 @@ namespace lanleRa.PelroTec.UI.External
 			// Opens the error details for the selected map and run, passing MapRunType.Unknown. An
 			// already open window is only brought forward; it keeps the run it was opened with.
 			if (_selectedProcessError == null) return;
-			FormProcessErrors formProcessErrors = IsFormAlreadyOpen(typeof(FormProcessErrors)) as FormProcessErrors;
+			lanleRa.PelroTec.UI.FormProcessErrors formProcessErrors = IsFormAlreadyOpen(typeof(lanleRa.PelroTec.UI.FormProcessErrors)) as lanleRa.PelroTec.UI.FormProcessErrors;
 			if (formProcessErrors == null)
 			{
-				formProcessErrors = new FormProcessErrors(_selectedProcessError.MapId, _selectedProcessError.RunNumber, MapRunType.Unknown);
+				formProcessErrors = new lanleRa.PelroTec.UI.FormProcessErrors(_selectedProcessError.MapId, _selectedProcessError.RunNumber, MapRunType.Unknown);
 				RoutineHelper.CentreWindowsForm(formProcessErrors, this);
 				formProcessErrors.Show();
 				formProcessErrors.FormClosed += form_FormClosed;

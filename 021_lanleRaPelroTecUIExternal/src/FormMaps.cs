@@ -264,7 +264,7 @@ namespace lanleRa.PelroTec.UI.External
         public void DeleteMap()
         {
             _helper.SaveViewInfo();
-            if(!Setup.User.AccessSystem(SystemPermission.SecurityPermission.CreateMapPermission))
+            if(!Setup.User.AccessSystem(SystemPermission.SecurityPermission.CreateMap))
             {
                 MessageHelper.Show("You do not have access to delete maps", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -768,12 +768,12 @@ namespace lanleRa.PelroTec.UI.External
 
                 // Without CreateMapPermission the user cannot add, edit or delete, and Run depends
                 // on RunMapPermission alone; with it every button is enabled.
-                if (!Setup.User.AccessSystem(SystemPermission.SecurityPermission.CreateMapPermission))
+                if (!Setup.User.AccessSystem(SystemPermission.SecurityPermission.CreateMap))
                 {
                     btnAdd.Enabled = false;
                     btnDelete.Enabled = false;
                     btnEdit.Enabled = false;
-                    if (!Setup.User.AccessSystem(SystemPermission.SecurityPermission.RunMapPermission))
+                    if (!Setup.User.AccessSystem(SystemPermission.SecurityPermission.RunMaps))
                     {
                         btnRun.Enabled = false;
                     }
@@ -939,7 +939,7 @@ namespace lanleRa.PelroTec.UI.External
         /// </summary>
         Map GetMapForRun(string mapId, Map.MapRunType runType)
         {
-            return Map.Get(mapId, Map.SecurityCheck.RunSecurity, true, runType);
+            return Map.Get(mapId, Map.SecurityCheck.RunAndMapAccess, true, runType);
         }
 
         /// <summary>

@@ -412,7 +412,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public int GetChildRowHandle(int rowHandle, int childIndex) { return GridControl.InvalidRowHandle; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? _order[rowHandle] : -1; }
         public int GetRowHandle(int dataSourceIndex) { int h = _order.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
-        public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? _list[_order[rowHandle]] : null; }
+        // a list changed without notice (a List<T> the caller removed from) is shorter than the row order until the next refresh
+        public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) && _order[rowHandle] < _list.Count ? _list[_order[rowHandle]] : null; }
         public System.Data.DataRow GetDataRow(int rowHandle) { System.Data.DataRowView v = GetRow(rowHandle) as System.Data.DataRowView; return v == null ? GetRow(rowHandle) as System.Data.DataRow : v.Row; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
         public System.Data.DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
