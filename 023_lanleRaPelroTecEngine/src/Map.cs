@@ -95,7 +95,9 @@ namespace lanleRa.PelroTec.Engine
             Saved = 10,
             RunMapTask = 11,
             MapAndSync = 12,
-            Unknown = 13
+            Unknown = 13,
+            None = 14,
+            Import = 15
         }
 
 

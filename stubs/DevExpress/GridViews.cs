@@ -412,6 +412,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int GetChildRowHandle(int rowHandle, int childIndex) { return GridControl.InvalidRowHandle; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? _order[rowHandle] : -1; }
         public int GetRowHandle(int dataSourceIndex) { int h = _order.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
+        // a list changed without notice (a List<T> the caller removed from) is shorter than the row order until the next refresh
         public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) && _order[rowHandle] < _list.Count ? _list[_order[rowHandle]] : null; }
         public System.Data.DataRow GetDataRow(int rowHandle) { System.Data.DataRowView v = GetRow(rowHandle) as System.Data.DataRowView; return v == null ? GetRow(rowHandle) as System.Data.DataRow : v.Row; }
         public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
@@ -687,26 +688,10 @@ namespace DevExpress.XtraGrid.Views.Base
                       : item is RepositoryItemHyperLinkEdit ? typeof(DataGridViewLinkCell) : typeof(DataGridViewTextBoxCell);
             if (cell.GetType() != want)
             {
-                // Mono's cell indexer inserts rather than replaces, so the old cell is removed; and
-                // Mono's painting goes on with the cell whose value it asked for, so a shown grid
-                // swaps the cell after the paint and paints it again.
-                Func<DataGridViewCell> swap = () =>
-                {
-                    DataGridViewCell n = (DataGridViewCell)Activator.CreateInstance(want);
-                    Grid.Rows[rowIndex].Cells.RemoveAt(columnIndex);
-                    Grid.Rows[rowIndex].Cells.Insert(columnIndex, n);
-                    if (n is DataGridViewComboBoxCell) ((DataGridViewComboBoxCell)n).DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
-                    return n;
-                };
-                if (Grid.IsHandleCreated)
-                {
-                    Grid.BeginInvoke((MethodInvoker)(() =>
-                    {
-                        if (rowIndex < Grid.Rows.Count && columnIndex < Grid.Columns.Count && Grid[columnIndex, rowIndex].GetType() != want) { swap(); Grid.InvalidateCell(columnIndex, rowIndex); }
-                    }));
-                    return cell;
-                }
-                cell = swap();
+                DataGridViewCell n = (DataGridViewCell)Activator.CreateInstance(want);
+                Grid.Rows[rowIndex].Cells[columnIndex] = n;
+                cell = n;
+                if (n is DataGridViewComboBoxCell) ((DataGridViewComboBoxCell)n).DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
             }
             DataGridViewComboBoxCell combo = cell as DataGridViewComboBoxCell;
             if (combo != null && !ReferenceEquals(combo.Tag, item))
@@ -753,36 +738,29 @@ namespace DevExpress.XtraGrid.Views.Base
             if (_building || !IsValidRowHandle(e.RowIndex)) return;
             GridColumn c = Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             if (c == null) return;
-            // A handler asked from here (CustomRowCellEdit, unbound data) may end an update while
-            // the grid paints; the rows are not rebuilt under the paint.
-            UpdateLock++;
-            try
+            DataGridViewCell cell = PrepareCell(e.RowIndex, e.ColumnIndex);
+            object v = GetRowCellValue(e.RowIndex, c);
+            if (cell is DataGridViewCheckBoxCell)
             {
-                DataGridViewCell cell = PrepareCell(e.RowIndex, e.ColumnIndex);
-                object v = GetRowCellValue(e.RowIndex, c);
-                if (cell is DataGridViewCheckBoxCell)
-                {
-                    RepositoryItemCheckEdit ce = EditFor(e.RowIndex, c) as RepositoryItemCheckEdit;
-                    e.Value = ce != null ? ce.GetCheckState(v) == CheckState.Checked : v is bool && (bool)v;
-                    return;
-                }
-                if (cell is DataGridViewComboBoxCell)
-                {
-                    DataGridViewComboBoxCell combo = (DataGridViewComboBoxCell)cell;
-                    if (v == null || v == DBNull.Value) { e.Value = null; return; }
-                    bool found = false;
-                    foreach (CellItem i in combo.Items) if (Equals(i.Value, v)) { found = true; v = i.Value; break; }
-                    if (!found) combo.Items.Add(new CellItem(v, Convert.ToString(v)));
-                    e.Value = v;
-                    return;
-                }
-                RepositoryItem item = EditFor(e.RowIndex, c);
-                if ((v == null || v == DBNull.Value) && item != null && !string.IsNullOrEmpty(item.NullText) && !(item is RepositoryItemLookUpEditBase)) { e.Value = item.NullText; return; }
-                if (item != null && !(item is RepositoryItemTextEdit && item.GetType() != typeof(RepositoryItemImageComboBox) && !(item is RepositoryItemComboBox))) { e.Value = item.GetDisplayText(v); return; }
-                if (!string.IsNullOrEmpty(c.DisplayFormat.FormatString) && c.DisplayFormat.FormatString.Contains("{")) { try { e.Value = string.Format(c.DisplayFormat.FormatString, v); } catch (FormatException) { e.Value = v; } return; }
-                e.Value = v;
+                RepositoryItemCheckEdit ce = EditFor(e.RowIndex, c) as RepositoryItemCheckEdit;
+                e.Value = ce != null ? ce.GetCheckState(v) == CheckState.Checked : v is bool && (bool)v;
+                return;
             }
-            finally { UpdateLock--; }
+            if (cell is DataGridViewComboBoxCell)
+            {
+                DataGridViewComboBoxCell combo = (DataGridViewComboBoxCell)cell;
+                if (v == null || v == DBNull.Value) { e.Value = null; return; }
+                bool found = false;
+                foreach (CellItem i in combo.Items) if (Equals(i.Value, v)) { found = true; v = i.Value; break; }
+                if (!found) combo.Items.Add(new CellItem(v, Convert.ToString(v)));
+                e.Value = v;
+                return;
+            }
+            RepositoryItem item = EditFor(e.RowIndex, c);
+            if ((v == null || v == DBNull.Value) && item != null && !string.IsNullOrEmpty(item.NullText) && !(item is RepositoryItemLookUpEditBase)) { e.Value = item.NullText; return; }
+            if (item != null && !(item is RepositoryItemTextEdit && item.GetType() != typeof(RepositoryItemImageComboBox) && !(item is RepositoryItemComboBox))) { e.Value = item.GetDisplayText(v); return; }
+            if (!string.IsNullOrEmpty(c.DisplayFormat.FormatString) && c.DisplayFormat.FormatString.Contains("{")) { try { e.Value = string.Format(c.DisplayFormat.FormatString, v); } catch (FormatException) { e.Value = v; } return; }
+            e.Value = v;
         }
 
         private long _dirtyCell = -1;
