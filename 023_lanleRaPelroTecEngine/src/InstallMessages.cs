@@ -741,6 +741,7 @@ namespace lanleRa.PelroTec.Engine
                 "re-registered to include the new web service url." + System.Environment.NewLine + "Are you sure you wish to continue with his change?");
             CreateMessage(613, "Are you sure you would like to run this map for all tenants now?");
             CreateMessage(614, "Could not find the map or tenant for these errors.");
+            CreateMessage(615, "There is no data to look up.");
         }
 
         /// <summary>
