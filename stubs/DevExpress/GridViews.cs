@@ -688,10 +688,26 @@ namespace DevExpress.XtraGrid.Views.Base
                       : item is RepositoryItemHyperLinkEdit ? typeof(DataGridViewLinkCell) : typeof(DataGridViewTextBoxCell);
             if (cell.GetType() != want)
             {
-                DataGridViewCell n = (DataGridViewCell)Activator.CreateInstance(want);
-                Grid.Rows[rowIndex].Cells[columnIndex] = n;
-                cell = n;
-                if (n is DataGridViewComboBoxCell) ((DataGridViewComboBoxCell)n).DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+                // Mono's cell indexer inserts rather than replaces, so the old cell is removed; and
+                // Mono's painting goes on with the cell whose value it asked for, so a shown grid
+                // swaps the cell after the paint and paints it again.
+                Func<DataGridViewCell> swap = () =>
+                {
+                    DataGridViewCell n = (DataGridViewCell)Activator.CreateInstance(want);
+                    Grid.Rows[rowIndex].Cells.RemoveAt(columnIndex);
+                    Grid.Rows[rowIndex].Cells.Insert(columnIndex, n);
+                    if (n is DataGridViewComboBoxCell) ((DataGridViewComboBoxCell)n).DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
+                    return n;
+                };
+                if (Grid.IsHandleCreated)
+                {
+                    Grid.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        if (rowIndex < Grid.Rows.Count && columnIndex < Grid.Columns.Count && Grid[columnIndex, rowIndex].GetType() != want) { swap(); Grid.InvalidateCell(columnIndex, rowIndex); }
+                    }));
+                    return cell;
+                }
+                cell = swap();
             }
             DataGridViewComboBoxCell combo = cell as DataGridViewComboBoxCell;
             if (combo != null && !ReferenceEquals(combo.Tag, item))
@@ -738,29 +754,36 @@ namespace DevExpress.XtraGrid.Views.Base
             if (_building || !IsValidRowHandle(e.RowIndex)) return;
             GridColumn c = Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             if (c == null) return;
-            DataGridViewCell cell = PrepareCell(e.RowIndex, e.ColumnIndex);
-            object v = GetRowCellValue(e.RowIndex, c);
-            if (cell is DataGridViewCheckBoxCell)
+            // A handler asked from here (CustomRowCellEdit, unbound data) may end an update while
+            // the grid paints; the rows are not rebuilt under the paint.
+            UpdateLock++;
+            try
             {
-                RepositoryItemCheckEdit ce = EditFor(e.RowIndex, c) as RepositoryItemCheckEdit;
-                e.Value = ce != null ? ce.GetCheckState(v) == CheckState.Checked : v is bool && (bool)v;
-                return;
-            }
-            if (cell is DataGridViewComboBoxCell)
-            {
-                DataGridViewComboBoxCell combo = (DataGridViewComboBoxCell)cell;
-                if (v == null || v == DBNull.Value) { e.Value = null; return; }
-                bool found = false;
-                foreach (CellItem i in combo.Items) if (Equals(i.Value, v)) { found = true; v = i.Value; break; }
-                if (!found) combo.Items.Add(new CellItem(v, Convert.ToString(v)));
+                DataGridViewCell cell = PrepareCell(e.RowIndex, e.ColumnIndex);
+                object v = GetRowCellValue(e.RowIndex, c);
+                if (cell is DataGridViewCheckBoxCell)
+                {
+                    RepositoryItemCheckEdit ce = EditFor(e.RowIndex, c) as RepositoryItemCheckEdit;
+                    e.Value = ce != null ? ce.GetCheckState(v) == CheckState.Checked : v is bool && (bool)v;
+                    return;
+                }
+                if (cell is DataGridViewComboBoxCell)
+                {
+                    DataGridViewComboBoxCell combo = (DataGridViewComboBoxCell)cell;
+                    if (v == null || v == DBNull.Value) { e.Value = null; return; }
+                    bool found = false;
+                    foreach (CellItem i in combo.Items) if (Equals(i.Value, v)) { found = true; v = i.Value; break; }
+                    if (!found) combo.Items.Add(new CellItem(v, Convert.ToString(v)));
+                    e.Value = v;
+                    return;
+                }
+                RepositoryItem item = EditFor(e.RowIndex, c);
+                if ((v == null || v == DBNull.Value) && item != null && !string.IsNullOrEmpty(item.NullText) && !(item is RepositoryItemLookUpEditBase)) { e.Value = item.NullText; return; }
+                if (item != null && !(item is RepositoryItemTextEdit && item.GetType() != typeof(RepositoryItemImageComboBox) && !(item is RepositoryItemComboBox))) { e.Value = item.GetDisplayText(v); return; }
+                if (!string.IsNullOrEmpty(c.DisplayFormat.FormatString) && c.DisplayFormat.FormatString.Contains("{")) { try { e.Value = string.Format(c.DisplayFormat.FormatString, v); } catch (FormatException) { e.Value = v; } return; }
                 e.Value = v;
-                return;
             }
-            RepositoryItem item = EditFor(e.RowIndex, c);
-            if ((v == null || v == DBNull.Value) && item != null && !string.IsNullOrEmpty(item.NullText) && !(item is RepositoryItemLookUpEditBase)) { e.Value = item.NullText; return; }
-            if (item != null && !(item is RepositoryItemTextEdit && item.GetType() != typeof(RepositoryItemImageComboBox) && !(item is RepositoryItemComboBox))) { e.Value = item.GetDisplayText(v); return; }
-            if (!string.IsNullOrEmpty(c.DisplayFormat.FormatString) && c.DisplayFormat.FormatString.Contains("{")) { try { e.Value = string.Format(c.DisplayFormat.FormatString, v); } catch (FormatException) { e.Value = v; } return; }
-            e.Value = v;
+            finally { UpdateLock--; }
         }
 
         private long _dirtyCell = -1;
