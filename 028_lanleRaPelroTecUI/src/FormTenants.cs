@@ -2,7 +2,8 @@
  * Written for the build (the map setup screen's tenants button opens it once SetTenants has loaded
  * the destination's tenants into the map; HelpContentIndex lists lanleRa_PelroTec_UI_FormTenants):
  * lists the map's tenants (name and server) with a check box each. The checked tenants are the
- * ones the map runs for; the map's save stores them. OK marks the map changed.
+ * ones the map runs for; the map's save stores them. Destination Definition opens the map's
+ * script that picks the tenants at run time (FormDestinationDefinition). OK marks the map changed.
  */
 using System.Windows.Forms;
 using DevExpress.XtraBars;
@@ -38,8 +39,16 @@ namespace lanleRa.PelroTec.UI
             barManager1 = new BarManager();
             var bar = new Bar(barManager1, "Tools");
             var buttonOK = new BarButtonItem(barManager1, "OK");
+            var buttonDefinition = new BarButtonItem(barManager1, "Destination Definition");
             buttonOK.ItemClick += (s, e) => Close();
-            bar.AddItem(buttonOK);
+            buttonDefinition.ItemClick += (s, e) =>
+            {
+                using (var form = new FormDestinationDefinition(this, _map))
+                {
+                    form.ShowDialog(this);
+                }
+            };
+            bar.AddItems(new BarItem[] { buttonOK, buttonDefinition });
             barManager1.Form = this;
 
             ClientSize = new System.Drawing.Size(520, 360);
