@@ -1,7 +1,7 @@
 // The map setup screen (028 FormMapSetup) as a user drives it, on the program database of the SQL
 // Server stand-in: a map from the Generic connector's XML file to its XML file destination with
 // lines, key and task, saved and reopened; the query builder on an ODBC (SQLite) source; and the
-// save refusals.
+// save refusals; the web service security screen.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -327,7 +327,7 @@ namespace lanleRa.PelroTec.Tests
                 TypeInto(Field<TextEdit>(form, "txtMapDescription"), "No id yet");
                 Assert.Equal(new[] { "Please enter a Map ID before continuing." }, Dialogs(() => PressEnter(Field<ButtonEdit>(form, "txtMapID"))));
                 Assert.Equal(new[] { "Please enter all required Fields." }, Dialogs(Field<BarButtonItem>(form, "btnSave").PerformClick));
-                Assert.Equal(0, EntityBase.ReturnSQLResults("Select MapId from Map where MapId = ''").Count);
+                Assert.Empty(EntityBase.ReturnSQLResults("Select MapId from Map where MapId = ''"));
             }
 
             // A complete map without a key column.
@@ -338,6 +338,19 @@ namespace lanleRa.PelroTec.Tests
             Assert.Null(Map.Get("UINOKEYMAP", Map.SecurityCheck.Silent, false, Map.MapRunType.Setup));
             Field<Map>(keyless, "_map").IsDirty = false;
             keyless.Dispose();
+        }
+
+        [Fact]
+        public void WebSecurityScreenSavesTheAllowedOperations()
+        {
+            using (var form = new FormWebSecurity())
+            {
+                Assert.Empty(Dialogs(() => { form.Show(); Application.DoEvents(); }));
+                Field<CheckEdit>(form, "chkGetMaps").Checked = true;
+                Assert.True(Field<ComboBoxEdit>(form, "cmbGetMaps").Enabled);
+                Assert.Empty(Dialogs(Field<BarButtonItem>(form, "btnOK").PerformClick));
+            }
+            Assert.True(EntityBase.Get<WebServiceSecurity>(1).GetMaps);
         }
     }
 }
