@@ -341,23 +341,13 @@ namespace lanleRa.PelroTec.GpAddin2010
 		/// failure blocks opening the map setup window until the open window closes and resets it.
 		/// </summary>
 		private static bool _columnsAdded = true;
-#if GPADDIN_UI_SCREENS
 		private static FormMapSetup _formMapSetup;
-#endif
 		private static FormRunMap _formRunMap;
-#if GPADDIN_UI_SCREENS
 		private static FormProcessErrors _formProcessErrors;
-#endif
 		private static FormExport _formExport;
-#if GPADDIN_UI_SCREENS
 		private static FormImport _formImport;
-#endif
-#if GPADDIN_UI_SCREENS
 		private static FormActivity _formActivity;
-#endif
-#if GPADDIN_UI_SCREENS
 		private static FormDuplicateMap _formDuplicate;
-#endif
 		private static FormTranslationTable _formTranslationTable;
 		private static FormRealTimeDataSourceList _formRealTimeDataSourceList;
 		private static FormMaintenance _formUpgrade;
@@ -429,7 +419,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 					openForm.Select();
 				}
 			}
-#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.ProcessErrors).ToString())
 			{
 				FormProcessErrors openForm = (FormProcessErrors)IsFormAlreadyOpen(typeof(FormProcessErrors));
@@ -443,7 +432,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 					openForm.Select();
 				}
 			}
-#endif
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Export).ToString())
 			{
 				FormExport openForm = (FormExport)IsFormAlreadyOpen(typeof(FormExport));
@@ -457,7 +445,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 					openForm.Select();
 				}
 			}
-#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Import).ToString())
 			{
 				FormImport openForm = (FormImport)IsFormAlreadyOpen(typeof(FormImport));
@@ -471,8 +458,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 					openForm.Select();
 				}
 			}
-#endif
-#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Activity).ToString())
 			{
 				FormActivity openForm = (FormActivity)IsFormAlreadyOpen(typeof(FormActivity));
@@ -486,8 +471,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 					openForm.Select();
 				}
 			}
-#endif
-#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.Duplicate).ToString())
 			{
 				FormDuplicateMap openForm = (FormDuplicateMap)IsFormAlreadyOpen(typeof(FormDuplicateMap));
@@ -501,7 +484,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 					openForm.Select();
 				}
 			}
-#endif
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.TranslationTable).ToString())
 			{
 				FormTranslationTable openForm = (FormTranslationTable)IsFormAlreadyOpen(typeof(FormTranslationTable));
@@ -558,15 +540,12 @@ namespace lanleRa.PelroTec.GpAddin2010
 				}
 			}
 #endif
-#if GPADDIN_UI_SCREENS
 			else if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.MapSetup).ToString())
 			{
 				OpenMapSetup();
 			}
-#endif
 		}
 
-#if GPADDIN_UI_SCREENS
 		private static void OpenMapSetup()
 		{
 			FormMapSetup openForm = (FormMapSetup)IsFormAlreadyOpen(typeof(FormMapSetup));
@@ -584,7 +563,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 				openForm.Select();
 			}
 		}
-#endif
 
 		/// <summary>
 		/// Returns the first open form of exactly this type; subclasses do not match.
@@ -761,9 +739,7 @@ namespace lanleRa.PelroTec.GpAddin2010
 			_windowSCDummy.LocalSqlScript.Change += LocalSqlScript_Change;
 
 			_windowSCOpen.LocalRow.Change += LocalRow_Change;
-#if GPADDIN_UI_SCREENS
 			_windowSCOpen.CloseAfterOriginal += _windowSCOpen_CloseAfterOriginal;
-#endif
 #if GPADDIN_CLASSIC
 			_windowSCRunMap.SmartConnectMapId.Change += SmartConnectMapId_Change;
 			_windowLinkAccount.LocalLookup.ClickAfterOriginal += LocalLookup_ClickAfterOriginal;
@@ -788,7 +764,6 @@ namespace lanleRa.PelroTec.GpAddin2010
 		}
 		#endregion
 
-#if GPADDIN_UI_SCREENS
 		/// <summary>
 		/// When the transfer window closes, the collected rows are handed to a new map setup window
 		/// as its data source, or a message explains why not. Column state is always cleared
@@ -810,8 +785,10 @@ namespace lanleRa.PelroTec.GpAddin2010
 					_formMapSetup.Closed += _formMapSetup_Closed;
 					// The source data is published only after the form is shown; the Closed
 					// handler clears it again.
+#if GPADDIN_CLASSIC
 					SmartListDataSource.CurrentSmartListData = _tblGeneric;
 					SmartListDataSource.CurrentSmartListName = this._smartListSourceDecription;
+#endif
 				}
 				else
 				{
@@ -828,16 +805,15 @@ namespace lanleRa.PelroTec.GpAddin2010
 			_tblGeneric = null;
 			_columnsAdded = true;
 		}
-#endif
 
-#if GPADDIN_UI_SCREENS
 		private void _formMapSetup_Closed(object sender, System.EventArgs e)
 		{
+#if GPADDIN_CLASSIC
 			SmartListDataSource.CurrentSmartListData = null;
 			SmartListDataSource.CurrentSmartListName = string.Empty;
+#endif
 			// Unsubscribing on close keeps a replaced _formMapSetup from holding this handler.
 			_formMapSetup.Closed -= _formMapSetup_Closed;
 		}
-#endif
 	}
 }
