@@ -461,10 +461,12 @@ namespace lanleRa.PelroTec.Engine
             {
                 if (_map == null)
                 {
-                    // Lazy load for the id-only constructors. The run type is then overwritten to
-                    // WcfRestService, which does not happen for maps loaded in a constructor.
+                    // Lazy load for the id-only constructors. The run type of a map found is then
+                    // overwritten to WcfRestService, which does not happen for maps loaded in a
+                    // constructor.
                     _map = Map.Get(_mapId, Map.SecurityCheck.RunAndMapAccess, false, Map.MapRunType.WebService);
-                    _map.RunType = Map.MapRunType.WcfRestService;
+                    if (_map != null)
+                        _map.RunType = Map.MapRunType.WcfRestService;
                 }
 
                 if (_map == null)

@@ -1,9 +1,11 @@
 /*
- * Written for the build: the REST service behind PelroTec.svc that implements IPelroTec. On first
- * use it opens the program database from the site's web.config as the ASMX service does
- * (CreateSession), then each operation runs its map or real-time source through the engine's
- * MapRun, as WebServiceHelper.ReRunRequest does for a logged request, and answers with the run's
- * outcome. Map lists and columns come from RoutineHelper for the authenticated caller.
+ * Written for the build: the REST service behind PelroTec.svc that implements IPelroTec and
+ * ISmartView. On first use it opens the program database from the site's web.config as the ASMX
+ * service does (CreateSession), then each operation runs its map or real-time source through the
+ * engine's MapRun, as WebServiceHelper.ReRunRequest does for a logged request, and answers with the
+ * run's outcome and map id. Map lists and columns come from RoutineHelper for the authenticated
+ * caller; the smart view queries go to the CRM, GP or Salesforce connector through ReturnQueryData
+ * and answer the rows as DataTable XML with its schema, as the data operations do.
  */
 using System;
 using System.Collections.Generic;
@@ -31,7 +33,7 @@ using UiType = lanleRa.PelroTec.Common.CommonUiProperties.UiType;
 namespace lanleRa.PelroTec.Wcf
 {
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class PelroTec : IPelroTec
+    public class PelroTec : IPelroTec, ISmartView
     {
         private static readonly object _sessionLock = new object();
         private static bool _intialized = false;
@@ -95,85 +97,85 @@ namespace lanleRa.PelroTec.Wcf
 
         public RunMapResponse RunMap(string mapId)
         {
-            return Run(() => new MapRun(mapId, (WebServiceActivityLog)null, null), new RunMapResponse());
+            return Run(mapId, () => new MapRun(mapId, (WebServiceActivityLog)null, null), new RunMapResponse());
         }
 
         public RunMapResponse RunMapDataTable(string mapId, XElement xml)
         {
-            return Run(() => new MapRun(GetMap(mapId), ReadDataTable(xml.ToString()), (WebServiceActivityLog)null, null), new RunMapResponse());
+            return Run(mapId, () => new MapRun(GetMap(mapId), ReadDataTable(xml.ToString()), (WebServiceActivityLog)null, null), new RunMapResponse());
         }
 
         public RunMapResponse RunMapXml(string mapId, XElement xml)
         {
-            return Run(() => new MapRun(mapId, xml.ToString(), (WebServiceActivityLog)null, null), new RunMapResponse());
+            return Run(mapId, () => new MapRun(mapId, xml.ToString(), (WebServiceActivityLog)null, null), new RunMapResponse());
         }
 
         public RunMapResponse RunMapInfoPath(string mapId, XElement xml)
         {
-            return Run(() => new MapRun(GetMap(mapId), RoutineHelper.FillTableFromXML(xml.ToString()), (WebServiceActivityLog)null, null), new RunMapResponse());
+            return Run(mapId, () => new MapRun(GetMap(mapId), RoutineHelper.FillTableFromXML(xml.ToString()), (WebServiceActivityLog)null, null), new RunMapResponse());
         }
 
         public RunMapXmlResponse GetMapOutputXml(string mapId)
         {
-            return Run(() => new MapRun(GetMap(mapId), true, (WebServiceActivityLog)null, null), new RunMapXmlResponse());
+            return Run(mapId, () => new MapRun(GetMap(mapId), true, (WebServiceActivityLog)null, null), new RunMapXmlResponse());
         }
 
         public RunMapXmlResponse GetMapOutputXmlDataTable(string mapId, XElement xml)
         {
-            return Run(() => new MapRun(GetMap(mapId), ReadDataTable(xml.ToString()), true, (WebServiceActivityLog)null, null), new RunMapXmlResponse());
+            return Run(mapId, () => new MapRun(GetMap(mapId), ReadDataTable(xml.ToString()), true, (WebServiceActivityLog)null, null), new RunMapXmlResponse());
         }
 
         public RunMapXmlResponse GetMapOutputXmlXml(string mapId, XElement xml)
         {
-            return Run(() => new MapRun(GetMap(mapId), xml.ToString(), true, (WebServiceActivityLog)null, null), new RunMapXmlResponse());
+            return Run(mapId, () => new MapRun(GetMap(mapId), xml.ToString(), true, (WebServiceActivityLog)null, null), new RunMapXmlResponse());
         }
 
         public RunMapResponse RunMap(string mapId, Stream variables)
         {
-            return Run(() => new MapRun(GetMap(mapId), ReadVariables(ReadText(variables)), (WebServiceActivityLog)null, null), new RunMapResponse());
+            return Run(mapId, () => new MapRun(GetMap(mapId), ReadVariables(ReadText(variables)), (WebServiceActivityLog)null, null), new RunMapResponse());
         }
 
         public RunMapResponse RunMapDataTable(string mapId, Stream data)
         {
             RequestData request = ReadRequestData(data);
-            return Run(() => new MapRun(GetMap(mapId), ReadDataTableXml(request.Xml), false, ReadVariables(request.Variables),
+            return Run(mapId, () => new MapRun(GetMap(mapId), ReadDataTableXml(request.Xml), false, ReadVariables(request.Variables),
                 (WebServiceActivityLog)null, null), new RunMapResponse());
         }
 
         public RunMapResponse RunMapXml(string mapId, Stream data)
         {
             RequestData request = ReadRequestData(data);
-            return Run(() => new MapRun(GetMap(mapId), request.Xml ?? string.Empty, false, ReadVariables(request.Variables),
+            return Run(mapId, () => new MapRun(GetMap(mapId), request.Xml ?? string.Empty, false, ReadVariables(request.Variables),
                 (WebServiceActivityLog)null, null), new RunMapResponse());
         }
 
         public RunMapResponse RunMapInfoPath(string mapId, RequestData data)
         {
-            return Run(() => new MapRun(GetMap(mapId), InfoPathXml(data.Xml), false, ReadVariables(data.Variables),
+            return Run(mapId, () => new MapRun(GetMap(mapId), InfoPathXml(data.Xml), false, ReadVariables(data.Variables),
                 (WebServiceActivityLog)null, null), new RunMapResponse());
         }
 
         public RunMapXmlResponse GetMapOutputXml(string mapId, Stream variables)
         {
-            return Run(() => new MapRun(GetMap(mapId), true, ReadVariables(ReadText(variables)), (WebServiceActivityLog)null, null), new RunMapXmlResponse());
+            return Run(mapId, () => new MapRun(GetMap(mapId), true, ReadVariables(ReadText(variables)), (WebServiceActivityLog)null, null), new RunMapXmlResponse());
         }
 
         public RunMapXmlResponse GetMapOutputXmlDataTable(string mapId, RequestData data)
         {
-            return Run(() => new MapRun(GetMap(mapId), ReadDataTableXml(data.Xml), true, ReadVariables(data.Variables),
+            return Run(mapId, () => new MapRun(GetMap(mapId), ReadDataTableXml(data.Xml), true, ReadVariables(data.Variables),
                 (WebServiceActivityLog)null, null), new RunMapXmlResponse());
         }
 
         public RunMapXmlResponse GetMapOutputXmlXml(string mapId, RequestData data)
         {
-            return Run(() => new MapRun(GetMap(mapId), data.Xml ?? string.Empty, true, ReadVariables(data.Variables),
+            return Run(mapId, () => new MapRun(GetMap(mapId), data.Xml ?? string.Empty, true, ReadVariables(data.Variables),
                 (WebServiceActivityLog)null, null), new RunMapXmlResponse());
         }
 
         public RunMapAllResponse RunMapDataTableWithErrors(string mapId, string infer, XElement xml)
         {
             MapRun run = null;
-            var response = Run(() => run = new MapRun(GetMap(mapId), ReadDataTable(xml.ToString(),
+            var response = Run(mapId, () => run = new MapRun(GetMap(mapId), ReadDataTable(xml.ToString(),
                 string.Equals(infer, "true", StringComparison.OrdinalIgnoreCase) ? XmlReadMode.InferSchema : XmlReadMode.ReadSchema),
                 (WebServiceActivityLog)null, null), new RunMapAllResponse());
             if (run != null && run.IsComplete && run.ErrorMessage == null)
@@ -259,6 +261,25 @@ namespace lanleRa.PelroTec.Wcf
 
         #endregion
 
+        #region Smart view
+
+        public string GetCrmDataByQuery(string organization, XElement query)
+        {
+            return GetQueryData(ConnectorType.crm, query, organization);
+        }
+
+        public string GetGpDataByQuery(string company, XElement query)
+        {
+            return GetQueryData(ConnectorType.msgp, query, company);
+        }
+
+        public string GetSfDataByQuery(string baseObject, XElement query)
+        {
+            return GetQueryData(ConnectorType.salesforce, query, baseObject);
+        }
+
+        #endregion
+
         #region Service
 
         public Stream HomePage()
@@ -340,8 +361,9 @@ namespace lanleRa.PelroTec.Wcf
             return new MapColumnList(columns.Rows.Cast<DataRow>().Select(row => new ColumnListItem(row["ColumnName"].ToString(), Convert.ToBoolean(row["IsRequired"]))));
         }
 
-        private static T Run<T>(Func<MapRun> create, T response) where T : RunMapResponse
+        private static T Run<T>(string mapId, Func<MapRun> create, T response) where T : RunMapResponse
         {
+            response.MapId = mapId;
             if (!_intialized)
             {
                 response.Status = RunMapStatus.Failed;
@@ -460,6 +482,21 @@ namespace lanleRa.PelroTec.Wcf
             DataTable table;
             if (!map.DataSource.BuildData(out table))
                 throw new InternalServerException(null, "The data of map " + map.Id + " could not be read", new object[] { map.Id });
+            return TableXml(table);
+        }
+
+        // the query text of the query element runs through the connector of the type in its tenant
+        // (CRM organization, GP company, Salesforce base object)
+        private static string GetQueryData(ConnectorType type, XElement query, string tenant)
+        {
+            DataTable table = ReturnQueryData.GetDataFromQuery(type, query.Value, tenant);
+            if (table == null)
+                throw new WebException(System.Net.HttpStatusCode.NotFound, null, String.Format("No {0} connector is loaded", type), new object[] { type });
+            return TableXml(table);
+        }
+
+        private static string TableXml(DataTable table)
+        {
             if (table.TableName == string.Empty)
                 table.TableName = "Table0";
             var writer = new StringWriter();

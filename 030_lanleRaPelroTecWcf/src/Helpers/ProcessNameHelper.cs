@@ -44,11 +44,14 @@ namespace lanleRa.PelroTec.Wcf.Helpers
                 case "getmapoutputxmlxmlwithvariables":
                     return "RunMapXml";
                 case "getdatacomplete":
+                case "getdatacompletewithvariables":
                 case "getdata":
                 case "getcrmdatabyquery":
                 case "getgpdatabyquery":
                 case "getsfdatabyquery":
                     return "GetData";
+                case "runmapinfopathwithvariables":
+                    return "RunMapInfoPath";
                 case "runmapmssqlrealtime":
                     return "RunMapMssqlRealtime";
                 case "runmapcrmrealtime":

@@ -224,7 +224,7 @@ namespace lanleRa.PelroTec.Wcf.Library.Security
                         if (user.Contains("\\"))
                         {
                             String domain = user.Substring(0, user.LastIndexOf(@"\", StringComparison.Ordinal));
-                            user = user.Substring(user.LastIndexOf(@"\", StringComparison.Ordinal));
+                            user = user.Substring(user.LastIndexOf(@"\", StringComparison.Ordinal) + 1);
 
                             using (PrincipalContext context = new PrincipalContext(ContextType.Domain, domain))
                             {

@@ -1,8 +1,11 @@
 /*
  * Written for the build: puts a WebDispatchFormatter, for the direction given (Both unless
- * named), around the formatter of the operation it marks.
+ * named), around the formatter of the operation it marks, telling it whether the operation takes
+ * its body as a Stream.
  */
 using System;
+using System.IO;
+using System.Linq;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
@@ -27,7 +30,8 @@ namespace lanleRa.PelroTec.Wcf.Library.ServiceModel.Description
 
         public void ApplyDispatchBehavior(OperationDescription operationDescription, DispatchOperation dispatchOperation)
         {
-            dispatchOperation.Formatter = new WebDispatchFormatter(dispatchOperation.Formatter, Direction);
+            dispatchOperation.Formatter = new WebDispatchFormatter(dispatchOperation.Formatter, Direction,
+                operationDescription.Messages[0].Body.Parts.Any(part => part.Type == typeof(Stream)));
         }
 
         public void AddBindingParameters(OperationDescription operationDescription, BindingParameterCollection bindingParameters)
