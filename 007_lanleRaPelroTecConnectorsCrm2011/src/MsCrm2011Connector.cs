@@ -1044,13 +1044,12 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
         #region public override DataTable GetDataFromQuery()
         /// <summary>
-        /// Always returns a table with no columns or rows, whatever the query and tenant.
+        /// Runs the query text in the organization named by tenant through the default instance's
+        /// helper, as the query data source does, with option sets as their labels.
         /// </summary>
         public override DataTable GetDataFromQuery(string query, string tenant)
         {
-            var table = new DataTable();
-
-            return table;
+            return ((MsCrm2011Instance)GetDefaultInstance()).CrmHelper.GetResultsFromQueryExpression(tenant, query, true);
         }
        
         #endregion

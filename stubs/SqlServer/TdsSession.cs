@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace SqlServerStandIn
 {
@@ -15,6 +16,8 @@ namespace SqlServerStandIn
         readonly string _dataDir;
         int _packetSize = 4096;
         Database _db;
+        // the login's database and the one USE has switched to
+        string _loginDatabase, _database;
         static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 
         public TdsSession(TcpClient client, string dataDir)
@@ -34,7 +37,7 @@ namespace SqlServerStandIn
                     byte type, status;
                     byte[] msg = ReadMessage(out type, out status);
                     if (msg == null) break;
-                    if ((status & 0x08) != 0 && _db != null) _db.Reset();
+                    if ((status & 0x08) != 0 && _db != null) { _db.Reset(); if (_database != _loginDatabase) Use(_loginDatabase, null); }
                     var w = new TokenWriter();
                     var watch = System.Diagnostics.Stopwatch.StartNew();
                     switch (type)
@@ -136,6 +139,7 @@ namespace SqlServerStandIn
             string database = Ucs2(msg, 68);
             if (string.IsNullOrEmpty(database)) database = "master";
             _db = new Database(_dataDir, database);
+            _loginDatabase = _database = database;
             w.EnvChange(1, database, "master");
             w.Byte(0xE3); w.UShort(1 + 1 + Collation.Length + 1); w.Byte(7); w.Byte((byte)Collation.Length); w.Bytes(Collation); w.Byte(0);
             w.EnvChange(2, "us_english", "");
@@ -170,7 +174,16 @@ namespace SqlServerStandIn
                 ushort more = (ushort)(last && !inProc ? 0 : 1);
                 try
                 {
-                    StatementResult r = _db.Execute(statements[i], args, w);
+                    // USE [db] switches the session's database; the rest of the statement runs there
+                    // (the GP queries send USE [company] and their query in one statement)
+                    string statement = statements[i];
+                    Match use = Regex.Match(statement, @"^\s*use\s+(\[[^\]]*\]|\w+)\s*", RegexOptions.IgnoreCase);
+                    if (use.Success)
+                    {
+                        Use(use.Groups[1].Value.Trim('[', ']'), w);
+                        if (statement.Substring(use.Length).Trim().Length > 0) statement = statement.Substring(use.Length);
+                    }
+                    StatementResult r = _db.Execute(statement, args, w);
                     if (r.Columns != null)
                     {
                         w.ColMetadata(r.Columns);
@@ -185,6 +198,16 @@ namespace SqlServerStandIn
                     return;
                 }
             }
+        }
+
+        void Use(string database, TokenWriter w)
+        {
+            if (database.Length == 0) throw new InvalidOperationException("Cannot use empty object or column names.");
+            if (string.Equals(database, _database, StringComparison.OrdinalIgnoreCase)) return;
+            _db.Dispose();
+            _db = new Database(_dataDir, database);
+            if (w != null) w.EnvChange(1, database, _database);
+            _database = database;
         }
 
         void SqlError(Exception e, TokenWriter w)

@@ -7,5 +7,5 @@ using System.Runtime.InteropServices;
 using lanleRa.PelroTec.Engine;
 
 [assembly: AssemblyTitle("lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp")]
-[assembly: ConnectorSettings("PelroTec Microsoft Dynamics GP Connector", true, "lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Entities", "")]
+[assembly: ConnectorSettings("PelroTec Dynamics GP Connector", true, "lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Entities", "")]
 [assembly: Guid("0d2a0f33-d786-4fe6-a647-c713997e8c2e")]
