@@ -4,8 +4,8 @@
  * service does (CreateSession), then each operation runs its map or real-time source through the
  * engine's MapRun, as WebServiceHelper.ReRunRequest does for a logged request, and answers with the
  * run's outcome and map id. Map lists and columns come from RoutineHelper for the authenticated
- * caller; the smart view queries go to the CRM, GP or Salesforce connector through ReturnQueryData
- * and answer the rows as DataTable XML with its schema, as the data operations do.
+ * caller; the smart view queries go to the registered CRM, GP or Salesforce connector through
+ * ReturnQueryData and answer the rows as DataTable XML with its schema, as the data operations do.
  */
 using System;
 using System.Collections.Generic;
@@ -485,13 +485,14 @@ namespace lanleRa.PelroTec.Wcf
             return TableXml(table);
         }
 
-        // the query text of the query element runs through the connector of the type in its tenant
-        // (CRM organization, GP company, Salesforce base object)
+        // the query text of the query element runs through the registered connector of the type in
+        // its tenant (CRM organization, GP company, Salesforce base object); without a registration
+        // no connector is registered and none answers
         private static string GetQueryData(ConnectorType type, XElement query, string tenant)
         {
             DataTable table = ReturnQueryData.GetDataFromQuery(type, query.Value, tenant);
             if (table == null)
-                throw new WebException(System.Net.HttpStatusCode.NotFound, null, String.Format("No {0} connector is loaded", type), new object[] { type });
+                throw new WebException(System.Net.HttpStatusCode.NotFound, null, String.Format("No registered {0} connector answers the query", type), new object[] { type });
             return TableXml(table);
         }
 

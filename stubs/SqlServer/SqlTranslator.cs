@@ -226,7 +226,54 @@ namespace SqlServerStandIn
                 else if (w == "+" && (IsString(At(t, Prev(t, i))) || IsString(At(t, Next(t, i))))) t[i] = "||";
             }
             if (first == "create" && second == "table") CreateTable(t);
+            if (first == "select") LimitJoins(t);
             return string.Concat(t);
+        }
+
+        // SQLite joins at most 64 tables in one SELECT (SQL Server 256): NHibernate's load of an entity whose
+        // class has many subclasses (each connector adds its own) passes that. The last left outer joins on a
+        // key (alias.key = other.column) leave the FROM clause, and each alias.column of theirs becomes
+        // (SELECT column FROM table WHERE key = other.column), which gives the same row or NULL.
+        static void LimitJoins(List<string> t)
+        {
+            var joins = new List<int>();
+            int depth = 0;
+            for (int k = 0; k < t.Count; k++)
+            {
+                if (t[k] == "(") depth++;
+                else if (t[k] == ")") depth--;
+                else if (depth == 0 && Is(t[k], "join")) joins.Add(k);
+            }
+            int excess = joins.Count - 62;
+            var moved = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
+            for (int j = joins.Count - 1; j >= 0 && moved.Count < excess; j--)
+            {
+                int join = joins[j], outer = Prev(t, join), left = Prev(t, outer);
+                int table = Next(t, join), alias = Next(t, table), on = Next(t, alias);
+                int a = Next(t, on), a1 = Next(t, a), a2 = Next(t, a1), eq = Next(t, a2), b = Next(t, eq), b1 = Next(t, b), b2 = Next(t, b1);
+                string after = At(t, Next(t, b2)).ToLowerInvariant();
+                if (!Is(At(t, left), "left") || !Is(At(t, outer), "outer") || !Is(At(t, on), "on") || At(t, a1) != "." || At(t, eq) != "=" || At(t, b1) != "." ||
+                    !(after == "" || after == ";" || after == "left" || after == "inner" || after == "where" || after == "order" || after == "group"))
+                    continue;
+                if (Is(t[b], t[alias])) moved[t[alias]] = new[] { t[table], t[b2], t[a], t[a2] };
+                else if (Is(t[a], t[alias])) moved[t[alias]] = new[] { t[table], t[a2], t[b], t[b2] };
+                else continue;
+                t.RemoveRange(left, b2 - left + 1);
+            }
+            if (moved.Count == 0) return;
+            Func<string, string, string> column = null;
+            column = (name, col) =>
+            {
+                string[] m;
+                if (!moved.TryGetValue(name, out m)) return name + "." + col;
+                return "(SELECT " + col + " FROM " + m[0] + " WHERE " + m[1] + " = " + column(m[2], m[3]) + ")";
+            };
+            for (int k = 0; k + 2 < t.Count; k++)
+                if (moved.ContainsKey(t[k]) && t[k + 1] == "." && At(t, k - 1) != ".")
+                {
+                    t[k] = column(t[k], t[k + 2]);
+                    t.RemoveRange(k + 1, 2);
+                }
         }
 
         // Column types: IDENTITY becomes SQLite's autoincrement key; (MAX) becomes a length; text compares without case.
