@@ -23,7 +23,7 @@ namespace lanleRa.PelroTec.Tests
     public class Crm2011ConnectorTests
     {
         /// <summary>An organization service proxy whose calls go to the in-memory organization.</summary>
-        class StubProxy : OrganizationServiceProxy
+        internal class StubProxy : OrganizationServiceProxy
         {
             public OrganizationService Organization;
             StubProxy() : base((IServiceConfiguration<IOrganizationService>)null, (System.ServiceModel.Description.ClientCredentials)null) { }
@@ -35,7 +35,7 @@ namespace lanleRa.PelroTec.Tests
             protected override OrganizationResponse ExecuteCore(OrganizationRequest request) { return Organization.Execute(request); }
         }
 
-        static Helper Connect(OrganizationService organization)
+        internal static Helper Connect(OrganizationService organization)
         {
             var configuration = new ServerConnection().GetServerConfiguration("127.0.0.1:5555", false, AuthenticationProviderType.ActiveDirectory, "user", "pass", "domain", "Org");
             var helper = new Helper(configuration, "Default");
