@@ -226,54 +226,79 @@ namespace SqlServerStandIn
                 else if (w == "+" && (IsString(At(t, Prev(t, i))) || IsString(At(t, Next(t, i))))) t[i] = "||";
             }
             if (first == "create" && second == "table") CreateTable(t);
-            if (first == "select") LimitJoins(t);
+            if (first == "select") { OrderByListNames(t); JoinLimit(t); }
             return string.Concat(t);
         }
 
-        // SQLite joins at most 64 tables in one SELECT (SQL Server 256): NHibernate's load of an entity whose
-        // class has many subclasses (each connector adds its own) passes that. The last left outer joins on a
-        // key (alias.key = other.column) leave the FROM clause, and each alias.column of theirs becomes
-        // (SELECT column FROM table WHERE key = other.column), which gives the same row or NULL.
-        static void LimitJoins(List<string> t)
+        // SQL Server binds an ORDER BY name to the select list first: "SELECT e.MapId ... ORDER BY MapId" orders
+        // by e.MapId, where SQLite would find MapId ambiguous between the joined tables.
+        static void OrderByListNames(List<string> t)
         {
-            var joins = new List<int>();
-            int depth = 0;
-            for (int k = 0; k < t.Count; k++)
+            int depth = 0, from = -1;
+            var listed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 0; i < t.Count; i++)
             {
-                if (t[k] == "(") depth++;
-                else if (t[k] == ")") depth--;
-                else if (depth == 0 && Is(t[k], "join")) joins.Add(k);
+                if (t[i] == "(") depth++;
+                else if (t[i] == ")") depth--;
+                else if (depth != 0) continue;
+                else if (from < 0 && Is(t[i], "from")) from = i;
+                else if (from < 0 && At(t, i + 1) == "." && Regex.IsMatch(At(t, i + 2), @"^(\w+|\[[^\]]*\])$") &&
+                         (At(t, Next(t, i + 2)) == "," || Is(At(t, Next(t, i + 2)), "from")))
+                    listed[t[i + 2].Trim('[', ']')] = t[i] + "." + t[i + 2];
+                else if (from > 0 && Is(t[i], "order") && Is(At(t, Next(t, i)), "by"))
+                    for (int k = Next(t, Next(t, i)); k < t.Count && t[k] != ")"; k++)
+                        if (At(t, k - 1) != "." && At(t, k + 1) != "." && listed.ContainsKey(t[k].Trim('[', ']')))
+                            t[k] = listed[t[k].Trim('[', ']')];
             }
-            int excess = joins.Count - 62;
-            var moved = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
-            for (int j = joins.Count - 1; j >= 0 && moved.Count < excess; j--)
+        }
+
+        // SQLite joins at most 64 tables, SQL Server 256 (NHibernate's outer joins over the subclass tables of all
+        // connectors pass 64): a left join that only the select list reads becomes one subquery per column read.
+        static void JoinLimit(List<string> t)
+        {
+            var joins = new List<int[]>();
+            int depth = 0, from = -1, end = t.Count;
+            for (int i = 0; i < t.Count; i++)
             {
-                int join = joins[j], outer = Prev(t, join), left = Prev(t, outer);
-                int table = Next(t, join), alias = Next(t, table), on = Next(t, alias);
-                int a = Next(t, on), a1 = Next(t, a), a2 = Next(t, a1), eq = Next(t, a2), b = Next(t, eq), b1 = Next(t, b), b2 = Next(t, b1);
-                string after = At(t, Next(t, b2)).ToLowerInvariant();
-                if (!Is(At(t, left), "left") || !Is(At(t, outer), "outer") || !Is(At(t, on), "on") || At(t, a1) != "." || At(t, eq) != "=" || At(t, b1) != "." ||
-                    !(after == "" || after == ";" || after == "left" || after == "inner" || after == "where" || after == "order" || after == "group"))
-                    continue;
-                if (Is(t[b], t[alias])) moved[t[alias]] = new[] { t[table], t[b2], t[a], t[a2] };
-                else if (Is(t[a], t[alias])) moved[t[alias]] = new[] { t[table], t[a2], t[b], t[b2] };
-                else continue;
-                t.RemoveRange(left, b2 - left + 1);
-            }
-            if (moved.Count == 0) return;
-            Func<string, string, string> column = null;
-            column = (name, col) =>
-            {
-                string[] m;
-                if (!moved.TryGetValue(name, out m)) return name + "." + col;
-                return "(SELECT " + col + " FROM " + m[0] + " WHERE " + m[1] + " = " + column(m[2], m[3]) + ")";
-            };
-            for (int k = 0; k + 2 < t.Count; k++)
-                if (moved.ContainsKey(t[k]) && t[k + 1] == "." && At(t, k - 1) != ".")
+                if (t[i] == "(") depth++;
+                else if (t[i] == ")") depth--;
+                else if (depth != 0 || t[i] == " ") continue;
+                else if (from < 0) { if (Is(t[i], "from")) from = i; }
+                else if (Is(t[i], "join") || Is(t[i], "left") || Is(t[i], "inner") || Is(t[i], "where") || Is(t[i], "order") || Is(t[i], "group"))
                 {
-                    t[k] = column(t[k], t[k + 2]);
-                    t.RemoveRange(k + 1, 2);
+                    if (joins.Count > 0 && joins[joins.Count - 1][3] < 0) joins[joins.Count - 1][3] = i;
+                    if (Is(t[i], "where") || Is(t[i], "order") || Is(t[i], "group")) { end = i; break; }
+                    if (Is(t[i], "left") && Is(At(t, Next(t, i)), "outer") && Is(At(t, Next(t, Next(t, i))), "join"))
+                    {
+                        int table = Next(t, Next(t, Next(t, i))), alias = Next(t, table), on = Next(t, alias);
+                        if (Is(At(t, on), "on")) joins.Add(new[] { i, table, alias, -1 });
+                        i = on;
+                    }
+                    else joins.Add(new[] { i, -1, -1, -1 });
                 }
+            }
+            if (joins.Count > 0 && joins[joins.Count - 1][3] < 0) joins[joins.Count - 1][3] = end;
+            for (int j = joins.Count - 1; j >= 0 && joins.Count >= 64; j--)
+            {
+                int[] join = joins[j];
+                if (join[1] < 0) continue;
+                string alias = t[join[2]];
+                bool elsewhere = false;
+                for (int k = 0; k < t.Count && !elsewhere; k++)
+                    elsewhere = (k > from && t[k] == alias && At(t, k + 1) == "." && (k < join[0] || k > join[3])) ||
+                                (k < from && t[k].StartsWith("(SELECT ") && Regex.IsMatch(t[k], @"\b" + alias + @"\."));
+                if (elsewhere) continue;
+                string table = t[join[1]], condition = string.Concat(t.GetRange(Next(t, join[2]) + 1, join[3] - Next(t, join[2]) - 1)).Trim();
+                t.RemoveRange(join[0], join[3] - join[0]);
+                // each column read becomes its subquery in place: the list keeps its length, the places found above stay
+                for (int k = 0; k < from; k++)
+                    if (t[k] == alias && At(t, k + 1) == ".")
+                    {
+                        t[k] = "(SELECT " + alias + "." + t[k + 2] + " FROM " + table + " " + alias + " WHERE " + condition + ")";
+                        t[k + 1] = t[k + 2] = "";
+                    }
+                joins.RemoveAt(j);
+            }
         }
 
         // Column types: IDENTITY becomes SQLite's autoincrement key; (MAX) becomes a length; text compares without case.
