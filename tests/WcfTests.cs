@@ -51,11 +51,9 @@ namespace lanleRa.PelroTec.Tests
             var wcf = Path.Combine(root, "030_lanleRaPelroTecWcf");
             Copy(wcf, Folder, "*", false);
             Copy(Path.Combine(wcf, "bin"), Path.Combine(Folder, "bin"), "*", true);
-            if (!File.Exists(Path.Combine(Folder, "bin", "Connectors", "lanleRa.PelroTec.Connectors.Crm2011.dll")))
-                Copy(Path.Combine(root, "bin", "Connectors"), Path.Combine(Folder, "bin", "Connectors"), "*.dll", false);
-            // what the connectors use, this assembly (SiteHost) and the stand-ins it plays
+            // this assembly (SiteHost) and the stand-ins it plays, where neither the site nor its connectors hold them
             foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe")))
-                if (!Path.GetFileName(file).StartsWith("lanleRa.PelroTec.Connectors.") && !File.Exists(Path.Combine(Folder, "bin", Path.GetFileName(file))))
+                if (!File.Exists(Path.Combine(Folder, "bin", Path.GetFileName(file))) && !File.Exists(Path.Combine(Folder, "bin", "Connectors", Path.GetFileName(file))))
                     File.Copy(file, Path.Combine(Folder, "bin", Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(Folder, "bin", "ScEngineLocation.config"),
                 new XElement("appSettings", new XElement("add", new XAttribute("key", "ScEngineLocation"), new XAttribute("value", Path.Combine(Folder, "bin")))).ToString());
