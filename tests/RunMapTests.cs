@@ -31,28 +31,9 @@ namespace lanleRa.PelroTec.Tests
             Setup.CreateSession(Setup.SetupConnectorPath, connection);
             var folder = Path.Combine(_database.InstallFolder, "RunMap");
             Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "orders.xml"), "<Orders><Order><Id>1001</Id><Customer>Smith</Customer></Order><Order><Id>1002</Id><Customer>Jones</Customer></Order></Orders>");
-
-            // Built and saved through the program's own classes (Map.Save).
-            var map = new Map { Id = "RUNXMLMAP", MapDescription = "Orders to XML file", AllowAnyRun = true, LogDebugMapDetails = true, LogDebugDocDetails = true };
-            map.DataSource = new XmlDataSource(map) { Path = Path.Combine(folder, "orders.xml") };
-            System.Data.DataTable table;
-            Assert.True(map.ValidateDataSource(out table, true));
-            var destination = new XmlFileDestination
-            {
-                Map = map,
-                // Joined with '\' as on Windows (MONO_IOMAP=all maps it).
-                Path = Path.Combine(folder, "export.xml").Replace('/', '\\'),
-                OverwriteExisting = true,
-                XmlFormat = "<Export lanleRaXmlNodeType=\"Element\"><Sale lanleRaXmlNodeType=\"Element\"><Number lanleRaRequired=\"true\" lanleRaXmlContent=\"String\" lanleRaXmlNodeType=\"Element\" /><Name lanleRaRequired=\"false\" lanleRaXmlContent=\"String\" lanleRaXmlNodeType=\"Element\" /></Sale></Export>"
-            };
-            map.Destination = destination;
-            var line = destination.HandleGetDefaultDestinationLines().Single();
-            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
-            map.Lines.Add(line);
-            line.Parameters[0].ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == "Id"));
-            line.Parameters[1].ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == "Customer"));
-            map.KeyColumns.Add(new KeyColumn { Map = map, ColumnName = "Id" });
+            var map = OrdersToXmlFileMap("RUNXMLMAP", folder);
+            map.LogDebugMapDetails = true;
+            map.LogDebugDocDetails = true;
             Assert.True(map.Save(true));
 
             // As RunMapConsole's RunMap does.
@@ -64,6 +45,36 @@ namespace lanleRa.PelroTec.Tests
             Assert.Null(RegistrationObject.Instance);
             Assert.ThrowsAny<Exception>(() => stored.Run());
             Assert.False(File.Exists(Path.Combine(folder, "export.xml")));
+        }
+
+        /// <summary>
+        /// Built through the program's own classes: two orders read by the Generic XML data source,
+        /// written by the XML file destination (its path joined with '\' as on Windows, which
+        /// MONO_IOMAP=all maps), Id and Customer mapped, Id the key. Not saved yet.
+        /// </summary>
+        internal static Map OrdersToXmlFileMap(string id, string folder)
+        {
+            File.WriteAllText(Path.Combine(folder, "orders.xml"), "<Orders><Order><Id>1001</Id><Customer>Smith</Customer></Order><Order><Id>1002</Id><Customer>Jones</Customer></Order></Orders>");
+            var map = new Map { Id = id, MapDescription = "Orders to XML file", AllowAnyRun = true };
+            map.DataSource = new XmlDataSource(map) { Path = Path.Combine(folder, "orders.xml") };
+            System.Data.DataTable table;
+            if (!map.ValidateDataSource(out table, true))
+                throw new InvalidOperationException("The orders were not read");
+            var destination = new XmlFileDestination
+            {
+                Map = map,
+                Path = Path.Combine(folder, "export.xml").Replace('/', '\\'),
+                OverwriteExisting = true,
+                XmlFormat = "<Export lanleRaXmlNodeType=\"Element\"><Sale lanleRaXmlNodeType=\"Element\"><Number lanleRaRequired=\"true\" lanleRaXmlContent=\"String\" lanleRaXmlNodeType=\"Element\" /><Name lanleRaRequired=\"false\" lanleRaXmlContent=\"String\" lanleRaXmlNodeType=\"Element\" /></Sale></Export>"
+            };
+            map.Destination = destination;
+            var line = destination.HandleGetDefaultDestinationLines().Single();
+            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+            map.Lines.Add(line);
+            line.Parameters[0].ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == "Id"));
+            line.Parameters[1].ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == "Customer"));
+            map.KeyColumns.Add(new KeyColumn { Map = map, ColumnName = "Id" });
+            return map;
         }
     }
 }

@@ -15,12 +15,10 @@ using System.Web.Hosting;
 using System.Xml.Linq;
 using CrmStub;
 using lanleRa.PelroTec.Connectors.Crm2011;
-using lanleRa.PelroTec.Connectors.Generic;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp;
 using lanleRa.PelroTec.Connectors.SalesForce;
 using lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService;
 using lanleRa.PelroTec.Engine;
-using lanleRa.PelroTec.Engine.Entities;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Metadata;
 using Xunit;
@@ -213,7 +211,7 @@ namespace lanleRa.PelroTec.Tests
                 .SetValue(crm.GetDefaultInstance(), Crm2011ConnectorTests.Connect(organization));
         }
 
-        // as RunMapTests saves its map: Generic XML data source, XML file destination
+        // the map RunMapTests saves: Generic XML data source, XML file destination
         private static void SeedMapAndSecurity(string folder)
         {
             // the first login (021) makes its user the first, admin user of a new install
@@ -223,25 +221,7 @@ namespace lanleRa.PelroTec.Tests
             user.Save();
             SessionFactory.GetSetup().ApplySetup(null);
 
-            File.WriteAllText(Path.Combine(folder, "orders.xml"), "<Orders><Order><Id>1001</Id><Customer>Smith</Customer></Order><Order><Id>1002</Id><Customer>Jones</Customer></Order></Orders>");
-            var map = new Map { Id = WcfSiteFixture.MapId, MapDescription = "Orders to XML file", AllowAnyRun = true };
-            map.DataSource = new XmlDataSource(map) { Path = Path.Combine(folder, "orders.xml") };
-            DataTable table;
-            map.ValidateDataSource(out table, true);
-            var destination = new XmlFileDestination
-            {
-                Map = map,
-                Path = Path.Combine(folder, "export.xml"),
-                OverwriteExisting = true,
-                XmlFormat = "<Export lanleRaXmlNodeType=\"Element\"><Sale lanleRaXmlNodeType=\"Element\"><Number lanleRaRequired=\"true\" lanleRaXmlContent=\"String\" lanleRaXmlNodeType=\"Element\" /><Name lanleRaRequired=\"false\" lanleRaXmlContent=\"String\" lanleRaXmlNodeType=\"Element\" /></Sale></Export>"
-            };
-            map.Destination = destination;
-            var line = destination.HandleGetDefaultDestinationLines().Single();
-            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
-            map.Lines.Add(line);
-            line.Parameters[0].ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == "Id"));
-            line.Parameters[1].ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == "Customer"));
-            map.KeyColumns.Add(new KeyColumn { Map = map, ColumnName = "Id" });
+            var map = RunMapTests.OrdersToXmlFileMap(WcfSiteFixture.MapId, folder);
             if (!map.Save(true))
                 throw new InvalidOperationException("The map was not saved");
 
