@@ -67,17 +67,25 @@ namespace lanleRa.PelroTec.Tests
             var exe = Directory.GetFiles(Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "net48"), "*.exe").Single();
             _sqlServer = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --data \"{2}\"", exe, port, Folder + ".data")) { UseShellExecute = false });
             Company = string.Format("data source=127.0.0.1,{0};initial catalog=TWO;user id=sa;password=sa", port);
-            for (var tries = 0; ; tries++)
+            try
             {
-                try { Sql("CREATE TABLE RM00101 (CUSTNMBR varchar(15), CUSTNAME varchar(65))"); break; }
-                catch (SqlException) when (tries < 100) { Thread.Sleep(200); }
-            }
-            Sql("INSERT INTO RM00101 (CUSTNMBR, CUSTNAME) VALUES ('AARONFIT0001', 'Aaron Fitz Electrical'), ('ADAMPARK0001', 'Adam Park Resort')");
+                for (var tries = 0; ; tries++)
+                {
+                    try { Sql("CREATE TABLE RM00101 (CUSTNMBR varchar(15), CUSTNAME varchar(65))"); break; }
+                    catch (SqlException) when (tries < 100) { Thread.Sleep(200); }
+                }
+                Sql("INSERT INTO RM00101 (CUSTNMBR, CUSTNAME) VALUES ('AARONFIT0001', 'Aaron Fitz Electrical'), ('ADAMPARK0001', 'Adam Park Resort')");
 
-            Host = (SiteHost)ApplicationHost.CreateApplicationHost(typeof(SiteHost), "/", Folder);
-            // the first call opens the program database and loads the connectors
-            Assert.Contains(">true<", Call("GET", "/PelroTec.svc/validatesession").Text);
-            Host.Seed("127.0.0.1," + port, Folder);
+                Host = (SiteHost)ApplicationHost.CreateApplicationHost(typeof(SiteHost), "/", Folder);
+                // the first call opens the program database and loads the connectors
+                Assert.Contains(">true<", Call("GET", "/PelroTec.svc/validatesession").Text);
+                Host.Seed("127.0.0.1," + port, Folder);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         public void Sql(string text)
