@@ -28,6 +28,9 @@ namespace lanleRa.PelroTec.Tests
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void SetOdbcEnvironment()
         {
+            // A web site's domain (WcfTests) loads this assembly too; the process has them already.
+            if (System.Web.Hosting.HostingEnvironment.IsHosted)
+                return;
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "stubs", "Odbc")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
