@@ -1,9 +1,11 @@
 /*
  * Entry point of the external UI (written for the build; the first commit has no Main). It shows
- * the login window, which creates the session and closes once the login has succeeded.
+ * the login window, which creates the session and closes with OK once the login has succeeded,
+ * and then runs the management dashboard with the stored management settings.
  */
 using System;
 using System.Windows.Forms;
+using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.UI.External
 {
@@ -14,7 +16,11 @@ namespace lanleRa.PelroTec.UI.External
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new FormLogin());
+            using (FormLogin login = new FormLogin())
+            {
+                if (login.ShowDialog() != DialogResult.OK) return;
+            }
+            Application.Run(new FormManagement(ManagementSetting.Instance));
         }
     }
 }
