@@ -99,8 +99,10 @@ namespace lanleRa.PelroTec.Tests
             var config = new AppConfigHelper(configPath);
             config.SetAppSettingsValue("ScEngineLocation", folder);
             config.SaveConfig();
-            // As the build makes it beside the exe.
+            // As the build makes it beside the exe, with the connectors the database names.
             Directory.CreateDirectory(Path.Combine(folder, "Connectors"));
+            foreach (var file in Directory.GetFiles(Path.Combine(_database.InstallFolder, "Connectors")))
+                File.Copy(file, Path.Combine(folder, "Connectors", Path.GetFileName(file)), true);
             var connection = SessionFactory.GetSetup().ConnectionString;
 
             // Two maps that have run, one run failed.
@@ -139,7 +141,10 @@ namespace lanleRa.PelroTec.Tests
                             dashboard.Close();
                         }
                         if ((DateTime.Now - started).TotalSeconds > 60)
+                        {
+                            errors.Add(new TimeoutException(string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)) + " " + AnswerMessageBox(DialogResult.OK)));
                             foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
+                        }
                     }
                     catch (Exception ex)
                     {
