@@ -13,13 +13,8 @@ using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.UI
 {
-    public class FormMapTasksIO : TaskForm
+    public class FormMapTasksIO : TaskForm<TaskIo>
     {
-        private readonly Map _map;
-        private readonly TaskIo _task;
-        private readonly TaskIo _oldTask;
-        private readonly bool _addToCollection;
-
         private TextEdit txtName;
         private CheckEdit checkEditEnable;
         private TextEdit txtFromPath;
@@ -30,13 +25,9 @@ namespace lanleRa.PelroTec.UI
         private ComboBoxEdit cmbFailure;
 
         public FormMapTasksIO(Map map, TaskIo task, TaskIo.IoTaskTypes operation, bool add)
+            : base(map, task, add)
         {
             InitializeComponent();
-            _map = map;
-            _task = task;
-            _oldTask = (TaskIo)task.CopyTask();
-            _oldTask.Enable = task.Enable;
-            _addToCollection = add;
             Text = task.Operation + " File";
         }
 
@@ -61,7 +52,7 @@ namespace lanleRa.PelroTec.UI
             }
         }
 
-        private void ShowTask(TaskIo task)
+        protected override void ShowTask(TaskIo task)
         {
             txtName.Text = task.TaskName;
             checkEditEnable.Checked = task.Enable;
@@ -73,7 +64,7 @@ namespace lanleRa.PelroTec.UI
             cmbFailure.SelectedIndex = task.OnFailure;
         }
 
-        private void ReadTask(TaskIo task)
+        protected override void ReadTask(TaskIo task)
         {
             task.TaskName = txtName.Text.Trim();
             task.Enable = checkEditEnable.Checked;
@@ -83,28 +74,6 @@ namespace lanleRa.PelroTec.UI
             task.AppendDateTime = chkAppendDateTime.Checked;
             task.OnSuccess = cmbSuccess.SelectedIndex;
             task.OnFailure = cmbFailure.SelectedIndex;
-        }
-
-        public override void HandleCancel()
-        {
-            if (_addToCollection)
-            {
-                _map.Tasks.Remove(_task);
-                return;
-            }
-            ShowTask(_oldTask);
-            ReadTask(_task);
-        }
-
-        public override bool HandleDelete()
-        {
-            return DeleteTask(_map, _task);
-        }
-
-        public override bool HandleSave()
-        {
-            ReadTask(_task);
-            return SaveTask(_map, _task, _addToCollection);
         }
 
         private void InitializeComponent()

@@ -13,13 +13,8 @@ using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.UI
 {
-    public class FormMapTasksRunFile : TaskForm
+    public class FormMapTasksRunFile : TaskForm<TaskRunFile>
     {
-        private readonly Map _map;
-        private readonly TaskRunFile _task;
-        private readonly TaskRunFile _oldTask;
-        private readonly bool _addToCollection;
-
         private TextEdit txtName;
         private CheckEdit checkEditEnable;
         private TextEdit txtFilePath;
@@ -28,13 +23,9 @@ namespace lanleRa.PelroTec.UI
         private ComboBoxEdit cmbFailure;
 
         public FormMapTasksRunFile(Map map, TaskRunFile task, bool add)
+            : base(map, task, add)
         {
             InitializeComponent();
-            _map = map;
-            _task = task;
-            _oldTask = (TaskRunFile)task.CopyTask();
-            _oldTask.Enable = task.Enable;
-            _addToCollection = add;
         }
 
         private void FormMapTasksRunFile_Load(object sender, EventArgs e)
@@ -55,7 +46,7 @@ namespace lanleRa.PelroTec.UI
             }
         }
 
-        private void ShowTask(TaskRunFile task)
+        protected override void ShowTask(TaskRunFile task)
         {
             txtName.Text = task.TaskName;
             checkEditEnable.Checked = task.Enable;
@@ -65,7 +56,7 @@ namespace lanleRa.PelroTec.UI
             cmbFailure.SelectedIndex = task.OnFailure;
         }
 
-        private void ReadTask(TaskRunFile task)
+        protected override void ReadTask(TaskRunFile task)
         {
             task.TaskName = txtName.Text.Trim();
             task.Enable = checkEditEnable.Checked;
@@ -74,28 +65,6 @@ namespace lanleRa.PelroTec.UI
             task.OnSuccess = cmbSuccess.SelectedIndex;
             task.OnFailure = cmbFailure.SelectedIndex;
             task.UsesSourceFields = UsesSourceFields(task, task.FilePath);
-        }
-
-        public override void HandleCancel()
-        {
-            if (_addToCollection)
-            {
-                _map.Tasks.Remove(_task);
-                return;
-            }
-            ShowTask(_oldTask);
-            ReadTask(_task);
-        }
-
-        public override bool HandleDelete()
-        {
-            return DeleteTask(_map, _task);
-        }
-
-        public override bool HandleSave()
-        {
-            ReadTask(_task);
-            return SaveTask(_map, _task, _addToCollection);
         }
 
         private void InitializeComponent()

@@ -18,17 +18,9 @@ using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.UI
 {
-    public class FormMapTasksSqlCommand : TaskForm
+    public class FormMapTasksSqlCommand : TaskForm<TaskSqlCommand>
     {
         private const int WindowsAuthentication = 0;
-
-        private readonly Map _map;
-        /// <summary>
-        /// Public for FormMssqlCommandTemplateSelect, which writes the template into it.
-        /// </summary>
-        public TaskSqlCommand _task;
-        private readonly TaskSqlCommand _oldTask;
-        private readonly bool _addToCollection;
 
         private TextEdit txtName;
         private CheckEdit checkEditEnable;
@@ -48,13 +40,9 @@ namespace lanleRa.PelroTec.UI
         private SimpleButton btnLoadTemplate;
 
         public FormMapTasksSqlCommand(Map map, TaskSqlCommand task, bool add)
+            : base(map, task, add)
         {
             InitializeComponent();
-            _map = map;
-            _task = task;
-            _oldTask = (TaskSqlCommand)task.CopyTask();
-            _oldTask.Enable = task.Enable;
-            _addToCollection = add;
         }
 
         private void FormMapTasksSqlCommand_Load(object sender, EventArgs e)
@@ -168,7 +156,7 @@ namespace lanleRa.PelroTec.UI
             return variables.Count > 0;
         }
 
-        private void ShowTask(TaskSqlCommand task)
+        protected override void ShowTask(TaskSqlCommand task)
         {
             txtName.Text = task.TaskName;
             checkEditEnable.Checked = task.Enable;
@@ -198,7 +186,7 @@ namespace lanleRa.PelroTec.UI
             task.Password = txtPassword.Text;
         }
 
-        private void ReadTask(TaskSqlCommand task)
+        protected override void ReadTask(TaskSqlCommand task)
         {
             task.TaskName = txtName.Text.Trim();
             task.Enable = checkEditEnable.Checked;
@@ -210,28 +198,6 @@ namespace lanleRa.PelroTec.UI
             task.OnSuccess = cmbSuccess.SelectedIndex;
             task.OnFailure = cmbFailure.SelectedIndex;
             task.UsesSourceFields = UsesSourceFields(task, task.Code + task.Server + task.SqlDatabase + task.Login + task.Password);
-        }
-
-        public override void HandleCancel()
-        {
-            if (_addToCollection)
-            {
-                _map.Tasks.Remove(_task);
-                return;
-            }
-            ShowTask(_oldTask);
-            ReadTask(_task);
-        }
-
-        public override bool HandleDelete()
-        {
-            return DeleteTask(_map, _task);
-        }
-
-        public override bool HandleSave()
-        {
-            ReadTask(_task);
-            return SaveTask(_map, _task, _addToCollection);
         }
 
         private static LookUpEdit CreateLookUp(string member)

@@ -7,7 +7,8 @@
  * email and run-map editors: required fields (message 26), a unique name when adding (100), a new
  * task entering the map only on save, and delete after confirmation (226); and lay out their
  * controls as caption and control rows. A document task that names a source column uses the
- * source row (UsesSourceFields).
+ * source row (UsesSourceFields). TaskForm<T> holds what the IO, run file and SQL command editors
+ * share: the map, the task, its copy taken on open, and the cancel, delete and save of one task.
  */
 using System;
 using System.Linq;
@@ -154,5 +155,54 @@ namespace lanleRa.PelroTec.UI
         }
 
         #endregion Helpers
+    }
+
+    /// <summary>
+    /// An editor of one task: the copy taken on open puts the task back on cancel.
+    /// </summary>
+    public abstract class TaskForm<T> : TaskForm where T : TaskBase
+    {
+        protected readonly Map _map;
+        /// <summary>
+        /// Public for FormMssqlCommandTemplateSelect, which writes the template into the SQL command task.
+        /// </summary>
+        public readonly T _task;
+        protected readonly T _oldTask;
+        protected readonly bool _addToCollection;
+
+        protected TaskForm(Map map, T task, bool add)
+        {
+            _map = map;
+            _task = task;
+            _oldTask = (T)task.CopyTask();
+            _oldTask.Enable = task.Enable;
+            _addToCollection = add;
+        }
+
+        protected abstract void ShowTask(T task);
+
+        protected abstract void ReadTask(T task);
+
+        public override void HandleCancel()
+        {
+            if (_addToCollection)
+            {
+                _map.Tasks.Remove(_task);
+                return;
+            }
+            ShowTask(_oldTask);
+            ReadTask(_task);
+        }
+
+        public override bool HandleDelete()
+        {
+            return DeleteTask(_map, _task);
+        }
+
+        public override bool HandleSave()
+        {
+            ReadTask(_task);
+            return SaveTask(_map, _task, _addToCollection);
+        }
     }
 }
