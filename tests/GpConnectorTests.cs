@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
@@ -6,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
 using System.Security.Principal;
 using System.Threading;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp;
@@ -42,7 +44,7 @@ namespace lanleRa.PelroTec.Tests
             var port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             var exe = Directory.GetFiles(Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "net48"), "*.exe").Single();
-            _sqlServer = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --data \"{2}\"", exe, port, Path.Combine(_folder, "data"))) { UseShellExecute = false });
+            _sqlServer = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --port {1} --data \"{2}\" --sa-password sa", exe, port, Path.Combine(_folder, "data"))) { UseShellExecute = false });
             Company = string.Format("data source=127.0.0.1,{0};initial catalog=TWO;user id=sa;password=sa", port);
             for (var tries = 0; ; tries++)
             {
@@ -115,6 +117,37 @@ namespace lanleRa.PelroTec.Tests
             var rows = _session.Query("SELECT CUSTNMBR, CUSTNAME FROM taUpdateCreateCustomerRcd");
             Assert.Equal("AARONFIT0001", rows.Rows.Cast<DataRow>().Single()["CUSTNMBR"]);
             Assert.Equal("Aaron Fitz Electrical", rows.Rows[0]["CUSTNAME"]);
+        }
+
+        /// <summary>
+        /// A GP query data source, with the ODBC connection string its screen keeps from the ADO
+        /// prompt (a SQL Server driver name, which the build's odbcinst.ini gives to FreeTDS), reads
+        /// the company's customers; the server refuses a wrong password.
+        /// </summary>
+        [Fact]
+        public void GpQueryDataSourceReadsTheCompanyThroughTheSqlServerOdbcDriver()
+        {
+            _session.Sql("CREATE TABLE RM00101 (CUSTNMBR char(15), CUSTNAME char(65), CRLMTAMT numeric(19,5))");
+            _session.Sql("INSERT INTO RM00101 VALUES ('AARONFIT0001', 'Aaron Fitz Electrical', 15000), ('ADAMPARK0001', 'Adam Park Resort', 0)");
+            var server = new SqlConnectionStringBuilder(_session.Company).DataSource;
+            // A map made without its constructor (a new Map reads the setup record of the program's
+            // database, which these tests do not open).
+            var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
+            map.Id = "GPQUERY";
+            map.Columns = new List<ColumnBase>();
+            map.Variables = new List<MapVariable>();
+            var source = new MsGPQueryDataSource(map) { QueryText = "select CUSTNMBR, CUSTNAME, CRLMTAMT from RM00101 order by CUSTNMBR" };
+            map.DataSource = source;
+            DataTable table;
+
+            source.DataSource = "Driver={SQL Server Native Client 11.0};Server=" + server + ";Database=TWO;Uid=sa;Pwd=sa;";
+            Assert.True(map.ValidateDataSource(out table, true));
+            Assert.Equal(new[] { "AARONFIT0001", "ADAMPARK0001" }, table.Rows.Cast<DataRow>().Select(r => r["CUSTNMBR"]).ToArray());
+            Assert.Equal(15000m, table.Rows[0]["CRLMTAMT"]);
+            Assert.Equal(new[] { "CUSTNMBR", "CUSTNAME", "CRLMTAMT" }, map.Columns.Select(c => c.Name).ToArray());
+
+            source.DataSource = "Driver={SQL Server};Server=" + server + ";Database=TWO;Uid=sa;Pwd=wrong;";
+            Assert.Contains("Login failed for user 'sa'.", Assert.Throws<Exception>(() => map.ValidateDataSource(out table, true)).Message);
         }
     }
 }

@@ -72,8 +72,15 @@ namespace ADODB
                 if (value == null)
                     throw new COMException("Operation cancelled.", OperationCancelled);
             }
-            var prefix = string.IsNullOrEmpty(Provider) ? string.Empty : "Provider=" + Provider + ".1;";
-            ConnectionString = prefix + (ConnectionString ?? string.Empty).TrimEnd(';') + ";Extended Properties=\"" + value + "\"";
+            // The provider's version goes after its name, before any properties given with it
+            // ("MSDASQL;Persist Security Info=True" gives "Provider=MSDASQL.1;Persist Security Info=True").
+            var parts = new List<string>();
+            if (!string.IsNullOrEmpty(Provider))
+                parts.Add("Provider=" + Provider.Insert((Provider + ";").IndexOf(';'), ".1"));
+            if (!string.IsNullOrEmpty(ConnectionString))
+                parts.Add(ConnectionString.TrimEnd(';'));
+            parts.Add("Extended Properties=\"" + value + "\"");
+            ConnectionString = string.Join(";", parts);
         }
 
         public void Close()

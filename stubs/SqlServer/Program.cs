@@ -1,6 +1,7 @@
-// Stands in for Microsoft SQL Server: listens on 127.0.0.1 for TDS clients (System.Data.SqlClient)
+// Stands in for Microsoft SQL Server: listens on 127.0.0.1 for TDS clients (System.Data.SqlClient, FreeTDS)
 // and keeps each database (initial catalog) in a SQLite file in the data folder.
-// Usage: mono SqlServerStandIn.exe --port 14330 --data /tmp/sqldata
+// Usage: mono SqlServerStandIn.exe --port 14330 --data /tmp/sqldata [--sa-password secret]
+// With --sa-password only the login sa with that password is let in; without it, any login.
 using System;
 using System.IO;
 using System.Net;
@@ -19,6 +20,7 @@ namespace SqlServerStandIn
             {
                 if (args[i] == "--port") port = int.Parse(args[++i]);
                 else if (args[i] == "--data") data = args[++i];
+                else if (args[i] == "--sa-password") TdsSession.SaPassword = args[++i];
             }
             data = Path.GetFullPath(data);
             Directory.CreateDirectory(data);

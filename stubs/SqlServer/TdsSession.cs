@@ -19,6 +19,8 @@ namespace SqlServerStandIn
         // the login's database and the one USE has switched to
         string _loginDatabase, _database;
         static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+        // the password of the login sa; null lets every login in
+        public static string SaPassword;
 
         public TdsSession(TcpClient client, string dataDir)
         {
@@ -136,6 +138,16 @@ namespace SqlServerStandIn
         {
             int size = BitConverter.ToInt32(msg, 8);
             if (size >= 512 && size <= 32767) _packetSize = size;
+            string user = Ucs2(msg, 40);
+            // LOGIN7 password: each byte XOR 0xA5, then its nibbles swapped
+            byte[] password = new byte[BitConverter.ToUInt16(msg, 46) * 2];
+            for (int i = 0; i < password.Length; i++) { int b = msg[BitConverter.ToUInt16(msg, 44) + i] ^ 0xA5; password[i] = (byte)((b << 4) | (b >> 4)); }
+            if (SaPassword != null && (!user.Equals("sa", StringComparison.OrdinalIgnoreCase) || Encoding.Unicode.GetString(password) != SaPassword))
+            {
+                w.Error(18456, "Login failed for user '" + user + "'.", 14);
+                w.Done(0xFD, 0x02, 0);
+                return;
+            }
             string database = Ucs2(msg, 68);
             if (string.IsNullOrEmpty(database)) database = "master";
             _db = new Database(_dataDir, database);
