@@ -124,24 +124,26 @@ namespace lanleRa.PelroTec.Tests
             helper.OrganizationName = "Org";
             typeof(Helper).GetField("_organizationProxy", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(helper, proxy);
 
-            // CRM 4: the CRM 4 web services' stand-in reaches the same organization by its name.
-            Crm4Server.Organizations["Org"] = Crm;
+            // CRM 4: the CRM 4 web services' stand-in over a copy of its example data file, with its user.
+            StandInData.Use("Crm4", Crm4Server.DataFileVariable, _folder);
             var crm4 = (MsCrmConnector)Connectors.FindConnector(typeof(MsCrmConnector).FullName);
             crm4.ServerAndPort = "127.0.0.1:5555";
             crm4.Orginisation = "Org";
             crm4.AuthenticationType = MsCrmConnector.AuthenticationTypes.ActiveDirectory;
+            crm4.UseCredentials = true;
+            crm4.Domain = "CORP";
+            crm4.UserName = "crmadmin";
+            crm4.Password = "secret";
 
-            // Salesforce: the connector's single login on the Salesforce stand-in's local org.
+            // Salesforce: the connector's single login on the Salesforce stand-in's org, read from a
+            // copy of its example data file.
             var salesForce = (SalesForceConnector)Connectors.FindConnector(typeof(SalesForceConnector).FullName);
             salesForce.ServiceUrl = "https://127.0.0.1/services/Soap/u/39.0";
             salesForce.DefineSingleLogin = true;
             salesForce.ServiceUsername = "integration@example.org";
             salesForce.ServicePassword = "secret";
             salesForce.ServiceToken = "TOKEN";
-            LocalOrg.Reset();
-            LocalOrg.AddProfile("00e000000000001AAA", "System Administrator");
-            LocalOrg.AddUser("integration@example.org", "secret", "TOKEN", "00e000000000001AAA");
-            LocalOrg.AddObject("Account", "Account").AddField("Name", "Account Name", fieldType.@string);
+            StandInData.Use("SalesForce", LocalOrg.DataFileVariable, _folder);
             Thread.CurrentPrincipal = previous;
         }
 

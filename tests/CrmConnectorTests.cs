@@ -1,80 +1,101 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using CrmStub;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.CrmSdk;
 using lanleRa.PelroTec.Engine;
-using Microsoft.Xrm.Sdk;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
-    /// The CRM 4 connector against the CRM stand-in: an in-memory organization of stubs/Crm that the
-    /// stand-in CRM 4 web services (stubs/Crm4) reach by its organization name.
+    /// The CRM 4 connector loaded from a connectors folder as the engine loads it, against the CRM 4
+    /// web services' stand-in (stubs/Crm4) over a copy of its example data file: organization Org
+    /// with its user CORP\crmadmin and the accounts Contoso (A1) and Fabrikam (B2).
     /// </summary>
-    public class CrmConnectorTests
+    public class CrmConnectorTests : IDisposable
     {
-        static OrganizationService Organization(string name)
+        readonly string dataFile = StandInData.Use("Crm4", Crm4Server.DataFileVariable);
+        readonly string folder = Path.Combine(Path.GetTempPath(), "crm4-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
         {
-            var organization = new OrganizationService();
-            organization.DefineEntity("account", "name");
-            Crm4Server.Organizations[name] = organization;
-            return organization;
+            File.Delete(dataFile);
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
         }
 
-        static MsCrmConnector Connector(string organization)
+        /// <summary>The connector as its setup sets it: server, organization, Active Directory with the user's credentials.</summary>
+        MsCrmConnector Connector(string password)
         {
-            return new MsCrmConnector
-            {
-                ServerAndPort = "127.0.0.1:5555",
-                Orginisation = organization,
-                AuthenticationType = MsCrmConnector.AuthenticationTypes.ActiveDirectory
-            };
+            Directory.CreateDirectory(folder);
+            File.Copy(typeof(MsCrmConnector).Assembly.Location, Path.Combine(folder, Path.GetFileName(typeof(MsCrmConnector).Assembly.Location)));
+            var connectors = new ConnectorFactory(folder);
+            connectors.LoadConnectors(false);
+            var connector = (MsCrmConnector)connectors.Connectors.Single();
+            connector.ServerAndPort = "127.0.0.1:5555";
+            connector.Orginisation = "Org";
+            connector.AuthenticationType = MsCrmConnector.AuthenticationTypes.ActiveDirectory;
+            connector.UseCredentials = true;
+            connector.Domain = "CORP";
+            connector.UserName = "crmadmin";
+            connector.Password = password;
+            return connector;
         }
 
+        /// <summary>
+        /// On the example organization: a wrong password is refused, and with the user's password
+        /// the query (as the query data source runs it) reads the account it selects.
+        /// </summary>
         [Fact]
         public void QueryReadsTheOrganizationsRecords()
         {
-            var organization = Organization("QueryOrg");
-            organization.Create(new Entity("account") { ["name"] = "Contoso", ["accountnumber"] = "A1" });
-            organization.Create(new Entity("account") { ["name"] = "Fabrikam", ["accountnumber"] = "B2" });
+            var connector = Connector("wrong");
+            var refused = Assert.ThrowsAny<Exception>(() => connector.Helper.GetCrmResults("Org", "SELECT name FROM account"));
+            Assert.Contains("401", refused.Message);
+            connector.Password = "secret";
 
-            DataTable rows = Connector("QueryOrg").Helper.GetCrmResults("QueryOrg", "SELECT name FROM account WHERE accountnumber = 'B2'");
+            DataTable rows = connector.Helper.GetCrmResults("Org", "SELECT name FROM account WHERE accountnumber = 'B2'");
 
             Assert.Equal(new[] { "Fabrikam" }, rows.Rows.Cast<DataRow>().Select(r => r["name"].ToString()).ToArray());
         }
-    
+
+        /// <summary>The destination creates the account C3, then updates it; the organization's data file keeps it.</summary>
         [Fact]
         public void DestinationCreatesThenUpdatesTheMatchingRecord()
         {
-            var organization = Organization("DestinationOrg");
             var destination = new MsCrmDestination
             {
                 DefaultOverridden = true,
                 ServerAndPort = "127.0.0.1:5555",
-                Orginisation = "DestinationOrg",
-                AuthenticationType = MsCrmConnector.AuthenticationTypes.ActiveDirectory
+                Orginisation = "Org",
+                AuthenticationType = MsCrmConnector.AuthenticationTypes.ActiveDirectory,
+                UseCredentials = true,
+                Domain = "CORP",
+                UserName = "crmadmin",
+                Password = "secret"
             };
             Func<string, MsCrmMessage> message = name =>
             {
                 var entity = new DynamicEntity { Name = "account" };
                 entity["name"] = name;
-                entity["accountnumber"] = "A1";
-                var filter = new FilterExpression { Conditions = new[] { new ConditionExpression { AttributeName = "accountnumber", Operator = ConditionOperator.Equal, Values = new object[] { "A1" } } } };
+                entity["accountnumber"] = "C3";
+                var filter = new FilterExpression { Conditions = new[] { new ConditionExpression { AttributeName = "accountnumber", Operator = ConditionOperator.Equal, Values = new object[] { "C3" } } } };
                 return new MsCrmMessage { Entity = entity, Filter = filter, UpdateIfExists = true };
             };
-            var tenant = new MsCrmTenant { Name = "DestinationOrg", TechnicalName = "DestinationOrg" };
+            var tenant = new MsCrmTenant { Name = "Org", TechnicalName = "Org" };
             // A map made without its constructor (a new Map reads the stored setup record); its log
             // flags are off.
             var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
 
-            Assert.True(destination.HandleSend(message("Contoso"), new SendEventArgs(tenant), 1, map, "DestinationOrg"));
-            Assert.True(destination.HandleSend(message("Contoso Ltd"), new SendEventArgs(tenant), 2, map, "DestinationOrg"));
+            Assert.True(destination.HandleSend(message("Crane"), new SendEventArgs(tenant), 1, map, "Org"));
+            Assert.True(destination.HandleSend(message("Crane Ltd"), new SendEventArgs(tenant), 2, map, "Org"));
 
-            Assert.Equal(new[] { "Contoso Ltd" }, organization.Records("account").Select(r => (string)r["name"]).ToArray());
+            var accounts = JObject.Parse(File.ReadAllText(dataFile))["Org"]["Records"]["account"];
+            Assert.Equal(new[] { "Contoso", "Crane Ltd", "Fabrikam" }, accounts.Select(a => (string)a["name"]).OrderBy(n => n).ToArray());
         }
     }
 }

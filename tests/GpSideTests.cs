@@ -10,32 +10,37 @@ using System.Threading.Tasks;
 using CrmStub;
 using lanleRa.PelroTec.Crm;
 using lanleRa.PelroTec.Crm.CrmSdk;
-using Microsoft.Xrm.Sdk;
-using Microsoft.Xrm.Sdk.Messages;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace lanleRa.PelroTec.Tests
 {
-    /// <summary>002, the CRM 4 helper library, against the CRM 4 services stand-in (stubs/Crm4).</summary>
-    public class Crm4HelperTests
+    /// <summary>
+    /// 002, the CRM 4 helper library, against the CRM 4 services stand-in (stubs/Crm4) over a copy of
+    /// its example data file: organization Org, its user CORP\crmadmin, the accounts Contoso and Fabrikam.
+    /// </summary>
+    public class Crm4HelperTests : IDisposable
     {
-        private static OrganizationService Organization(string name)
+        private readonly string _dataFile = StandInData.Use("Crm4", Crm4Server.DataFileVariable);
+
+        public Crm4HelperTests()
         {
-            var organization = new OrganizationService();
-            organization.DefineEntity("account", "name");
-            Crm4Server.Organizations[name] = organization;
             Config.Instance.ServerName = "crm4";
-            Config.Instance.OrganizationName = name;
+            Config.Instance.OrganizationName = "Org";
             Config.Instance.AuthenticationType = Config.AuthenticationTypes.AD;
-            return organization;
+            Config.Instance.Domain = "CORP";
+            Config.Instance.UserName = "crmadmin";
+            Config.Instance.UserPasswd = "secret";
+        }
+
+        public void Dispose()
+        {
+            File.Delete(_dataFile);
         }
 
         [Fact]
         public void FetchXmlBuiltByTheQueryHelperReturnsTheMatchingRecords()
         {
-            OrganizationService organization = Organization("Fetch");
-            organization.Create(new Entity("account") { ["name"] = "Contoso" });
-            organization.Create(new Entity("account") { ["name"] = "Fabrikam" });
             var query = new QueryExpressionHelper("account");
             query.Columns.AddColumn("name");
             query.Criteria.Conditions.AddCondition("name", ConditionOperator.Equal, "Contoso");
@@ -49,9 +54,6 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void QueryExpressionIsTurnedIntoFetchXmlByTheServer()
         {
-            OrganizationService organization = Organization("Query");
-            organization.Create(new Entity("account") { ["name"] = "Contoso" });
-            organization.Create(new Entity("account") { ["name"] = "Fabrikam" });
             var query = new QueryExpressionHelper("account");
             query.Columns.AddColumn("name");
             query.Criteria.FilterOperator = LogicalOperator.Or;
@@ -67,8 +69,6 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void EntityAttributesAreListedWithTheirCrmTypes()
         {
-            Organization("Attributes");
-
             DataTable attributes = HelperBase.RetrieveEntityAttributes("http://crm4/MSCRMServices/2007/MetadataService.asmx", "account").Tables[0];
 
             Assert.Equal("PrimaryKey", attributes.Select("Attribute = 'accountid'")[0]["Type"]);
@@ -78,27 +78,22 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void OrganizationsComeFromTheDiscoveryService()
         {
-            Organization("Discovered");
-
             DataTable organizations = HelperBase.RetrieveOrganizations().Tables[0];
 
-            DataRow row = organizations.Select("Organization = 'Discovered'").Single();
+            DataRow row = organizations.Select("Organization = 'Org'").Single();
             Assert.Equal("http://crm4/MSCRMServices/2007/MetadataService.asmx", row["Meta Url"]);
         }
 
         [Fact]
         public void DuplicateDetectionRuleIsReplacedNotRepeated()
         {
-            OrganizationService organization = Organization("Duplicates");
-            organization.DefineEntity("duplicaterule", "name");
-            organization.DefineEntity("duplicaterulecondition", "baseattributename");
+            HelperBase.CreateEnableDuplicateDetection("http://crm4/MSCRMServices/2007/MetadataService.asmx", "Org", "account", new[] { "name" }, "M1");
+            HelperBase.CreateEnableDuplicateDetection("http://crm4/MSCRMServices/2007/MetadataService.asmx", "Org", "account", new[] { "name" }, "M1");
 
-            HelperBase.CreateEnableDuplicateDetection("http://crm4/MSCRMServices/2007/MetadataService.asmx", "Duplicates", "account", new[] { "name" }, "M1");
-            HelperBase.CreateEnableDuplicateDetection("http://crm4/MSCRMServices/2007/MetadataService.asmx", "Duplicates", "account", new[] { "name" }, "M1");
-
-            Assert.Equal("Map M1 entity account", organization.Records("duplicaterule").Single()["name"]);
-            var account = (RetrieveEntityResponse)organization.Execute(new RetrieveEntityRequest { LogicalName = "account" });
-            Assert.True(account.EntityMetadata.IsDuplicateDetectionEnabled.Value);
+            // the organization's data file keeps the rule and the entity's setting
+            var organization = JObject.Parse(File.ReadAllText(_dataFile))["Org"];
+            Assert.Equal("Map M1 entity account", (string)organization["Records"]["duplicaterule"].Single()["name"]);
+            Assert.True((bool)organization["Entities"]["account"]["DuplicateDetection"]);
         }
     }
 

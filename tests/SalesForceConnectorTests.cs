@@ -11,61 +11,84 @@ using lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Entities;
 using lanleRa.PelroTec.Engine.Security;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
+    /// The example data file of an in-process stand-in (stubs/{folder}/example.json), copied for the
+    /// tests and named by the stand-in's environment variable, as a program started on its own finds it.
+    /// </summary>
+    public static class StandInData
+    {
+        public static string Use(string folder, string variable, string directory = null)
+        {
+            var file = Path.Combine(directory ?? Path.GetTempPath(), folder + "-" + Guid.NewGuid().ToString("N") + ".json");
+            File.Copy(Stub(folder, "example.json"), file);
+            Environment.SetEnvironmentVariable(variable, file);
+            return file;
+        }
+
+        /// <summary>A file of the stand-in's folder.</summary>
+        public static string Stub(string folder, string name)
+        {
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs", folder)))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            return Path.Combine(root, "stubs", folder, name);
+        }
+    }
+
+    /// <summary>
     /// The session these tests run in: the SalesForce connector loaded from a connectors folder as
-    /// the engine loads it, with its single login set, and the local org of the Salesforce stand-in
-    /// holding that user and an Account object with a few records.
+    /// the engine loads it, with its single login set, and the Salesforce stand-in's org read from a
+    /// copy of its example data file (that user, and an Account object with a few records).
     /// </summary>
     public class SalesForceSessionFixture : IDisposable
     {
         public readonly Guid Key = Guid.NewGuid();
         public readonly SalesForceConnector Connector;
+        public readonly string DataFile = StandInData.Use("SalesForce", LocalOrg.DataFileVariable);
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "salesforce-" + Guid.NewGuid().ToString("N"));
 
         public SalesForceSessionFixture()
         {
             Directory.CreateDirectory(_folder);
             File.Copy(typeof(SalesForceConnector).Assembly.Location, Path.Combine(_folder, "lanleRa.PelroTec.Connectors.SalesForce.dll"));
+            Connector = Load(Key, "secret");
+        }
+
+        /// <summary>The connector loaded from the folder into the session of the key, its single login set with the password.</summary>
+        public SalesForceConnector Load(Guid key, string password)
+        {
             var connectors = new ConnectorFactory(_folder);
             connectors.LoadConnectors(false);
-            SessionFactoryContainer.Current.AddConnectors(Key, connectors);
-            Connector = (SalesForceConnector)connectors.Connectors.Single();
-            Connector.ServiceUrl = "https://127.0.0.1/services/Soap/u/39.0";
-            Connector.DefineSingleLogin = true;
-            Connector.ServiceUsername = "integration@example.org";
-            Connector.ServicePassword = "secret";
-            Connector.ServiceToken = "TOKEN";
-
-            LocalOrg.Reset();
-            LocalOrg.AddProfile("00e000000000001AAA", "System Administrator");
-            LocalOrg.AddUser("integration@example.org", "secret", "TOKEN", "00e000000000001AAA");
-            var account = LocalOrg.AddObject("Account", "Account");
-            account.AddField("Name", "Account Name", fieldType.@string).nillable = false;
-            account.AddField("City__c", "City", fieldType.@string);
-            account.AddField("Code__c", "Code", fieldType.@string, true);
-            account.Insert(new Dictionary<string, string> { { "Name", "Acme" }, { "City__c", "Leeds" }, { "Code__c", "A1" } });
-            account.Insert(new Dictionary<string, string> { { "Name", "Bolt" }, { "City__c", "York" }, { "Code__c", "B2" } });
-            account.Insert(new Dictionary<string, string> { { "Name", "Crane" }, { "City__c", "Leeds" }, { "Code__c", "C3" } });
-            var prospect = LocalOrg.AddObject("Prospect__c", "Prospect");
-            prospect.AddField("Name", "Name", fieldType.@string);
-            prospect.AddField("Code__c", "Code", fieldType.@string);
-            prospect.Insert(new Dictionary<string, string> { { "Name", "Bolt Ltd" }, { "Code__c", "B2" } });
-            prospect.Insert(new Dictionary<string, string> { { "Name", "Dove" }, { "Code__c", "D4" } });
+            SessionFactoryContainer.Current.AddConnectors(key, connectors);
+            var connector = (SalesForceConnector)connectors.Connectors.Single();
+            connector.ServiceUrl = "https://127.0.0.1/services/Soap/u/39.0";
+            connector.DefineSingleLogin = true;
+            connector.ServiceUsername = "integration@example.org";
+            connector.ServicePassword = password;
+            connector.ServiceToken = "TOKEN";
+            return connector;
         }
 
         public IPrincipal Enter()
         {
+            return Enter(Key);
+        }
+
+        public IPrincipal Enter(Guid key)
+        {
             var previous = Thread.CurrentPrincipal;
-            Thread.CurrentPrincipal = new PelroTecPrincipal(new GenericIdentity("salesforce-tests")) { ClientId = Key };
+            Thread.CurrentPrincipal = new PelroTecPrincipal(new GenericIdentity("salesforce-tests")) { ClientId = key };
             return previous;
         }
 
         public void Dispose()
         {
+            File.Delete(DataFile);
             try { Directory.Delete(_folder, true); }
             catch (IOException) { }
         }
@@ -110,10 +133,21 @@ namespace lanleRa.PelroTec.Tests
             return map;
         }
 
+        /// <summary>
+        /// On the example org: a connector started with a wrong password is refused its login, and
+        /// with the example user's password its query data source reads the Accounts.
+        /// </summary>
         [Fact]
         public void QueryDataSourceReadsTheRecordsItsQuerySelects()
         {
             DataTable table;
+            var wrong = Guid.NewGuid();
+            _session.Load(wrong, "wrong");
+            _session.Enter(wrong);
+            var refused = Assert.Throws<Exception>(() => MapReading("SFIN", "SELECT Account.Name FROM Account", out table));
+            Assert.StartsWith("INVALID_LOGIN", refused.Message);
+            _session.Enter();
+
             MapReading("SFIN", "SELECT Account.Name, Account.City__c FROM Account WHERE Account.City__c = 'Leeds'", out table);
 
             Assert.Equal(new[] { "Acme", "Crane" }, table.Rows.Cast<DataRow>().Select(r => (string)r["Name"]).OrderBy(n => n).ToArray());
@@ -151,11 +185,12 @@ namespace lanleRa.PelroTec.Tests
                 Assert.True(result.Success, result.Error);
             }
 
-            var accounts = LocalOrg.Table("Account").Records;
-            Assert.Equal(4, accounts.Count);
-            Assert.Equal("Bolt Ltd", accounts.Single(a => a.Get("Code__c") == "B2").Get("Name"));
-            Assert.Equal("York", accounts.Single(a => a.Get("Code__c") == "B2").Get("City__c"));
-            Assert.Equal("Dove", accounts.Single(a => a.Get("Code__c") == "D4").Get("Name"));
+            // the org's data file keeps them
+            var accounts = JObject.Parse(File.ReadAllText(_session.DataFile))["Objects"].Single(o => (string)o["Name"] == "Account")["Records"];
+            Assert.Equal(4, accounts.Count());
+            Assert.Equal("Bolt Ltd", (string)accounts.Single(a => (string)a["Code__c"] == "B2")["Name"]);
+            Assert.Equal("York", (string)accounts.Single(a => (string)a["Code__c"] == "B2")["City__c"]);
+            Assert.Equal("Dove", (string)accounts.Single(a => (string)a["Code__c"] == "D4")["Name"]);
         }
     }
 }

@@ -75,6 +75,8 @@ namespace lanleRa.PelroTec.Tests
                     catch (SqlException) when (tries < 100) { Thread.Sleep(200); }
                 }
                 Sql("INSERT INTO RM00101 (CUSTNMBR, CUSTNAME) VALUES ('AARONFIT0001', 'Aaron Fitz Electrical'), ('ADAMPARK0001', 'Adam Park Resort')");
+                // the Salesforce stand-in's org, for the site's domain too
+                StandInData.Use("SalesForce", LocalOrg.DataFileVariable, Folder);
 
                 Host = (SiteHost)ApplicationHost.CreateApplicationHost(typeof(SiteHost), "/", Folder);
                 // the first call opens the program database and loads the connectors
@@ -193,20 +195,13 @@ namespace lanleRa.PelroTec.Tests
             gp.Password = "sa";
             gp.DefaultInterCompanyId = "TWO";
 
-            // Salesforce: the stand-in's org with one login and two accounts
+            // Salesforce: the stand-in's org read from a copy of its example data file (the fixture names it)
             var salesForce = (SalesForceConnector)SessionFactory.GetConnectors().FindConnector(typeof(SalesForceConnector).FullName);
             salesForce.ServiceUrl = "https://127.0.0.1/services/Soap/u/39.0";
             salesForce.DefineSingleLogin = true;
             salesForce.ServiceUsername = "integration@example.org";
             salesForce.ServicePassword = "secret";
             salesForce.ServiceToken = "TOKEN";
-            LocalOrg.Reset();
-            LocalOrg.AddProfile("00e000000000001AAA", "System Administrator");
-            LocalOrg.AddUser("integration@example.org", "secret", "TOKEN", "00e000000000001AAA");
-            var account = LocalOrg.AddObject("Account", "Account");
-            account.AddField("Name", "Account Name", fieldType.@string);
-            account.Insert(new Dictionary<string, string> { { "Name", "Acme" } });
-            account.Insert(new Dictionary<string, string> { { "Name", "Bolt" } });
 
             // Dynamics CRM: an organization of the stand-in, reached by the default instance's helper
             var organization = new OrganizationService();
@@ -266,7 +261,7 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(new[] { "Aaron Fitz Electrical", "Adam Park Resort" },
                 _site.Host.Query("PelroTec Dynamics GP Connector", "SELECT CUSTNMBR, CUSTNAME FROM RM00101", "TWO", "CUSTNAME"));
             Assert.Equal(new[] { "Contoso", "Fabrikam" }, _site.Host.Query("PelroTec Dynamics CRM 2011 Connector", "SELECT name FROM account", "Org", "name"));
-            Assert.Equal(new[] { "Acme", "Bolt" }, _site.Host.Query("PelroTec SalesForce Connector", "SELECT Id, Name FROM Account", "Account", "Name"));
+            Assert.Equal(new[] { "Acme", "Bolt", "Crane" }, _site.Host.Query("PelroTec SalesForce Connector", "SELECT Id, Name FROM Account", "Account", "Name"));
 
             foreach (var query in new[] { "gp/TWO|GetGpDataByQuery|msgp", "crm/Org|GetCrmDataByQuery|crm", "sf/Account|GetSfDataByQuery|salesforce" })
             {

@@ -4,10 +4,10 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
-using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using lanleRa.PelroTec.Connectors.Xero;
 using lanleRa.PelroTec.Engine;
+using Newtonsoft.Json.Linq;
 using XeroApi;
 using XeroApi.Model;
 using Xunit;
@@ -16,15 +16,17 @@ namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
     /// The Xero connector in the program's connectors folder, loaded by the program's own session
-    /// code, with its consumer key and certificate set, and the Xero stand-in's organisation that
-    /// this key and certificate open (registered anew, empty, for each test).
+    /// code, with the example application's consumer key and certificate set, and the Xero
+    /// stand-in's organisation that they open, read for each test from a fresh copy of its example
+    /// data file.
     /// </summary>
     [Collection("ProgramDatabase")]
-    public class XeroConnectorTests
+    public class XeroConnectorTests : IDisposable
     {
-        private const string Key = "XEROTESTCONSUMERKEY";
-        private const string Password = "secret";
-        private static readonly byte[] Certificate = NewCertificate("CN=PelroTec tests");
+        private const string Key = "EXAMPLECONSUMERKEY";
+        private const string Password = "example";
+        private readonly byte[] _certificate;
+        private readonly string _dataFile = StandInData.Use("Xero", LocalOrganisation.DataFileVariable);
         private readonly XeroConnector _connector;
 
         public XeroConnectorTests(ProgramDatabaseFixture database)
@@ -38,10 +40,15 @@ namespace lanleRa.PelroTec.Tests
                 Setup.CreateSession(Setup.SetupConnectorPath, connection);
             }
             _connector = SessionFactory.GetConnectors().Connectors.OfType<XeroConnector>().Single();
+            _certificate = File.ReadAllBytes(StandInData.Stub("Xero", "example.p12"));
             _connector.ConsumerKey = Key;
-            _connector.CertificateBinary = Certificate;
+            _connector.CertificateBinary = _certificate;
             _connector.CertificatePassword = Password;
-            LocalOrganisation.Add(Key, new X509Certificate2(Certificate, Password), "Demo Company", "GLOBAL");
+        }
+
+        public void Dispose()
+        {
+            File.Delete(_dataFile);
         }
 
         /// <summary>A private application's certificate with its key, as a PKCS#12 file.</summary>
@@ -118,20 +125,28 @@ namespace lanleRa.PelroTec.Tests
 
             Assert.Equal("PelroTec Xero Connector", loaded.Name);
             Assert.Equal(Key, loaded.ConsumerKey);
-            Assert.Equal(Certificate, loaded.CertificateBinary);
+            Assert.Equal(_certificate, loaded.CertificateBinary);
             Assert.Contains(loaded.DataSources, d => d.Type == typeof(XeroQueryDataSource));
             Assert.Contains(loaded.Destinations, d => d.Type == typeof(XeroDestination));
             Assert.Contains(loaded.Destinations, d => d.Type == typeof(XeroFileDestination));
         }
 
+        /// <summary>
+        /// On the example organisation: with no consumer key stored the query says that the
+        /// connector is not set up, a key the organisation does not know is refused, and with the
+        /// example application's key the query reads the contacts its condition selects.
+        /// </summary>
         [Fact]
         public void QueryDataSourceReturnsTheRecordsItsConditionSelects()
         {
-            Org.Create(new Contact { Name = "Acme", EmailAddress = "acme@example.org", ContactStatus = "ACTIVE" });
-            Org.Create(new Contact { Name = "Bolt", EmailAddress = "bolt@example.org", ContactStatus = "ARCHIVED" });
-            Org.Create(new Contact { Name = "Crane", EmailAddress = "crane@example.org", ContactStatus = "ACTIVE" });
+            var map = new Map { Id = "XEROCONTACTS" };
+            _connector.ConsumerKey = string.Empty;
+            Assert.Equal("The Xero connector has not been set up", Assert.Throws<Exception>(() => Read(map, "XeroApi.Model.Contact", "Name")).Message);
+            _connector.ConsumerKey = "WRONGKEY";
+            Assert.Equal("The consumer key 'WRONGKEY' is not registered with any organisation.", Assert.Throws<Exception>(() => Read(map, "XeroApi.Model.Contact", "Name")).Message);
+            _connector.ConsumerKey = Key;
 
-            var table = Read(new Map { Id = "XEROCONTACTS" }, "XeroApi.Model.Contact", "Name,EmailAddress", Where("ContactStatus", "=", "ACTIVE"));
+            var table = Read(map, "XeroApi.Model.Contact", "Name,EmailAddress", Where("ContactStatus", "=", "ACTIVE"));
 
             Assert.Equal(new[] { "Name", "EmailAddress" }, table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
             Assert.Equal(new[] { "Acme", "Crane" }, table.Rows.Cast<DataRow>().Select(r => (string)r["Name"]).OrderBy(n => n).ToArray());
@@ -145,12 +160,6 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void QueryConditionsAllHoldAndCompareAsTheirPropertiesType()
         {
-            var acme = Org.Create(new Contact { Name = "Acme" });
-            var bolt = Org.Create(new Contact { Name = "Bolt" });
-            Org.Create(new Invoice { Type = "ACCREC", Contact = acme, InvoiceNumber = "INV-1", Status = "AUTHORISED", Total = 250m });
-            Org.Create(new Invoice { Type = "ACCREC", Contact = bolt, InvoiceNumber = "INV-2", Status = "AUTHORISED", Total = 25m });
-            Org.Create(new Invoice { Type = "ACCREC", Contact = bolt, InvoiceNumber = "INV-3", Status = "DRAFT", Total = 400m });
-
             var table = Read(new Map { Id = "XEROINVOICES" }, "XeroApi.Model.Invoice", "InvoiceNumber,Contact_Name,Total",
                 Where("Total", ">=", "100"), Where("Status", "=", "AUTHORISED"));
 
@@ -158,18 +167,15 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
-        /// Reads the organisation's items and writes a contact for each through the destination:
-        /// the contact that has the item's name is updated (its other values kept), the other is
-        /// created.
+        /// Reads the organisation's items C-1 and C-2 and writes a contact for each through the
+        /// destination: the contact that has the item's name is updated (its other values kept),
+        /// the other is created, and the organisation's data file keeps them.
         /// </summary>
         [Fact]
         public void DestinationCreatesAndUpdatesContacts()
         {
-            Org.Create(new Contact { Name = "Acme", EmailAddress = "acme@example.org" });
-            Org.Create(new Item { Code = "C-1", Description = "Acme" });
-            Org.Create(new Item { Code = "C-2", Description = "Dove" });
             var map = new Map { Id = "XEROITEMS" };
-            var table = Read(map, "XeroApi.Model.Item", "Code,Description");
+            var table = Read(map, "XeroApi.Model.Item", "Code,Description", Where("Code", "<", "C-3"));
             ContactDestination(map, "Description", "Code");
 
             for (var record = 0; record < table.Rows.Count; record++)
@@ -178,31 +184,33 @@ namespace lanleRa.PelroTec.Tests
                 Assert.True(result.Success, result.Error);
             }
 
-            var contacts = Org.Contacts.OrderBy(c => c.Name).ToList();
-            Assert.Equal(new[] { "Acme|C-1|acme@example.org", "Dove|C-2|" }, contacts.Select(c => c.Name + "|" + c.ContactNumber + "|" + c.EmailAddress).ToArray());
+            var contacts = JArray.Parse(File.ReadAllText(_dataFile))[0]["Records"]["Contact"].OrderBy(c => (string)c["Name"]);
+            Assert.Equal(new[] { "Acme|C-1|acme@example.org", "Bolt||bolt@example.org", "Crane||crane@example.org", "Dove|C-2|" },
+                contacts.Select(c => c["Name"] + "|" + c["ContactNumber"] + "|" + c["EmailAddress"]).ToArray());
         }
 
         /// <summary>
-        /// A contact with no values is refused with Xero's validation message, and a contact that
-        /// the organisation does not accept the connector's certificate for with its error.
+        /// A contact with no values (from item C-3, which has no description) is refused with
+        /// Xero's validation message, and a contact sent with a certificate that the organisation
+        /// does not accept for the connector's key with its error.
         /// </summary>
         [Fact]
         public void DestinationRefusesAnEmptyContactAndARefusedRequest()
         {
-            Org.Create(new Item { Code = "C-1" });
-            Org.Create(new Item { Code = "C-2", Description = "Dove" });
             var map = new Map { Id = "XEROEMPTY" };
-            var table = Read(map, "XeroApi.Model.Item", "Code,Description");
+            var table = Read(map, "XeroApi.Model.Item", "Code,Description", Where("Code", "=", "C-3"));
             ContactDestination(map, "Description", "Description");
-            var rows = table.Rows.Cast<DataRow>().OrderBy(r => r["Code"]).ToArray();
 
-            var empty = SendRow(map, rows[0], 1);
+            var empty = SendRow(map, table.Rows[0], 1);
             Assert.False(empty.Success);
             Assert.Equal("Failed to import Contact :  - A Contact needs a Name. ", empty.Error);
-            Assert.Empty(Org.Contacts.ToList());
+            Assert.Equal(3, Org.Contacts.Count());
 
-            LocalOrganisation.Add(Key, new X509Certificate2(NewCertificate("CN=Other"), Password), "Demo Company", "GLOBAL");
-            var refused = SendRow(map, rows[1], 2);
+            var other = new Map { Id = "XEROOTHER" };
+            var dove = Read(other, "XeroApi.Model.Item", "Code,Description", Where("Code", "=", "C-2")).Rows[0];
+            _connector.CertificateBinary = NewCertificate("CN=Other");
+            ContactDestination(other, "Description", "Description");
+            var refused = SendRow(other, dove, 2);
             Assert.False(refused.Success);
             Assert.Equal("Failed to import Contact: Dove - The request is not signed with the certificate registered for consumer key '" + Key + "'.", refused.Error);
         }

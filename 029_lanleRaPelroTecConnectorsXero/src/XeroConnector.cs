@@ -31,25 +31,25 @@ namespace lanleRa.PelroTec.Connectors.Xero
         public virtual string ConsumerKey
         {
             get { return _consumerKey; }
-            set { _consumerKey = value; }
+            set { _consumerKey = value; _helper = null; }
         }
 
         /// <summary>The private application's certificate with its private key (PKCS#12).</summary>
         public virtual byte[] CertificateBinary
         {
             get { return _certificateBinary; }
-            set { _certificateBinary = value; }
+            set { _certificateBinary = value; _helper = null; }
         }
 
         public virtual string CertificatePassword
         {
             get { return _certificatePassword; }
-            set { _certificatePassword = value; }
+            set { _certificatePassword = value; _helper = null; }
         }
 
         /// <summary>
-        /// Connects on first use with the stored key and certificate, then is reused; a wrong
-        /// certificate password leaves its Repository null.
+        /// Connects on first use with the stored key and certificate, then is reused until one of
+        /// them changes; a wrong certificate password leaves its Repository null.
         /// </summary>
         [XmlIgnore]
         public virtual XeroHelper Helper

@@ -246,9 +246,15 @@ namespace lanleRa.PelroTec.Connectors.Xero
         /// <summary>
         /// The entity's records that meet every condition, with the chosen fields as columns: all of
         /// them when rows is negative, the first rows when positive, none (the schema) when 0.
+        /// Throws when the connector has no consumer key or certificate stored.
         /// </summary>
         private DataTable GetData(int rows)
         {
+            var connector = Connector as XeroConnector;
+            if (connector == null || !connector.CheckRequired())
+            {
+                throw new Exception("The Xero connector has not been set up");
+            }
             ModelBase entity = Helper.CreateEntity(_entityName);
             if (entity == null)
             {

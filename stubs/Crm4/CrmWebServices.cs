@@ -5,9 +5,10 @@
  * connector (031, built with CRM4_CONNECTOR: the same types under
  * lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.*). Only the members 002 and 031 call are here. There
  * is no CRM 4 server, so the proxies work on the organizations of CrmStub.Crm4Server (in-memory
- * organizations of stubs/Crm), found by the organization name of the authentication token:
- * records are created, updated, deleted and queried there, fetch XML runs there, and metadata is read from
- * and updated in that organization's entity definitions.
+ * organizations of stubs/Crm read from its data file), found by the organization name of the
+ * authentication token and opened with the proxy's network credentials: records are created,
+ * updated, deleted and queried there, fetch XML runs there, and metadata is read from and updated in
+ * that organization's entity definitions; each change is written back to the data file.
  */
 using System;
 using System.Collections.Generic;
@@ -217,7 +218,7 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
 
         Xrm.IOrganizationService Organization
         {
-            get { return Crm4Server.Organization(CrmAuthenticationTokenValue == null ? null : CrmAuthenticationTokenValue.OrganizationName); }
+            get { return Crm4Server.Organization(CrmAuthenticationTokenValue == null ? null : CrmAuthenticationTokenValue.OrganizationName, Credentials); }
         }
 
         public Response Execute(Request request)
@@ -233,6 +234,7 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
             if (request is UpdateRequest)
             {
                 Organization.Update(ToEntity(((UpdateRequest)request).Target.Entity));
+                Crm4Server.Save();
                 return new UpdateResponse();
             }
             if (request is DeleteRequest && ((DeleteRequest)request).Target is TargetDeleteDynamic)
@@ -256,6 +258,7 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
                     entity["regardingobjectid"] = new Xrm.EntityReference("duplicaterule", id);
                     Organization.Create(entity);
                 }
+                Crm4Server.Save();
                 return new CompoundCreateResponse { Id = id };
             }
             throw new SoapException("The request " + request.GetType().Name + " is not handled by this server.", SoapException.ServerFaultCode);
@@ -263,12 +266,15 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
 
         public Guid Create(BusinessEntity entity)
         {
-            return Organization.Create(ToEntity(entity));
+            Guid id = Organization.Create(ToEntity(entity));
+            Crm4Server.Save();
+            return id;
         }
 
         public void Delete(string entityName, Guid id)
         {
             Organization.Delete(entityName, id);
+            Crm4Server.Save();
         }
 
         public BusinessEntityCollection RetrieveMultiple(QueryBase query)
@@ -511,11 +517,11 @@ namespace lanleRa.PelroTec.Crm.CrmSdk.Discovery
         public Response Execute(Request request)
         {
             if (request is RetrieveOrganizationsRequest)
-                return new RetrieveOrganizationsResponse { OrganizationDetails = Crm4Server.Organizations.Keys.Select(Detail).ToArray() };
+                return new RetrieveOrganizationsResponse { OrganizationDetails = Crm4Server.Names(Credentials).Select(Detail).ToArray() };
             if (request is RetrieveCrmTicketRequest)
             {
                 var ticketRequest = (RetrieveCrmTicketRequest)request;
-                Crm4Server.Organization(ticketRequest.OrganizationName);
+                Crm4Server.Organization(ticketRequest.OrganizationName, Credentials);
                 return new RetrieveCrmTicketResponse { CrmTicket = Guid.NewGuid().ToString(), OrganizationDetail = Detail(ticketRequest.OrganizationName) };
             }
             // RetrievePolicyRequest belongs to Passport logon, which this server does not offer.
@@ -585,7 +591,7 @@ namespace lanleRa.PelroTec.Crm.CrmMetaDataService
 
         public MetadataServiceResponse Execute(MetadataServiceRequest request)
         {
-            Xrm.IOrganizationService organization = Crm4Server.Organization(CrmAuthenticationTokenValue == null ? null : CrmAuthenticationTokenValue.OrganizationName);
+            Xrm.IOrganizationService organization = Crm4Server.Organization(CrmAuthenticationTokenValue == null ? null : CrmAuthenticationTokenValue.OrganizationName, Credentials);
             if (request is RetrieveAllEntitiesRequest)
             {
                 var all = (XrmMessages.RetrieveAllEntitiesResponse)organization.Execute(new XrmMessages.RetrieveAllEntitiesRequest());
@@ -608,6 +614,7 @@ namespace lanleRa.PelroTec.Crm.CrmMetaDataService
                 EntityMetadata entity = ((UpdateEntityRequest)request).Entity;
                 if (entity.DuplicateDetection != null)
                     Stored(organization, entity.LogicalName).IsDuplicateDetectionEnabled = new Xrm.BooleanManagedProperty(entity.DuplicateDetection.Value);
+                Crm4Server.Save();
                 return new UpdateEntityResponse();
             }
             throw new SoapException("The request " + request.GetType().Name + " is not handled by this server.", SoapException.ServerFaultCode);

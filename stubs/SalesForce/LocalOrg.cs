@@ -1,14 +1,19 @@
 /*
  * Stands in for a Salesforce org behind the partner/metadata/Apex SOAP stand-ins: users (the
- * login check), sessions, security profiles, object definitions (describe) and records, all held
- * in memory for the process. A test or run seeds it with AddUser, AddProfile, AddObject/AddField
- * and Insert. Organization and Profile are tables like any other, so SOQL reads them too.
+ * login check), sessions, security profiles, object definitions (describe) and records, held in
+ * memory for the process. The org is read from the JSON data file that the environment variable
+ * SALESFORCESTANDIN_DATA names (e.g. stubs/SalesForce/example.json), again whenever that file or
+ * the variable changes, and each call that changes the org writes it back there. Organization and
+ * Profile are tables like any other, so SOQL reads them too.
  */
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Web.Services.Protocols;
 using System.Xml;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 
 namespace lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService
 {
@@ -79,7 +84,10 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService
             {
                 Check(values);
                 var record = new Record();
-                string id = (_prefix + "000000" + (++_next).ToString("D6")).PadRight(15, '0').Substring(0, 15) + "AAA";
+                string id;
+                do
+                    id = (_prefix + "000000" + (++_next).ToString("D6")).PadRight(15, '0').Substring(0, 15) + "AAA";
+                while (Records.Any(r => r.Get("Id") == id));
                 record.Values["Id"] = id;
                 foreach (var value in values)
                     record.Values[Field(value.Key).name] = value.Value;
@@ -108,6 +116,31 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService
         public static readonly Dictionary<string, SObjectTable> Objects = new Dictionary<string, SObjectTable>(StringComparer.OrdinalIgnoreCase);
         public static readonly Dictionary<string, List<sObject>> Cursors = new Dictionary<string, List<sObject>>();
         public static string OrganizationName = "Local Org";
+        public const string DataFileVariable = "SALESFORCESTANDIN_DATA";
+        private static string _file;
+        private static DateTime _fileTime;
+
+        /// <summary>The data file's form: the users, the field permissions set and every object with its fields and records.</summary>
+        private class OrgFile
+        {
+            public List<User> Users = new List<User>();
+            public Dictionary<string, object> FieldPermissions = new Dictionary<string, object>();
+            public List<ObjectFile> Objects = new List<ObjectFile>();
+        }
+
+        private class ObjectFile
+        {
+            public string Name, Label;
+            public bool Custom;
+            public List<Field> Fields;
+            public List<Dictionary<string, string>> Records;
+        }
+
+        private static readonly JsonSerializerSettings FileSettings = new JsonSerializerSettings
+        {
+            Formatting = Newtonsoft.Json.Formatting.Indented, NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore,
+            Converters = { new StringEnumConverter() }
+        };
 
         static LocalOrg()
         {
@@ -125,17 +158,48 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService
             AddObject("Profile", "Profile").AddField("Name", "Name", fieldType.@string);
         }
 
-        public static User AddUser(string username, string password, string token, string profileId)
+        /// <summary>Reads the org from the data file SALESFORCESTANDIN_DATA names when another file is named or the file changed since.</summary>
+        public static void Refresh()
         {
-            var user = new User { Id = "005" + (Users.Count + 1).ToString("D12") + "AAA", Username = username, Password = password, Token = token, ProfileId = profileId };
-            Users.Add(user);
-            return user;
+            string file = Environment.GetEnvironmentVariable(DataFileVariable);
+            if (string.IsNullOrEmpty(file) || (file == _file && File.GetLastWriteTimeUtc(file) == _fileTime))
+                return;
+            var data = JsonConvert.DeserializeObject<OrgFile>(File.ReadAllText(file), FileSettings);
+            Reset();
+            Objects.Clear();
+            Users.AddRange(data.Users);
+            foreach (var permission in data.FieldPermissions)
+                FieldPermissions[permission.Key] = permission.Value;
+            foreach (var o in data.Objects)
+            {
+                var table = AddObject(o.Name, o.Label);
+                table.Custom = o.Custom;
+                table.Fields.Clear();
+                table.Fields.AddRange(o.Fields);
+                foreach (var values in o.Records)
+                {
+                    var record = new Record();
+                    foreach (var value in values)
+                        record.Values[value.Key] = value.Value;
+                    table.Records.Add(record);
+                }
+            }
+            foreach (var profile in Objects["Profile"].Records)
+                Profiles[profile.Get("Id")] = profile.Get("Name");
+            OrganizationName = Objects["Organization"].Records[0].Get("Name");
+            _file = file;
+            _fileTime = File.GetLastWriteTimeUtc(file);
         }
 
-        public static void AddProfile(string id, string name)
+        /// <summary>Writes the org back to the data file it was read from.</summary>
+        public static void Save()
         {
-            Profiles[id] = name;
-            Objects["Profile"].Records.Add(new Record { Values = { { "Id", id }, { "Name", name } } });
+            if (_file == null)
+                return;
+            var data = new OrgFile { Users = Users, FieldPermissions = FieldPermissions };
+            data.Objects.AddRange(Objects.Values.Select(o => new ObjectFile { Name = o.Name, Label = o.Label, Custom = o.Custom, Fields = o.Fields, Records = o.Records.Select(r => r.Values).ToList() }));
+            File.WriteAllText(_file, JsonConvert.SerializeObject(data, FileSettings));
+            _fileTime = File.GetLastWriteTimeUtc(_file);
         }
 
         public static SObjectTable AddObject(string name, string label)
@@ -154,6 +218,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService
 
         public static User CheckSession(string sessionId)
         {
+            Refresh();
             if (sessionId == null || !Sessions.TryGetValue(sessionId, out User user))
                 throw new SoapException("INVALID_SESSION_ID: Invalid Session ID found in SessionHeader: Illegal Session", SoapException.ClientFaultCode);
             return user;

@@ -140,23 +140,29 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.SalesForceMetaDataService
         public SaveResult[] createMetadata(Metadata[] metadata)
         {
             LocalOrg.CheckSession(SessionHeaderValue?.sessionId);
-            return metadata.Select(m => Save(m, true)).ToArray();
+            var results = metadata.Select(m => Save(m, true)).ToArray();
+            LocalOrg.Save();
+            return results;
         }
 
         public SaveResult[] updateMetadata(Metadata[] metadata)
         {
             LocalOrg.CheckSession(SessionHeaderValue?.sessionId);
-            return metadata.Select(m => Save(m, false)).ToArray();
+            var results = metadata.Select(m => Save(m, false)).ToArray();
+            LocalOrg.Save();
+            return results;
         }
 
         public SaveResult[] deleteMetadata(string type, string[] fullNames)
         {
             LocalOrg.CheckSession(SessionHeaderValue?.sessionId);
-            return fullNames.Select(n =>
+            var results = fullNames.Select(n =>
             {
                 bool found = type == "CustomObject" ? LocalOrg.Objects.Remove(n) : false;
                 return new SaveResult { fullName = n, success = found, errors = found ? null : new[] { new Error { statusCode = StatusCode.INVALID_CROSS_REFERENCE_KEY, message = "no " + type + " named " + n } } };
             }).ToArray();
+            LocalOrg.Save();
+            return results;
         }
 
         public FileProperties[] listMetadata(ListMetadataQuery[] queries, double asOfVersion)
@@ -257,6 +263,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.Apex
             LocalOrg.CheckSession(SessionHeaderValue?.sessionId);
             var classes = (request.classes ?? new string[0]).Select(c => Compile(c, "class", "ApexClass", request.checkOnly)).ToArray();
             var triggers = (request.triggers ?? new string[0]).Select(c => Compile(c, "trigger", "ApexTrigger", request.checkOnly)).ToArray();
+            LocalOrg.Save();
             return new CompileAndTestResult
             {
                 success = classes.All(r => r.success) && triggers.All(r => r.success),

@@ -3,7 +3,8 @@
  * reference the first commit lacks beyond a few enums), written from the connector's calls:
  * login, getUserInfo, describeGlobal/describeSObject, query/queryMore, create, update, upsert and
  * delete. The work is done on the local org (LocalOrg.cs): a login must match a user registered
- * there (password followed by security token) and every other call needs the session id it gave.
+ * there (password followed by security token) and every other call needs the session id it gave;
+ * create, update, upsert and delete write the org back to its data file.
  * Records travel as partner-API sObjects: type, Id and one XmlElement per field in Any.
  */
 using System;
@@ -135,6 +136,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService
 
         public LoginResult login(string username, string password)
         {
+            LocalOrg.Refresh();
             var user = LocalOrg.Users.FirstOrDefault(u => string.Equals(u.Username, username, StringComparison.OrdinalIgnoreCase));
             if (user == null || user.Password + user.Token != password)
                 throw new SoapException("INVALID_LOGIN: Invalid username, password, security token; or user locked out.", SoapException.ClientFaultCode);
@@ -202,27 +204,27 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService
         public SaveResult[] create(sObject[] sObjects)
         {
             User.ToString();
-            return sObjects.Select(o =>
+            return Saved(sObjects.Select(o =>
             {
                 try { return new SaveResult { id = LocalOrg.Table(o.type).Insert(LocalOrg.Values(o)), success = true }; }
                 catch (Exception e) { return new SaveResult { success = false, errors = LocalOrg.Errors(e) }; }
-            }).ToArray();
+            }).ToArray());
         }
 
         public SaveResult[] update(sObject[] sObjects)
         {
             User.ToString();
-            return sObjects.Select(o =>
+            return Saved(sObjects.Select(o =>
             {
                 try { LocalOrg.Table(o.type).Update(o.Id, LocalOrg.Values(o), o.fieldsToNull); return new SaveResult { id = o.Id, success = true }; }
                 catch (Exception e) { return new SaveResult { id = o.Id, success = false, errors = LocalOrg.Errors(e) }; }
-            }).ToArray();
+            }).ToArray());
         }
 
         public UpsertResult[] upsert(string externalIDFieldName, sObject[] sObjects)
         {
             User.ToString();
-            return sObjects.Select(o =>
+            return Saved(sObjects.Select(o =>
             {
                 try
                 {
@@ -243,20 +245,27 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService
                     return new UpsertResult { id = table.Insert(values), created = true, success = true };
                 }
                 catch (Exception e) { return new UpsertResult { success = false, errors = LocalOrg.Errors(e) }; }
-            }).ToArray();
+            }).ToArray());
         }
 
         public DeleteResult[] delete(string[] ids)
         {
             User.ToString();
-            return ids.Select(id =>
+            return Saved(ids.Select(id =>
             {
                 var table = LocalOrg.Objects.Values.FirstOrDefault(t => t.Records.Any(r => r.Get("Id") == id));
                 if (table == null)
                     return new DeleteResult { id = id, success = false, errors = new[] { new Error { statusCode = StatusCode.ENTITY_IS_DELETED, message = "entity is deleted or does not exist" } } };
                 table.Records.RemoveAll(r => r.Get("Id") == id);
                 return new DeleteResult { id = id, success = true };
-            }).ToArray();
+            }).ToArray());
+        }
+
+        /// <summary>Writes the org back to its data file once a call has changed it.</summary>
+        private static T Saved<T>(T results)
+        {
+            LocalOrg.Save();
+            return results;
         }
 
         public void Dispose()

@@ -66,10 +66,14 @@ namespace XeroApi.Model
 
     public abstract class ModelBase
     {
+        // what the service answers about a record sent to it, not kept with the record
+        [Newtonsoft.Json.JsonIgnore]
         public ValidationStatus ValidationStatus { get; set; }
 
+        [Newtonsoft.Json.JsonIgnore]
         public List<ValidationError> ValidationErrors { get; set; } = new List<ValidationError>();
 
+        [Newtonsoft.Json.JsonIgnore]
         public List<Warning> Warnings { get; set; } = new List<Warning>();
 
         /// <summary>

@@ -3,22 +3,27 @@
  * the application's certificate, the Repository the Xero connector (029) queries and saves through,
  * its LINQ queries, the model writer, and the DevDefined.OAuth debug logger it names. There is no
  * Xero service here: LocalOrganisation keeps each organisation in memory under its consumer key and
- * the certificate registered for it. Every call is authorised first: an unknown consumer key, or a
- * request that the registered certificate's public key does not verify, is refused with an
- * UnauthorizedAccessException. Queries filter the organisation's records (LINQ over copies of
- * them), Create validates and stores a new record, UpdateOrCreate updates the record found by id
- * or number (the values it is given replace the stored ones) and creates it when there is none.
+ * the certificate registered for it, read from the JSON data file that the environment variable
+ * XEROSTANDIN_DATA names (e.g. stubs/Xero/example.json; again whenever that file or the variable
+ * changes), and writes them back there after each change. Every call is authorised first: an
+ * unknown consumer key, or a request that the registered certificate's public key does not verify,
+ * is refused with an UnauthorizedAccessException. Queries filter the organisation's records (LINQ
+ * over copies of them), Create validates and stores a new record, UpdateOrCreate updates the record
+ * found by id or number (the values it is given replace the stored ones) and creates it when there
+ * is none.
  */
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
+using Newtonsoft.Json.Linq;
 using XeroApi.Linq;
 using XeroApi.Model;
 using XeroApi.OAuth;
@@ -79,7 +84,11 @@ namespace XeroApi
     /// </summary>
     public class LocalOrganisation
     {
+        public const string DataFileVariable = "XEROSTANDIN_DATA";
         private static readonly List<LocalOrganisation> Registered = new List<LocalOrganisation>();
+        private static readonly Newtonsoft.Json.JsonSerializer FileSerializer = new Newtonsoft.Json.JsonSerializer { NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore, DefaultValueHandling = Newtonsoft.Json.DefaultValueHandling.Ignore };
+        private static string _file;
+        private static DateTime _fileTime;
         private readonly Dictionary<Type, List<ModelBase>> _records = new Dictionary<Type, List<ModelBase>>();
         private readonly X509Certificate2 _certificate;
 
@@ -94,15 +103,60 @@ namespace XeroApi
 
         public Organisation Organisation { get; private set; }
 
-        public static LocalOrganisation Add(string consumerKey, X509Certificate2 certificate, string name, string version)
+        /// <summary>
+        /// The data file's form: each organisation's consumer key, the application's certificate
+        /// (base64), the organisation and its records by model type name.
+        /// </summary>
+        private class OrganisationFile
         {
-            var organisation = new LocalOrganisation(consumerKey, certificate, new Organisation { Name = name, Version = version });
-            lock (Registered)
+            public string ConsumerKey;
+            public string Certificate;
+            public Organisation Organisation;
+            public Dictionary<string, JArray> Records = new Dictionary<string, JArray>();
+        }
+
+        /// <summary>Reads the organisations from the data file XEROSTANDIN_DATA names when another file is named or the file changed since.</summary>
+        private static void Refresh()
+        {
+            string file = Environment.GetEnvironmentVariable(DataFileVariable);
+            if (string.IsNullOrEmpty(file) || (file == _file && File.GetLastWriteTimeUtc(file) == _fileTime))
             {
-                Registered.RemoveAll(o => o.ConsumerKey == consumerKey);
+                return;
+            }
+            Registered.Clear();
+            foreach (OrganisationFile data in JArray.Parse(File.ReadAllText(file)).ToObject<List<OrganisationFile>>(FileSerializer))
+            {
+                var organisation = new LocalOrganisation(data.ConsumerKey, new X509Certificate2(Convert.FromBase64String(data.Certificate)), data.Organisation);
+                foreach (KeyValuePair<string, JArray> records in data.Records)
+                {
+                    Type type = typeof(ModelBase).Assembly.GetType(typeof(ModelBase).Namespace + "." + records.Key, true);
+                    organisation.Stored(type).AddRange(records.Value.Select(r => (ModelBase)r.ToObject(type, FileSerializer)));
+                }
                 Registered.Add(organisation);
             }
-            return organisation;
+            _file = file;
+            _fileTime = File.GetLastWriteTimeUtc(file);
+        }
+
+        /// <summary>Writes the organisations back to the data file they were read from.</summary>
+        private static void Save()
+        {
+            lock (Registered)
+            {
+                if (_file == null)
+                {
+                    return;
+                }
+                var data = Registered.Select(o => new OrganisationFile
+                {
+                    ConsumerKey = o.ConsumerKey,
+                    Certificate = Convert.ToBase64String(o._certificate.RawData),
+                    Organisation = o.Organisation,
+                    Records = o._records.Where(r => r.Value.Count > 0).ToDictionary(r => r.Key.Name, r => JArray.FromObject(r.Value, FileSerializer))
+                });
+                File.WriteAllText(_file, JArray.FromObject(data, FileSerializer).ToString());
+                _fileTime = File.GetLastWriteTimeUtc(_file);
+            }
         }
 
         internal static LocalOrganisation Authorise(XeroApiPrivateSession session)
@@ -110,6 +164,7 @@ namespace XeroApi
             LocalOrganisation organisation;
             lock (Registered)
             {
+                Refresh();
                 organisation = Registered.FirstOrDefault(o => o.ConsumerKey == session.ConsumerKey);
             }
             if (organisation == null)
@@ -164,6 +219,7 @@ namespace XeroApi
                     id.SetValue(stored, id.PropertyType == typeof(string) ? (object)Guid.NewGuid().ToString() : Guid.NewGuid(), null);
                 }
                 Stored(item.GetType()).Add(stored);
+                Save();
                 return (T)Copy(stored);
             }
         }
@@ -208,6 +264,7 @@ namespace XeroApi
                 }
                 List<ModelBase> stored = Stored(item.GetType());
                 stored[stored.IndexOf(existing)] = updated;
+                Save();
                 return (T)Copy(updated);
             }
         }
