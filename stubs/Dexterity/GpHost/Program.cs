@@ -66,9 +66,10 @@ namespace Microsoft.Dexterity.GpHost
 						default: throw new ArgumentException("unknown option " + what);
 					}
 				}
-				catch (Exception e) when (!(e is ArgumentException))
+				catch (Exception e) when (e.GetType() != typeof(ArgumentException))
 				{
-					// GP reports an exception an add-in's event handler throws and goes on running.
+					// GP reports an exception an add-in's event handler throws and goes on running; the
+					// host's own usage errors (plain ArgumentException) end it.
 					Console.WriteLine("Unhandled exception in the add-in: " + e.GetType().FullName + ": " + e.Message);
 					Console.Error.WriteLine(e);
 				}

@@ -406,6 +406,10 @@ namespace lanleRa.PelroTec.GpAddin2010
 		/// </summary>
 		private static void OpenForm(object sender, System.EventArgs e)
 		{
+			// The program's screens work on the program database; the run screen and maintenance do not.
+			FormOption[] programScreens = { FormOption.MapSetup, FormOption.ProcessErrors, FormOption.Export, FormOption.Import, FormOption.Activity, FormOption.Duplicate, FormOption.TranslationTable, FormOption.RealTimeDataSources };
+			if(Array.Exists(programScreens, option => ((int)option).ToString() == ((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value) && !CreateSession())
+			{ return; }
 			if(((Microsoft.Dexterity.Bridge.Field<string>)_windowSCDummy.LocalFormToOpen).Value == ((int)FormOption.RunMap).ToString())
 			{
 				FormRunMap openForm = (FormRunMap)IsFormAlreadyOpen(typeof(FormRunMap));
@@ -544,6 +548,34 @@ namespace lanleRa.PelroTec.GpAddin2010
 			{
 				OpenMapSetup();
 			}
+		}
+
+		/// <summary>
+		/// Opens the program session once, as the external UI's login does: the setup config beside the
+		/// add-in names the program database, and the session's user is the program user whose AD user is
+		/// the account running GP. Where it cannot, the program's message is shown instead of the screen.
+		/// </summary>
+		private static bool CreateSession()
+		{
+			if(SessionFactory.GetSetup() != null && SessionFactory.GetSetup().User != null)
+			{ return true; }
+			try
+			{
+				AppConfigHelper configHelper = new AppConfigHelper(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "lanleRa.PelroTec.Setup.config"));
+				configHelper.SetSetupStaticValues();
+				Setup.CreateSession(Setup.SetupConnectorPath, string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", configHelper.GetEncryptedValue("SqlServer"), configHelper.GetEncryptedValue("ScDatabaseName"), configHelper.GetEncryptedValue("ScUserName"), configHelper.GetEncryptedValue("ScUserPassword")));
+			}
+			catch(Exception ex)
+			{
+				MessageHelper.Show("Could not log into the SQL Server" + Environment.NewLine + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
+			if(SessionFactory.GetSetup().User == null)
+			{
+				MessageHelper.Show("Your login failed. Please contact your system administrator.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
+			}
+			return true;
 		}
 
 		private static void OpenMapSetup()
