@@ -151,9 +151,10 @@ namespace lanleRa.PelroTec.Tests
             site.Start(database);
         }
 
-        // Job: sign in with the program's own user and password (a wrong one is refused with the
-        // login's message; a user who must change the password is sent to do so first), and out
-        // again; [Authorize] pages send a signed-out user to the sign-in.
+        // Job: sign in with the program's own user and password (a wrong one, or empty fields, which
+        // the first login's user has, are refused with the login's message; a user who must change the
+        // password is sent to do so first, and an empty new password is refused), and out again;
+        // [Authorize] pages send a signed-out user to the sign-in.
         [Fact]
         public void SignInChecksThePasswordAndSignOutEndsIt()
         {
@@ -164,12 +165,18 @@ namespace lanleRa.PelroTec.Tests
             var refused = Send("POST", "/Account/SignIn", "email", WebSiteFixture.Email, "password", "wrong");
             Assert.Equal(HttpStatusCode.OK, refused.Item1);
             Assert.Contains("Your login failed. Please contact your system administrator.", refused.Item2);
+            var empty = Send("POST", "/Account/SignIn", "email", "", "password", "");
+            Assert.Equal(HttpStatusCode.OK, empty.Item1);
+            Assert.Contains("Your login failed. Please contact your system administrator.", empty.Item2);
 
             var user = User.GetByEmail(WebSiteFixture.Email);
             user.ChangePassAtLogon = true;
             Assert.True(user.Save());
             SignIn(WebSiteFixture.Password);
             Assert.Equal("/Account/ChangePassword", Send("GET", "/Home/Index").Item3);
+            var unchanged = Send("POST", "/Account/ChangePassword", "current", WebSiteFixture.Password, "update", "");
+            Assert.Contains("The password was not changed: you must enter a password.", unchanged.Item2);
+            Assert.Equal(EncryptionHelper.EncryptText(WebSiteFixture.Password), User.GetByEmail(WebSiteFixture.Email).LoginPassword);
             Assert.Equal(HttpStatusCode.Found, Send("POST", "/Account/ChangePassword", "current", WebSiteFixture.Password, "update", "Changed-2").Item1);
             var home = Send("GET", "/Home/Index");
             Assert.Equal(HttpStatusCode.OK, home.Item1);
@@ -201,7 +208,8 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("xmlfiledestination", map["destinationType"]);
         }
 
-        // Job: the process errors list, and its grid read a page at a time, sorted and filtered.
+        // Job: the process errors list, and its grid read a page at a time, sorted and filtered (on
+        // two columns, joined as the page joins them, just the rows that match both).
         [Fact]
         public void ProcessErrorsGridReadsAPageSortedAndFiltered()
         {
@@ -216,6 +224,12 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(3, grid["Total"]);
             var rows = ((System.Collections.ArrayList)grid["Data"]).Cast<Dictionary<string, object>>().ToList();
             Assert.Equal(new[] { "Dora", "Carl" }, rows.Select(r => r["Name"]));
+
+            grid = Json(Send("POST", "/ProcessErrors/Get", "id", _site.ErrorsId.ToString(), "page", "1", "pageSize", "10",
+                "sort", "Name-asc", "filter", "City~contains~'Oslo'~and~Name~contains~'r'").Item2);
+            Assert.Equal(2, grid["Total"]);
+            rows = ((System.Collections.ArrayList)grid["Data"]).Cast<Dictionary<string, object>>().Where(r => r.Count > 0).ToList();
+            Assert.Equal(new[] { "Carl", "Dora" }, rows.Select(r => r["Name"]));
         }
 
         // Job: the trace log of a map run, its lines and the runs to choose from.

@@ -2,9 +2,11 @@
  * Written for the build: the sign-in that web.config's forms login URL names, and the two actions
  * that CheckUser sends users to (ChangePassword, SignOut). The sign-in checks the program's own
  * users: an active, unlocked User row with this email and password (UserHelper.ValidateUser); a
- * refused sign-in gets the management UI login's message. The forms ticket carries the user as a
- * PelroTecPrincipalModel, which Global.asax makes the request's PelroTecPrincipal. The web app
- * opens the program session of the empty client id (the connection string in web.config).
+ * refused sign-in, and one with an empty field, gets the management UI login's message; a password
+ * change refuses an empty field as the password screen (FormPassword) does. The forms ticket
+ * carries the user as a PelroTecPrincipalModel, which Global.asax makes the request's
+ * PelroTecPrincipal. The web app opens the program session of the empty client id (the connection
+ * string in web.config).
  */
 using System;
 using System.Configuration;
@@ -31,7 +33,9 @@ namespace lanleRa.PelroTec.Web.Controllers
         [HttpPost]
         public ActionResult SignIn(string email, string password, string returnUrl)
         {
-            var user = UserHelper.ValidateUser(ConfigurationManager.AppSettings["ConnectionString"], email, password);
+            // an empty email and password would match the first login's user, who has neither
+            var user = string.IsNullOrEmpty(email) || string.IsNullOrEmpty(password) ? null
+                : UserHelper.ValidateUser(ConfigurationManager.AppSettings["ConnectionString"], email, password);
             if (user == null)
             {
                 ViewBag.ReturnUrl = returnUrl;
@@ -73,7 +77,9 @@ namespace lanleRa.PelroTec.Web.Controllers
         public ActionResult ChangePassword(string current, string update)
         {
             string error;
-            if (UserHelper.UpdateUserPassword(PelroTecPrincipal.Current.UserId.ToString(), current, update, out error))
+            if (string.IsNullOrEmpty(current) || string.IsNullOrEmpty(update))
+                error = "you must enter a password.";
+            else if (UserHelper.UpdateUserPassword(PelroTecPrincipal.Current.UserId.ToString(), current, update, out error))
                 return RedirectToAction("Index", "Home");
 
             ViewBag.Error = "The password was not changed: " + error;

@@ -217,6 +217,7 @@ public class PelroTec : System.Web.Services.WebService
             {
                 EventLogHelper.Entry(string.Format("{1}: PelroTec Webservice : The realtime datasource for {0} is missing.", tableName, _mapId),
                     EventLogEntryType.Error);
+                _isBusy = false;
                 return string.Format("PelroTec Webservice : The realtime datasource for {0} is missing.", 
                     tableName);
             }

@@ -74,18 +74,14 @@ namespace Kendo.Mvc
             return sorts;
         }
 
-        /// <summary>The filter as one descriptor; a top-level "and" list comes back as its parts.</summary>
+        /// <summary>The filter as one descriptor, as the library's binder gives it: a list joined by
+        /// "and" or "or" is one composite descriptor.</summary>
         public static IList<IFilterDescriptor> ParseFilters(string text)
         {
             var list = new List<IFilterDescriptor>();
             if (string.IsNullOrEmpty(text)) return list;
             int pos = 0;
-            IFilterDescriptor result = ParseExpression(text, ref pos);
-            var composite = result as CompositeFilterDescriptor;
-            if (composite != null && composite.LogicalOperator == FilterCompositionLogicalOperator.And)
-                list.AddRange(composite.FilterDescriptors);
-            else
-                list.Add(result);
+            list.Add(ParseExpression(text, ref pos));
             return list;
         }
 

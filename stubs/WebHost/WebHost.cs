@@ -36,6 +36,12 @@ namespace WebHost
             HttpRuntime.ProcessRequest(request);
             request.Done.WaitOne();
             request.Reply.Body = output.ToArray();
+            if (request.NoReply && request.Reply.Body.Length == 0)
+            {
+                Console.Error.WriteLine("{0}: the service wrote no reply", path);
+                request.Reply.Status = 500;
+                request.Reply.Description = "Internal Server Error";
+            }
             return request.Reply;
         }
     }
@@ -49,6 +55,10 @@ namespace WebHost
         readonly Stream _output;
         public readonly Reply Reply = new Reply();
         public readonly ManualResetEvent Done = new ManualResetEvent(false);
+        // Mono's WCF ends the request with ASP.NET's empty default answer when writing its reply throws
+        // (the fault for an unreadable query value, on its own thread, which the legacy unhandled
+        // exception policy in WebHost.exe.config keeps from ending the host); IIS answers it with 500
+        public bool NoReply;
 
         public WorkerRequest(string verb, string path, string query, string[][] headers, byte[] body,
             string remote, string local, int port, Stream output)
@@ -112,6 +122,9 @@ namespace WebHost
 
         public override void SendStatus(int statusCode, string statusDescription)
         {
+            var context = HttpContext.Current;
+            NoReply = context != null && context.Handler != null && context.Handler.GetType().Name == "SvcHttpHandler"
+                && context.Response.ContentType == "text/html";
             Reply.Status = statusCode;
             Reply.Description = statusDescription;
         }
