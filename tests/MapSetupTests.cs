@@ -232,14 +232,17 @@ namespace lanleRa.PelroTec.Tests
             var node = Flatten(tree.Controls.OfType<TreeView>().Single().Nodes).Single(n => n.Text.StartsWith("Tasks that run before the map"));
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 5, node.Bounds.Y + 3, 0) });
+            var takesInput = false;
             Assert.Empty(Dialogs(Field<BarButtonItem>(form, "barButtonItemCopyFile").PerformClick, f =>
             {
                 var editor = Descendants(f).OfType<Form>().Single();
+                takesInput = Field<TextEdit>(editor, "txtName").Enabled;
                 TypeInto(Field<TextEdit>(editor, "txtName"), "Keep a copy");
                 TypeInto(Field<TextEdit>(editor, "txtFromPath"), _orders);
                 TypeInto(Field<TextEdit>(editor, "txtToPath"), Path.Combine(_folder, "copy.xml"));
                 Field<BarButtonItem>(f, "btnSave").PerformClick();
             }));
+            Assert.True(takesInput);
             Assert.Equal("Keep a copy", map.Tasks.Single().TaskName);
             tabs.SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(form, "tabSourceDestination");
 
@@ -346,6 +349,11 @@ namespace lanleRa.PelroTec.Tests
             using (var form = new FormWebSecurity())
             {
                 Assert.Empty(Dialogs(() => { form.Show(); Application.DoEvents(); }));
+                // Each of the twelve operations shows its stored security.
+                var operations = typeof(FormWebSecurity).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Where(f => f.FieldType == typeof(ComboBoxEdit) && !f.Name.StartsWith("cmbLog")).Select(f => (ComboBoxEdit)f.GetValue(form)).ToList();
+                Assert.Equal(12, operations.Count);
+                Assert.All(operations, c => Assert.NotEqual(-1, c.SelectedIndex));
                 Field<CheckEdit>(form, "chkGetMaps").Checked = true;
                 Assert.True(Field<ComboBoxEdit>(form, "cmbGetMaps").Enabled);
                 Assert.Empty(Dialogs(Field<BarButtonItem>(form, "btnOK").PerformClick));

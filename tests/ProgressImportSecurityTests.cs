@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using lanleRa.PelroTec.Connectors.Generic;
 using lanleRa.PelroTec.Engine;
 using lanleRa.PelroTec.Engine.Entities;
@@ -193,26 +194,121 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("Id", imported.Lines.Single().Parameters[0].ColumnSetting.Column.Name);
         }
     
-        [Fact]
-        public void SecurityScreenListsUsersAndSavesAPermissionChange()
+        /// <summary>
+        /// Clicks a grid's cell with the mouse, as a user ticks a check box.
+        /// </summary>
+        private static void ClickCell(DevExpress.XtraGrid.GridControl grid, int row, string column)
         {
-            var adUser = Setup.User.AdUser;
-            using (var form = new FormSecurity())
+            var view = grid.DataGridView;
+            Application.DoEvents();
+            var cell = view.GetCellDisplayRectangle(view.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == column).Index, row, true);
+            Assert.False(cell.IsEmpty);
+            foreach (var mouse in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
             {
-                Assert.Empty(AnswerMessageBoxes(form.Show));
-                var users = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "userDataGridView");
-                var permissions = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "permissionDataGridView");
-                // The signed-in user's row is chosen; the right-hand grids follow it.
-                users.FocusedRowHandle = Enumerable.Range(0, users.RowCount).Single(i => (string)users.GetRowCellValue(i, "AdUser") == adUser);
-                var runMaps = Enumerable.Range(0, permissions.RowCount).Single(i => permissions.GetRowCellDisplayText(i, "PermissionsDisplayName") == "Run Maps");
-                Assert.Equal(false, permissions.GetRowCellValue(runMaps, "Enabled"));
+                typeof(Control).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
+            }
+        }
 
-                // Ticked in the Allow column; OK saves and closes.
-                permissions.SetRowCellValue(runMaps, "Enabled", true);
+        private static FormSecurity OpenSecurity(string adUser)
+        {
+            var form = new FormSecurity();
+            Assert.Empty(AnswerMessageBoxes(form.Show));
+            // The user's row is chosen; the right-hand grids follow it.
+            var users = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "userDataGridView");
+            users.FocusedRowHandle = Enumerable.Range(0, users.RowCount).Single(i => (string)users.GetRowCellValue(i, "AdUser") == adUser);
+            return form;
+        }
+
+        private static int RowOf(DevExpress.XtraGrid.Views.Grid.GridView view, string column, string text)
+        {
+            return Enumerable.Range(0, view.RowCount).Single(i => view.GetRowCellDisplayText(i, column) == text);
+        }
+
+        [Fact]
+        public void SecurityScreenSavesTickedPermissionsAndMarkAllTicksThemAll()
+        {
+            // A map, then a user who is not an admin: the new map is granted to the admins only.
+            SaveMap("SECURITYMAP");
+            const string adUser = @"corp\security";
+            Assert.True(new User { AdUser = adUser, AdUserName = "Security Tester" }.Save());
+            SystemPermission.SecurityPermission ticked;
+            using (var form = OpenSecurity(adUser))
+            {
+                var maps = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "userMapAccessDataGridView");
+                var permissions = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "permissionDataGridView");
+                var map = RowOf(maps, "Map", "SECURITYMAP");
+                ticked = ((SystemPermission)permissions.GetRow(0)).Permissions;
+                Assert.Equal(false, maps.GetRowCellValue(map, "Access"));
+                Assert.Equal(false, permissions.GetRowCellValue(0, "Enabled"));
+
+                // Ticked in the Allow columns with the mouse; OK saves and closes.
+                ClickCell(Field<DevExpress.XtraGrid.GridControl>(form, "gridMapAccess"), map, "Allow");
+                ClickCell(Field<DevExpress.XtraGrid.GridControl>(form, "gridPermission"), 0, "Allow");
                 Assert.Empty(AnswerMessageBoxes(Field<Button>(form, "btnOk").PerformClick));
                 Assert.False(form.Visible);
             }
-            Assert.True(SystemPermission.GetByUserAndPermission(User.GetByAdUser(adUser), SystemPermission.SecurityPermission.RunMaps).Enabled);
+            var user = User.GetByAdUser(adUser);
+            Assert.True(user.UserMapPermissions.Single(p => p.Map == "SECURITYMAP").Access);
+            Assert.True(SystemPermission.GetByUserAndPermission(user, ticked).Enabled);
+            Assert.False(SystemPermission.GetByUserAndPermission(user, SystemPermission.SecurityPermission.RunMaps).Enabled);
+
+            using (var form = OpenSecurity(adUser))
+            {
+                // Shown again on reopening.
+                var maps = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "userMapAccessDataGridView");
+                var permissions = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "permissionDataGridView");
+                Assert.Equal(true, maps.GetRowCellValue(RowOf(maps, "Map", "SECURITYMAP"), "Access"));
+                Assert.Equal(true, permissions.GetRowCellValue(0, "Enabled"));
+
+                // Mark All opens its menu; Permissions ticks every permission.
+                var markAll = Field<DevExpress.XtraEditors.DropDownButton>(form, "btnMarkAll");
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(markAll, new object[] { new MouseEventArgs(MouseButtons.Left, 1, markAll.Width / 2, markAll.Height / 2, 0) });
+                var menu = Field<DevExpress.XtraBars.PopupMenu>(form, "popupMark");
+                Assert.True(menu.Visible);
+                Field<ContextMenuStrip>(menu, "_menu").Items.Cast<ToolStripItem>().Single(i => i.Text == "Permissions").PerformClick();
+                Assert.All(Enumerable.Range(0, permissions.RowCount), i => Assert.Equal(true, permissions.GetRowCellValue(i, "Enabled")));
+                Assert.Empty(AnswerMessageBoxes(Field<Button>(form, "btnOk").PerformClick));
+            }
+            Assert.All(User.GetByAdUser(adUser).SystemPermission, p => Assert.True(p.Enabled));
+        }
+
+        [Fact]
+        public void ExcelTemplateWizardWalksItsPagesUpToTheRegisteredDestinations()
+        {
+            using (var form = new FormExcelTemplateWizard())
+            {
+                form.Show();
+                Application.DoEvents();
+                var wizard = Field<DevExpress.XtraWizard.WizardControl>(form, "wizardControl");
+                var buttons = wizard.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().ToList();
+                var next = buttons.Single(b => b.Text == "Next >");
+                var back = buttons.Single(b => b.Text == "< Back");
+                var finish = buttons.Single(b => b.Text == "Finish");
+
+                // The welcome page shows its title and introduction, with Next and no Finish.
+                var welcome = Field<DevExpress.XtraWizard.WelcomeWizardPage>(form, "welcomeWizardPage");
+                Assert.Same(welcome, wizard.SelectedPage);
+                var texts = welcome.Controls.OfType<Label>().Where(l => l.Visible).Select(l => l.Text).ToList();
+                Assert.Contains("Welcome to the Excel Template wizard", texts);
+                Assert.Contains(welcome.IntroductionText, texts);
+                Assert.True(next.Visible && next.Enabled);
+                Assert.False(finish.Visible);
+
+                // Next shows the configuration; a file and the details are chosen, but no destination is offered:
+                // the registration check registers no connector, so Next stays off there.
+                next.PerformClick();
+                Assert.Same(Field<DevExpress.XtraWizard.WizardPage>(form, "wizardPageConfiguration"), wizard.SelectedPage);
+                Field<ButtonEdit>(form, "buttonEditFileName").Text = Path.Combine(_database.InstallFolder, "template.xlsm");
+                Field<CheckEdit>(form, "checkEditIncludeDetails").Checked = true;
+                Assert.Empty(Field<RadioGroup>(form, "radioGroupDestination").Properties.Items);
+                Assert.False(next.Enabled);
+                Assert.False(finish.Visible);
+
+                back.PerformClick();
+                Assert.Same(welcome, wizard.SelectedPage);
+            }
         }
     }
 }

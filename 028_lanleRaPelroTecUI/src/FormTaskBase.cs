@@ -98,6 +98,9 @@ namespace lanleRa.PelroTec.UI
                 OpenTask(_task);
             else
                 ResetPanel();
+            // Mono's ShowDialog disables every open form, the editor hosted in pnlContainer too.
+            foreach (Control hosted in pnlContainer.Controls)
+                hosted.Enabled = true;
         }
 
         /// <summary>

@@ -139,13 +139,16 @@ namespace DevExpress.XtraEditors
         public Image Image { get { return _button.Image; } set { _button.Image = value; } }
     }
 
-    /// <summary>A button with a drop-down menu: clicking the button raises Click, the arrow opens DropDownControl.</summary>
+    /// <summary>
+    /// A button with a drop-down menu: clicking the button raises Click, the arrow opens DropDownControl; with the
+    /// arrow hidden (ShowArrowButton false) a click on the button opens it while ActAsDropDown is on.
+    /// </summary>
     public class DropDownButton : SimpleButton
     {
         public DropDownButton() { }
         public DevExpress.XtraBars.PopupMenu DropDownControl { get; set; }
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
-        public bool ActAsDropDown { get; set; }
+        public bool ActAsDropDown { get; set; } = true;
         public bool ShowArrowButton { get { return _showArrow; } set { _showArrow = value; Invalidate(); } }
         private bool _showArrow = true;
         public object MenuManager { get; set; }
@@ -159,7 +162,7 @@ namespace DevExpress.XtraEditors
         }
         protected override void OnMouseUp(MouseEventArgs mevent)
         {
-            if ((ActAsDropDown || _showArrow && mevent.X >= Width - 18) && mevent.Button == MouseButtons.Left)
+            if (OpensDropDown(mevent.X) && mevent.Button == MouseButtons.Left)
             {
                 if (ArrowButtonClick != null) ArrowButtonClick(this, EventArgs.Empty);
                 if (DropDownControl != null) DropDownControl.ShowPopup(PointToScreen(new Point(0, Height)));
@@ -170,9 +173,10 @@ namespace DevExpress.XtraEditors
         protected override void OnClick(EventArgs e)
         {
             Point p = PointToClient(Control.MousePosition);
-            if (ActAsDropDown || _showArrow && p.X >= Width - 18 && DropDownControl != null) return;
+            if (OpensDropDown(p.X) && DropDownControl != null) return;
             base.OnClick(e);
         }
+        private bool OpensDropDown(int x) { return _showArrow ? x >= Width - 18 : ActAsDropDown; }
     }
 
     /// <summary>A group box with a caption.</summary>
@@ -565,6 +569,8 @@ namespace DevExpress.XtraEditors
                 try { ChangeEditValue(Combo.Text, false); } finally { Syncing = false; }
             };
             Properties.Items.CollectionChanged += (s, e) => FillItems();
+            // The combo's own drop-down button stays Buttons[0]: a button added in code comes after it.
+            Properties.Buttons.AutoDefault = null;
         }
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemComboBox(); }
         public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }

@@ -790,8 +790,10 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
             // Only a cell the user changed is written back; ending an untouched edit writes nothing.
+            // Mono's check box cell toggles on a click or Space without marking the cell dirty.
             long key = ((long)e.RowIndex << 20) ^ e.ColumnIndex;
-            if (_building || !IsValidRowHandle(e.RowIndex) || _dirtyCell != key) return;
+            DataGridViewCheckBoxCell check = Grid[e.ColumnIndex, e.RowIndex] as DataGridViewCheckBoxCell;
+            if (_building || !IsValidRowHandle(e.RowIndex) || _dirtyCell != key && (check == null || !check.EditingCellValueChanged)) return;
             _dirtyCell = -1;
             GridColumn c = Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             if (c == null) return;

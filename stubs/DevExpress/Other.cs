@@ -178,10 +178,16 @@ namespace DevExpress.XtraWizard
         private string _description;
         public string DescriptionText { get { return _description; } set { _description = value; if (Owner != null) Owner.UpdateHeader(); } }
     }
+    /// <summary>The first page: its Text as a title, the introduction below it and the proceed text at the bottom.</summary>
     public class WelcomeWizardPage : BaseWizardPage
     {
-        public string IntroductionText { get; set; }
-        public string ProceedText { get; set; }
+        private readonly Label _title = new Label { Dock = DockStyle.Top, Height = 44, Padding = new Padding(12, 12, 12, 0), Font = new Font(SystemFonts.DefaultFont.FontFamily, 12f, FontStyle.Bold) };
+        private readonly Label _introduction = new Label { Dock = DockStyle.Fill, Padding = new Padding(12) };
+        private readonly Label _proceed = new Label { Dock = DockStyle.Bottom, Height = 28, Padding = new Padding(12, 0, 12, 8) };
+        public WelcomeWizardPage() { Controls.Add(_introduction); Controls.Add(_title); Controls.Add(_proceed); }
+        public override string Text { get { return base.Text; } set { base.Text = value; _title.Text = value; } }
+        public string IntroductionText { get { return _introduction.Text; } set { _introduction.Text = value; } }
+        public string ProceedText { get { return _proceed.Text; } set { _proceed.Text = value; } }
     }
     public class CompletionWizardPage : BaseWizardPage
     {
@@ -196,7 +202,8 @@ namespace DevExpress.XtraWizard
         internal WizardPageCollection(WizardControl owner) { _owner = owner; }
         public int Count { get { return _list.Count; } }
         public BaseWizardPage this[int index] { get { return _list[index]; } }
-        public void Add(BaseWizardPage page) { Insert(_list.Count, page); }
+        // A page already added (a designer adds each page to Controls first) moves to the end: AddRange sets the order.
+        public void Add(BaseWizardPage page) { _list.Remove(page); Insert(_list.Count, page); }
         public void AddRange(BaseWizardPage[] pages) { foreach (BaseWizardPage p in pages) Add(p); }
         public void Insert(int index, BaseWizardPage page) { if (_list.Contains(page)) return; _list.Insert(index, page); _owner.PageAdded(page); }
         public void Remove(BaseWizardPage page) { _list.Remove(page); _owner.Controls.Remove(page); }
@@ -238,7 +245,7 @@ namespace DevExpress.XtraWizard
         public event WizardCommandButtonClickEventHandler NextClick, PrevClick;
         public event CancelEventHandler FinishClick, CancelClick;
         public void BeginInit() { }
-        public void EndInit() { if (_selected == null && Pages.Count > 0) ShowPage(Pages[0], Direction.Forward, false); }
+        public void EndInit() { if (_selected == null && Pages.Count > 0) ShowPage(Pages[0], Direction.Forward, false); else UpdateButtons(); }
 
         internal void PageAdded(BaseWizardPage page)
         {
