@@ -88,13 +88,67 @@ namespace lanleRa.PelroTec.Tests
             return ((IEnumerable<MapList>)Find<GridControl>(form, "gridControl1").DataSource).ToList();
         }
 
+        /// <summary>
+        /// Clicks an item of a menu of the main window's bar.
+        /// </summary>
+        private static void Click(FormMain main, string menu, string item)
+        {
+            var items = Find<BarManager>(main, "barManager1").Items.Cast<BarItem>();
+            items.OfType<BarSubItem>().Single(m => m.Caption == menu).ItemLinks.Single(l => l.Item.Caption == item).Item.PerformClick();
+        }
+
+        /// <summary>
+        /// Runs the action, answers each message box it shows and returns their texts.
+        /// </summary>
+        private static List<string> Answer(Action action, DialogResult answer)
+        {
+            var texts = new List<string>();
+            WhileRunning(action, () => texts.Add(AnswerMessageBox(answer)));
+            return texts.Where(x => x != null).ToList();
+        }
+
+        /// <summary>
+        /// Types into the grid's find box from a cleared one, so the focused row follows the rows
+        /// shown.
+        /// </summary>
+        private static void Search(GridView view, string text)
+        {
+            view.FindFilterText = string.Empty;
+            view.FindFilterText = text;
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            var end = DateTime.Now.AddSeconds(60);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done());
+        }
+
+        private static System.Drawing.Rectangle OnScreen(Control control)
+        {
+            return control.RectangleToScreen(new System.Drawing.Rectangle(System.Drawing.Point.Empty, control.Size));
+        }
+
         [Fact]
-        public void MainOpensTheDashboardAfterTheLogin()
+        public void MainRunsTheMainWindowThatHostsTheDashboardMapsAndProcessErrorsAndOpensTheScreens()
         {
             // The login reads the setup config beside the exe (here the test run's copy of it): it
             // must name that folder and point at the stand-in the fixture started.
             var folder = Path.GetDirectoryName(typeof(FormLogin).Assembly.Location);
             var configPath = Path.Combine(folder, "lanleRa.PelroTec.Setup.config");
+            // An XML file to XML file map, and the failed rows of one of its runs.
+            var map = new ProgressImportSecurityTests(_database).SaveMap("UIMAINMAP");
+            map = Map.Get("UIMAINMAP", Map.SecurityCheck.Silent, false, Map.MapRunType.Manual);
+            var failed = new System.Data.DataTable("Orders");
+            failed.Columns.Add("Id");
+            failed.Columns.Add("Customer");
+            failed.Rows.Add("1001", "Smith");
+            failed.Rows[0].RowError = "Customer Smith is on hold";
+            Assert.True(map.SaveErrorFile(new List<KeyValuePair<TenantBase, System.Data.DataTable>> { new KeyValuePair<TenantBase, System.Data.DataTable>(map.Destination.HandleGetDefaultTenants(1)[0], failed) }));
             File.Copy(Path.Combine(_database.InstallFolder, "lanleRa.PelroTec.Setup.config"), configPath, true);
             var config = new AppConfigHelper(configPath);
             config.SetAppSettingsValue("ScEngineLocation", folder);
@@ -111,10 +165,8 @@ namespace lanleRa.PelroTec.Tests
             Assert.True(new MapRunActivity { MapId = "UIRUNONE", RunNumber = 1, Successful = true, StartTime = DateTime.Now.AddMinutes(-2), EndTime = DateTime.Now.AddMinutes(-1) }.Save());
             Assert.True(new MapRunActivity { MapId = "UIRUNTWO", RunNumber = 4, Successful = false, StartTime = DateTime.Now.AddMinutes(-1), EndTime = DateTime.Now }.Save());
 
-            string shown = null;
             var clicked = false;
-            var runs = new List<string>();
-            var logins = new List<string>();
+            FormMain shown = null;
             var errors = new List<Exception>();
             var started = DateTime.Now;
             System.Threading.ThreadExceptionEventHandler thrown = (s, e) => errors.Add(e.Exception);
@@ -131,16 +183,14 @@ namespace lanleRa.PelroTec.Tests
                             clicked = true;
                             Find<SimpleButton>(login, "btnOk").PerformClick();
                         }
-                        var dashboard = Open<FormManagement>();
-                        if (dashboard != null && shown == null)
+                        var main = Open<FormMain>();
+                        if (main != null && shown == null)
                         {
-                            shown = dashboard.Text;
-                            var history = Find<BindingSource>(dashboard, "bindingSourceLoginHistory");
-                            logins.AddRange(history.Cast<LoginHistory>().Select(x => x.Username + " " + x.UiType));
-                            runs.AddRange(((IEnumerable<MapList>)Find<GridControl>(dashboard, "gridMapRuns").DataSource).Select(x => x.MapId + " " + x.RunNumber + " " + x.Status));
-                            dashboard.Close();
+                            shown = main;
+                            UseMainWindow(main);
+                            main.Close();
                         }
-                        if ((DateTime.Now - started).TotalSeconds > 60)
+                        if ((DateTime.Now - started).TotalSeconds > 300)
                         {
                             errors.Add(new TimeoutException(string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text)) + " " + AnswerMessageBox(DialogResult.OK)));
                             foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
@@ -162,12 +212,117 @@ namespace lanleRa.PelroTec.Tests
             }
 
             Assert.Empty(errors);
-            Assert.Equal("Management Consol", shown);
-            // The dashboard's recent logins list the login that just opened it.
-            // Its recent map runs list the stored runs, newest first.
-            Assert.Equal(new[] { "UIRUNTWO 4 Failed", "UIRUNONE 1 Successful" }, runs.Take(2));
-            Assert.Contains(Setup.User.AdUser + " " + lanleRa.PelroTec.Common.CommonUiProperties.UiType.External, logins);
+            // Closing the main window closed the windows it hosts and ended Main.
+            Assert.NotNull(shown);
+            Assert.True(shown.IsDisposed);
+            Assert.True(Find<FormMaps>(shown, "_formMaps").IsDisposed);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FormMain || f is FormManagement || f is FormMaps);
         }
+
+        /// <summary>
+        /// Works through the main window as a user does: the dashboard, the maps list and the
+        /// process errors list it hosts, and the screens its bar opens.
+        /// </summary>
+        private static void UseMainWindow(FormMain main)
+        {
+            Assert.Equal("PelroTec", main.Text);
+            var dashboard = Find<FormManagement>(main, "_formManagement");
+            var maps = Find<FormMaps>(main, "_formMaps");
+            var errors = Find<UI.External.FormProcessErrors>(main, "_formProcessErrors");
+            Assert.All(new Form[] { dashboard, maps, errors }, f => Assert.Same(main, f.TopLevelControl));
+
+            // The dashboard: its recent logins list the login that just opened it, its recent map
+            // runs the stored runs, newest first.
+            var logins = Find<BindingSource>(dashboard, "bindingSourceLoginHistory").Cast<LoginHistory>().Select(x => x.Username + " " + x.UiType);
+            Assert.Contains(Setup.User.AdUser + " " + lanleRa.PelroTec.Common.CommonUiProperties.UiType.External, logins);
+            var runs = Find<GridControl>(dashboard, "gridMapRuns");
+            Assert.Equal(new[] { "UIRUNTWO 4 Failed", "UIRUNONE 1 Successful" }, ((IEnumerable<MapList>)runs.DataSource).Take(2).Select(x => x.MapId + " " + x.RunNumber + " " + x.Status));
+            // Its panels as the designer docks them: the menu on top, the recent map runs in the
+            // document area beside the left panels and above the process errors.
+            var menu = OnScreen(Find<BarDockControl>(dashboard, "barDockControlTop"));
+            var document = OnScreen(Find<DevExpress.XtraBars.Docking.DockPanel>(dashboard, "dockPanel3"));
+            Assert.True(menu.Height > 0 && document.Width > 0 && document.Height > 0);
+            foreach (var panel in new[] { "panelContainer1", "dockPanelScheduleServers", "dockPanelProcessErrors" })
+                Assert.False(document.IntersectsWith(OnScreen(Find<Control>(dashboard, panel))), panel);
+            Assert.False(document.IntersectsWith(menu));
+            // Settings... saves the counts and refreshes the dashboard.
+            WhileRunning(Find<BarButtonItem>(dashboard, "barButtonItemSettings").PerformClick, () =>
+            {
+                var settings = Open<FormManagementSetting>();
+                if (settings == null) return;
+                Find<SpinEdit>(settings, "spinRecentMapNumber").Value = 1;
+                Find<SimpleButton>(settings, "btnOk").PerformClick();
+            });
+            Assert.Equal(1, Convert.ToInt32(EntityBase.ReturnSQLResults("select RecentMapNumber from ManagementSetting")[0]));
+            Assert.Single((IEnumerable<MapList>)Find<GridControl>(dashboard, "gridMapRuns").DataSource);
+
+            // The maps list: Delete right after it opens asks for the first map.
+            Assert.Equal(new[] { "Are you sure you would like to delete this record." }, Answer(() => Click(main, "Maps", "Delete"), DialogResult.No));
+            Assert.True(maps.Visible);
+            Assert.Contains(Rows(maps), x => x.MapId == "UIMAINMAP" && x.MapDescription == "Orders to XML file");
+            // Add opens the map setup screen on a new map.
+            Assert.Empty(Answer(() => Click(main, "Maps", "Add"), DialogResult.OK));
+            var setup = Open<FormMapSetup>();
+            Assert.True(string.IsNullOrEmpty(setup.MapId));
+            Answer(setup.Close, DialogResult.No);
+            // Edit opens it on the selected map.
+            var view = Find<GridView>(maps, "gridView1");
+            Search(view, "UIMAINMAP");
+            Assert.Empty(Answer(() => Click(main, "Maps", "Edit"), DialogResult.OK));
+            setup = Open<FormMapSetup>();
+            Assert.Equal("UIMAINMAP", setup.MapId);
+            Answer(setup.Close, DialogResult.No);
+            // Run asks, then shows the run's progress: it stops at the registration check.
+            Assert.Single(Answer(() => Click(main, "Maps", "Run"), DialogResult.Yes));
+            var progress = Open<FormProgressMulti>();
+            var tab = (MapProgressTab)Find<DevExpress.XtraTab.XtraTabControl>(progress, "tcRuns").TabPages.Single();
+            WaitFor(() => tab.IsComplete);
+            WaitFor(() => Find<Control>(progress, "btnDone").Enabled);
+            Assert.Equal("Processing Records........", Find<Control>(tab, "lblMessage").Text);
+            Assert.False(tab.WasSuccessful);
+            progress.Close();
+            // Duplicate copies it under a new id, which the list shows.
+            Click(main, "Maps", "Duplicate");
+            var duplicate = Open<FormDuplicateMap>();
+            Find<TextBox>(duplicate, "txtNewName").Text = "UIMAINCOPY";
+            Assert.Empty(Answer(Find<Button>(duplicate, "btnRun").PerformClick, DialogResult.OK));
+            Open<FormDuplicateMap>().Close();
+            Assert.Contains(Rows(maps), x => x.MapId == "UIMAINCOPY");
+            // Delete deletes the selected map once asked.
+            Search(view, "UIMAINCOPY");
+            Assert.Single(Answer(() => Click(main, "Maps", "Delete"), DialogResult.Yes));
+            Assert.Null(EntityBase.Get<Map>("UIMAINCOPY"));
+            Assert.NotNull(EntityBase.Get<Map>("UIMAINMAP"));
+            // With no map selected it says so.
+            Search(view, "NOSUCHMAP");
+            Assert.Equal(new[] { "Please select a line item." }, Answer(() => Click(main, "Maps", "Delete"), DialogResult.OK));
+
+            // The process errors list: the run's stored errors are listed, opened and deleted.
+            Click(main, "Process Errors", "Refresh");
+            Assert.True(errors.Visible);
+            var errorsView = Find<GridView>(errors, "gridView");
+            Search(errorsView, "UIMAINMAP");
+            Assert.Equal("UIMAINMAP", ((ProcessErrors)errorsView.GetRow(errorsView.FocusedRowHandle)).MapId);
+            Assert.Empty(Answer(() => Click(main, "Process Errors", "Open"), DialogResult.OK));
+            var run = Open<UI.FormProcessErrors>();
+            Assert.Equal("Orders to XML file", Find<Control>(run, "txtDescription").Text);
+            Assert.Equal("Smith", ((System.Data.DataSet)Find<GridControl>(run, "gridControl1").DataSource).Tables[0].Rows[0]["Customer"]);
+            Answer(run.Close, DialogResult.No);
+            Search(errorsView, "UIMAINMAP");
+            Assert.Single(Answer(() => Click(main, "Process Errors", "Delete"), DialogResult.Yes));
+            Assert.DoesNotContain(EntityBase.GetList<ProcessErrors>(), x => x.MapId == "UIMAINMAP");
+
+            // The screens nothing else opens, each on the program's data.
+            foreach (var screen in new[] { Tuple.Create("Security", typeof(FormSecurity)), Tuple.Create("Web Service Security", typeof(FormWebSecurity)),
+                Tuple.Create("Activity Log", typeof(FormActivityLog)), Tuple.Create("Request Log", typeof(FormRequestLog)), Tuple.Create("Script Template", typeof(FormScriptTemplate)),
+                Tuple.Create("Excel Template Wizard", typeof(FormExcelTemplateWizard)), Tuple.Create("Import", typeof(FormImport)), Tuple.Create("Export", typeof(FormExport)) })
+            {
+                Assert.Empty(Answer(() => Click(main, "Screens", screen.Item1), DialogResult.OK));
+                var form = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == screen.Item2 && f.Visible);
+                Answer(form.Close, DialogResult.No);
+            }
+        }
+
         [Fact]
         public void MapsListShowsTheStoredMapsAndDeletesOnlyAConfirmedSelection()
         {

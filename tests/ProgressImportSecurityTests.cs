@@ -30,7 +30,7 @@ namespace lanleRa.PelroTec.Tests
         /// <summary>
         /// Saves an XML-file-to-XML-file map through the program's classes, as RunMapTests does.
         /// </summary>
-        private Map SaveMap(string id)
+        internal Map SaveMap(string id)
         {
             File.Copy(typeof(GenericConnector).Assembly.Location, Path.Combine(_database.InstallFolder, "Connectors", "lanleRa.PelroTec.Connectors.Generic.dll"), true);
             var connection = SessionFactory.GetSetup().ConnectionString;

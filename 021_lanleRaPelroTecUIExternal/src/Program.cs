@@ -1,11 +1,11 @@
 /*
  * Entry point of the external UI (written for the build; the first commit has no Main). It shows
  * the login window, which creates the session and closes with OK once the login has succeeded,
- * and then runs the management dashboard with the stored management settings.
+ * and then runs the main window (the dashboard, maps and process errors); closing it ends the
+ * program.
  */
 using System;
 using System.Windows.Forms;
-using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.UI.External
 {
@@ -20,7 +20,7 @@ namespace lanleRa.PelroTec.UI.External
             {
                 if (login.ShowDialog() != DialogResult.OK) return;
             }
-            Application.Run(new FormManagement(ManagementSetting.Instance));
+            Application.Run(new FormMain());
         }
     }
 }

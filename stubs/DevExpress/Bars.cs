@@ -1,7 +1,8 @@
 // Stand-in for DevExpress.XtraBars (bar manager, bars, items, popup menus), XtraBars.Ribbon (the names the
 // repo uses), XtraBars.Docking and XtraBars.Docking2010. Bars become ToolStrips placed in their
 // BarDockControls; items become ToolStrip items that raise ItemClick (sender: the BarManager); popup menus
-// become ContextMenuStrips; dock panels are captioned panels docked in the form.
+// become ContextMenuStrips; dock panels are captioned panels docked in the form, a tabbed document in what the
+// docked panels leave.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -612,26 +613,32 @@ namespace DevExpress.XtraBars.Docking
             if (e.Control is ControlContainer) e.Control.BringToFront();
             if (e.Control is DockPanel) _header.Visible = false;
         }
-        /// <summary>Child dock panels share the client area (stacked along the longer side).</summary>
+        /// <summary>Child dock panels share the client area in the order they were added (stacked along the
+        /// longer side), each in proportion to its size.</summary>
         protected override void OnLayout(LayoutEventArgs levent)
         {
+            _close.Visible = Options.ShowCloseButton;
             base.OnLayout(levent);
             List<DockPanel> children = new List<DockPanel>();
             foreach (Control c in Controls) if (c is DockPanel && c.Visible) children.Add((DockPanel)c);
             if (children.Count == 0) return;
-            children.Reverse();
             Rectangle r = DisplayRectangle;
             bool vertical = r.Height >= r.Width;
-            int each = (vertical ? r.Height : r.Width) / children.Count;
+            int length = vertical ? r.Height : r.Width, total = 0, at = 0;
+            foreach (DockPanel p in children) total += Math.Max(1, vertical ? p.Height : p.Width);
             for (int i = 0; i < children.Count; i++)
             {
                 DockPanel p = children[i];
+                int size = i == children.Count - 1 ? length - at : length * Math.Max(1, vertical ? p.Height : p.Width) / total;
                 p.SetDockOnly();
-                if (vertical) p.SetBounds(r.X, r.Y + i * each, r.Width, i == children.Count - 1 ? r.Height - i * each : each);
-                else p.SetBounds(r.X + i * each, r.Y, i == children.Count - 1 ? r.Width - i * each : each, r.Height);
+                if (vertical) p.SetBounds(r.X, r.Y + at, r.Width, size);
+                else p.SetBounds(r.X + at, r.Y, size, r.Height);
+                at += size;
             }
         }
         internal void SetDockOnly() { if (base.Dock != System.Windows.Forms.DockStyle.None) base.Dock = System.Windows.Forms.DockStyle.None; }
+        /// <summary>A panel docked as a tabbed document fills the document area (what the docked panels leave).</summary>
+        internal void SetDocumentDock() { base.Dock = System.Windows.Forms.DockStyle.Fill; }
     }
 
     public class DockPanelCollection : CollectionBase
@@ -673,6 +680,7 @@ namespace DevExpress.XtraBars.Docking
                 p.ClosedPanel -= OnClosed; p.ClosedPanel += OnClosed;
                 if (p.Parent == null) _form.Controls.Add(p);
             }
+            foreach (DockPanel p in RootPanels) if (p.DockedAsTabbedDocument) p.SetDocumentDock();
             foreach (DockPanel p in RootPanels) if (p.Dock == DockingStyle.Fill || p.Dock == DockingStyle.Float || p.DockedAsTabbedDocument) p.BringToFront();
             List<Control> bars = new List<Control>();
             foreach (Control c in _form.Controls) if (c is BarDockControl) bars.Add(c);

@@ -276,7 +276,15 @@ namespace DevExpress.XtraGrid.Columns
         public bool IsUnbound { get { return UnboundType != UnboundColumnType.Bound; } }
         /// <summary>Marks the column as grouped (rows are still shown flat).</summary>
         public void Group() { if (GroupIndex < 0) GroupIndex = Collection == null ? 0 : Collection.NextGroupIndex(); }
-        public void BestFit() { if (Shown != null) Shown.Width = Math.Max(MinWidth, Shown.GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true)); }
+        /// <summary>Fits the column to its caption and its cells' texts (Mono's DataGridView measures neither).</summary>
+        public void BestFit()
+        {
+            if (Shown == null || Shown.DataGridView == null) return;
+            Font font = Shown.DataGridView.Font;
+            int width = TextRenderer.MeasureText(Caption ?? "", font).Width;
+            for (int h = 0; View != null && h < View.RowCount; h++) width = Math.Max(width, TextRenderer.MeasureText(View.GetRowCellDisplayText(h, this) ?? "", font).Width);
+            Shown.Width = Math.Max(MinWidth, width + 12);
+        }
         public override string ToString() { return Caption; }
         internal void Changed() { if (View != null) View.ColumnsChanged(); }
         protected override void Dispose(bool disposing)

@@ -198,7 +198,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private PropertyDescriptorCollection _props;
         private List<int> _order = new List<int>();
         private int _focused = GridControl.InvalidRowHandle;
-        private bool _building, _refreshing;
+        private bool _building, _refreshing, _selectedWhileBuilding;
         private string _findText = "";
         internal readonly Dictionary<long, RepositoryItem> CellEdits = new Dictionary<long, RepositoryItem>();
 
@@ -315,6 +315,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (h < 0 && _order.Count > 0) h = 0;
                     SetFocus(h, true);
                     Grid.Invalidate();
+                    // The rows were rebuilt and the first or kept row focused and selected: the selection is new.
+                    if (SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs());
                 }
                 if (prevCount != _order.Count && RowCountChanged != null) RowCountChanged(this, EventArgs.Empty);
             }
@@ -495,6 +497,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (!IsValidRowHandle(handle)) handle = _order.Count > 0 && handle >= _order.Count ? _order.Count - 1 : (_order.Count == 0 ? GridControl.InvalidRowHandle : handle);
             int prev = _focused;
             _focused = handle;
+            _selectedWhileBuilding = false;
             if (Grid != null && GridControl.MainView == this && IsValidRowHandle(handle) && Grid.Columns.Count > 0 && !_building)
             {
                 _building = true;
@@ -511,6 +514,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 finally { _building = false; }
             }
             if (prev != handle && FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(prev, handle));
+            // Focusing a row selects it: raised as for any other selection (once a refresh is done, by RefreshData).
+            if (_selectedWhileBuilding && !_refreshing && SelectionChanged != null) { _selectedWhileBuilding = false; SelectionChanged(this, new SelectionChangedEventArgs()); }
         }
         private void SetFocusSilently(int handle)
         {
@@ -883,7 +888,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         private void OnSelectionChanged(object sender, EventArgs e)
         {
-            if (_building) return;
+            if (_building) { _selectedWhileBuilding = true; return; }
             if (SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs());
         }
         private void OnRowValidating(object sender, DataGridViewCellCancelEventArgs e)
