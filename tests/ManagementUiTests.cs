@@ -27,8 +27,6 @@ namespace lanleRa.PelroTec.Tests
         public ManagementUiTests(ProgramDatabaseFixture database)
         {
             _database = database;
-            // The installer's messages, so the screens' numbered messages have their texts.
-            if (EntityBase.Get<PelroTecMessage>(231) == null) InstallMessages.CreateMessages();
         }
 
         private static T Find<T>(object form, string name) where T : class

@@ -33,9 +33,8 @@ namespace lanleRa.PelroTec.Tests
         public MapSetupTests(ProgramDatabaseFixture database)
         {
             _database = database;
-            // As the install does: the messages the screens show, and the Generic connector in
-            // the connectors folder when the session's factory is built.
-            InstallMessages.CreateMessages();
+            // As the install does: the Generic connector in the connectors folder when the
+            // session's factory is built.
             var connector = Path.Combine(_database.InstallFolder, "Connectors", "lanleRa.PelroTec.Connectors.Generic.dll");
             if (!File.Exists(connector))
             {

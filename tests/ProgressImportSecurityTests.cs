@@ -146,8 +146,6 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void ExportedMapImportsUnderNewIdsAndOtherFilesAreRefused()
         {
-            // The installer's messages, so the screens' numbered messages have their texts.
-            InstallMessages.CreateMessages();
             var original = SaveMap("EXPORTMAP");
             var file = Path.Combine(_database.InstallFolder, "EXPORTMAP", "maps.sce");
             using (var export = new FormExport())

@@ -444,12 +444,11 @@ namespace lanleRa.PelroTec.Tests
 
         /// <summary>
         /// The data source setup screen refuses to save a setup without a url, with the installed
-        /// message its save names (installed here alone: the whole list takes minutes on the stand-in).
+        /// message its save names.
         /// </summary>
         [Fact]
         public void DataSourceSetupWithoutUrlIsRefused()
         {
-            InstallMessages.CreateMessage(UserMessage.ErrorOnSave, "Please enter all required Fields.");
             using (var form = new FormWebServiceDataSourceSetup())
             {
                 form.Show();

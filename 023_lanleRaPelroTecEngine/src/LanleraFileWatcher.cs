@@ -67,6 +67,10 @@ namespace lanleRa.PelroTec.Engine
         private bool CheckUserAccess(string path)
         {
             var userName = Setup.User.AdUserName;
+            // Folder access rules exist only on Windows (Mono's GetAccessControl throws elsewhere), so
+            // no rule names the user.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return true;
             var info = new DirectoryInfo(path);
             var accessControl = info.GetAccessControl(AccessControlSections.All);
             var rules = accessControl.GetAccessRules(true, true, typeof(NTAccount));
@@ -92,8 +96,8 @@ namespace lanleRa.PelroTec.Engine
         private void OnCreated(object sender, FileSystemEventArgs e)
         {
             // Cuts the file name off the full path to get the folder, for example C:\In\a.csv with
-            // name a.csv gives C:\In.
-            _path = e.FullPath.Replace("\\" + e.Name, String.Empty); //this will be on an event handler so doesnt home the connector.
+            // name a.csv gives C:\In (/in/a.csv gives /in where the separator is '/').
+            _path = e.FullPath.Replace(System.IO.Path.DirectorySeparatorChar + e.Name, String.Empty); //this will be on an event handler so doesnt home the connector.
             // Blocks the event thread until the folder's write time stops changing, so the thread
             // starts only after writing settles.
             WaitForFile(_path);

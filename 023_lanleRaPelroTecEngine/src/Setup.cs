@@ -708,6 +708,12 @@ namespace lanleRa.PelroTec.Engine
             SessionFactoryContainer.Current.AddSetup(Guid.Empty, setup);
             setup.ApplySetup(null);
             User = User.GetByAdUser(adUser) ?? User;
+            // The schema is made or updated with the factory: a new database also gets the installer's
+            // catalogues, the numbered messages and the script namespaces.
+            if (GetFirstByQuery<long>("select count(*) from PelroTecMessage") == 0)
+                InstallMessages.CreateMessages();
+            if (GetFirstByQuery<long>("select count(*) from ScriptNamespace") == 0)
+                InstallNamespaces.CreateScriptNamespaces();
             foreach (var connector in SessionFactory.GetConnectors().Connectors)
             {
                 connector.LoadDefaults();
