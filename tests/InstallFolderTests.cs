@@ -85,9 +85,9 @@ namespace lanleRa.PelroTec.Tests
         /// <summary>
         /// Maps of the test process's session are built with the Generic connector mapped.
         /// </summary>
-        private static void OpenWithGenericConnector(ProgramDatabaseFixture database)
+        private void OpenWithGenericConnector()
         {
-            File.Copy(typeof(GenericConnector).Assembly.Location, Path.Combine(database.InstallFolder, "Connectors", "lanleRa.PelroTec.Connectors.Generic.dll"), true);
+            File.Copy(typeof(GenericConnector).Assembly.Location, Path.Combine(_database.InstallFolder, "Connectors", "lanleRa.PelroTec.Connectors.Generic.dll"), true);
             var connection = SessionFactory.GetSetup().ConnectionString;
             SessionFactoryContainer.SessionFactoryCache.Remove(connection);
             Setup.CreateSession(Setup.SetupConnectorPath, connection);
@@ -102,7 +102,7 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void RunMapConsoleCompilesTheMapScriptsInItsFolder()
         {
-            OpenWithGenericConnector(_database);
+            OpenWithGenericConnector();
             var folder = ProgramFolder("009_lanleRaPelroTecRunMapConsole");
             foreach (var task in new[] { "SCRIPTMAP:return DateTime.Now.Year > 2000;", "SCRIPTBAD:return DateTime.Now.Year >;" })
             {
@@ -111,7 +111,7 @@ namespace lanleRa.PelroTec.Tests
                 Directory.CreateDirectory(data);
                 var map = RunMapTests.OrdersToXmlFileMap(id, data);
                 map.ScriptLanguage = Map.ScriptOptions.CSharp;
-                var column = new CalculationColumn { Map = map, Name = "REGIONCUSTOMER", ReturnType = CalculationColumn.ReturnTypes.String.ToString(), Code = "return fn.CONCATENATE2(\"North\", \"-7\");" };
+                var column = new CalculationColumn { Map = map, Name = "CUSTOMERCODE", ReturnType = CalculationColumn.ReturnTypes.String.ToString(), Code = "return fn.CONCATENATE2(\"North\", \"-7\");" };
                 map.Columns.Add(column);
                 map.Lines[0].Parameters[1].ColumnSetting = new ColumnSetting(map.Lines[0], column);
                 map.Tasks.Add(new TaskScript(map, TaskBase.TaskTypes.MapPre) { TaskName = "Load", Enable = true, Code = task.Substring(id.Length + 1) });
@@ -146,7 +146,7 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void WindowsServiceRunsScheduledAndFolderMaps()
         {
-            OpenWithGenericConnector(_database);
+            OpenWithGenericConnector();
             var folder = ProgramFolder("016_lanleRaPelroTecWindowsService");
             var data = Path.Combine(folder, "SCHEDULEDMAP");
             Directory.CreateDirectory(data);
@@ -196,6 +196,7 @@ namespace lanleRa.PelroTec.Tests
         /// </summary>
         private ProgramFolderProbe Probe(string part)
         {
+            // not unloaded: under Mono, unloading it aborts the test run
             var domain = AppDomain.CreateDomain(part, null, new AppDomainSetup { ApplicationBase = ProgramFolder(part) });
             return (ProgramFolderProbe)domain.CreateInstanceFromAndUnwrap(typeof(ProgramFolderProbe).Assembly.Location, typeof(ProgramFolderProbe).FullName);
         }
@@ -229,7 +230,6 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void WebServiceAndNavDataSourcesReadFromTheRunnersFolder()
         {
-            var probe = Probe("009_lanleRaPelroTecRunMapConsole");
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
@@ -239,10 +239,11 @@ namespace lanleRa.PelroTec.Tests
                 nav.Load(XElement.Parse("<Nav><Page Name=\"Customer\"><Field Name=\"No\" Type=\"Code\" Key=\"true\" /><Field Name=\"Name\" /></Page>" +
                     "<Company Name=\"CRONUS\"><Customer No=\"C1\" Name=\"Smith\" /><Customer No=\"C2\" Name=\"Jones\" /></Company></Nav>"));
                 nav.Start();
+                var probe = Probe("009_lanleRaPelroTecRunMapConsole");
 
                 Assert.Equal(new[] { "Smith", "Jones" }, probe.ReadNav(string.Format("http://127.0.0.1:{0}/DynamicsNAV/WS", port)));
+                Assert.Equal(WindowsIdentity.GetCurrent().Name, probe.ReadWebService(_site.Url));
             }
-            Assert.Equal(WindowsIdentity.GetCurrent().Name, probe.ReadWebService(_site.Url));
         }
     }
 
