@@ -146,9 +146,9 @@ namespace lanleRa.PelroTec.Tests
             config.SetAppSettingsValue("ScEngineLocation", folder);
             config.SetEncryptedValue(true, "SqlServer", databaseAnswers ? new AppConfigHelper(Path.Combine(_database.InstallFolder, "lanleRa.PelroTec.Setup.config")).GetEncryptedValue("SqlServer") : "127.0.0.1," + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
             config.SaveConfig();
-            // The build's connectors, and the Generic connector until the build puts it there.
+            // The connectors the build puts beside the add-in.
             Directory.CreateDirectory(Path.Combine(folder, "Connectors"));
-            foreach (var file in Directory.GetFiles(Path.Combine(built, "Connectors")).Concat(new[] { typeof(Connectors.Generic.GenericConnector).Assembly.Location }))
+            foreach (var file in Directory.GetFiles(Path.Combine(built, "Connectors")))
                 File.Copy(file, Path.Combine(folder, "Connectors", Path.GetFileName(file)), true);
             var connection = SessionFactory.GetSetup().ConnectionString;
             SessionFactory.DisposeSession(Guid.Empty);

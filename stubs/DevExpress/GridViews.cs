@@ -313,7 +313,10 @@ namespace DevExpress.XtraGrid.Views.Base
                     finally { _building = false; }
                     int h = focusedRow == null ? -1 : IndexOfRow(focusedRow);
                     if (h < 0 && _order.Count > 0) h = 0;
+                    int prevFocused = _focused;
                     SetFocus(h, true);
+                    // The focused row left out (a find filter) and another row in its place: focus moved to another row.
+                    if (prevFocused == h && focusedRow != null && !ReferenceEquals(GetRow(h), focusedRow) && FocusedRowChanged != null) FocusedRowChanged(this, new FocusedRowChangedEventArgs(prevFocused, h));
                     Grid.Invalidate();
                     // The rows were rebuilt and the first or kept row focused and selected: the selection is new.
                     if (SelectionChanged != null) SelectionChanged(this, new SelectionChangedEventArgs());
