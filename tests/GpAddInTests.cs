@@ -152,6 +152,9 @@ namespace lanleRa.PelroTec.Tests
                 File.Copy(file, Path.Combine(folder, "Connectors", Path.GetFileName(file)), true);
             var connection = SessionFactory.GetSetup().ConnectionString;
             SessionFactory.DisposeSession(Guid.Empty);
+            // GP's process holds no factory of another program's session (021's login runs in this test process).
+            foreach (var cached in SessionFactoryContainer.SessionFactoryCache.Keys.Where(k => k != connection).ToList())
+                SessionFactoryContainer.SessionFactoryCache.Remove(cached);
             try
             {
                 action();
