@@ -131,10 +131,7 @@ namespace lanleRa.PelroTec.Tests
         /// </summary>
         private void InGp(bool databaseAnswers, Action action)
         {
-            var root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "004_lanleRa")))
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            var built = Path.Combine(root, "004_lanleRa", "bin", "Debug", "net48");
+            var built = Path.Combine(WebServiceTests.Root(), "004_lanleRa", "bin", "Debug", "net48");
             var folder = Path.GetDirectoryName(typeof(GPAddIn).Assembly.Location);
             var configPath = Path.Combine(folder, "lanleRa.PelroTec.Setup.config");
             File.Copy(Path.Combine(built, "lanleRa.PelroTec.Setup.config"), configPath, true);

@@ -39,20 +39,12 @@ namespace lanleRa.PelroTec.Tests
             _site = site;
         }
 
-        private static string Root()
-        {
-            var root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(root, "stubs", "SqlServer")))
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            return root;
-        }
-
         /// <summary>
         /// A copy of the part's build folder; its setup config names the copy and the stand-in.
         /// </summary>
         private string ProgramFolder(string part)
         {
-            var build = Path.Combine(Root(), part, "bin", "Debug", "net48");
+            var build = Path.Combine(WebServiceTests.Root(), part, "bin", "Debug", "net48");
             var folder = Path.Combine(_database.InstallFolder, part);
             foreach (var directory in Directory.GetDirectories(build, "*", SearchOption.AllDirectories))
                 Directory.CreateDirectory(folder + directory.Substring(build.Length));
