@@ -319,6 +319,53 @@ namespace lanleRa.PelroTec.Tests
                 var form = Application.OpenForms.Cast<Form>().Single(f => f.GetType() == screen.Item2 && f.Visible);
                 Answer(form.Close, DialogResult.No);
             }
+
+            // The registered Generic connector's setup buttons: MSSQL Defaults opens the list its Tag
+            // names, once; its Edit window adds and saves a default, which the list shows reopened.
+            Assert.Equal(8, Find<BarManager>(main, "barManager1").Items.OfType<BarSubItem>().Single(m => m.Caption == "PelroTec Generic Connector").ItemLinks.Count());
+            Click(main, "PelroTec Generic Connector", "MSSQL Defaults");
+            Click(main, "PelroTec Generic Connector", "MSSQL Defaults");
+            var list = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FormMssqlDefaultsList");
+            Press(list, "Edit");
+            var defaults = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FormMssqlDefaults");
+            Press(defaults, "Add");
+            Fill(defaults, "UISALES", "Sales database", "127.0.0.1,14330", "Sales");
+            Press(defaults, "Save");
+            defaults.Close();
+            list.Close();
+            Click(main, "PelroTec Generic Connector", "MSSQL Defaults");
+            list = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FormMssqlDefaultsList");
+            Assert.Contains("UISALES", list.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            list.Close();
+            // Global Constants' own handler opens its window centred on the main window.
+            Click(main, "PelroTec Generic Connector", "Global Constants");
+            var constants = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FormGlobalConstants");
+            Assert.True(OnScreen(main).Contains(OnScreen(constants)));
+            Press(constants, "Add");
+            Fill(constants, "UICOMPANY", "ACME");
+            Press(constants, "Save");
+            constants.Close();
+            Assert.Contains(EntityBase.GetList<GlobalConstantColumn>(), c => c.Name == "UICOMPANY" && c.ReturnValue == "ACME");
+        }
+
+        private static void Press(Form form, string button)
+        {
+            form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+        }
+
+        /// <summary>
+        /// Types the values into the cells of the last row of the window's grid.
+        /// </summary>
+        private static void Fill(Form form, params string[] values)
+        {
+            var grid = form.Controls.OfType<DataGridView>().Single();
+            for (var i = 0; i < values.Length; i++)
+            {
+                grid.CurrentCell = grid.Rows[grid.RowCount - 1].Cells[i];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = values[i];
+                grid.EndEdit();
+            }
         }
 
         [Fact]

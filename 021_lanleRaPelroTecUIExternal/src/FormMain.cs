@@ -4,11 +4,15 @@
  * (FormMaps) and the process errors list (FormProcessErrors), borderless windows made to be hosted,
  * as non-top-level windows on its tabs. Its bar calls their public actions (each item shows the
  * tab of the window it acts on) and opens the 028 screens that nothing else in the program opens.
+ * Its bar manager is a RibbonBarManager, the sender the connectors' own button handlers expect; each
+ * registered connector's setup and admin buttons go on the bar under the connector's name.
  * Closing it closes the hosted windows, so each saves its layout, and ends the program.
  */
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraTab;
 using lanleRa.PelroTec.Engine;
 
@@ -19,7 +23,7 @@ namespace lanleRa.PelroTec.UI.External
         private readonly FormManagement _formManagement;
         private readonly FormMaps _formMaps;
         private readonly FormProcessErrors _formProcessErrors;
-        private BarManager barManager1;
+        private RibbonBarManager barManager1;
         private Bar bar1;
         private XtraTabControl tabControl;
         private XtraTabPage tabDashboard;
@@ -58,6 +62,29 @@ namespace lanleRa.PelroTec.UI.External
             AddItem(menu, "Excel Template Wizard", null, () => Open(typeof(FormExcelTemplateWizard), () => new FormExcelTemplateWizard()));
             AddItem(menu, "Import", null, () => Open(typeof(FormImport), () => new FormImport()));
             AddItem(menu, "Export", null, () => Open(typeof(FormExport), () => new FormExport()));
+            foreach (Connector connector in SessionFactory.GetConnectors().RegisteredConnectors)
+                AddConnectorMenu(connector);
+        }
+
+        /// <summary>
+        /// A menu, under the connector's name, of the setup buttons and then the admin buttons that the
+        /// connector makes. A button whose Tag names a form of the connector's assembly opens that form.
+        /// </summary>
+        private void AddConnectorMenu(Connector connector)
+        {
+            List<BarButtonItem> buttons = new List<BarButtonItem>(connector.GetSetupButtons() ?? new BarButtonItem[0]);
+            int setupCount = buttons.Count;
+            buttons.AddRange(connector.GetAdminButtons() ?? new BarButtonItem[0]);
+            if (buttons.Count == 0) return;
+            BarSubItem menu = AddMenu(connector.Name);
+            for (int i = 0; i < buttons.Count; i++)
+            {
+                BarButtonItem button = buttons[i];
+                barManager1.Items.Add(button);
+                Type formType = button.Tag is string ? connector.GetType().Assembly.GetType((string)button.Tag) : null;
+                if (formType != null) button.ItemClick += (sender, e) => Open(formType, () => (Form)Activator.CreateInstance(formType));
+                menu.ItemLinks.Add(button, i > 0 && i == setupCount);
+            }
         }
 
         /// <summary>
@@ -112,7 +139,7 @@ namespace lanleRa.PelroTec.UI.External
 
         private void InitializeComponent()
         {
-            this.barManager1 = new BarManager();
+            this.barManager1 = new RibbonBarManager();
             this.bar1 = new Bar();
             this.tabControl = new XtraTabControl();
             this.tabDashboard = new XtraTabPage();

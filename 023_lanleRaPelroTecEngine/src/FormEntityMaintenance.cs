@@ -2,9 +2,10 @@
  * Written for the build from the callers of the maintenance windows the connectors' ribbons open
  * (GenericConnector, FormOdbcDataSource, FormOleDbDataSource, FormMsSqlTenantUpdate; MsGpConnector,
  * FormMsGPQueryDataSource): a grid of the stored records of one entity type with the named
- * properties as columns. New rows become new records; Save saves every record shown (through its
+ * properties as columns. Add adds a new record's row (the grid's own new row throws in Mono's
+ * DataGridView once typed in); Save saves every record shown (through its
  * own Save) and deletes the removed ones; a read-only list opens its editor window on a
- * double-click.
+ * double-click or with Edit.
  */
 using System;
 using System.Collections.Generic;
@@ -32,7 +33,7 @@ namespace lanleRa.PelroTec.Engine
                 _grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = property, HeaderText = property, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
             _grid.DataSource = _items;
             _grid.ReadOnly = editorForm != null;
-            _grid.AllowUserToAddRows = editorForm == null;
+            _grid.AllowUserToAddRows = false;
             _grid.UserDeletingRow += (s, e) => _removed.Add((T)e.Row.DataBoundItem);
             if (editorForm != null)
                 _grid.CellDoubleClick += (s, e) => ((Form)Activator.CreateInstance(editorForm)).Show();
@@ -41,11 +42,20 @@ namespace lanleRa.PelroTec.Engine
             var close = new Button { Text = "Close" };
             close.Click += (s, e) => Close();
             buttons.Controls.Add(close);
+            if (editorForm != null)
+            {
+                var edit = new Button { Text = "Edit" };
+                edit.Click += (s, e) => ((Form)Activator.CreateInstance(editorForm)).Show();
+                buttons.Controls.Add(edit);
+            }
             if (editorForm == null)
             {
                 var save = new Button { Text = "Save" };
                 save.Click += (s, e) => SaveAll();
                 buttons.Controls.Add(save);
+                var add = new Button { Text = "Add" };
+                add.Click += (s, e) => _items.Add(create());
+                buttons.Controls.Add(add);
             }
             Controls.Add(_grid);
             Controls.Add(buttons);
