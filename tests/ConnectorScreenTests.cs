@@ -331,11 +331,12 @@ namespace lanleRa.PelroTec.Tests
         {
             using (var form = new FormMsGpQueryDefaults())
             {
-                // A row added to the grid's list, as the grid's new row adds it.
-                var added = Find<System.ComponentModel.BindingList<MsGpQueryDataSourceDefault>>(form, "_items").AddNew();
+                Assert.Empty(Show(form));
+                // A row added with the window's Add button.
+                form.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+                var added = Find<System.ComponentModel.BindingList<MsGpQueryDataSourceDefault>>(form, "_items").Last();
                 added.Name = "Payables";
                 added.ConnectionString = "DSN=GP;UID=sa;PWD=secret";
-                Assert.Empty(Show(form));
                 Assert.True(form.SaveAll());
             }
             Assert.Equal("DSN=GP;UID=sa;PWD=secret", EntityBase.Get<MsGpQueryDataSourceDefault>("Payables").ConnectionString);

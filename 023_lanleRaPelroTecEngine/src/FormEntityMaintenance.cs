@@ -27,16 +27,12 @@ namespace lanleRa.PelroTec.Engine
             Width = 640;
             Height = 400;
             _items = new BindingList<T>(EntityBase.GetList<T>().Where(filter).ToList());
-            _items.AllowNew = editorForm == null;
-            _items.AddingNew += (s, e) => e.NewObject = create();
             foreach (var property in properties)
                 _grid.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = property, HeaderText = property, AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
             _grid.DataSource = _items;
             _grid.ReadOnly = editorForm != null;
             _grid.AllowUserToAddRows = false;
             _grid.UserDeletingRow += (s, e) => _removed.Add((T)e.Row.DataBoundItem);
-            if (editorForm != null)
-                _grid.CellDoubleClick += (s, e) => ((Form)Activator.CreateInstance(editorForm)).Show();
 
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
             var close = new Button { Text = "Close" };
@@ -44,11 +40,13 @@ namespace lanleRa.PelroTec.Engine
             buttons.Controls.Add(close);
             if (editorForm != null)
             {
+                Action openEditor = () => ((Form)Activator.CreateInstance(editorForm)).Show();
+                _grid.CellDoubleClick += (s, e) => openEditor();
                 var edit = new Button { Text = "Edit" };
-                edit.Click += (s, e) => ((Form)Activator.CreateInstance(editorForm)).Show();
+                edit.Click += (s, e) => openEditor();
                 buttons.Controls.Add(edit);
             }
-            if (editorForm == null)
+            else
             {
                 var save = new Button { Text = "Save" };
                 save.Click += (s, e) => SaveAll();
