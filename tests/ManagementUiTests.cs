@@ -346,6 +346,22 @@ namespace lanleRa.PelroTec.Tests
             Press(constants, "Save");
             constants.Close();
             Assert.Contains(EntityBase.GetList<GlobalConstantColumn>(), c => c.Name == "UICOMPANY" && c.ReturnValue == "ACME");
+            // Script Name Spaces: file mode makes the box a read-only path; in name mode a typed
+            // assembly's namespaces are listed when the box is left, and one is added and saved.
+            Click(main, "PelroTec Generic Connector", "Script Name Spaces");
+            var namespaces = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FormScriptNamespace");
+            var assembly = Find<ButtonEdit>(namespaces, "txtAssembly");
+            Assert.Equal("Assembly Name", Find<Control>(namespaces, "lblAssembly").Text);
+            Find<RadioGroup>(namespaces, "radioGroup").SelectedIndex = 1;
+            Assert.Equal("Assembly", Find<Control>(namespaces, "lblAssembly").Text);
+            Assert.True(assembly.Properties.ReadOnly);
+            Find<RadioGroup>(namespaces, "radioGroup").SelectedIndex = 0;
+            assembly.Controls.OfType<TextBox>().Single().Text = "System.Core";
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(assembly, new object[] { EventArgs.Empty });
+            Find<ListBox>(namespaces, "lbNamespace").SelectedItem = "System.Linq";
+            Find<SimpleButton>(namespaces, "buttonAdd").PerformClick();
+            Find<BarButtonItem>(namespaces, "barButtonOK").PerformClick();
+            Assert.Contains(EntityBase.GetList<ScriptNamespace>(), n => n.NamespaceString == "System.Linq" && n.AssemblyPath == "System.Core");
         }
 
         private static void Press(Form form, string button)

@@ -1,7 +1,7 @@
 // The map setup screen (028 FormMapSetup) as a user drives it, on the program database of the SQL
 // Server stand-in: a map from the Generic connector's XML file to its XML file destination with
 // lines, key and task, saved and reopened; the query builder on an ODBC (SQLite) source; and the
-// save refusals; the web service security screen.
+// save refusals; the scheduler it opens; the web service security screen.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -265,6 +265,36 @@ namespace lanleRa.PelroTec.Tests
                 Assert.Equal("Keep a copy", stored.Tasks.Single().TaskName);
                 stored.UnlockRecord();
             }
+        }
+
+        [Fact]
+        public void ScheduleSavesTheMapAndItsDailyRepeatWithTheEndTimeTheUserChose()
+        {
+            var form = OpenNewMap("UISCHEDULED", "Orders on a schedule");
+            XmlToXml(form, Path.Combine(_folder, "scheduled.xml"));
+            var enabled = new List<bool>();
+            // The scheduler opens once the program has said whether a schedule server is running.
+            Dialogs(Field<BarButtonItem>(form, "btnSchedule").PerformClick, f =>
+            {
+                var endTime = Field<TimeEdit>(f, "timeEditEndTime");
+                var duration = Field<SpinEdit>(f, "numericUpDownRepeatDuration");
+                enabled.Add(endTime.Enabled);
+                // 'End Time' picked: the end time is typed and the duration follows it.
+                Descendants(Field<RadioGroup>(f, "radioGroup1")).OfType<RadioButton>().Last().PerformClick();
+                enabled.AddRange(new[] { endTime.Enabled, duration.Enabled });
+                Field<CheckEdit>(f, "chkRepeat").Checked = true;
+                Field<SpinEdit>(f, "numericUpDownRepeatMinutes").Value = 30;
+                Field<TimeEdit>(f, "dateTimePickerStartTime").Time = DateTime.Today.AddHours(8);
+                endTime.Time = DateTime.Today.AddHours(9.5);
+                Field<BarButtonItem>(f, "btnSave").PerformClick();
+            });
+            Assert.Equal(new[] { false, true, false }, enabled);
+            Assert.Equal("Orders on a schedule", EntityBase.Get<Map>("UISCHEDULED").MapDescription);
+            var trigger = Assert.IsType<lanleRa.PelroTec.Engine.TaskScheduler.DailyTrigger>(EntityBase.Get<ScheduleMaster>("UISCHEDULED").Trigger);
+            Assert.Equal(90, trigger.DurationMinutes);
+            // Other tests read the maps list, whose first map must not be scheduled.
+            Assert.True(EntityBase.Get<ScheduleMaster>("UISCHEDULED").Delete());
+            form.Dispose();
         }
 
         [Fact]

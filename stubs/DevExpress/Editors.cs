@@ -990,23 +990,29 @@ namespace DevExpress.XtraEditors
             get { return _selectedIndex; }
             set
             {
-                object v = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
-                EditValue = v;
-                if (value >= 0 && value < Properties.Items.Count && _selectedIndex != value) { _selectedIndex = value; ShowValue(); OnSelectedIndexChanged(); }
+                int old = _selectedIndex;
+                _selectedIndex = value >= 0 && value < Properties.Items.Count ? value : -1;
+                EditValue = _selectedIndex >= 0 ? Properties.Items[_selectedIndex].Value : null;
+                if (old != _selectedIndex) OnSelectedIndexChanged();
             }
         }
         private void OnSelectedIndexChanged() { if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty); Properties.RaiseSelectedIndexChanged(this, EventArgs.Empty); }
+        /// <summary>The chosen item while it still holds the value (items may share one), else the first item that does.</summary>
+        private int IndexOf(object value)
+        {
+            if (_selectedIndex >= 0 && _selectedIndex < Properties.Items.Count && Equals(Properties.Items[_selectedIndex].Value, value)) return _selectedIndex;
+            return Properties.Items.GetItemIndexByValue(value);
+        }
         protected override void OnEditValueChanged()
         {
             int old = _selectedIndex;
-            _selectedIndex = Properties.Items.GetItemIndexByValue(EditValue);
+            _selectedIndex = IndexOf(EditValue);
             base.OnEditValueChanged();
             if (old != _selectedIndex) OnSelectedIndexChanged();
         }
         protected override void UpdateDisplay()
         {
-            int i = Properties.Items.GetItemIndexByValue(EditValue);
-            _selectedIndex = i;
+            int i = IndexOf(EditValue);
             for (int k = 0; k < _panel.Controls.Count; k++) ((RadioButton)_panel.Controls[k]).Checked = k == i;
         }
         protected override string GetDisplayText() { return _selectedIndex >= 0 && _selectedIndex < Properties.Items.Count ? Properties.Items[_selectedIndex].Description : ""; }
