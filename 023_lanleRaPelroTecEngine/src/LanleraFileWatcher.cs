@@ -120,14 +120,14 @@ namespace lanleRa.PelroTec.Engine
                 }
 
 
-                // The flag is set only around the thread start and is clear again before the new
-                // thread reaches RunMaps.
+                // The flag is set only around the thread's setup and is clear again before the new
+                // thread starts, so Run does not find it set and skip the map.
                 _isBusy = true;
                 var thread = new Thread(new ThreadFolderRealTime().Process);
                 thread.IsBackground = true;
+                _isBusy = false;
                 thread.Start();
                 _activeThreads.Add(thread);
-                _isBusy = false;
             }
         }
 
