@@ -103,38 +103,37 @@ internal void synchronize_RecordType(short value, object synchKey)
 				// Updates the local copy first so the struct passed on below already carries the
 				// new value.
 				_CompositeStruct.RecordType = value;
-				// This collection is keyed without spaces, unlike the spaced names the constructor
-				// reads from.
+				// This collection is keyed with the same spaced names the constructor reads from.
 				if (_ComponentCollection != null)
-						_ComponentCollection["RecordType"] = value;
+						_ComponentCollection["Record Type"] = value;
 				synchronize(_CompositeStruct);
 }
 internal void synchronize_WindowNumber(short value, object synchKey)
 {
 				_CompositeStruct.WindowNumber = value;
 				if (_ComponentCollection != null)
-						_ComponentCollection["WindowNumber"] = value;
+						_ComponentCollection["Window Number"] = value;
 				synchronize(_CompositeStruct);
 }
 internal void synchronize_FieldNumber(short value, object synchKey)
 {
 				_CompositeStruct.FieldNumber = value;
 				if (_ComponentCollection != null)
-						_ComponentCollection["FieldNumber"] = value;
+						_ComponentCollection["Field Number"] = value;
 				synchronize(_CompositeStruct);
 }
 internal void synchronize_FieldType(int value, object synchKey)
 {
 				_CompositeStruct.FieldType = value;
 				if (_ComponentCollection != null)
-						_ComponentCollection["FieldType"] = value;
+						_ComponentCollection["Field Type"] = value;
 				synchronize(_CompositeStruct);
 }
 internal void synchronize_LookupNumber(int value, object synchKey)
 {
 				_CompositeStruct.LookupNumber = value;
 				if (_ComponentCollection != null)
-						_ComponentCollection["LookupNumber"] = value;
+						_ComponentCollection["Lookup Number"] = value;
 				synchronize(_CompositeStruct);
 }
 
