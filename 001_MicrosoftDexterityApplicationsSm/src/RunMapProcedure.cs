@@ -35,7 +35,8 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
 			Queue<string> result = Script.Invoke(arguments);
 			// An anchored field is left alone, but its queue entry is dequeued whenever the fourth
 			// is read.
-			if (!inoutParam3.IsAnchored) inoutParam3.Value = (Boolean) FTConverter.FromString(20, result.Dequeue());
+			string param3 = result.Dequeue();
+			if (!inoutParam3.IsAnchored) inoutParam3.Value = (Boolean) FTConverter.FromString(20, param3);
 			if (!inoutParam4.IsAnchored) inoutParam4.Value = (String) FTConverter.FromString(5, result.Dequeue());
 		}
 
