@@ -13,7 +13,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             /// </summary>
             protected override Microsoft.Dexterity.Bridge.Script WrappedScript {
                 get {
-                    return this.root.Dictionary.Forms["SC_Logic_Object"].Functions["IsParameterNameValid"];
+                    return this.root.Dictionary.Forms["SC_Logic_Object"].Functions["Is_Parameter_Name_Valid"];
                 }
             }
             

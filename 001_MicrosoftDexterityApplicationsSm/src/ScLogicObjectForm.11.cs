@@ -148,9 +148,9 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
 			[OriginalName("Get_Time_Value")]
 			public GetTimeValueFunction GetTimeValue => GetTimeValueFunction._Instance;
 			/// <summary>
-			/// Gets an object representing the IsParameterNameValid form function.
+			/// Gets an object representing the Is_Parameter_Name_Valid form function.
 			/// </summary>
-			[OriginalName("IsParameterNameValid")]
+			[OriginalName("Is_Parameter_Name_Valid")]
 			public IsParameterNameValidFunction IsParameterNameValid => IsParameterNameValidFunction._Instance;
 			/// <summary>
 			/// Gets an object representing the Is_Extra_Window_Open form function.
