@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace lanleRa.PelroTec.Crm.CrmSdk
@@ -125,8 +126,9 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
             get
             {
                 // Every read copies the helper's columns, orders, filter and links onto the same
-                // _query and returns it. Each part is written only when it is non-empty, so
-                // emptying a collection after an earlier read leaves the earlier value on _query.
+                // _query and returns it. Orders and filter are cleared when empty; columns and
+                // links are written only when non-empty, so emptying those after an earlier read
+                // leaves the earlier value on _query.
                 SetColumns();
                 SetOrders();
                 SetFilter();
@@ -152,6 +154,13 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
                 XmlAttribute mapping = _fetchXml.CreateAttribute("mapping");
                 mapping.InnerText = "logical";
                 fetchNode.Attributes.Append(mapping);
+                if (this._query.Distinct)
+                {
+                    XmlAttribute distinct = _fetchXml.CreateAttribute("distinct");
+                    distinct.InnerText = "true";
+                    fetchNode.Attributes.Append(distinct);
+                }
+                SetPagingXml(fetchNode);
                 _fetchXml.AppendChild(fetchNode);
 
                 //Create Entity node
@@ -159,12 +168,15 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
                 XmlAttribute entityName = _fetchXml.CreateAttribute("name");
                 entityName.InnerText = this._query.EntityName;
                 entityNode.Attributes.Append(entityName);
-                // The entity node is attached first, and columns, filter and link-entity elements
-                // are then appended to it in that order.
+                // The entity node is attached first, and columns, orders, filter and link-entity
+                // elements are then appended to it in that order.
                 fetchNode.AppendChild(entityNode);
 
                 //Add Columns
                 SetColumnsXml(this._columns, entityNode);
+
+                //Add Orders
+                SetOrdersXml(entityNode);
 
                 //Add Filters
                 SetFilterXml(entityNode);
@@ -244,6 +256,7 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
         /// </summary>
         private void SetOrders()
         {
+            this._query.Orders = null;
             //Convert to array
             if (this._orders != null && this._orders.Count > 0)
             {
@@ -254,12 +267,69 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
         }
 
         /// <summary>
+        /// Sets the orders xml.
+        /// </summary>
+        /// <param name="entityNode">The entity node.</param>
+        private void SetOrdersXml(XmlNode entityNode)
+        {
+            if (this._orders != null && this._orders.Count > 0)
+            {
+                foreach (OrderExpression order in this._orders.ToArray())
+                {
+                    XmlNode orderNode = this._fetchXml.CreateNode(XmlNodeType.Element, "order", null);
+                    XmlAttribute attribute = this._fetchXml.CreateAttribute("attribute");
+                    attribute.InnerText = order.AttributeName;
+                    orderNode.Attributes.Append(attribute);
+                    XmlAttribute descending = this._fetchXml.CreateAttribute("descending");
+                    descending.InnerText = order.OrderType == OrderType.Descending ? "true" : "false";
+                    orderNode.Attributes.Append(descending);
+                    entityNode.AppendChild(orderNode);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the paging attributes on the fetch node.
+        /// </summary>
+        /// <param name="fetchNode">The fetch node.</param>
+        private void SetPagingXml(XmlNode fetchNode)
+        {
+            PagingInfo pageInfo = this._query.PageInfo;
+            if (pageInfo != null && pageInfo.Count > 0)
+            {
+                XmlAttribute count = this._fetchXml.CreateAttribute("count");
+                count.InnerText = pageInfo.Count.ToString(CultureInfo.InvariantCulture);
+                fetchNode.Attributes.Append(count);
+                if (pageInfo.PageNumber > 0)
+                {
+                    XmlAttribute page = this._fetchXml.CreateAttribute("page");
+                    page.InnerText = pageInfo.PageNumber.ToString(CultureInfo.InvariantCulture);
+                    fetchNode.Attributes.Append(page);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Formats a condition value for fetch XML in the invariant culture.
+        /// </summary>
+        private static string FormatFetchValue(object value)
+        {
+            if (value is DateTime)
+            {
+                return ((DateTime)value).ToString("s", CultureInfo.InvariantCulture);
+            }
+            IFormattable formattable = value as IFormattable;
+            return formattable != null ? formattable.ToString(null, CultureInfo.InvariantCulture) : value.ToString();
+        }
+
+        /// <summary>
         /// Sets the filter.
         /// </summary>
         private void SetFilter()
         {
             // A null Criteria, or one with no conditions and no child filters, adds nothing, and
-            // the query keeps whatever Criteria it already has.
+            // the query's Criteria is cleared.
+            this._query.Criteria = null;
             if (this._criteria != null)
             {
                 //Handle conditions at the first level
@@ -320,12 +390,12 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
                 conditionNode.Attributes.Append(attrOperator);
                 // Exactly one value becomes a value attribute, and several become child value
                 // elements. A null or empty array writes neither, as operators such as Null or
-                // Today need. Each value is written with ToString(), so numbers and dates follow
-                // the current culture's format, and a null element throws.
+                // Today need. Each value is written in the invariant culture, dates in sortable
+                // form, and a null element throws.
                 if (conditionHelper.Values != null && conditionHelper.Values.Length == 1)
                 {
                     XmlAttribute attrValue = this._fetchXml.CreateAttribute("value");
-                    attrValue.InnerText = conditionHelper.Values[0].ToString();
+                    attrValue.InnerText = FormatFetchValue(conditionHelper.Values[0]);
                     conditionNode.Attributes.Append(attrValue);
                 }
                 else if (conditionHelper.Values != null && conditionHelper.Values.Length > 1)
@@ -333,7 +403,7 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
                     foreach (object value in conditionHelper.Values)
                     {
                         XmlNode valueNode = this._fetchXml.CreateNode(XmlNodeType.Element, "value", null);
-                        valueNode.InnerText = value.ToString();
+                        valueNode.InnerText = FormatFetchValue(value);
                         conditionNode.AppendChild(valueNode);
                     }
                 }
@@ -440,7 +510,7 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
                 case ConditionOperator.Null:
                     return "null";
                 case ConditionOperator.OlderThanXMonths:
-                    return "gt";
+                    return "olderthan-x-months";
                 case ConditionOperator.On:
                     return "on";
                 case ConditionOperator.OnOrAfter:
