@@ -367,7 +367,7 @@ namespace lanleRa.PelroTec.Crm
                         
                         row["EntityName"] = entityName;
 
-                        if (attribute.RequiredLevel.Value == AttributeRequiredLevel.Required)
+                        if (attribute.RequiredLevel != null && attribute.RequiredLevel.Value == AttributeRequiredLevel.Required)
                         {
                             row["Required"] = true;
                         }
@@ -643,7 +643,7 @@ namespace lanleRa.PelroTec.Crm
         {
             Type t = prop.GetType();
 
-            object value = new object();
+            object value = null;
 
             if (t == typeof(StringProperty))
             {
@@ -698,7 +698,7 @@ namespace lanleRa.PelroTec.Crm
         {
             Type t = prop.GetType();
 
-            object value = new object();
+            object value = null;
 
             if (t == typeof(Microsoft.Crm.Sdk.StringProperty))
             {

@@ -436,7 +436,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.CrmSdk
                     drNew[ColumnEntityName] = entityName;
 
                     // Only the Required level counts as required; every other level gives false.
-                    if (item.RequiredLevel.Value == AttributeRequiredLevel.Required)
+                    if (item.RequiredLevel != null && item.RequiredLevel.Value == AttributeRequiredLevel.Required)
                         drNew[ColumnRequired] = true;
                     else
                         drNew[ColumnRequired] = false;
@@ -792,9 +792,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.CrmSdk
         public object GetDynamicPropertyValue(Property prop)
         {
             var dataType = prop.GetType();
-            // Types not listed below, such as lookups, come back as this empty object rather than
-            // DBNull.
-            var propValue = new object();
+            // Types not listed below, such as lookups, come back as DBNull.
+            object propValue = null;
             if (dataType == typeof(StringProperty))
             {
                 propValue = ((StringProperty)prop).Value;
@@ -836,8 +835,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.CrmSdk
                 propValue = ((UniqueIdentifierProperty)prop).Value.Value;
             }
 
-            // Only a null string value can reach this branch; the other types box a value-type
-            // Value, which is never null.
+            // A null string value or an unlisted type reaches this branch.
             if (propValue == null)
                 propValue = DBNull.Value;
 
