@@ -97,7 +97,8 @@ namespace lanleRa.PelroTec.GpAddin2010
         }
         private void _worker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-
+            if (e.Error != null)
+                MessageBox.Show("Maintenance failed: " + e.Error.Message, "SmartConnect");
         }
 
         private void _worker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
