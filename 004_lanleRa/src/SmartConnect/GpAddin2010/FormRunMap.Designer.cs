@@ -78,7 +78,10 @@ namespace lanleRa.PelroTec.GpAddin2010
             cmbMap.DisplayMember = _maps.Columns[0].ColumnName;
             cmbMap.SelectedIndex = -1;
             if (_maps.Rows.Count == 1)
+            {
                 cmbMap.SelectedIndex = 0;
+                cmbMap_SelectionChangeCommitted(cmbMap, EventArgs.Empty);
+            }
         }
 
         /// <summary>
@@ -256,14 +259,15 @@ namespace lanleRa.PelroTec.GpAddin2010
 
                         string data = sw.ToString();
 
-                        request.ContentLength = data.Length;
+                        byte[] dataBytes = Encoding.UTF8.GetBytes(data);
+                        request.ContentLength = dataBytes.Length;
                         request.ContentType = "text/xml";
 
 
                         Stream _s1 = request.GetRequestStream();
 
 
-                        _s1.Write(Encoding.ASCII.GetBytes(data), 0, data.Length);
+                        _s1.Write(dataBytes, 0, dataBytes.Length);
                         _s1.Close();
                     }
 
@@ -315,7 +319,8 @@ namespace lanleRa.PelroTec.GpAddin2010
 
                             }
                             var dataTable = new DataSet();
-                            dataTable.ReadXml(new StringReader(valErrors), XmlReadMode.InferSchema);
+                            if (!string.IsNullOrEmpty(valErrors))
+                                dataTable.ReadXml(new StringReader(valErrors), XmlReadMode.InferSchema);
                             valErrors = node.InnerText;
                         }
 
