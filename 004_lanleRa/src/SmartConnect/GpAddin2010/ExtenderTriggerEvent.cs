@@ -124,8 +124,8 @@ namespace lanleRa.PelroTec.GpAddin2010
         }
 
         /// <summary>
-        /// Reads only the first credential row. If there is no row or the read throws, all four
-        /// values stay empty and the send still goes ahead.
+        /// Reads only the first credential row. If there is no row, all four values stay empty and
+        /// the send still goes ahead; a failed read throws.
         /// </summary>
         private void GetCredentials(out string scUrl, out string scDomain, out string scUser, out string scPass)
         {
@@ -149,6 +149,7 @@ namespace lanleRa.PelroTec.GpAddin2010
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -193,7 +194,7 @@ namespace lanleRa.PelroTec.GpAddin2010
             }
             catch (Exception)
             {
-
+                throw;
             }
             finally
             {

@@ -98,6 +98,7 @@ namespace lanleRa.PelroTec.GpAddin2010
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -138,7 +139,7 @@ namespace lanleRa.PelroTec.GpAddin2010
             }
             catch (Exception)
             {
-
+                throw;
             }
             finally
             {
