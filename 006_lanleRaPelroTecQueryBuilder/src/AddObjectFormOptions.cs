@@ -263,10 +263,10 @@ namespace lanleRa.PelroTec.QueryBuilder
             fImageIndexProcs = -1;
             fImageIndexSynonyms = -1;
             fImageIndexQueries = -1;
-            // The minimum size starts larger than the default width and height.
+            // The minimum size starts equal to the default width and height.
             fMinimumSize = new Size(430, 430);
-            fWidth = 294;
-            fHeight = 342;
+            fWidth = 430;
+            fHeight = 430;
             fShowTables = true;
             fShowViews = true;
             fShowProcedures = true;
@@ -476,6 +476,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                 MinimumSize = ((AddObjectFormOptions)Source).MinimumSize;
                 Width = ((AddObjectFormOptions)Source).Width;
                 Height = ((AddObjectFormOptions)Source).Height;
+                EndUpdate();
             }
         }
     }
