@@ -594,8 +594,8 @@ namespace lanleRa.PelroTec.QueryBuilder
         /// <summary>
         /// Moving to another update parent must keep begin/end counts balanced on both chains. Each
         /// BeginUpdateParent this owner still holds (fParentSQLUpdating) is replayed on the new
-        /// parent and released on the old one. fSQLUpdating is then raised to match the new
-        /// parent's fChildUpdating, or lowered to match the old parent's.
+        /// parent and released on the old one. fSQLUpdating is then raised or lowered to match the
+        /// new parent's fChildUpdating, or without a new parent lowered to its own held batches.
         /// </summary>
         private void SetUpdateParent(ControlOwner Value)
         {
@@ -616,8 +616,11 @@ namespace lanleRa.PelroTec.QueryBuilder
                     for (int i = fSQLUpdating; i < newUpdateParent.fChildUpdating; i++)
                         BeginUpdateInternal();
                 if (oldUpdateParent != null)
-                    for (int i = fSQLUpdating; i < oldUpdateParent.fChildUpdating; i++)
+                {
+                    int target = (newUpdateParent != null) ? newUpdateParent.fChildUpdating : fParentSQLUpdating;
+                    while (fSQLUpdating > target)
                         EndUpdateInternal();
+                }
 
                 fUpdateParent = Value;
                 if (fUpdateParent != null)

@@ -823,9 +823,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         /// <summary>
         /// Moves each of this node's open update requests from the old chain to the new one,
-        /// beginning on the new chain before ending on the old. _sqlUpdating is then raised to the
-        /// new parent's _childUpdating. For example, a parent at depth 2 and this node at 0 gives
-        /// two BeginUpdateInternal calls, which the parent's later EndUpdateInternal calls balance.
+        /// beginning on the new chain before ending on the old. _sqlUpdating is then raised or
+        /// lowered to the new parent's _childUpdating (without one, to its own open requests). For
+        /// example, a parent at depth 2 and this node at 0 gives two BeginUpdateInternal calls,
+        /// which the parent's later EndUpdateInternal calls balance.
         /// Registration with the new parent comes last.
         /// </summary>
         private void SetUpdateParent(ControlOwner value)
@@ -850,7 +851,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 }
                 if (conOld != null)
                 {
-                    for (int i = _sqlUpdating; i < conOld._childUpdating; i++)
+                    int target = (conNew != null) ? conNew._childUpdating : _parentSQLUpdating;
+                    while (_sqlUpdating > target)
                         EndUpdateInternal();
                 }
                 _updateParent = value;
