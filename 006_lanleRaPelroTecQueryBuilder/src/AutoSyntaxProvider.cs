@@ -49,13 +49,14 @@ namespace lanleRa.PelroTec.QueryBuilder
         #region Overridings
 
         /// <summary>
-        /// The clone receives the currently effective provider; if detection has not happened, that
-        /// is the shared default, and the clone then reports itself as detected.
+        /// The clone receives its own copies of the default and of the detected provider; if
+        /// detection has not happened, the clone still detects on first metadata access.
         /// </summary>
         public override BaseSyntaxProvider Clone()
         {
             AutoSyntaxProvider clone = (AutoSyntaxProvider)base.Clone();
-            clone.fSyntaxProviderInternal = DetectedSyntaxProvider;
+            clone.DefaultSyntaxProvider = (SQL92SyntaxProvider)DefaultSyntaxProvider.Clone();
+            clone.fSyntaxProviderInternal = fSyntaxProviderInternal != null ? fSyntaxProviderInternal.Clone() : null;
             return clone;
         }
 

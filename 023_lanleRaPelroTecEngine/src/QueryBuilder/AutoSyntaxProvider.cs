@@ -28,7 +28,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     readonly SQL92SyntaxProvider _defaultSyntaxProvider;
 
     /// <summary>
-    /// Stays null until DetectSyntaxProvider runs, and is also set by Clone.
+    /// Stays null until DetectSyntaxProvider runs; Clone copies it when set.
     /// IsSyntaxProviderDetected reports whether it is non-null.
     /// </summary>
     BaseSyntaxProvider _syntaxProviderInternal;
@@ -51,8 +51,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     {
       AutoSyntaxProvider result;
       result = (AutoSyntaxProvider)base.Clone();
-      // detected sintax is actually short time param, and required only during single command execution
-      result._syntaxProviderInternal = DetectedSyntaxProvider;
+      // the clone gets its own copy of the detected provider, or detects on first metadata access
+      result._syntaxProviderInternal = _syntaxProviderInternal != null ? _syntaxProviderInternal.Clone() : null;
       return result;
     }
 
@@ -382,7 +382,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
     #region internal stuff
     /// <summary>
-    /// True once DetectSyntaxProvider has assigned a provider, and also on any copy made by Clone.
+    /// True once DetectSyntaxProvider has assigned a provider, and also on a copy Clone made of it.
     /// </summary>
     public bool IsSyntaxProviderDetected()
     {
