@@ -60,11 +60,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
 		/// <summary>
 		/// A name that ends up with no parts is dropped, so blank rows add nothing to the list.
-		/// Close is never called here.
+		/// Close is always called once loading ends.
 		/// </summary>
 		public void LoadDatabases(SQLQualifiedNameList databases)
 		{
 			Init() ;
+			try
+			{
 			while(NextRecord())
 			{
 				SQLQualifiedName DatabaseName = new SQLQualifiedName(SQLContext) ;
@@ -75,6 +77,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 					databases.Add(DatabaseName) ;
 					DatabaseName = null ;
 				}
+			}
+			}
+			finally
+			{
+				Close() ;
 			}
 		}
 
