@@ -272,6 +272,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                 try
                 {
                     fSyntaxProvider = value;
+                    DoSyntaxProviderChanged(this);
                     NotifySyntaxProviderChanged();
                 }
                 finally
@@ -282,13 +283,18 @@ namespace lanleRa.PelroTec.QueryBuilder
         }
 
         /// <summary>
-        /// The handler is attached to the new provider but never detached from the previous one, so
-        /// a replaced provider keeps calling back into this context after connecting.
+        /// The handler is detached from the previous provider and attached to the new one, so only
+        /// the current provider calls back into this context after connecting.
         /// </summary>
         private void SetMetadataProvider(BaseMetadataProvider value)
         {
             if (fMetadataProvider != value)
             {
+                if (fMetadataProvider != null)
+                {
+                    fMetadataProvider.AfterConnect -= new EventHandler(fMetadataProvider_AfterConnect);
+                }
+
                 fMetadataProvider = value;
 
                 if (fMetadataProvider != null)
