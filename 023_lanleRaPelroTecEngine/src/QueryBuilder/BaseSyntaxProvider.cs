@@ -1199,8 +1199,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                             metadataProcedure.Fields.BeginUpdate();
                             try
                             {
-                                metadataProcedure.Fields.Clear();
-                                metadataProcedure.Fields.Loaded = false;
+                                metadataProcedure.Parameters.Clear();
+                                metadataProcedure.Parameters.Loaded = false;
                                 try
                                 {
                                     LoadParamsForProcedureFromServer(sqlContext, metadataProcedure);
