@@ -205,7 +205,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                 src = (RightBracket)drgevent.Data.GetData(typeof(RightBracket));
                 if ((src == this) || 
                     ((src.fQuery.ParentQuery == fQuery.ParentQuery) &&
-                     (fQuery.ParentQuery.Items.IndexOf(fQuery) < 
+                     (fQuery.ParentQuery.Items.IndexOf(fQuery) > 
                        fQuery.ParentQuery.Items.IndexOf(src.fQuery)))
                    )
                     drgevent.Effect = DragDropEffects.Move;

@@ -490,10 +490,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 RightBracket rightBracket = (RightBracket)drgevent.Data.GetData(typeof(RightBracket));
                 // Accepts its own bracket, whose drop returns early, or the right bracket of a
-                // sibling group that comes after this group in the shared parent's Items.
+                // sibling group that comes before this group in the shared parent's Items.
                 if (Equals(rightBracket, this) ||
                     Equals(rightBracket.Query.ParentQuery, Query.ParentQuery) &&
-                    Query.ParentQuery.Items.IndexOf(Query) < Query.ParentQuery.Items.IndexOf(rightBracket.Query))
+                    Query.ParentQuery.Items.IndexOf(Query) > Query.ParentQuery.Items.IndexOf(rightBracket.Query))
                 {
                     drgevent.Effect = DragDropEffects.Move;
                 }
@@ -681,11 +681,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         }
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            // Any mouse button opens the menu. GetPopupMenu refills the shared menu, which is then
-            // shown at the release point, already in client coordinates. Invalidate queues a
-            // repaint so the icon follows the operator now in the AST.
-            GetPopupMenu();
-            fQueryBase.QueryBuilder.PopupMenuPopup(this, fQueryBase, new Point(e.X, e.Y));
+            // With a syntax provider set, any mouse button opens the menu. GetPopupMenu refills the
+            // shared menu, which is then shown at the release point, already in client
+            // coordinates. Invalidate queues a repaint so the icon follows the operator now in the
+            // AST.
+            if (fQueryBase.QueryBuilder.SyntaxProvider != null)
+            {
+                GetPopupMenu();
+                fQueryBase.QueryBuilder.PopupMenuPopup(this, fQueryBase, new Point(e.X, e.Y));
+            }
             base.Invalidate();
             base.OnMouseUp(e);
         }
