@@ -545,7 +545,10 @@ namespace lanleRa.PelroTec.QueryBuilder
             {
                 int VIndex = CriteriaList.OrderByItems.IndexOf(this);
                 if (VIndex != -1)
+                {
                     Helpers.IListMove(fCriteriaList.OrderByItems, VIndex, Value);
+                    NotifySQLUpdated();
+                }
             }
         }
 

@@ -959,7 +959,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         /// <summary>
         /// Zero-based move within OrderByItems for rows that are sorted and listed. value goes
-        /// straight to Helpers.IListMove without clamping, and no NotifySQLUpdated is issued here.
+        /// straight to Helpers.IListMove without clamping, followed by NotifySQLUpdated.
         /// </summary>
         private void SetSortOrder(int value)
         {
@@ -969,6 +969,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 if (oldValue != -1)
                 {
                     Helpers.IListMove(this._criteriaList.OrderByItems, oldValue, value);
+                    NotifySQLUpdated();
                 }
             }
         }
