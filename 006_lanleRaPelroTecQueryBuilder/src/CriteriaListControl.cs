@@ -491,7 +491,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 				}
      
 				//determine what to insert
-				if ((origValue != "")&&(origStart > 0)&&(origStart < origValue.Length)&&(origValue[origStart]=='(')&&(origValue.Length > origStart+1+origLen)&&(origValue[origStart+1+origLen]==')'))
+				if ((origValue != "")&&(origStart > 0)&&(origStart < origValue.Length)&&(origValue[origStart-1]=='(')&&(origValue.Length > origStart+origLen)&&(origValue[origStart+origLen]==')'))
 				{
 					//go between brackets
 					newValue = "Select From";
@@ -999,10 +999,10 @@ namespace lanleRa.PelroTec.QueryBuilder
 			}
 			else if (colInd == 5) //sort order
 			{
-                // Offers positions 1 through OrderByItemsCount-1. An unsorted item is also offered
-                // the next free position. Example: with 3 order-by items this gives 1, 2, and 4
+                // Offers positions 1 through OrderByItemsCount. An unsorted item is also offered
+                // the next free position. Example: with 3 order-by items this gives 1, 2, 3, and 4
                 // when unsorted.
-                for (int i = 1; i < this.CriteriaList.OrderByItemsCount; i++)
+                for (int i = 1; i <= this.CriteriaList.OrderByItemsCount; i++)
                     cb.Items.Add(i.ToString());
                 if (ci.SortType == SortType.NotSorted) cb.Items.Add((fCriteriaList.OrderByItemsCount + 1).ToString());
 			}
@@ -1092,7 +1092,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                 // with no selection.
                 if ((e.KeyCode == Keys.Left) || (e.KeyCode == Keys.Right) || (e.KeyCode == Keys.Home) || (e.KeyCode == Keys.End))
                 {
-                    if (CurrentCell.ColumnIndex == 1)
+                    if ((CurrentCell.ColumnIndex == 1) && (fLastEditingControl is DataGridViewComboBoxEditingControl))
                     {
                         DataGridViewComboBoxEditingControl cb = (DataGridViewComboBoxEditingControl)fLastEditingControl;
                         if (cb.SelectionLength == 0)

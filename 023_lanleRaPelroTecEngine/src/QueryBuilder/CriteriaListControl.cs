@@ -1277,10 +1277,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 }
                 else if (colno == 5) //Sort Order combobox
                 {
-                    // Positions run from 1 to OrderByItemsCount - 1, plus OrderByItemsCount + 1
+                    // Positions run from 1 to OrderByItemsCount, plus OrderByItemsCount + 1
                     // when this item is not sorted yet. With OrderByItemsCount 3, an unsorted item
-                    // is offered 1, 2 and 4.
-                    for (int i = 1; i < CriteriaList.OrderByItemsCount; i++)
+                    // is offered 1, 2, 3 and 4.
+                    for (int i = 1; i <= CriteriaList.OrderByItemsCount; i++)
                     {
                         cb.Items.Add(i.ToString());
                     }
