@@ -100,7 +100,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                                     break;
                                 case 4:
                                     Get();
-                                    tokens.AddKeyword( "Bit" );
+                                    tokens.AddKeyword( "Float" );
                                     break;
                                 default:
                                     throw new Exception( "Inadmissible value." );

@@ -115,8 +115,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 														if(GetWayNode().Data == 1)
 															{ Get(); tokens.AddKeyword("Varying", true); };
 														break;
-													// Alternatives 3 and 4 both write Bit; only
-													// alternative 3 reads an optional Varying.
+													// Alternative 3 is Bit with an optional Varying;
+													// alternative 4 is Float.
 													case 3: 
 														Get();
 														tokens.AddKeyword("Bit");
@@ -125,7 +125,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 														break;
 													case 4: 
 														Get();
-														tokens.AddKeyword("Bit");
+														tokens.AddKeyword("Float");
 														break;
 													default: 
 														throw new Exception("Inadmissible value.");
