@@ -99,6 +99,8 @@ namespace lanleRa.PelroTec.QueryBuilder
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                SQLContext.SyntaxProviderChanged -= new EventHandler(SQLContext_SyntaxProviderChanged);
             // When the whole builder is shutting down, the query is not notified and the group is
             // not detached, since both are being torn down as well.
             if (!QueryBuilder.IsDisposing)
