@@ -100,11 +100,10 @@ namespace lanleRa.PelroTec.QueryBuilder
                     for (i = 0; i < Group.Links.Count; i++)
                     {
                         l = Group.Links[i];
-                        // The condition parses as (owned by this AND in FROM) OR (any WHERE link
-                        // when the syntax provider supports Oracle joins), so WHERE links owned by
-                        // other sources are retuned too.
-                        if (l.DatasourceOwner == this && l.Place == LinkPlace.From || (l.Place == LinkPlace.Where &&
-                            SQLContext.SyntaxProvider.IsSupportOracleJoins()))
+                        // Only links owned by this source are retuned: FROM links, and WHERE links
+                        // when the syntax provider supports Oracle joins.
+                        if (l.DatasourceOwner == this && (l.Place == LinkPlace.From || (l.Place == LinkPlace.Where &&
+                            SQLContext.SyntaxProvider.IsSupportOracleJoins())))
                         {
                             // When the owner holds the right datasource, the link's sides already
                             // match the join's left and right sides. Otherwise the link points the

@@ -467,8 +467,8 @@ public class DataSourceBase : ControlOwner
 	/// Swaps the join kind without notifications, disposing the old one, and then derives link
 	/// sides from it. Left outer makes the left side Outer and right outer makes the right side
 	/// Outer; a null join kind leaves both Inner. The sides go to FROM links owned by this source
-	/// and, when the dialect has Oracle or Transact-SQL style joins, to every WHERE link of the
-	/// group.
+	/// and, when the dialect has Oracle or Transact-SQL style joins, to WHERE links owned by this
+	/// source.
 	/// </summary>
 	internal void SetJoinKindInternal(SQLJoinKind value)
 	{
@@ -494,7 +494,7 @@ public class DataSourceBase : ControlOwner
 			}
 			for(int i = 0; i < Group.Links.Count; i++) {
 				Link link = Group.Links[i];
-				if((link.DatasourceOwner == this && link.Place == LinkPlace.From) || (link.Place == LinkPlace.Where && (SQLContext.SyntaxProvider.IsSupportOracleJoins() || SQLContext.SyntaxProvider.IsSupportTransactSQLJoins()))) {
+				if(link.DatasourceOwner == this && (link.Place == LinkPlace.From || (link.Place == LinkPlace.Where && (SQLContext.SyntaxProvider.IsSupportOracleJoins() || SQLContext.SyntaxProvider.IsSupportTransactSQLJoins())))) {
 					// The sides are swapped for a simple link whose right datasource is outside
 					// its owner. For example, a left outer kind then gives fLeftType Inner and
 					// fRightType Outer.
