@@ -695,6 +695,8 @@ namespace lanleRa.PelroTec.QueryBuilder
                         // logic in OnMouseUp.
                         OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, rect.Left + 1, rect.Top + 1, 0));
                         OnKeyDown(new KeyEventArgs(System.Windows.Forms.Keys.Down));
+                        if (SelectedIndex != -1 && SelectedIndex < Items.Count - 1)
+                            SelectedIndex = SelectedIndex + 1;
                         return;
                     }
                 }
