@@ -87,9 +87,9 @@ namespace lanleRa.PelroTec.QueryBuilder
             {
                 int position = 0;
 
-                // The last template entry is never looked up; once all earlier ones are placed,
-                // the remaining one is already in its slot.
-                for (templateIndex = 0; templateIndex < ADatasources.Count - 1; templateIndex++)
+                // Every template entry is looked up, so datasources absent from the template end
+                // up after all present ones.
+                for (templateIndex = 0; templateIndex < ADatasources.Count; templateIndex++)
                 {
                     currentIndex = Datasources.IndexOf(ADatasources[templateIndex]);
                     if (currentIndex != -1)
@@ -121,6 +121,11 @@ namespace lanleRa.PelroTec.QueryBuilder
                 // qualifies, index ends equal to Count.
                 for (index = 0; index < Datasources.Count && !CanAddDatasource((DataSourceBase)Datasources[index], added); index++)
                 {
+                }
+
+                if (index == Datasources.Count)
+                {
+                    index = 0;
                 }
 
                 {
@@ -321,14 +326,14 @@ namespace lanleRa.PelroTec.QueryBuilder
                     found = true;
                     Links.RemoveAt(index);
 
-                    leftType = link.LeftType;
-                    rightType = link.RightType;
-
                     // Simple links are flipped so ADatasource is always their owner.
                     if (link.Simple && link.DatasourceOwner != ADatasource)
                     {
                         link.FlipLink();
                     }
+
+                    leftType = link.LeftType;
+                    rightType = link.RightType;
                 }
             }
 

@@ -327,10 +327,6 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				{
 					gotLinks = true;
 					Links.RemoveAt(i);
-					// The types are read before any flip, and because the scan runs from the end,
-					// the lowest-index link decides.
-					gotLeftType = l.LeftType;
-					gotRightType = l.RightType;
 					if (l.Simple)
 					{
 						if ((object)l.DatasourceOwner != (object)datasource) 
@@ -338,6 +334,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 							l.FlipLink();
 						}
 					}
+					// The types are read after any flip, and because the scan runs from the end,
+					// the lowest-index link decides.
+					gotLeftType = l.LeftType;
+					gotRightType = l.RightType;
 				}
 			}
 			if (gotLinks)
