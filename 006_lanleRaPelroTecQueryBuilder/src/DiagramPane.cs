@@ -122,7 +122,7 @@ namespace lanleRa.PelroTec.QueryBuilder
         {
             Link Result = null;
             foreach (Link dl in dg.Links)
-                if (dl.LinkControl.HitTest(p))
+                if (dl.ControlsCreated && dl.LinkControl.HitTest(p))
                 {
                     Result = dl;
                     break;
@@ -212,15 +212,14 @@ namespace lanleRa.PelroTec.QueryBuilder
             {
                 if (fFocusedControl != Value)
                 {
-                    // The old control is invalidated before and after the swap. It repaints
-                    // whichever way it reads the focus, and the new control is not invalidated
-                    // here.
+                    // The old control is invalidated before the swap and the new control after
+                    // it, so each repaints with its new focus state.
                     if (fFocusedControl != null)
                         fFocusedControl.Invalidate();
                     Control PrevFocusedControl = fFocusedControl;
                     fFocusedControl = Value;
-                    if (PrevFocusedControl != null)
-                        PrevFocusedControl.Invalidate();
+                    if (fFocusedControl != null)
+                        fFocusedControl.Invalidate();
                 }
             }
         }

@@ -139,7 +139,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             Link r = null;
             foreach(Link l in dg.Links)
             {
-                if (l.LinkControl.HitTest(p)) 
+                if (l.ControlsCreated && l.LinkControl.HitTest(p)) 
                 { 
                     r = l;
                     break;
@@ -255,8 +255,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         #region Focus control
         /// <summary>
         /// While disposing, the reference is only dropped. Otherwise, on a real change, the
-        /// previous control is invalidated so its highlight is cleared; the new control is not
-        /// invalidated here, which is why callers such as OnMouseDown invalidate the whole pane.
+        /// previous control is invalidated so its highlight is cleared, and the new control so its
+        /// highlight is drawn.
         /// </summary>
         private void SetFocusedControl(Control value)
         {
@@ -274,8 +274,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 Control prev = _focusedControl;
                 _focusedControl = value;
 
-                if (prev != null)
-                    prev.Invalidate();
+                if (_focusedControl != null)
+                    _focusedControl.Invalidate();
             }
         }
         #endregion
