@@ -5424,6 +5424,7 @@ namespace lanleRa.PelroTec.QueryBuilder
             // This consumes token 23, which navigationalScanWayCalc expects after the object name.
             // The index list after the identifier is optional.
             Get();
+            l.AddSpace(2);
             l.AddKeyword("Order", false, 2);
             AstTokenIdentifier id;
             identifier(out id);
@@ -5480,6 +5481,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                 l.Add(id);
             }
             Get();
+            l.AddSymbol(")", false, 2);
         }
 
 /*

@@ -5900,13 +5900,14 @@ l.Add(i);
 
 		public void navigationalScan(out AstNodeWithList l)
 {
-// Object, ORDER consumed and written as a keyword, index name, then the optional INDEX list of
-// Opt24.
+// Object, ORDER consumed and written as a keyword after a space, index name, then the optional
+// INDEX list of Opt24.
 l = new AstNodeWithList(SQLContext);
 SQLDatabaseObject oName;
 dbObject(out oName);
 l.Add(oName);
 Get();
+l.AddSpace(2);
 l.AddKeyword("Order", false, 2);
 AstTokenIdentifier r;
 identifier(out r);
@@ -5933,7 +5934,7 @@ o.Insert (0, dIdent);
 		public void indexList(out AstNodeWithList l)
 		{
 // Consumes INDEX and '('; each further name follows a consumed comma, written back as ',' and a
-// space, and the Get after the loop takes ')'.
+// space, and the Get after the loop takes ')', written back as ')'.
 l = new AstNodeWithList(SQLContext);
 Get (); Get ();
 l.AddKeyword ("Index", false, 2);
@@ -5947,6 +5948,7 @@ identifier (out i);
       l.AddSpace (2);
       l.Add (i);
     }; Get ();
+l.AddSymbol (")", false, 2);
 		}
 
 
