@@ -1174,6 +1174,8 @@ namespace lanleRa.PelroTec.QueryBuilder
         internal static bool MatchesMask(string mask, string text)
         {
             System.Text.StringBuilder s = new System.Text.StringBuilder(mask);
+            s.Replace("\\", "\\\\");
+            foreach (char c in "^$+?()[]{}|") s.Replace(c.ToString(), "\\" + c);
             s.Replace("*", "\\*");
             s.Replace(".", "\\.");
             s.Replace("%", ".*");

@@ -1104,6 +1104,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         internal static bool MatchesMask(String mask, String text, Boolean caseSensitive)
         {
             StringBuilder regExp = new StringBuilder(mask);
+            regExp.Replace("\\", "\\\\");
+            foreach (char c in "^$+?()[]{}|") regExp.Replace(c.ToString(), "\\" + c);
             regExp.Replace("*", "\\*");
             regExp.Replace(".", "\\.");
             regExp.Replace("%", ".*");
