@@ -12,7 +12,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 		public static string ExtractQuotedIdentifier(string AString,string ABeginQuote,string AEndQuote)
 		{
 			string Result;
-			if (AString.StartsWith(ABeginQuote) && AString.EndsWith(AEndQuote))
+			if (AString.Length >= 2 && AString.StartsWith(ABeginQuote) && AString.EndsWith(AEndQuote))
 				Result =  AString.Substring(1,AString.Length - 2);
 			else
 				Result = AString;
