@@ -283,20 +283,24 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         break;
       case 11:
         {
-          // The two leading tokens of this literal are consumed but not recorded, so the node
-          // starts directly with the first number.
+          // The first Get reads the INTERVAL word and the second reads the opening parenthesis.
+          // Both are written back as fixed text, not as the source spelling.
           this.Get();
           this.Get();
-          // Alternatives 1 and 2 consume one optional token that is never added to the node.
-          // Alternative 0 consumes nothing. Either way, the tree carries no trace of that token.
+          node.AddKeyword("Interval", false, 2);
+          node.AddSymbol("(", false, 2);
+          // Alternatives 1 and 2 consume one optional sign token, which is added to the node.
+          // Alternative 0 consumes nothing.
           switch(this.GetWayNode().Data) {
           case 0:
             break;
           case 1:
             this.Get();
+            node.AddSymbol(this.t.val, false, 2);
             break;
           case 2:
             this.Get();
+            node.AddSymbol(this.t.val, false, 2);
             break;
           default:
             throw new System.Exception("Inadmissible value.");
