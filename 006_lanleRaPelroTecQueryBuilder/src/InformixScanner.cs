@@ -1518,9 +1518,10 @@ namespace lanleRa.PelroTec.QueryBuilder
 				NextCh();
 				for (; ; )
 				{
-					// A "--" comment ends only at a carriage return (13). The CR is used up with
-					// the comment, and a following line feed is left for the whitespace skip.
-					if (ch == 13)
+					// A "--" comment ends at a carriage return (13) or a line feed (10). That
+					// character is used up with the comment, and a line feed after a CR is left
+					// for the whitespace skip.
+					if (ch == 13 || ch == 10)
 					{
 						--level;
 						if (level == 0)

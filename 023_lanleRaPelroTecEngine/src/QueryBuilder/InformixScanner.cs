@@ -656,8 +656,8 @@ case 66:
 
 		/// <summary>
 		/// Same pattern as Comment0, for comments starting with "--". They end at the first
-		/// carriage return, which is consumed before true is returned. A lone '-' is put back for
-		/// NextToken to scan as minus.
+		/// carriage return or line feed, which is consumed before true is returned. A lone '-' is
+		/// put back for NextToken to scan as minus.
 		/// </summary>
 		protected bool Comment1() {
 			int level = 1, pos0 = pos, line0 = line, lineStart0 = lineStart, apx0 = fBuffer.Pos;
@@ -667,7 +667,7 @@ case 66:
 			if (ch == '-') {
 				NextCh();
 				for(;;) {
-					if (ch == '\r') {
+					if (ch == '\r' || ch == '\n') {
 						level--;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 						NextCh();
