@@ -957,10 +957,9 @@ namespace lanleRa.PelroTec.QueryBuilder
                 };
             };
 
-            // Only a position above 0 is accepted. Zero means the first entry in the group, which
-            // is treated the same as not found, and the fallback then uses the entry just before
-            // the owner in the group.
-            if (LPosition > 0)
+            // Any found position is accepted, including 0 for the first entry in the group. When
+            // nothing is found, the fallback uses the entry just before the owner in the group.
+            if (LPosition >= 0)
             {
                 LTempDataSource = this.DatasourceGroup[LPosition];
             }

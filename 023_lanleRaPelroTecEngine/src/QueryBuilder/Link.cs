@@ -985,8 +985,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 
 		/// <summary>
 		/// Takes the highest group index among the touched members other than the owner. If none is
-		/// above 0, it takes the member just before the owner. Example: group [A, B, C], owner C,
-		/// references A and B give B; a reference to A alone also gives B, through the fallback.
+		/// found, it takes the member just before the owner. Example: group [A, B, C], owner C,
+		/// references A and B give B; a reference to A alone gives A.
 		/// </summary>
 		private DataSource CalcLeftDatasource() {
 			var dsInd = -1;
@@ -1000,7 +1000,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 				}	
 			}
 			DataSourceBase leftDs;
-			if (dsInd > 0) {
+			if (dsInd >= 0) {
 				leftDs = DatasourceGroup[dsInd];
 			}
 			else if (DatasourceOwner != null) {
