@@ -633,7 +633,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 {
                     // The typed expression is parsed here before an OK close, so only text that
                     // parses can be accepted from the expression panel.
-                    l.SQLContext.ParseLogicalExpression(textExpression.Text, true);
+                    newExpr = l.SQLContext.ParseLogicalExpression(textExpression.Text, true);
                 }
             }
         }
