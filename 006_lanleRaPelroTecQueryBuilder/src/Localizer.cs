@@ -222,7 +222,8 @@ namespace lanleRa.PelroTec.QueryBuilder
                 return false;
             }
 
-            return LoadLanguageFromStream(stream);
+            using (stream)
+                return LoadLanguageFromStream(stream);
         }
 
         public bool LoadLanguageFromFile(string languageFile)
@@ -238,7 +239,8 @@ namespace lanleRa.PelroTec.QueryBuilder
                 return false;
             }
 
-            return LoadLanguageFromStream(stream);
+            using (stream)
+                return LoadLanguageFromStream(stream);
         }
 
         public bool LoadLanguageFromStream(Stream languageStream)

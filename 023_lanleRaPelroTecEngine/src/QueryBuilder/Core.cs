@@ -400,7 +400,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (resourceStream == null)
                 return false;
 
-            return this.LoadLanguageFromStream(resourceStream);
+            using (resourceStream)
+                return this.LoadLanguageFromStream(resourceStream);
         }
 
         /// <summary>
@@ -419,7 +420,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 return false;
             }
 
-            return this.LoadLanguageFromStream(languageStream);
+            using (languageStream)
+                return this.LoadLanguageFromStream(languageStream);
         }
 
         /// <summary>
