@@ -1208,7 +1208,7 @@ namespace lanleRa.PelroTec.QueryBuilder
         /// <summary>
         /// Three aggregate shapes: group 0 takes exactly one argument, group 1 allows an empty
         /// argument list, group 2 allows several arguments; in group 2 with no arguments the node
-        /// has no FuncName beyond the one set here and ei stays null.
+        /// has no FuncName beyond the one set here and no parameters.
         /// </summary>
         public void SQLAggregateFunction(out SQLExpressionItem ei)
         {
@@ -1309,8 +1309,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                         default:
                             throw new Exception("Inadmissible value.");
                     }
-                    // ei is left null here because neither branch below assigns it; the aggregate
-                    // built in this group is never returned through ei.
+                    // ei starts null here; each branch below assigns the aggregate it builds.
                     ei = null;
                     qn = new SQLQualifiedName(SQLContext);
                     qn.Add(new AstTokenIdentifier(SQLContext, t.val, false));
@@ -1320,10 +1319,12 @@ namespace lanleRa.PelroTec.QueryBuilder
                         case 0:
                             Get();
                             ea = new SQLExpressionAggregate(SQLContext);
+                            ei = ea;
                             ea.FuncName = qn;
                             break;
                         case 1:
                             ea = new SQLExpressionAggregate(SQLContext);
+                            ei = ea;
                             ea.FuncName = qn;
                             expression(out p);
                             ea.Params.Add(p);
