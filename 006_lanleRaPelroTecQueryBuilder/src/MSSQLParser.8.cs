@@ -1141,6 +1141,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                 Get();
                 nlTh = new AstNodeWithList(SQLContext);
                 th = nlTh;
+                nlTh.AddKeyword("Index", false, 2);
                 switch (GetWayNode().Data)
                 {
                 case 0: //*index*/parameters

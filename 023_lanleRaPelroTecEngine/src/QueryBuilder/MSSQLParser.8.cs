@@ -978,10 +978,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 
     /// <summary>
     /// Returns either a list for a hint with arguments (case 0) or a single keyword node with a
-    /// fixed spelling (cases 1 to 14). In case 0 the first consumed token is not added to nl. The
-    /// list holds only what follows it: a bracketed pair of one or two arguments, each an
-    /// identifier or a number, or an equals symbol with an identifier. For example a hint followed
-    /// by (ix, 5) gives "(", ix, ",", space, 5, ")".
+    /// fixed spelling (cases 1 to 14). In case 0 the first consumed token is written back as the
+    /// Index keyword, followed by a bracketed pair of one or two arguments, each an identifier or
+    /// a number, or an equals symbol with an identifier. For example INDEX(ix, 5) gives Index,
+    /// "(", ix, ",", space, 5, ")".
     /// </summary>
     public void tableHint( out AstNode th ) {
       switch(GetWayNode().Data) {
@@ -989,7 +989,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           Get();
           var nl = new AstNodeWithList(SQLContext);
           th = nl;
-          
+          nl.AddKeyword("Index", false, 2);
           switch(GetWayNode().Data) {
             case  0: 
               Get();
