@@ -39,7 +39,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             }
             if (t.kind == _NonQuotedIdentifier)
             {
-                switch (t.val.ToLower())
+                switch (t.val.ToLowerInvariant())
                 {
                     case "datename": t.kind = 241; return t;
                     case "datepart": t.kind = 242; return t;

@@ -351,7 +351,7 @@ internal partial class MSSQLScanner : BaseScanner {
 	/// </summary>
 	public override void CheckLiteral(Token t) {
 		// t.val must be set before the call; both callers in NextToken do this.
-		switch (t.val.ToLower()) {
+		switch (t.val.ToLowerInvariant()) {
 			case "avg": t.kind = 9; break;
 			case "sum": t.kind = 10; break;
 			case "count": t.kind = 11; break;
