@@ -436,7 +436,7 @@ namespace lanleRa.PelroTec.QueryBuilder
             names.AddBuiltin("Host_Id");            
             names.AddBuiltin("Host_Name");            
             names.AddBuiltin("Ident_Current");            
-            names.AddBuiltin("IdntT_Incr");            
+            names.AddBuiltin("Ident_Incr");            
             names.AddBuiltin("Ident_Seed");            
             names.AddBuiltin("Identity");            
             names.AddBuiltin("IsDate");            
