@@ -998,14 +998,16 @@ namespace lanleRa.PelroTec.QueryBuilder
 						if (schemaName.IndexOf(this.SQLContext.SyntaxProvider.QuoteEnd) != -1)
 							hasIncompleteQuote = false;
 					} else {
-						if (schemaName.IndexOf(this.SQLContext.SyntaxProvider.QuoteBegin) != -1) {
+						int quoteBeginPos = schemaName.IndexOf(this.SQLContext.SyntaxProvider.QuoteBegin);
+						if (quoteBeginPos != -1) {
 							hasIncompleteQuote = true;
-							if (schemaName.IndexOf(this.SQLContext.SyntaxProvider.QuoteEnd) != -1)
+							if (schemaName.IndexOf(this.SQLContext.SyntaxProvider.QuoteEnd, quoteBeginPos + 1) != -1)
 								hasIncompleteQuote = false;
 						}
 						schemaNames.Add(schemaName);
 					}
 				}
+				this.fDefaultSchemaNames.Clear();
 				foreach (String schemaName in schemaNames) {
 					this.fDefaultSchemaNames.AddIdentifier(schemaName.Trim());
 				}

@@ -1572,9 +1572,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 						// A piece that opens a quote without closing it starts a quoted run. For
 						// example, with quotes [ and ], "dbo;[my;schema];hr" splits into dbo, [my,
 						// schema] and hr.
-						if (schemaNames_split[i].IndexOf(SQLContext.SyntaxProvider.QuoteBegin) != -1) {
+						int quoteBeginPos = schemaNames_split[i].IndexOf(SQLContext.SyntaxProvider.QuoteBegin);
+						if (quoteBeginPos != -1) {
 							inString = true;
-							if (schemaNames_split[i].IndexOf(SQLContext.SyntaxProvider.QuoteEnd) != -1)
+							if (schemaNames_split[i].IndexOf(SQLContext.SyntaxProvider.QuoteEnd, quoteBeginPos + 1) != -1)
 								inString = false;
 						}
 						schemaNames.Add(schemaNames_split[i]);
@@ -1587,6 +1588,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 							inString = false;
 					}
 				}
+				_defaultSchemaNames.Clear();
 				foreach (string name in schemaNames)
 					_defaultSchemaNames.AddIdentifier((string)name.Trim());
 			}
