@@ -121,7 +121,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// <summary>
         /// Rebuilds the whole tree from TemporaryMetadataContainer. The selection is carried over
         /// by matching node Tags to the previously selected item by reference. The root is selected
-        /// only when nothing was selected before.
+        /// when no node matches.
         /// </summary>
         private void LoadMetadataTree() {
             treeMetadata.BeginUpdate();
@@ -152,7 +152,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     }
                 }
                 RootNode.Expand();
-                if(VSelectedObject == null) treeMetadata.SelectedNode = RootNode;
+                if(treeMetadata.SelectedNode == null) treeMetadata.SelectedNode = RootNode;
             } finally {
                 treeMetadata.EndUpdate();
             }
@@ -240,7 +240,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             VNodeFields.Expand();
             if(AObject.Relations.Count > 0) {
                 VNodeRelations = VNode.Nodes.Add(Helpers.Localizer.GetString("strRelations", "Relations"));
-                VNodeRelations.Tag = AObject.Fields;
+                VNodeRelations.Tag = AObject.Relations;
                 VNodeRelations.ImageIndex = 4;
                 VNodeRelations.SelectedImageIndex = 4;
                 if(ASelectedObject == AObject.Relations) treeMetadata.SelectedNode = VNodeRelations;
