@@ -64,6 +64,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 		/// </summary>
 		public override void Init()
 		{
+			row = -1 ;
 			if(NameFieldName != null && NameFieldName != "")
 			{
 				NameField = Datatable.Columns.IndexOf(NameFieldName) ;
@@ -86,7 +87,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 
 		/// <summary>
 		/// For a table with 3 rows, row steps through 0, 1 and 2; the fourth call returns false.
-		/// row is never reset, so a second load on the same instance yields nothing.
+		/// Init sets row back to -1, so each load starts again from the first row.
 		/// </summary>
 		protected override bool NextRecord()
 		{

@@ -2,8 +2,8 @@
  * Reads database names from the rows of a DataTable, one row for each call of NextRecord, and
  * appends the name found in the chosen column of the current row to a qualified name. Init must
  * run before the other members, because it turns NameFieldName into the column index NameField. A
- * NameField of -1 makes CalcDatabaseName do only the base work. The row cursor starts before the
- * first row and only moves forward, so one instance walks the table a single time.
+ * NameField of -1 makes CalcDatabaseName do only the base work. Init puts the row cursor before
+ * the first row, so each load walks the table from the start.
  */
 using System;
 using System.Data;
@@ -53,8 +53,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         }
         
         /// <summary>
-        /// Starts at -1 so the first NextRecord moves to row 0. Nothing resets it, so after the
-        /// last row every further NextRecord call returns false.
+        /// Starts at -1 so the first NextRecord moves to row 0; Init sets it back to -1.
         /// </summary>
         int _row = -1;
 
@@ -62,6 +61,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// Prepare before fetch data. Implementation must define NameField.
         /// </summary>
         public override void Init() {
+            _row = -1;
             if (!string.IsNullOrEmpty(NameFieldName)) {
                 // DataColumnCollection.IndexOf returns -1 for a missing column, so a misspelled
                 // column name behaves like an empty one.
