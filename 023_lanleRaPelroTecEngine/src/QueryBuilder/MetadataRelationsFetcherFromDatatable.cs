@@ -315,9 +315,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
       // not end a relation before any pair has been read.
       _currentOrdinal = int.MinValue;
 
-      if (_foreignKeyIdField != -1)
+      if (_foreignKeyIdField != -1 && Datatable != null)
       {
-        _currentForeignKeyId = _foreignKeyIdField;
+        _currentForeignKeyId = System.Convert.ToInt32(Datatable.Rows[_index][_foreignKeyIdField]);
       }
     }
   }

@@ -465,7 +465,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			fCurrentOrdinal = Int32.MinValue;
 
 			if (fForeignKeyIdField != -1)
-				fCurrentForeignKeyId = fForeignKeyIdField;
+				fCurrentForeignKeyId = (Datatable != null && fIndex >= 0) ?
+					Convert.ToInt32(Datatable.Rows[fIndex][fForeignKeyIdField]) : fCurrentForeignKeyId;
 
 		}
 	}
