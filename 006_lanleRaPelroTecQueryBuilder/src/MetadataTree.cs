@@ -53,6 +53,7 @@ public class MetadataTree : CustomTreeView
             {
                 this.MetadataContainer.UnregisterUpdateNotification(fUpdateEventHandler);
             }
+            this.QueryBuilder.MetadataTreeOptions.UnregisterUpdateNotification(this.MetadataTreeOptions_Update);
             this.fUpdateEventHandler = null;
         }
         base.Dispose(disposing);

@@ -116,12 +116,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		/// <param name="disposing"></param>
 		protected override void Dispose(bool disposing)
 		{
-			// Unsubscribes from the container so it no longer calls into this control once it is
-			// disposed; the field is cleared so a second Dispose skips this step.
+			// Unsubscribes from the container and the tree options so they no longer call into this
+			// control once it is disposed; the field is cleared so a second Dispose skips this step.
 			if (_updateEventHandler != null)
 			{
 				if (this.MetadataContainer != null)
 					this.MetadataContainer.UnregisterUpdateNotification(_updateEventHandler);
+				this.QueryBuilder.MetadataTreeOptions.UnregisterUpdateNotification(new System.EventHandler(MetadataTreeOptionsUpdate));
 				_updateEventHandler = null;
 			}
 			base.Dispose(disposing);
