@@ -975,6 +975,8 @@ namespace lanleRa.PelroTec.QueryBuilder
                     ProceduresNodeText = ((MetadataTreeOptions) ASource).ProceduresNodeText;
                     SynonymsNodeText = ((MetadataTreeOptions) ASource).SynonymsNodeText;
                     DefaultExpandLevel = ((MetadataTreeOptions) ASource).DefaultExpandLevel;
+                    EnableEditing = ((MetadataTreeOptions) ASource).EnableEditing;
+                    HideSingleDatabaseNode = ((MetadataTreeOptions) ASource).HideSingleDatabaseNode;
                 } finally
                 {
                     this.EndUpdate();

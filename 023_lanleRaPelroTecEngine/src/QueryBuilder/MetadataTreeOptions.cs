@@ -613,6 +613,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
           SynonymsNodeText = ((MetadataTreeOptions)source).SynonymsNodeText;
           DefaultExpandLevel = ((MetadataTreeOptions)source).DefaultExpandLevel;
           EnableEditing = ((MetadataTreeOptions)source).EnableEditing;
+          HideSingleDatabaseNode = ((MetadataTreeOptions)source).HideSingleDatabaseNode;
         }
         finally
         {
