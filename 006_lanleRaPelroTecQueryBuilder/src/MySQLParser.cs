@@ -22,12 +22,12 @@ namespace lanleRa.PelroTec.QueryBuilder
                 try
                 {
                     ends.CopyFrom( el1 );
-                    if ( CheckLAToken( ends, new int[] { ( int ) TokenType.Second } ) )
+                    if ( CheckLAToken( ends, new int[] { ( int ) TokenType.Year } ) )
                     {
                         // The way node index (0–4) is the branch number that the tree pass later
                         // reads back through GetWayNode().Data.
                         AddWayNode( ends, 0 );
-                        Expect( ends, ( int ) TokenType.Second );
+                        Expect( ends, ( int ) TokenType.Year );
                         pw1.AddFrom( ends );
                     }
 
