@@ -111,7 +111,7 @@ namespace lanleRa.PelroTec.QueryBuilder {
 		/// </summary>
 		public MySQLSyntaxProvider() {
 			fIdentCaseSens = IdentCaseSensitivity.Insensitive;
-			fAutoCalcServerVersion = false;
+			fAutoCalcServerVersion = true;
 			// Versions are encoded as major*10000 + minor*100 + patch, so 50200 is shown as
 			// "5.02", which matches the ServerVersion default.
 			fServerVersionInt = 50200;				// Lowest common denominator for MySQL version 5 servers...
@@ -154,6 +154,7 @@ namespace lanleRa.PelroTec.QueryBuilder {
 			newSyntaxProvider.fServerVersionInt = ServerVersionInt;
 			newSyntaxProvider.fAutoCalcServerVersion = AutoCalcServerVersion;
 			newSyntaxProvider.fAnsiQuotes = AnsiQuotes;
+			newSyntaxProvider.fTryToSelectLinksViaDriver = TryToSelectLinksViaDriver;
 
 			return newSyntaxProvider;
 		}
@@ -691,7 +692,7 @@ namespace lanleRa.PelroTec.QueryBuilder {
 			// reflect the connected server. This writes the field directly, so no change
 			// notification is sent.
 			if (AutoCalcServerVersion) {
-				fServerVersionInt = LoadMetadataHelpers.CalcServerVersionMySQL(sqlContext.MetadataProvider);
+				fServerVersionInt = CalcServerVersionInt(sqlContext.MetadataProvider);
 			}
 			// On failure of the MySQL-specific load, the generic base loader fills the container
 			// instead.

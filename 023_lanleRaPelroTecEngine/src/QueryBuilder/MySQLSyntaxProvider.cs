@@ -113,10 +113,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             : base()
         {
             // Starts case-insensitive at version 50200, shown as 5.02, with automatic version
-            // recalculation off, and then pairs each AST node type below with the MySQL extender
+            // recalculation on, and then pairs each AST node type below with the MySQL extender
             // type used for it.
             fIdentCaseSens = IdentCaseSensitivity.Insensitive;
-            fAutoCalcServerVersion = false;
+            fAutoCalcServerVersion = true;
             fServerVersionInt = 50200;
             fAnsiQuotes = false;
             fTryToSelectLinksViaDriver = false;
@@ -141,13 +141,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         public override BaseSyntaxProvider Clone()
         {
-            // Copies case sensitivity, version, automatic recalculation and ANSI quotes onto the
-            // clone made by the base class.
+            // Copies case sensitivity, version, automatic recalculation, ANSI quotes and the
+            // driver fallback for links onto the clone made by the base class.
             MySQLSyntaxProvider result = (MySQLSyntaxProvider)base.Clone();
             result.fIdentCaseSens = fIdentCaseSens;
             result.fServerVersionInt = this.ServerVersionInt;
             result.fAutoCalcServerVersion = this.AutoCalcServerVersion;
             result.fAnsiQuotes = this.AnsiQuotes;
+            result.fTryToSelectLinksViaDriver = this.TryToSelectLinksViaDriver;
 
             return result;
         }
@@ -548,7 +549,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             // Assigns the field directly rather than through ServerVersionInt, so a version found
             // here sends no notification.
             if (AutoCalcServerVersion)
-                fServerVersionInt = LoadMetadataHelpers.CalcServerVersionMySQL(sqlContext.MetadataProvider);
+                fServerVersionInt = CalcServerVersionInt(sqlContext.MetadataProvider);
             if (!LoadMetadataHelpers.LoadMetadataObjectsMySQL(sqlContext, metadataContainer, metadataFilter, database))
                 base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
         }
