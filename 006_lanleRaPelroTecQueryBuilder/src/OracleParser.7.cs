@@ -123,7 +123,7 @@ default: throw new System.Exception("Inadmissible value.");
 }; wl.AddSpace(2); int w2=GetWayNode().Data; switch(w2){
 // BETWEEN form: two windowing items joined by AND. The second Get() consumes the AND token between
 // them.
-case 0: Get(  ); windowingItem( out wi ); wl.AddKeyword("Between", false, 2); wl.AddSpace(2); wl.Add(wi); Get(  ); windowingItem( out wi ); wl.AddKeyword("And", false, 2); wl.AddSpace(2); wl.Add(wi); break;
+case 0: Get(  ); windowingItem( out wi ); wl.AddKeyword("Between", false, 2); wl.AddSpace(2); wl.Add(wi); Get(  ); windowingItem( out wi ); wl.AddSpace(2); wl.AddKeyword("And", false, 2); wl.AddSpace(2); wl.Add(wi); break;
 case 1: windowingItem( out wi ); wl.Add(wi); break;
 default: throw new System.Exception("Inadmissible value.");
 };}} Get(  ); wl.AddSymbol(")", false, 2);
@@ -192,7 +192,7 @@ case 3: Get(  ); wt.AddKeyword("Long"); break;
 case 4: Get(  ); wt.AddKeyword("Binary_Float"); break;
 case 5: Get(  ); wt.AddKeyword("Binary_Double"); break;
 case 6: Get(  ); Get(  ); Get(  ); wt.AddKeyword("Raw"); wt.AddSymbol("("); wt.AddNumber(t.val); Get(  ); wt.AddSymbol(")"); break;
-case 7: Get(  ); wt.AddKeyword("Long_Rraw"); break;
+case 7: Get(  ); wt.AddKeyword("Long_Raw"); break;
 case 8: Get(  ); wt.AddKeyword("RowId"); break;
 case 9: Get(  ); wt.AddKeyword("URowId"); if(GetWayNode().Data==1){Get(  ); Get(  ); wt.AddSymbol("("); wt.AddNumber(t.val); Get(  ); wt.AddSymbol(")");} break;
 case 10: Get(  ); wt.AddKeyword("Char"); if(GetWayNode().Data==1){Get(  ); Get(  ); wt.AddSymbol("("); wt.AddNumber(t.val); if(GetWayNode().Data==1){int w3=GetWayNode().Data; switch(w3){

@@ -654,7 +654,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 							l.AddSpace(2);
 							l.Add(wi);
 							Get(); windowingItem(out wi);
-							l.AddKeyword("And", false, 2);
+							l.AddKeyword("And", true, 2);
 							l.AddSpace(2);
 							l.Add(wi);
 							break;
@@ -1060,7 +1060,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 							break;
 						case 7:
 							Get();
-							l.AddKeyword("Long_Rraw");
+							l.AddKeyword("Long_Raw");
 							break;
 						case 8:
 							//cell address
