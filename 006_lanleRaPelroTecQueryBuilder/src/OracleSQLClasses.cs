@@ -215,8 +215,8 @@ namespace lanleRa.PelroTec.QueryBuilder
    // in the code.
    switch (OrderType)
    {
-    case OracleSQLModelOrderType.Automatic: builder.WriteKeyword("Automatic"); builder.Space(); break;
-    case OracleSQLModelOrderType.Sequental: builder.WriteKeyword("Sequental"); builder.Space(); break;
+    case OracleSQLModelOrderType.Automatic: builder.WriteKeyword("Automatic"); builder.Space(); builder.WriteKeyword("Order"); builder.Space(); break;
+    case OracleSQLModelOrderType.Sequental: builder.WriteKeyword("Sequential"); builder.Space(); builder.WriteKeyword("Order"); builder.Space(); break;
    }
    // Until is written only inside an Iterate clause; an IterateUntil without an IterateCount is
    // never output.

@@ -373,10 +373,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			switch (OrderType)
 			{
 				case OracleSQLModelOrderType.Automatic:
-					builder.WriteKeyword("Automatic"); builder.Space();
+					builder.WriteKeyword("Automatic"); builder.Space(); builder.WriteKeyword("Order"); builder.Space();
 					break;
 				case OracleSQLModelOrderType.Sequental:
-					builder.WriteKeyword("Sequental"); builder.Space();
+					builder.WriteKeyword("Sequential"); builder.Space(); builder.WriteKeyword("Order"); builder.Space();
 					break;
 			}
 			// Until is written only inside the IterateCount branch, so an IterateUntil without an
