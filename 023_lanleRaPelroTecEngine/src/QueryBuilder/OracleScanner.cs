@@ -1244,8 +1244,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			return t;
 		}
 		/// <summary>
-		/// Line comment "--" up to a '\r'. level starts at 1 and is only decremented, so the first
-		/// '\r' always ends the comment. A comment that runs to end of input returns false.
+		/// Line comment "--" up to a '\r' or '\n'. level starts at 1 and is only decremented, so the
+		/// first '\r' or '\n' always ends the comment. A comment that runs to end of input returns false.
 		/// </summary>
 		protected bool Comment0() {
 			// The reader state is saved so that a single '-' can be given back to NextToken as a
@@ -1257,7 +1257,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			if (ch == '-') {
 				NextCh();
 				for(;;) {
-					if (ch == '\r') {
+					if (ch == '\r' || ch == '\n') {
 						level--;
 						// oldEols records how many lines the comment spanned.
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
