@@ -434,7 +434,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 		    switch ( GetWayNode().Data )
 		    {
 			    case 0: // ms : e
-			    ei = null;
+			    el.LExpression = null;
 			    break;
 			    case 1: // ms : expressionIsNotNull ( [ Not ] (( Like | ILike | Similar
 			    // ) expressionOper [ Escape expressionOper ]
@@ -1274,8 +1274,11 @@ namespace lanleRa.PelroTec.QueryBuilder
 					    case 4: // ms : Interval ( SpecialType )?
 					    Get  /* Interval */();
 					    nx.AddKeyword("Interval");
-					    Get  /* Float */();
-					    nx.AddKeyword("Float");
+					    if ( GetWayNode().Data == 1 ) // ms : SpecialType
+					    {
+						    Get  /* Float */();
+						    nx.AddKeyword("Float");
+					    }
 					    break;
 					    case 5: // ms : NChar
 					    Get  /* NChar */();

@@ -1309,7 +1309,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             switch (GetWayNode().Data)
             {
                 case 0:// null
-                    ei = null;
+                    es.LExpression = null;
                     break;
                 case 1:// exprOper
                     expressionOper(out es.LExpression);
