@@ -59,9 +59,9 @@ namespace lanleRa.PelroTec.QueryBuilder
         /// <returns>A new object that is a copy of this instance.</returns>
         public override BaseSyntaxProvider Clone() {
             PostgreSQLSyntaxProvider result = (PostgreSQLSyntaxProvider)base.Clone();
-            // The clone is given the same list instance, so editing operators on one provider also
-            // affects the other.
-            result.fComparisonOperators = ComparisonOperators;
+            // The clone is given its own copy of the list, so editing operators on one provider
+            // does not affect the other.
+            result.fComparisonOperators = fComparisonOperators == null ? null : new List<string>(fComparisonOperators);
             return result;
         }
 

@@ -69,13 +69,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         }
 
         /// <summary>
-        /// The clone gets the same list instance as this provider, so a later Add on either list
-        /// shows in both, while assigning ComparisonOperators on one replaces only its own
-        /// reference.
+        /// The clone gets its own copy of the list, so a later Add on either list does not show
+        /// in the other.
         /// </summary>
         public override BaseSyntaxProvider Clone() {
             PostgreSQLSyntaxProvider newProvider = (PostgreSQLSyntaxProvider)base.Clone();
-            newProvider.fComparisonOperators = this.ComparisonOperators;
+            newProvider.fComparisonOperators = fComparisonOperators == null ? null : new List<string>(fComparisonOperators);
             return newProvider;
         }
 
