@@ -762,6 +762,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     // FIELDS and LINES options, which apply only to OUTFILE.
                     rbDumpFile.Checked = true;
                     rbOutFile_CheckedChanged(this, EventArgs.Empty);
+
+                    eFileName.Text = e.IntoFile.FileName.Token.Trim(new char[2] { '\'', '"' });
                 }
             }
 
