@@ -188,7 +188,7 @@ namespace lanleRa.PelroTec.QueryBuilder
       XmlElement suq = ADocument.CreateElement("SubQuery");
       ACollection.AppendChild(suq);
       suq.SetAttribute("SQL", GetResultSQL(SQLContext.SQLBuilderExpressionForServer));
-      for (int i = 0; i < Count; i++)
+      for (int i = 0; i < fPlainUnionSubQueries.Count; i++)
         ((UnionSubQuery)fPlainUnionSubQueries[i]).SaveLayout(ADocument, suq);
       suq = null;
     }
@@ -197,7 +197,7 @@ namespace lanleRa.PelroTec.QueryBuilder
       suq = Helpers.FindChildByNameAndAttribute("SubQuery", "SQL", GetResultSQL(SQLContext.SQLBuilderExpressionForServer), ASubQueries);
       if (suq != null) {
         usqs = Helpers.FindChildByName("UnionSubQueries", suq);
-          for (int i = 0; i < Count; i++) {
+          for (int i = 0; i < fPlainUnionSubQueries.Count; i++) {
             chld = (XmlElement)suq.ChildNodes[i];
             if (chld != null)
               ((UnionSubQuery)fPlainUnionSubQueries[i]).LoadLayout(chld);
@@ -276,7 +276,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 		internal override void LanguageChanged()
 		{
 			if (Controls.Count >= 1)
-				Controls[0].Text = Helpers.Localizer.GetString("strMainQuery", Helpers.strMainQuery);
+				UpdateCaption();
 			base.LanguageChanged();
 		}
 	}

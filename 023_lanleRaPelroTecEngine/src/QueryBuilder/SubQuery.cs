@@ -440,9 +440,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             // The generated SQL is stored as an attribute so LoadLayout can find this node again.
             // A saved layout applies only while the query produces the same SQL.
             queryNode.SetAttribute("SQL", GetResultSQL(sqlBuilder));
-            // Child elements are written in flat-list order for indices 0 to Count - 1, where
-            // Count is this group's item count.
-            for (int i = 0; i < Count; i++)
+            // Child elements are written in flat-list order, one for each plain union subquery.
+            for (int i = 0; i < PlainUnionSubQueries.Count; i++)
                 ((UnionSubQuery)PlainUnionSubQueries[i]).SaveLayout(document, queryNode, sqlBuilder);
         }
 
@@ -453,7 +452,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         {
             XmlElement queryNode = Helpers.FindChildByNameAndAttribute("SubQuery", "SQL", GetResultSQL(sqlBuilder), subQueries);
             if (queryNode != null)
-                for (int i = 0; i < Count; i++)
+                for (int i = 0; i < PlainUnionSubQueries.Count; i++)
                     if (queryNode.ChildNodes[i] != null)
                         ((UnionSubQuery)PlainUnionSubQueries[i]).LoadLayout((XmlElement)queryNode.ChildNodes[i], sqlBuilder);
         }
@@ -563,7 +562,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         internal override void LanguageChanged()
         {
             if (Controls.Count >= 1)
-                Controls[0].Text = Helpers.Localizer.GetString("strMainQuery", Helpers.strMainQuery);
+                UpdateCaption();
             base.LanguageChanged();
         }
 
