@@ -161,11 +161,11 @@ namespace lanleRa.PelroTec.QueryBuilder
 			   TreeNode n = FindNodeForData(this.Nodes, (TreeNodeData)treeData[i]);
 			   if (n != null)
 			   {
-				   // Focus is applied only when the parent is visible and already expanded, so a
-				   // saved selection never forces open a branch that was collapsed.
+				   // Focus is applied only to a root node or when the parent is visible and already
+				   // expanded, so a saved selection never forces open a branch that was collapsed.
 				   if (((TreeNodeData)treeData[i]).Expanded)
 					   n.Expand(); 
-				   if (((TreeNodeData)treeData[i]).Focused && n.Parent != null && n.Parent.IsVisible && n.Parent.IsExpanded)
+				   if (((TreeNodeData)treeData[i]).Focused && (n.Parent == null || (n.Parent.IsVisible && n.Parent.IsExpanded)))
 					   this.SelectedNode = n;
 			   }
 		   }

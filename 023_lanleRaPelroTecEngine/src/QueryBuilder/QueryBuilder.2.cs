@@ -279,9 +279,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     if (((TreeNodeData)treeData[i]).Expanded)
                         n.Expand();
 
-                    // Selection is restored only under a visible, expanded parent. The top-level
-                    // query node has no parent, so its selection is never restored here.
-                    if (((TreeNodeData)treeData[i]).Focused && n.Parent != null && n.Parent.IsVisible && n.Parent.IsExpanded)
+                    // Selection is restored on a top-level node or under a visible, expanded parent.
+                    if (((TreeNodeData)treeData[i]).Focused && (n.Parent == null || (n.Parent.IsVisible && n.Parent.IsExpanded)))
                         this.SelectedNode = n;
                 }
             }
