@@ -19,7 +19,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			uends.CopyFrom( ends );
 			// Zero repetitions is a valid way out, so the current ends are kept in uends under way
 			// node 0 before the loop tries any repetition.
-			if( CheckLAToken( uends, new int[]{ 156, 256, 274, 318, 317, 25, 60, 3, 109, 160, 316, 4 } ) ) AddWayNode( uends, 0 );
+			AddWayNode( uends, 0 );
 			do {
 			  // A failed look-ahead has to empty ends, or ends.Count stays above zero and the loop
 			  // never ends; the loop relies on CheckLAToken, identifierWayCalc or Expect
