@@ -458,9 +458,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 			if(CheckLAToken(to, new int[]{301}))
 				AddWayNode(to, 0);
 			
-			if(CheckLAToken(ends, new int[]{9})) {
+			if(CheckLAToken(ends, new int[]{10})) {
 				AddWayNode(ends, 1);
-				Expect(ends, 9);
+				Expect(ends, 10);
 				Expect(ends, 1);
 			}
 			
