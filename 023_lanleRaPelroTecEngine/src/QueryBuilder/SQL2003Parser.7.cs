@@ -96,6 +96,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     SQLQualifiedName qn;
                     qualifiedName(out qn);
                     ((SQLExpressionConstant)ei).AddBuiltin("Current_Transform_Group_For_Type", false , 2);
+                    ((SQLExpressionConstant)ei).AddSpace(2);
                     ((SQLExpressionConstant)ei).Add(qn);
                     break; 
                 case  15:
@@ -1356,11 +1357,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                         l.AddSymbol("(", false , 2);
                         Get();
                         l.AddNumber(t.val , false , 2); 
-                        // Second may carry a second number after the first, written with "."
+                        // Second may carry a second number after the first, written with ", "
                         // between them.
                         if (GetWayNode().Data == 1) { 
                             Get();
-                            l.AddSymbol(".", false , 2);
+                            l.AddSymbol(",", false , 2);
+                            l.AddSpace(2);
                             Get();
                             l.AddNumber(t.val , false , 2); 
                         };
