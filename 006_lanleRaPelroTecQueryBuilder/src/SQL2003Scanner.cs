@@ -442,9 +442,9 @@ namespace lanleRa.PelroTec.QueryBuilder {
 		/// the kind at 3.
 		/// </summary>
 		public override void CheckLiteral(Token t) {
-			// ToLower uses the current culture, so the comparison depends on the culture of the
-			// thread.
-			switch (t.val.ToLower()) {
+			// ToLowerInvariant ignores the current culture, so the comparison does not depend on
+			// the culture of the thread.
+			switch (t.val.ToLowerInvariant()) {
 				case "abs": t.kind = 11; break;
 				case "all": t.kind = 12; break;
 				case "allocate": t.kind = 13; break;

@@ -514,7 +514,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		{
 			// Matching uses the lowercased copy, so "SELECT", "Select" and "select" all become
 			// _SELECT, while t.val keeps the spelling as written.
-			string str = t.val.ToLower();
+			string str = t.val.ToLowerInvariant();
 			// The whole token text must match a case exactly; "selects" or "select1" stays an
 			// identifier because the identifier loop has already taken the trailing characters.
 			switch (str)
