@@ -415,6 +415,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                 {
                     // Any failure of the query falls back to the base provider's default database
                     // name.
+                    fDefaultDatabaseName.Dispose();
                     fDefaultDatabaseName = base.GetDefaultDatabaseName(ASQLContext);
                 }
                 finally
