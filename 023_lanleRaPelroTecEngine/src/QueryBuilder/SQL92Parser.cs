@@ -4979,7 +4979,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           return;
         case 9:
           Get();
-          constantExpression.AddKeyword("System_Owner", false, 2);
+          constantExpression.AddKeyword("System_User", false, 2);
           return;
         default:
           throw new System.Exception("Inadmissible value.");

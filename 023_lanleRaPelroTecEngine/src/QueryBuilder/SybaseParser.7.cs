@@ -564,7 +564,7 @@ AstTokenString s;
     break;
   case 10:
     Get();
-    ((SQLExpressionConstant)ei).AddKeyword ("System_Owner", false, 2);// 'System_Owner'
+    ((SQLExpressionConstant)ei).AddKeyword ("System_User", false, 2);// 'System_User'
     break;
   default: 
     throw new Exception ("Inadmissible value.");
