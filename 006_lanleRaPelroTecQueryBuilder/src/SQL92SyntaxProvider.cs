@@ -165,6 +165,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 			names.AddBuiltin("Convert");
 			names.AddBuiltin("Translate");
 			names.AddBuiltin("Trim");
+			names.AddBuiltin("Current_Date");
 			names.AddBuiltin("Current_Time");
 			names.AddBuiltin("Current_Timestamp");
 

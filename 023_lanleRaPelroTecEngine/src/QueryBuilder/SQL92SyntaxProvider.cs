@@ -172,6 +172,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             names.AddBuiltin("Convert");
             names.AddBuiltin("Translate");
             names.AddBuiltin("Trim");
+            names.AddBuiltin("Current_Date");
             names.AddBuiltin("Current_Time");
             names.AddBuiltin("Current_Timestamp");
             names.AddBuiltin("NullIf");
