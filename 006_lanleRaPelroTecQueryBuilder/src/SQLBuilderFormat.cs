@@ -188,7 +188,7 @@ namespace lanleRa.PelroTec.QueryBuilder
         }
 
         /// <summary>
-        /// Only the two flags are copied; JoinConditionFormat keeps its own settings.
+        /// The two flags and the JoinConditionFormat settings are copied.
         /// </summary>
         public override void Assign(object source)
         {
@@ -199,6 +199,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                 {
                     NewLineAfterDatasource = ((SQLBuilderFromClauseFormat)source).NewLineAfterDatasource;
                     NewLineAfterJoin = ((SQLBuilderFromClauseFormat)source).NewLineAfterJoin;
+                    JoinConditionFormat = ((SQLBuilderFromClauseFormat)source).JoinConditionFormat;
                 }
                 finally
                 {

@@ -100,8 +100,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// <param name="source">копируемый объект</param>
         public override void Assign(object source)
         {
-            // Only the two line-break flags are copied for a matching source. Any other kind of
-            // source is handed to the base Assign.
+            // The two line-break flags and the join condition format are copied for a matching
+            // source. Any other kind of source is handed to the base Assign.
             if (source is SQLBuilderFromClauseFormat)
             {
                 // EndUpdate sits in finally, so the update bracket is closed even if a property
@@ -111,6 +111,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 {
                     NewLineAfterDatasource = ((SQLBuilderFromClauseFormat)source).NewLineAfterDatasource;
                     NewLineAfterJoin = ((SQLBuilderFromClauseFormat)source).NewLineAfterJoin;
+                    JoinConditionFormat = ((SQLBuilderFromClauseFormat)source).JoinConditionFormat;
                 }
                 finally
                 {
