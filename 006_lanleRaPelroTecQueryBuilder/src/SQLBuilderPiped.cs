@@ -92,7 +92,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                         }
                     }
                     double wl = e.Weight;
-                    if (w + wl <= fRightWeight)
+                    if (w + wl <= fRightWeight || node == null)
                         w += wl;
                     else
                         break;

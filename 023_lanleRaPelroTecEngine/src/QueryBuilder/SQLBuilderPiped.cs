@@ -113,8 +113,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     }
                     ew = e.Weight;
                     // A break point is scored before its own weight is checked, so a space that
-                    // would itself cross the limit can still be chosen.
-                    if (w + ew > fRightWeight)
+                    // would itself cross the limit can still be chosen. The limit ends the scan
+                    // only once a candidate was seen.
+                    if (w + ew > fRightWeight && nlp != null)
                         break;
                     w += ew;
                     i++;
@@ -125,9 +126,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     nlp = null;
                 }
                 // Elements before the chosen point are written or applied in order; unchosen
-                // NewLinePoint elements write nothing and are dropped. If no candidate was seen
-                // before the limit was crossed, nlp is null and the whole rest of the buffer goes
-                // out on one line.
+                // NewLinePoint elements write nothing and are dropped.
                 while (_buf.Count > 0 && (!(nlp != null) || !(_buf[0] == nlp)))
                 {
                     e = (SQLBuilderElement)_buf[0];
