@@ -247,9 +247,9 @@ namespace lanleRa.PelroTec.QueryBuilder
 
         private void SetDerFmt(SQLBuilderSelectFormat value)
         {
-            // Unlike the main and sub formats, this replaces the reference instead of copying
-            // settings, so the source object becomes shared.
-            fDerFmt = value;
+            // Like the main and sub formats, this copies the settings instead of replacing
+            // the reference, so the source object is not shared.
+            fDerFmt.Assign(value);
         }//--- SetMainFmt, SetSubFmt, SetDerFmt ---
 
         private void SetKeywordFormat(KeywordFormat value)
@@ -469,6 +469,7 @@ namespace lanleRa.PelroTec.QueryBuilder
         /// </summary>
         public void NewLine()
         {
+            fSpaceWritten = false;
             if (!fNewLineWasWritten)
             {
                 NewLineInternal();
@@ -606,7 +607,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                     QuoteIdentifiers = ((SQLBuilder)source).QuoteIdentifiers;
                     MainQueryFormat = ((SQLBuilder)source).MainQueryFormat;
                     ExpressionsSubQueryFormat = ((SQLBuilder)source).ExpressionsSubQueryFormat;
-                    // Copies the source's derived format by reference, as SetDerFmt does, and only
+                    // Copies the source's derived format settings, as SetDerFmt does, and only
                     // the settings listed here are copied; outer join and parenthesis options are
                     // left as they are.
                     FromSubQueryFormat = ((SQLBuilder)source).FromSubQueryFormat;

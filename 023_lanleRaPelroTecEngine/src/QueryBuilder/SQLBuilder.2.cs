@@ -46,8 +46,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         }
 
         /// <summary>
-        /// Disposes the three format objects before the base. FromSubQueryFormat's setter stores
-        /// the object it is given, so after such a set this disposes that object.
+        /// Disposes the three format objects before the base.
         /// </summary>
         public override void Dispose()
         {
@@ -412,13 +411,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             _subFmt.Assign(value);
         }
 
-        /// <summary>
-        /// Unlike the two setters above, this stores the given object itself and calls no
-        /// NotifyUpdated.
-        /// </summary>
         private void SetDerFmt(SQLBuilderSelectFormat value)
         {
-            _derFmt = value;
+            _derFmt.Assign(value);
         }
 
         private void SetKeywordFormat(KeywordFormat value)
@@ -654,11 +649,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         /// <summary>
         /// Writes the break and the current indent only if something was written since the last
-        /// break, so back-to-back calls give a single break. The flags are set after
-        /// NewLineInternal because its WriteSymbol call clears _newLineWasWritten.
+        /// break, so back-to-back calls give a single break. A pending space is dropped first, so no
+        /// trailing space is written before the break. The flags are set after NewLineInternal
+        /// because its WriteSymbol call clears _newLineWasWritten.
         /// </summary>
         public void NewLine()
         {
+            _spaceWritten = false;
             if (!_newLineWasWritten)
             {
                 NewLineInternal();
