@@ -43,8 +43,8 @@ namespace lanleRa.PelroTec.QueryBuilder
 
         /// <summary>
         /// Links one expression item's sources to its output field. A field slot is used only when
-        /// the item has an alias, or its expression without outer brackets is still an
-        /// SQLExpressionBrackets; any other item consumes no slot and links nothing. The return
+        /// the item has an alias, or its expression without outer brackets is a plain column
+        /// (SQLExpressionColumn); any other item consumes no slot and links nothing. The return
         /// value is how many links were added.
         /// </summary>
         private int AddSelectExpressionColumn(SQLSelectItemExpression selectItem, ref int fieldNumber)
@@ -62,7 +62,7 @@ namespace lanleRa.PelroTec.QueryBuilder
             {
                 expr = selectItem.Expression;
                 expr = Helpers.ExpressionRemoveBrackets(expr);
-                if ((expr != null) && (expr is SQLExpressionBrackets))
+                if ((expr != null) && (expr is SQLExpressionColumn))
                 {
                     tf = this.FieldList[fieldNumber];
                     fieldNumber++;

@@ -87,7 +87,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             ref int fieldNumber)
         {
             // A select item takes the next FieldList entry only in two cases: it has an alias, or
-            // its expression is still a SQLExpressionBrackets after
+            // its expression is a plain column (SQLExpressionColumn) after
             // Helpers.ExpressionRemoveBrackets. In every other case fieldNumber stays put and
             // nothing is recorded. FieldList must already hold an entry at each position taken, or
             // indexing throws.
@@ -108,7 +108,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 exp = (SQLExpressionItem)selectItem.Expression;
                 exp = Helpers.ExpressionRemoveBrackets(exp);
 
-                if (exp != null && exp is SQLExpressionBrackets)
+                if (exp != null && exp is SQLExpressionColumn)
                 {
                     field = this.FieldList[fieldNumber++];
                 }
