@@ -4404,7 +4404,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     // These two Gets consume the separator and the second number, so t.val then
                     // holds the second number's text.
                     this.Get();
-                    ((SQLOffsetLimit)Limit).Offset = int.Parse(this.t.val);
+                    ((SQLLimitOffset)Limit).Offset = int.Parse(this.t.val);
                     break;
                 // In case 1 the order is reversed: 1 21 1 with texts "10" and "5" gives Offset 10,
                 // Limit 5.
@@ -5093,6 +5093,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                         expressionCompare2(out b.Max);
                         break;
                     case 4:
+                        not = false;
                         if (GetWayNode().Data == 1)
                         {
                             this.Get();
