@@ -154,7 +154,7 @@ public const int _COUNT = 17;
 		/// keyword keeps the kind _NonQuotedIdentifier.
 		/// </summary>
 		public override void CheckLiteral(Token t) {
-			switch (t.val.ToLower()) {
+			switch (t.val.ToLowerInvariant()) {
 			default: break; //no action
 			case "avg": t.kind = _AVG;  break;
 			case "min": t.kind = _MIN;  break;

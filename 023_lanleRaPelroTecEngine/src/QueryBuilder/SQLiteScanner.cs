@@ -144,7 +144,7 @@ internal partial class SQLiteScanner : BaseScanner {
 	public override void CheckLiteral(Token t) {
 				// Lower-casing makes the match case-insensitive, so "SELECT" and "Select" both
 				// become kind 36, while "select1" stays an identifier.
-				string s = t.val.ToLower();
+				string s = t.val.ToLowerInvariant();
 		switch (s) {
 			case "avg": t.kind = _AVG; break;
 			case "min": t.kind = _MIN; break;
