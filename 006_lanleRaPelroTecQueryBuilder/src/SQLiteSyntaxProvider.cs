@@ -51,6 +51,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 		{
 			names.Clear();
 			names.AddIdentifier("Avg", false);
+			names.AddIdentifier("Count", false);
 			names.AddIdentifier("Max", false);
 			names.AddIdentifier("Min", false);
 			names.AddIdentifier("Sum", false);

@@ -58,6 +58,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         {
             names.Clear();
             names.AddIdentifier("Avg");
+            names.AddIdentifier("Count");
             names.AddIdentifier("Max");
             names.AddIdentifier("Min");
             names.AddIdentifier("Sum");
