@@ -206,11 +206,15 @@ namespace lanleRa.PelroTec.QueryBuilder
                         AStatisticsDatabaseObject = new StatisticsDatabaseObject(this.QueryBuilder, SQLContext, 
                             null, ASchema, AName, ADatabase, AFullName);
                         fDatabaseObjects.Add(AStatisticsDatabaseObject);
+                        AName.Dispose();
+                        ASchema.Dispose();
                     }
                     else
                     {
                        AStatisticsDatabaseObject = null;
                     }
+                    ADatabase.Dispose();
+                    AFullName.Dispose();
                 }
                 if (AStatisticsDatabaseObject != null)
                 {

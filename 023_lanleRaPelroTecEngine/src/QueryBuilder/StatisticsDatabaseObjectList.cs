@@ -131,11 +131,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                         stat = new StatisticsDatabaseObject(this.QueryBuilder, SQLContext,
                             null, schema, name, database, qual);
                         fDatabaseObjects.Add(stat);
+                        name.Dispose();
+                        schema.Dispose();
                     }
                     else
                     {
                         stat = null;
                     }
+                    database.Dispose();
+                    qual.Dispose();
                 }
                 if (stat != null)
                 {
