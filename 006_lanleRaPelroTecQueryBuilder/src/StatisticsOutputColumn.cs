@@ -262,10 +262,10 @@ namespace lanleRa.PelroTec.QueryBuilder
                 {
                     sPrefix = "";
                 }
-                // Star expansion never carries metadata, so these entries always report type
-                // Object.
+                // Star expansion carries the source field's metadata, so these entries report its
+                // type.
                 this.Items.Add(new StatisticsOutputColumn(this.QueryBuilder, SQLContext, sPrefix + oMetadataField.NameStr, "",
-                    sColumnName, sObjectAlias, sObjectName, null));
+                    sColumnName, sObjectAlias, sObjectName, oMetadataField));
             }
         }
 
