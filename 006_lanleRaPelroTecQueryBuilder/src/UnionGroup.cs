@@ -225,15 +225,15 @@ namespace lanleRa.PelroTec.QueryBuilder
                 QueryBase Item;
                 int BIndex = ParentQuery.Items.IndexOf(this);
                 // The walk runs from the last member back to AFrom, and each member goes to BIndex
-                // + i in the parent. For example, with BIndex 2 and four members, the last one
-                // lands at 5, just after the group's slot.
+                // + 1 in the parent, just after the group's slot, so the released members keep
+                // their old order after the group.
                 var i = Items.Count - 1;
                 do
                 {
                     Item = Items[i];
                     Item.ParentQuery = ParentQuery;
                     var index = ParentQuery.Items.IndexOf(Item);
-                    Helpers.IListMove(ParentQuery.Items, index, BIndex + i);
+                    Helpers.IListMove(ParentQuery.Items, index, BIndex + 1);
                     i--;
                 }
                 while (Item != AFrom);

@@ -251,8 +251,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         /// <summary>
         /// Narrows the right bracket by handing members back to the parent from the last one down
-        /// to and including from. Each is moved in the parent's list to k + i, where i is its index
-        /// inside the group before it left.
+        /// to and including from. Each is moved in the parent's list to k + 1, just after the
+        /// group, so the released members keep their order.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
         public void RemoveFromEnd(QueryBase from)
@@ -268,7 +268,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     t = Items[i];
                     t.ParentQuery = ParentQuery;
                     int k1 = ParentQuery.Items.IndexOf(t);
-                    Helpers.IListMove(ParentQuery.Items, k1, k + i);
+                    Helpers.IListMove(ParentQuery.Items, k1, k + 1);
                     i--;
                 }
                 while (t != from);
