@@ -16,6 +16,7 @@ namespace lanleRa.PelroTec.QueryBuilder
         private QueryBase fQueryBase;
         private String fUnionOperator;
         private bool fAll;
+        private System.Windows.Forms.ToolTip fTip;
 
         /// <summary>
         /// Gets or sets current union operator.
@@ -98,9 +99,12 @@ namespace lanleRa.PelroTec.QueryBuilder
 
         protected override void OnMouseUp(MouseEventArgs e) 
         {
-            // Any mouse button opens the operator menu at the click point.
-            GetPopupMenu();
-            fQueryBase.QueryBuilder.PopupMenuPopup(this, fQueryBase, new Point(e.X, e.Y));
+            // When a syntax provider is set, any mouse button opens the operator menu at the click point.
+            if (fQueryBase.QueryBuilder.SyntaxProvider != null)
+            {
+                GetPopupMenu();
+                fQueryBase.QueryBuilder.PopupMenuPopup(this, fQueryBase, new Point(e.X, e.Y));
+            }
             Invalidate();
             base.OnMouseUp(e);
         }
@@ -151,8 +155,10 @@ namespace lanleRa.PelroTec.QueryBuilder
 
             Result = fUnionOperator.ToLower();
             if (All) Result += " all";
-            // A new ToolTip is created on every call.
-            Tip = new System.Windows.Forms.ToolTip();
+            // The ToolTip is created on the first call and reused afterwards.
+            if (fTip == null)
+                fTip = new System.Windows.Forms.ToolTip();
+            Tip = fTip;
             Tip.SetToolTip(this, Result);
         }
 
