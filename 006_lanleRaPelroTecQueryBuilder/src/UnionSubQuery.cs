@@ -147,6 +147,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 	    	// Runs whether or not an owner exists, so the root's registry never keeps a disposed
 	    	// part.
 	    	RootQuery.UnregisterUnionSubQuery(this);
+			SQLContext.SyntaxProviderChanged -= SQLContext_SyntaxProviderChanged;
 			base.Dispose(disposing);
 		}
 		
@@ -821,7 +822,8 @@ namespace lanleRa.PelroTec.QueryBuilder
       	    try
      	    {
 				res = AddObject(name, alias);
-	           	AddFKLinksForObject(res);
+				if (res != null)
+	           		AddFKLinksForObject(res);
 	        }
 	        finally 
 	        {
@@ -839,7 +841,8 @@ namespace lanleRa.PelroTec.QueryBuilder
 			try
 			{
 				res = AddObject(name, alias);
-				AddFKLinksForObject(res);
+				if (res != null)
+					AddFKLinksForObject(res);
 			}
 			finally
 			{
@@ -857,7 +860,8 @@ namespace lanleRa.PelroTec.QueryBuilder
 			try
 			{
 				res = AddObjectAt(name, pos, alias);
-	           	AddFKLinksForObject(res);
+				if (res != null)
+	           		AddFKLinksForObject(res);
 			}
 			finally
 			{
@@ -875,7 +879,8 @@ namespace lanleRa.PelroTec.QueryBuilder
 			try
 			{
 				res = AddObjectAt(name, pos, alias);
-				AddFKLinksForObject(res);
+				if (res != null)
+					AddFKLinksForObject(res);
 			}
 			finally
 			{

@@ -1034,12 +1034,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		/// <summary>
 		/// Links the new object both ways against every other plain object in its query: first as
 		/// the key side with each other object as child, then as the child of each. Returns the
-		/// summed count from AddFKLinksInternal, or 0 with no query builder.
+		/// summed count from AddFKLinksInternal, or 0 with no query builder or no object (an add
+		/// cancelled by the adding handler).
 		/// </summary>
 		public int AddFKLinksForObject(DataSourceObject datasource)
 		{
 			int res;
-			if (QueryBuilder != null)
+			if (QueryBuilder != null && datasource != null)
 			{
 				datasource.BeginUpdate();
 				try
