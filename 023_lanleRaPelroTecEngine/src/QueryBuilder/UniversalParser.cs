@@ -2738,6 +2738,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 						Expect(ends, 37);
 						expressionWayCalc(ends);
 						Opt31(ends);
+						Expect(ends, 27);
 						sfirstEnds.AddFrom(ends);
 					}
 					ends.MoveFrom(sfirstEnds);
@@ -5445,6 +5446,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 					expression(out fp);
 					func.FunctionParameters.Add(fp);
 				}
+				Get();
 				break;
 			default:
 				throw new Exception("Inadmissible value.");
