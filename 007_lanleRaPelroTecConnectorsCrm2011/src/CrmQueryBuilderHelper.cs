@@ -162,7 +162,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
         /// <summary>
         /// Passes an empty first argument to AddTable and stores the trimmed display name as
-        /// AltName. CreateQueryBuilder later reads that AltName back as the main entity's alias.
+        /// AltName.
         /// </summary>
         public static MetadataTable AddCrmEntityToMetaData(MetadataContainer container, string entityName,string displayName)
         {
@@ -248,12 +248,12 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             foreach (var item in _queryBuilder.SubQueries[0].ActiveUnionSubquery.FromClause.Items)
             {
                 // The FROM item with no join kind is taken as the main entity, and if several
-                // qualify, the last one wins. aliasName takes the metadata AltName, which is the
-                // display name set when the entity was registered.
+                // qualify, the last one wins. aliasName takes the SQL alias given to that entity
+                // in the FROM clause.
                 if (item.JoinKind == null)
                 {
                     entityName = item.FromSource.MetadataObject.FullName.QualifiedNameForServer.Trim();
-                    aliasName = item.FromSource.MetadataObject.AltName.Trim();
+                    aliasName = item.FromSource.Alias == null ? string.Empty : item.FromSource.Alias.Alias.Token.Trim();
                 }
             }
 

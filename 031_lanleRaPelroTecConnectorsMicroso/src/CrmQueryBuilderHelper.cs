@@ -217,7 +217,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
         /// <summary>
         /// The root entity is the last FROM item of the first subquery that has no join kind. Its
-        /// alias is read from the metadata object's alternate name.
+        /// alias is the SQL alias given to it in the FROM clause.
         /// </summary>
         private void CreateQueryBuilder()
         {
@@ -230,7 +230,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 if(source.JoinKind == null)
                 {
                     objectName = source.FromSource.MetadataObject.FullName.QualifiedNameForServer.Trim();
-                    objectAlias = source.FromSource.MetadataObject.AltName.Trim();
+                    objectAlias = source.FromSource.Alias == null ? string.Empty : source.FromSource.Alias.Alias.Token.Trim();
                 }
             }
 
