@@ -10,6 +10,7 @@
 namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
 {
 	using System;
+	using System.Globalization;
 	using System.Linq;
 	using System.Xml.Serialization;
     using System.Xml;
@@ -25,6 +26,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
         /// Instantiate a new QueryExpressionHelper
         /// </summary>
         public QueryExpressionHelper()
+            : this(null)
         {
         }
 
@@ -35,7 +37,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
         public QueryExpressionHelper(string entityName)
         {
             // This constructor creates the query and every helper that the other members read; the
-            // parameterless one sets none of them.
+            // parameterless one calls it with no entity name.
             _query = new QueryExpression();
             _query.EntityName = entityName;
             _columns = new ColumnSetHelper();
@@ -147,8 +149,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
             get
             {
                 // The same _query is updated and returned on every read, so two reads give the
-                // same object. Each setter writes only when its helper holds something, so
-                // whatever an earlier read wrote stays in place if that helper is emptied later.
+                // same object. Orders and filter are cleared when empty; columns and links are
+                // written only when non-empty, so emptying those after an earlier read leaves the
+                // earlier value in place.
                 SetColumns();
                 SetOrders();
                 SetFilter();
@@ -169,6 +172,24 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
                 XmlAttribute mappingAttrib = _fetchXml.CreateAttribute("mapping");
                 mappingAttrib.InnerText = "logical";
                 fetchNode.Attributes.Append(mappingAttrib);
+                if (_query.Distinct)
+                {
+                    XmlAttribute distinctAttrib = _fetchXml.CreateAttribute("distinct");
+                    distinctAttrib.InnerText = "true";
+                    fetchNode.Attributes.Append(distinctAttrib);
+                }
+                if (_query.PageInfo != null && _query.PageInfo.Count > 0)
+                {
+                    XmlAttribute countAttrib = _fetchXml.CreateAttribute("count");
+                    countAttrib.InnerText = _query.PageInfo.Count.ToString(CultureInfo.InvariantCulture);
+                    fetchNode.Attributes.Append(countAttrib);
+                    if (_query.PageInfo.PageNumber > 0)
+                    {
+                        XmlAttribute pageAttrib = _fetchXml.CreateAttribute("page");
+                        pageAttrib.InnerText = _query.PageInfo.PageNumber.ToString(CultureInfo.InvariantCulture);
+                        fetchNode.Attributes.Append(pageAttrib);
+                    }
+                }
                 _fetchXml.AppendChild(fetchNode);
 
                 XmlNode entityNode = _fetchXml.CreateNode(XmlNodeType.Element, "entity", null);
@@ -176,13 +197,14 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
                 nameAttrib.InnerText = _query.EntityName;
                 entityNode.Attributes.Append(nameAttrib);
                 fetchNode.AppendChild(entityNode);
-                // Children are written in order: attributes, then the filter, then link-entity
-                // elements. For example, entity account with column name and an And condition
+                // Children are written in order: attributes, then orders, then the filter, then
+                // link-entity elements. For example, entity account with column name and an And condition
                 // statecode Equal 0 gives a fetch element with mapping logical. It holds an entity
                 // element named account, containing an attribute element named name and then a
                 // filter element of type and. That filter holds one condition with attribute
                 // statecode, operator eq and value 0.
                 SetColumnsXml(_columns, entityNode);
+                SetOrdersXml(entityNode);
 
                 SetFilterXml(entityNode);
                 SetLinkEntitiesXml(entityNode);
@@ -243,11 +265,12 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
 
         private void SetOrders()
         {
+            // Cleared first so that repeated reads of Query neither add the same orders twice nor
+            // keep orders removed since; the OrderExpression instances are shared with the helper
+            // collection.
+            _query.Orders.Clear();
             if (_orders != null && _orders.Count > 0)
             {
-                // Cleared first so that repeated reads of Query do not add the same orders twice;
-                // the OrderExpression instances are shared with the helper collection.
-                _query.Orders.Clear();
                 foreach (OrderExpression orderExpression in _orders)
                 {
                     _query.Orders.Add(orderExpression);
@@ -255,12 +278,31 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
             }
         }
 
+        private void SetOrdersXml(XmlNode entityNode)
+        {
+            if (_orders != null && _orders.Count > 0)
+            {
+                foreach (OrderExpression orderExpression in _orders)
+                {
+                    XmlNode orderNode = _fetchXml.CreateNode(XmlNodeType.Element, "order", null);
+                    XmlAttribute attributeAttrib = _fetchXml.CreateAttribute("attribute");
+                    attributeAttrib.InnerText = orderExpression.AttributeName;
+                    orderNode.Attributes.Append(attributeAttrib);
+                    XmlAttribute descendingAttrib = _fetchXml.CreateAttribute("descending");
+                    descendingAttrib.InnerText = orderExpression.OrderType == OrderType.Descending ? "true" : "false";
+                    orderNode.Attributes.Append(descendingAttrib);
+                    entityNode.AppendChild(orderNode);
+                }
+            }
+        }
+
         private void SetFilter()
         {
+            // An empty or null root filter leaves Criteria as a new empty filter, so no earlier
+            // filter stays on the query.
+            _query.Criteria = new FilterExpression();
             if (_criteria != null)
             {
-                // An empty root filter leaves Criteria unassigned rather than setting an empty
-                // filter.
                 if (_criteria.Conditions.Count > 0 || _criteria.Filters.Count > 0)
                 {
                     _query.Criteria = BuildFilter(_criteria);
@@ -318,18 +360,18 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
                     // values, as for Null, neither the attribute nor any child elements are
                     // written.
                     XmlAttribute valueAttrib = _fetchXml.CreateAttribute("value");
-                    valueAttrib.InnerText = helperCondition.Values[0].ToString();
+                    valueAttrib.InnerText = FormatFetchValue(helperCondition.Values[0]);
                     conditionNode.Attributes.Append(valueAttrib);
                 }
                 else if(helperCondition.Values != null && helperCondition.Values.Length > 1)
                 {
                     // Two or more values become child value elements; for example, In with 1 and 2
                     // gives one value element holding 1 and another holding 2. Each value is
-                    // written with ToString, so a null value throws here.
+                    // written in the invariant culture, so a null value throws here.
                     foreach (object value in helperCondition.Values)
                     {
                         XmlNode valueNode = _fetchXml.CreateNode(XmlNodeType.Element, "value", null);
-                        valueNode.InnerText = value.ToString();
+                        valueNode.InnerText = FormatFetchValue(value);
                         conditionNode.AppendChild(valueNode);
                     }
                 }
@@ -347,6 +389,19 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
                     BuildFilterXml(helperFilter.Filters[i], filterNode);
                 }
             }
+        }
+
+        /// <summary>
+        /// Formats a condition value for fetch XML in the invariant culture, dates in sortable form.
+        /// </summary>
+        private static string FormatFetchValue(object value)
+        {
+            if (value is DateTime)
+            {
+                return ((DateTime)value).ToString("s", CultureInfo.InvariantCulture);
+            }
+            IFormattable formattable = value as IFormattable;
+            return formattable != null ? formattable.ToString(null, CultureInfo.InvariantCulture) : value.ToString();
         }
 
         /// <summary>
@@ -434,7 +489,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.CrmSdk
                 case ConditionOperator.Null:
                     return "null";
                 case ConditionOperator.OlderThanXMonths:
-                    return "gt";
+                    return "olderthan-x-months";
                 case ConditionOperator.On:
                     return "on";
                 case ConditionOperator.OnOrAfter:
