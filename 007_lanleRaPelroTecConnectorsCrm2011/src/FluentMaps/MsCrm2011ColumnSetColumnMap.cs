@@ -12,7 +12,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011.FluentMaps
         public MsCrm2011ColumnSetColumnMap()
         {
             Map(m => m.EntityName);
-            Map(m => m.Attributes).CustomSqlType("ntext");
+            Map(m => m.Attributes).CustomType("StringClob").CustomSqlType("ntext");
         }
     }
 }
