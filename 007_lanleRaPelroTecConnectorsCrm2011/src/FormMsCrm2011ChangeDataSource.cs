@@ -374,10 +374,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                             _msCrmChangeDataSource.QueryText = _msCrmChangeDataSource.HandleDefaultQueryString();
                             break;
                         case DialogResult.No:
-                            // No resets the box; when it was being checked, this raises the
-                            // handler again, which now matches the stored mode and only disables
+                            // No resets the box to the stored mode; this raises the handler
+                            // again, which now matches the stored mode and only refreshes
                             // btnFilterColumns.
-                            chkManageChange.Checked = false;
+                            chkManageChange.Checked = _msCrmChangeDataSource.IsManageChange;
                             return;
                     }
                 }
@@ -513,6 +513,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             RoutineHelper.CentreWindowsForm(_frmLookup, this);
 
             _frmLookup.ShowDialog();
+            _frmLookup.Dispose();
 
             // Returns focus to this form after the modal lookup closes.
             Focus();
@@ -524,10 +525,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// </summary>
         private void leInstance_EditValueChanged(object sender, EventArgs e)
         {
-            if (leInstance.EditValue.ToString() != _msCrmChangeDataSource.InstanceName)
+            string instanceName = leInstance.EditValue == null ? null : leInstance.EditValue.ToString();
+            if (instanceName != _msCrmChangeDataSource.InstanceName)
             {
                 _msCrmChangeDataSource.Map.IsDirty = true;
-                _msCrmChangeDataSource.InstanceName = leInstance.EditValue.ToString();
+                _msCrmChangeDataSource.InstanceName = instanceName;
 
                 txtOrganization.Text = String.Empty;
                 txtEntity.Text = String.Empty;
