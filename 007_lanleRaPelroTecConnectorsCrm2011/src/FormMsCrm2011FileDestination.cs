@@ -312,8 +312,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 			};
 			_entityDataTable = Instance.CrmHelper.GetEntitiesDataTable(_destination.Organization);
 
-			_entityDataTable.Columns.Add(COLUMN_SELECT);
-			_entityDataTable.Columns[COLUMN_SELECT].DefaultValue = false;
+			_entityDataTable.Columns.Add(new DataColumn(COLUMN_SELECT) { DefaultValue = false });
 			DataTableLookupOption DataFrom = new DataTableLookupOption(_entityDataTable, "Entity Lookup", "Entities", returnToTextBoxOptions, columnOptions);
 			_formLookup = new FormMultiSelectLookup(DataFrom, COLUMN_DISPLAYNAME);
 			RoutineHelper.CentreWindowsForm(_formLookup, this);
@@ -402,6 +401,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
 				this.txtPath.Text = this._destination.Path;
 				this.checkEditSuppressDuplicateDetection.Checked = _destination.SuppressDuplicateDetection;
+				this.chkAdvanced.Checked = _destination.IncludeAdvanced;
 				// Turns stored entity names back into display names, the reverse of the mapping in
 				// buttonEditEntities_EditValueChanged.
 				if (!string.IsNullOrEmpty(this._destination.SelectedEntities))
@@ -410,14 +410,14 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 				}
 				var processMessages = Instance.CrmHelper.GetMetaProcesses();
 				string results = String.Empty;
-				// Rebuilds the display text with a substring test: each process message whose
-				// RequestName occurs anywhere in SelectedMetaData is listed, in the order
+				// Rebuilds the display text: each process message whose RequestName is one of
+				// the comma-separated names in SelectedMetaData is listed, in the order
 				// GetMetaProcesses returns them.
 				if (_destination.SelectedMetaData != String.Empty)
 				{
 					foreach (var message in processMessages)
 					{
-						if (_destination.SelectedMetaData.Contains(message.RequestName))
+						if (_destination.SelectedMetaData.Split(',').Select(s => s.Trim()).Contains(message.RequestName))
 						{
 							if (results == String.Empty)
 							{
@@ -546,11 +546,12 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         {
 			// During loading FillInstances assigns the stored name, which matches, so this block
 			// runs only for a different instance.
-			if (this._destination.InstanceName != this.leInstance.EditValue.ToString()) 
+			string instanceName = this.leInstance.EditValue == null ? null : this.leInstance.EditValue.ToString();
+			if (this._destination.InstanceName != instanceName) 
 			{
 				this._destination.Map.IsDirty = true;
 
-				this._destination.InstanceName = this.leInstance.EditValue.ToString();
+				this._destination.InstanceName = instanceName;
 				// The organization is copied from the new instance before the tenant refresh,
 				// because the selection loop below compares tenants against it.
 				this._destination.Organization = Instance.Organization;
