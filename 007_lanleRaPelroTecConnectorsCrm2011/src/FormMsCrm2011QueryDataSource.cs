@@ -95,7 +95,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         private void FillOrganisation()
         {
             // The wait cursor is restored after the try/catch, so it comes back even when filling
-            // throws. Any exception is swallowed and the dropdown is left as the helper left it.
+            // throws. Any exception is shown in message 411 and the dropdown is left as the helper left it.
             var currentCursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
 
@@ -106,8 +106,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 if (_msCrmQueryDataSource.OrganizationName != string.Empty)
                     cmbOrganisation.EditValue = _msCrmQueryDataSource.OrganizationName;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageHelper.Show(411, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, ex.Message);
             }
 
             Cursor.Current = currentCursor;
@@ -181,9 +182,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// </summary>
         private void leInstance_EditValueChanged(object sender, System.EventArgs e)
         {
-            if (leInstance.EditValue.ToString() != _msCrmQueryDataSource.InstanceName)
+            string instanceName = leInstance.EditValue == null ? null : leInstance.EditValue.ToString();
+            if (instanceName != _msCrmQueryDataSource.InstanceName)
             {
-                _msCrmQueryDataSource.InstanceName = leInstance.EditValue.ToString();
+                _msCrmQueryDataSource.InstanceName = instanceName;
                 _msCrmQueryDataSource.Map.IsDirty = true;
                 FillOrganisation();
             }
