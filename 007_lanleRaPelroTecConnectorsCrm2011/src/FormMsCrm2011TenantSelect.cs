@@ -94,12 +94,16 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         public string GetSelectedTenant()
         {
             // When the default box is checked the list is ignored; otherwise, if nothing is
-            // selected, row is null and the indexer throws.
+            // selected, row is null and null is returned.
             if (cbDefaultOrganisation.Checked)
             {
                 return _connector.Organization;
             }
             System.Data.DataRowView row = cmbOrganisation.GetSelectedDataRow() as System.Data.DataRowView;
+            if (row == null)
+            {
+                return null;
+            }
             return row["Organization"].ToString();
         }       
 

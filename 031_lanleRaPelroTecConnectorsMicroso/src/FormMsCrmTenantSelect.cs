@@ -98,6 +98,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             }
 
             var row = cmbOrganisation.GetSelectedDataRow() as DataRowView;
+            if (row == null)
+            {
+                return null;
+            }
             return row["Organization"].ToString();
         }
 
