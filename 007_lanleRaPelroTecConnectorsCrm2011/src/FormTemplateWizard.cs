@@ -219,8 +219,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         //fill the fields in the template with correct values
         this.PopulateDetailsFields();
       }
-      catch
+      catch (Exception ex)
       {
+        MessageBox.Show(this, ex.Message);
       }
       finally
       {
@@ -297,8 +298,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         this.PopulateHeaderFields();
 
       }
-      catch
+      catch (Exception ex)
       {
+        MessageBox.Show(this, ex.Message);
       }
       finally
       {
@@ -365,8 +367,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         RoutineHelper.SortDataTable(headerTable, COLUMN_DISPLAYNAME);
 
         // The added column has no type, so its default false is held as a string.
-        headerTable.Columns.Add(COLUMN_SELECT);
-        headerTable.Columns[COLUMN_SELECT].DefaultValue = false;
+        headerTable.Columns.Add(new DataColumn(COLUMN_SELECT) { DefaultValue = false });
 
         using (FormMultiSelectLookup form = new FormMultiSelectLookup(
           new DataTableLookupOption(
@@ -397,8 +398,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         // template's KeyFields.
         Connector.ExcelTemplateObject.KeyFields = this.textEditKeyFields.Text;
       }
-      catch
+      catch (Exception ex)
       {
+        MessageBox.Show(this, ex.Message);
       }
       finally
       {
@@ -550,7 +552,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
       if (this.IncludeDetails)
       {
         this.groupControlDetailsEntity.Visible = true;
-        this.buttonEditKeyFields.Enabled = this.CreateMap && this.buttonEditDetailsEntity.Text != string.Empty;
+        this.buttonEditKeyFields.Enabled = this.CreateMap && this.buttonEditDetailsEntity.Text != string.Empty && (!this.IncludeHeader || this.buttonEditHeaderEntity.Text != string.Empty);
       }
       else
       {
