@@ -105,6 +105,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// </summary>
         private DestinationBase _destinationToRemove;
         private IList<MsCrmTenant> _removeTenants;
+        private Exception _workerError;
         private IList<MsCrmEntityLookupColumn> _columnsToRemove;
 
         private System.ComponentModel.IContainer components;
@@ -285,10 +286,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             _currentStage = 0;
             _progressStage = 0;
             _worker.ReportProgress(0, "Starting the upgrade process");
-            // Maps are picked when their DataSourceType equals one of the four stored type names.
+            // Maps are picked when their DataSourceType equals one of the stored data source type
+            // names or their DestinationType equals one of the stored destination type names.
             // UpgradeMap then decides per map which parts to convert, and saves the map even when
             // nothing matched.
-            IList<Map> maps = EntityBase.GetByQuery<Map>(string.Format("from Map where DataSourceType in ('{0}','{1}','{2}','{3}')", DS_QUERY, DS_CHANGE, DEST_CRM, DEST_FILE));
+            IList<Map> maps = EntityBase.GetByQuery<Map>(string.Format("from Map where DataSourceType in ('{0}','{1}') or DestinationType in ('{2}','{3}')", DS_QUERY, DS_CHANGE, DEST_CRM, DEST_FILE));
             // When no maps match, the log notes that the run moves straight on to real-time
             // sources.
             _worker.ReportProgress(0, string.Format("{0} maps loaded. {1}", maps.Count, maps.Count == 0 ? "Checking for real time data sources" : ""));
@@ -1582,6 +1584,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         {
             // This is the only completion notice. It fires when the progress loop sees the upgrade
             // worker has stopped, not from the upgrade worker's own completion handler.
+            if (_workerError != null)
+            {
+                MessageHelper.Show("The upgrade stopped before completion : " + _workerError.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             MessageHelper.Show(355, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
@@ -1597,7 +1604,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
         private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-
+            _workerError = e.Error;
+            if (e.Error != null)
+            {
+                txtInfo.Text = string.Format("Upgrade process failed : {0}", e.Error.Message) + Environment.NewLine + txtInfo.Text;
+            }
         }
 
         #endregion
@@ -1609,6 +1620,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
         private void barButtonItem2_ItemClick(object sender, ItemClickEventArgs e)
         {
+            if (_worker != null && _worker.IsBusy)
+            {
+                return;
+            }
+
             // Nothing starts unless the user confirms, and the log box is cleared before each run.
             if (MessageHelper.Show(354, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
