@@ -106,9 +106,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                             request.LogicalName = "statuscode";
                         }
 
-                        // Any exception from Execute or from reading labels is caught and ignored.
-                        // The list keeps whatever was added before the failure and is still cached
-                        // under the key.
+                        // Any exception from Execute or from reading labels is caught. The list
+                        // gathered before the failure is returned without being cached, so a later
+                        // call asks the service again.
                         try
                         {
                             // RetrieveAsIfPublished asks for metadata that includes unpublished
@@ -148,6 +148,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         }
                         catch
                         {
+                            return result;
                         }
                     }
                     else
