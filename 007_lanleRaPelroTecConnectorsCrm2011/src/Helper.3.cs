@@ -198,6 +198,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         {
         }
 
+        private static int? OptionValue(OptionSetValue value)
+        {
+            return value == null ? (int?)null : value.Value;
+        }
+
         #region Entities and Columns
 
         /// <summary>
@@ -217,12 +222,13 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 RetrieveAvailableLanguagesResponse records = null;
                 try
                 {
-                    // A failed request leaves records null; the loop below then throws, the catch
-                    // swallows it, and an empty list is cached.
+                    // A failed request leaves records null; an empty list is then returned without
+                    // being cached, so a later call asks the server again.
                     records = (RetrieveAvailableLanguagesResponse)this.OrganizationProxy.Execute(request);
                 }
                 catch (Exception)
                 {
+                    return response;
                 }
                 try
                 {
@@ -230,9 +236,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
                     foreach (int localeId in records.LocaleIds)
                     {
-                        // First throws when no .NET culture has the server's locale id, which ends
-                        // the loop, so only the locales before it are kept and cached.
-                        response.Add(new KeyValuePair<string, string>(string.Format("({0}) {1}", localeId, cultures.Where(t => t.LCID == localeId).First().DisplayName), localeId.ToString()));
+                        // When no .NET culture has the server's locale id, the id itself is shown
+                        // as the name.
+                        CultureInfo culture = cultures.FirstOrDefault(t => t.LCID == localeId);
+                        response.Add(new KeyValuePair<string, string>(string.Format("({0}) {1}", localeId, culture == null ? localeId.ToString() : culture.DisplayName), localeId.ToString()));
                     }
                 }
                 catch
@@ -488,6 +495,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             if (message.Entity.Attributes.ContainsKey("modifiedby"))
                 this.OrganizationProxy.CallerId = message.Entity.GetAttributeValue<EntityReference>("modifiedby").Id;
 
+            try
+            {
             this.OrganizationName = organization;
             // Declared outside the loop, so once a deferred state is captured it is also applied
             // to every later record in the collection.
@@ -515,7 +524,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 }
 
                 if (message.Entity.Attributes.ContainsKey("statecode") &&
-                    message.Entity.GetAttributeValue<OptionSetValue>("statecode") != entity.GetAttributeValue<OptionSetValue>("statecode"))
+                    OptionValue(message.Entity.GetAttributeValue<OptionSetValue>("statecode")) != OptionValue(entity.GetAttributeValue<OptionSetValue>("statecode")))
                 {
                     // Moving to state 0 is sent before the update. Any other state is taken out of
                     // the attribute set and sent only after the update and any reassignment.
@@ -605,7 +614,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
             }
 
-            this.OrganizationProxy.CallerId = alternateCallerId;
+            }
+            finally
+            {
+                this.OrganizationProxy.CallerId = alternateCallerId;
+            }
         }
 
         /// <summary>
