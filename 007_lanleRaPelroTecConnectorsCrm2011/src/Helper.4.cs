@@ -99,6 +99,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 }
             }
 
+            try
+            {
             // Create the entity
             var request = new CreateRequest();
             request.Target = message.Entity;
@@ -157,8 +159,12 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 }
             }
 
+            }
+            finally
+            {
             // Reset caller id
             OrganizationProxy.CallerId = oldCallerId;
+            }
 
         }
 
@@ -189,7 +195,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             {
 
                 // EntityRequests
-                foreach (var entity in entities.Replace(", ", ",").Split(','))
+                foreach (var entity in (entities ?? string.Empty).Replace(", ", ",").Split(','))
                 {
                     // Before the split, ", " is turned into ",", so "account, contact" yields
                     // account and contact. Other spacing stays part of the name, and empty pieces,
