@@ -165,8 +165,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         public void RemoveChangeMasterRecord(string organization, string entity, string map, out bool moreCreate, out bool moreUpdate, out bool moreDelete)
         {
             OrganizationName = organization;
-            // The flags are cleared before the try block, so they hold defined values even when
-            // the query throws and the empty catch returns early.
+            // The flags are cleared before the try block, and any failure in the query or a
+            // delete is passed on to the caller.
             moreCreate = false;
             moreUpdate = false;
             moreDelete = false;
@@ -204,7 +204,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             }
             catch
             {
-
+                throw;
             }
         }
 
