@@ -160,7 +160,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             // reported as false.
             try
             {
-                // The relationship's referenced attribute is the tracked entity's primary name
+                // The relationship's referenced attribute is the tracked entity's primary key
                 // field, taken from the same metadata used for the change table's primary field.
                 var primaryAttribute = GetPrimaryAttribute(linkedEntity, linkedEntity.PrimaryNameAttribute);
 
@@ -220,7 +220,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         ReferencedEntity = linkedEntity.LogicalName,
 
                         // the primary a in the source entity
-                        ReferencedAttribute = primaryAttribute.LogicalName,
+                        ReferencedAttribute = linkedEntity.PrimaryIdAttribute,
 
                         // the target, our data source
                         ReferencingEntity = ChangeTableName(entity).ToLower()
@@ -516,7 +516,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             // the field and attempts the create on every run.
             if (!entity.EntityMetadata.Attributes.Any(t => t.LogicalName == linkEntityField))
             {
-                // linkedEntity is the tracked entity's metadata; its primary name field becomes
+                // linkedEntity is the tracked entity's metadata; its primary key field becomes
                 // the relationship's referenced attribute.
                 if (!CreateChangeLinkedField(entityName, linkedEntity))
                     content.AppendLine("Change entity link id.");
