@@ -53,6 +53,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 {
                     // Retrieve the plugin assembly Guid
                     var pluginAssembly = AssemblyExists(ds.OrganizationName, false);
+                    if (pluginAssembly == null)
+                        return true;
 
 
                     // Called once, before any of the three queries below, which read their message
@@ -88,13 +90,14 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                                 "eventhandler"),
                         };
                         // pluginAssembly is the plugin type reference that AssemblyExists returns
-                        // for the change plugin, so steps are matched by plugin type and message
-                        // only, with no entity filter.
+                        // for the change plugin, so steps are matched by plugin type, message
+                        // and the entity of this data source.
                         query.Criteria.AddCondition("plugintypeid", ConditionOperator.Equal, pluginAssembly.Id);
                         // Example: ForCreate true with createInUse false selects only the Create
                         // message steps of this plugin type; update and delete steps wait on their
                         // own flags.
                         query.Criteria.AddCondition("sdkmessageid", ConditionOperator.Equal, _createMessage.MessageId);
+                        query.AddLink("sdkmessagefilter", "sdkmessagefilterid", "sdkmessagefilterid").LinkCriteria.AddCondition("primaryobjecttypecode", ConditionOperator.Equal, ds.EntityTechnicalName);
 
                         // Remove all plugin steps 
                         var steps = OrganizationProxy.RetrieveMultiple(query).Entities;
@@ -137,6 +140,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         query.Criteria.AddCondition("plugintypeid", ConditionOperator.Equal, pluginAssembly.Id);
                         // Same query as the create branch, narrowed to the Update message id.
                         query.Criteria.AddCondition("sdkmessageid", ConditionOperator.Equal, _updateMessage.MessageId);
+                        query.AddLink("sdkmessagefilter", "sdkmessagefilterid", "sdkmessagefilterid").LinkCriteria.AddCondition("primaryobjecttypecode", ConditionOperator.Equal, ds.EntityTechnicalName);
 
                         // Remove all plugin steps 
                         var steps = OrganizationProxy.RetrieveMultiple(query).Entities;
@@ -178,6 +182,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         // Same query again, narrowed to the Delete message id; each branch runs
                         // independently, so one call can clear all three events.
                         query.Criteria.AddCondition("sdkmessageid", ConditionOperator.Equal, _deleteMessage.MessageId);
+                        query.AddLink("sdkmessagefilter", "sdkmessagefilterid", "sdkmessagefilterid").LinkCriteria.AddCondition("primaryobjecttypecode", ConditionOperator.Equal, ds.EntityTechnicalName);
 
                         // Remove all plugin steps 
                         var steps = OrganizationProxy.RetrieveMultiple(query).Entities;
@@ -286,11 +291,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                                                 switch (subFiltersNode.Name)
                                                 {
                                                     case "AttributeName":
-                                                        condition.AttributeName = filterNode.InnerText;
+                                                        condition.AttributeName = subFiltersNode.InnerText;
                                                         break;
 
                                                     case "Operator":
-                                                        condition.Operator = filterNode.InnerText == "Equal"
+                                                        condition.Operator = subFiltersNode.InnerText == "Equal"
                                                             ? ConditionOperator.Equal
                                                             : ConditionOperator.NotEqual;
                                                         break;
@@ -338,6 +343,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
 			var s = new DataContractSerializer(typeof(QueryExpression));
 
+			mem.Position = 0;
 			return (QueryExpression)s.ReadObject(mem);
 		}
 
