@@ -219,8 +219,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// <summary>
         /// Finds a step for this message and plug-in type whose joined sdkmessagefilter is the
         /// entity's filter, and returns only the first match's id. Any exception, including reading
-        /// PluginTypeId.Value when it has no value, is swallowed. The method then returns an empty
-        /// step, which sends the caller down the create path.
+        /// PluginTypeId.Value when it has no value, is passed to the caller. When no step matches,
+        /// an empty step is returned, which sends the caller down the create path.
         /// </summary>
         private CrmPluginStep GetPluginStep(PluginType type, CrmMessage message, string entityName)
         {
@@ -245,7 +245,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             }
             catch
             {
-
+                throw;
             }
 
             return new CrmPluginStep(null);
@@ -297,8 +297,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
         /// <summary>
         /// Looks for any image already attached to the step and returns only the first one's id, so
-        /// the upsert always targets that first image. If the query fails, an empty image is
-        /// returned and RegisterImage creates a new one.
+        /// the upsert always targets that first image. If the query fails, the error is passed to
+        /// the caller; when no image exists, an empty image is returned and RegisterImage creates a
+        /// new one.
         /// </summary>
         private CrmPluginImage GetPluginImage(CrmPluginStep step, CrmMessage message)
         {
@@ -316,7 +317,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             }
             catch
             {
-
+                throw;
             }
             return new CrmPluginImage(null);
         }
