@@ -203,6 +203,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 						{
 							if (CurrentConfig.EndpointType == AuthenticationProviderType.OnlineFederation)
 							{
+								if (_organizationProxy != null)
+								{
+									_organizationProxy.Dispose();
+								}
 								_organizationProxy = null;
 							}
 						}
@@ -243,10 +247,15 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 				// Uri constructor rejects with a UriFormatException.
 				if (value != _organizationName || CurrentConfig.OrganizationUri == null)
 				{
+					var organizationUri = new Uri(GetServiceUrl(value));
 					_organizationName = value;
+					if (_organizationProxy != null)
+					{
+						_organizationProxy.Dispose();
+					}
 					_organizationProxy = null;
 
-					CurrentConfig.OrganizationUri = new Uri(GetServiceUrl(_organizationName));
+					CurrentConfig.OrganizationUri = organizationUri;
 				}
 			}
 		}
@@ -433,8 +442,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
 		public string GetServiceUrl(string organization)
 		{
-			// Skips discovery when the configured organization is asked for.
-			if (CurrentConfig.OrganizationName == organization)
+			// Skips discovery when the configured organization is asked for and its configured
+			// URI is still in place.
+			if (CurrentConfig.OrganizationName == organization && CurrentConfig.OrganizationUri != null &&
+				(_organizationName == null || _organizationName == organization))
 			{
 				return CurrentConfig.OrganizationUri.ToString();
 			}
