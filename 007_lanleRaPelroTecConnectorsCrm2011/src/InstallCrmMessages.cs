@@ -113,7 +113,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             // The display text stored for KitId is written exactly as given here; each run
             // overwrites the stored display name with this string.
             id = CreateCrmMessage("product", "Add a product to a kit", typeof(AddProductToKitRequest).FullName, true, true, false, false);
-            CreateCrmField(id, "KitId", "Kit IdId", "", eCrmSdkMessageFieldType.Guid, true);
+            CreateCrmField(id, "KitId", "Kit Id", "", eCrmSdkMessageFieldType.Guid, true);
             CreateCrmField(id, "ProductId", "Product Id", "", eCrmSdkMessageFieldType.Guid, true);
 
 
@@ -605,11 +605,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 }
                 catch
                 {
-                    // Any insert failure is swallowed after the rollback, so the run carries on,
-                    // and the following CreateCrmField calls receive the Id of an object that was
-                    // never stored.
+                    // Any insert failure is passed on to the caller after the rollback, so no
+                    // field is stored under the Id of an object that was never stored.
                     session.Transaction.Rollback();
-                    return obj.Id;
+                    throw;
                 }
             }
         }
