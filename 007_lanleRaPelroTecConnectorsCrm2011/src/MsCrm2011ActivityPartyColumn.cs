@@ -196,9 +196,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 							{
 								row.ColumnValue = parameterRow[row.ColumnName.Substring(1)].ToString();
 							}
-							else if (processingValues.Any(t => t.Key == row.ColumnName))
+							else if (processingValues.Any(t => t.Key == row.ColumnName.Substring(1)))
 							{
-								row.ColumnValue = processingValues.First(t => t.Key == row.ColumnName).Value;
+								row.ColumnValue = processingValues.First(t => t.Key == row.ColumnName.Substring(1)).Value;
 							}
 							else if (cbase is MsCrm2011EntityLookupColumn)
 							{
@@ -214,9 +214,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 								if (cbase != null && cbase.Sequence <= this.Sequence && !(cbase is MsCrm2011EntityReferenceColumn))
 								{
 									cbase.GetColumnValue(parameter, parameterRow, executer, processingValues, tenantName);
-									if (processingValues.Any(t => t.Key == row.ColumnName))
+									if (processingValues.Any(t => t.Key == row.ColumnName.Substring(1)))
 									{
-										row.ColumnValue = processingValues.First(t => t.Key == row.ColumnName).Value;
+										row.ColumnValue = processingValues.First(t => t.Key == row.ColumnName.Substring(1)).Value;
 									}
 								}
 							}
