@@ -57,6 +57,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// TechnicalName and the log tenant name from its Name.
         /// </summary>
         private TenantBase _tenantBase;
+        /// <summary>
+        /// The message number behind each request of the batch being built, in request order.
+        /// </summary>
+        private readonly List<int> _requestMessageNumbers = new List<int>();
 
         #endregion
 
@@ -251,6 +255,14 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             return null;
         }
 
+        /// <summary>
+        /// A mapped owner differs when it is set and the existing one is missing or has another Id.
+        /// </summary>
+        private static bool OwnerDiffers(EntityReference mapped, EntityReference existing)
+        {
+            return mapped != null && (existing == null || mapped.Id != existing.Id);
+        }
+
         public void ClearCrmHelper()
         {
         }
@@ -358,6 +370,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             // several requests.
             var bulkCount = 0;
             var errorString = "";
+            _requestMessageNumbers.Clear();
 
             foreach (var msg in _crmMessages)
             {
@@ -373,8 +386,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 // The 1-based position of the message in this send, restarting at 1 on every call.
                 msg.Number = current;
 
-                // Only mapped late-bound lookups run; a failure is appended to sendEventArgs.Error
-                // and logged, and the message is still processed with the attribute unset.
+                // Only mapped late-bound lookups run; a failure is appended to sendEventArgs.Error,
+                // reported as a run error and logged, and the message is then skipped.
                 foreach (var lookupColumn in msg.LateBoundLookups)
                 {                    
                     if (lookupColumn.UnMapped == false)
@@ -419,6 +432,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         {
                             sendEventArgs.Error +=
                                 $"{Environment.NewLine}Entity '{msg.Entity.LogicalName}'. Entity Lookup '{lookupColumn.Name}' on entity '{lookupColumn.Entity}' could not be performed in organization '{lookupColumn.Organisation}' : {ex.Message}";
+                            OnRunErrored(new RunErrorEventArgs(
+                                $"Entity '{msg.Entity.LogicalName}'. Entity Lookup '{lookupColumn.Name}' on entity '{lookupColumn.Entity}' could not be performed in organization '{lookupColumn.Organisation}' : {ex.Message}",
+                                Map.Id));
 
 
                             if (!hasError)
@@ -494,6 +510,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         }
                     }
                     errorString += $"{Environment.NewLine}Error: {ex.Message}";
+                    OnRunErrored(new RunErrorEventArgs(errorString, Map.Id));
                     if (!hasError)
                     {
                         hasError = true;
@@ -505,8 +522,18 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     }
                 }
 
-                // The existence query runs for every message, even after a failed lookup or
-                // filter, and its match count chooses delete, update, create or a duplicate error.
+                // A message with a failed lookup or filter is counted as an error and skipped, so
+                // it adds no request and does not count towards the batch.
+                if (hasError)
+                {
+                    OnRunProgressed(new RunProgressEventArgs((++ErrorCount).ToString()
+                        , true, LabelOption.Error, Map.Id));
+                    bulkCount--;
+                    continue;
+                }
+
+                // The existence query runs for every other message, and its match count chooses
+                // delete, update, create or a duplicate error.
                 var crmResult = Instance.CrmHelper.GetCurrentRecords(organisation, msg.Entity.LogicalName,
                     msg.Filter);
                 if (crmResult.Entities.Count > 0)
@@ -530,6 +557,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         }
                         else if (msg.UpdateIfExists)
                         {
+                            var mappedStateCode = msg.Entity.GetAttributeValue<OptionSetValue>("statecode");
+                            var mappedStatusCode = msg.Entity.GetAttributeValue<OptionSetValue>("statuscode");
                             // Each matching record gets its own update, built on the fetched
                             // entity so the request keeps that record's Id.
                             foreach (var entity in crmResult.Entities)
@@ -546,30 +575,30 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                                 // the first difference decides.
                                 if (msg.Entity.Attributes.ContainsKey("owninguser") || msg.Entity.Attributes.ContainsKey("ownerid") || msg.Entity.Attributes.ContainsKey("owningbusinessunit") || msg.Entity.Attributes.ContainsKey("owningteam"))
                                 {
-                                    if (msg.Entity.GetAttributeValue<EntityReference>("owninguser") !=
-                                        entity.GetAttributeValue<EntityReference>("owninguser"))
+                                    if (OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>("owninguser"),
+                                        entity.GetAttributeValue<EntityReference>("owninguser")))
                                         stateChange = true;
-                                    else if (msg.Entity.GetAttributeValue<EntityReference>("ownerid") !=
-                                             entity.GetAttributeValue<EntityReference>("ownerid"))
+                                    else if (OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>("ownerid"),
+                                             entity.GetAttributeValue<EntityReference>("ownerid")))
                                         stateChange = true;
-                                    else if (msg.Entity.GetAttributeValue<EntityReference>(
-                                                 "owningbusinessunit") !=
-                                             entity.GetAttributeValue<EntityReference>("owningbusinessunit"))
+                                    else if (OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>(
+                                                 "owningbusinessunit"),
+                                             entity.GetAttributeValue<EntityReference>("owningbusinessunit")))
                                         stateChange = true;
-                                    else if (msg.Entity.GetAttributeValue<EntityReference>(
-                                                 "owningteam") !=
-                                             entity.GetAttributeValue<EntityReference>("owningteam"))
+                                    else if (OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>(
+                                                 "owningteam"),
+                                             entity.GetAttributeValue<EntityReference>("owningteam")))
                                         stateChange = true;
                                 }
                                 // A changed statecode of 0 is applied by a SetStateRequest queued
                                 // before the update; any other value is taken out of the record,
                                 // together with statuscode, and applied after the update and
                                 // assign.
-                                if (msg.Entity.Attributes.ContainsKey("statecode") &&
-                                    msg.Entity.GetAttributeValue<OptionSetValue>("statecode") !=
-                                    entity.GetAttributeValue<OptionSetValue>("statecode"))
+                                if (mappedStateCode != null &&
+                                    mappedStateCode.Value !=
+                                    entity.GetAttributeValue<OptionSetValue>("statecode")?.Value)
                                 {
-                                    if (msg.Entity.GetAttributeValue<OptionSetValue>("statecode").Value == 0)
+                                    if (mappedStateCode.Value == 0)
                                     {
 
                                         var setStateRequest = new SetStateRequest
@@ -583,11 +612,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                                     }
                                     else
                                     {
-                                        tempStateCode = msg.Entity.GetAttributeValue<OptionSetValue>("statecode");
+                                        tempStateCode = mappedStateCode;
                                         msg.Entity.Attributes.Remove("statecode");
-                                        if (msg.Entity.Attributes.ContainsKey("statuscode"))
+                                        if (mappedStatusCode != null || msg.Entity.Attributes.ContainsKey("statuscode"))
                                         {
-                                            tempStatusCode = msg.Entity.GetAttributeValue<OptionSetValue>("statuscode");
+                                            tempStatusCode = mappedStatusCode;
                                             msg.Entity.Attributes.Remove("statuscode");
                                         }
                                     }
@@ -667,13 +696,13 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     {
                         // Every failure in this block, including the duplicate case, is reported
                         // as "N duplicates found", with N being the number of matches; ErrorCount
-                        // is reported as it stands and is not raised here.
+                        // is raised and then reported.
                         OnRunErrored(new RunErrorEventArgs($"{crmResult.Entities.Count} duplicates found. {message}", Map.Id));
                         if (!hasError)
                         {
                             hasError = true;
                         }
-                        OnRunProgressed(new RunProgressEventArgs(ErrorCount.ToString()
+                        OnRunProgressed(new RunProgressEventArgs((++ErrorCount).ToString()
                              , true, LabelOption.Error, Map.Id));
                         if (_map.LogDebug)
                         {
@@ -693,6 +722,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     create["SuppressDuplicateDetection"] = SuppressDuplicateDetection;
 
                     requestWithResults.Requests.Add(create);
+                }
+
+                while (_requestMessageNumbers.Count < requestWithResults.Requests.Count)
+                {
+                    _requestMessageNumbers.Add(current);
                 }
 
                 // The batch is sent after every ninth message, and the request collection is
@@ -737,6 +771,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         {
             var responseWithResults = (ExecuteMultipleResponse)Instance.CrmHelper.InvokeOrganizationRequest(organisation, requestWithResults);
             var numberOfRequestsWithFaults = 0;
+            var faultedMessages = new HashSet<int>();
             try
             { 
                 // Interpret the responses
@@ -749,14 +784,20 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         var errorMessage =
                             $"A fault occurred when processing {requestWithResults.Requests[responseItem.RequestIndex].RequestName} request, at index {responseItem.RequestIndex + 1} in the request collection with a fault message: {responseItem.Fault.Message}";
                         OnRunErrored(new RunErrorEventArgs(errorMessage, Map.Id));
-                        // ErrorCount is raised before it is reported, so the progress label always
-                        // shows the updated total that HandleRunEnded later subtracts.
-                        OnRunProgressed(new RunProgressEventArgs(
-                            (++ErrorCount).ToString()
-                            , true, LabelOption.Error, Map.Id));
+                        // ErrorCount is raised once for each message with a faulted request, before
+                        // it is reported, so the progress label shows the updated total that
+                        // HandleRunEnded later subtracts.
+                        var messageNumber = responseItem.RequestIndex < _requestMessageNumbers.Count
+                            ? _requestMessageNumbers[responseItem.RequestIndex]
+                            : -1 - responseItem.RequestIndex;
+                        if (faultedMessages.Add(messageNumber))
+                            OnRunProgressed(new RunProgressEventArgs(
+                                (++ErrorCount).ToString()
+                                , true, LabelOption.Error, Map.Id));
                         numberOfRequestsWithFaults++;
                     }
                 }
+                _requestMessageNumbers.Clear();
             }
             catch (Exception ex)
             {
