@@ -113,7 +113,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             {
                 if (QueryText == string.Empty)
                 {
-                    HandleDefaultQueryString();
+                    QueryText = HandleDefaultQueryString();
                 }
                 return true;
             }
@@ -190,12 +190,15 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         }
 
         /// <summary>
-        /// Makes the change-table call on every preview, whichever mode is set, and then runs the
+        /// In manage mode makes the change-table call on every preview, and then runs the
         /// normal data query.
         /// </summary>
         public override bool BuildDataPreview(out DataTable table)
         {
-            Instance.CrmHelper.ManageChangeTable(OrganizationName, EntityTechnicalName);
+            if (_isManageChange)
+            {
+                Instance.CrmHelper.ManageChangeTable(OrganizationName, EntityTechnicalName);
+            }
             BuildData(out table);
             return true;
         }
