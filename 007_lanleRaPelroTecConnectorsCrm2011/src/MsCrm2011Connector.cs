@@ -422,7 +422,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     fetch next from map_cursor into @mapId, @destination
                     while @@FETCH_STATUS = 0
                     begin
-                        declare @selected nvarchar(255)
+                        declare @selected nvarchar(max)
                         set @selected = ''
 		                declare line_cursor cursor for 
 		                    select TechnicalName
@@ -546,6 +546,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// </summary>
         public override ConnectorInstance GetDefaultInstance()
         {
+            if (_instances == null)
+                _instances = new List<ConnectorInstance>();
+
             if (_instances.All(t => t.IsDefault == false))
             {
                 var con = (SessionFactory.GetConnectors().FindConnector(typeof(MsCrm2011Connector).FullName) as MsCrm2011Connector);
@@ -563,6 +566,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// </summary>
         public override ConnectorInstance GetInstanceByName(string name)
         {
+            if (_instances == null)
+                _instances = new List<ConnectorInstance>();
+
             if (_instances.All(t => t.InstanceName != name))
             {
                 var mssqlDestination = EntityBase.GetFirstByQuery<MsCrm2011Instance>(string.Format("from MsCrm2011Instance where InstanceName = '{0}'", (name ?? string.Empty).Replace("'", "''")));
