@@ -118,8 +118,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     "{0}For entity '{1}' where '{2}' in organization '{3}'{0}{0}", Environment.NewLine,
                     message.Entity.LogicalName, message.UpdateKey, orgName);
 
-                // Failures thrown in this block become error text, except an InvalidCastException,
-                // which is caught without setting error, so the method still returns true.
+                // Failures thrown in this block become error text, so the method returns false.
                 try
                 {
                     // Remove empty attributes
@@ -128,13 +127,13 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     // When blanks are not wanted, attributes whose value prints as empty are
                     // removed so an update does not overwrite stored values with blanks. Keys are
                     // collected first because removing from Attributes while enumerating it would
-                    // break the loop. A null value throws on ToString and ends up as error text.
+                    // break the loop. A null value counts as empty and is removed as well.
                     if (!message.UpdateBlanks)
                     {
                         List<string> emptysToRemove = new List<string>();
                         foreach (KeyValuePair<string, object> entityAttribute in message.Entity.Attributes)
                         {
-                            if (entityAttribute.Value.ToString() == "")
+                            if (Convert.ToString(entityAttribute.Value) == "")
                             {
                                 emptysToRemove.Add(entityAttribute.Key);
                             }
@@ -278,8 +277,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         }
                     }
                 }
-                catch (InvalidCastException)
+                catch (InvalidCastException castEx)
                 {
+                    errorMessage += castEx.Message + entityInfo;
+                    error = true;
                 }
                 catch (SoapException soapEx)
                 {
@@ -373,13 +374,13 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                                             // first as written and then in lower case; if both
                                             // lookups fail, the send fails with an error naming
                                             // the prefix.
-                                            response = Instance.CrmHelper.GetEntity(Organization, prop.Name, false);
+                                            response = Instance.CrmHelper.GetEntity(orgName, prop.Name, false);
                                         }
                                         catch
                                         {
                                             try
                                             {
-                                                response = Instance.CrmHelper.GetEntity(Organization, prop.Name.ToLower(), false);
+                                                response = Instance.CrmHelper.GetEntity(orgName, prop.Name.ToLower(), false);
                                             }
                                             catch
                                             {
