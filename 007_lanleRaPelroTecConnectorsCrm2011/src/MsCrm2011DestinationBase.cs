@@ -621,6 +621,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 		{
             string error = string.Empty;
             bool throwException = false;
+            Exception cause = null;
 
             if (columnBase is MsCrm2011EntityLookupColumn)
             {
@@ -687,18 +688,20 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         _message.LateBoundLookups.Add(lookupColumn);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    error = ex.Message;
+                    cause = ex;
                     throwException = true;
                 }
 
             }
 
             // Any failure while building the lookup is replaced by a plain Exception carrying
-            // error.
+            // its message, with the original as the inner exception.
             if (throwException)
             {
-                throw new Exception(error);
+                throw new Exception(error, cause);
             }		
 		}
 
@@ -898,7 +901,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 		                        }
 		                    }
 					        if (map.LogDebug)
-						        map.Log.AddDocumentDetail(current, string.Format("{0} set to {1} through late binding lookup", lookupColumn.Name, message.Entity[lookupColumn.Attribute]), "", true, LogDocumentDetailType.Message, tenantBase.Name ?? "", "");
+						        map.Log.AddDocumentDetail(current, string.Format("{0} set to {1} through late binding lookup", lookupColumn.Name, id), "", true, LogDocumentDetailType.Message, tenantBase.Name ?? "", "");
 					    }
 				        catch (Exception ex)
 				        {
@@ -907,12 +910,12 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 				            args.Error += Environment.NewLine +
                                          string.Format(
                                             "Entity '{0}'. Entity Lookup '{1}' on entity '{2}' could not be performed in organization '{3}' : {4}",
-                                            _crmEntity.LogicalName, lookupColumn.Name, lookupColumn.Entity,
+                                            message.Entity.LogicalName, lookupColumn.Name, lookupColumn.Entity,
                                             lookupColumn.Organisation, ex.Message);
                             if (map.LogDebug)
 						        map.Log.AddDocumentDetail(current, string.Format(
 						            "Entity '{0}'. Entity Lookup '{1}' on entity '{2}' could not be performed in organization '{3}' : {4}",
-						            _crmEntity.LogicalName, lookupColumn.Name, lookupColumn.Entity,
+						            message.Entity.LogicalName, lookupColumn.Name, lookupColumn.Entity,
 						            lookupColumn.Organisation, ex.Message), "", true, LogDocumentDetailType.Message, tenantBase.Name ?? "", "");
 						}
 				    }
@@ -930,9 +933,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 					}
 		            // Every activity party column becomes an EntityCollection of activityparty
 		            // entities. A field that already holds an EntityReference is used as is.
-		            // Otherwise a field with an EntityValue is turned into a reference from its
-		            // value parsed as a GUID. Fields with neither are skipped, so the collection
-		            // may be empty.
+		            // Otherwise a field with an EntityValue and a non-empty value is turned into a
+		            // reference from its value parsed as a GUID. Other fields are skipped, so the
+		            // collection may be empty.
 		            foreach (MsCrm2011ActivityPartyColumn activityPartyColumn in message.ActivityParties)
 		            {
 		                List<Entity> activityParties = new List<Entity>();
@@ -945,7 +948,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 		                        activityParties.Add(column);
 		                        continue;
 		                    }
-		                    if (field.EntityValue != string.Empty)
+		                    if (field.EntityValue != string.Empty && !string.IsNullOrEmpty(field.ColumnValue.ToString()))
 		                    {
 		                        Entity column2 = new Entity("activityparty");
 		                        column2["partyid"] = new EntityReference(field.EntityValue,

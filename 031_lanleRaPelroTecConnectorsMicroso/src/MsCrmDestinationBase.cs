@@ -400,7 +400,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         /// Handles a lookup column that no parameter maps. A copy is queued only when no queued
         /// lookup has the same name and an earlier queued lookup uses this column as one of its
         /// fields. Any exception during this is caught and rethrown after the check as a new
-        /// Exception.
+        /// Exception carrying its message.
         /// </summary>
         public override void HandleUnMappedColumnValue(ColumnBase columnBase, DataRow parameterRow)
         {
@@ -458,8 +458,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                         _message.LateBoundLookups.Add(templatelookup);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    error = ex.Message;
                     hasErrors = true;
                 }
 
