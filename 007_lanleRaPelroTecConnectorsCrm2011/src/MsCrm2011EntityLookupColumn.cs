@@ -213,11 +213,12 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// <returns>lanleRa.Engine.ColumnBase.</returns>
         public override ColumnBase CopyColumn()
         {
-            // Copies only the settings listed here; the new column keeps the empty Fields list
-            // from its field initializer.
+            // Copies only the settings listed here; the lookup fields are copied as new field
+            // objects through the copy constructor.
             return new MsCrm2011EntityLookupColumn
             {
                 Name = Name,
+                Fields = new MsCrm2011EntityLookupColumn(this).Fields,
                 Organisation = Organisation,
                 Entity = Entity,
                 Attribute = Attribute,
