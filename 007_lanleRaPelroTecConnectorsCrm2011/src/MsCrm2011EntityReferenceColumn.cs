@@ -299,12 +299,12 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         public override string ValidateColumnOrder()
         {
             var sb = new System.Text.StringBuilder();
-            // Only Reference is checked, after trimming underscores from both ends. First throws
-            // InvalidOperationException when no column has that name. For example, Reference "_Id"
+            // Only Reference is checked, after trimming underscores from both ends. A name that
+            // matches no column yields no message. For example, Reference "_Id"
             // pointing at a column at sequence 5, checked from this column at sequence 3, yields
             // one message.
-            var linkedColumn = this.Map.Columns.First(t => t.Name == Reference.Trim('_'));
-            if (linkedColumn.Sequence > this.Sequence)
+            var linkedColumn = this.Map.Columns.FirstOrDefault(t => t.Name == Reference.Trim('_'));
+            if (linkedColumn != null && linkedColumn.Sequence > this.Sequence)
             {
                 sb.AppendFormat("Value of field '{0}' is invalid as it is not set until after this rolling column.", linkedColumn.Name);
             }
