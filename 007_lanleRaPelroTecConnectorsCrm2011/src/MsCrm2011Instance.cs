@@ -195,6 +195,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         }
                         catch (Exception ex)
                         {
+                            System.Diagnostics.Trace.TraceError(string.Format("Could not build the CRM helper for instance '{0}': {1}", InstanceName, ex));
                             return null;
                         }
                     }
