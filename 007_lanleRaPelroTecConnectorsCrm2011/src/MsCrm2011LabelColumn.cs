@@ -120,7 +120,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 // Looks first in a row column, then in a processing value, then falls back to the
                 // literal text. Both lookups use LabelText without its first character, so
                 // '_title' looks for 'title'.
-                if (parameterRow[LabelText.Substring(1)] != null) label = parameterRow[LabelText.Substring(1)].ToString();
+                if (parameterRow.Table.Columns.Contains(LabelText.Substring(1)) && parameterRow[LabelText.Substring(1)] != null) label = parameterRow[LabelText.Substring(1)].ToString();
                 else if (processingValues.Any(t => t.Key == LabelText.Substring(1)))
                     label = processingValues.First(t => t.Key == LabelText.Substring(1)).Value.ToString();
                 else label = LabelText;
@@ -131,7 +131,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 // 1033; text that is not numeric throws.
                 if (LanguageCode.StartsWith("_"))
                 {
-                    if (parameterRow[LanguageCode.Substring(1)]!=null)
+                    if (parameterRow.Table.Columns.Contains(LanguageCode.Substring(1)) && parameterRow[LanguageCode.Substring(1)]!=null)
                         languageCode = Convert.ToInt32(parameterRow[LanguageCode.Substring(1)]);
                     else if (processingValues.Any(t => t.Key == LanguageCode.Substring(1)))
                         languageCode =
