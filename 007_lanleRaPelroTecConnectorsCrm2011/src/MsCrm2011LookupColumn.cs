@@ -550,7 +550,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     foreach (var returnValue in _returnValues)
                     {
                         ((MsCrm2011LookupColumn)column)._returnValues.Add(new KeyValuePair<string, object>(returnValue.Key, returnValue.Value));
-                        if (processingValues.All(t => t.Key != Name))
+                        if (processingValues.All(t => t.Key != returnValue.Key))
                         {
                             processingValues.Add(new KeyValuePair<string, object>(returnValue.Key, returnValue.Value));
                         }
@@ -604,9 +604,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         try
                         {
                             // A criterion column missing from the row's table makes the DataRow
-                            // indexer throw, which sends it to the catch below. A DBNull value is
-                            // not null, so it is sent as an empty string.
-                            if (parameterRow[criteriaField.ColumnName] != null)
+                            // indexer throw, which sends it to the catch below. A DBNull value
+                            // falls back to a value already computed for this row; without one it
+                            // is sent as an empty string.
+                            if (parameterRow[criteriaField.ColumnName] != null && (parameterRow[criteriaField.ColumnName] != DBNull.Value || processingValues.All(t => t.Key != criteriaField.ColumnName)))
                             {
                                 q1.Criteria.AddCondition(new ConditionExpression(criteriaField.Attribute, criteriaField.GetOperator, parameterRow[criteriaField.ColumnName].ToString()));
                             }
@@ -697,9 +698,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                             try
                             {
                                 object queryValue = null;
-                                Instance.CrmHelper.GetCrmValue(entity.Attributes.TryGetValue(check, out queryValue));
-                                // Every selected field gets an entry: the value stored is what
-                                // TryGetValue returned for that attribute, or an empty string when
+                                if (entity.Attributes.TryGetValue(check, out queryValue))
+                                    queryValue = Instance.CrmHelper.GetCrmValue(queryValue);
+                                // Every selected field gets an entry: the value stored is the
+                                // converted value of that attribute, or an empty string when
                                 // the record lacks it.
                                 if (queryValue != null)
                                 {
