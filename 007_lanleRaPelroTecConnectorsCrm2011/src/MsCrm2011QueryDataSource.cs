@@ -102,17 +102,23 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 		public override bool BuildData(out DataTable table)
 		{
             string orginalText = QueryText;
+            try
+            {
             foreach (GlobalVariable variable in Map.RuntimeVariables)
             {
-                while (QueryText.Contains(variable.Name))
+                if (QueryText.Contains(variable.Name))
                 {
                     QueryText = QueryText.Replace(variable.Name, variable.Value);
                 }
             }
             table = Instance.CrmHelper.GetResultsFromQueryExpression(_organizationName, QueryText, ReturnOptionSetsAsStrings);
+            }
+            finally
+            {
             // Puts back the text with its placeholders, so the saved query still holds the
             // variable names rather than one run's values.
             QueryText = orginalText;
+            }
 			return true;
 		}
 
