@@ -1140,7 +1140,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
 			// Errors are not caught, so text that does not parse makes the QueryExpressionString
 			// setter throw.
-			MemoryStream memStream = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(xml));
+			MemoryStream memStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml));
 
 			return (QueryExpression)serialiser.ReadObject(memStream);
 		}
