@@ -189,21 +189,29 @@ namespace lanleRa.PelroTec.Connectors.Nav
         #region " Public Methods "
 
         /// <summary>
-        /// Reading DynAssembly here creates the domain and proxy first if they do not exist yet.
-        /// The remote Dispose has to run before AppDomain.Unload, which also raises DomainUnload
-        /// and clears the same fields.
+        /// Only a proxy that was built is disposed; none is built here. The remote Dispose has to
+        /// run before AppDomain.Unload, which also raises DomainUnload and clears the same fields.
         /// </summary>
         public void Dispose()
         {
-            DynAssembly.Invoke("Dispose", null);
-            _scriptDomainSetup = null;
-            if (_scriptDomain != null)
+            try
             {
-                AppDomain.Unload(_scriptDomain);
+                if (_dynAssembly != null)
+                {
+                    _dynAssembly.Invoke("Dispose", null);
+                }
             }
-            _scriptDomain = null;
-            _dynAssembly = null;
-            _remoteFactory = null;
+            finally
+            {
+                _scriptDomainSetup = null;
+                if (_scriptDomain != null)
+                {
+                    AppDomain.Unload(_scriptDomain);
+                }
+                _scriptDomain = null;
+                _dynAssembly = null;
+                _remoteFactory = null;
+            }
         }
 
         #endregion

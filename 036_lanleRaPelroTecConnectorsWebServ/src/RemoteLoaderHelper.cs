@@ -3,8 +3,8 @@
  * name through a remote interface. RemoteFactory lazily creates the domain and a
  * RemoteLoaderFactory inside it, and rebuilds both when the remote proxy stops answering.
  * DynAssembly asks that factory for an IRemoteInterface over the stored bytes and recreates it
- * after a rebuild, signalled by _refreshed. CallMethod and Dispose both go through DynAssembly,
- * and Dispose then unloads the domain and clears every reference.
+ * after a rebuild, signalled by _refreshed. CallMethod goes through DynAssembly; Dispose disposes
+ * a helper already created, then unloads the domain and clears every reference.
  */
 using System;
 using System.Security.Policy;
@@ -84,18 +84,25 @@ namespace lanleRa.PelroTec.Connectors.WebService
 
         /// <summary>
         /// The remote "Dispose" method is invoked before the domain is unloaded, because remote
-        /// objects no longer exist after Unload. If no helper was created yet, this access creates
-        /// one first.
+        /// objects no longer exist after Unload. Only a helper that was created is disposed; the
+        /// domain is unloaded even when that call fails.
         /// </summary>
         public void Dispose()
         {
-            DynAssembly.Invoke("Dispose", null);
-            _scriptDomainSetup = null;
-            if (_scriptDomain != null)
-                AppDomain.Unload(_scriptDomain);
-            _scriptDomain = null;
-            _dynAssembly = null;
-            _remoteFactory = null;
+            try
+            {
+                if (_dynAssembly != null)
+                    _dynAssembly.Invoke("Dispose", null);
+            }
+            finally
+            {
+                _scriptDomainSetup = null;
+                if (_scriptDomain != null)
+                    AppDomain.Unload(_scriptDomain);
+                _scriptDomain = null;
+                _dynAssembly = null;
+                _remoteFactory = null;
+            }
         }
 
         readonly byte[] _dllFile;
