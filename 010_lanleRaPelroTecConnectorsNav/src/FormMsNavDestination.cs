@@ -73,9 +73,11 @@ namespace lanleRa.PelroTec.Connectors.Nav
                            "Services",
                            returnOptions,
                            columnOptions);
-            var lookupForm = new FormLookup(lookupOption);
-            RoutineHelper.CentreWindowsForm(lookupForm, this);
-            lookupForm.ShowDialog();
+            using (var lookupForm = new FormLookup(lookupOption))
+            {
+                RoutineHelper.CentreWindowsForm(lookupForm, this);
+                lookupForm.ShowDialog();
+            }
         }
 
         private void beServiceName_EditValueChanged(object sender, EventArgs e)
