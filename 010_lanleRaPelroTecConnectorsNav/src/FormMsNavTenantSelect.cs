@@ -83,6 +83,11 @@ namespace lanleRa.PelroTec.Connectors.Nav
 
 		private void cmbCompany_EditValueChanged(object sender, EventArgs e)
 		{
+			if (this.cmbCompany.EditValue == null)
+			{
+				return;
+			}
+
 			this._mapping.TargetTenant = this.cmbCompany.EditValue.ToString();
 		}
 	}
