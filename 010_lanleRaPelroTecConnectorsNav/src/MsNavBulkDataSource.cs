@@ -160,9 +160,9 @@ namespace lanleRa.PelroTec.Connectors.Nav
 
         public override bool CheckRequired()
         {
-            // Fails at this point only when service name, display URL and company are all empty;
-            // if any one of them is set, the check moves on to the parameters.
-            if(string.IsNullOrEmpty(_serviceName) && string.IsNullOrEmpty(DisplayUrl) && string.IsNullOrEmpty(_company))
+            // Fails at this point when the service name (and so the display URL) or the company is
+            // empty; only when both are set does the check move on to the parameters.
+            if((string.IsNullOrEmpty(_serviceName) && string.IsNullOrEmpty(DisplayUrl)) || string.IsNullOrEmpty(_company))
             {
                 return false;
             }
@@ -448,6 +448,10 @@ namespace lanleRa.PelroTec.Connectors.Nav
         public void ClearSettings()
         {
             // The next ProxyHelper read builds a new proxy from the current service name and URL.
+            if (_proxyHelper != null)
+            {
+                _proxyHelper.Dispose();
+            }
             _proxyHelper = null;
         }
 
