@@ -461,6 +461,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
@@ -544,7 +545,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
                         foreach (NavMessage message in _messages)
                         {
                             // Entries are numbered from 1 in list order, such as 1 - Customer.xml;
-                            // a message whose serialization fails gives an empty entry.
+                            // a message whose serialization fails makes the send fail.
                             string filename = string.Format("{0} - {1}.xml", count, message.EntityName);
                             using (var entryStream = zip.CreateEntry(filename).Open())
                             {
@@ -1130,6 +1131,10 @@ namespace lanleRa.PelroTec.Connectors.Nav
         /// </summary>
         public void ClearSettings()
         {
+            if (_proxyHelper != null)
+            {
+                _proxyHelper.Dispose();
+            }
             _proxyHelper = null;
             _displayUrl = string.Empty;
         }
