@@ -69,12 +69,13 @@ namespace lanleRa.PelroTec.Connectors.Nav
 
         /// <summary>
         /// Builds a configuration copy with new lookup field objects, and RowValue is carried over.
-        /// ReturnField and Name are not set here.
+        /// Name is not set here.
         /// </summary>
         public override ColumnBase CopyColumn()
         {
             MsNavPageFieldLookupColumn column = new MsNavPageFieldLookupColumn
             {
+                ReturnField = ReturnField,
                 ServiceName = ServiceName,
                 ServiceType = ServiceType,
                 LookupFields = new List<MsNavPageLookupField>()
@@ -85,7 +86,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
                 column.LookupFields.Add(new MsNavPageLookupField()
                 {
                     LookupFieldName = field.LookupFieldName,
-                    DataSourceColumn = field.LookupFieldName,
+                    DataSourceColumn = field.DataSourceColumn,
                     FieldNo = field.FieldNo,
                     FieldType = field.FieldType,
                     IsParameter = field.IsParameter,
@@ -159,6 +160,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
         {
             MsNavPageKeyLookupColumn column = new MsNavPageKeyLookupColumn
             {
+                ReturnField = ReturnField,
                 ServiceName = ServiceName,
                 ServiceType = ServiceType,
                 LookupFields = new List<MsNavPageLookupField>()
@@ -169,7 +171,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
                 column.LookupFields.Add(new MsNavPageLookupField()
                 {
                     LookupFieldName = field.LookupFieldName,
-                    DataSourceColumn = field.LookupFieldName,
+                    DataSourceColumn = field.DataSourceColumn,
                     FieldNo = field.FieldNo,
                     FieldType = field.FieldType,
                     IsParameter = field.IsParameter,
