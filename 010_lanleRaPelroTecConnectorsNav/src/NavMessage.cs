@@ -40,8 +40,8 @@ namespace lanleRa.PelroTec.Connectors.Nav
 
 
         /// <summary>
-        /// Writes into a memory stream, rewinds it and reads it back as text; any failure returns
-        /// an empty string instead of throwing.
+        /// Writes into a memory stream, rewinds it and reads it back as text; any failure is
+        /// passed on to the caller.
         /// </summary>
         public string Serialize()
         {
@@ -68,6 +68,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
             }
             catch (Exception)
             {
+                throw;
             }
 
             return string.Empty;
