@@ -25,7 +25,8 @@ namespace lanleRa.PelroTec.Crm2016.Plugin
         /// Set at the start of every Execute call so that CheckForChanges and GetCrmValue's caller
         /// can trace without receiving the service as a parameter.
         /// </summary>
-        private ITracingService tracingService;
+        [ThreadStatic]
+        private static ITracingService tracingService;
 
         #endregion
 

@@ -31,7 +31,8 @@ namespace lanleRa.PelroTec.Crm.Plugin
         /// Assigned again at the start of every Execute call, before anything else can fail, so the
         /// catch block can always trace.
         /// </summary>
-        ITracingService tracingService;
+        [ThreadStatic]
+        static ITracingService tracingService;
 
         //Maintance tables
         const string LANLERA_CHANGE_MASTER_TABLE = "eones_change_master";      
