@@ -1,6 +1,7 @@
 /*
  * Maps translation tables between the stored entity and the view model. Loading copies a table's
- * id, display name and each line's id, from value and to value into a TranslationTableModel.
+ * id, display name, description and each line's id, from value and to value into a
+ * TranslationTableModel.
  * Saving parses posted JSON, fetches or creates the table, applies each posted line as a delete,
  * insert or update, then calls Save once. The two methods share no state.
  */
@@ -30,7 +31,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers.Maintenance
             {
                 translationTableModel.id = translationTable.Id;
                 translationTableModel.tableName = translationTable.DisplayName;
-                translationTableModel.description = string.Empty;
+                translationTableModel.description = translationTable.Description;
 
                 // Line ids become strings here, and SaveTranslationTable matches lines by
                 // comparing those strings.
