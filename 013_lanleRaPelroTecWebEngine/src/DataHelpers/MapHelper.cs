@@ -428,10 +428,10 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                             param.ColumnSetting = cs;
                         }
                     }
-                    else if ((param.ColumnSettingColumnName != col.TechnicalName) && line.Map.Columns.Any(t => t.Name == col.ColumnName))
+                    else if ((param.ColumnSettingColumnName != col.ColumnName) && line.Map.Columns.Any(t => t.Name == col.ColumnName))
                     {
                         // Reached when the parameter already has a setting and its column name
-                        // differs from the model's TechnicalName. A fresh ColumnSetting for the
+                        // differs from the model's ColumnName. A fresh ColumnSetting for the
                         // named source column then replaces the old one.
                         var column = line.Map.Columns.First(t => t.Name == col.ColumnName);
                         var cs = new ColumnSetting(line, column);
@@ -526,9 +526,9 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
             }
             else
             {
-                // The non-admin query puts StartTime in the fourth column where the admin query
-                // has EndTime, yet it still orders by EndTime. A missing user shows as 'unknown'.
-                sb.AppendFormat("select top {0} ma.MapId, ma.Successful, ma.MapRunType, ma.StartTime, ma.RunNumber, ma.ErrorsSaved, ma.TraceRecords, ma.UserId, isnull(u.AdUser,'unknown') ", cnt);
+                // The non-admin query also takes EndTime as the fourth column and orders by it.
+                // A missing user shows as 'unknown'.
+                sb.AppendFormat("select top {0} ma.MapId, ma.Successful, ma.MapRunType, ma.EndTime, ma.RunNumber, ma.ErrorsSaved, ma.TraceRecords, ma.UserId, isnull(u.AdUser,'unknown') ", cnt);
                 sb.AppendFormat("from MapRunActivity ma ");
                 sb.AppendFormat("inner join Map m on m.MapId = ma.MapId ");
                 sb.AppendFormat("left join MapPermission mp on mp.Map = ma.MapId and Access = 1 and mp.UserId  = '{0}' ", EscapeSql(((PelroTec.Engine.Security.PelroTecPrincipal)HttpContext.Current.User).UserId));
@@ -569,7 +569,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
             // The query runs only if at least one of the figures it feeds has been asked for.
             if (day && (mr || rsp || pr || re || smr || rp) )
             {
-                sb.Append("select count(distinct MapId), sum(Successful), sum(RecordCount), sum(ErrorCount) from MapRunActivity ");
+                sb.Append("select count(distinct MapId), isnull(sum(Successful),0), isnull(sum(RecordCount),0), isnull(sum(ErrorCount),0) from MapRunActivity ");
                 // DateDiff from day 0 and back gives today's midnight. One day later minus one
                 // second gives 23:59:59, so the range covers today only.
                 sb.Append(" where StartTime between DateAdd(dd, DateDiff(dd,0,getdate()),0) and DateAdd(ss, -1, (DateAdd(dd,datediff(dd,0,getdate()),1)))");
@@ -580,12 +580,12 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                     if (smr) dataList.First(t => t.description == "Successful Map Runs").today = Convert.ToInt32(o[1]);
                     // Integer arithmetic on counts from the same row: 7 successful runs over a
                     // count of 9 gives 700 / 9 = 77.
-                    if (rsp) dataList.First(t => t.description == "Run Success Percentage").today = (Convert.ToInt32(o[1]) * 100) / Convert.ToInt32(o[0]);
+                    if (rsp) dataList.First(t => t.description == "Run Success Percentage").today = Convert.ToInt32(o[0]) == 0 ? 0 : (Convert.ToInt32(o[1]) * 100) / Convert.ToInt32(o[0]);
                     if (pr) dataList.First(t => t.description == "Processed Records").today = Convert.ToInt32(o[2]);
                     if (re) dataList.First(t => t.description == "Successful Records").today = Convert.ToInt32(o[2]) - Convert.ToInt32(o[3]);
                     // Successful records are processed records minus errors. With 200 records and
                     // 15 errors that is 185, and 185 * 100 / 200 = 92.
-                    if (rp) dataList.First(t => t.description == "Record Success Percentage").today = ((Convert.ToInt32(o[2]) - Convert.ToInt32(o[3])) * 100) / Convert.ToInt32(o[2]);
+                    if (rp) dataList.First(t => t.description == "Record Success Percentage").today = Convert.ToInt32(o[2]) == 0 ? 0 : ((Convert.ToInt32(o[2]) - Convert.ToInt32(o[3])) * 100) / Convert.ToInt32(o[2]);
                 }
                 if (rtr) sb.Clear();
             }
@@ -594,17 +594,17 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
             if (week && (mr || rsp || pr || re || smr || rp) )
             {
                 sb.Clear();
-                sb.Append("select count(distinct MapId), sum(Successful), sum(RecordCount), sum(ErrorCount) from MapRunActivity ");
+                sb.Append("select count(distinct MapId), isnull(sum(Successful),0), isnull(sum(RecordCount),0), isnull(sum(ErrorCount),0) from MapRunActivity ");
                 sb.Append(" where StartTime between DateAdd(dd, DateDiff(dd,0,getdate()),0) and DateAdd(ss, -1, (DateAdd(dd,datediff(dd,0,getdate()),1)))");
                 var list = EntityBase.ReturnSQLResults(sb.ToString());
                 foreach (object[] o in list)
                 {
                     if(mr) dataList.First(t => t.description == "Map Runs").today = Convert.ToInt32(o[0]);
                     if(smr) dataList.First(t => t.description == "Successful Map Runs").today = Convert.ToInt32(o[1]);
-                    if(rsp) dataList.First(t => t.description == "Run Success Percentage").today = (Convert.ToInt32(o[1]) * 100) / Convert.ToInt32(o[0]);
+                    if(rsp) dataList.First(t => t.description == "Run Success Percentage").today = Convert.ToInt32(o[0]) == 0 ? 0 : (Convert.ToInt32(o[1]) * 100) / Convert.ToInt32(o[0]);
                     if (pr) dataList.First(t => t.description == "Processed Records").today = Convert.ToInt32(o[2]);
                     if (re) dataList.First(t => t.description == "Successful Records").today = Convert.ToInt32(o[2]) - Convert.ToInt32(o[3]);
-                    if (rp) dataList.First(t => t.description == "Record Success Percentage").today = ((Convert.ToInt32(o[2]) - Convert.ToInt32(o[3])) * 100) / Convert.ToInt32(o[2]);
+                    if (rp) dataList.First(t => t.description == "Record Success Percentage").today = Convert.ToInt32(o[2]) == 0 ? 0 : ((Convert.ToInt32(o[2]) - Convert.ToInt32(o[3])) * 100) / Convert.ToInt32(o[2]);
         
                 }
                 if (rtr) sb.Clear();
