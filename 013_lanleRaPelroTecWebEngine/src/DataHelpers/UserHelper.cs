@@ -38,7 +38,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                             AdUser = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).Contains("AdUser") ? rdr.GetString(rdr.GetOrdinal("AdUser")) : string.Empty,
                             AdUserName = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).Contains("AdUserName") ? rdr.GetString(rdr.GetOrdinal("AdUserName")) : string.Empty,
                             IsAdmin = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).Contains("IsAdmin") && rdr.GetBoolean(rdr.GetOrdinal("IsAdmin")),
-                            LoginLockedDateTime = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).Contains("LoginLockedDate") ? rdr.GetDateTime(rdr.GetOrdinal("LoginLockedDate")) : Convert.ToDateTime("1900-01-01"),
+                            LoginLockedDateTime = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).Contains("LoginLockedDateTime") && !rdr.IsDBNull(rdr.GetOrdinal("LoginLockedDateTime")) ? rdr.GetDateTime(rdr.GetOrdinal("LoginLockedDateTime")) : Convert.ToDateTime("1900-01-01"),
                             IsActive = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).Contains("IsActive") && rdr.GetBoolean(rdr.GetOrdinal("IsActive")),
                             ChangePassAtLogon = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).Contains("ChangePassAtLogon") && rdr.GetBoolean(rdr.GetOrdinal("ChangePassAtLogon")),
                             FirstName = Enumerable.Range(0, rdr.FieldCount).Select(rdr.GetName).Contains("FirstName") ? rdr.GetString(rdr.GetOrdinal("FirstName")) : string.Empty,
@@ -155,7 +155,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
 
         public static UserMessageModel GetUserMessageById(string id)
         {
-            var mess = EntityBase.Get<UserMessage>(Guid.Parse(id));
+            var mess = EntityBase.GetFirstByQuery<UserMessage>($"from UserMessage where UserMessageId = '{Guid.Parse(id)}' and UserId = '{SessionFactory.GetSetup().UserId}'");
             if (mess == null)
                 return null;
             var messModel = new UserMessageModel()
