@@ -26,7 +26,7 @@ namespace lanleRa.PelroTec.Web.Engine.Models
             // The setup is read on each construction: "en-US" puts the month first, and any other
             // value puts the day first.
             date = data.EventDateTime.ToString(SessionFactory.GetSetup().DateFormat == "en-US" ?
-                "MM dd yyyy, hh:mm:ss" : "dd MM yyyy, hh:mm:ss");
+                "MM dd yyyy, HH:mm:ss" : "dd MM yyyy, HH:mm:ss");
             eventType = data.EventType;
             user = data.UserName;
             machine = data.MachineName;

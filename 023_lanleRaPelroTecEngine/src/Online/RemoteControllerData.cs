@@ -1211,7 +1211,7 @@ namespace lanleRa.PelroTec.Engine.Online
             id = data.Id.ToString();
             message = data.Message;
             // Uses numeric months in this pattern: month first for "en-US", day first otherwise.
-            date = data.EventDateTime.ToString(SessionFactory.GetSetup().DateFormat == "en-US" ? "MM dd yyyy, hh:mm:ss" : "dd MM yyyy, hh:mm:ss");
+            date = data.EventDateTime.ToString(SessionFactory.GetSetup().DateFormat == "en-US" ? "MM dd yyyy, HH:mm:ss" : "dd MM yyyy, HH:mm:ss");
             eventType = data.EventType;
             user = data.UserName;
             machine = data.MachineName;

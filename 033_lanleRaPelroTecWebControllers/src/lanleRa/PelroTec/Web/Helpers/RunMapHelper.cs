@@ -410,9 +410,8 @@ namespace lanleRa.PelroTec.Web.Helpers
             {
                 StartRunEventArgs args = (StartRunEventArgs)changeArgs.UserState;
                 // The start time is month-first when the setup's DateFormat is "en-US" and
-                // day-first otherwise; hh is a 12-hour clock with no AM/PM marker, so 14:05 shows
-                // as 02:05.
-                GlobalHost.ConnectionManager.GetHubContext<RunMapHub>().Clients.Client(HubClientId).onRunStart(args.MapId, args.Min, args.Max, DateTime.Now.ToString(SessionFactory.GetSetup().DateFormat == "en-US" ? "MM/dd/yyyy hh:mm" : "dd/MM/yyyy hh:mm"));
+                // day-first otherwise, on a 24-hour clock.
+                GlobalHost.ConnectionManager.GetHubContext<RunMapHub>().Clients.Client(HubClientId).onRunStart(args.MapId, args.Min, args.Max, DateTime.Now.ToString(SessionFactory.GetSetup().DateFormat == "en-US" ? "MM/dd/yyyy HH:mm" : "dd/MM/yyyy HH:mm"));
             }
             else if (changeArgs.UserState is RunProgressEventArgs)
             {
