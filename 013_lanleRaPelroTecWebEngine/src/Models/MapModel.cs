@@ -78,9 +78,9 @@ namespace lanleRa.PelroTec.Web.Engine.Models
         public string GetImage(string type)
         {
             if (type == "mappre" || type == "mappost" || type == "docpre" || type == "docpost")
-                return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.Url.AbsolutePath, "") + "/Images/tasks.png";
+                return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/Images/tasks.png";
             if (type == "datachecks")
-                return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.Url.AbsolutePath, "") + "/Images/validate.png";
+                return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/Images/validate.png";
             // A destination or data source type with no matching case leaves its switch and ends
             // at the generic Mapping.png, as does any unknown type.
             if (type == "destination")
@@ -89,7 +89,7 @@ namespace lanleRa.PelroTec.Web.Engine.Models
                     case "msgpdestination":
                     case "msgpfiledestination":
                     case "msgpmessagequeuedestination":
-                        return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.Url.AbsolutePath, "") + "/Images/microsoft-dynamics-gp-icon.png";
+                        return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/Images/microsoft-dynamics-gp-icon.png";
                     default:
                         break;
                 }
@@ -97,11 +97,11 @@ namespace lanleRa.PelroTec.Web.Engine.Models
                 switch (DataSourceType)
                 {
                     case "odbcdatasource":
-                        return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.Url.AbsolutePath, "") + "/Images/ODBC.png";
+                        return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/Images/ODBC.png";
                     default:
                         break;
                 }
-            return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.Url.AbsolutePath, "") + "/Images/Mapping.png";
+            return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/Images/Mapping.png";
         }
 
         /// <summary>
@@ -118,13 +118,13 @@ namespace lanleRa.PelroTec.Web.Engine.Models
                 case "docpre":
                 case "docpost":
                 case "datachecks":
-                    return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.Url.AbsolutePath, "") + "/Create/Tasks/" + MapId;
+                    return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/Create/Tasks/" + MapId;
                 case "destination":
-                    return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.Url.AbsolutePath, "") + "/Create/Destination/" + MapId;
+                    return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/Create/Destination/" + MapId;
                 case "datasource":
-                    return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.Url.AbsolutePath, "") + "/Create/Datasource/" + MapId;
+                    return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/Create/Datasource/" + MapId;
                 default:
-                    return HttpContext.Current.Request.Url.AbsoluteUri.Replace(HttpContext.Current.Request.Url.AbsolutePath, "") + "/Create/Mapping2/" + MapId;
+                    return HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/Create/Mapping2/" + MapId;
             }
         }
 
