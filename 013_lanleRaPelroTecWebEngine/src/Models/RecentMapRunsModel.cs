@@ -113,7 +113,7 @@ namespace lanleRa.PelroTec.Web.Engine.Models
             // and that field and the ones after it stay null.
             try
             {
-                MapDescription = results[9].ToString();
+                MapDescription = results[9] == null ? "" : results[9].ToString();
                 Source = results[10].ToString();
                 Records = results[11].ToString();
                 Errors = results[12].ToString();
