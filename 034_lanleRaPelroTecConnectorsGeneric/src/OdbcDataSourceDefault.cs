@@ -76,9 +76,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
                 void BlockConnectionComponent(String component)
                 {
-                    // Matching is case-sensitive, and only the first occurrence of the component
-                    // is masked.
-                    int pwdIndex = connection.IndexOf(component);
+                    // Matching ignores case, and only the first occurrence of the component is
+                    // masked.
+                    int pwdIndex = connection.IndexOf(component, StringComparison.OrdinalIgnoreCase);
                     if (pwdIndex != -1)
                     {
                         // Keeping index+4 characters assumes a three-letter key followed by one

@@ -73,9 +73,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
 				string display = this.ConnectionString;
 				foreach(string credential in new string[] {"PWD", "UID"})
 				{
-					// Only the first occurrence of each key is masked, and the match is
-					// case-sensitive.
-					var startAt = display.IndexOf(credential);
+					// Only the first occurrence of each key is masked, and the match
+					// ignores case.
+					var startAt = display.IndexOf(credential, System.StringComparison.OrdinalIgnoreCase);
 					if (startAt != -1)
 					{
 						//this is a special case here instead of using the overloaded replace method

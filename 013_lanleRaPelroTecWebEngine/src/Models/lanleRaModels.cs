@@ -145,8 +145,8 @@ namespace lanleRa.PelroTec.Web.Engine.Models
         public string ConnectionString;
 
         /// <summary>
-        /// Hides the first UID and PWD values in the string. Matching is case-sensitive, so only
-        /// the uppercase keys are found. Example: "DSN=x;UID=sa;PWD=secret" becomes
+        /// Hides the first UID and PWD values in the string. Matching ignores case, so the keys
+        /// are found in any case. Example: "DSN=x;UID=sa;PWD=secret" becomes
         /// "DSN=x;UID=xxx;PWD=xxx".
         /// </summary>
         public string ConnectionStringDisplay
@@ -161,7 +161,7 @@ namespace lanleRa.PelroTec.Web.Engine.Models
 
                     foreach (var check in new string[]{ "PWD", "UID" })
                     {
-                        int i = returnString.IndexOf(check);
+                        int i = returnString.IndexOf(check, StringComparison.OrdinalIgnoreCase);
                         if (i != -1)
                         {
                             // The cut at i + 4 keeps the key and the one character after it,
