@@ -18,7 +18,7 @@ namespace lanleRa.PelroTec.Web.Engine
             List<GaugeWidgetModel> results = new List<GaugeWidgetModel>();
             StringBuilder statistics = new StringBuilder();
             statistics.Append(
-                    "select count(MapId) as 'Maps', sum(convert(int,Successful)) as 'Success', sum(RecordCount) as 'Records', sum(ErrorCount) as 'RecordSuccess' " +
+                    "select count(MapId) as 'Maps', isnull(sum(convert(int,Successful)),0) as 'Success', isnull(sum(RecordCount),0) as 'Records', isnull(sum(ErrorCount),0) as 'RecordSuccess' " +
                     "from MapRunActivity "
                 );
             // Any other type value, including null, adds no where clause, so the totals cover
