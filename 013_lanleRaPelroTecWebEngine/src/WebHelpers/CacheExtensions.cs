@@ -55,13 +55,15 @@ namespace lanleRa.PelroTec.Web.Engine.WebHelpers
                 //loading environment.                 
                 lock (sync) // just a random static object to sync on
                 {
+                    o = cache[key];
                     if (o == null)
                     {
                         //check if obj is null
                         o = obj == null ? default(T) : obj;
                         // The expiry is absolute. With the default of 5, an entry is dropped five
                         // minutes after it is inserted, however often it is read.
-                        cache.Insert(key, o, null, DateTime.Now.AddMinutes(expireInMinutes), Cache.NoSlidingExpiration);
+                        if (o != null)
+                            cache.Insert(key, o, null, DateTime.Now.AddMinutes(expireInMinutes), Cache.NoSlidingExpiration);
                     }
                 }
             }
