@@ -1,8 +1,8 @@
 /*
  * Submits XML to eConnect's CreateEntity through one lazily created eConnectMethods client.
  * Execute stores the proxy choice, and the Methods getter applies it on every access. Execute
- * retries only the three transport failures it recognises. Validate probes the service, and the
- * finalizer disposes the client.
+ * retries only the three transport failures it recognises and disposes the client when it ends.
+ * Validate probes the service, and the finalizer disposes the client.
  */
 using System;
 using Microsoft.Dynamics.GP.eConnect;
@@ -71,6 +71,9 @@ namespace lanleRa.PelroTec.eConnect2013 {
                 // Rethrows a plain Exception that carries only the last failure's message.
                 if (!success)
                     throw new Exception(outex);
+            } finally {
+                _methods.Dispose();
+                _methods = null;
             }
             return true;
         }
