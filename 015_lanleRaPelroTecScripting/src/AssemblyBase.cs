@@ -145,7 +145,7 @@ namespace lanleRa.PelroTec.Scripting
                                "lanleRa.PelroTec.Scripting.CSharpClass"
                                  ? "/lib:"
                                  : "/libpath:")
-                            : "/libpath :")
+                            : "/libpath:")
                         : ";";
                     reference = reference + p.Substring(p.LastIndexOf(@"\") + 1);
                     lib = lib + "\"" + p.Substring(0, p.LastIndexOf(@"\")) + "\"";
