@@ -24,7 +24,7 @@ namespace lanleRa.PelroTec.Scripting
 		#region Fields
 
 		/// <summary>
-		/// Set only when a compile yields an assembly, and never cleared by a failed compile.
+		/// Set only when a compile yields an assembly, and cleared by a failed compile.
 		/// </summary>
 		private AssemblyBase _assemblyCompiled;
 		private List<string> _includedNamespaces;
@@ -140,6 +140,7 @@ namespace lanleRa.PelroTec.Scripting
 			else
 			{
 				_errorString = assembly.ErrorString;
+				_assemblyCompiled = null;
 			}
 		}
 
