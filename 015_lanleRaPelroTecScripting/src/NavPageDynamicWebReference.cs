@@ -140,12 +140,20 @@ namespace lanleRa.PelroTec.Scripting
             var webResponse = webRequest.GetResponse();
             // XmlResolver is set to null so that the reader resolves no external entities or DTDs
             // named in the downloaded document.
-            var serviceDescriptionImporter = BuildServiceDescriptionImporter(new XmlTextReader(webResponse.GetResponseStream()) { XmlResolver = null });
-
-            // The response can be closed here because ServiceDescription.Read has already consumed
-            // the whole stream.
-            webResponse.Close();
-            webResponse.Dispose();
+            var xmlReader = new XmlTextReader(webResponse.GetResponseStream()) { XmlResolver = null };
+            ServiceDescriptionImporter serviceDescriptionImporter;
+            try
+            {
+                serviceDescriptionImporter = BuildServiceDescriptionImporter(xmlReader);
+            }
+            finally
+            {
+                // The response can be closed here because ServiceDescription.Read has already consumed
+                // the whole stream.
+                xmlReader.Close();
+                webResponse.Close();
+                webResponse.Dispose();
+            }
 
             return CompileAssembly(serviceDescriptionImporter);
         }
@@ -471,10 +479,10 @@ namespace lanleRa.PelroTec.Scripting
             if (value == DBNull.Value)
                 value = Restrictions[1];
 
-            // Only text that upper-cases to "YES" gives true; any other text gives false. A
+            // Only text that upper-cases to "YES" or "TRUE" gives true; any other text gives false. A
             // non-string value must be a boxed bool, or the cast throws.
             if (value is string)
-                booval = ((string)value).ToUpper() == "YES";
+                booval = ((string)value).ToUpper() == "YES" || ((string)value).ToUpper() == "TRUE";
             else
                 booval = (bool)value;
 
@@ -884,7 +892,7 @@ namespace lanleRa.PelroTec.Scripting
 
         public NavFields Fields
         {
-            get { return _fields; }
+            get { return _fields ?? (_fields = new NavFields(_objectType, _objectType)); }
         }
 
         public NavPageFieldInfo[] PrimaryKeyFields
