@@ -697,12 +697,12 @@ namespace lanleRa.PelroTec.Scripting
 
                 //If we got to here then we can just add a new column as we don't have another column
                 //for this property
-                table.Columns.Add(CreateDataColumn(elementName + "__" + suffix, elementName, elementType, out error));
-                // A free suffix becomes a new column whose parent is the element name, and every
+                table.Columns.Add(CreateDataColumn(columnName, objectName.ToString(), elementType, out error));
+                // A free suffix becomes a new column whose parent is this object, and every
                 // row is filled with the raw value, without the date mapping used above.
                 foreach (var row in rows)
                 {
-                    row[elementName + "__" + suffix] = elementValue;
+                    row[columnName] = elementValue;
                 }
                 error = string.Empty;
             }
@@ -1043,9 +1043,9 @@ namespace lanleRa.PelroTec.Scripting
                     int ctr = 0;
                     foreach (var pair in lookup.LookupFields.Where(x => x.IsParameter))
                     {
-                        // Parameter values are converted using the read parameter types of this
-                        // instance's main helper.
-                        var param = this.NavPageServiceHelper.ReadParamater.First(x => x.Name == pair.FieldName);
+                        // Parameter values are converted using the read parameter types of the
+                        // lookup's own helper.
+                        var param = tempHelper.ReadParamater.First(x => x.Name == pair.FieldName);
                         parms[ctr] = CheckColumnType(param.ParameterType, pair.RowValue);
                         ctr++;
                     }
@@ -1095,7 +1095,7 @@ namespace lanleRa.PelroTec.Scripting
                             int ctr = 0;
                             foreach (var pair in lookup.LookupFields.Where(x => x.IsParameter))
                             {
-                                var param = this.NavPageServiceHelper.ReadParamater.First(x => x.Name == pair.FieldName);
+                                var param = tempHelper.ReadParamater.First(x => x.Name == pair.FieldName);
                                 parms[ctr] = CheckColumnType(param.ParameterType, pair.RowValue);
                                 ctr++;
                             }
@@ -1132,9 +1132,9 @@ namespace lanleRa.PelroTec.Scripting
                                 ctr++;
                             }
                             this.NavPageServiceHelper.Delete(parameters, company);
-                            // Returning here ends Send, so messages after a delete in the same
-                            // list are not processed.
-                            return;
+                            // Continuing here moves on to the next message, so messages after a
+                            // delete in the same list are still processed.
+                            continue;
                         }
                         catch (Exception ex)
                         {
@@ -1162,6 +1162,7 @@ namespace lanleRa.PelroTec.Scripting
                     {
                         // A delete from a line builds the key text again before calling the
                         // service, so a failure message lists these keys.
+                        keyFieldString = string.Empty;
                         foreach (var keyName in message.KeyNames)
                         {
                             var keyValue = message.Fields.First(x => x.NavFieldName == keyName.KeyName).FieldValue;
@@ -1176,7 +1177,7 @@ namespace lanleRa.PelroTec.Scripting
                         this.NavPageServiceHelper.AdditionalDelete(message.EntityName,
                             message.Fields.First(x => x.NavFieldName == message.KeyNames.First().KeyName).FieldValue, company);
 
-                        return;
+                        continue;
 
                     }
                     catch (Exception ex)
@@ -1204,6 +1205,7 @@ namespace lanleRa.PelroTec.Scripting
                     // Each key becomes a filter, so the read looks for a record with exactly these
                     // key values.
                     ArrayList filter = new ArrayList();
+                    keyFieldString = string.Empty;
                     foreach (var keyName in message.KeyNames)
                     {
                         var keyValue = message.Fields.First(x => x.NavFieldName == keyName.KeyName).FieldValue;
@@ -1233,6 +1235,7 @@ namespace lanleRa.PelroTec.Scripting
                 }
                 else
                 {
+                    keyFieldString = string.Empty;
                     foreach (var keyName in message.KeyNames)
                     {
                         var keyValue = message.Fields.First(x => x.NavFieldName == keyName.KeyName).FieldValue;
@@ -1276,7 +1279,7 @@ namespace lanleRa.PelroTec.Scripting
                                     // When the line message allows updates, its line is found by
                                     // comparing every key property with the message's key value as
                                     // text, and the first full match wins.
-                                    foreach (var subvalue in ((Array) (header.GetValue(navEntity, null))))
+                                    foreach (var subvalue in ((Array) (header.GetValue(navEntity, null)) ?? new object[0]))
                                     {
                                         bool found = true;
                                         foreach (var keyName in classMessage.KeyNames)
@@ -1426,17 +1429,20 @@ namespace lanleRa.PelroTec.Scripting
                             header.SetValue(navEntity, AddToArray(arrayObjectType, tempObject, (Array)header.GetValue(navEntity, null)), null);
                         }
                         navEntity = this.NavPageServiceHelper.Update(navEntity, company, parameters);
-                        int ctr = 0;
+                        var ctrs = new Dictionary<string, int>();
 
                         //loop through the messages, adding new values to the line
                         foreach (var innerMessage in message.ClassLines)
                         {
-                            // ctr counts across all line messages, so line message i is paired
-                            // with element i of its own header array; this matches only when the
+                            // ctr counts per header array, so the n-th line message of an array
+                            // is paired with element n of that array; this matches only when the
                             // arrays held no earlier elements.
+                            int ctr;
+                            ctrs.TryGetValue(innerMessage.HeaderProperty, out ctr);
                             var tempObject = ((Array)navEntity.GetType().GetProperty(innerMessage.HeaderProperty).GetValue(navEntity, null)).GetValue(ctr);
                             SetObjectValues(innerMessage, tempObject);
                             ctr++;
+                            ctrs[innerMessage.HeaderProperty] = ctr;
                         }
                     }
 
