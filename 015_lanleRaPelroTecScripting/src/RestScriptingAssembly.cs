@@ -125,7 +125,7 @@ namespace lanleRa.PelroTec.Scripting
                 }
                 catch (Exception ex)
                 {
-                    throw new Exception(ex.InnerException.Message);
+                    throw new Exception(ex.InnerException?.Message ?? ex.Message, ex);
                 }
                 // A null result falls back to defaultReturn. The reply is always text, so a script
                 // returning 42 yields "42".
@@ -160,7 +160,7 @@ namespace lanleRa.PelroTec.Scripting
                 catch (Exception ex)
                 {
 
-                    throw new Exception(ex.InnerException.Message);
+                    throw new Exception(ex.InnerException?.Message ?? ex.Message, ex);
                 }
                 if (response == null)
                     response = defaultReturn;
