@@ -96,6 +96,7 @@ namespace lanleRa.PelroTec.WindowsService
         /// </summary>
         private bool _refreshingFactory;
         private bool _refreshRequired;
+        private readonly object _refreshLock = new object();
 
 
         public PelroTecService()
@@ -135,6 +136,8 @@ namespace lanleRa.PelroTec.WindowsService
             // rebuild it has just asked for.
             _isBusyChangeMaintenance = true;
 
+            try
+            {
             Engine.Setup.CreateDebugLogEntry("Commencing change data source maintenance.");
 
             // Records with none of the three flags set are never loaded, so they get no
@@ -239,8 +242,11 @@ namespace lanleRa.PelroTec.WindowsService
             changeMaintenance = null;
 
             Engine.Setup.CreateDebugLogEntry("Completed change data source maintenance.");
-
-            _isBusyChangeMaintenance = false;
+            }
+            finally
+            {
+                _isBusyChangeMaintenance = false;
+            }
         }
 
         /// <summary>
@@ -333,7 +339,7 @@ namespace lanleRa.PelroTec.WindowsService
 
                     GC.Collect();
 
-                    Engine.Setup.CreateDebugLogEntry(String.Format("Completed clearing logs older than {1} days", masterLogList.Count, SessionFactory.GetSetup().LogKeepDays));
+                    Engine.Setup.CreateDebugLogEntry(String.Format("Completed clearing logs older than {0} days", SessionFactory.GetSetup().LogKeepDays));
                 }
             }
             catch (Exception ex)
@@ -427,10 +433,10 @@ namespace lanleRa.PelroTec.WindowsService
 
             // The time of day must be no earlier than SecurityLogEmailTime and no more than 15
             // minutes past it. With 08:00, ticks from 08:00 to 08:15 pass, while 07:59 and 08:16
-            // fail. The date part stored in SecurityLogEmailTime must also differ from today's
+            // fail. The date of the last send must also differ from today's
             // date. A tick lands in the window only if WebSecurityEmailInterval is 15 minutes or
             // less.
-            if (DateTime.Now.TimeOfDay >= _webServiceSecurity.SecurityLogEmailTime.TimeOfDay && DateTime.Now.AddMinutes(-15).TimeOfDay <= _webServiceSecurity.SecurityLogEmailTime.TimeOfDay && !(DateTime.Now.Year == _webServiceSecurity.SecurityLogEmailTime.Year && DateTime.Now.Month == _webServiceSecurity.SecurityLogEmailTime.Month && DateTime.Now.Day == _webServiceSecurity.SecurityLogEmailTime.Day))
+            if (DateTime.Now.TimeOfDay >= _webServiceSecurity.SecurityLogEmailTime.TimeOfDay && DateTime.Now.AddMinutes(-15).TimeOfDay <= _webServiceSecurity.SecurityLogEmailTime.TimeOfDay && !(DateTime.Now.Year == _webServiceSecurity.LastSecurityLogEmailDate.Year && DateTime.Now.Month == _webServiceSecurity.LastSecurityLogEmailDate.Month && DateTime.Now.Day == _webServiceSecurity.LastSecurityLogEmailDate.Day))
             {
                 // updated last send date
                 _webServiceSecurity.LastSecurityLogEmailDate = DateTime.Now;
@@ -675,6 +681,11 @@ namespace lanleRa.PelroTec.WindowsService
         /// </summary>
         private void scheduleTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
+            // A tick that overlaps one still holding the list returns at once.
+            if (!Monitor.TryEnter(_activeScheduledMaps)) return;
+
+            try
+            {
             // Manage threads
 
             foreach (var threadItem in _activeScheduledMaps.Where(x => !x.Thread.IsAlive).ToList())
@@ -719,7 +730,7 @@ namespace lanleRa.PelroTec.WindowsService
             }
 
             // Overlap guard: if an earlier tick is still launching schedules, this one returns.
-            // Pruning and time-outs above still run first.
+            // Pruning and time-outs above run only in the tick holding the list.
             if (_isBusy) return;
 
             // The scheduler skips the tick instead of sleeping on the refresh flags. While
@@ -764,8 +775,12 @@ namespace lanleRa.PelroTec.WindowsService
                 // twenty due schedules takes about twenty seconds.
                 Thread.Sleep(1000);
             }
-
-            _isBusy = false;
+            }
+            finally
+            {
+                _isBusy = false;
+                Monitor.Exit(_activeScheduledMaps);
+            }
         }
 
         /// <summary>
@@ -1239,11 +1254,14 @@ namespace lanleRa.PelroTec.WindowsService
                 return false;
             }
 
-            if (_refreshingFactory) return false;
+            lock (_refreshLock)
+            {
+                if (_refreshingFactory) return false;
 
-            // Claims the rebuild; the sleep loops in the timer handlers wait on this flag until it
-            // clears.
-            _refreshingFactory = true;
+                // Claims the rebuild; the sleep loops in the timer handlers wait on this flag until it
+                // clears.
+                _refreshingFactory = true;
+            }
 
             Engine.Setup.CreateDebugLogEntry("Session factory refresh commenced");
 
