@@ -14,6 +14,8 @@ using System.Collections.Generic;
 
 using System.Threading;
 
+using System.Diagnostics;
+
 
 
 using Microsoft.SqlServer.Server;
@@ -30,7 +32,12 @@ public class StoredProcedures
     public static void lanleRaMssqlRealTimeStoredProcedure(string clientUrl, string userName, string password, string domain, string dataSourceId, string eventType, string xml)
 
     {
-        new Thread(new RealtimeThread(clientUrl, userName, password, domain, dataSourceId, eventType, xml).Process).Start();
+        RealtimeThread worker = new RealtimeThread(clientUrl, userName, password, domain, dataSourceId, eventType, xml);
+        new Thread(delegate()
+        {
+            try { worker.Process(); }
+            catch (Exception ex) { Trace.TraceError("Realtime event thread failed: {0}", ex); }
+        }).Start();
     }
 
 
@@ -126,17 +133,20 @@ public class StoredProcedures
 
             request.Method = "POST";
 
-            request.ContentLength = _xml.Length;
+            byte[] data = Encoding.UTF8.GetBytes(_xml);
+
+            request.ContentLength = data.Length;
 
             request.ContentType = "text/xml";
 
 
 
-            Stream stream = request.GetRequestStream();
+            using (Stream stream = request.GetRequestStream())
+            {
+                stream.Write(data, 0, data.Length);
 
-            stream.Write(Encoding.ASCII.GetBytes(_xml), 0, _xml.Length);
-
-            stream.Close();
+                stream.Close();
+            }
 
 
 
@@ -150,7 +160,7 @@ public class StoredProcedures
                 }
 
             }
-            catch { }
+            catch (Exception ex) { Trace.TraceError("Realtime event post failed: {0}", ex); }
 
         }
     }
