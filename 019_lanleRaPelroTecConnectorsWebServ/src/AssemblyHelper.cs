@@ -419,6 +419,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             binding = targetEndpoint.Binding;
             address = targetEndpoint.Address;
 
+            Object proxy = null;
             List<object> lcParamsConverted = new List<object>();
             // Parameters are converted in SequenceNumber order, which GetMethodParameters numbers
             // from 1 in declared order, so the array lines up with the proxy method's signature.
@@ -465,21 +466,24 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                 // EndpointAddress, using the imported endpoint's address and the binding widened
                 // by GetBinding.
                 binding = GetBinding(binding);
-                Object proxy = _assembly.CreateInstance(proxyClientName, false, BindingFlags.CreateInstance, null, new Object[] { binding, address }, null, null);
+                proxy = _assembly.CreateInstance(proxyClientName, false, BindingFlags.CreateInstance, null, new Object[] { binding, address }, null, null);
                 if (useCredentials)
                 {
                     Object cred = proxy.GetType().GetProperty("ClientCredentials").GetValue(proxy, null);
                     Object userName = cred.GetType().GetProperty("UserName").GetValue(cred, null);
-                    userName.GetType().GetProperty("UserName").SetValue(userName, string.Format("{0}\\{1}", domain, username), null);
+                    userName.GetType().GetProperty("UserName").SetValue(userName, string.IsNullOrEmpty(domain) ? username : string.Format("{0}\\{1}", domain, username), null);
                     userName.GetType().GetProperty("Password").SetValue(userName, password, null);
                 }
                 // An exception thrown by the service call arrives wrapped in a
                 // TargetInvocationException, so the catch below keeps the message of its inner
                 // exception, which is the service failure itself.
-                return proxy.GetType().InvokeMember(methodName, BindingFlags.InvokeMethod, null, proxy, lcParamsConverted.ToArray());
+                var result = proxy.GetType().InvokeMember(methodName, BindingFlags.InvokeMethod, null, proxy, lcParamsConverted.ToArray());
+                proxy.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, proxy, null);
+                return result;
             }
             catch (Exception ex)
             {
+                AbortProxy(proxy);
                 if (ex is DynamicProxyException)
                 {
                     var ex1 = ex as DynamicProxyException;
@@ -569,10 +573,11 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             binding = targetEndpoint.Binding;
             address = targetEndpoint.Address;
 
+            Object proxy = null;
             try
             {
                 binding = GetBinding(binding);
-                Object proxy = _assembly.CreateInstance(proxyClientName, false, BindingFlags.CreateInstance, null, new Object[] { binding, address }, null, null);
+                proxy = _assembly.CreateInstance(proxyClientName, false, BindingFlags.CreateInstance, null, new Object[] { binding, address }, null, null);
                 if (useCredentials)
                 {
                     // With no domain the user name and password go to ClientCredentials.UserName;
@@ -604,6 +609,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             }
             catch (Exception ex)
             {
+                AbortProxy(proxy);
                 if (ex is DynamicProxyException)
                 {
                     var ex1 = ex as DynamicProxyException;
@@ -633,6 +639,15 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                 }
             }
 
+        }
+
+        private static void AbortProxy(object proxy)
+        {
+            var channel = proxy as ICommunicationObject;
+            if (channel != null)
+            {
+                channel.Abort();
+            }
         }
 
         private void WriteToXml(object o)
@@ -732,6 +747,12 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
             object o = CallWebServiceMethod(parameters, setup.MethodName, setup.Url, setup.EndpointName, setup.ProxyClientName,
                 setup.IgnoreWsdlErrors, useCredentials, domain, username, password);
+            if (o == null)
+            {
+                StringWriter emptyWriter = new StringWriter();
+                dataTable.WriteXml(emptyWriter, XmlWriteMode.WriteSchema);
+                return emptyWriter.ToString();
+            }
             // Round-tripping the full name through Type.GetType separates framework types, which
             // resolve, from proxy types, which return null. Example: a System.Int32[] result takes
             // the array branch with one column named Int32, while a generated Ns.Order result
@@ -1344,7 +1365,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                     // Otherwise a suffixed column is used: the candidates are name__1, then
                     // elementName__2 and upward; a candidate already owned by this parent is
                     // written and the search ends, else the first free suffix becomes a new column
-                    // tagged with elementName as parent. Example: Qty taken by another parent and
+                    // tagged with this parent. Example: Qty taken by another parent and
                     // Qty__1 free gives a new column Qty__1.
                     int index = 1;
                     newColumnName = string.Format("{0}__{1}", name, index);
@@ -1363,10 +1384,10 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                         newColumnName = string.Format("{0}__{1}", elementName, index);
                     }
 
-                    table.Columns.Add(CreateDataColumn(string.Format("{0}__{1}", elementName, index), elementName, elementType, out error));
+                    table.Columns.Add(CreateDataColumn(newColumnName, objectName.ToString(), elementType, out error));
                     foreach (var row in rows)
                     {
-                        row[string.Format("{0}__{1}", elementName, index)] = elementValue;
+                        row[newColumnName] = elementValue;
                     }
                     error = string.Empty;
                 }
@@ -2257,7 +2278,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                 if (parameter.ParameterType.IsArray)
                 {
                     p = _assembly.CreateInstance(parameter.ParameterType.GetElementType().FullName);
-                    p = ReturnBlankArray(p);
+                    p = p != null ? ReturnBlankArray(p) : Array.CreateInstance(parameter.ParameterType.GetElementType(), 0);
                 }
                 else if (line.Name == parameter.Name)
                 {
@@ -2373,7 +2394,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                     if (currentField.GetType().IsArray)
                     {
-                        return ((Array)currentField).GetValue(((Array)currentField).Rank - 1);
+                        return ((Array)currentField).GetValue(((Array)currentField).Length - 1);
                     }
                     return currentField;
                 }
@@ -2399,7 +2420,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                     }
                     if (workingField != null && workingField.GetType().IsArray)
                     {
-                        var lcField = ((Array)currentField).GetValue(((Array)currentField).Rank - 1);
+                        var lcField = ((Array)currentField).GetValue(((Array)currentField).Length - 1);
                         return GetPropertyFromParameter(false, lcField, property, i + 1, technicalName);
                     }
                     return GetPropertyFromParameter(false, workingField, property, i + 1, technicalName);
@@ -2466,7 +2487,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                     if (currentField.GetType().IsArray)
                     {
-                        return ((Array)currentField).GetValue(((Array)currentField).Rank - 1);
+                        return ((Array)currentField).GetValue(((Array)currentField).Length - 1);
                     }
                     return currentField;
                 }
@@ -2491,7 +2512,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                     if (workingField.GetType().IsArray)
                     {
-                        var lcField = ((Array)currentField).GetValue(((Array)currentField).Rank - 1);
+                        var lcField = ((Array)currentField).GetValue(((Array)currentField).Length - 1);
                         return GetPropertyFromParameter(createnew, lcField, property, i + 1, technicalName);
                     }
 
@@ -2737,7 +2758,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                                         wsParam.ParameterObject = AddToArray(wsParam.ParameterObject.GetType().GetElementType(), obj, (Array)wsParam.ParameterObject);
                                     }
                                     var fld = ((Array)wsParam.ParameterObject).GetValue(((Array)wsParam.ParameterObject).Length - 1);
-                                    fld.GetType().InvokeMember(item.PropertyName, BindingFlags.SetProperty, null, fld, new[] { CheckColumnType(item.Property.GetType(), item.PropertyValue) });
+                                    fld.GetType().InvokeMember(item.PropertyName, BindingFlags.SetProperty, null, fld, new[] { CheckColumnType(fld.GetType().GetProperty(item.PropertyName).PropertyType, item.PropertyValue) });
                                 }
                                 else
                                 {
@@ -3437,10 +3458,10 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                         newColumnName = string.Format("{0}__{1}", elementName, index);
                     }
 
-                    table.Columns.Add(CreateDataColumn(string.Format("{0}__{1}", elementName, index), elementName, elementType, out error));
+                    table.Columns.Add(CreateDataColumn(newColumnName, objectName.ToString(), elementType, out error));
                     foreach (var row in rows)
                     {
-                        row[string.Format("{0}__{1}", elementName, index)] = elementValue;
+                        row[newColumnName] = elementValue;
                     }
                     error = string.Empty;
                 }
