@@ -1811,12 +1811,12 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             {
                 object parameterObject = null;
                 // An array parameter starts as a zero-length array of its element type, and
-                // elements are appended as lines arrive. The element type must be creatable from
-                // the proxy assembly for its runtime type to be known.
+                // elements are appended as lines arrive. An element type the proxy assembly cannot
+                // create, such as string, gives a zero-length array of the declared element type.
                 if (parameter.ParameterType.IsArray)
                 {
                     parameterObject = ProxyFactory.ProxyAssembly.CreateInstance(parameter.ParameterType.GetElementType().FullName);
-                    parameterObject = ReturnBlankArray(parameterObject);
+                    parameterObject = parameterObject != null ? ReturnBlankArray(parameterObject) : Array.CreateInstance(parameter.ParameterType.GetElementType(), 0);
                 }
                 else
                 {
@@ -2386,7 +2386,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                     if (fieldValue.GetType().IsArray)
                     {
-                        return ((Array)fieldValue).GetValue(((Array)fieldValue).Rank - 1);
+                        return ((Array)fieldValue).GetValue(((Array)fieldValue).Length - 1);
                     }
 
                     return fieldValue;
@@ -2411,7 +2411,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                 if (fieldValueNew.GetType().IsArray)
                 {
-                    object arrayFieldValueNew = ((Array)fieldValue).GetValue(((Array)fieldValue).Rank - 1);
+                    object arrayFieldValueNew = ((Array)fieldValue).GetValue(((Array)fieldValue).Length - 1);
 
                     return GetPropertyFromParameter(false, arrayFieldValueNew, property, i + 1);
                 }
@@ -2465,7 +2465,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                     if (fieldValue.GetType().IsArray)
                     {
-                        return ((Array)fieldValue).GetValue(((Array)fieldValue).Rank - 1);
+                        return ((Array)fieldValue).GetValue(((Array)fieldValue).Length - 1);
                     }
 
                     return fieldValue;
@@ -2490,7 +2490,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                 if (fieldValueNew.GetType().IsArray)
                 {
-                    object arrayFieldValueNew = ((Array)fieldValue).GetValue(((Array)fieldValue).Rank - 1);
+                    object arrayFieldValueNew = ((Array)fieldValue).GetValue(((Array)fieldValue).Length - 1);
 
                     return GetPropertyFromParameter(createnew, arrayFieldValueNew, property, i + 1);
                 }
@@ -3015,7 +3015,13 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
             // Rows are collected first and added to the table only after the flattening is done.
             DataTable dataTable = new DataTable(methodName);
-            foreach (DataRow row in AddMainObjectTable(dataTable, result, out error))
+            IList<DataRow> mainRows = AddMainObjectTable(dataTable, result, out error);
+            if (mainRows == null)
+            {
+                return string.Empty;
+            }
+
+            foreach (DataRow row in mainRows)
             {
                 dataTable.Rows.Add(row);
             }
@@ -3085,6 +3091,10 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                     // The rows are replaced by the expanded set, so a second array expands the
                     // rows from the first. For example, arrays of 2 and 3 elements give 6 rows.
                     rows = AddSubClassToDataTable(table, arrayElement, rows, out error);
+                    if (rows == null)
+                    {
+                        return null;
+                    }
                 }
             }
 
@@ -3155,9 +3165,16 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                 foreach (PropertyInfo arrayProperty in arrayElements)
                 {
-                    object arrayElement = arrayProperty.GetValue(o, null);
+                    object arrayElement = arrayProperty.GetValue(arrayItem, null);
 
-                    rows = AddSubClassToDataTable(table, arrayElement, rows, out error);
+                    if (arrayElement != null)
+                    {
+                        localRows = AddSubClassToDataTable(table, arrayElement, localRows, out error);
+                        if (localRows == null)
+                        {
+                            return null;
+                        }
+                    }
                 }
 
                 // The copies from this element are added to the result after its fields are
@@ -3328,12 +3345,11 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                     newColName = element.Name + "__" + counter;
                 }
 
-                // The first free numbered name becomes a new column tagged with the property name
-                // as its parent.
-                table.Columns.Add(CreateDataColumn(element.Name + "__" + counter, element.Name, element, out error));
+                // The first free numbered name becomes a new column tagged with this parent.
+                table.Columns.Add(CreateDataColumn(newColName, objectName.ToString(), element, out error));
                 foreach (DataRow dataRow in rows)
                 {
-                    dataRow[element.Name + "__" + counter] = element.GetValue(objectName, null);
+                    dataRow[newColName] = element.GetValue(objectName, null);
                 }
                 error = string.Empty;
             }
