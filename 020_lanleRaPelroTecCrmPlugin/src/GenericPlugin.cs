@@ -29,6 +29,7 @@ using System.Collections;
 using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 namespace lanleRa.PelroTec.Crm.Plugin
 {
     #region Generic Plugin Class
@@ -58,6 +59,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
         /// Executes the plugin's business logic.
         /// </summary>
         /// <param name="context">The execution context.</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Execute(IPluginExecutionContext context)
         {
             // Only SoapException is caught below; any other failure, such as malformed
@@ -334,16 +336,31 @@ namespace lanleRa.PelroTec.Crm.Plugin
             // valid on the next call to the WS, no credentials will be stored
             System.Net.ICredentials _credentials = System.Net.CredentialCache.DefaultCredentials;
 
-            // Create a new webservice instance
-            PelroTec.PelroTec sc = new PelroTec.PelroTec();
-            // Without preauthentication, credentials are sent only after the server challenges.
-            // They are the DefaultCredentials of the identity running the plugin process.
-            sc.PreAuthenticate = false;
-            sc.Url = _webServiceUrl;
-            sc.Credentials = _credentials;
-            // This call blocks only the worker thread. Nothing waits for it or reads its outcome,
-            // and exceptions it raises stay on this thread.
-            sc.RunMapCrmEntity(_tableXml, _id, _messageName);
+            try
+            {
+                // Create a new webservice instance
+                PelroTec.PelroTec sc = new PelroTec.PelroTec();
+                // Without preauthentication, credentials are sent only after the server challenges.
+                // They are the DefaultCredentials of the identity running the plugin process.
+                sc.PreAuthenticate = false;
+                sc.Url = _webServiceUrl;
+                sc.Credentials = _credentials;
+                // This call blocks only the worker thread. Nothing waits for it or reads its outcome,
+                // and exceptions it raises are logged on this thread.
+                sc.RunMapCrmEntity(_tableXml, _id, _messageName);
+            }
+            catch (Exception err)
+            {
+                try
+                {
+                    EventLog log = new EventLog();
+                    log.Source = "lanleRaPelroTec";
+                    log.WriteEntry(err.ToString(), EventLogEntryType.Error);
+                }
+                catch (Exception)
+                {
+                }
+            }
         }
         #endregion Methods
     }
