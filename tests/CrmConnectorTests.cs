@@ -63,6 +63,20 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(new[] { "Fabrikam" }, rows.Rows.Cast<DataRow>().Select(r => r["name"].ToString()).ToArray());
         }
 
+        /// <summary>
+        /// A query that gives the entity an SQL alias reads the columns and applies the filter named
+        /// by that alias (the main entity's alias is the SQL alias, not its display name).
+        /// </summary>
+        [Fact]
+        public void AliasedQueryReadsTheSelectedRecord()
+        {
+            var connector = Connector("secret");
+
+            DataTable rows = connector.Helper.GetCrmResults("Org", "SELECT a.name FROM account a WHERE a.accountnumber = 'B2'");
+
+            Assert.Equal(new[] { "Fabrikam" }, rows.Rows.Cast<DataRow>().Select(r => r["name"].ToString()).ToArray());
+        }
+
         /// <summary>The destination creates the account C3, then updates it; the organization's data file keeps it.</summary>
         [Fact]
         public void DestinationCreatesThenUpdatesTheMatchingRecord()

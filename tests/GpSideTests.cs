@@ -52,6 +52,18 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void FetchXmlBuiltByTheQueryHelperKeepsItsSortOrder()
+        {
+            var query = new QueryExpressionHelper("account");
+            query.Columns.AddColumn("name");
+            query.Orders.Add("name", OrderType.Descending);
+
+            string result = HelperBase.RetrieveFetchXmlResults(query.FetchXmlQuery.OuterXml);
+
+            Assert.True(result.IndexOf("Fabrikam") < result.IndexOf("Contoso"), result);
+        }
+
+        [Fact]
         public void QueryExpressionIsTurnedIntoFetchXmlByTheServer()
         {
             var query = new QueryExpressionHelper("account");
@@ -121,8 +133,10 @@ namespace lanleRa.PelroTec.Tests
     /// <summary>018, the SQL CLR procedure that posts a row change to the program's real-time service.</summary>
     public class MssqlRealTimeProcedureTests
     {
-        [Fact]
-        public void ProcedurePostsTheXmlToTheDataSourceEventAddress()
+        [Theory]
+        [InlineData("<row id=\"1\"/>")]
+        [InlineData("<row name=\"M\u00fcller\"/>")]
+        public void ProcedurePostsTheXmlToTheDataSourceEventAddress(string xml)
         {
             var port = new TcpListener(IPAddress.Loopback, 0);
             port.Start();
@@ -134,13 +148,13 @@ namespace lanleRa.PelroTec.Tests
                 listener.Start();
                 Task<HttpListenerContext> request = listener.GetContextAsync();
 
-                StoredProcedures.lanleRaMssqlRealTimeStoredProcedure("http://127.0.0.1:" + number, "user", Encrypt("secret"), "DOMAIN", "ds1", "insert", "<row id=\"1\"/>");
+                StoredProcedures.lanleRaMssqlRealTimeStoredProcedure("http://127.0.0.1:" + number, "user", Encrypt("secret"), "DOMAIN", "ds1", "insert", xml);
 
                 Assert.True(request.Wait(10000));
                 HttpListenerContext context = request.Result;
                 Assert.Equal("POST", context.Request.HttpMethod);
                 Assert.Equal("/mssql/ds1/insert", context.Request.Url.AbsolutePath);
-                Assert.Equal("<row id=\"1\"/>", new StreamReader(context.Request.InputStream).ReadToEnd());
+                Assert.Equal(xml, new StreamReader(context.Request.InputStream).ReadToEnd());
                 context.Response.Close();
             }
         }

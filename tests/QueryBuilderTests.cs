@@ -125,6 +125,49 @@ namespace lanleRa.PelroTec.Tests
                 Assert.Contains("Escape '!'", qb.SQL);
                 Assert.Contains("In (1, 2)", qb.SQL);
             }
+            using (var qb = NonVisual(new InformixSyntaxProvider(), "SELECT a FROM t -- c\nWHERE a = 1"))
+            {
+                // A "--" comment ends at a bare line feed; the WHERE after it is kept.
+                Assert.Equal("Select a From t Where a = 1", qb.SQL.Replace("\r\n", " ").Trim());
+            }
+            using (var qb = NonVisual(new DB2SyntaxProvider(), "SELECT CAST(a AS FLOAT(53)) FROM t"))
+            {
+                // FLOAT with a length comes back as Float, not as Bit.
+                Assert.Equal("Select Cast(a As Float(53)) From t", qb.SQL.Replace("\r\n", " ").Trim());
+            }
+            using (var qb = NonVisual(new UniversalSyntaxProvider(), "SELECT SUBSTRING(a FROM 1 FOR 2) FROM t"))
+            {
+                // The closing bracket of SUBSTRING(... FROM ... FOR ...) is read, as for the GP and OLE DB queries.
+                Assert.Equal("Select SubString(a, 1, 2) From t", qb.SQL.Replace("\r\n", " ").Trim());
+            }
+        }
+
+        [Fact]
+        public void Parser_KeywordsScanTheSameUnderTurkishCulture()
+        {
+            // Under tr-TR, "IN".ToLower() gives a dotless i; the MSSQL scanner must still see IN, LIKE and DATEDIFF.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+            try
+            {
+                using (var qb = NonVisual(new MSSQLSyntaxProvider(), "SELECT DATEDIFF(day, a, b) FROM t WHERE a IN (1) AND b LIKE 'x'"))
+                    Assert.Equal("Select DateDiff(day, a, b) From t Where a In (1) And b Like 'x'", qb.SQL.Replace("\r\n", " ").Trim());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void Criteria_ConditionWithOperatorOnlyKeepsTheOperator()
+        {
+            // A criteria cell holds the condition without its left side; PostgreSQL must keep NOT LIKE.
+            using (var qb = NonVisual(new PostgreSQLSyntaxProvider(), "SELECT a.x FROM a"))
+            {
+                ((UnionSubQuery)qb.Query[0]).CriteriaList[0].ConditionStrings[0] = "NOT LIKE 'k%'";
+                Assert.Equal("Select a.x From a Where a.x Not Like 'k%'", qb.SQL.Replace("\r\n", " ").Trim());
+            }
         }
 
         [Fact]

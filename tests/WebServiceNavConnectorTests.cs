@@ -162,6 +162,41 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// One run sends a delete message (by the record's Key) and then a create message: the
+        /// create after the delete still reaches the page, so the customer is there again.
+        /// </summary>
+        [Fact]
+        public void DestinationSendsTheMessagesAfterADelete()
+        {
+            DataTable table;
+            var map = MapReading("NAVDEL", "Customer", "York", out table);
+            var destination = new MsNavDestination(map) { ServiceName = "Customer" };
+            map.Destination = destination;
+            var lines = destination.HandleGetDefaultDestinationLines();
+            var tenant = destination.CreateDefinedDestinationTenant("CRONUS");
+            Assert.True(destination.HandleMapBegin());
+            foreach (var line in new[] { lines.First(l => l.ForDelete), lines.First(l => !l.ForDelete) })
+            {
+                line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+                map.Lines.Add(line);
+                destination.HandleLineParametersBegin(line, 1, tenant.Name);
+                foreach (var parameter in line.Parameters.Where(p => (line.ForDelete ? new[] { "Key" } : new[] { "No", "Name", "City" }).Contains(p.TechnicalName)))
+                {
+                    parameter.ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == parameter.TechnicalName));
+                    destination.HandleParameterBegin(parameter, 1, tenant.Name);
+                    destination.HandleParamterColumnValue(parameter, table.Rows[0], 1, tenant.Name, null, new List<KeyValuePair<string, object>>());
+                    destination.HandleParameterEnd(parameter, 1, tenant.Name);
+                }
+                destination.HandleLineParametersEnd(line, 1, tenant.Name);
+            }
+            var result = destination.Send(tenant, 1, map);
+            destination.Dispose();
+
+            Assert.True(result.Success, result.Error);
+            Assert.Equal("Jones", _session.Server.Records("CRONUS", "Customer").Single(r => r["No"] == "C2")["Name"]);
+        }
+
+        /// <summary>
         /// The setup screens the engine opens by name for the NAV data source and destination: the
         /// data source screen lists the companies and page services of the NAV system.
         /// </summary>
