@@ -490,7 +490,7 @@ internal class AccessScanner : BaseScanner
 	public override void CheckLiteral(Token t) {
 		// Lowercasing only the compared copy makes keyword matching ignore letter case, while
 		// t.val keeps the text as written.
-		string val = t.val.ToLower();
+		string val = t.val.ToLowerInvariant();
 		switch (val) {
 		case "avg": t.kind = _AVG; break;
 		case "min": t.kind = _MIN; break;
@@ -1205,10 +1205,9 @@ internal class AccessScanner : BaseScanner
 	if (ch == '-') {
 		NextCh();
 		while (true) {
-			// Only a carriage return ends the comment, so with line-feed-only line endings it runs
-			// on to the next carriage return or to end of input. A line feed right after the
+			// A carriage return or a line feed ends the comment. A line feed right after the
 			// carriage return is left for NextToken's whitespace skip.
-			if (ch == '\r') {
+			if (ch == '\r' || ch == '\n') {
 				level--;
 				if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 				NextCh();

@@ -139,7 +139,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             }
             valCh = ch == Helpers.EOF ? '\0' : (char)ch;
             if (ch != Helpers.EOF)
-                ch = char.ToLower((char)ch);
+                ch = char.ToLowerInvariant((char)ch);
         }
     }
 }

@@ -2329,7 +2329,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             // Only this local copy is lowercased, so matching ignores case while t.val keeps the
             // spelling from the source. For example, SeLeCt matches the select case and gets kind
             // 339, but its text still reads SeLeCt.
-            string val = t.val.ToLower();
+            string val = t.val.ToLowerInvariant();
             // This is a whole-token match: the identifier states read greedily, so covariance
             // arrives as one word and is never split into covar plus the rest. A value with no
             // case leaves the kind as _NonQuotedIdentifier. Only the identifier states call this
@@ -4553,13 +4553,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 NextCh();
                 for (; ; )
                 {
-                    // Only a carriage return ends the comment, and reaching the end of input first
-                    // makes the method return false.
-                    if (ch == '\r')
+                    // A carriage return or a line feed ends the comment, and reaching the end of
+                    // input first makes the method return false.
+                    if (ch == '\r' || ch == '\n')
                     {
                         level--;
-                        // NextCh steps past the carriage return. Any line feed after it is left
-                        // for NextToken, whose skip loop treats code 10 as whitespace when
+                        // NextCh steps past the line end. Any line feed after a carriage return is
+                        // left for NextToken, whose skip loop treats code 10 as whitespace when
                         // AllowSpaces is on.
                         if (level == 0) { oldEols = line - line0; NextCh(); return true; }
                         NextCh();

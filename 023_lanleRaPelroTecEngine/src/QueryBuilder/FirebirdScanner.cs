@@ -535,7 +535,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		public override void CheckLiteral(Token t)
 		{
 			// NextToken sets t.val just before each call, so there is always text to lower-case.
-			switch ((t.val).ToLower()) {
+			switch ((t.val).ToLowerInvariant()) {
 			case "action":
 				t.kind = _ACTION;
 				break;
@@ -2238,8 +2238,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		/// Tries to read a "--" comment that starts at the current '-'. It saves line, lineStart,
 		/// pos, the buffer position, ch and valCh first, because it has to look one character ahead
 		/// and undo that look when the second character is not '-'. The comment ends at the first
-		/// carriage return, which is consumed with it. A line feed after it is left for the
-		/// whitespace skip in NextToken.
+		/// carriage return or line feed, which is consumed with it. A line feed after a carriage
+		/// return is left for the whitespace skip in NextToken.
 		/// </summary>
 		protected bool Comment0()
 		{
@@ -2252,12 +2252,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			if (ch == '-')
 			{
 				NextCh();
-				// level starts at 1, so the first '\r' ends the comment, and oldEols records how
-				// far the line counter moved while reading it. End of input before any '\r'
-				// returns false with ch at the end, and NextToken then produces the end-of-file
-				// token.
+				// level starts at 1, so the first '\r' or '\n' ends the comment, and oldEols
+				// records how far the line counter moved while reading it. End of input before any
+				// line end returns false with ch at the end, and NextToken then produces the
+				// end-of-file token.
 				for(;;) {
-					if (ch == '\r') { level--;
+					if (ch == '\r' || ch == '\n') { level--;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 						NextCh(); }
 					else if (ch == Helpers.EOF) return false;

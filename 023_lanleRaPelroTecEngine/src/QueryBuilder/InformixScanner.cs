@@ -193,7 +193,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		/// original spelling. Words with no match keep the kind _NonQuotedIdentifier.
 		/// </summary>
 		public override void CheckLiteral(Token t) {
-			switch (t.val.ToLower()) {
+			switch (t.val.ToLowerInvariant()) {
 					case "avg": {t.kind = _AVG; break;}
 					case "min": {t.kind = _MIN; break;}
 					case "max": {t.kind = _MAX; break;}

@@ -1275,7 +1275,7 @@ ch == 95 || ch >= 97 && ch <= 122 || ch >= 126) {sb.Append(valCh); NextCh(); got
 		return t;
 	}
 	/// <summary>
-	/// Skips a line comment opened by two '-' characters and ending at the first carriage return.
+	/// Skips a line comment opened by two '-' characters and ending at the first line end.
 	/// It returns true once the comment is consumed. oldEols records how many line breaks the
 	/// comment crossed.
 	/// </summary>
@@ -1286,12 +1286,11 @@ ch == 95 || ch >= 97 && ch <= 122 || ch >= 126) {sb.Append(valCh); NextCh(); got
 		if (ch == 45 /*'-'*/) {
 			NextCh();
 			for(;;) {
-				// Only '\r' ends the comment. Text that uses only '\n' line breaks keeps the
-				// comment running to the next '\r' or to end of input.
-				if (ch == 13 /*'\r'*/) {
+				// '\r' or '\n' ends the comment.
+				if (ch == 13 /*'\r'*/ || ch == 10 /*'\n'*/) {
 					nested--;
-					// nested starts at 1 and never rises here, so the first '\r' always ends the
-					// comment.
+					// nested starts at 1 and never rises here, so the first line end always ends
+					// the comment.
 					if (nested == 0) { oldEols = line - ln; NextCh(); return true; }
 					NextCh();
 				} else if (ch == -1) return false;

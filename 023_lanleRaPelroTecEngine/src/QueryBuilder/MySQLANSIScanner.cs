@@ -108,7 +108,7 @@ internal class MySQLANSIScanner : BaseScanner
 	/// state, so `select` or "select" in quotes stays an identifier.
 	/// </summary>
 	public override void CheckLiteral(Token t) {
-		switch (t.val.ToLower()) {
+		switch (t.val.ToLowerInvariant()) {
 			case "avg": t.kind = 11; break;
 			case "group_concat": t.kind = 12; break;
 			case "min": t.kind = 13; break;
@@ -672,7 +672,7 @@ internal class MySQLANSIScanner : BaseScanner
 	}
 
 	/// <summary>
-	/// A '--' comment, also ending at CR. No space is needed after the dashes, so "5--3" is 5
+	/// A '--' comment, ending at CR or LF. No space is needed after the dashes, so "5--3" is 5
 	/// followed by a comment.
 	/// </summary>
 	protected bool Comment1() {
@@ -686,7 +686,7 @@ internal class MySQLANSIScanner : BaseScanner
 		NextCh();
 		if (ch == '-') {NextCh();
 		for(;;) {
-			if (ch == 13) { level--;
+			if (ch == 13 || ch == 10) { level--;
 				if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 				NextCh();
 			} else if (ch == -1) return false;

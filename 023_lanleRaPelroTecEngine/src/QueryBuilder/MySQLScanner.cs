@@ -171,7 +171,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		/// state.
 		/// </summary>
 		public override void CheckLiteral(Token t)	{
-			switch (t.val.ToLower()) {
+			switch (t.val.ToLowerInvariant()) {
 				case "avg": t.kind = _AVG; break;
 				case "group_concat": t.kind = _GROUPCONCAT; break;
 				case "min": t.kind = _MIN; break;
@@ -573,8 +573,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		}
 
 		/// <summary>
-		/// "--" comment running to the next '\r'. All position state is saved first, so a '-' not
-		/// followed by another '-' can be rewound and scanned as minus.
+		/// "--" comment running to the next '\r' or '\n'. All position state is saved first, so a
+		/// '-' not followed by another '-' can be rewound and scanned as minus.
 		/// </summary>
 		protected bool Comment1() {
 			int level = 1, apxBeginLine = line, apxBeginLineStart = lineStart, apxBeginPos = pos, apxBeginBufferPos = fBuffer.Pos;
@@ -586,7 +586,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 				NextCh();
 
 				for(;;) {
-					if (ch == '\r') {
+					if (ch == '\r' || ch == '\n') {
 						level--;
 						if (level == 0) { oldEols = line - apxBeginLine; NextCh(); return true; }
 						NextCh();

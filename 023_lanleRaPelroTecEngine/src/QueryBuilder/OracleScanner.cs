@@ -246,7 +246,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		/// keeps kind 4 (_NonQuotedIdentifier).
 		/// </summary>
 		public override void CheckLiteral(Token t) {
-			switch (t.val.ToLower()) {
+			switch (t.val.ToLowerInvariant()) {
 				// The numeric kinds assigned below have no named constants. Changing one changes
 				// how the parser sees that word.
 				case "avg":
@@ -615,7 +615,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				case "automatic":
 					t.kind = 134;
 					break;
-				case "sequental":
+				case "sequential":
 					t.kind = 135;
 					break;
 				case "iterate":

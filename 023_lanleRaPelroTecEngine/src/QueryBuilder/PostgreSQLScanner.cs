@@ -215,7 +215,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// keywords. Multi-character operators such as &gt;= match nothing and stay kind 10.
         /// </summary>
         public override void CheckLiteral(Token t) {
-            switch (t.val.ToLower()) {
+            switch (t.val.ToLowerInvariant()) {
                 case "=": t.kind = _Equals; break;
                 case ">": t.kind = _Great; break;
                 case "<": t.kind = _Less; break;
@@ -926,9 +926,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// <summary>
         /// Recognises a -- line comment in the same way: with no second -, the reader is restored
         /// and false is returned, so the - scans as an operator. The comment ends at the first
-        /// carriage return, which is consumed; level never rises above 1, so that return always
-        /// ends it. If the input ends first, the method returns false with the reader at end of
-        /// input.
+        /// carriage return or line feed, which is consumed; level never rises above 1, so that
+        /// line end always ends it. If the input ends first, the method returns false with the
+        /// reader at end of input.
         /// </summary>
         protected bool Comment1() {
             int level = 1;
@@ -939,7 +939,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (ch == '-') {
                 NextCh();
                 for (; ; ) {
-                    if (ch == '\r') {
+                    if (ch == '\r' || ch == '\n') {
                         level--;
                         if (level == 0) {
                             oldEols = line - line0;

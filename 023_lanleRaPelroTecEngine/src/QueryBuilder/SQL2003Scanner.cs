@@ -3164,11 +3164,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			if (ch == '-') {
 				NextCh();
 				for(;;) {
-					// Only a carriage return ends the comment, and it is consumed; a following
-					// line feed is left for the ignore table to skip. A line break made of a line
-					// feed alone does not end the comment, which then runs on to the next carriage
-					// return or to end of input.
-					if (ch == '\r') {
+					// A carriage return or a line feed ends the comment, and it is consumed; a line
+					// feed following a carriage return is left for the ignore table to skip.
+					if (ch == '\r' || ch == '\n') {
 						level--;
 						if (level == 0) {
 							// Counts line breaks seen inside the comment, just as Comment0 does.

@@ -355,7 +355,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 	}
 
 	public override void CheckLiteral(Token t) {
-		switch (t.val.ToLower()) {
+		switch (t.val.ToLowerInvariant()) {
 			case "avg": t.kind = _AVG; break;
 			case "min": t.kind = _MIN; break;
 			case "max": t.kind = _MAX; break;
@@ -1031,7 +1031,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		if (ch == _CLOSE) {
 			NextCh();
 			for (;;) {
-				if (ch == _SUM) {
+				if (ch == _SUM || ch == _AVG) {
 					level--;
 					if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 					NextCh();

@@ -604,10 +604,8 @@ internal partial class SQLiteScanner : BaseScanner {
 		if (ch == '-') {
 			NextCh();
 			for(;;) {
-				// The comment ends only at a '\r', which is consumed. A bare '\n' does not end it,
-				// so with '\n'-only line endings the comment runs to the next '\r' or to the end
-				// of input.
-				if (ch == '\r') {
+				// The comment ends at a '\r' or a '\n', which is consumed.
+				if (ch == '\r' || ch == '\n') {
 					level--;
 					if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 					NextCh();

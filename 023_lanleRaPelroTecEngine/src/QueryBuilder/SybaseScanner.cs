@@ -135,7 +135,7 @@ internal class SybaseScanner : BaseScanner {
 	}
 			
 	public override void CheckLiteral(Token t) {
-		switch (t.val.ToLower()) {
+		switch (t.val.ToLowerInvariant()) {
 			case "avg": t.kind = 8; break;
 			case "sum": t.kind = 9; break;
 			case "count": t.kind = _COUNT; break;
@@ -562,8 +562,8 @@ internal class SybaseScanner : BaseScanner {
 	}
 
 	/// <summary>
-	/// Line comment "--": it is consumed up to and including the first carriage return, so a bare
-	/// '\n' does not end it.
+	/// Line comment "--": it is consumed up to and including the first carriage return or line
+	/// feed.
 	/// </summary>
 	protected bool Comment0() {
 		int level = 1, line0 = line, lineStart0 = lineStart;
@@ -573,7 +573,7 @@ internal class SybaseScanner : BaseScanner {
 		if (ch == '-') {
 			NextCh();
 			for(;;) {
-				if (ch == 13) {
+				if (ch == 13 || ch == 10) {
 					level--;
 					if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 					NextCh();

@@ -204,7 +204,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// </summary>
         public override void CheckLiteral(Token t)
         {
-            var val = t.val.ToLower();
+            var val = t.val.ToLowerInvariant();
             switch (val)
             {
                 case "avg": t.kind = _AVG; return;
@@ -735,10 +735,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 NextCh();
                 for (; ; )
                 {
-                    // Only a carriage return (code 13) ends the comment; it is consumed, and a
-                    // following line feed is left to the space skipping in NextToken, which
-                    // ignores codes 1 to 32.
-                    if (((ch == 13)))
+                    // A carriage return (code 13) or a line feed (code 10) ends the comment; it is
+                    // consumed, and a line feed following a carriage return is left to the space
+                    // skipping in NextToken, which ignores codes 1 to 32.
+                    if (((ch == 13 || ch == 10)))
                     {
                         level--;
                         if (level == 0) { oldEols = line - line0; NextCh(); return true; }
