@@ -226,7 +226,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                         statColumn = new StatisticsColumn(this.QueryBuilder, SQLContext,
                             null, column.Name, null, schema, objectName, database, selected, false);
                         _databaseObjectColumns.Add(statColumn);
+                        objectName.Dispose();
+                        schema.Dispose();
                     }
+                    database.Dispose();
                 }
             }
             SetStatisticsValid();
