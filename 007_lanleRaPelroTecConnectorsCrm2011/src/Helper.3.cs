@@ -203,6 +203,11 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             return value == null ? (int?)null : value.Value;
         }
 
+        private static bool OwnerDiffers(EntityReference mapped, EntityReference existing)
+        {
+            return mapped != null && (existing == null || mapped.Id != existing.Id);
+        }
+
         #region Entities and Columns
 
         /// <summary>
@@ -506,20 +511,19 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             {
                 bool reAssign = false;
                 // Reassignment is considered only when the message carries an owner field, and
-                // happens when any of them differs from the current record's value. A field
-                // missing on either side reads as null.
+                // happens when any mapped one is missing on the current record or has another Id.
                 if (message.Entity.Attributes.ContainsKey("owninguser") ||
                     message.Entity.Attributes.ContainsKey("ownerid") ||
                     message.Entity.Attributes.ContainsKey("owningbusinessunit") ||
                     message.Entity.Attributes.ContainsKey("owningteam"))
                 {
-                    if (message.Entity.GetAttributeValue<EntityReference>("owninguser") != entity.GetAttributeValue<EntityReference>("owninguser"))
+                    if (OwnerDiffers(message.Entity.GetAttributeValue<EntityReference>("owninguser"), entity.GetAttributeValue<EntityReference>("owninguser")))
                         reAssign = true;
-                    else if (message.Entity.GetAttributeValue<EntityReference>("ownerid") != entity.GetAttributeValue<EntityReference>("ownerid"))
+                    else if (OwnerDiffers(message.Entity.GetAttributeValue<EntityReference>("ownerid"), entity.GetAttributeValue<EntityReference>("ownerid")))
                         reAssign = true;
-                    else if (message.Entity.GetAttributeValue<EntityReference>("owningbusinessunit") != entity.GetAttributeValue<EntityReference>("owningbusinessunit"))
+                    else if (OwnerDiffers(message.Entity.GetAttributeValue<EntityReference>("owningbusinessunit"), entity.GetAttributeValue<EntityReference>("owningbusinessunit")))
                         reAssign = true;
-                    else if (message.Entity.GetAttributeValue<EntityReference>("owningteam") != entity.GetAttributeValue<EntityReference>("owningteam"))
+                    else if (OwnerDiffers(message.Entity.GetAttributeValue<EntityReference>("owningteam"), entity.GetAttributeValue<EntityReference>("owningteam")))
                         reAssign = true;
                 }
 
