@@ -46,8 +46,8 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
         /// </summary>
         public string EntityName
         {
-            // EntityName, PageInfo and Distinct read and write _query, which only the entity-name
-            // constructors create.
+            // EntityName, PageInfo and Distinct read and write _query, which every constructor
+            // creates.
             get { return this._query.EntityName; }
             set { this._query.EntityName = value; }
         }
@@ -705,6 +705,7 @@ namespace lanleRa.PelroTec.Crm.CrmSdk
         /// Creates an instance of the QueryExpressionHelper class.
         /// </summary>
         public QueryExpressionHelper()
+            : this(null)
         {
         }
 
