@@ -152,7 +152,7 @@ namespace lanleRa.PelroTec.Tests
         }
 
         // Job: sign in with the program's own user and password (a wrong one, or empty fields, which
-        // the first login's user has, are refused with the login's message; a user who must change the
+        // the first login's user has, are refused with the login's message, as is a locked user; a user who must change the
         // password is sent to do so first, and an empty new password is refused), and out again;
         // [Authorize] pages send a signed-out user to the sign-in.
         [Fact]
@@ -187,6 +187,13 @@ namespace lanleRa.PelroTec.Tests
             SignIn("Changed-2");
             user = User.GetByEmail(WebSiteFixture.Email);
             user.LoginPassword = EncryptionHelper.EncryptText(WebSiteFixture.Password);
+            Assert.True(user.Save());
+
+            // a user locked a moment ago is refused, even with the right password
+            user.LoginLockedDateTime = DateTime.Now;
+            Assert.True(user.Save());
+            Assert.Contains("Your login failed. Please contact your system administrator.", Send("POST", "/Account/SignIn", "email", WebSiteFixture.Email, "password", WebSiteFixture.Password).Item2);
+            user.LoginLockedDateTime = new DateTime(1900, 1, 1);
             Assert.True(user.Save());
         }
 
