@@ -203,7 +203,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             return value == null ? (int?)null : value.Value;
         }
 
-        private static bool OwnerDiffers(EntityReference mapped, EntityReference existing)
+        /// <summary>
+        /// A mapped owner differs when it is set and the existing one is missing or has another Id.
+        /// </summary>
+        internal static bool OwnerDiffers(EntityReference mapped, EntityReference existing)
         {
             return mapped != null && (existing == null || mapped.Id != existing.Id);
         }

@@ -255,14 +255,6 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             return null;
         }
 
-        /// <summary>
-        /// A mapped owner differs when it is set and the existing one is missing or has another Id.
-        /// </summary>
-        private static bool OwnerDiffers(EntityReference mapped, EntityReference existing)
-        {
-            return mapped != null && (existing == null || mapped.Id != existing.Id);
-        }
-
         public void ClearCrmHelper()
         {
         }
@@ -575,17 +567,17 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                                 // the first difference decides.
                                 if (msg.Entity.Attributes.ContainsKey("owninguser") || msg.Entity.Attributes.ContainsKey("ownerid") || msg.Entity.Attributes.ContainsKey("owningbusinessunit") || msg.Entity.Attributes.ContainsKey("owningteam"))
                                 {
-                                    if (OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>("owninguser"),
+                                    if (Helper.OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>("owninguser"),
                                         entity.GetAttributeValue<EntityReference>("owninguser")))
                                         stateChange = true;
-                                    else if (OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>("ownerid"),
+                                    else if (Helper.OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>("ownerid"),
                                              entity.GetAttributeValue<EntityReference>("ownerid")))
                                         stateChange = true;
-                                    else if (OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>(
+                                    else if (Helper.OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>(
                                                  "owningbusinessunit"),
                                              entity.GetAttributeValue<EntityReference>("owningbusinessunit")))
                                         stateChange = true;
-                                    else if (OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>(
+                                    else if (Helper.OwnerDiffers(msg.Entity.GetAttributeValue<EntityReference>(
                                                  "owningteam"),
                                              entity.GetAttributeValue<EntityReference>("owningteam")))
                                         stateChange = true;

@@ -245,7 +245,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
         /// Inserts an entry in the event log.
         /// </summary>
         /// <param name="message">The event log message.</param>
-        private static void Entry(string message, EventLogEntryType type)
+        internal static void Entry(string message, EventLogEntryType type)
         {
             // Any failure while writing the entry, such as a missing event source or lacking
             // permission, is swallowed, so logging never replaces the error being reported.
@@ -351,15 +351,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
             }
             catch (Exception err)
             {
-                try
-                {
-                    EventLog log = new EventLog();
-                    log.Source = "lanleRaPelroTec";
-                    log.WriteEntry(err.ToString(), EventLogEntryType.Error);
-                }
-                catch (Exception)
-                {
-                }
+                GenericPlugin.Entry(err.ToString(), EventLogEntryType.Error);
             }
         }
         #endregion Methods
