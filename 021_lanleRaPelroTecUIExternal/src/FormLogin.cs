@@ -134,8 +134,10 @@ namespace lanleRa.PelroTec.UI.External
                     return;
                 }
             }
+            if (_initialized && _selectedServer != (cmbSqlServer.EditValue as LoginSqlServer))
+                _initialized = false;
             _selectedServer = cmbSqlServer.EditValue as LoginSqlServer;
-            _instanceType = _selectedServer.DisplayName;
+            _instanceType = _selectedServer != null ? _selectedServer.DisplayName : cmbSqlServer.Text;
             // Each click builds fresh workers; the login worker starts first so it is already busy
             // when the progress worker and its completion handler check IsBusy.
             InitializeBackGroundLoginWorker();
@@ -167,7 +169,6 @@ namespace lanleRa.PelroTec.UI.External
 
         private void _loginWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            UserLookAndFeel.Default.SetSkinStyle(Setup.SkinName);
             _errorMsg = string.Empty;
             try
             {
@@ -236,14 +237,12 @@ namespace lanleRa.PelroTec.UI.External
                         _newInstall = true;
                     }
                     // A missing user or one not loaded from an existing record fails the login;
-                    // clearing _initialized makes the next OK rebuild the session and makes
-                    // FormClosing report Cancel, while _loginSuccess stays false.
+                    // the completion handler shows _errorMsg and the window stays open, and
+                    // clearing _initialized makes the next OK rebuild the session.
                     if (user == null || !user.DisplayingExistingRecord)
                     {
-                        MessageHelper.Show("Your login failed. Please contact your system administrator.",
-                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        _errorMsg = "Your login failed. Please contact your system administrator.";
                         _initialized = false;
-                        DialogResult = DialogResult.Cancel;
                         return;
                     }
                     else
@@ -295,6 +294,7 @@ namespace lanleRa.PelroTec.UI.External
                 return;
             }
             progressBarControl1.Position = 0;
+            UserLookAndFeel.Default.SetSkinStyle(Setup.SkinName);
             LockUnlockControls(true);
             // On success the form closes, and FormClosing then returns OK because _initialized is
             // true.
