@@ -53,9 +53,8 @@ namespace lanleRa.PelroTec.UI.External
 		/// </summary>
 		private const string DATETIME_FORMAT = "yyyy-MM-dd HH:mm:ss";
 		/// <summary>
-		/// Set on the UI thread just before InitializeWorker starts the worker.
-		/// backgroundWorker_DoWork reads it on the worker thread: true means start the service,
-		/// false means stop it.
+		/// Set on the UI thread just before InitializeWorker starts the worker, which gets it as its
+		/// argument: true means start the service, false means stop it.
 		/// </summary>
 		private bool _activate;
 		private ManagementSetting _managementSetting;
@@ -75,8 +74,8 @@ namespace lanleRa.PelroTec.UI.External
 		/// </summary>
 		private ScheduleMaster _selectedSchedule;
 		/// <summary>
-		/// Holds the server the background worker acts on. It is taken from the Tag of the
-		/// right-clicked tree node and saved again after the service call.
+		/// Holds the server the next background worker acts on; the worker gets it as its argument.
+		/// It is taken from the Tag of the right-clicked tree node and saved after the service call.
 		/// </summary>
 		private ScheduleServer _selectedServer;
 		/// <summary>
@@ -320,13 +319,15 @@ namespace lanleRa.PelroTec.UI.External
 		{
 			// Runs on a thread-pool thread. Without a server there is nothing to act on, so
 			// neither the service nor the stored flag is touched.
-			if (_selectedServer == null) return;
+			ScheduleServer selectedServer = (ScheduleServer)((object[])e.Argument)[0];
+			bool activate = (bool)((object[])e.Argument)[1];
+			if (selectedServer == null) return;
 			try
 			{
 				// The controller addresses a fixed service name on the machine named by the
 				// server's Id, which is the same Id the tree shows as node text.
-				System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController("lanleRa PelroTec Service", _selectedServer.Id);
-				if (_activate)
+				System.ServiceProcess.ServiceController sc = new System.ServiceProcess.ServiceController("lanleRa PelroTec Service", selectedServer.Id);
+				if (activate)
                    {
                        // Start is only called when the service is not already running.
                        // WaitForStatus then blocks for up to 30 seconds, and ServerActive becomes
@@ -338,7 +339,7 @@ namespace lanleRa.PelroTec.UI.External
                        sc.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, new TimeSpan(0, 0, 0, 30));
                        if (sc.Status == System.ServiceProcess.ServiceControllerStatus.Running)
                        {
-                           _selectedServer.ServerActive = true;
+                           selectedServer.ServerActive = true;
                        }
                    }
 				else
@@ -350,7 +351,7 @@ namespace lanleRa.PelroTec.UI.External
                                sc.Stop();
                                sc.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 0, 30));
                            }
-                   _selectedServer.ServerActive = false;
+                   selectedServer.ServerActive = false;
 				}
 			}
             catch (PelroTecException sce)
@@ -363,7 +364,7 @@ namespace lanleRa.PelroTec.UI.External
             }
 			// Saves the updated ServerActive flag. The tree reload after completion reads that
 			// flag to grey out inactive servers.
-			_selectedServer.Save();
+			selectedServer.Save();
 		}
 
 
@@ -379,6 +380,7 @@ namespace lanleRa.PelroTec.UI.External
 			// click was handled is then restored.
 			PopulateServersTree();
 			Cursor = Cursors.Default;
+			if (e.Error != null) MessageHelper.Show(e.Error.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 		}
 
 
@@ -399,6 +401,7 @@ namespace lanleRa.PelroTec.UI.External
 			if (hit.HitTest == GridHitTest.ColumnButton)
 			{
 				GridColumnInfoArgs gcia = (view.GetViewInfo() as GridViewInfo).ColumnsInfo[hit.Column];
+				_selectedSchedule = view.GetFocusedRow() as ScheduleMaster;
                 if (gcia.Column.Name == "Id")
 				{
 					if (_selectedSchedule == null)
@@ -425,8 +428,9 @@ namespace lanleRa.PelroTec.UI.External
                                formMapSetup.Select();
                            }
 					}
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        MessageHelper.Show(ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
 				}
                 else if (gcia.Column.Name == "Active")
@@ -660,7 +664,8 @@ namespace lanleRa.PelroTec.UI.External
 				_treeListHitInfo = treeListServers.CalcHitInfo(e.Location);
 				if (_treeListHitInfo.Node != null)
 				{
-                    ScheduleServer selectedServer = (ScheduleServer)_treeListHitInfo.Node.Tag;
+                    ScheduleServer selectedServer = _treeListHitInfo.Node.Tag as ScheduleServer;
+                    if (selectedServer == null) return;
                     if (selectedServer.ServerActive)
                     {
                         barButtonItemActivate.Caption = BUTTON_CAPTION_DEACTIVATE;
@@ -784,6 +789,7 @@ namespace lanleRa.PelroTec.UI.External
 			sb.AppendFormat("Select Top {0} [MapId],[RunNumber],[TenantServerName],[TenantTechnicalName],[RunDate],[RunUser],[RunType],[ErrorCount], [ProcessErrorsId],[DataTableXml] ", _managementSetting.RecentErrorNumber);
 			sb.Append("From ProcessErrors ");
 			sb.AppendFormat("WHERE [RunDate] > '{0}'", _managementSetting.RecentErrorFromDate.ToString(DATETIME_FORMAT));
+			sb.Append(" ORDER BY [RunDate] DESC");
 			List<object[]> results = EntityBase.ReturnSQLResults(sb.ToString()).Cast<object[]>().ToList();
 			foreach (object[] t in results)
 			{
@@ -1041,7 +1047,7 @@ namespace lanleRa.PelroTec.UI.External
 			backgroundWorker = new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = false };
 			backgroundWorker.RunWorkerCompleted += backgroundWorker_RunWorkerCompleted;
 			backgroundWorker.DoWork += backgroundWorker_DoWork;
-			backgroundWorker.RunWorkerAsync();
+			backgroundWorker.RunWorkerAsync(new object[] { _selectedServer, _activate });
 		}
 
 
