@@ -1389,8 +1389,9 @@ namespace lanleRa.PelroTec.UI.External
 			DevExpress.XtraCharts.SeriesPoint seriesPoint2 = new DevExpress.XtraCharts.SeriesPoint("2", new object[] { ((object)(0.3D)) });
 			DevExpress.XtraCharts.SideBySideBarSeriesView sideBySideBarSeriesView2 = new DevExpress.XtraCharts.SideBySideBarSeriesView();
 			this.dockManagerManagementWindow = new DevExpress.XtraBars.Docking.DockManager();
-			this.imageList1 = new System.Windows.Forms.ImageList();
-			this.barManager2 = new DevExpress.XtraBars.BarManager();
+			this.components = new System.ComponentModel.Container();
+			this.imageList1 = new System.Windows.Forms.ImageList(this.components);
+			this.barManager2 = new DevExpress.XtraBars.BarManager(this.components);
 			this.barDockControl1 = new DevExpress.XtraBars.BarDockControl();
 			this.barDockControl2 = new DevExpress.XtraBars.BarDockControl();
 			this.barDockControl3 = new DevExpress.XtraBars.BarDockControl();
@@ -1400,9 +1401,9 @@ namespace lanleRa.PelroTec.UI.External
 			this.dockPanelRecentLogins = new DevExpress.XtraBars.Docking.DockPanel();
 			this.controlContainer1 = new DevExpress.XtraBars.Docking.ControlContainer();
 			this.gridControlRecentLogins = new DevExpress.XtraGrid.GridControl();
-			this.bindingSourceLoginHistory = new System.Windows.Forms.BindingSource();
+			this.bindingSourceLoginHistory = new System.Windows.Forms.BindingSource(this.components);
 			this.gridViewRecentLogins = new DevExpress.XtraGrid.Views.Grid.GridView();
-			this.barManager1 = new DevExpress.XtraBars.BarManager();
+			this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
 			this.bar2 = new DevExpress.XtraBars.Bar();
 			this.barSubItem1 = new DevExpress.XtraBars.BarSubItem();
 			this.iRecentProcessErrors = new DevExpress.XtraBars.BarCheckItem();
@@ -1422,7 +1423,7 @@ namespace lanleRa.PelroTec.UI.External
 			this.controlContainer2 = new DevExpress.XtraBars.Docking.ControlContainer();
 			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
 			this.gridPendingMaps = new DevExpress.XtraGrid.GridControl();
-			this.scheduleMasterBindigSource = new System.Windows.Forms.BindingSource();
+			this.scheduleMasterBindigSource = new System.Windows.Forms.BindingSource(this.components);
 			this.dgvScheduleMaster = new DevExpress.XtraGrid.Views.Grid.GridView();
 			this.dockPanelScheduleServers = new DevExpress.XtraBars.Docking.DockPanel();
 			this.dockPanel4_Container = new DevExpress.XtraBars.Docking.ControlContainer();

@@ -694,8 +694,9 @@ namespace lanleRa.PelroTec.UI.External
         {
             var resources = new ComponentResourceManager(typeof(FormProcessErrors));
             barDockControlRight = new BarDockControl();
-            imageList1 = new ImageList();
-            barManager1 = new BarManager();
+            components = new Container();
+            imageList1 = new ImageList(components);
+            barManager1 = new BarManager(components);
             bar1 = new Bar();
             btnView = new BarButtonItem();
             btnDelete = new BarButtonItem();
