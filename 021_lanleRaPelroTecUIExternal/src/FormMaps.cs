@@ -161,7 +161,7 @@ namespace lanleRa.PelroTec.UI.External
 
             var serializer = new DataContractSerializer(typeof(T), knownTypes);
 
-            using (var xmlStream = new MemoryStream(Encoding.ASCII.GetBytes(xmlString)))
+            using (var xmlStream = new MemoryStream(Encoding.UTF8.GetBytes(xmlString)))
             {
                 return (T)serializer.ReadObject(xmlStream);                
             }          
@@ -275,7 +275,7 @@ namespace lanleRa.PelroTec.UI.External
                 try
                 {
                     DialogResult result1;
-                    if (EntityBase.Get<ScheduleMaster>(_selectedMaps[0].MapId) != null)
+                    if (_selectedMaps.Any(m => EntityBase.Get<ScheduleMaster>(m.MapId) != null))
                     {
                         result1 = MessageHelper.Show("There is at least one scheduled map in your selection. Are you sure you want to delete selected maps?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     }
@@ -391,8 +391,9 @@ namespace lanleRa.PelroTec.UI.External
         /// <summary>
         /// Runs on the worker thread and visits each selected map in turn, sorting maps it does not
         /// delete into two lists: maps linked to a real-time source, and maps that are busy,
-        /// unloadable or open in the editor. Only _message passes back to the UI thread; the grid
-        /// is rebuilt by the completion handler, not here. For example, with map A linked to a
+        /// unloadable or open in the editor, or that failed. GetMap and the removal from _maps run
+        /// on the UI thread through Invoke; the grid is rebuilt by the completion handler. For
+        /// example, with map A linked to a
         /// real-time source and map B having an activity record, _message becomes the real-time
         /// text listing A, a line break, then the locked text listing B.
         /// </summary>
@@ -407,6 +408,7 @@ namespace lanleRa.PelroTec.UI.External
             StringBuilder stringLockedBuilder = new StringBuilder();
             foreach (MapList ml in _selectedMaps)
             {
+                map = null;
                 try
                 {
                     // A map that has an activity record is never loaded; map stays null and it
@@ -415,7 +417,7 @@ namespace lanleRa.PelroTec.UI.External
 
                     map = null;
                     if (ma == null)
-                        map = GetMap(ml.MapId, Map.SecurityCheck.None, true);
+                        map = (Map)Invoke(new Func<Map>(() => GetMap(ml.MapId, Map.SecurityCheck.None, true)));
                     if (map != null)
                     {
                         // A map linked to a real-time event keeps its row, has its lock released
@@ -432,7 +434,7 @@ namespace lanleRa.PelroTec.UI.External
                         }
                         else if (map.Delete())
                         {
-                            _maps.Remove(_selectedMap);
+                            Invoke(new MethodInvoker(() => _maps.Remove(ml)));
                         }
                         else
                         {
@@ -450,6 +452,17 @@ namespace lanleRa.PelroTec.UI.External
                 }
                 catch (Exception)
                 {
+                    stringLockedBuilder.Append(ml.MapId + Environment.NewLine + "\t");
+                    if (map != null)
+                    {
+                        try
+                        {
+                            map.UnlockRecord();
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
                 }
             }
             // Each section is added only when its list has entries; the locked section follows the
@@ -1006,6 +1019,7 @@ namespace lanleRa.PelroTec.UI.External
             Form frm = new FormRealTimeMapList(map.DataSource as RealTimeDataSourceAssociationBase);
             RoutineHelper.CentreWindowsForm(frm, this);
             frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void btnDuplicate_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
