@@ -615,7 +615,7 @@ namespace lanleRa.PelroTec.UI.External
         /// <summary>
         /// Reads a layout saved through DataContractSerializer. The helper and its nested row and
         /// column info types are declared as known types so the stored object graph resolves. The
-        /// text is turned into bytes as ASCII before it is read.
+        /// text is turned into bytes as UTF-8 before it is read.
         /// </summary>
         public static T Deserialise<T>(string xmlString)
         {
@@ -626,7 +626,7 @@ namespace lanleRa.PelroTec.UI.External
                                                 typeof(XtraGridViewHelper.ColumnInfo)
                                             };
             var serializer = new DataContractSerializer(typeof(T), knownTypes);
-            using (var memStream = new MemoryStream(Encoding.ASCII.GetBytes(xmlString)))
+            using (var memStream = new MemoryStream(Encoding.UTF8.GetBytes(xmlString)))
                 return (T)serializer.ReadObject(memStream);
         }
 
