@@ -46,6 +46,7 @@ namespace lanleRa.PelroTec.eConnect2013 {
                 bool success = false;
                 int retries = 0;
                 var outex = e.Message;
+                var lastException = e;
                 // Only these three message fragments start retries; any other failure goes
                 // straight to the rethrow with its first message.
                 if (e.Message.Contains("The transaction has aborted.") ||
@@ -62,15 +63,17 @@ namespace lanleRa.PelroTec.eConnect2013 {
                             break;
                         } catch (Exception ex) {
                             outex = ex.Message;
+                            lastException = ex;
                             // don't care, go agian.
                         }
                         retries++;
                     }
                 }
 
-                // Rethrows a plain Exception that carries only the last failure's message.
+                // Rethrows a plain Exception with the last failure's message and that failure as
+                // its inner exception.
                 if (!success)
-                    throw new Exception(outex);
+                    throw new Exception(outex, lastException);
             } finally {
                 _methods.Dispose();
                 _methods = null;

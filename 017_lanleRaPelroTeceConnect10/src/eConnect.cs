@@ -67,6 +67,7 @@ namespace lanleRa.PelroTec.eConnect10
                 bool success = false;
                 int retry = 0;
                 string excMessage = exc.Message;
+                Exception lastException = exc;
                 // Loops at most 20 times and stops at the first success; the condition reads the
                 // first exception's message, while excMessage keeps the latest failure for the
                 // final throw.
@@ -84,6 +85,7 @@ namespace lanleRa.PelroTec.eConnect10
                     catch (Exception exc2)
                     {
                         excMessage = exc2.Message;
+                        lastException = exc2;
                     }
                     retry++;
                 }
@@ -91,8 +93,8 @@ namespace lanleRa.PelroTec.eConnect10
                 if (!success)
                 {
                     // Other errors, or 20 failed retries, surface as a plain Exception carrying
-                    // only the last message.
-                    throw new Exception(excMessage);
+                    // the last message, with the last failure as its inner exception.
+                    throw new Exception(excMessage, lastException);
                 }
             }
             finally

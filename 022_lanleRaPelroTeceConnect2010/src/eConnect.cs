@@ -101,6 +101,7 @@ namespace lanleRa.PelroTec.eConnect2010
 
                 //  New message
                 var message = ex.Message;
+                var lastException = ex;
 
                 //  Special processing to retry locked records
                 if (ex.Message.Contains("The transaction has aborted.") || ex.Message.Contains("There was an error writing to the pipe: The pipe is being closed") || ex.Message.Contains("The write operation failed"))
@@ -121,6 +122,7 @@ namespace lanleRa.PelroTec.eConnect2010
                             // message keeps the latest failure, so after twenty failed retries the
                             // text of the last attempt is thrown.
                             message = exx.Message;
+                            lastException = exx;
                         }
 
                         //  Increment
@@ -133,7 +135,7 @@ namespace lanleRa.PelroTec.eConnect2010
                 if (!created)
                 {
                     //  Push back the original message
-                    throw new Exception(message);
+                    throw new Exception(message, lastException);
                 }
             }
             finally
