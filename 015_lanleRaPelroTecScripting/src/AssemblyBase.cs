@@ -260,6 +260,7 @@ namespace lanleRa.PelroTec.Scripting
             {
             }
 
+            _errorString = string.Empty;
             _compiled = true;
 
             return _compiled;

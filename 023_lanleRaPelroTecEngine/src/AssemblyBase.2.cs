@@ -123,6 +123,7 @@ namespace lanleRa.PelroTec.Engine
                 return _compiled;
             }
 
+            _errorString = string.Empty;
             _assembly = cResult.CompiledAssembly;
             _compiled = true;
             return _compiled;

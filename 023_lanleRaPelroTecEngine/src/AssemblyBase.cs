@@ -306,6 +306,7 @@ namespace lanleRa.PelroTec.Engine
                 _assembly = results.CompiledAssembly;
             }
             catch { }
+            _errorString = string.Empty;
             _compiled = true;
 
             return _compiled;
