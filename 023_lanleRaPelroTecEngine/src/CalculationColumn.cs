@@ -59,7 +59,7 @@ namespace lanleRa.PelroTec.Engine
     {
       get { return _code; }
       // Code is trimmed whenever it is set, so stored code never starts or ends with whitespace.
-      set { _code = value.Trim(); }
+      set { _code = value == null ? string.Empty : value.Trim(); }
     }
 
     #endregion
@@ -134,8 +134,8 @@ namespace lanleRa.PelroTec.Engine
       }
       catch (Exception ex)
       {
-        // Only the message of the inner exception is rethrown.
-        throw new Exception(ex.InnerException.Message);
+        // Only the message of the inner exception, or of the exception itself when there is none, is rethrown.
+        throw new Exception((ex.InnerException ?? ex).Message);
       }
     }
 
