@@ -65,6 +65,10 @@ namespace lanleRa.PelroTec.Engine
         /// mixes into AllColumns.
         /// </summary>
         private IList<ConnectorColumn> _connectorColumns;
+        /// <summary>
+        /// Name of the connector that _connectorColumns was built for.
+        /// </summary>
+        private string _connectorColumnsName;
         private IList<ConnectorTenant> _tenants;
         private IList<ConnectorTask> _tasks;
         #endregion Private Members
@@ -325,8 +329,9 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public IList<ConnectorColumn> ConnectorColumns(Connector connector)
         {
-            if (_connectorColumns == null)
+            if (_connectorColumns == null || _connectorColumnsName != connector.Name)
             {
+                _connectorColumnsName = connector.Name;
                 _connectorColumns = new List<ConnectorColumn>();
                 foreach (var fromConnector in RegisteredConnectors)
                 {
