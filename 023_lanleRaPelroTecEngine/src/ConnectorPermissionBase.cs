@@ -116,10 +116,9 @@ namespace lanleRa.PelroTec.Engine
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // Joins the full type name with the ToString text of Connector and User, separated by
-            // '|', and hashes that string. A null Connector or User adds an empty segment rather
-            // than throwing.
-            return string.Concat(this.GetType().FullName, "|", this.Connector, "|", this.User).GetHashCode();
+            // Joins Connector.Id and User.Id, separated by '|', and hashes that string, matching
+            // Equals. A null Connector or User adds an empty segment rather than throwing.
+            return string.Concat(null == this.Connector ? null : (object)this.Connector.Id, "|", null == this.User ? null : (object)this.User.Id).GetHashCode();
         }
 
         /// <summary>
