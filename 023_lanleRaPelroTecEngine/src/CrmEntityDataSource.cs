@@ -99,12 +99,14 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// The organisation and entity arguments are not stored before the existing record is
+        /// The organisation and entity arguments are stored before the existing record is
         /// displayed.
         /// </summary>
         public CrmEntityDataSource(string organisation, string entity, DataHelper connection, int languageID)
             : base(connection, languageID)
         {
+            _organisationName = organisation;
+            _entityName = entity;
             DisplayExistingRecord();
         }
 
@@ -220,9 +222,11 @@ namespace lanleRa.PelroTec.Engine
                         }
                     }
                 }
-                // The result of the recursive call is ignored, so a failure inside nested
-                // sub-entities does not make this method return false.
-                SaveSubEntities(subEnt.CrmSubEntities);
+                // A failure inside nested sub-entities makes this method return false.
+                if (!SaveSubEntities(subEnt.CrmSubEntities))
+                {
+                    return false;
+                }
             }
             return true;
         }
@@ -412,7 +416,7 @@ namespace lanleRa.PelroTec.Engine
                 // throws, it retries from the current directory and lets that second failure
                 // propagate.
                 assemblyPath = asm.Location.Replace("\\Dynamics.exe", string.Empty) + "\\Addins\\lanleRa.PelroTec.Crm.Plugin.dll";
-                TryRegister(assemblyPath, false);
+                TryRegister(assemblyPath, true);
             }
             catch (Exception)
             {
@@ -644,8 +648,9 @@ namespace lanleRa.PelroTec.Engine
 
         /// <summary>
         /// The header row is saved first. Existing links are then deleted and all link lists
-        /// rewritten, so links removed in memory disappear. Return values of the later steps are
-        /// ignored.
+        /// rewritten, so links removed in memory disappear. The save stops with an exception, which
+        /// Save reports as a failure, if saving attributes or deleting links fails; return values
+        /// of the remaining steps are ignored.
         /// </summary>
         public override void SaveRecord()
         {
@@ -655,8 +660,10 @@ namespace lanleRa.PelroTec.Engine
                 "' ,@CRMENDSNM     ='" + _entityDisplayName.Replace("'", "''") + "'";
             this.Connection.ExecuteNonQuery();
 
-            SaveAttributes();
-            DeleteAllLinks();
+            if (!SaveAttributes() || !DeleteAllLinks())
+            {
+                throw new Exception("The attributes or links of the entity could not be saved.");
+            }
             SaveMapLinksForCreate();
             SaveMapLinksForUpdate();
             SaveMapLinksForDelete();
