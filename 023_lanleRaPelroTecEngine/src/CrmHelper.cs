@@ -43,7 +43,10 @@ namespace lanleRa.PelroTec.Engine
             // The entity's attribute list is fetched when the designer asks for fields, so each
             // entity's columns load only when needed.
             DataSet attributes = GetAttributes(_organisation, metadataObject.FullName.QualifiedName);
-            CrmQueryBuilderHelper.FillMetaDataTable(metadataObject, attributes.Tables[0]);
+            if (attributes != null)
+            {
+                CrmQueryBuilderHelper.FillMetaDataTable(metadataObject, attributes.Tables[0]);
+            }
         }
 
         public void QueryBuilderValidateContextMenu(Control control, ControlOwner owner, ContextMenu menu)
@@ -78,7 +81,10 @@ namespace lanleRa.PelroTec.Engine
             {
                 queryBuilder.MetadataContainer.Clear();
                 DataSet entities = GetEntities(organisation);
-                CrmQueryBuilderHelper.FillMetaDataContainer(queryBuilder.MetadataContainer, entities.Tables[0]);
+                if (entities != null)
+                {
+                    CrmQueryBuilderHelper.FillMetaDataContainer(queryBuilder.MetadataContainer, entities.Tables[0]);
+                }
             }
             finally
             {
@@ -188,9 +194,9 @@ namespace lanleRa.PelroTec.Engine
 
         public string GetOrganisationServiceUrl(string organisationName)
         {
-            return Execute(
+            return Convert.ToString(Execute(
                 new Executer(RetrieveOrganizationServiceUrl),
-                new object[] { organisationName }).ToString();
+                new object[] { organisationName }));
         }
 
         object RetrieveOrganizationServiceUrl(object[] parameters)
@@ -207,17 +213,18 @@ namespace lanleRa.PelroTec.Engine
                     url = drA[0]["Serice Url"].ToString();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new InvalidOperationException("The service URL for organisation " + parameters[0] + " could not be found.", ex);
             }
             return url;
         }
 
         public string GetOrganisationDisplayName(string organisationName)
         {
-            return Execute(
+            return Convert.ToString(Execute(
                 new Executer(RetrieveOrganizationDisplayName), 
-                new object[] { organisationName }).ToString();
+                new object[] { organisationName }));
         }
 
         object RetrieveOrganizationDisplayName(object[] parameters)
@@ -539,14 +546,14 @@ namespace lanleRa.PelroTec.Engine
         public bool PublishCustomisations(string organisation, XmlDocument xmlDoc)
         {
             Config.Instance.OrganizationName = organisation;
-            return (bool)Execute(
+            return Convert.ToBoolean(Execute(
                 new Executer(PublishCustomisations),
-                new object[] { organisation, xmlDoc });                        
+                new object[] { organisation, xmlDoc }));
         }
 
         object PublishCustomisations(object[] parameters)
         {
-            // success is never set to true, so this always returns false when no exception occurs.
+            // success is set to true once the import and publish requests have both completed.
             bool success = false;
             // Despite its name, orgUrl holds the organisation name and is not used.
             string orgUrl = parameters[0].ToString();
@@ -556,6 +563,7 @@ namespace lanleRa.PelroTec.Engine
             ImportAllXmlResponse response = (ImportAllXmlResponse)HelperBase.Proxy.Execute(request);
             PublishAllXmlRequest publishAll = new PublishAllXmlRequest();
             PublishAllXmlResponse importPublishRes = (PublishAllXmlResponse)HelperBase.Proxy.Execute(publishAll);
+            success = true;
             return success;
         }
 
@@ -629,8 +637,7 @@ namespace lanleRa.PelroTec.Engine
                 _eventLogger.Entry(error, EventLogEntryType.Error);
             }
             // Returns null after any failure. Callers that unbox or call ToString on the result
-            // will then throw, for example PublishCustomisations casting to bool and
-            // GetOrganisationMetaUrl calling ToString.
+            // will then throw, for example GetOrganisationMetaUrl calling ToString.
             return returnValue;
         }
 
@@ -650,7 +657,7 @@ namespace lanleRa.PelroTec.Engine
             {
                 return node.InnerText;
             }
-            return null;
+            return e.Message;
         }
     }
 }

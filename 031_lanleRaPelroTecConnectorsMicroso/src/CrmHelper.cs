@@ -480,14 +480,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
         /// <summary>
         /// Reparses the SOAP fault detail and walks to the second child under the first two levels
-        /// of nesting, returning its text or null when that node is absent.
+        /// of nesting, returning its text or the exception's own message when that node is absent.
         /// </summary>
         private static string GetCrmErrorString(System.Web.Services.Protocols.SoapException e)
         {
             var xmlNode = new System.Xml.XmlDocument();
             xmlNode.LoadXml(e.Detail.OuterXml);
             var remoteEx = xmlNode.FirstChild.FirstChild.FirstChild.NextSibling;
-            return remoteEx != null ? remoteEx.InnerText : default(string);
+            return remoteEx != null ? remoteEx.InnerText : e.Message;
         }
 
         public void UpdateEntities(string organisation, RetrieveMultipleResponse retrieve, DynamicEntity entity)
