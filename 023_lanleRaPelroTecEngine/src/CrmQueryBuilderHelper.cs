@@ -352,8 +352,8 @@ namespace lanleRa.PelroTec.Engine
                     dsObj.DatabaseObject.NonQualifiedNameNames, l.RightField.NonQualifiedNameNames,
                     ConvertOperator(l));
 
-                // The alias falls back to the entity name, so later FindLinkByLeftObject lookups
-                // and column prefixes always have a non-empty key.
+                // The alias falls back to the entity name, so column prefixes always have a
+                // non-empty key.
                 if (l.RightDatasource.Alias.Trim() != string.Empty)
                 {
                     helper.Alias = dsObj.Alias.Trim();
@@ -386,7 +386,7 @@ namespace lanleRa.PelroTec.Engine
                     }
                 }
 
-                List<Link> tempLinks = FindLinkByLeftObject(helper.ToEntityName, helper.Alias, allLinks);
+                List<Link> tempLinks = FindLinkByLeftObject(helper.ToEntityName, dsObj.Alias.Trim(), allLinks);
                 LoadLinks(helper.LinkEntities, tempLinks, allLinks);
             }
         }
