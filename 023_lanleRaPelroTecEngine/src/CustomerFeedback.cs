@@ -86,6 +86,7 @@ namespace lanleRa.PelroTec.Engine
 
         private static void CallFeebackService(DataTable dt)
         {
+            LanleraServiceClient lanleRaWebClient = null;
             try
             {
                 var binding = new BasicHttpBinding
@@ -117,7 +118,7 @@ namespace lanleRa.PelroTec.Engine
                 // Set by AppConfigHelper.SetSetupStaticValues. If it is missing or not a valid
                 // URI, the exception is swallowed by the catch below and nothing is sent.
                 var endpoint = new EndpointAddress(Setup.RegistrationServiceUrl);
-                LanleraServiceClient lanleRaWebClient = new LanleraServiceClient(binding, endpoint);
+                lanleRaWebClient = new LanleraServiceClient(binding, endpoint);
 
                 lanleRaWebClient.ClientCredentials.Windows.ClientCredential.Domain = "<DOMAIN>";
                 lanleRaWebClient.ClientCredentials.Windows.ClientCredential.UserName = "<USER_NAME>";
@@ -135,8 +136,13 @@ namespace lanleRa.PelroTec.Engine
                 
                 //pass the data to the service
                 lanleRaWebClient.CustomerFeedback(stringFeedback);
+                lanleRaWebClient.Close();
             }
             catch {}
+            finally
+            {
+                if (lanleRaWebClient != null) lanleRaWebClient.Abort();
+            }
         }
     }
 }

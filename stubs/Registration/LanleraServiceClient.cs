@@ -38,6 +38,15 @@ namespace lanleRa.PelroTec.Engine.lanleRaRegistrationService
             throw Refuse();
         }
 
+        // No channel is ever opened, so there is nothing to close or abort.
+        public void Close()
+        {
+        }
+
+        public void Abort()
+        {
+        }
+
         private CommunicationException Refuse()
         {
             return new CommunicationException(string.Format("The registration service at {0} refused the request.", _remoteAddress));
