@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace lanleRa.PelroTec.Engine
 {
@@ -77,10 +78,9 @@ namespace lanleRa.PelroTec.Engine
             {
                 foreach (var table in tableList)
                 {
-                    // Plain substring replacement: a registered name is also rewritten where it
-                    // occurs inside longer words or other table names, so the order of tableList
-                    // matters.
-                    parsedQuery = parsedQuery.Replace(table.Key, table.Value);
+                    // Whole-name replacement: a registered name is not rewritten where it occurs
+                    // inside longer words, other table names or already substituted temp names.
+                    parsedQuery = Regex.Replace(parsedQuery, @"(?<![\w#])" + Regex.Escape(table.Key) + @"(?!\w)", m => table.Value);
                 }
             }
 
@@ -207,7 +207,7 @@ namespace lanleRa.PelroTec.Engine
                 case "System.String":
                     // MaxLength is -1 for an unlimited string column, which gives NVARCHAR(MAX); a
                     // column with MaxLength 50 gives NVARCHAR(50).
-                    return "NVARCHAR(" + ((columnSize == -1 || columnSize > 8000) ? "MAX" : columnSize.ToString()) + ")";
+                    return "NVARCHAR(" + ((columnSize == -1 || columnSize > 4000) ? "MAX" : columnSize.ToString()) + ")";
                 case "System.Byte":
                     return "TINYINT";
                 case "System.Guid":
