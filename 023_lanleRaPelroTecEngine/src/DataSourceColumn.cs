@@ -129,11 +129,11 @@ namespace lanleRa.PelroTec.Engine
 
         return parameterRow[parameter.ColumnSetting.Column.Name];
       }
-      catch
+      catch (Exception ex)
       {
-        // Any failure is rethrown as a plain exception naming the parameter and the cell's value.
-        // The original exception is not attached.
-        throw new Exception(string.Format("Failed to set Column {0} to {1}", parameter.Name, parameterRow[parameter.ColumnSetting.Column.Name]));
+        // Any failure is rethrown as a plain exception naming the parameter.
+        // The original exception is attached as the inner exception.
+        throw new Exception(string.Format("Failed to set Column {0}", parameter.Name), ex);
       }
     }
 
