@@ -302,9 +302,10 @@ namespace lanleRa.PelroTec.Engine
 
 
             // If nothing holds that position (link already last), FindLinkBySequence returns a new
-            // unattached instance. Its change does not touch the list, and link ends up one past
-            // the end.
+            // unattached instance, and then no position changes.
             DataSourceMapLink dataLink = FindLinkBySequence(list, linkToBeChangedWith);
+            if (!list.Contains(dataLink))
+                return;
 
             if (link.EventType == EntityEvents.FORCREATE)
             {
@@ -330,7 +331,7 @@ namespace lanleRa.PelroTec.Engine
 
         /// <summary>
         /// Mirror of MoveDown: swaps with the link one position earlier. On the first link the
-        /// target is -1, so only link changes and it drops to -1.
+        /// target is -1, nothing holds it, and no position changes.
         /// </summary>
         public static void MoveUp(List<DataSourceMapLink> list, DataSourceMapLink link)
         {
@@ -366,6 +367,8 @@ namespace lanleRa.PelroTec.Engine
 
 
             DataSourceMapLink dataLink = FindLinkBySequence(list, linkToBeChangedWith);
+            if (!list.Contains(dataLink))
+                return;
 
             if (link.EventType == EntityEvents.FORCREATE)
             {
