@@ -303,7 +303,7 @@ namespace lanleRa.PelroTec.Engine
 
             // If nothing holds that position (link already last), FindLinkBySequence returns a new
             // unattached instance, and then no position changes.
-            DataSourceMapLink dataLink = FindLinkBySequence(list, linkToBeChangedWith);
+            DataSourceMapLink dataLink = FindLinkBySequence(list, linkToBeChangedWith, link.EventType);
             if (!list.Contains(dataLink))
                 return;
 
@@ -366,7 +366,7 @@ namespace lanleRa.PelroTec.Engine
 
 
 
-            DataSourceMapLink dataLink = FindLinkBySequence(list, linkToBeChangedWith);
+            DataSourceMapLink dataLink = FindLinkBySequence(list, linkToBeChangedWith, link.EventType);
             if (!list.Contains(dataLink))
                 return;
 
@@ -395,17 +395,17 @@ namespace lanleRa.PelroTec.Engine
 
 
         /// <summary>
-        /// Matches each link on the field for that link's own EventType. Entries with NONE never
-        /// match. When more than one matches, the last in list order wins. With no match it returns
+        /// Matches each link on the field for the given (moved link's) EventType; NONE never
+        /// matches. When more than one matches, the last in list order wins. With no match it returns
         /// a fresh instance with all positions 0, never null.
         /// </summary>
-        public static DataSourceMapLink FindLinkBySequence(List<DataSourceMapLink> list, int seq)
+        public static DataSourceMapLink FindLinkBySequence(List<DataSourceMapLink> list, int seq, EntityEvents entityEvent)
         {
 
             DataSourceMapLink dataLink = new DataSourceMapLink();
             foreach (DataSourceMapLink link in list)
             {
-                if (link.EventType == EntityEvents.FORCREATE)
+                if (entityEvent == EntityEvents.FORCREATE)
                 {
                     if (link.ForCreateSeq == seq)
                     {
@@ -413,14 +413,14 @@ namespace lanleRa.PelroTec.Engine
                     }
 
                 }
-                else if (link.EventType == EntityEvents.FORUPDATE)
+                else if (entityEvent == EntityEvents.FORUPDATE)
                 {
                     if (link.ForUpdateSeq == seq)
                     {
                         dataLink = link;
                     }
                 }
-                else if (link.EventType == EntityEvents.FORDELETE)
+                else if (entityEvent == EntityEvents.FORDELETE)
                 {
                     if (link.ForDeleteSeq == seq)
                     {

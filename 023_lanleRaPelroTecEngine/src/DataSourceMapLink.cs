@@ -353,10 +353,11 @@ namespace lanleRa.PelroTec.Engine
                     break;
             }
 
-            // The neighbour is matched on each item's own EventType. When no item holds the
-            // number, a new link outside the list comes back, and only the moved link's number
-            // changes.
-            DataSourceMapLink linkMovedUp = FindLinkBySequence(list, forEventSeq);
+            // The neighbour is matched on the moved link's EventType. When no item holds the
+            // number, a new link outside the list comes back, and no number changes.
+            DataSourceMapLink linkMovedUp = FindLinkByEventSeq(list, forEventSeq, link.EventType);
+            if (!list.Contains(linkMovedUp))
+                return;
             switch (link.EventType)
             {
                 case EntityEvents.FORCREATE:
@@ -409,7 +410,9 @@ namespace lanleRa.PelroTec.Engine
                     break;
             }
 
-            DataSourceMapLink linkMovedDown = FindLinkBySequence(list, forEventSeq);
+            DataSourceMapLink linkMovedDown = FindLinkByEventSeq(list, forEventSeq, link.EventType);
+            if (!list.Contains(linkMovedDown))
+                return;
             switch (link.EventType)
             {
                 case EntityEvents.FORCREATE:
@@ -446,6 +449,32 @@ namespace lanleRa.PelroTec.Engine
             foreach (DataSourceMapLink item in list)
             {
                 switch (item.EventType)
+                {
+                    case EntityEvents.FORCREATE:
+                        if (item.ForCreateSeq == seq)
+                            link = item;
+                        break;
+
+                    case EntityEvents.FORUPDATE:
+                        if (item.ForUpdateSeq == seq)
+                            link = item;
+                        break;
+
+                    case EntityEvents.FORDELETE:
+                        if (item.ForDeleteSeq == seq)
+                            link = item;
+                        break;
+                }
+            }
+            return link;
+        }
+
+        private static DataSourceMapLink FindLinkByEventSeq(List<DataSourceMapLink> list, int seq, EntityEvents entityEvent)
+        {
+            DataSourceMapLink link = new DataSourceMapLink();
+            foreach (DataSourceMapLink item in list)
+            {
+                switch (entityEvent)
                 {
                     case EntityEvents.FORCREATE:
                         if (item.ForCreateSeq == seq)
