@@ -66,6 +66,10 @@ namespace lanleRa.PelroTec.Engine
             }
             else
             {
+                if (_dataTable.Columns.Count == 0 && count > 0)
+                {
+                    _dataTable.Columns.Add();
+                }
                 foreach (object table in dataTable)
                 {
                     _dataTable.Rows.Add(new object[] { table });
