@@ -181,7 +181,7 @@ namespace lanleRa.PelroTec.Engine
       }
       catch (Exception ex)
       {
-        throw new Exception(string.Format("{0} could not be converted to a date : {1}", parameterRow[this.SourceColumn].ToString(), ex.Message));
+        throw new Exception(string.Format("{0} could not be converted to a date : {1}", parameterRow.Table.Columns.Contains(this.SourceColumn) ? parameterRow[this.SourceColumn].ToString() : this.SourceColumn, ex.Message));
       }
     }
 
@@ -255,7 +255,7 @@ namespace lanleRa.PelroTec.Engine
 
       // Reports the source column when it comes later in the sequence than this one, because it
       // would not yet be set when this column runs.
-      if (columnMapping.Sequence > this.Sequence)
+      if (columnMapping != null && columnMapping.Sequence > this.Sequence)
       {
         return string.Format("Value of field '{0}' is invalid as it is not set until after this rolling column", columnMapping.Name);
       }
