@@ -1280,6 +1280,7 @@ namespace lanleRa.PelroTec.Engine
                             _map.Log.AddDetail("Compilation of pre-tasks failed, processing stopped", string.Format("{0} : {1}",ex.PelroTecMessage,ex.Message), false, LogMapDetailType.tasks);
                         }
                         EventLogHelper.Entry(_map.Id + ": " + string.Format("{0} : {1}", ex.PelroTecMessage, ex.Message), EventLogEntryType.Error);
+                        return false;
                     }
                     catch (Exception ex)
                     {
@@ -1288,6 +1289,7 @@ namespace lanleRa.PelroTec.Engine
                             _map.Log.AddDetail("Compilation of pre-tasks failed, processing stopped", ex.Message, false, LogMapDetailType.tasks);
                         }
                         EventLogHelper.Entry(_map.Id + ": " + ex.Message, EventLogEntryType.Error);
+                        return false;
                     }
                     if (IsDebug)
                     {
@@ -1678,7 +1680,10 @@ namespace lanleRa.PelroTec.Engine
             // are all skipped.
             if (_worker != null && _worker.CancellationPending)
             {
-                OnRunProgressed(new RunProgressEventArgs("Cancelled.", false, LabelOption.Message, this.Map.Id));
+                if (_executerTasksPost != null)
+                {
+                    OnRunProgressed(new RunProgressEventArgs("Cancelled.", false, LabelOption.Message, this.Map.Id));
+                }
             }
             else
             {
@@ -1727,7 +1732,10 @@ namespace lanleRa.PelroTec.Engine
                     }
                 }
 
-                OnRunProgressed(new RunProgressEventArgs("Done.", false, LabelOption.Message, this.Map.Id));
+                if (_executerTasksPost != null)
+                {
+                    OnRunProgressed(new RunProgressEventArgs("Done.", false, LabelOption.Message, this.Map.Id));
+                }
             }
 
             // Uses the whole days, hours, minutes and seconds of the span. For example, 26 hours 3
@@ -1740,10 +1748,13 @@ namespace lanleRa.PelroTec.Engine
                                            Math.Round(Convert.ToDecimal(timeSpan.Seconds), 0));
 
             // End time and elapsed text are sent after post tasks, followed by RunEnded with the
-            // per-tenant error tables.
+            // per-tenant error tables when a post-task executer exists.
             OnRunProgressed(new RunProgressEventArgs(_endTime.ToString(), false, LabelOption.EndTime, this.Map.Id));
             OnRunProgressed(new RunProgressEventArgs(_elapsedString, false, LabelOption.Elapsed, this.Map.Id));
-            OnRunEnded(new EndRunEventArgs(_processErrors, this.Map.Id));
+            if (_executerTasksPost != null)
+            {
+                OnRunEnded(new EndRunEventArgs(_processErrors, this.Map.Id));
+            }
             // UnlockRecord is called only after listeners have received the end events.
             _map.UnlockRecord();
 
@@ -2065,27 +2076,29 @@ namespace lanleRa.PelroTec.Engine
                         _map.ValidationFailed = true;
                     }
                     // On quit, the counts are reported with the record count shown as the error
-                    // count, the first validation error table is saved as a process error, the map
-                    // is saved and the run fails. First throws if no validation error table was
-                    // recorded.
+                    // count, the first validation error table, if one was recorded, is saved as a
+                    // process error, the map is saved and the run fails.
                     if (resume == TaskBase.TaskResult.Quit)
                     {
                         OnRunProgressed(new RunProgressEventArgs(_recordCount, false, LabelOption.RecordCount, this.Map.Id));
                         OnRunProgressed(new RunProgressEventArgs(_startTime.ToString(), false, LabelOption.StartTime, this.Map.Id));
                         OnRunProgressed(new RunProgressEventArgs(_recordCount, false, LabelOption.ErrorCount, this.Map.Id));
-                        var processError = new ProcessErrors
+                        if (_map.ValidationErrors.Any())
                         {
-                            DataTableXml = GetDataTableXml(_map.ValidationErrors.First().DataTable),
-                            MapId = _map.Id,
-                            TenantServerName = "ValidationTenant",
-                            TenantTechnicalName = "ValidationTenant",
-                            RunNumber = _map.RunNumber,
-                            RunType = _map.RunType,
-                            RunUser = SessionFactory.GetSetup().User.AdUserName,
-                            RunDate = _startTime,
-                            ErrorCount = _map.ValidationErrors.First().DataTable.Rows.Count
-                        };
-                        processError.Save();
+                            var processError = new ProcessErrors
+                            {
+                                DataTableXml = GetDataTableXml(_map.ValidationErrors.First().DataTable),
+                                MapId = _map.Id,
+                                TenantServerName = "ValidationTenant",
+                                TenantTechnicalName = "ValidationTenant",
+                                RunNumber = _map.RunNumber,
+                                RunType = _map.RunType,
+                                RunUser = SessionFactory.GetSetup().User.AdUserName,
+                                RunDate = _startTime,
+                                ErrorCount = _map.ValidationErrors.First().DataTable.Rows.Count
+                            };
+                            processError.Save();
+                        }
                         _map.Save();
                         return false;
                     }
@@ -2446,8 +2459,9 @@ namespace lanleRa.PelroTec.Engine
         /// <summary>
         /// Builds the select list (FunctionClause) and the grouping list (GroupByClause) for one
         /// mapped line and stores both on the line; unmapped lines are left untouched. Keys always
-        /// lead both lists. Every source column that is neither a key nor grouped in this line's
-        /// settings gets First(col). Settings on data source columns then add grouped columns to
+        /// lead both lists. Every source column that is not a key, not grouped and not given another
+        /// data source aggregate in this line's settings gets First(col). Settings on data source
+        /// columns then add grouped columns to
         /// the grouping list, and add an aggregate for grouped columns or for those with a function
         /// other than First.
         /// </summary>
@@ -2485,7 +2499,7 @@ namespace lanleRa.PelroTec.Engine
                     if (foundParameter == false) //Not a unique key field
                     {
                         ColumnSetting columnSettings = mapLine.FindColumnSettingByColumnName(column.ColumnName);
-                        if (columnSettings == null || columnSettings.Grouped == false) //Not a group by field
+                        if (columnSettings == null || (columnSettings.Grouped == false && (columnSettings.AggregateFunction == ColumnSetting.ColumnFunction.First || !(columnSettings.Column is DataSourceColumn)))) //Not a group by field
                         {
                             _functionClause = string.Format("{0}{1}({2}) {2},", 
                                 _functionClause, 
@@ -2889,6 +2903,7 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         private bool ProcessTenant(string tenantName)
         {
+            _currentLogLine = null;
             if (_currentTenantBase != null)
             {
                 try
@@ -3856,7 +3871,10 @@ namespace lanleRa.PelroTec.Engine
                 {
                     var message = string.Format("Document after fail tasks {0}.",result == TaskBase.TaskResult.Cancel?"cancelled":"failed");
                     OnRunProgressed(new RunProgressEventArgs(message, false, LabelOption.Message, this.Map.Id));
-                    _currentLogLine.Message = message;
+                    if (_currentLogLine != null)
+                    {
+                        _currentLogLine.Message = message;
+                    }
                     return result;
                 }
 
@@ -4826,7 +4844,7 @@ namespace lanleRa.PelroTec.Engine
                 _tableErrorData = _tblData.Clone();
             }
             
-            var x = GetCurrentTenantTable(_currentTenantBase);
+            var x = _currentTenantBase != null ? GetCurrentTenantTable(_currentTenantBase) : new KeyValuePair<TenantBase, DataTable>(null, _tblData.Clone());
             try
             {
                 foreach (var row in _tblData.Select(filter))
