@@ -78,12 +78,15 @@ namespace lanleRa.PelroTec.Engine
 
         public static bool SendTestEmail(string server, string user, string pass, string domain, string port, string from, string to, bool useSsl)
         {
+            MailMessage message = null;
+            SmtpClient smtp = null;
+
             try
             {
-                MailMessage message = new MailMessage(from, to, "PelroTec Email Test", "Testing SMTP emails from PelroTec");
+                message = new MailMessage(from, to, "PelroTec Email Test", "Testing SMTP emails from PelroTec");
 
                 // initiate the new client
-                SmtpClient smtp = new SmtpClient(server);
+                smtp = new SmtpClient(server);
 
                 // do we have credentials to add?
                 if (user != string.Empty)
@@ -120,6 +123,13 @@ namespace lanleRa.PelroTec.Engine
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                if (smtp != null)
+                    smtp.Dispose();
+                if (message != null)
+                    message.Dispose();
             }
         }
 
