@@ -72,9 +72,11 @@ namespace lanleRa.PelroTec.Engine.Entities
                 // The file name joins the map id, run number and message id with underscores, so
                 // map M1, run 5, message 42 gives M1_5_42.xml. An existing file is overwritten,
                 // and the text is written as UTF-8 without a byte-order mark.
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(Setup.Instance.ErrorFilePath + "\\" + map.Id + "_" + map.RunNumber.ToString() + "_" + _id.ToString() + ".xml", false, new System.Text.UTF8Encoding());
-                sw.Write(_xml);
-                sw.Close();
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(Setup.Instance.ErrorFilePath + "\\" + map.Id + "_" + map.RunNumber.ToString() + "_" + _id.ToString() + ".xml", false, new System.Text.UTF8Encoding()))
+                {
+                    sw.Write(_xml);
+                    sw.Close();
+                }
             }
             catch (Exception ex)
             {
