@@ -180,10 +180,9 @@ namespace lanleRa.PelroTec.Engine
                     case DialogResult.Yes:
                         if (Required() == true)
                         {
-                            // The result of Save is ignored, so a failed save still returns true;
+                            // The result of Save is returned, so a failed save returns false;
                             // the user has already seen the error message.
-                            Save();
-                            returnValue = true;
+                            returnValue = Save();
                         }
                         break;
                     case DialogResult.No:
@@ -293,12 +292,12 @@ namespace lanleRa.PelroTec.Engine
         #endregion
 
         /// <summary>
-        /// Returns the friendly name of the first attribute on the type; the foreach casts every
-        /// attribute, so a type carrying any other attribute first throws an invalid cast.
+        /// Returns the friendly name of the first entity attribute on the type; other attributes
+        /// are not included in the list.
         /// </summary>
         public string GetEntityFriendlyName()
         {
-            Object[] attributes = this.GetType().GetCustomAttributes(false);
+            Object[] attributes = this.GetType().GetCustomAttributes(typeof(EntityAttribute), false);
             foreach (EntityAttribute entityAttribute in attributes)
             {
                 return entityAttribute.FriendlyName;

@@ -77,10 +77,9 @@ namespace lanleRa.PelroTec.UI
 
         private void SetCurrentDataSource()
         {
-            // Takes the first EntityAttribute on the source's class. The foreach casts every
-            // attribute to EntityAttribute, so the class must carry no other custom attribute. If
-            // none is found, entityAttribute stays null and the comparison below throws.
-            Object[] customAttributes = _map.DataSource.GetType().GetCustomAttributes(false);
+            // Takes the first EntityAttribute on the source's class; other attributes are not
+            // listed. If none is found, entityAttribute stays null and the comparison below throws.
+            Object[] customAttributes = _map.DataSource.GetType().GetCustomAttributes(typeof(EntityAttribute), false);
             EntityAttribute entityAttribute = null;
             foreach (EntityAttribute attribute in customAttributes)
             {
@@ -164,7 +163,7 @@ namespace lanleRa.PelroTec.UI
                 {
                     continue;
                 }
-                Object[] customAttributes = type.GetCustomAttributes(false);
+                Object[] customAttributes = type.GetCustomAttributes(typeof(EntityAttribute), false);
                 EntityAttribute entityAttribute = null;
                 foreach (EntityAttribute attribute in customAttributes)
                 {
