@@ -695,7 +695,7 @@ namespace lanleRa.PelroTec.Engine
                         {
                             // The first row sets the column count, so every row must be an object
                             // array at least that long.
-                            object[] cols = result[0] as object[];
+                            object[] cols = result[0] as object[] ?? new object[] { result[0] };
                             DataTable table = new DataTable("SqlResults");
 
                             int i = 0;
@@ -711,8 +711,9 @@ namespace lanleRa.PelroTec.Engine
 
                             // Each row is copied value by value into the matching positional
                             // column. Index i restarts at 0 for every row.
-                            foreach (object[] rows in result)
+                            foreach (object rowItem in result)
                             {
+                                object[] rows = rowItem as object[] ?? new object[] { rowItem };
                                 DataRow row = table.NewRow();
                                 i = 0;
                                 foreach (DataColumn item in table.Columns)
@@ -878,7 +879,7 @@ namespace lanleRa.PelroTec.Engine
             allTypes.AddRange(SessionFactory.GetConnectors().GetGenericTypes());
 
             DataContractSerializer ser = new DataContractSerializer(typeof(T), allTypes);
-            using (var ms = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlString)))
+            using (var ms = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xmlString)))
             {
                 var result = (T)ser.ReadObject(ms);
 
@@ -914,7 +915,7 @@ namespace lanleRa.PelroTec.Engine
             List<Type> allTypes = new List<Type> { typeof(DataSourceColumn) };
 
             DataContractSerializer ser = new DataContractSerializer(typeof(T), allTypes);
-            using (var ms = new MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlString)))
+            using (var ms = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xmlString)))
             {
                 return (T)ser.ReadObject(ms);
             }
