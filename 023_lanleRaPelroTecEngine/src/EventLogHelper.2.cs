@@ -36,9 +36,11 @@ namespace lanleRa.PelroTec.Engine
         {
             try
             {
-                EventLog eLogWriter = new EventLog();
-                eLogWriter.Source = _source;
-                eLogWriter.WriteEntry(message, type);
+                using (EventLog eLogWriter = new EventLog())
+                {
+                    eLogWriter.Source = _source;
+                    eLogWriter.WriteEntry(message, type);
+                }
             }
             catch (Exception)
             {
