@@ -176,7 +176,14 @@ namespace lanleRa.PelroTec.Engine
 
         public override bool BuildDataPreview(out DataTable table, int previewCount)
         {
-            BuildData(out table);
+            if (previewCount <= 0)
+            {
+                BuildData(out table);
+                return true;
+            }
+            string sql = "select * from " + BracketSource(QueryString);
+            string connectstr = RoutineHelper.ReturnExcelString(GetType(), _workbook.Trim());
+            table = RoutineHelper.FillTableFromODBC(connectstr, sql, previewCount);
             return true;
         }
 
