@@ -75,6 +75,7 @@ namespace lanleRa.PelroTec.Engine
             try
             {
                 xlApp = new Application();
+                xlApp.DisplayAlerts = false;
                 xlWorkBooks = xlApp.Workbooks;
                 xlWorkBook = xlWorkBooks.Add(Type.Missing);
                 xlWorkSheet = xlWorkBook.Sheets[1] as Worksheet;
@@ -117,7 +118,7 @@ namespace lanleRa.PelroTec.Engine
                 // Cleanup runs before the exception is wrapped, and the new exception keeps only
                 // the original message text, not the original exception.
                 if (xlWorkBook != null)
-                    xlWorkBook.Close(Type.Missing, Type.Missing, Type.Missing);
+                    xlWorkBook.Close(false, Type.Missing, Type.Missing);
 
                 if (xlApp != null)
                     xlApp.Quit();
