@@ -229,8 +229,8 @@ namespace lanleRa.PelroTec.Scripting
                     // The field name is "const" plus the trimmed, upper-cased column name with
                     // inner spaces turned into underscores. For example, " tax rate " with value 5
                     // gives constTAX_RATE, initialized to the text "5". The value is always
-                    // emitted as a quoted string literal.
-                    classBase.AddField("const" + cc.Name.Trim().ToUpper().Replace(" ", "_"), String.Format("=\"{0}\"", c.ReturnValue), "string");
+                    // emitted as a quoted string literal, escaped for the script language.
+                    classBase.AddField("const" + cc.Name.Trim().ToUpper().Replace(" ", "_"), String.Format("=\"{0}\"", EscapeConstant(c.ReturnValue)), "string");
                 }
 
                 // The Where keeps only exact DataSourceColumn instances, so the foreach's implicit
@@ -304,7 +304,7 @@ namespace lanleRa.PelroTec.Scripting
                 {
                     GlobalConstantColumn c = cc as GlobalConstantColumn;
                     classBase.AddField("const" + cc.Name.Trim().ToUpper().Replace(" ", "_"),
-                    "=\"" + c.ReturnValue + "\"", "string");
+                    "=\"" + EscapeConstant(c.ReturnValue) + "\"", "string");
                 }
                 // Field names are "_" plus the key exactly as given, with the pair's value as
                 // type. Unlike the upper-cased DataSourceColumn names in BuildAssembly, they keep
@@ -978,6 +978,12 @@ namespace lanleRa.PelroTec.Scripting
         /// Any other language returns null, and the caller's first AddClass then throws a
         /// NullReferenceException.
         /// </summary>
+        private string EscapeConstant(string value)
+        {
+            value = value ?? string.Empty;
+            return _language == ScriptOptions.CSharp ? value.Replace("\\", "\\\\").Replace("\"", "\\\"") : value.Replace("\"", "\"\"");
+        }
+
         private AssemblyBase CreateAssembly(ScriptOptions option)
         { 
            AssemblyBase assemblyBase = null;
@@ -1181,8 +1187,8 @@ Public Class fn
 
     <FunctionAttribute(""Returns the number of days between two dates based on a 360-day year (twelve 30-day months"")> _
     Public Shared Function DAYS360(ByVal Date1 As DateTime, ByVal Date2 As DateTime) As Integer
-        Dim days1 As Integer = (Date1.Month * 30) + Date1.Day
-        Dim days2 As Integer = (Date2.Month * 30) + Date2.Day
+        Dim days1 As Integer = (Date1.Year * 360) + (Date1.Month * 30) + Date1.Day
+        Dim days2 As Integer = (Date2.Year * 360) + (Date2.Month * 30) + Date2.Day
         Return days2 - days1
     End Function
 
@@ -1205,8 +1211,11 @@ Public Class fn
 
     <FunctionAttribute(""Converts a decimal number to octal number"")> _
     Public Shared Function DEC2OCT(ByVal DecimalNumber As Decimal) As Decimal
+        If DecimalNumber < 8 Then
+            Return DecimalNumber
+        End If
         Dim remainder As Decimal = [MOD](DecimalNumber, 8)
-        Return (10 * ((DecimalNumber - remainder) / 8)) + remainder
+        Return (10 * DEC2OCT((DecimalNumber - remainder) / 8)) + remainder
     End Function
 
     <FunctionAttribute(""Converts number to dollar amount and rounds to specified number of places."")> _
@@ -1301,8 +1310,9 @@ Public Class fn
     <FunctionAttribute(""Formats a given account number as defined in tables sy00300 and sy01500"")> _
     Public Shared Function FORMATACCOUNTNUMBERSTRING(ByVal Account_Number As String, ByVal Database As String, ByVal SqlConnectionString As String) As String
         Dim errorlevel As Integer = 0
+        Dim conn As SqlConnection = Nothing
         Try
-            Dim conn As New SqlConnection(SqlConnectionString)
+            conn = New SqlConnection(SqlConnectionString)
             conn.Open()
             errorlevel += 1
             '0
@@ -1379,6 +1389,10 @@ Public Class fn
             End Select
 
             Return ex.Message
+        Finally
+            If conn IsNot Nothing Then
+                conn.Close()
+            End If
         End Try
     End Function
 
@@ -2004,8 +2018,8 @@ End Class";
         [FunctionAttribute(""Returns the number of days between two dates based on a 360-day year (twelve 30-day months"")]
         public static int DAYS360(DateTime date1, DateTime date2)
         {
-            int days1 = (date1.Month * 30) + date1.Day;
-            int days2 = (date2.Month * 30) + date2.Day;
+            int days1 = (date1.Year * 360) + (date1.Month * 30) + date1.Day;
+            int days2 = (date2.Year * 360) + (date2.Month * 30) + date2.Day;
             return days2 - days1;
         }
 
@@ -2030,8 +2044,12 @@ End Class";
         [FunctionAttribute(""Converts a decimal number to octal number"")]
         public static decimal DEC2OCT(decimal decimalNumber)
         {
+            if (decimalNumber < 8)
+            {
+                return decimalNumber;
+            }
             decimal remainder = MOD(decimalNumber, 8);
-            return (10 * ((decimalNumber - remainder) / 8)) + remainder;
+            return (10 * DEC2OCT((decimalNumber - remainder) / 8)) + remainder;
         }
 
         [FunctionAttribute(""Converts number to dollar amount and rounds to specified number of places."")]
@@ -2112,9 +2130,10 @@ End Class";
         [FunctionAttribute(""Gets the account index from the account number in table TWO..GL00105."")]
         public static int FORMATACCOUNTNUMBER(string Account_Number, string SqlConnectionString)
         {
+            SqlConnection conn = null;
             try
             {
-                SqlConnection conn = new SqlConnection(SqlConnectionString);
+                conn = new SqlConnection(SqlConnectionString);
                 conn.Open();
                 string strSQL = ""select * from GL00105 where ACTNUMST=@ACTNUMST"";
                 SqlCommand DBCmd = new SqlCommand(strSQL, conn);
@@ -2131,14 +2150,22 @@ End Class";
             {
                 return 0;
             }
+            finally
+            {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
+            }
         }
         [FunctionAttribute(""Formats a given account number as defined in tables sy00300 and sy01500"")]
         public static string FORMATACCOUNTNUMBERSTRING(string Account_Number, string Database, string SqlConnectionString)
         {
             int errorlevel = 0;
+            SqlConnection conn = null;
             try
             {
-                SqlConnection conn = new SqlConnection(SqlConnectionString);
+                conn = new SqlConnection(SqlConnectionString);
                 conn.Open();
                 errorlevel++;   //0
                 //Get number of rows.
@@ -2214,6 +2241,13 @@ End Class";
                 }
                 
                 return ex.Message;
+            }
+            finally
+            {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
             }
         }
         [FunctionAttribute(""Given a datetime, returns the date portion only, with time set to 12:00 AM, as required by Dynamics GP"")]
@@ -2479,10 +2513,10 @@ End Class";
             SourceField = "" "" + SourceField;
             for (int i = 0; i < SourceField.Length; i++)
             {
-                if (SourceField.Substring(i, 1) == "" "")
+                if (SourceField.Substring(i, 1) == "" "" && i + 1 < SourceField.Length)
                 {
-                    SourceField = SourceField.Replace(SourceField.Substring(i + 1, 1),
-                        SourceField.Substring(i + 1, 1).ToUpper());
+                    SourceField = SourceField.Substring(0, i + 1) +
+                        SourceField.Substring(i + 1, 1).ToUpper() + SourceField.Substring(i + 2);
                 }
             }
             return SourceField.Trim();

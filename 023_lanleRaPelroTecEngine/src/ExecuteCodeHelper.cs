@@ -117,9 +117,16 @@ namespace lanleRa.PelroTec.Engine
         public ExecuteCodeHelper(string code, Map.ScriptOptions language, string[] optionalAssemblies)
         {
           // This constructor leaves _map and _cols null, so it cannot be used for map-line or task
-          // assemblies. The optionalAssemblies argument is not passed on; only the fixed list from
-          // ReferencedAssemblies is referenced.
-          AssemblyBase assembly = CreateAssembly(language);
+          // assemblies. The optionalAssemblies argument is referenced in addition to the fixed list
+          // from ReferencedAssemblies.
+          List<string> references = ReferencedAssemblies();
+          if (optionalAssemblies != null)
+            references.AddRange(optionalAssemblies);
+          AssemblyBase assembly = null;
+          if (language == Map.ScriptOptions.VisualBasic)
+            assembly = new VBAssembly(NameSpace(), IncludedNameSpaces(), references);
+          if (language == Map.ScriptOptions.CSharp)
+            assembly = new CSharpAssembly(NameSpace(), IncludedNameSpaces(), references);
           // The caller's code becomes the whole body of the assembly. No helper library and no
           // generated classes are added.
           assembly.OptionalCode = code;
@@ -151,21 +158,23 @@ namespace lanleRa.PelroTec.Engine
                             // Each constant-value column becomes a string field named "const" plus
                             // the trimmed column name, with spaces turned into underscores. For
                             // example, the column "Doc Type" becomes the field constDoc_Type. The
-                            // value is placed between plain double quotes after being trimmed, so
-                            // a constant that itself contains a double quote ends the generated
-                            // literal early.
+                            // value is trimmed, escaped for the script language and placed between
+                            // double quotes.
+                            string constValue = mapcol.GetConstantValue(maplines, mapcol.ColumnName.Trim()).Trim();
+                            constValue = option == Map.ScriptOptions.CSharp
+                                ? constValue.Replace("\\", "\\\\").Replace("\"", "\\\"")
+                                : constValue.Replace("\"", "\"\"");
                             classBase.AddField("const" + mapcol.ColumnName.Trim().Replace(" ", "_"),
-                                "=\"" + mapcol.GetConstantValue(maplines, mapcol.ColumnName.Trim()).Trim() + "\"", typeof(string));
+                                "=\"" + constValue + "\"", typeof(string));
                         }
                     }
                     foreach (DataColumn column in _cols)
                     {
                         // Each source column becomes a field named "_" plus the trimmed column
-                        // name, typed with the column's own DataType. Spaces are not replaced
-                        // here, unlike the constant fields above, so a column name with an inner
-                        // space yields a field name the generated code cannot hold. The empty
+                        // name, typed with the column's own DataType. Characters that cannot
+                        // appear in an identifier, spaces included, become underscores. The empty
                         // initializer leaves each field at its type's default value.
-                        classBase.AddField("_" + column.ColumnName.Trim(), string.Empty, column.DataType);
+                        classBase.AddField("_" + SafeIdentifier(column.ColumnName.Trim()), string.Empty, column.DataType);
                     }
                     // The global variables are added after the column fields. A source column
                     // named like a global would clash only if it lacked the "_" prefix, so the
@@ -401,8 +410,9 @@ namespace lanleRa.PelroTec.Engine
         private List<string> ReferencedAssemblies()
         {
             List<string> list = new List<string>();
-            // These are the only references the compiled scripts get. Script code can use only
-            // types from these four libraries, from mscorlib and from the generated code itself.
+            // These are the fixed references the compiled scripts get; the code-only constructor
+            // may add more. Script code can use types from these libraries, from mscorlib, from
+            // any added references and from the generated code itself.
             list.AddRange(new string[] {
                         "System.dll",
                         "System.Windows.Forms.dll",
@@ -480,6 +490,14 @@ namespace lanleRa.PelroTec.Engine
             // Holding the AssemblyBase lets Compiled and ErrorString report the last build done by
             // this helper.
             _assemblyCompiled = assemblyBase;
+        }
+
+        private static string SafeIdentifier(string name)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(name.Length);
+            foreach (char c in name)
+                sb.Append(char.IsLetterOrDigit(c) || c == '_' ? c : '_');
+            return sb.ToString();
         }
 
         /// <summary>
@@ -619,8 +637,8 @@ Public Class fn
 
     <FunctionAttribute(""Returns the number of days between two dates based on a 360-day year (twelve 30-day months"")> _
     Public Shared Function DAYS360(ByVal Date1 As DateTime, ByVal Date2 As DateTime) As Integer
-        Dim days1 As Integer = (Date1.Month * 30) + Date1.Day
-        Dim days2 As Integer = (Date2.Month * 30) + Date2.Day
+        Dim days1 As Integer = (Date1.Year * 360) + (Date1.Month * 30) + Date1.Day
+        Dim days2 As Integer = (Date2.Year * 360) + (Date2.Month * 30) + Date2.Day
         Return days2 - days1
     End Function
 
@@ -643,8 +661,11 @@ Public Class fn
 
     <FunctionAttribute(""Converts a decimal number to octal number"")> _
     Public Shared Function DEC2OCT(ByVal DecimalNumber As Decimal) As Decimal
+        If DecimalNumber < 8 Then
+            Return DecimalNumber
+        End If
         Dim remainder As Decimal = [MOD](DecimalNumber, 8)
-        Return (10 * ((DecimalNumber - remainder) / 8)) + remainder
+        Return (10 * DEC2OCT((DecimalNumber - remainder) / 8)) + remainder
     End Function
 
     <FunctionAttribute(""Converts number to dollar amount and rounds to specified number of places."")> _
@@ -654,7 +675,7 @@ Public Class fn
 
     <FunctionAttribute(""converts a timespan to minutes"")> _
     Public Shared Function DURATIONTOMINUTES(ByVal Span As TimeSpan) As Integer
-        Return Span.Minutes + (60 * Span.Hours) + (3600 * Span.Days)
+        Return Span.Minutes + (60 * Span.Hours) + (1440 * Span.Days)
     End Function
 
     <FunctionAttribute(""Compares two strings for equality.  Comparison is case-sensitive."")> _
@@ -704,7 +725,7 @@ Public Class fn
     <FunctionAttribute(""Rounds a number down to the nearest multiple of a specified significance."")> _
     Public Shared Function FLOOR(ByVal NumericSourceField As Decimal, ByVal MultipleAmount As Decimal) As Decimal
         Dim multiple As Decimal = MultipleAmount
-        While multiple < NumericSourceField
+        While multiple <= NumericSourceField
             multiple += MultipleAmount
         End While
         Return (multiple - MultipleAmount)
@@ -739,8 +760,9 @@ Public Class fn
     <FunctionAttribute(""Formats a given account number as defined in tables sy00300 and sy01500"")> _
     Public Shared Function FORMATACCOUNTNUMBERSTRING(ByVal Account_Number As String, ByVal Database As String, ByVal SqlConnectionString As String) As String
         Dim errorlevel As Integer = 0
+        Dim conn As SqlConnection = Nothing
         Try
-            Dim conn As New SqlConnection(SqlConnectionString)
+            conn = New SqlConnection(SqlConnectionString)
             conn.Open()
             errorlevel += 1
             '0
@@ -817,6 +839,10 @@ Public Class fn
             End Select
 
             Return ex.Message
+        Finally
+            If conn IsNot Nothing Then
+                conn.Close()
+            End If
         End Try
     End Function
 
@@ -1436,8 +1462,8 @@ End Class";
         [FunctionAttribute(""Returns the number of days between two dates based on a 360-day year (twelve 30-day months"")]
         public static int DAYS360(DateTime date1, DateTime date2)
         {
-            int days1 = (date1.Month * 30) + date1.Day;
-            int days2 = (date2.Month * 30) + date2.Day;
+            int days1 = (date1.Year * 360) + (date1.Month * 30) + date1.Day;
+            int days2 = (date2.Year * 360) + (date2.Month * 30) + date2.Day;
             return days2 - days1;
         }
 
@@ -1462,8 +1488,12 @@ End Class";
         [FunctionAttribute(""Converts a decimal number to octal number"")]
         public static decimal DEC2OCT(decimal decimalNumber)
         {
+            if (decimalNumber < 8)
+            {
+                return decimalNumber;
+            }
             decimal remainder = MOD(decimalNumber, 8);
-            return (10 * ((decimalNumber - remainder) / 8)) + remainder;
+            return (10 * DEC2OCT((decimalNumber - remainder) / 8)) + remainder;
         }
 
         [FunctionAttribute(""Converts number to dollar amount and rounds to specified number of places."")]
@@ -1474,7 +1504,7 @@ End Class";
         [FunctionAttribute(""Converts a timespan to minutes"")]
         public static int DURATIONTOMINUTES(TimeSpan span)
         {
-            return span.Minutes + (60 * span.Hours) + (3600 * span.Days);
+            return span.Minutes + (60 * span.Hours) + (1440 * span.Days);
         }
         [FunctionAttribute(""Compares two strings for equality.  Comparison is case-sensitive."")]
         public static bool EXACTSTRINGCOMPARISON(string string1, string string2)
@@ -1530,7 +1560,7 @@ End Class";
         public static decimal FLOOR(decimal NumericSourceField, decimal Multiple_Ammount)
         {
             decimal multiple = Multiple_Ammount;
-            while (multiple < NumericSourceField)
+            while (multiple <= NumericSourceField)
             {
                 multiple += Multiple_Ammount;
             }
@@ -1544,9 +1574,10 @@ End Class";
         [FunctionAttribute(""Gets the account index from the account number in table TWO..GL00105."")]
         public static int FORMATACCOUNTNUMBER(string Account_Number, string SqlConnectionString)
         {
+            SqlConnection conn = null;
             try
             {
-                SqlConnection conn = new SqlConnection(SqlConnectionString);
+                conn = new SqlConnection(SqlConnectionString);
                 conn.Open();
                 string strSQL = ""select * from GL00105 where ACTNUMST=@ACTNUMST"";
                 SqlCommand DBCmd = new SqlCommand(strSQL, conn);
@@ -1563,14 +1594,22 @@ End Class";
             {
                 return 0;
             }
+            finally
+            {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
+            }
         }
         [FunctionAttribute(""Formats a given account number as defined in tables sy00300 and sy01500"")]
         public static string FORMATACCOUNTNUMBERSTRING(string Account_Number, string Database, string SqlConnectionString)
         {
             int errorlevel = 0;
+            SqlConnection conn = null;
             try
             {
-                SqlConnection conn = new SqlConnection(SqlConnectionString);
+                conn = new SqlConnection(SqlConnectionString);
                 conn.Open();
                 errorlevel++;   //0
                 //Get number of rows.
@@ -1646,6 +1685,13 @@ End Class";
                 }
                 
                 return ex.Message;
+            }
+            finally
+            {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
             }
         }
         [FunctionAttribute(""Given a datetime, returns the date portion only, with time set to 12:00 AM, as required by Dynamics GP"")]
@@ -1911,10 +1957,10 @@ End Class";
             SourceField = "" "" + SourceField;
             for (int i = 0; i < SourceField.Length; i++)
             {
-                if (SourceField.Substring(i, 1) == "" "")
+                if (SourceField.Substring(i, 1) == "" "" && i + 1 < SourceField.Length)
                 {
-                    SourceField = SourceField.Replace(SourceField.Substring(i + 1, 1),
-                        SourceField.Substring(i + 1, 1).ToUpper());
+                    SourceField = SourceField.Substring(0, i + 1) +
+                        SourceField.Substring(i + 1, 1).ToUpper() + SourceField.Substring(i + 2);
                 }
             }
             return SourceField.Trim();

@@ -97,10 +97,10 @@ namespace lanleRa.PelroTec.Engine
         public static int DAYS360(DateTime date1, DateTime date2)
         {
             // split up parts
-            int sum_date1 = (30 * date1.Month) + date1.Day;
-            // Months count as 30 days and the year does not enter. Jan 31 to Mar 1 gives (90+1) −
+            int sum_date1 = (360 * date1.Year) + (30 * date1.Month) + date1.Day;
+            // Months count as 30 days and years as 360. Jan 31 to Mar 1 gives (90+1) −
             // (30+31) = 30.
-            int sum_date2 = (30 * date2.Month) + date2.Day;
+            int sum_date2 = (360 * date2.Year) + (30 * date2.Month) + date2.Day;
             return sum_date2 - sum_date1;
         }
 
@@ -121,7 +121,7 @@ namespace lanleRa.PelroTec.Engine
         }
 
         [Function("converts a decimal number to octal number")]
-        public static decimal DEC2OCT(decimal decimalNumber) { decimal remainder = MOD(decimalNumber, 8); return 10 * ((decimalNumber - remainder) / 8) + remainder; }
+        public static decimal DEC2OCT(decimal decimalNumber) { if (decimalNumber < 8) return decimalNumber; decimal remainder = MOD(decimalNumber, 8); return 10 * DEC2OCT((decimalNumber - remainder) / 8) + remainder; }
 
         [Function("converts number to dollar amount and rounds to specified number of places.")]
         public static string DOLLAR(decimal number, int Decimal_Places) { return "$" + Math.Round(number, Decimal_Places); }
@@ -177,10 +177,10 @@ namespace lanleRa.PelroTec.Engine
         [Function("Rounds a number down to the nearest multiple of a specified significance.")]
         public static decimal FLOOR(decimal NumericSourceField, decimal Multiple_Ammount)
         {
-            // Same climb as CEILING, then one step back. For 7 and 3 it climbs to 9 and returns 6.
+            // Climbs past the value, then one step back. For 7 and 3 it climbs to 9 and returns 6.
             decimal value = Multiple_Ammount;
 
-            while (value < NumericSourceField)
+            while (value <= NumericSourceField)
             { value = value + Multiple_Ammount; }
             return value - Multiple_Ammount;
         }

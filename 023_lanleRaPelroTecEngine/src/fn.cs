@@ -154,16 +154,15 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Each date becomes month * 30 + day and the two are subtracted, with the year not part of
-        /// the formula. For example, month 1 day 15 gives 45 and month 3 day 1 gives 91, so the
-        /// result is 46. The result is negative when date2 falls earlier in its year than date1
-        /// does in its own.
+        /// Each date becomes year * 360 + month * 30 + day and the two are subtracted. For example,
+        /// 15 January and 1 March of one year give 46, and 30 December to 30 January of the next
+        /// year gives 30. The result is negative when date2 is earlier than date1.
         /// </summary>
         [FunctionAttribute("Returns the number of days between two dates based on a 360-day year (twelve 30-day months)")]
         public static int DAYS360(DateTime date1, DateTime date2)
         {
-            int date1Days = date1.Month * 30 + date1.Day;
-            int date2Days = date2.Month * 30 + date2.Day;
+            int date1Days = date1.Year * 360 + date1.Month * 30 + date1.Day;
+            int date2Days = date2.Year * 360 + date2.Month * 30 + date2.Day;
 
             return date2Days - date1Days;
         }
@@ -201,15 +200,16 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Splits the number into a remainder by 8 (through MOD) and a quotient, then writes the
-        /// quotient as the tens part. For example, 10 gives remainder 2 and quotient 1, so 12, and
-        /// 26 gives 2 and 3, so 32.
+        /// Splits the number into a remainder by 8 (through MOD) and a quotient, then converts the
+        /// quotient the same way and writes it before the remainder. For example, 10 gives 12, 26
+        /// gives 32 and 64 gives 100.
         /// </summary>
         [FunctionAttribute("Converts a decimal number to octal number.")]
         public static decimal DEC2OCT(decimal decimalNumber)
         {
+            if (decimalNumber < 8) return decimalNumber;
             decimal decVal = MOD(decimalNumber, 8);
-            return 10 * ((decimalNumber - decVal) / 8) + decVal;
+            return 10 * DEC2OCT((decimalNumber - decVal) / 8) + decVal;
         }
 
         /// <summary>
@@ -320,15 +320,15 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Steps up in multiples like CEILING and returns the step before the one that reached or
-        /// passed the value, so FLOOR(12, 5) goes 5, 10, 15 and returns 10. A value at or below
+        /// Steps up in multiples and returns the step before the one that passed the value, so
+        /// FLOOR(12, 5) goes 5, 10, 15 and returns 10, and FLOOR(10, 5) returns 10. A value below
         /// Multiple_Ammount returns 0.
         /// </summary>
         [FunctionAttribute("Rounds a number down to the nearest multiple of a specified significance.")]
         public static decimal FLOOR(decimal NumericSourceField, decimal Multiple_Ammount)
         {
             decimal result = Multiple_Ammount;
-            while (result < NumericSourceField) result += Multiple_Ammount;
+            while (result <= NumericSourceField) result += Multiple_Ammount;
             return result - Multiple_Ammount;
         }
 
@@ -884,10 +884,9 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// string.Replace swaps every occurrence of the character that follows a space across the
-        /// whole string, not just that one. For example, "john smith" becomes "John Smith" after
-        /// the 'j' and 's' passes. The final Trim removes the temporary space along with any other
-        /// leading or trailing whitespace.
+        /// Only the character right after each space is uppercased. For example, "john smith"
+        /// becomes "John Smith" and "anna banana" becomes "Anna Banana". The final Trim removes the
+        /// temporary space along with any other leading or trailing whitespace.
         /// </summary>
         [FunctionAttribute("Returns the specified string in proper-case format.")]
         public static string PROPER(string SourceField)
@@ -895,9 +894,9 @@ namespace lanleRa.PelroTec.Engine
             SourceField = " " + SourceField; //if first character has no space, it will not be formated.  This command adds a temp space so all words are checked.
             for (int l = 0; l < SourceField.Length; l++)  //loop for every character in the string.
             {
-                if (SourceField.Substring(l, 1) == " ")
+                if (SourceField.Substring(l, 1) == " " && l + 1 < SourceField.Length)
                 {
-                    SourceField = SourceField.Replace(SourceField.Substring(l + 1, 1), SourceField.Substring(l + 1, 1).ToUpper()); //for every space found, replasce the next letter with it's uppercase version
+                    SourceField = SourceField.Substring(0, l + 1) + SourceField.Substring(l + 1, 1).ToUpper() + SourceField.Substring(l + 2); //for every space found, replasce the next letter with it's uppercase version
                 }
             }
             return SourceField.Trim();
