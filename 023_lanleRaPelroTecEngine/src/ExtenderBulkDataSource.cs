@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Text.RegularExpressions;
 
 using System.Xml.Serialization;
 using System.Xml.Schema;
@@ -82,15 +83,20 @@ namespace lanleRa.PelroTec.Engine
             // A null or empty argument falls back to the stored QueryString.
             if (queryString == null || queryString == string.Empty)
             {
-                // Only lowercase "select" is matched, and every occurrence gains "top 0", so the
+                // Only the first lowercase "select" keyword gains "top 0", so the
                 // schema comes back with columns but no rows.
-                table = GetData(QueryString.Replace("select", "select top 0"));
+                table = GetData(AddTopZero(QueryString));
                 return true;
             }
 
-            table = GetData(queryString.Replace("select", "select top 0"));
+            table = GetData(AddTopZero(queryString));
 
             return true;
+        }
+
+        private static string AddTopZero(string query)
+        {
+            return new Regex(@"\bselect\b").Replace(query, "select top 0", 1);
         }
 
         private DataTable GetData(string queryString)
