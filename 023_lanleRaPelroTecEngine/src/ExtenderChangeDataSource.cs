@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using System.Text.RegularExpressions;
 using lanleRa.PelroTec.QueryBuilder;
 
 
@@ -96,14 +97,14 @@ namespace lanleRa.PelroTec.Engine
             table = null;
             if (queryString == null || queryString == string.Empty)
             {
-                // String.Replace is case-sensitive and replaces every occurrence, so only
-                // lowercase "select" keywords become "select top 0". That returns the columns with
+                // The match ignores case and replaces every whole-word occurrence, so every
+                // "select" keyword becomes "select top 0". That returns the columns with
                 // no rows.
-                table = GetData(this.QueryString.Replace("select", "select top 0"));
+                table = GetData(Regex.Replace(this.QueryString, @"\bselect\b", "select top 0", RegexOptions.IgnoreCase));
                 return true;
             }
 
-            table = GetData(queryString.Replace("select", "select top 0"));
+            table = GetData(Regex.Replace(queryString, @"\bselect\b", "select top 0", RegexOptions.IgnoreCase));
             return true;
         }
 
@@ -497,6 +498,7 @@ namespace lanleRa.PelroTec.Engine
 	                                WHILE @@FETCH_STATUS = 0
 	                                BEGIN 
                                         
+                                        select @DEX_ROW_ID = NULL
                                         select @DEX_ROW_ID = DEX_ROW_ID from [TABLEMAIN] where [TABLEID] = @[TABLEID] and [FIELDID] = @[FIELDID]
                                         
                                         DECLARE MAP_CURSOR CURSOR FOR 
@@ -510,6 +512,7 @@ namespace lanleRa.PelroTec.Engine
 
 		                                WHILE @@FETCH_STATUS = 0
 		                                BEGIN
+			                                IF @DEX_ROW_ID IS NOT NULL
 			                                INSERT [TRACK_TABLE_NAME]
 			                                SELECT @MapId,@DEX_ROW_ID,0,GetDate(),'1900-01-01 00:00:00.000','[TRIGGER_ACRONYM]' [INDEXFIELDS]
 			                                FETCH NEXT FROM MAP_CURSOR 

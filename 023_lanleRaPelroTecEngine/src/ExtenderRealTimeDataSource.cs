@@ -370,15 +370,15 @@ namespace lanleRa.PelroTec.Engine
 
             if (queryString == null || queryString == string.Empty)
             {
-                // This plain, case-sensitive replace adds "top 0" only where "select" is lower
-                // case and changes every match, so the call returns columns but no rows.
-                Connection.Execute = QueryString.Replace("select", "select top 0");
+                // The match ignores case and changes every whole-word "select", so the call
+                // returns columns but no rows.
+                Connection.Execute = System.Text.RegularExpressions.Regex.Replace(QueryString, @"\bselect\b", "select top 0", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 table = Connection.FillDataSet().Tables[0];
                 RoutineHelper.ReplaceInvalidColumnName(table);
             }
             else
             {
-                Connection.Execute = queryString.Replace("select", "select top 0");
+                Connection.Execute = System.Text.RegularExpressions.Regex.Replace(queryString, @"\bselect\b", "select top 0", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 table = Connection.FillDataSet().Tables[0];
                 RoutineHelper.ReplaceInvalidColumnName(table);
