@@ -421,6 +421,8 @@ namespace lanleRa.PelroTec.Engine
             _helper.Execute = "select Long_Field_Name from EXT40151 where PT_Window_ID = '" + id.Trim().Replace("'", "''") + "' ORDER BY Long_Field_Name";
             else if (type == (int)ExtenderTypes.Window)
             _helper.Execute = "select FIELDNAM from EXT40101 where PT_Window_ID = '" + id.Trim().Replace("'", "''") + "' ORDER BY FIELDNAM";
+            else
+                return retVal;
             
             ds = _helper.FillDataSet();
             if (ds != null && ds.Tables.Count != 0 && ds.Tables[0].Rows.Count != 0)
