@@ -110,13 +110,19 @@ namespace lanleRa.PelroTec.Engine
         public override void SaveRecord()
         {
             // A delete followed by an insert acts as an upsert, so each key keeps at most one row.
-            // These are two separate statements with no transaction around them.
-            this.HandleDelete();
-            this.Connection.Execute = " INSERT SC8015\r\n" +
+            // Both statements run in one transaction that holds the key range until it commits.
+            this.Connection.Execute = "SET XACT_ABORT ON\r\n" +
+                                    "BEGIN TRANSACTION\r\n" +
+                                    " DELETE\r\n" +
+                                    "FROM  SC8015 WITH (HOLDLOCK)\r\n" +
+                                    "WHERE MAPID = '" + this.MapID.Replace("'", "''") + "' AND INTERID = '" + this.CompanyID.Replace("'", "''") + "'\r\n" +
+                                    " INSERT SC8015\r\n" +
                                     "SELECT\t'" + this.MapID.Replace("'", "''") + "',\r\n" +
 		                                    "'" + this.CompanyID.Replace("'", "''") + "',\r\n" +
 		                                    "" + this._extenderType.ToString() + ",\r\n" +
-                                            "'" + this._extenderID.Replace("'", "''") + "'";
+                                            "'" + this._extenderID.Replace("'", "''") + "'\r\n" +
+                                    "COMMIT TRANSACTION\r\n" +
+                                    "SET XACT_ABORT OFF";
             this.Connection.ExecuteNonQuery();
         }
         #endregion

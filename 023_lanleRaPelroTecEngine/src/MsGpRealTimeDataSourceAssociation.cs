@@ -106,16 +106,21 @@ namespace lanleRa.PelroTec.Engine
 
         public override void SaveRecord()
         {
-            // Save is delete then insert, so at most one row exists per map and company. There is
-            // no transaction, so a failed insert leaves the row deleted.
-            HandleDelete();
-
-            Connection.Execute = @" INSERT DYNAMICS.dbo.SC8002
+            // Save is delete then insert, so at most one row exists per map and company. Both run
+            // in one transaction, so a failed insert keeps the earlier row.
+            Connection.Execute = @"SET XACT_ABORT ON
+                                    BEGIN TRANSACTION
+                                    DELETE
+                                    FROM  DYNAMICS.dbo.SC8002 WITH (HOLDLOCK)
+                                    WHERE MAPID = '" + MapID.Replace("'", "''") + @"' AND INTERID = '" + CompanyID.Replace("'", "''") + @"'
+                                    INSERT DYNAMICS.dbo.SC8002
                                     SELECT	'" + MapID.Replace("'", "''") + @"',
 		                                    '" + CompanyID.Replace("'", "''") + @"',
 		                                    " + _productId.ToString() + @",
                                             " + _series.ToString() + @",
-		                                    '" + EntityTechnicalName.Replace("'", "''") + @"'";
+		                                    '" + EntityTechnicalName.Replace("'", "''") + @"'
+                                    COMMIT TRANSACTION
+                                    SET XACT_ABORT OFF";
             Connection.ExecuteNonQuery();
         }
     }
