@@ -120,9 +120,9 @@ namespace lanleRa.PelroTec.Engine
             }
             catch
             {
-                // Every failure returns null, including a malformed query. That is the same result
-                // as no match, so callers cannot tell the two apart.
-                return null;
+                // Failures, including a malformed query, are passed on to the caller so they are
+                // not mistaken for no match.
+                throw;
             }
         }
 
