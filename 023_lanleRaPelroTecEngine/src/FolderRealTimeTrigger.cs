@@ -82,15 +82,26 @@ namespace lanleRa.PelroTec.Engine
                     return false;
 
                 if (!(map.DataSource is RealTimeDataSourceAssociationBase))
+                {
+                    map.UnlockRecord();
+                    map.Dispose();
                     return false;
+                }
 
                 destination = map.Run();
             }
             catch (Exception ex)
             {
-                // These failures return straight away, before the map is unlocked or disposed.
+                // These failures return straight away, after the map is unlocked and disposed.
                 if (ex.Message.Contains("Service"))
+                {
+                    if (map != null)
+                    {
+                        map.UnlockRecord();
+                        map.Dispose();
+                    }
                     return false;
+                }
 
                 EventLogHelper.Entry("PelroTec Folder Real Time : Could not run the map " + _id + " " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
             }
