@@ -171,7 +171,7 @@ namespace lanleRa.PelroTec.Engine
                     // among text box, text edit, rich text and lookup edit.
                     if (_variables)
                     {
-                        if (dgvSelect.GetFocusedDataRow().ItemArray[options.SourceColumnToReturnPostition].ToString().StartsWith("TV_"))
+                        if (options.ReturnToTextBox != null && dgvSelect.GetFocusedDataRow().ItemArray[options.SourceColumnToReturnPostition].ToString().StartsWith("TV_"))
                         {
                             options.ReturnToTextBox.Text = "{" + dgvSelect.GetFocusedDataRow().ItemArray[options.SourceColumnToReturnPostition].ToString() + "}";
                         }
