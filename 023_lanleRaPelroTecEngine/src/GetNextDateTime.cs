@@ -217,13 +217,13 @@ namespace lanleRa.PelroTec.Engine
                                 // Later occurrences are whole weeks after the first. For example,
                                 // in a month starting on a Thursday the first Monday is day 5, so
                                 // WhichWeeksData 3 gives day 19.
-                                if (trigger.WhichWeeksData == 1)
+                                if (trigger.WhichWeeksData == 1 && newMonthDate >= DateTime.Now)
                                     return newMonthDate;
-                                else if (trigger.WhichWeeksData == 2)
+                                else if (trigger.WhichWeeksData == 2 && newMonthDate.AddDays(7) >= DateTime.Now)
                                     return newMonthDate.AddDays(7);
-                                else if (trigger.WhichWeeksData == 3)
+                                else if (trigger.WhichWeeksData == 3 && newMonthDate.AddDays(14) >= DateTime.Now)
                                     return newMonthDate.AddDays(14);
-                                else if (trigger.WhichWeeksData == 4)
+                                else if (trigger.WhichWeeksData == 4 && newMonthDate.AddDays(21) >= DateTime.Now)
                                     return newMonthDate.AddDays(21);
                             }
                             // Months not named in MonthsData fall through to the next month.
@@ -396,6 +396,7 @@ namespace lanleRa.PelroTec.Engine
             
             DateTime incrementedDate;
             // ValidateMonthlyDate adds to _invalidList and returns that same list.
+            _invalidList = new List<string>();
             _invalidList = ValidateMonthlyDate(trigger);
 
             if (trigger.IntervalMinutesData == 0 || trigger.DurationMinutesData == 0)
