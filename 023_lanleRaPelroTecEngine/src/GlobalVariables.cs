@@ -76,7 +76,7 @@ namespace lanleRa.PelroTec.Engine
             foreach (var entry in _variables.Where(v => v.IsSystem).ToList())
             {
                 if (entry.Name != name) continue;
-                if (entry.IsSystem) break;
+                if (!entry.IsSystem) break;
                 entry.Value = value;
                 break;
             }
