@@ -220,9 +220,11 @@ namespace lanleRa.PelroTec.Engine
                         return false;
                     }
                 }
-                // The result of saving child tables is ignored, so this method can return true
-                // after a child table has failed.
-                SaveLinkedTables(joinTable.LinkedTables);
+                // The child tables are saved next; if any of them fails, this method returns false.
+                if (!SaveLinkedTables(joinTable.LinkedTables))
+                {
+                    return false;
+                }
             }
             return true;
         }
@@ -280,7 +282,7 @@ namespace lanleRa.PelroTec.Engine
         /// <returns>Returns a serialized version of the export class</returns>
         public override string Serialise()
         {
-            XmlSerializer serializer = new XmlSerializer(typeof(CrmEntityDataSource));
+            XmlSerializer serializer = new XmlSerializer(typeof(GpEntityDataSource));
             StringWriter writer = new StringWriter();
             serializer.Serialize(writer, this);
             return writer.ToString();
