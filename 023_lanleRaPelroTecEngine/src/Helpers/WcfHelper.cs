@@ -1,6 +1,6 @@
 /*
  * Replays a logged web service request. ReRunRequest decodes the log's serialized XML into a
- * ReRunObject through DeSerialiseRequest and DeserializeObject, then picks a MapRun constructor
+ * ReRunObject through DeserializeObject, then picks a MapRun constructor
  * from the log's request name. It runs that MapRun on a worker thread, waits until it reports
  * completion and returns its responses. SaveProcessErrors requests are handled inline instead:
  * they write a ProcessErrors record and save the outcome on the log. SerializeObject and
@@ -59,9 +59,9 @@ namespace lanleRa.PelroTec.Engine.Helpers
         public static T DeserializeObject<T>(string xml)
         {
             var xmlSr = new DataContractSerializer(typeof(T));
-            // The text is turned into bytes with the ASCII encoding before the serializer parses
+            // The text is turned into bytes with the UTF-8 encoding before the serializer parses
             // it.
-            var stream = new MemoryStream(Encoding.ASCII.GetBytes(xml));
+            var stream = new MemoryStream(Encoding.UTF8.GetBytes(xml));
             return (T)xmlSr.ReadObject(stream);
         }
 
@@ -71,9 +71,9 @@ namespace lanleRa.PelroTec.Engine.Helpers
 
         public static IList<RunMapResponse> ReRunRequest(WebServiceRequestLog log)
         {
-            // A request that fails to deserialize comes back as null, and the switch then reads
-            // its fields per request kind.
-            var des = DeSerialiseRequest(log.SerializedRequest, log.RequestName);
+            // A request that fails to deserialize throws with its parsing error, and the switch
+            // then reads its fields per request kind.
+            var des = DeserializeObject<ReRunObject>(log.SerializedRequest);
             MapRun run = null;
 
             switch (log.RequestName)
