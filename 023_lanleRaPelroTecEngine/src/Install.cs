@@ -342,7 +342,7 @@ namespace lanleRa.PelroTec.Engine
             (select 1 from SalesForceDestinationBase where  SalesForceDestination.SalesForceDestinationId = SalesForceDestinationBase.SalesForceDestinationBaseId)");
 
             //Resolve corruption caused by bug in SC
-            EntityBase.ExecuteSQLQuery("update [TranslationTable] set Description = ''");
+            EntityBase.ExecuteSQLQuery("update [TranslationTable] set Description = '' where Description is null");
 
             // Like the other backfills, this touches only rows that are still null.
             EntityBase.ExecuteSQLQuery("update TaskSqlValidation set SaveValidationErrors = 0 where SaveValidationErrors is null");
