@@ -39,8 +39,8 @@ namespace lanleRa.PelroTec.Engine
             // Quote all return 1. If an id were listed twice, the later value would win.
             CreateConstant("Zero", "0");
             CreateConstant("One", "1");
-            CreateConstant("True", "0");
-            CreateConstant("False", "1");
+            CreateConstant("True", "1");
+            CreateConstant("False", "0");
             CreateConstant("Blank", "");
 
             CreateConstant("Two", "2");
