@@ -34,7 +34,7 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public bool DeRigisterTriggers()
         {
-            var success = false;
+            var success = true;
             foreach (Connector connector in SessionFactory.GetConnectors().RegisteredConnectors)
             {
                 // The try sits inside the loop, so one connector's failure is logged and the
@@ -49,6 +49,7 @@ namespace lanleRa.PelroTec.Engine
                 }
                 catch (Exception ex)
                 {
+                    success = false;
                     _errorMessages.Add(
                         string.Format("An error occurred while De-Registering 'Connector' " +
                         "'{0}': {1}", connector, ex.Message)
