@@ -24,6 +24,7 @@ namespace lanleRa.PelroTec.Engine
         /// while set.
         /// </summary>
         private static bool _isBusy;
+        private static readonly object _runLock = new object();
         private static List<LanleraFileWatcher> _lanleraWatcherList = new List<LanleraFileWatcher>();
         /// <summary>
         /// Threads started by this watcher only; finished ones are pruned in OnCreated.
@@ -75,17 +76,21 @@ namespace lanleRa.PelroTec.Engine
             var accessControl = info.GetAccessControl(AccessControlSections.All);
             var rules = accessControl.GetAccessRules(true, true, typeof(NTAccount));
 
+            FileSystemRights allowed = 0;
+            bool matched = false;
             foreach (FileSystemAccessRule rule in rules)
             {
                 if (rule.IdentityReference.Value.Equals(userName, StringComparison.CurrentCultureIgnoreCase))
                 {
-                    // A matching rule fails the check only when it shares no bit with the
-                    // FullControl mask. A user with no matching rule passes.
-                    if (((int)rule.FileSystemRights & (int)FileSystemRights.FullControl) <= 0)
+                    // A matching deny rule fails the check; the allow rules together must grant
+                    // full control. A user with no matching rule passes.
+                    if (rule.AccessControlType == AccessControlType.Deny)
                         return false;
+                    allowed |= rule.FileSystemRights;
+                    matched = true;
                 }
             }
-            return true;
+            return !matched || (allowed & FileSystemRights.FullControl) == FileSystemRights.FullControl;
         }
 
         /// <summary>
@@ -98,13 +103,13 @@ namespace lanleRa.PelroTec.Engine
             // Cuts the file name off the full path to get the folder, for example C:\In\a.csv with
             // name a.csv gives C:\In (/in/a.csv gives /in where the separator is '/').
             _path = e.FullPath.Replace(System.IO.Path.DirectorySeparatorChar + e.Name, String.Empty); //this will be on an event handler so doesnt home the connector.
-            // Blocks the event thread until the folder's write time stops changing, so the thread
+            // Blocks the event thread until the file's write time stops changing, so the thread
             // starts only after writing settles.
-            WaitForFile(_path);
+            WaitForFile(e.FullPath);
             if (!_isBusy)
             {
-                // Pruning runs only when at least one finished thread is found. The event is then
-                // dropped if more than four threads are still alive.
+                // Finished threads are pruned first. The event is then dropped if more than four
+                // threads are still alive.
                 if (_activeThreads.Any(x => !x.IsAlive))
                 {
                     //clear the dead threads;
@@ -112,11 +117,11 @@ namespace lanleRa.PelroTec.Engine
                     {
                         _activeThreads.Remove(item);
                     }
+                }
 
-                    if (_activeThreads.Count > 4)
-                    {
-                        return;
-                    }
+                if (_activeThreads.Count > 4)
+                {
+                    return;
                 }
 
 
@@ -175,7 +180,7 @@ namespace lanleRa.PelroTec.Engine
             {
                 return;
             }
-            if (_isBusy)
+            if (_isBusy || !Monitor.TryEnter(_runLock))
             {
                 return;
             }
@@ -184,17 +189,19 @@ namespace lanleRa.PelroTec.Engine
 
             try
             {
-                // Any exception while loading is swallowed and treated the same as a null map.
+                // Any exception while loading is logged and treated the same as a null map.
                 map = Map.Get(this.MapId, Map.SecurityCheck.Service, true, Map.MapRunType.WindowsService);
             }
-            catch
+            catch (Exception ex)
             {
+                EventLogHelper.Entry("Map:" + this.MapId + "-" + ex.Message, System.Diagnostics.EventLogEntryType.Error);
             }
 
             // if null lock then map is being edited by user, kill the thread;
             if (map == null)
             {
                 _isBusy = false;
+                Monitor.Exit(_runLock);
                 return;
             }
 
@@ -227,6 +234,7 @@ namespace lanleRa.PelroTec.Engine
                 // Clears the shared flag on every exit path, including exceptions, so a failed run
                 // does not block later events.
                 _isBusy = false;
+                Monitor.Exit(_runLock);
             }
         }
         
