@@ -1,7 +1,7 @@
 /*
  * Pulls rows from a local web service in pages and turns them into a DataTable, and posts a JSON
  * body to a service. Every request is an HTTP POST with explicit network credentials.
- * SetRequestContent writes the JSON as an ASCII body, and JavaScriptSerializer reads each
+ * SetRequestContent writes the JSON as a UTF-8 body, and JavaScriptSerializer reads each
  * response. GetDataFromLocal and GetPreviewFromLocal build each page URL by formatting method with
  * {0} as the page step and {1} as take. They keep requesting until a response reports Complete,
  * then hand the collected dictionaries to GetTableFromLocal.
@@ -53,6 +53,10 @@ namespace lanleRa.PelroTec.Engine
                 foreach (var item in responseContent.Data)
                 {
                     nodeList.Add(item);
+                }
+                if (!string.IsNullOrEmpty(responseContent.Errors))
+                {
+                    errorString.AppendLine(responseContent.Errors);
                 }
                 step = step + 1;
             }
@@ -109,6 +113,10 @@ namespace lanleRa.PelroTec.Engine
                     {
                         nodeList.Add(item);
                     }
+                    if (!string.IsNullOrEmpty(responseContent.Errors))
+                    {
+                        errorString.AppendLine(responseContent.Errors);
+                    }
                     step = step + 1;
                 }
             }
@@ -119,6 +127,10 @@ namespace lanleRa.PelroTec.Engine
                 while (responseContent.Data.Count > previewCount)
                 {
                     responseContent.Data.RemoveAt(responseContent.Data.Count - 1);
+                }
+                if (!string.IsNullOrEmpty(responseContent.Errors))
+                {
+                    errorString.AppendLine(responseContent.Errors);
                 }
             }
             // nodeList is still empty after the trimming branch, so the trimmed first page is used
@@ -133,13 +145,17 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Columns come from the keys of data[0], so the list must hold at least one entry and
+        /// Columns come from the keys of data[0], and an empty list gives an empty table;
         /// every row may use only keys the first row has, or the row indexer throws. Columns are
         /// added by name only, so they are string columns, and each value is stored under its key.
         /// </summary>
         private static DataTable GetTableFromLocal(List<Dictionary<string, object>> data, bool isGetSchema)
         {
             var dt = new DataTable("Data");
+            if (data.Count == 0)
+            {
+                return dt;
+            }
             foreach (var item in data[0].Keys)
             {
                 // DataColumnCollection.Contains ignores case, so keys differing only in case map
@@ -189,10 +205,13 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public static DataSourceResponse GetDataResponseContent(HttpWebRequest request)
         {
-            var reader = new System.IO.StreamReader(request.GetResponse().GetResponseStream());
-            string responseContent = reader.ReadToEnd();
-            JavaScriptSerializer serializer = new JavaScriptSerializer();
-            return serializer.Deserialize<DataSourceResponse>(responseContent);
+            using (var response = request.GetResponse())
+            using (var reader = new System.IO.StreamReader(response.GetResponseStream()))
+            {
+                string responseContent = reader.ReadToEnd();
+                JavaScriptSerializer serializer = new JavaScriptSerializer();
+                return serializer.Deserialize<DataSourceResponse>(responseContent);
+            }
         }
 
         /// <summary>
@@ -201,16 +220,19 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         private static DestinationResponse GetDestinationResponseContent(HttpWebRequest request)
         {
-            var reader = new System.IO.StreamReader(request.GetResponse().GetResponseStream());
-            var responseContent = reader.ReadToEnd();
-            JavaScriptSerializer serializer = new JavaScriptSerializer();
-            return serializer.Deserialize<DestinationResponse>(responseContent);
+            using (var response = request.GetResponse())
+            using (var reader = new System.IO.StreamReader(response.GetResponseStream()))
+            {
+                var responseContent = reader.ReadToEnd();
+                JavaScriptSerializer serializer = new JavaScriptSerializer();
+                return serializer.Deserialize<DestinationResponse>(responseContent);
+            }
         }
 
         /// <summary>
         /// An empty json sends a zero-length POST with no content type. Otherwise ContentLength is
         /// set from the encoded byte count before GetRequestStream is called, as HttpWebRequest
-        /// requires. ASCIIEncoding yields one byte per character.
+        /// requires. UTF8Encoding may yield several bytes per character.
         /// </summary>
         private static void SetRequestContent(HttpWebRequest request, string json)
         {
@@ -220,7 +242,7 @@ namespace lanleRa.PelroTec.Engine
                 return;
             }
             request.ContentType = "application/json";
-            ASCIIEncoding ascii = new ASCIIEncoding();
+            UTF8Encoding ascii = new UTF8Encoding(false);
             byte[] postBytes = ascii.GetBytes(json);
             request.ContentLength = postBytes.Length;
             System.IO.Stream requestStream = request.GetRequestStream();
