@@ -141,11 +141,14 @@ namespace lanleRa.PelroTec.Engine
             request.ContentType = "application/json";
             request.ContentLength = 0;
 
-            var reader = new StreamReader(request.GetResponse().GetResponseStream());
-            var jsonString = reader.ReadToEnd();
-            var obj = JObject.Parse(jsonString);
+            using (var response = request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                var jsonString = reader.ReadToEnd();
+                var obj = JObject.Parse(jsonString);
 
-            return obj["status"].ToString() == "ok";
+                return obj["status"].ToString() == "ok";
+            }
         }
 
         public void UpdateConnectors()
@@ -158,8 +161,12 @@ namespace lanleRa.PelroTec.Engine
             request.Method = "POST";
             request.ContentType = "application/json";
 
-            var reader = new StreamReader(request.GetResponse().GetResponseStream());
-            var obj = reader.ReadToEnd();
+            string obj;
+            using (var response = request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                obj = reader.ReadToEnd();
+            }
 
             this.AddUpdateConnectors(obj);
         }
