@@ -563,9 +563,9 @@ namespace lanleRa.PelroTec.Engine {
                         logDocumentTaskRow["Success"] = documentTask.WasSuccessful;
                         logDocumentTaskRow["Sequence"] = documentTask.Sequence;
                         logDocumentTaskRow["E1Tenant"] = documentTask.TenantName;
-                        // MapLine is always written as an empty string here. It is one of the
+                        // MapLine repeats the parent document's map line here. It is one of the
                         // three key columns of the LogDocumentLogDocumentTask relation.
-                        logDocumentTaskRow["MapLine"] = string.Empty;
+                        logDocumentTaskRow["MapLine"] = document.MapLine;
                         logDocumentTaskTable.Rows.Add(logDocumentTaskRow);
 
                         foreach (LogDocumentTaskDetail documentTaskDetail in documentTask.LogDocumentTaskDetails) {
@@ -711,9 +711,10 @@ namespace lanleRa.PelroTec.Engine {
                             }
                             returnSet.Tables.Add(lineDataTable);
 
-                            // This relation has no try of its own. If LogDocument was left out or
-                            // the keys do not line up, the exception reaches the outer catch and
-                            // the whole call returns an empty DataSet.
+                            // This relation has its own try like the others. If LogDocument was left
+                            // out or the keys do not line up, the relation is dropped and the mapped
+                            // table stays in the set.
+                            try {
                             DataColumn[] parent = new DataColumn[]{returnSet.Tables["LogDocument"].Columns["LineNo"],
                                                                     returnSet.Tables["LogDocument"].Columns["E1Tenant"],
                                                                     returnSet.Tables["LogDocument"].Columns["MapLine"]};
@@ -726,6 +727,8 @@ namespace lanleRa.PelroTec.Engine {
                             returnSet.Relations.Add(new DataRelation("LogDocument" + lineDataTable.TableName,
                                                         parent,
                                                         child));
+                            } catch {
+                            }
                         }
                     }
                 }
