@@ -80,12 +80,15 @@ namespace lanleRa.PelroTec.Engine
         /// <summary>
         /// Trims by the setup's current UserId, not by this record's UserId. Rows come newest
         /// first, so those from index five onward are the oldest and are deleted from the end. For
-        /// example, with eight rows, indices 7, 6 and 5 are deleted and five remain. Always returns
-        /// true, whatever the base save returned.
+        /// example, with eight rows, indices 7, 6 and 5 are deleted and five remain. Returns false
+        /// without trimming when the base save fails, otherwise true.
         /// </summary>
         public override bool Save()
         {
-            base.Save();
+            if (!base.Save())
+            {
+                return false;
+            }
             var ds =
                 ReturnSQLResultsAsDataTable("Select [LoginHistoryId],[LoginDateTime],[UserId], [Username] From [LoginHistory] Where [UserId] = '" +
                                             SessionFactory.GetSetup().UserId +
