@@ -121,15 +121,15 @@ namespace lanleRa.PelroTec.Engine
         public void InsertValue(string value)
         {
             if (ReturnToTextBox != null) {
-                _returnToTextBox.Text.Insert(SourceColumnToReturnPostition, value);
+                _returnToTextBox.Text = _returnToTextBox.Text.Insert(SourceColumnToReturnPostition, value);
             } else if(ReturnToRichText != null){
-             _returnToRichText.Text.Insert(SourceColumnToReturnPostition, value);
+             _returnToRichText.Text = _returnToRichText.Text.Insert(SourceColumnToReturnPostition, value);
             } else if(ReturnToTextEdit != null)
             {
-             _returnToTextEdit.Text.Insert(SourceColumnToReturnPostition, value);   
+             _returnToTextEdit.Text = _returnToTextEdit.Text.Insert(SourceColumnToReturnPostition, value);   
             } else if (ReturnToLookUpEdit != null)
             {
-                _returnToLookupEdit.SelectedText.Insert(SourceColumnToReturnPostition, value);
+                _returnToLookupEdit.SelectedText = _returnToLookupEdit.SelectedText.Insert(SourceColumnToReturnPostition, value);
             }
             
         }
