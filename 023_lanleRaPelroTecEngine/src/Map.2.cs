@@ -749,9 +749,9 @@ namespace lanleRa.PelroTec.Engine
             _connection = new DataHelper(cn);
             _user = new User(userID,interCompany, _connection);
             _modifiedUser = userID;
-            _createdUser = userID;
             _interCompanyID = interCompany;
             SetupGenericProperties();
+            _createdUser = userID;
         }
 
         /// <summary>
@@ -886,7 +886,7 @@ namespace lanleRa.PelroTec.Engine
             _destinationDefinition = string.Empty;
             _deliminator = string.Empty;
             // Constructors that set _createdUser before this call lose it here. The second
-            // constructor, which sets it first, ends with an empty creator.
+            // constructor sets it after this call, so it keeps its creator.
             _createdUser = string.Empty;
             _dataSourceType = string.Empty;
             _sourceDescription = string.Empty;
@@ -1088,8 +1088,8 @@ namespace lanleRa.PelroTec.Engine
 
         /// <summary>
         /// Loads the map named by _mapID. When editable, it releases any lock this object already
-        /// holds and checks that the header row exists. If another lock row exists for this user
-        /// and map, it returns false without loading. Otherwise it inserts a lock before loading.
+        /// holds and checks that the header row exists. If any lock row exists for this map, by any
+        /// user, it returns false without loading. Otherwise it inserts a lock before loading.
         /// Read-only loads skip locking entirely.
         /// </summary>
         public bool DisplayExistingRecord()
@@ -1127,11 +1127,9 @@ namespace lanleRa.PelroTec.Engine
                         ds = null;
                         ds = new DataSet();
 
-                        // The lock table is keyed by user and map, so only a lock row held by this
-                        // same user name blocks the load here.
+                        // Any lock row for this map, held by any user, blocks the load here.
                         _connection.Execute = null;
-                        _connection.Execute = "SELECT MAPID FROM SC00202 WHERE USERID = '"
-                            + _user.UserName.Replace("'", "''") + "' and MAPID = '"
+                        _connection.Execute = "SELECT MAPID FROM SC00202 WHERE MAPID = '"
                             + _mapID.Replace("'", "''") + "'";
                         ds = _connection.FillDataSet();
 
@@ -1503,9 +1501,12 @@ namespace lanleRa.PelroTec.Engine
             }
 
             // The header is saved before the tasks and lines, which are written against this map
-            // ID. Save(false) keeps no lock to release, and its boolean result is not checked, so
-            // tasks and lines are written even if the header failed.
-            Save(false);
+            // ID. Save(false) keeps no lock to release. If the header save fails, the import stops
+            // before tasks and lines are written.
+            if (!Save(false))
+            {
+                return;
+            }
 
 
             // Each task is saved through its concrete type. A task of any other type is given the
@@ -1736,10 +1737,8 @@ namespace lanleRa.PelroTec.Engine
                         {
 
 
-                            // The result of Save is not checked, so results is true even when the
-                            // save failed.
-                            Save(true);
-                            results = true;
+                            // results is false when the save failed.
+                            results = Save(true);
                         }
                         break;
 
