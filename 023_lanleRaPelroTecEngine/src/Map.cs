@@ -784,7 +784,7 @@ namespace lanleRa.PelroTec.Engine
             _keyFields = new List<KeyColumn>();
             _loadForUi = false;
             _destinationDefinition = string.Empty;
-            _createdUser = string.Empty;
+            _createdUser = _createdUser ?? string.Empty;
             _dataSourceType = string.Empty;
             _dataSource = null;
             _serverInstance = string.Empty;
@@ -1446,7 +1446,10 @@ namespace lanleRa.PelroTec.Engine
 
             // Saved with unLock false, so no lock row is removed; the map row is written before
             // its tasks and lines, which all reference it.
-            this.Save(false);
+            if (!this.Save(false))
+            {
+                return;
+            }
 
             // Save the tasks
             foreach (TaskBase task in Tasks)
@@ -1493,21 +1496,21 @@ namespace lanleRa.PelroTec.Engine
                 switch (box)
                 {
                     case DialogResult.Yes:
-                        // Yes returns true only if the required checks pass and some line is
-                        // mapped; a save that throws is swallowed and still returns true, while
-                        // failed checks leave result false.
+                        // Yes returns true only if the required checks pass, some line is
+                        // mapped and the save succeeds; a save that throws or returns false,
+                        // like failed checks, leaves result false.
                         if (Required())
                         {
                             if (HasMappedNodes())
                             {
                                 try
                                 {
-                                    this.Save(true);
+                                    result = this.Save(true);
                                 }
                                 catch (Exception)
                                 {
+                                    result = false;
                                 }
-                                result = true;
                             }
                         }
                         break;
@@ -1761,7 +1764,7 @@ namespace lanleRa.PelroTec.Engine
                 else
                 {
                     DataSourceColumn dataSource = existing as DataSourceColumn;
-                    if (dataSource.Type != column.DataType.Name)
+                    if (dataSource != null && dataSource.Type != column.DataType.Name)
                     {
                         dataSource.Type = column.DataType.Name;
                     }
@@ -1875,8 +1878,9 @@ namespace lanleRa.PelroTec.Engine
         public static void ToCsv(DataTable dataTable, string filePath)
         {
             // Writes a header of column names, then one line per row, overwriting any existing
-            // file. A value containing a comma is wrapped in double quotes and DBNull writes
-            // nothing, so the row A, x,y, DBNull becomes A,"x,y",
+            // file. A value containing a comma, double quote or line break is wrapped in double
+            // quotes with its quotes doubled, and DBNull writes nothing, so the row A, x,y, DBNull
+            // becomes A,"x,y",
             StreamWriter fs = new StreamWriter(filePath, false);
             for (var j = 0; j < dataTable.Columns.Count; j++)
             {
@@ -1892,9 +1896,9 @@ namespace lanleRa.PelroTec.Engine
                     if (!Convert.IsDBNull(row[j]))
                     {
                         string val = row[j].ToString();
-                        if (val.Contains(','))
+                        if (val.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0)
                         {
-                            val = string.Format("\"{0}\"", val);
+                            val = string.Format("\"{0}\"", val.Replace("\"", "\"\""));
                             fs.Write(val);
                         }
                         else
@@ -2195,8 +2199,15 @@ namespace lanleRa.PelroTec.Engine
 
         private void SetupRunEvents()
         {
-            // Handlers are only added here; each further background run on the same destination
-            // object subscribes another set.
+            // Handlers are removed before being added, so repeated background runs on the same
+            // destination object keep a single set.
+            _activeRun.RunStarted -= new DestinationBase.RunStartingEventHandler(run_Started);
+            _activeRun.RunProgressed -= new DestinationBase.RunProgressedEventHandler(run_Progressed);
+            _activeRun.Errored -= new DestinationBase.RunErrorEventHandler(RunErrored);
+            _activeRun.RunEnded -= new DestinationBase.RunEndedEventHandler(ActiveRunEnded);
+            _activeRun.RunMapTask -= new DestinationBase.RunMapTaskEventHandler(run_RunMapTask);
+            _activeRun.RunProcessMessage -= new DestinationBase.RunProcessMessageEventHandler(_activeRun_RunProcessMessage);
+            _activeRun.RunNumberIncremented -= new DestinationBase.RunNumberEventHandler(_activeRun_RunNumberIncremented);
             _activeRun.RunStarted += new DestinationBase.RunStartingEventHandler(run_Started);
             _activeRun.RunProgressed += new DestinationBase.RunProgressedEventHandler(run_Progressed);
             _activeRun.Errored += new DestinationBase.RunErrorEventHandler(RunErrored);
@@ -2285,9 +2296,7 @@ namespace lanleRa.PelroTec.Engine
                 // DisplayingExistingRecord is false, so this save also grants the current user
                 // default access to the copy; any exception along the way makes the method return
                 // false.
-                map.Save();
-
-                return true;
+                return map.Save();
             }
             catch (Exception)
             {
