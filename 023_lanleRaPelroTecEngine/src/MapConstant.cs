@@ -240,9 +240,8 @@ namespace lanleRa.PelroTec.Engine
                 _scope = (Scopes)Convert.ToInt16(tmpDataSet.Tables[0].Rows[0]["SCOPE"]);
                 _group = (int)Convert.ToInt32(tmpDataSet.Tables[0].Rows[0]["GRPNUMB"]);
                 _nodeType = (int)Convert.ToInt32(tmpDataSet.Tables[0].Rows[0]["Node_Type_Number"]);
-                // Node_Number passes through Convert.ToInt32, so a stored value outside the int
-                // range throws even though the field is a long.
-                _nodeNumber = (int)Convert.ToInt32(tmpDataSet.Tables[0].Rows[0]["Node_Number"]);
+                // Node_Number passes through Convert.ToInt64, matching the long field.
+                _nodeNumber = Convert.ToInt64(tmpDataSet.Tables[0].Rows[0]["Node_Number"]);
                 _userName = tmpDataSet.Tables[0].Rows[0]["USERID"].ToString();
 
                 _displayExistingRecord = true;

@@ -532,9 +532,8 @@ namespace lanleRa.PelroTec.Engine
                     DataRow row = data.Tables[0].Rows[0];
 
                     _mapID = row["MAPID"].ToString().Trim();
-                    // The node number is read back through Int32, so a stored value above
-                    // Int32.MaxValue throws here.
-                    _nodeNumber = Convert.ToInt32(row["Node_Number"]);
+                    // The node number is read back through Int64, matching the field.
+                    _nodeNumber = Convert.ToInt64(row["Node_Number"]);
                     _grouped = Convert.ToBoolean(row["GROUPED"]);
                     _updateIfExists = Convert.ToBoolean(row["UPDIFEXTS"]);
                     // Turns the » markers written by Save back into single quotes.
