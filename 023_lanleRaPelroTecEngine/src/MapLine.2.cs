@@ -414,6 +414,7 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public bool Save()
         {
+            bool success = true;
             
             try
             {
@@ -451,6 +452,10 @@ namespace lanleRa.PelroTec.Engine
                             }
                         }
                     }
+                    else
+                    {
+                        success = false;
+                    }
                 }
 
                 if (DeleteColumns())
@@ -468,6 +473,10 @@ namespace lanleRa.PelroTec.Engine
                             }
                         }
                     }
+                }
+                else
+                {
+                    success = false;
                 }
 
                 foreach (MapLineCalculation calculation in _calculations)
@@ -491,7 +500,7 @@ namespace lanleRa.PelroTec.Engine
                 return false;
             }
 
-            return true;
+            return success;
         }
 
         /// <summary>
