@@ -479,6 +479,10 @@ namespace lanleRa.PelroTec.Engine
                 || _columnSettings.Count == 0)
             {
                 // First-time build: the settings follow the map's column order.
+                if (_columnSettings == null)
+                {
+                    _columnSettings = new List<ColumnSetting>();
+                }
                 foreach (ColumnBase column in _map.Columns)
                 {
                     _columnSettings.Add(new ColumnSetting(this, column));
@@ -525,7 +529,7 @@ namespace lanleRa.PelroTec.Engine
 
                                 removedColumns = true;
                             }
-                            else
+                            else if (!removeMe.Any(r => (object)r == (object)parameter.ColumnSetting))
                             {
                                 parameter.Error = String.Empty;
                             }
@@ -602,7 +606,7 @@ namespace lanleRa.PelroTec.Engine
 
 
             // When this object is first created, set the parameters to the Destination-defined ones
-            if (_parameters == null || _parameters.Count == 0)
+            if (defaultParameters != null && (_parameters == null || _parameters.Count == 0))
             {
                 foreach (MapLineParameter mlp in defaultParameters)
                 {
