@@ -82,8 +82,8 @@ namespace lanleRa.PelroTec.Engine {
 
 		#region Class Methods
 		/// <summary>
-		/// Any exception from the query is swallowed and becomes null, so a caller cannot tell a
-		/// failed query from no match; a map id of "A'B" goes into the query as "A''B".
+		/// Any exception from the query reaches the caller, and null means no match; a map id of
+		/// "A'B" goes into the query as "A''B".
 		/// </summary>
 		public MapVariable FindByMapByVariable(string mapId, Guid variableId) {
 			try {
@@ -94,11 +94,11 @@ namespace lanleRa.PelroTec.Engine {
 						variableId.ToString()));
 			}
 			catch {
-				return null;
+				throw;
 			}
 		}
 		/// <summary>
-		/// Unlike FindByMapByVariable, query exceptions reach the caller; a null map id becomes an
+		/// As with FindByMapByVariable, query exceptions reach the caller; a null map id becomes an
 		/// empty string and matches only rows whose MapId is empty.
 		/// </summary>
 		public IList<MapVariable> FindByMapId(string mapId) {
