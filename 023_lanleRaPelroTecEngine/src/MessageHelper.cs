@@ -340,7 +340,11 @@ namespace lanleRa.PelroTec.Engine
 
             // Blocks until a button closes the form and returns that button's DialogResult; with
             // ControlBox off there is no title-bar close button.
-            return frm.ShowDialog();
+            DialogResult result = frm.ShowDialog();
+            if (pic.Image != null)
+                pic.Image.Dispose();
+            frm.Dispose();
+            return result;
         }
 
         /// <summary>
@@ -459,7 +463,11 @@ namespace lanleRa.PelroTec.Engine
 
             frm.StartPosition = FormStartPosition.CenterScreen;
 
-            return frm.ShowDialog();
+            DialogResult result = frm.ShowDialog();
+            if (pic.Image != null)
+                pic.Image.Dispose();
+            frm.Dispose();
+            return result;
         }
 
         #region Helpers
@@ -630,6 +638,7 @@ namespace lanleRa.PelroTec.Engine
         {
             // Removes the instance held in txt, which is the box added by the last expand.
             frm.Controls.Remove(txt);
+            txt.Dispose();
             frm.Size = new Size(510, 195);
 
             SimpleButton btnDetail = (SimpleButton)sender;
