@@ -134,14 +134,25 @@ namespace lanleRa.PelroTec.Engine
         public override void SaveRecord()
         {
             // Saving is delete then insert, so each map and company pair keeps at most one row;
-            // the two statements do not run in one transaction, so a failed insert leaves no row
-            // at all.
-            HandleDelete();
-            Connection.Execute = " INSERT DYNAMICS.dbo.SC8001\r\n" +
+            // the two statements run in one transaction, so a failed insert keeps the earlier row.
+            Connection.Execute = " BEGIN TRY\r\n" +
+                                    " BEGIN TRANSACTION\r\n" +
+                                    " DELETE\r\n" +
+                                    "                                    FROM  DYNAMICS.dbo.SC8001\r\n" +
+                                    "                                    WHERE MAPID = '" + MapID.Replace("'", "''") + "' AND INTERID = '" + CompanyID.Replace("'", "''") + "'\r\n" +
+                                    " INSERT DYNAMICS.dbo.SC8001\r\n" +
                                     "                                    SELECT\t'" + MapID.Replace("'", "''") + "',\r\n" +
                                                 "\t\t                                    '" + CompanyID.Replace("'", "''") + "',\r\n" +
                                                 "\t\t                                    '" + EntityTechnicalName.Replace("'", "''") + "',\r\n" +
-                                                "\t\t                                    '" + _organisationName.Replace("'", "''") + "'";
+                                                "\t\t                                    '" + _organisationName.Replace("'", "''") + "'\r\n" +
+                                    " COMMIT TRANSACTION\r\n" +
+                                    " END TRY\r\n" +
+                                    " BEGIN CATCH\r\n" +
+                                    " IF @@TRANCOUNT > 0 ROLLBACK TRANSACTION\r\n" +
+                                    " DECLARE @msg NVARCHAR(4000)\r\n" +
+                                    " SET @msg = ERROR_MESSAGE()\r\n" +
+                                    " RAISERROR(@msg, 16, 1)\r\n" +
+                                    " END CATCH";
             Connection.ExecuteNonQuery();
         }
         #endregion
