@@ -623,7 +623,7 @@ namespace lanleRa.PelroTec.Engine
                     else
                     {
                         if (this._series == 7)
-                            indexFields = indexFields + ",''' + [TRIGGER_TABLE_NAME]." + indexSet.Tables[0].Rows[i - 1]["name"].ToString().Trim() + " + ''' as Index" + i.ToString();
+                            indexFields = indexFields + ",''' + REPLACE([TRIGGER_TABLE_NAME]." + indexSet.Tables[0].Rows[i - 1]["name"].ToString().Trim() + ", '''', '''''') + ''' as Index" + i.ToString();
                         else
                             indexFields = indexFields + "," + indexSet.Tables[0].Rows[i - 1]["name"].ToString() + " as Index" + i.ToString();
                     }
