@@ -134,14 +134,14 @@ namespace lanleRa.PelroTec.Engine
                     if (this._useWindowsAuthentication)
                         return String.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096", MssqlServer, MssqlDatabase );
                     else
-                        return String.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", MssqlServer, MssqlDatabase, Login, Password );
+                        return String.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", MssqlServer, MssqlDatabase, QuoteValue(Login), QuoteValue(Password) );
                 }
                 else
                 {
                     if (this._useWindowsAuthentication)
                         return String.Format("Server={0};Integrated Security=SSPI;packet size=4096", MssqlServer);
                     else
-                        return String.Format("Server={0};User={1};Password={2};packet size=4096", MssqlServer, Login, Password);
+                        return String.Format("Server={0};User={1};Password={2};packet size=4096", MssqlServer, QuoteValue(Login), QuoteValue(Password));
                 }
             }
         }
@@ -159,7 +159,7 @@ namespace lanleRa.PelroTec.Engine
                     if (UseWindowsAuthentication)
                         return String.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096", MssqlServer, "master");
                     else
-                        return String.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", MssqlServer, "master", Login, Password);
+                        return String.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", MssqlServer, "master", QuoteValue(Login), QuoteValue(Password));
                 }
                 catch
                 {
@@ -226,6 +226,15 @@ namespace lanleRa.PelroTec.Engine
 				_description = string.Empty;
 
 			return base.Save();
+		}
+
+		internal static string QuoteValue(string value)
+		{
+			if (string.IsNullOrEmpty(value))
+				return value;
+			if (value.IndexOfAny(new[] { ';', '=', '"', '\'' }) < 0 && value.Trim() == value)
+				return value;
+			return "\"" + value.Replace("\"", "\"\"") + "\"";
 		}
 		#endregion Public Methods 
 	}

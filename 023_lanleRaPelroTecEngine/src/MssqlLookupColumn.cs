@@ -231,7 +231,7 @@ namespace lanleRa.PelroTec.Engine
                 }
 
                 return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                    MssqlServer, MssqlDatabase, Login, Password);
+                    MssqlServer, MssqlDatabase, MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
             }
         }
 
@@ -251,7 +251,7 @@ namespace lanleRa.PelroTec.Engine
                     }
 
                     return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                        MssqlServer, "master", Login, Password);
+                        MssqlServer, "master", MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
                 }
                 catch
                 {

@@ -153,7 +153,7 @@ namespace lanleRa.PelroTec.Engine
                     }
 
                     return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                        Server, SqlDatabase, Login, Password);
+                        Server, SqlDatabase, MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
                 }
                 catch
                 {
@@ -179,7 +179,7 @@ namespace lanleRa.PelroTec.Engine
                     }
 
                     return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                        Server, "master", Login, Password);
+                        Server, "master", MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
                 }
                 catch
                 {
