@@ -132,9 +132,12 @@ namespace lanleRa.PelroTec.Engine
             try
             {
                 DataSet dsResult = new DataSet();
-                // Strips the "[dbo].[" prefix and every "]", so "[dbo].[Orders]" becomes "Orders"
+                // Strips the "[schema].[" prefix and every "]", so "[dbo].[Orders]" becomes "Orders"
                 // and a bare "Orders" stays unchanged. A null tableName throws a
                 // NullReferenceException here, before any connection is opened.
+                int schemaEnd = tableName.LastIndexOf("].[");
+                if (schemaEnd >= 0)
+                    tableName = tableName.Substring(schemaEnd + 3);
                 tableName = tableName.Replace("[dbo].[", "").Replace("]", "");
                 using (SqlConnection connection = new SqlConnection(connectionString))
                 {
@@ -207,7 +210,7 @@ namespace lanleRa.PelroTec.Engine
 
                 StringBuilder sbSql = new StringBuilder();
                 sbSql.Append("select c.name, t.name as type from syscolumns c ");
-                sbSql.Append("inner join systypes t on t.xtype = c.xtype ");
+                sbSql.Append("inner join systypes t on t.xusertype = c.xusertype ");
                 sbSql.Append("inner join sysobjects o on o.id = c.id and o.name = @table and o.xtype='U' ");
                 sbSql.Append("order by c.name asc ");
 
