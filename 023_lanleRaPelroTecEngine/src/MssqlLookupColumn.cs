@@ -337,8 +337,8 @@ namespace lanleRa.PelroTec.Engine
 
         /// <summary>
         /// Connection properties are read through their getters, so a copy made while a shared
-        /// connection is active also gets that connection's values in its own fields. Relations,
-        /// the no-match option and ContinueOnFail are not copied.
+        /// connection is active also gets that connection's values in its own fields. Relations
+        /// are copied into a new list, along with the no-match option and ContinueOnFail.
         /// </summary>
         public override ColumnBase CopyColumn()
         {
@@ -356,6 +356,9 @@ namespace lanleRa.PelroTec.Engine
                 DefaultValue = this.DefaultValue,
                 UseRuntimeCompany = this.UseRuntimeCompany,
                 MssqlVersion = this.MssqlVersion,
+                MssqlLookupColumnRelations = this.MssqlLookupColumnRelations?.ToList(),
+                MsSqlLookupColumnOption = this.MsSqlLookupColumnOption,
+                ContinueOnFail = this.ContinueOnFail,
                 DefaultConnection = this.DefaultConnection
             };
         }
@@ -433,18 +436,19 @@ namespace lanleRa.PelroTec.Engine
             StringBuilder queryParameter = new StringBuilder();
             foreach (MssqlLookupColumnRelation relation in this.MssqlLookupColumnRelations)
             {
-                if (queryParameter.Length > 0) { queryParameter.Append("and "); }
                 ColumnBase column = this.Map.FindColumnByName(relation.SourceColumn);
                 // A data source column is read straight from the current source row by name.
                 if (column != null && column is DataSourceColumn)
                 {
+                    if (queryParameter.Length > 0) { queryParameter.Append("and "); }
                     queryParameter.AppendFormat("[{0}] {1} '{2}' ", relation.TargetColumn, relation.Operator == MssqlLookupOperator.EqualTo ? "=" : "<>", parameterRow[relation.SourceColumn].ToString().Replace("'", "''"));
                 }
                 else if (processingValues.Any(t => t.Key == relation.SourceColumn))
                 {
                     // A value already computed earlier in this pass, such as a calculated column,
                     // is read from the shared processing list.
-                    queryParameter.AppendFormat("{0} {1} '{2}' ", relation.TargetColumn, relation.Operator == MssqlLookupOperator.EqualTo ? "=" : "<>", processingValues.First(t => t.Key == relation.SourceColumn).Value.ToString().Replace("'", "''"));
+                    if (queryParameter.Length > 0) { queryParameter.Append("and "); }
+                    queryParameter.AppendFormat("[{0}] {1} '{2}' ", relation.TargetColumn, relation.Operator == MssqlLookupOperator.EqualTo ? "=" : "<>", processingValues.First(t => t.Key == relation.SourceColumn).Value.ToString().Replace("'", "''"));
                 }
                 else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == relation.SourceColumn))
                 {
@@ -459,7 +463,8 @@ namespace lanleRa.PelroTec.Engine
                         column.GetColumnValue(parameter, parameterRow, executer, processingValues, tenantName);
                         if (processingValues.Any(t => t.Key == relation.SourceColumn))
                         {
-                            queryParameter.AppendFormat("{0} {1} '{2}' ", relation.TargetColumn, relation.Operator == MssqlLookupOperator.EqualTo ? "=" : "<>", processingValues.First(t => t.Key == relation.SourceColumn).Value.ToString().Replace("'", "''"));
+                            if (queryParameter.Length > 0) { queryParameter.Append("and "); }
+                            queryParameter.AppendFormat("[{0}] {1} '{2}' ", relation.TargetColumn, relation.Operator == MssqlLookupOperator.EqualTo ? "=" : "<>", processingValues.First(t => t.Key == relation.SourceColumn).Value.ToString().Replace("'", "''"));
                         }
                     }
                 }
