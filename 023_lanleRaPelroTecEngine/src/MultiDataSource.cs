@@ -167,8 +167,9 @@ namespace lanleRa.PelroTec.Engine
         {
             // Replaces each runtime variable name with its value, one after another. For example,
             // a variable @Region with value West turns WHERE Region = '@Region' into WHERE Region
-            // = 'West'. A variable name contained inside another name is replaced too.
-            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            // = 'West'. Longer names are replaced first, so a name contained inside another name
+            // does not alter the longer one.
+            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         public override void SetQueryBuilder(QueryBuilder.QueryBuilder queryBuilder)

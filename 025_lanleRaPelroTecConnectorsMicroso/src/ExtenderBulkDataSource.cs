@@ -361,10 +361,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public override string QueryStringCustomLogic(string query)
         {
-            // Replacements run in list order on the text as already changed, so a value holding
+            // Replacements run longest name first on the text as already changed, so a value holding
             // another variable's name is replaced again; e.g. "where id = 'V1'" with V1 = 5
             // becomes "where id = '5'".
-            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         public override void HandleRunComplete(DataTable data, DataTable errorTable)

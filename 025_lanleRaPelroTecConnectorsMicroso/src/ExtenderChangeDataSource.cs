@@ -909,10 +909,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public override string QueryStringCustomLogic(string query)
         {
-            // Replaces runtime variables as plain text, one after another in list order. For
+            // Replaces runtime variables as plain text, one after another, longest name first. For
             // example, a variable named GBL_X holding 10 turns 'where a = GBL_X' into 'where a =
             // 10'.
-            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         /// <summary>

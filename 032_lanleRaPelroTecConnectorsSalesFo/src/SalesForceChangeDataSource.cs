@@ -232,9 +232,9 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 		public override string QueryStringCustomLogic(string query)
 		{
-			// Replaces each runtime variable name with its value in list order; a variable GV_DAYS
+			// Replaces each runtime variable name with its value, longest name first; a variable GV_DAYS
 			// valued 7 turns "> GV_DAYS" into "> 7".
-			return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+			return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
 		}
 
 		public override void SetQueryBuilder(QueryBuilder queryBuilder)

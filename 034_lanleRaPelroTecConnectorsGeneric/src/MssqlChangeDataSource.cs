@@ -238,12 +238,12 @@ namespace lanleRa.PelroTec.Connectors.Generic
         }
 
         /// <summary>
-        /// Each runtime variable name is replaced by its value as plain text in list order, so a
-        /// name that is a substring of another name can replace part of it first.
+        /// Each runtime variable name is replaced by its value as plain text, longest name first,
+        /// so a name that is a substring of another name does not replace part of it.
         /// </summary>
         public override string QueryStringCustomLogic(string query)
         {
-            return Map.RuntimeVariables.Aggregate(query,
+            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query,
                 (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 

@@ -223,9 +223,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
             //process map jump and map global variables
             string custom = query;
 
-            // Names are replaced as plain text in the order Map.RuntimeVariables yields them, each
+            // Names are replaced as plain text, longest name first, each
             // pass working on the previous result; Map must be set before any build runs.
-            foreach (var variable in Map.RuntimeVariables)
+            foreach (var variable in Map.RuntimeVariables.OrderByDescending(v => v.Name.Length))
             {
                 custom = custom.Replace(variable.Name, variable.Value);
             }

@@ -282,9 +282,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             // Each runtime variable's name is replaced in turn, so a variable named "GV_FILE" with
             // value "orders.csv" turns "select * from [GV_FILE]" into "select * from
-            // [orders.csv]". Because the order matters, a name that contains another name can be
-            // partly replaced by the earlier one.
-            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            // [orders.csv]". Longer names go first, so a name that contains another name is not
+            // partly replaced by the shorter one.
+            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         public override bool ValidateQueryString()
