@@ -81,7 +81,7 @@ namespace lanleRa.PelroTec.Engine
 		public override bool BuildSchema(out System.Data.DataTable table, string queryString)
 		{
 			table = null;
-			table = RoutineHelper.FillTableFromODBC(this._connectionString, this.QueryString.Replace("select", "select top 0"));
+			table = RoutineHelper.FillTableFromOLEDB(this._connectionString, this.QueryString.Replace("select", "select top 0"));
 
 			return true;
 		}
