@@ -98,7 +98,7 @@ namespace lanleRa.PelroTec.Engine
 
                 OdataService newTable = new OdataService { ServiceName = serviceName, Fields = new List<OdataServiceFields>() };
 
-                // An element with children, such as a key list, adds each child's Name as type
+                // A Key element adds each child's Name as type
                 // Key. A NavigationProperty adds its Name as type RelationShip, and any other
                 // element adds its Name and Type. A key field listed under a key list and again as
                 // a property therefore appears twice. Each element read is expected to carry the
@@ -111,7 +111,7 @@ namespace lanleRa.PelroTec.Engine
                         continue;
                     }
 
-                    if (((XElement)node).HasElements)
+                    if (((XElement)node).HasElements && ((XElement)node).Name.LocalName == "Key")
                     {
                         foreach (var xNode in ((XElement)node).Nodes())
                         {
@@ -177,7 +177,7 @@ namespace lanleRa.PelroTec.Engine
         /// Uses the first EntityType whose Name equals serviceName by exact, case-sensitive
         /// comparison; an unknown name returns the two columns with no rows. Children are read as
         /// in GetServiceAndFields, except that NavigationProperty is not singled out, so every
-        /// childless element is read by Name and Type.
+        /// element other than a Key is read by Name and Type.
         /// </summary>
         public DataTable GetServiceFields(string keyWord, string serviceName)
         {
@@ -198,7 +198,7 @@ namespace lanleRa.PelroTec.Engine
                         continue;
                     }
 
-                    if (((XElement)node).HasElements)
+                    if (((XElement)node).HasElements && ((XElement)node).Name.LocalName == "Key")
                     {
                         foreach (var xNode in ((XElement)node).Nodes())
                         {
@@ -212,7 +212,7 @@ namespace lanleRa.PelroTec.Engine
                         XAttribute name = ((XElement)node).Attributes("Name").FirstOrDefault();
                         XAttribute type = ((XElement)node).Attributes("Type").FirstOrDefault();
 
-                        serviceFields.Rows.Add(name.Value, type.Value);
+                        serviceFields.Rows.Add(name.Value, type != null ? type.Value : string.Empty);
                     }
                 }
             }
