@@ -1,7 +1,7 @@
 /*
  * Finds real-time data sources by asking the loaded connectors for their data-source descriptions
  * and, for a chosen description, filtering the stored RealTimeDataSourceBase entities.
- * GetRealTimeDataSourceTypes keeps descriptions whose Type equals RealTimeDataSourceBase exactly.
+ * GetRealTimeDataSourceTypes keeps descriptions whose Type is RealTimeDataSourceBase or a subclass.
  * GetRealTimeDataSourcesByType picks one description by name, then keeps the stored entities whose
  * runtime type equals that description's Type.
  */
@@ -29,9 +29,8 @@ namespace lanleRa.PelroTec.Engine.Online
             IList<ConnectorDataSource> list = new List<ConnectorDataSource>();
             foreach (ConnectorDataSource source in SessionFactory.GetConnectors().AllDataSources())
             {
-                // Exact type equality, not inheritance: a description whose Type is a subclass is
-                // not added.
-                if (source.Type == typeof(RealTimeDataSourceBase))
+                // RealTimeDataSourceBase is abstract, so descriptions of its subclasses are added.
+                if (typeof(RealTimeDataSourceBase).IsAssignableFrom(source.Type))
                 {
                     list.Add(source);
                 }
@@ -47,7 +46,7 @@ namespace lanleRa.PelroTec.Engine.Online
             {
                 // When several descriptions match the name, the last one wins. If none matches,
                 // dataSource stays null and an empty list is returned.
-                if (source.Name == name && source.Type == typeof(RealTimeDataSourceBase) && source.Type.BaseType != typeof(RealTimeDataSourceAssociationBase))
+                if (source.Name == name && typeof(RealTimeDataSourceBase).IsAssignableFrom(source.Type) && source.Type.BaseType != typeof(RealTimeDataSourceAssociationBase))
                 {
                     dataSource = source;
                 }
