@@ -13,7 +13,9 @@ namespace lanleRa.PelroTec.Engine.Online.Response
     {
         #region properties
 
+        [DataMember]
         public bool Result { get; set; }
+        [DataMember]
         public string Errors { get; set; }
 
         #endregion properties
