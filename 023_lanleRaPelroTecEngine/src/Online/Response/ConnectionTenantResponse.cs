@@ -14,7 +14,9 @@ namespace lanleRa.PelroTec.Engine.Online.Response
     {
         #region properties
 
+        [DataMember]
         public string Message { get; set; }
+        [DataMember]
         public virtual IList<TenantBaseModel> Tenants { get; set; }
 
         #endregion properties
