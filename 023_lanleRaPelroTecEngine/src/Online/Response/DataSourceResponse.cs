@@ -13,9 +13,13 @@ namespace lanleRa.PelroTec.Engine.Online.Response
     {
         #region properties
 
+        [DataMember]
         public int Count { get; set; }
+        [DataMember]
         public bool Complete { get; set; }
+        [DataMember]
         public string Errors { get; set; }
+        [DataMember]
         public List<Dictionary<string, object>> Data { get; set; }
 
         #endregion properties
