@@ -12,6 +12,7 @@ namespace lanleRa.PelroTec.Engine.Online.Response
     {
         #region properties
 
+        [DataMember]
         public SendEventArgs Args { get; set; }
 
         #endregion properties
