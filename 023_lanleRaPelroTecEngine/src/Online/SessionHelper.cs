@@ -45,6 +45,7 @@ namespace lanleRa.PelroTec.Engine.Online
         /// True during RecreateSession's disposal; CreateSession waits on it.
         /// </summary>
         private static bool _disposing = false;
+        private static readonly object _createLock = new object();
         private const string ENTITIES_NAMESPACE = "lanleRa.PelroTec.Engine.Entities";
 
         #endregion attributes
@@ -59,13 +60,16 @@ namespace lanleRa.PelroTec.Engine.Online
         public static bool CreateSession()
         {
             // Polls every 100 ms while another creation or a disposal is in progress.
-            while (_creating || _disposing)
+            lock (_createLock)
             {
-                Thread.Sleep(100);
+                while (_creating || _disposing)
+                {
+                    Thread.Sleep(100);
+                }
+                if (_created)
+                    return true;
+                _creating = true;
             }
-            if (_created)
-                return true;
-            _creating = true;
             try
             {
                 Setup.CommonUi = UiType.LocalService;
@@ -76,6 +80,8 @@ namespace lanleRa.PelroTec.Engine.Online
                 // settings themselves.
                 SessionFactoryContainer.Current.AddConnectors(Guid.Empty, new ConnectorFactory(Setup.SetupInstallPath + Setup.SetupConnectorPath));
                 var factory = CreateSessionFactory();
+                if (factory == null)
+                    return false;
                 SessionFactoryContainer.Current.Add(Guid.Empty, factory);
                 var setup = new SetupInstance(Guid.Empty, "Empty", Setup.SetupInstallPath + Setup.SetupConnectorPath);
                 SessionFactoryContainer.Current.AddSetup(Guid.Empty, setup);
