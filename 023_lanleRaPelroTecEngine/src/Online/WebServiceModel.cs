@@ -12,12 +12,16 @@ namespace lanleRa.PelroTec.Engine.Online
     {
         #region properties
 
+        [DataMember]
         public string ServiceUrl { get; set; }
 
+        [DataMember]
         public string Domain { get; set; }
 
+        [DataMember]
         public string Username { get; set; }
 
+        [DataMember]
         public string Password { get; set; }
 
         #endregion properties
