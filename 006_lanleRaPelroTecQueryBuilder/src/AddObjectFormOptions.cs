@@ -476,6 +476,10 @@ namespace lanleRa.PelroTec.QueryBuilder
                 MinimumSize = ((AddObjectFormOptions)Source).MinimumSize;
                 Width = ((AddObjectFormOptions)Source).Width;
                 Height = ((AddObjectFormOptions)Source).Height;
+                ShowTables = ((AddObjectFormOptions)Source).ShowTables;
+                ShowViews = ((AddObjectFormOptions)Source).ShowViews;
+                ShowProcedures = ((AddObjectFormOptions)Source).ShowProcedures;
+                ShowSynonyms = ((AddObjectFormOptions)Source).ShowSynonyms;
                 EndUpdate();
             }
         }

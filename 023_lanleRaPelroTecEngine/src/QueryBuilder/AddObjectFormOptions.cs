@@ -528,6 +528,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     MinimumSize = ((AddObjectFormOptions)(source)).MinimumSize;
                     Width = ((AddObjectFormOptions)(source)).Width;
                     Height = ((AddObjectFormOptions)(source)).Height;
+                    ShowTables = ((AddObjectFormOptions)(source)).ShowTables;
+                    ShowViews = ((AddObjectFormOptions)(source)).ShowViews;
+                    ShowProcedures = ((AddObjectFormOptions)(source)).ShowProcedures;
+                    ShowSynonyms = ((AddObjectFormOptions)(source)).ShowSynonyms;
+                    VisualGrouping = ((AddObjectFormOptions)(source)).VisualGrouping;
                 }
                 finally
                 {
