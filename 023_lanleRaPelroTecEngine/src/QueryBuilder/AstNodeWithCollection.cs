@@ -145,7 +145,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         public void Clear()
         {
             for (int tmpIndex = 0; tmpIndex < Count; tmpIndex++)
-                this[tmpIndex].Dispose();
+                if (this[tmpIndex] != null)
+                    this[tmpIndex].Dispose();
             Items.Clear();
         }
 
