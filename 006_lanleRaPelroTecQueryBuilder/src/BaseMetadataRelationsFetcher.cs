@@ -184,10 +184,10 @@ namespace lanleRa.PelroTec.QueryBuilder
 						if(l_ATable != null)
 						{
 							RelationName.Token= "";
-							RelationName.CaseSensitive = true;
+							RelationName.CaseSensitive = SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive();
 							
 							RelationSchema.Token = "";
-							RelationSchema.CaseSensitive = true;
+							RelationSchema.CaseSensitive = SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive();
 
 							CalcChildObjectName(RelationDatabase, RelationSchema, RelationName);
 							if(SQLContext.SyntaxProvider.IsSupportDatabases() && Helpers.IsQualifiedNameEmpty(RelationDatabase))

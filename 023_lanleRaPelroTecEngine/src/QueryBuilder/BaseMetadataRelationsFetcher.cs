@@ -138,9 +138,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                         if (firstTable != null)
                         {
                             childName.Token = "";
-                            childName.CaseSensitive = true;
+                            childName.CaseSensitive = SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive();
                             childSchema.Token = "";
-                            childSchema.CaseSensitive = true;
+                            childSchema.CaseSensitive = SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive();
                             CalcChildObjectName(childDatabase, childSchema, childName);
                             if (SQLContext.SyntaxProvider.IsSupportDatabases() && Helpers.IsQualifiedNameEmpty(childDatabase))
                             {
