@@ -294,6 +294,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         protected override void Dispose(bool disposing)
         {
             _builder.Updated -= SQLBuilder_FormatUpdated;
+            if (_queryBuilder != null)
+                _queryBuilder._sqlListeners.Remove(this);
             base.Dispose(disposing);
         }
 
