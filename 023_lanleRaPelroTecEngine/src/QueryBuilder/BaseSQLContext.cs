@@ -112,12 +112,20 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// Releases the six builders the constructor created, in reverse order of creation.
         /// </summary>
         public override void Dispose() {
+            if (_syntaxProvider != null) {
+                _syntaxProvider.Destroy -= SyntaxProviderDestroying;
+                _syntaxProvider.Changed -= DoSyntaxProviderChanged;
+            }
+            if (_metadataProvider != null) {
+                _metadataProvider.AfterConnect -= fMetadataProvider_AfterConnect;
+            }
             _sqlBuilderMetadata.Dispose();
             _sqlBuilderExpressionForServerWithoutQuotes.Dispose();
             _sqlBuilderExpressionForServer.Dispose();
             _sqlBuilderExpressionNonQuoted.Dispose();
             _sqlBuilderExpressionQuoted.Dispose();
             _sqlBuilderExpression.Dispose();
+            base.Dispose();
         }
         #endregion
 
@@ -1000,6 +1008,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                             if (customAggregateIndex != -1) {
                                 name.Clear();
                                 name.Assign(MetadataContainer.CustomAggregateFunctions[customAggregateIndex]);
+                                break;
                             }
                         }
                     } finally {
