@@ -106,9 +106,8 @@ namespace lanleRa.PelroTec.QueryBuilder
 
                         foreach (XmlNode subNode in node.ChildNodes)
                         {
-                            // Every child of a form element needs an id attribute, otherwise this
-                            // throws; whitespace or comment children count as children here.
-                            string controlName = subNode.Attributes["id"].Value;
+                            // A child without an id attribute, such as a comment, is skipped.
+                            string controlName = subNode.Attributes?["id"]?.Value;
                             string controlText = subNode.InnerText;
                             if (controlName != null && controlText != null)
                                 FindAndLocalizeControl(form.Controls, controlName, controlText);
@@ -132,7 +131,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                     {
                         foreach (XmlNode subNode in node.ChildNodes)
                         {
-                            string controlName = subNode.Attributes["id"].Value;
+                            string controlName = subNode.Attributes?["id"]?.Value;
                             string controlText = subNode.InnerText;
 
                             if (controlName != null && controlText != null)

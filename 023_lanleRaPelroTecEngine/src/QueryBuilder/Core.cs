@@ -162,9 +162,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         {
             // 1. Check language tag in full.
             string fullLanguageTag = System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
-            // Lookup uses the dictionary's default comparer, which is ordinal and case-sensitive.
-            if (this._languageCache.ContainsKey(fullLanguageTag)) {
-                return fullLanguageTag;
+            // Keys are matched ignoring case, and the key as stored in the cache is returned.
+            string matchingKey = this._languageCache.Keys.FirstOrDefault(k => string.Equals(k, fullLanguageTag, StringComparison.OrdinalIgnoreCase));
+            if (matchingKey != null) {
+                return matchingKey;
             }
 
             // 2. Check language tag without country tag.
@@ -236,7 +237,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                             // text as inner text; the control is searched for through the whole
                             // nested control tree.
                             foreach (XmlNode componentNode in formlNode.ChildNodes) {
-                                var componentId = componentNode.Attributes["id"].Value;
+                                var componentId = componentNode.Attributes?["id"]?.Value;
                                 var componentText = componentNode.InnerText;
                                 if (componentId != null && componentText != null)
                                     this.FindAndLocalizeControl(form.Controls, componentId, componentText);
@@ -270,7 +271,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                         if (userControlNode.Attributes["id"].Value == userControl.Name ||
                             userControlNode.Attributes["id"].Value == userControl.AccessibleName) {
                             foreach (XmlNode componentNode in userControlNode.ChildNodes) {
-                                var componentId = componentNode.Attributes["id"].Value;
+                                var componentId = componentNode.Attributes?["id"]?.Value;
                                 var componentText = componentNode.InnerText;
                                 if (componentId != null && componentText != null)
                                     this.FindAndLocalizeControl(userControl.Controls, componentId, componentText);
