@@ -1279,7 +1279,7 @@ namespace lanleRa.PelroTec.QueryBuilder
         /// </summary>
         private void SetAggregateName(SQLQualifiedName AAggregateName)
         {
-            if (AAggregateName != AggregateName && !SQLContext.IsQualifiedNamesEqual (AAggregateName, AggregateName))
+            if (AAggregateName != null && AAggregateName != AggregateName && !SQLContext.IsQualifiedNamesEqual (AAggregateName, AggregateName))
             {
                 // doing so to get AST aggregate list
                 SQLQualifiedNameList VStarAggregates = new SQLQualifiedNameList(SQLContext);
@@ -1351,7 +1351,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                     EndUpdate();
                 }
             }
-            else
+            else if (AAggregateName == null)
                 Aggregate = null;
         }
 

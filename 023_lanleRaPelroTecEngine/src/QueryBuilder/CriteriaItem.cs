@@ -1875,7 +1875,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// </summary>
         private void SetAggregateName(SQLQualifiedName aggregateName)
         {
-            if ((!Object.ReferenceEquals(aggregateName, AggregateName)) && (!SQLContext.IsQualifiedNamesEqual(aggregateName, AggregateName)))
+            if ((aggregateName != null) && (!Object.ReferenceEquals(aggregateName, AggregateName)) && (!SQLContext.IsQualifiedNamesEqual(aggregateName, AggregateName)))
             {
                 SQLQualifiedNameList aggregateNames = new SQLQualifiedNameList(SQLContext);
                 SQLQualifiedNameList oneParamAggregateNames = new SQLQualifiedNameList(SQLContext);
@@ -1949,7 +1949,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     EndUpdate();
                 }
             }
-            else
+            else if (aggregateName == null)
             {
                 Aggregate = null;
             }
