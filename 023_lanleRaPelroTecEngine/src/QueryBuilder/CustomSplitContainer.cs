@@ -29,6 +29,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
     }
 
     protected override void Dispose(bool disposing) {
+      base.Dispose(disposing);
     }
 
     public Control GetControl() {
