@@ -28,8 +28,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           tokens.Add(token);
         }
       }
-      tokens.Add(496);
-      tokens.Add(438);
+      if (!tokens.Contains(496)) tokens.Add(496);
+      if (!tokens.Contains(438)) tokens.Add(438);
       return tokens.ToArray();
     }
 
