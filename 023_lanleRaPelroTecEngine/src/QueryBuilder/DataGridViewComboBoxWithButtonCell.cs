@@ -130,6 +130,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           Parent.Controls.Remove(_button);
         }
         _button.Click -= ButtonClickEventHandler;
+        if (_button.Image != null)
+          _button.Image.Dispose();
         _button.Dispose();
         _button = null;
       }
