@@ -121,7 +121,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           Parent.Controls.Remove(_button);
         }
         _button.Click -= ButtonClickEventHandler;
+        Image image = _button.Image;
         _button.Dispose();
+        if (image != null)
+          image.Dispose();
         _button = null;
       }
     }
