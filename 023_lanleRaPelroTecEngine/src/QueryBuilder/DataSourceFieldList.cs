@@ -90,6 +90,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         protected override void Dispose(bool disposing) {
             Items.Clear();
             _options.Updated -= FieldsListOptionsChanged;
+            if (disposing) {
+                _backgroundBrush.Dispose();
+                _highlightBrush.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -679,7 +683,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     }else 
                         return;
                 } else
-                    rcWidth.Width = options.Width;
+                    rcWidth.Width = options.Margin + options.Width;
                 rect.X = rcWidth.Right;
                 rect.Width -= rcWidth.Width;
                 var brush = (state & DrawItemState.Selected) == DrawItemState.Selected ? _highlightBrush : _backgroundBrush;
@@ -711,6 +715,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     }
                 }
             }
+            region.Dispose();
             base.OnPaint(e);
         }
 
