@@ -164,6 +164,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			try
 			{
 				result = base.LoadFromAST(fs);
+                if (_subQueryCTE != null)
+                {
+                    _subQueryCTE.WithClauseItem.FieldList.Updated -= new EventHandler(SubqueryFieldsChanged);
+                    _subQueryCTE.Destroying -= SubqueryDeleting;
+                }
                 // For a CTE reference, takes the subquery from the proxy and subscribes to it;
                 // otherwise drops any earlier CTE so the box is handled as a plain object.
                 if (DataSourceAST.CTEObject != null)
