@@ -138,7 +138,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                     Datasources.RemoveAt(index);
                     added.Add(datasource);
                     // The first datasource of a group starts the FROM list and carries no join.
-                    if (added.Count == 1)
+                    if (added.Count == 1 || joinKindType == null)
                     {
                         datasource.JoinKind = null;
                     }
@@ -364,7 +364,7 @@ namespace lanleRa.PelroTec.QueryBuilder
             else
             {
                 // With no links at all, a cross join is used if the syntax allows it; otherwise
-                // null, and WriteToGroup then passes null to Activator.CreateInstance.
+                // null, and WriteToGroup then leaves the datasource without a join kind.
                 if (ADatasource.QueryBuilder.SyntaxProvider.IsSupportCrossJoin())
                 {
                     result = typeof(SQLJoinKindCross);

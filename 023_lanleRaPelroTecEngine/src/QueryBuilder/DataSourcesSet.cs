@@ -138,7 +138,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				}
 				writedDatasources.Add(datasource);
 				
-				if (writedDatasources.Count == 1)
+				if (writedDatasources.Count == 1 || jt == null)
 				{
 					datasource.SetJoinKindInternal(null);
 				}
