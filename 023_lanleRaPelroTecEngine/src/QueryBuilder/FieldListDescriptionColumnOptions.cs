@@ -79,6 +79,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 {
                     FontStyle = ((FieldListDescriptionColumnOptions)source).FontStyle;
                     Color = ((FieldListDescriptionColumnOptions)source).Color;
+                    UseLongDescription = ((FieldListDescriptionColumnOptions)source).UseLongDescription;
                 }
             }
             finally
