@@ -185,6 +185,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                         = ((FieldListOptions)source).TypeColumnOptions;
                     DescriptionColumnOptions
                         = ((FieldListOptions)source).DescriptionColumnOptions;
+                    HideAsteriskItem
+                        = ((FieldListOptions)source).HideAsteriskItem;
+                    DefaultFieldListWidth
+                        = ((FieldListOptions)source).DefaultFieldListWidth;
+                    SortType
+                        = ((FieldListOptions)source).SortType;
+                    KeyFieldsFirst
+                        = ((FieldListOptions)source).KeyFieldsFirst;
                 }
             }
             finally { EndUpdate(); }
