@@ -57,7 +57,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         }
 
         /// <summary>
-        /// Copies the base values, then font style and color from a type options source, all inside
+        /// Copies the base values, then font style, color and case from a type options source, all inside
         /// one update bracket so EndUpdate always runs.
         /// </summary>
         public override void Assign(object source)
@@ -70,6 +70,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 {
                     FontStyle = ((FieldListTypeColumnOptions)source).FontStyle;
                     Color = ((FieldListTypeColumnOptions)source).Color;
+                    Case = ((FieldListTypeColumnOptions)source).Case;
                 }
             }
             finally
@@ -100,7 +101,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// </summary>
         private void ResetColor()
         {
-            _color = SystemColors.GrayText;
+            SetColor(SystemColors.GrayText);
         }
 
         /// <summary>
