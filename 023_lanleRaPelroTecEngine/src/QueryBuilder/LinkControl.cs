@@ -252,7 +252,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             left -= 2;
             height += deltaY * 2 + 1;
             width += 4;
-            link_control.CalcLinkPoints(lClient, rClient);
+            link_control.CalcLinkPoints(lRect, rRect);
         }
 
         /// <summary>
@@ -270,11 +270,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// </summary>
         public bool HitTest(Point p)
         {
-            GraphicsPath path = new GraphicsPath();
-            path.AddLine(_line[0].X, _line[0].Y, _line[1].X, _line[1].Y);
-            path.AddLine(_line[1].X, _line[1].Y, _line[2].X, _line[2].Y);
-            path.AddLine(_line[2].X, _line[2].Y, _line[3].X, _line[3].Y);
-            return path.IsOutlineVisible(p, new Pen(Color.Black, 10));
+            using (GraphicsPath path = new GraphicsPath())
+            using (Pen pen = new Pen(Color.Black, 10))
+            {
+                path.AddLine(_line[0].X, _line[0].Y, _line[1].X, _line[1].Y);
+                path.AddLine(_line[1].X, _line[1].Y, _line[2].X, _line[2].Y);
+                path.AddLine(_line[2].X, _line[2].Y, _line[3].X, _line[3].Y);
+                return path.IsOutlineVisible(p, pen);
+            }
         }
 
         /// <summary>
