@@ -118,7 +118,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     fromLine[i].Y += dy;
                 }
             }
-            g.DrawLines(new Pen(color, width), fromLine);
+            using (Pen pen = new Pen(color, width))
+                g.DrawLines(pen, fromLine);
         }
 
         /// <summary>
