@@ -1713,7 +1713,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			{
 				metaDataSchemaFetcher = new MetadataSchemasFetcherFromQuery(sqlContext);
 				metaDataSchemaFetcher.Query = "select USERNAME from ALL_USERS order by USERNAME";
-				metaDataSchemaFetcher.NameFieldName = "NAME";
+				metaDataSchemaFetcher.NameFieldName = "USERNAME";
 
 				// Validate query
 				if( !metaDataSchemaFetcher.ValidateQuery() )
@@ -2889,7 +2889,8 @@ order by pk_table_id, fk_table_id, foreign_key_id", strDBName, EscapeLiteral(str
 
 				// The default name fetched above is disposed once loading is done, since nothing
 				// else references it.
-				defaultDatabaseName.Dispose();
+				if( defaultDatabaseName != null )
+					defaultDatabaseName.Dispose();
 			}
 			return result;
 		}
