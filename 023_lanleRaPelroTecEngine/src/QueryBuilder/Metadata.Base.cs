@@ -182,7 +182,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     Capacity = node.ChildNodes.Count;
                     for (int i = 0; i < node.ChildNodes.Count; i++)
                     {
-                        XmlElement itemNode = (XmlElement)node.ChildNodes[i];
+                        XmlElement itemNode = node.ChildNodes[i] as XmlElement;
                         if ((itemNode != null) && (itemNode.Name == itemNodeName))
                             ((MetadataCollectionItemBase)Add()).LoadFromXMLNode(itemNode);
                     }
