@@ -439,8 +439,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             if (tmpVal != null) {
                 ReadOnly = int.Parse(tmpVal) > 0;
             } else {
-                // A missing read-only element loads as true.
-                ReadOnly = true;
+                // A missing read-only element loads as false.
+                ReadOnly = false;
             }
 
             tmpVal = Helpers.GetValueFromChildNode(node, Helpers.xmlDescriptionTag);
@@ -534,10 +534,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                             string s = Convert.ToString(fieldDataRow["ColumnName"]);
                             SQLQualifiedName q = new SQLQualifiedName(SQLContext);           
                             q.AddName(s, SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
-                            if (Name != null) {
-                                Name.Dispose();
-                            }
                             Name = q;
+                            if (q != null) {
+                                q.Dispose();
+                            }
                         } catch (ArgumentException) {
                         }
 
@@ -550,17 +550,23 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                         }
 
                         try {
-                            Size = Convert.ToInt32(fieldDataRow["ColumnSize"]);
+                            if (fieldDataRow["ColumnSize"] != DBNull.Value) {
+                                Size = Convert.ToInt32(fieldDataRow["ColumnSize"]);
+                            }
                         } catch (ArgumentException) {
                         }
 
                         try {
-                            Precision = Convert.ToInt32(fieldDataRow["NumericPrecision"]);
+                            if (fieldDataRow["NumericPrecision"] != DBNull.Value) {
+                                Precision = Convert.ToInt32(fieldDataRow["NumericPrecision"]);
+                            }
                         } catch (ArgumentException) {
                         }
 
                         try {
-                            Scale = Convert.ToInt32(fieldDataRow["NumericScale"]);
+                            if (fieldDataRow["NumericScale"] != DBNull.Value) {
+                                Scale = Convert.ToInt32(fieldDataRow["NumericScale"]);
+                            }
                         } catch (ArgumentException) {
                         }
 
