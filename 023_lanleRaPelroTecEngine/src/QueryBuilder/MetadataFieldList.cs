@@ -94,7 +94,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         public MetadataField Insert(int index, MetadataField item) {
             _loaded = true;
-            return (MetadataField)Insert(index);
+            Items.Insert(index, item);
+            NotifyUpdated();
+            return item;
         }
 
         public int Remove(MetadataField item) {
@@ -227,6 +229,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             // returns early.
             if (SQLContext.SyntaxProvider != null) {
                 SQLQualifiedName q = SQLContext.ParseQualifiedNameQuoteIfNeed(fieldName);
+                if (q == null) {
+                    return -1;
+                }
                 try {
                     for(int i = 0; i < Count; i++) {
                         curField = this[i];
