@@ -93,8 +93,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		/// Builds a condition for objects of kind forObjects. An item applies when its ApplyFor
 		/// contains every bit of forObjects. Each include item gives LIKE tests on schemaFieldName
 		/// and/or objectFieldName, joined by and, and the include items are joined by or. Exclude
-		/// items give NOT LIKE tests joined by and. The two groups are then combined with and. The
-		/// field names are inserted as given, and an empty result means no restriction.
+		/// items give NOT LIKE tests joined by or, and the exclude items are joined by and. The two
+		/// groups are then combined with and. The field names are inserted as given, and an empty
+		/// result means no restriction.
 		/// </summary>
 		public string CreatePrefilterCondition(BaseSQLContext sqlContext, string schemaFieldName, string objectFieldName, MetadataFilterApplyFor forObjects, string stringWildCard, string charWildCard)
 		{
@@ -186,7 +187,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 					}
 
 					if (postfilterDenySchemaCondition != "" && postfilterDenyObjectCondition != "")
-						postfilterDenyCondition = '(' + postfilterDenySchemaCondition + ") and (" + postfilterDenyObjectCondition + ')';
+						postfilterDenyCondition = '(' + postfilterDenySchemaCondition + ") or (" + postfilterDenyObjectCondition + ')';
 					else if (postfilterDenySchemaCondition != "")
 						postfilterDenyCondition = postfilterDenySchemaCondition;
 					else if (postfilterDenyObjectCondition != "")
