@@ -1103,6 +1103,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 // The combined name is parsed into items held name first, the same order that
                 // UpdateFullName builds.
                 SQLQualifiedName qName = SQLContext.ParseQualifiedNameQuoteIfNeed(refName);
+                if (qName == null) {
+                    return;
+                }
                 try {
                     if (qName.Count > 0) {
                         name.Assign(qName[0]);
