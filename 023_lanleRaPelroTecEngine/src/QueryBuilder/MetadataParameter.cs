@@ -244,7 +244,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 					}
 					else
 					{
-						int ordinal = int.Parse (tempStrValue);
+						int ordinal;
+						int.TryParse (tempStrValue, out ordinal);
 						if (ordinal > 0 && ordinal < Helpers.TFieldTypeConversionHelper.Length)
 						{
 							this._fieldType = Helpers.TFieldTypeConversionHelper[ordinal];
