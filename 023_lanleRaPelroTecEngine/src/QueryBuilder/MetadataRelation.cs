@@ -29,7 +29,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     public AstTokenIdentifier ChildName { get { return _childName; } set { SetChildName(value); } }
     public SQLQualifiedName ChildDatabase { get { return _childDatabase; } set { SetChildDatabase(value); } }
     /// <summary>
-    /// Read-only here, though ChildTableStr can still overwrite its content directly.
+    /// Read-only here; ChildTableStr sets it through the name parts.
     /// </summary>
     public SQLQualifiedName ChildTable { get { return _childTable; } }
     public MetadataQualifiedNameList ChildFields { get { return _childFields; } set { SetChildFields(value); } }
@@ -422,9 +422,24 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
     }
     private void SetChildTableStr(string value)
     {
-      // Writes ChildTable directly while ChildDatabase, ChildSchema and ChildName keep their
-      // values, so the next UpdateChildFullName rebuilds ChildTable from those parts.
+      // Parses the full name into ChildTable, then copies its items back into ChildName,
+      // ChildSchema and ChildDatabase so that the parts and ChildTable agree.
+      // Without schema support, every part after the name is the database.
       ChildTable.SetQualifiedName(value);
+      int firstDatabasePart = SQLContext.SyntaxProvider.IsSupportSchemas() ? 2 : 1;
+      _childDatabase.Clear();
+      for (int i = firstDatabasePart; i < _childTable.Count; i++)
+        _childDatabase.Insert(_childDatabase.Count, _childTable[i].Clone(SQLContext));
+      if (firstDatabasePart == 2 && _childTable.Count > 1)
+        _childSchema.Assign(_childTable[1]);
+      else
+        _childSchema.SetTokenStr(String.Empty);
+      if (_childTable.Count > 0)
+        _childName.Assign(_childTable[0]);
+      else
+        _childName.SetTokenStr(String.Empty);
+      UpdateChildFullName();
+      NotifyUpdated();
     }
   }
 
