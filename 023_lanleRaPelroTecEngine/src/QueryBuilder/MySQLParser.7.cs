@@ -1042,6 +1042,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 							throw new Exception("Inadmissible value.");
 					}
 					Get();
+					list.AddSymbol("(");
 					stringLiteral(out tString);
 					list.AddNode(tString);
 					while (GetWayNode().Data == 1)
