@@ -165,7 +165,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		/// <summary>
 		/// Parses what follows the left operand, trying six forms from one start. These are '='
 		/// with NAN or INFINITE (non-strict only), a comparison operator with a right operand, IS
-		/// [NOT] NULL, [NOT] BETWEEN, [NOT] LIKE with ESCAPE, and [NOT] IN with a parenthesised
+		/// [NOT] NULL, [NOT] BETWEEN, [NOT] LIKE with optional ESCAPE, and [NOT] IN with a parenthesised
 		/// list. With '=' next in non-strict mode, branches 0 and 1 both run. NAN and INFINITE also
 		/// start an expression in Alt30, so 'x = NAN' keeps positions from both branches.
 		/// </summary>
@@ -225,10 +225,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 						this.AddWayNode(ends, 3);
 						Opt37(ends);
 						Expect(ends, TokenKind.BETWEEN);
-						// One expression is parsed after BETWEEN, then Opt38 adds the optional
-						// COLLATE tail.
+						// The lower bound is parsed after BETWEEN, then Opt38 adds the optional
+						// COLLATE tail, then AND and the upper bound follow.
 						expressionWayCalc(ends);
 						Opt38(ends);
+						Expect(ends, TokenKind.AND);
+						expressionWayCalc(ends);
 						endsCopy2.AddFrom(ends);
 					}
 					ends.CopyFrom(ends0);
@@ -238,10 +240,25 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 						Opt39(ends);
 						Expect(ends, TokenKind.LIKE);
 						expressionWayCalc(ends);
-						// ESCAPE is expected, not optional, on this branch, so the pattern
-						// expression is always followed by ESCAPE and a second expression here.
-						Expect(ends, TokenKind.ESCAPE);
-						expressionWayCalc(ends);
+						// ESCAPE is optional on this branch; the positions after the pattern
+						// are kept alongside those after ESCAPE and a second expression.
+						WayPointList endsNoEscape = Helpers.WayPointListCache.Get();
+						try
+						{
+							endsNoEscape.CopyFrom(ends);
+							this.AddWayNode(endsNoEscape, 0);
+							if (CheckLAToken(ends, new TokenKind[]{TokenKind.ESCAPE}))
+							{
+								this.AddWayNode(ends, 1);
+								Expect(ends, TokenKind.ESCAPE);
+								expressionWayCalc(ends);
+							}
+							ends.AddFrom(endsNoEscape);
+						}
+						finally
+						{
+							Helpers.WayPointListCache.Put(endsNoEscape);
+						}
 						endsCopy2.AddFrom(ends);
 					}
 					ends.CopyFrom(ends0);

@@ -21,6 +21,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         internal enum TokenKind
         {
             ALL = 23,
+            AND = 25,
             ANY = 26,
             ANYDATA = 1000,
             ASINTEGER = 1001,
