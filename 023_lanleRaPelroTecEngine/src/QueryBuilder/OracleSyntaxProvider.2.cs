@@ -200,12 +200,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		}
 
 		/// <summary>
-		/// ANSI joins, CROSS JOIN, procedures and CTEs share the Oracle8i threshold, while Oracle
-		/// outer-join syntax is reported as supported at every version.
+		/// ANSI joins and CROSS JOIN need Oracle9, procedures and CTEs share the Oracle8i threshold,
+		/// while Oracle outer-join syntax is reported as supported at every version.
 		/// </summary>
 		public override bool IsSupportANSIJoins()
 		{
-			return (ServerVersion >= OracleServerVersion.Oracle8i);
+			return (ServerVersion >= OracleServerVersion.Oracle9);
 		}
 
 		public override bool IsSupportOracleJoins()
@@ -215,7 +215,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
 		public override bool IsSupportCrossJoin()
 		{
-			return (ServerVersion >= OracleServerVersion.Oracle8i);
+			return (ServerVersion >= OracleServerVersion.Oracle9);
 		}
 
 		public override bool IsSupportProcedures()
