@@ -704,7 +704,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 
         /// <summary>
         /// q is first attached to this group, which appends it if it belonged elsewhere. It is then
-        /// moved into this query's current index, ahead of it.
+        /// moved into the slot just ahead of this query.
         /// </summary>
         internal int InsertBefore(QueryBase q)
         {
@@ -712,6 +712,8 @@ namespace lanleRa.PelroTec.QueryBuilder
             int iSrc = ParentQuery.Items.IndexOf(q);
             int iTarg = ParentQuery.Items.IndexOf(this);
             int result = iTarg;
+            if (iSrc < iTarg)
+                result--;
             Helpers.IListMove(ParentQuery.Items, iSrc, result);
             NotifySQLUpdated();
             if (RootQuery.QueryPage != null)

@@ -149,7 +149,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			q.ParentQuery = ParentQuery;
 			int srcIdx = ParentQuery.Items.IndexOf(q);
 			int dstIdx = ParentQuery.Items.IndexOf(this);
-			// Moves q from srcIdx to this part's index, so q ends up ahead of this part.
+			if (srcIdx < dstIdx)
+				dstIdx--;
+			// Moves q from srcIdx to the slot just ahead of this part, so q ends up ahead of this part.
 			Helpers.IListMove(ParentQuery.Items, srcIdx, dstIdx);			
 			NotifySQLUpdated();
 			if (RootQuery.QueryPage != null)
