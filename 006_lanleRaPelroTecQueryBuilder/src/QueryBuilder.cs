@@ -1002,7 +1002,8 @@ namespace lanleRa.PelroTec.QueryBuilder
                     }
                     else
                     {
-                        // The statement is unchanged, so the parsed copy is dropped.
+                        // The statement is unchanged, so the parsed copy is disposed and dropped.
+                        fTmpSQL.Dispose();
                         fTmpSQL = null;
                     }
                 }

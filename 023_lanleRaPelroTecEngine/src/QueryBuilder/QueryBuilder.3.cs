@@ -1292,6 +1292,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     {
                         // Equal SQL: the pending statement is dropped and the diagram is left as
                         // it is.
+                        _tmpSQL.Dispose();
                         _tmpSQL = null;
                         return;
                     }
@@ -1900,6 +1901,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         protected override void OnHandleDestroyed(EventArgs e)
         {
             DestroyOrphanedControls();
+            base.OnHandleDestroyed(e);
         }
 
         /// <summary>
