@@ -178,6 +178,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 			if (((Extender != null && Extender.EditPropsForNode(vsqlt, parameter)) || (Extender == null && EditPropsInternal(vsqlt, parameter)))) {
 				Assign(vsqlt);
 			}
+			vsqlt.Dispose();
 		}
 	}
 

@@ -478,6 +478,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (pressedOk == true) {
                 this.Assign(clone);
             }
+            clone.Dispose();
         }
         #endregion
     }
