@@ -252,15 +252,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         {
             MetadataFieldsFetcherFromQuery fieldsLoader;
             // Table and schema come from the builder without quotes and are used only inside
-            // string literals. The database name comes from the server builder and serves both as
-            // the view prefix and as the TABLE_CATALOG value.
+            // string literals. The database name comes from the server builder for the view
+            // prefix, and without quotes for the TABLE_CATALOG value.
             string xtable = metadataObject.Name.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
             string xschema = metadataObject.Schema.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
-            string xdb = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
+            string xdb = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
+            string xdbQuoted = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
             string xdbNameDot;
             if (!string.IsNullOrEmpty(xdb))
             {
-                xdbNameDot = xdb + ".";
+                xdbNameDot = xdbQuoted + ".";
             }
             else
             {
@@ -349,7 +350,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         public override bool IsFixedSizeType(string type)
         {
             // Common for all SQL
-            return (string.Compare(type, "char", true) != 0) & (string.Compare(type, "character", true) != 0) & (string.Compare(type, "nchar", true) != 0) & (string.Compare(type, "national char", true) != 0) & (string.Compare(type, "national chararacter", true) != 0) & (string.Compare(type, "varchar", true) != 0) & (string.Compare(type, "char varying", true) != 0) & (string.Compare(type, "character varying", true) != 0) & (string.Compare(type, "nvarchar", true) != 0) & (string.Compare(type, "national char varying", true) != 0) & (string.Compare(type, "national character varying", true) != 0) & (string.Compare(type, "binary", true) != 0) & (string.Compare(type, "varbinary", true) != 0);
+            return (string.Compare(type, "char", true) != 0) & (string.Compare(type, "character", true) != 0) & (string.Compare(type, "nchar", true) != 0) & (string.Compare(type, "national char", true) != 0) & (string.Compare(type, "national character", true) != 0) & (string.Compare(type, "varchar", true) != 0) & (string.Compare(type, "char varying", true) != 0) & (string.Compare(type, "character varying", true) != 0) & (string.Compare(type, "nvarchar", true) != 0) & (string.Compare(type, "national char varying", true) != 0) & (string.Compare(type, "national character varying", true) != 0) & (string.Compare(type, "binary", true) != 0) & (string.Compare(type, "varbinary", true) != 0);
         }
     }
 }
