@@ -107,7 +107,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         public override bool IsFixedSizeType(string type)
         {
             // Common for all SQL
-            return (string.Compare(type, "char", true) != 0) & (string.Compare(type, "character", true) != 0) & (string.Compare(type, "nchar", true) != 0) & (string.Compare(type, "national char", true) != 0) & (string.Compare(type, "national chararacter", true) != 0) & (string.Compare(type, "varchar", true) != 0) & (string.Compare(type, "char varying", true) != 0) & (string.Compare(type, "character varying", true) != 0) & (string.Compare(type, "nvarchar", true) != 0) & (string.Compare(type, "national char varying", true) != 0) & (string.Compare(type, "national character varying", true) != 0) & (string.Compare(type, "binary", true) != 0) & (string.Compare(type, "varbinary", true) != 0);
+            return (string.Compare(type, "char", true) != 0) & (string.Compare(type, "character", true) != 0) & (string.Compare(type, "nchar", true) != 0) & (string.Compare(type, "national char", true) != 0) & (string.Compare(type, "national character", true) != 0) & (string.Compare(type, "varchar", true) != 0) & (string.Compare(type, "char varying", true) != 0) & (string.Compare(type, "character varying", true) != 0) & (string.Compare(type, "nvarchar", true) != 0) & (string.Compare(type, "national char varying", true) != 0) & (string.Compare(type, "national character varying", true) != 0) & (string.Compare(type, "binary", true) != 0) & (string.Compare(type, "varbinary", true) != 0);
         }
     }
 }
