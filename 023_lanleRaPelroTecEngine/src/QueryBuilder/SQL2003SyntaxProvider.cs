@@ -270,13 +270,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             // Because && binds tighter than ||, this holds when a database is named and all three
             // views exist under it, or when all three exist unqualified. If neither holds, no
             // query runs and metadataObject.Fields is left as it was.
-            if (!string.IsNullOrEmpty(xdb) && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.COLUMNS") && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.TABLE_CONSTRAINTS") && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE") || sqlContext.IsTableExists("INFORMATION_SCHEMA.COLUMNS") && sqlContext.IsTableExists("INFORMATION_SCHEMA.TABLE_CONSTRAINTS") && sqlContext.IsTableExists("INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE"))
+            bool useDbViews = !string.IsNullOrEmpty(xdb) && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.COLUMNS") && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.TABLE_CONSTRAINTS") && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE");
+            if (useDbViews || sqlContext.IsTableExists("INFORMATION_SCHEMA.COLUMNS") && sqlContext.IsTableExists("INFORMATION_SCHEMA.TABLE_CONSTRAINTS") && sqlContext.IsTableExists("INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE"))
             {
                 //Try using INFORMATION_SCHEMA
                 fieldsLoader = new MetadataFieldsFetcherFromQuery(sqlContext);
-                // A named database qualifies every view and adds a TABLE_CATALOG filter. Without
-                // one, the unqualified views are filtered only by schema and table.
-                if (!string.IsNullOrEmpty(xdb))
+                // A named database whose views exist qualifies every view and adds a TABLE_CATALOG
+                // filter. Otherwise the unqualified views are filtered only by schema and table.
+                if (useDbViews)
                 {
                     // The left join keeps every column of the table. PRIMARY_KEY holds the
                     // column's own name when it is part of the PRIMARY KEY constraint and is null

@@ -275,11 +275,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             string xschema = metadataObject.Schema.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
             // The database name, when present, is used twice: as a prefix such as
             // db.INFORMATION_SCHEMA.COLUMNS and as the TABLE_CATALOG value in the filter.
-            string xdb = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
+            string xdb = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
             string xdbNameDot;
             if (!string.IsNullOrEmpty(xdb))
             {
-                xdbNameDot = xdb + ".";
+                xdbNameDot = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServer) + ".";
             }
             else
             {
@@ -287,11 +287,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             }
             // && binds tighter than ||: the query path is taken when all three views exist under
             // the named database or all three exist unqualified. Otherwise nothing is loaded.
-            if (!string.IsNullOrEmpty(xdb) && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.COLUMNS") && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.TABLE_CONSTRAINTS") && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE") || sqlContext.IsTableExists("INFORMATION_SCHEMA.COLUMNS") && sqlContext.IsTableExists("INFORMATION_SCHEMA.TABLE_CONSTRAINTS") && sqlContext.IsTableExists("INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE"))
+            bool useDbViews = !string.IsNullOrEmpty(xdb) && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.COLUMNS") && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.TABLE_CONSTRAINTS") && sqlContext.IsTableExists(xdbNameDot + "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE");
+            if (useDbViews || sqlContext.IsTableExists("INFORMATION_SCHEMA.COLUMNS") && sqlContext.IsTableExists("INFORMATION_SCHEMA.TABLE_CONSTRAINTS") && sqlContext.IsTableExists("INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE"))
             {
                 //Try using INFORMATION_SCHEMA
                 fieldsLoader = new MetadataFieldsFetcherFromQuery(sqlContext);
-                if (!string.IsNullOrEmpty(xdb))
+                if (useDbViews)
                 {
                     // Key columns are found by joining PRIMARY KEY rows of TABLE_CONSTRAINTS to
                     // CONSTRAINT_COLUMN_USAGE on name, schema and catalog, then left-joining that
@@ -330,7 +331,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         public override bool IsFixedSizeType(string type)
         {
             // Common for all SQL
-            return (string.Compare(type, "char", true) != 0) & (string.Compare(type, "character", true) != 0) & (string.Compare(type, "nchar", true) != 0) & (string.Compare(type, "national char", true) != 0) & (string.Compare(type, "national chararacter", true) != 0) & (string.Compare(type, "varchar", true) != 0) & (string.Compare(type, "char varying", true) != 0) & (string.Compare(type, "character varying", true) != 0) & (string.Compare(type, "nvarchar", true) != 0) & (string.Compare(type, "national char varying", true) != 0) & (string.Compare(type, "national character varying", true) != 0) & (string.Compare(type, "binary", true) != 0) & (string.Compare(type, "varbinary", true) != 0);
+            return (string.Compare(type, "char", true) != 0) & (string.Compare(type, "character", true) != 0) & (string.Compare(type, "nchar", true) != 0) & (string.Compare(type, "national char", true) != 0) & (string.Compare(type, "national character", true) != 0) & (string.Compare(type, "varchar", true) != 0) & (string.Compare(type, "char varying", true) != 0) & (string.Compare(type, "character varying", true) != 0) & (string.Compare(type, "nvarchar", true) != 0) & (string.Compare(type, "national char varying", true) != 0) & (string.Compare(type, "national character varying", true) != 0) & (string.Compare(type, "binary", true) != 0) & (string.Compare(type, "varbinary", true) != 0);
         }
     }
 }
