@@ -67,7 +67,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             // Load children nodes
             for (int qq = 0; qq < node.ChildNodes.Count; qq++)
             {
-                XmlElement child = (XmlElement)node.ChildNodes[qq];
+                XmlElement child = node.ChildNodes[qq] as XmlElement;
                 // Children named differently from itemsName are skipped; each matching child
                 // becomes a new identifier loaded from that child.
                 if ((child != null) && (child.Name == itemsName))
