@@ -241,7 +241,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             Clear();
             for (var i = 0; i < node.ChildNodes.Count; i++)
             {
-                var child = (XmlElement) node.ChildNodes[i];
+                var child = node.ChildNodes[i] as XmlElement;
                 if (child != null && child.Name == itemsName)
                 {
                     var item = new SQLQualifiedName(SQLContext);
