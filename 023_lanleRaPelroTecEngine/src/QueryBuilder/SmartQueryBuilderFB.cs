@@ -382,7 +382,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         string.Compare(type, "character", true) != 0 &&
         string.Compare(type, "nchar", true) != 0 &&
         string.Compare(type, "national char", true) != 0 &&
-        string.Compare(type, "national chararacter", true) != 0 &&
+        string.Compare(type, "national character", true) != 0 &&
         string.Compare(type, "varchar", true) != 0 &&
         string.Compare(type, "char varying", true) != 0 &&
         string.Compare(type, "character varying", true) != 0;
