@@ -808,7 +808,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 				// The object is added only when the parameter dialog is confirmed; otherwise null
 				// is returned.
 				if (paramsForm.ShowDialog(name.QualifiedName) == DialogResult.OK)
-		           	res = AddFromExpression(SQLContext.SyntaxProvider.CreateWrapperForStoredProc(paramsForm.ResultExpression), alias != null ? alias.SimpleSQL(SQLContext.SQLBuilderExpression) : "");
+		           	res = AddFromExpressionAt(SQLContext.SyntaxProvider.CreateWrapperForStoredProc(paramsForm.ResultExpression), pos, alias != null ? alias.SimpleSQL(SQLContext.SQLBuilderExpression) : "");
 			}
 
 			return res;

@@ -376,7 +376,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				UnionSubQuery unionQuery = ParentQuery.Add();
 				// Works on ResultQueryAST, the rebuilt select, rather than QueryAST, which had its
 				// clauses detached during loading.
-				SQLSubQuerySelectExpression initialAST = (SQLSubQuerySelectExpression)this.ResultQueryAST;
+				SQLSubQuerySelectExpression initialAST = (SQLSubQuerySelectExpression)this.ResultQueryAST.Clone(SQLContext);
 				// Column prefixes are restored and names resolved against CTEs and outer FROM
 				// sources before loading, as AddDatasourceHelper also does.
 				initialAST.RestoreColumnPrefixRecursive(true);
@@ -883,8 +883,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			using (ProcParamsForm form = new ProcParamsForm())
 			{
 				if (form.ShowDialog(name.QualifiedName) == DialogResult.OK)
-					res = AddFromExpression(
-						SQLContext.SyntaxProvider.CreateWrapperForStoredProc(form.ResultExpression),
+					res = AddFromExpressionAt(
+						SQLContext.SyntaxProvider.CreateWrapperForStoredProc(form.ResultExpression), pos,
 						alias != null ? alias.SimpleSQL(SQLContext.SQLBuilderExpression) : null);
 			}
 			return res;
