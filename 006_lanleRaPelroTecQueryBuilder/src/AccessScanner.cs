@@ -379,7 +379,7 @@ public override void InitInternal() {
 public override void CheckLiteral(Token t) {
 	// The text is lowered only for the comparison, so keywords match in any case while t.val keeps
 	// the spelling as written. A word not listed keeps the kind it came in with.
-	switch (t.val.ToLower()) {
+	switch (t.val.ToLowerInvariant()) {
 		case "avg": t.kind = _AVG; break;
 		case "min": t.kind = _MIN; break;
 		case "max": t.kind = _MAX; break;
@@ -970,10 +970,10 @@ protected bool Comment0() {
 }
 
 /// <summary>
-/// Recognises a '--' comment, which ends only at the next '\r'. If lines end with '\n' alone, that
-/// test never matches and the comment runs on to the end of the input. The loop then returns false
-/// without restoring anything, so ch stays -1 and the caller produces _EOF. If the second char is
-/// not '-', the saved reader state is put back so the '-' scans as the minus operator.
+/// Recognises a '--' comment, which ends at the next '\r' or '\n'. A comment that runs on to the
+/// end of the input makes the loop return false without restoring anything, so ch stays -1 and the
+/// caller produces _EOF. If the second char is not '-', the saved reader state is put back so the
+/// '-' scans as the minus operator.
 /// </summary>
 protected bool Comment1() {
 	int level = 1, line0 = line, lineStart0 = lineStart, pos0 = pos, bufPos = fBuffer.Pos;
@@ -981,9 +981,9 @@ protected bool Comment1() {
 	if (ch == '-') {
 		NextCh();
 		for(;;) {
-			// Only '\r' ends a line comment. The '\r' is consumed, and a following '\n' is left
+			// A '\r' or a '\n' ends a line comment. It is consumed, and a '\n' after a '\r' is left
 			// for the whitespace skip.
-			if (ch == '\r') {
+			if (ch == '\r' || ch == '\n') {
 				level--;
 				if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 				NextCh();
