@@ -415,10 +415,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 DataGridViewTextBoxEditingControl tb = (DataGridViewTextBoxEditingControl)e.Control;
                 // Plain text boxes are read-only only in condition columns; the alias column is
                 // always typeable here.
-                if (CurrentCell.ColumnIndex >= 9 && _disableConditionDirectEditing)
-                {
-                    tb.ReadOnly = true;
-                }
+                tb.ReadOnly = CurrentCell.ColumnIndex >= 9 && _disableConditionDirectEditing;
             }
             // Only expression and condition cells get the custom context menu, and only they
             // become _lastEditingControl, which the menu handlers act on.
@@ -1826,13 +1823,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                             dest--;                            
                         }                        
                     }
-                }                
-                ((ICriteriaListControl)this).BeforeCriteriaListChanges();
-                // The edit is cancelled before the list changes and restarted afterwards on the
-                // moved row, so the editor does not hold a cell whose item has moved.
-                CriteriaList.Move(src, dest);
-                CriteriaList.CriteriaListControl.SetCurrentCell(CriteriaList.CriteriaListControl.CurrentColumn, dest);
-                ((ICriteriaListControl)this).AfterCriteriaListChanges();
+                    ((ICriteriaListControl)this).BeforeCriteriaListChanges();
+                    // The edit is cancelled before the list changes and restarted afterwards on the
+                    // moved row, so the editor does not hold a cell whose item has moved.
+                    CriteriaList.Move(src, dest);
+                    CriteriaList.CriteriaListControl.SetCurrentCell(CriteriaList.CriteriaListControl.CurrentColumn, dest);
+                    ((ICriteriaListControl)this).AfterCriteriaListChanges();
+                }
                 if (!_prevInsertionMarkRect.IsEmpty)
                 {
                     Invalidate(_prevInsertionMarkRect);
