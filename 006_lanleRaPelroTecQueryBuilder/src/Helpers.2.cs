@@ -706,7 +706,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                 // Note that expressionItem is reused here as the out target and holds the inner
                 // collection afterwards.
                 if (CanMoveNotsInItems(ist, out expressionItem))
-                    ist = MoveNotInLogicalCollection((SQLExpressionNot)ist, (SQLExpressionLogicalCollection)expressionItem);
+                    ist = MoveNotInLogicalCollection((SQLExpressionNot)RemoveExternalBrackets(ist), (SQLExpressionLogicalCollection)expressionItem);
 
                 if (ist != null && ist is SQLExpressionLogicalCollection)
                 {

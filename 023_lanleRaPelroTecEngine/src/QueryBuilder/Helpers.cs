@@ -720,7 +720,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
           {
             result = RemoveNots(expressionItem);
             if (CanMoveNotsInItems(result, out expressionItem))
-              result = MoveNotInLogicalCollection((SQLExpressionNot)result, (SQLExpressionLogicalCollection)expressionItem);
+              result = MoveNotInLogicalCollection((SQLExpressionNot)RemoveExternalBrackets(result), (SQLExpressionLogicalCollection)expressionItem);
             if (result is SQLExpressionLogicalCollection)
             {
               ProcessItems((SQLExpressionLogicalCollection)result);
@@ -1504,7 +1504,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
           {
             try
             {
-              result = (DbType)Enum.Parse(typeof(DbType), value);
+              Int32 code;
+              if (Int32.TryParse(value, out code))
+                result = (code > 0 && code < TFieldTypeConversionHelper.Length) ? TFieldTypeConversionHelper[code] : DbType.Object;
+              else
+                result = (DbType)Enum.Parse(typeof(DbType), value);
             }
             catch (ArgumentException)
             {
@@ -1514,7 +1518,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
               else
               {
                  //this method support only 0..37 range. 
-                Int32 parsed = Int32.Parse(value);
+                Int32 parsed;
+                Int32.TryParse(value, out parsed);
                 if (parsed > 0 && parsed <  TFieldTypeConversionHelper.Length)
                   result = TFieldTypeConversionHelper[parsed];
                 else

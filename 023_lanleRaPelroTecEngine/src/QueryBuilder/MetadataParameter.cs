@@ -223,16 +223,20 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			{
 				_altName = "";
 			}
-			// The type text is first tried as a DbType member, so "Int32" gives DbType.Int32 and a
-			// numeric string is taken by Enum.Parse as the underlying value. If that fails, the
-			// text is resolved with Type.GetType and mapped through Helpers.TypeToDbType, so
+			// A numeric type text is a field-type code looked up in Helpers.TFieldTypeConversionHelper.
+			// Other text is first tried as a DbType member, so "Int32" gives DbType.Int32. If that
+			// fails, the text is resolved with Type.GetType and mapped through Helpers.TypeToDbType, so
 			// "System.String" is converted by type. A missing element gives DbType.Object.
 			tempStrValue = Helpers.GetValueFromChildNode (node, Helpers.xmlTypeTag);
 			if (tempStrValue != null)
 			{
 				try
 				{
-					this._fieldType = (System.Data.DbType)Enum.Parse (typeof (System.Data.DbType), tempStrValue);
+					int code;
+					if (int.TryParse (tempStrValue, out code))
+						this._fieldType = (code > 0 && code < Helpers.TFieldTypeConversionHelper.Length) ? Helpers.TFieldTypeConversionHelper[code] : System.Data.DbType.Object;
+					else
+						this._fieldType = (System.Data.DbType)Enum.Parse (typeof (System.Data.DbType), tempStrValue);
 				}
 				catch (ArgumentException ex)
 				{
