@@ -779,7 +779,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         else
           sQuery = @"SELECT clmns.name AS [Name]
         , CAST(ISNULL(cik.colid, 0) AS bit) AS [InPrimaryKey]
-        , CAST(ISNULL((select top 1 1 from dbo.sysforeignkeys AS colfk where colfk.fkey = clmns.colid and colfk.fkeyid = clmns.id), 0) AS bit) AS [IsForeignKey]
+        , CAST(ISNULL((select top 1 1 from " + tbDatabase + @"dbo.sysforeignkeys AS colfk where colfk.fkey = clmns.colid and colfk.fkeyid = clmns.id), 0) AS bit) AS [IsForeignKey]
         , usrt.name AS [DataType]
         , ISNULL(baset.name, N'') AS [SystemType]
         , CAST(CASE WHEN baset.name IN (N'char', N'varchar', N'binary', N'varbinary', N'nchar', N'nvarchar') THEN clmns.prec ELSE clmns.length END AS int) AS [Length]
