@@ -659,7 +659,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 					if (this.Capacity < minCapacity)
 						this.Capacity = minCapacity;
 					for (int j = 0; j < node.ChildNodes.Count; j++) {
-						xmlNode = (XmlElement)node.ChildNodes[j];
+						xmlNode = node.ChildNodes[j] as XmlElement;
 						if (xmlNode != null) {
 							System.Type objectClass;
 							// Each element name maps to the class to build. Any other child,
