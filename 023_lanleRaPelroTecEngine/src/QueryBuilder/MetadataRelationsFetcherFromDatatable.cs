@@ -287,6 +287,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         // BeginCalcFields must have run for this row first.
         parentField.AddName(CurrentKeyFields[_currentOrdinal], SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
         childField.AddName(CurrentChildFields[_currentOrdinal], SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
+        _currentOrdinal++;
       }
     }
 
@@ -295,15 +296,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
       base.BeginCalcFields(metadataObject, relation);
 
       // Runs only in separator mode with both columns present. The key and child column values are
-      // split on ';', so "A;B" gives [A, B], and reading starts at position 0.
+      // split on FieldsSeparator, so with ";" "A;B" gives [A, B], and reading starts at position 0.
       if (metadataObject != null && relation != null && !string.IsNullOrEmpty(FieldsSeparator) &&
         _pkField != -1 && _fkField != -1)
       {
         _currentOrdinal = 0;
         string keyField = TrimName(System.Convert.ToString(Datatable.Rows[_index][PkField]));
-        CurrentKeyFields = keyField.Split(new char[] { ';' });
+        CurrentKeyFields = keyField.Split(new string[] { FieldsSeparator }, System.StringSplitOptions.None);
         keyField = TrimName(System.Convert.ToString(Datatable.Rows[_index][FkField]));
-        CurrentChildFields = keyField.Split(new char[] { ';' });
+        CurrentChildFields = keyField.Split(new string[] { FieldsSeparator }, System.StringSplitOptions.None);
       }
     }
 

@@ -426,12 +426,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				// entries.
 				parentField.AddName(CurrentKeyFields[CurrentOrdinal], SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
 				childField.AddName(CurrentChildFields[CurrentOrdinal], SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
+				CurrentOrdinal++;
 			}
 		}
 
 		/// <summary>
-		/// Splits multi-column keys stored in one cell and resets the ordinal to 0. The split uses
-		/// ';', not FieldsSeparator; FieldsSeparator only switches this mode on.
+		/// Splits multi-column keys stored in one cell at FieldsSeparator and resets the ordinal
+		/// to 0.
 		/// </summary>
 		protected override void BeginCalcFields(MetadataObject metadataObject, MetadataRelation relation)
 		{
@@ -446,10 +447,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 						fCurrentOrdinal = 0;
 						string fieldNames = TrimName(Convert.ToString(Datatable.Rows[fIndex][PkField]));
 						// Example: "A;B" gives two key names, with ordinal 0 selecting "A".
-						CurrentKeyFields = fieldNames.Split(';');
+						CurrentKeyFields = fieldNames.Split(new string[] { FieldsSeparator }, StringSplitOptions.None);
 
 						fieldNames = TrimName(Convert.ToString(Datatable.Rows[fIndex][FkField]));
-						CurrentChildFields = fieldNames.Split(';');
+						CurrentChildFields = fieldNames.Split(new string[] { FieldsSeparator }, StringSplitOptions.None);
 					}
 				}
 			}
@@ -695,6 +696,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			{
 				parentField.AddName(CurrentKeyFields[CurrentOrdinal], SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
 				childField.AddName(CurrentChildFields[CurrentOrdinal], SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
+				CurrentOrdinal++;
 			}
 		}
 		protected override void BeginCalcFields(MetadataObject metadataObject, MetadataRelation relation)
@@ -708,10 +710,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 						// Resets the ordinal so the first split name pair is used first.
 						CurrentOrdinal = 0;
 						string fieldNames = TrimName(Convert.ToString(DataReader.GetValue(PkField)));
-						CurrentKeyFields = fieldNames.Split(';');
+						CurrentKeyFields = fieldNames.Split(new string[] { FieldsSeparator }, StringSplitOptions.None);
 
 						fieldNames = TrimName(Convert.ToString(DataReader.GetValue(FkField)));
-						CurrentChildFields = fieldNames.Split(';');
+						CurrentChildFields = fieldNames.Split(new string[] { FieldsSeparator }, StringSplitOptions.None);
 					}
 				}
 			}
