@@ -311,7 +311,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         public override bool IsSupportDerivedTables()
         {
-            return ServerVersionInt > 40100;
+            return ServerVersionInt >= 40100;
         }
 
         public override bool IsSupportSubQueryUnions()
@@ -408,7 +408,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             names.AddBuiltin("StrCmp");
             names.AddBuiltin("SubString_Index");
             names.AddBuiltin("SubString");
-            names.AddBuiltin("SibStr");
+            names.AddBuiltin("SubStr");
             names.AddBuiltin("Trim");
             names.AddBuiltin("UCase");
             names.AddBuiltin("UnHex");
