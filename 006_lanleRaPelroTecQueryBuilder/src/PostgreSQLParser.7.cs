@@ -689,6 +689,7 @@ namespace lanleRa.PelroTec.QueryBuilder
 		    while ( GetWayNode().Data == 1 ) // ms : Is
 		    {
 			    Get  /* Is */();
+			    haveNot = false;
 			    if ( GetWayNode().Data == 1 ) // ms : Not
 			    {
 				    Get  /* Not */();

@@ -1608,6 +1608,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 // Consumes "is"; an optional "not" follows, then one of true, false, null or
                 // unknown, e.g. "x is not true" gives SQLExpressionIsTrue with HaveNot set.
                 Get();
+                HaveNot = false;
 
                 if (GetWayNode().Data== 1)
                 {
