@@ -780,9 +780,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
       if (ch == '$')
       {
         // startPos is taken one behind the buffer position, as the index of the opening $. Both
-        // failure paths put the buffer back at startPos + 1 with ch and valCh set to '$', so
-        // NextToken rescans the dollar sign as if nothing had been read.
+        // failure paths put the buffer back at startPos + 1 with ch and valCh set to '$', and
+        // line, lineStart and pos back as they were, so NextToken rescans the dollar sign as if
+        // nothing had been read.
         startPos = fBuffer.Pos - 1;
+        int line0 = line, lineStart0 = lineStart, pos0 = this.pos;
         delimiter = "";
         NextCh();
         // The tag is every character up to the next $, with no restriction on which characters;
@@ -794,6 +796,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         }
         if (ch == Helpers.EOF)
         {
+          line = line0; lineStart = lineStart0; this.pos = pos0;
           fBuffer.Pos = startPos + 1;
           valCh = '$';
           ch = '$';
@@ -809,6 +812,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         pos = PosEx("$" + delimiter + "$", fBuffer.Buf.ToCharArray(), (uint)fBuffer.Pos);
         if (pos == 0)
         {
+          line = line0; lineStart = lineStart0; this.pos = pos0;
           fBuffer.Pos = startPos + 1;
           valCh = '$';
           ch = '$';
