@@ -1072,7 +1072,7 @@ namespace lanleRa.PelroTec.QueryBuilder {
 
 		/// <summary>
 		/// Reads a line comment opened by '-' '-' and ending at the first carriage return (code
-		/// 13), which is consumed. End of input before the carriage return returns false. A file
+		/// 13) or line feed (code 10), which is consumed. End of input before it returns false. A file
 		/// ending in a line comment with no final line break therefore does not count as a skipped
 		/// comment.
 		/// </summary>
@@ -1086,7 +1086,7 @@ namespace lanleRa.PelroTec.QueryBuilder {
 			if (ch == _CHARACTERLENGTH) {
 				NextCh();
 				for(;;) {
-					if (ch == _ALLOCATE ) {
+					if (ch == _ALLOCATE || ch == 10) {
 						level--;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 						NextCh();
