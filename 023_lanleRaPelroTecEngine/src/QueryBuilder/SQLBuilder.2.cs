@@ -758,9 +758,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// <summary>
         /// Copies settings from another SQLBuilder through the public setters, between BeginUpdate
         /// and EndUpdate, with EndUpdate in finally so it runs even if a setter throws. The format
-        /// properties also go through their setters, so the main and expression formats are copied
-        /// into the owned instances while the FROM format object itself becomes shared. Any other
-        /// source goes to the base Assign.
+        /// properties also go through their setters, so the main, expression and FROM formats are
+        /// copied into the owned instances. Any other source goes to the base Assign.
         /// </summary>
         public override void Assign(object source)
         {
