@@ -583,7 +583,7 @@ public const int _COUNT = 17;
 		}
 
 		/// <summary>
-		/// Line comment. It ends at '\r', and that character is consumed. A file that ends inside a
+		/// Line comment. It ends at '\r' or '\n', and that character is consumed. A file that ends inside a
 		/// line comment returns false at end of input.
 		/// </summary>
 		protected bool Comment1() {
@@ -598,7 +598,7 @@ public const int _COUNT = 17;
 			if (ch == '-') {
 				NextCh();
 				for(;;) {
-					if (ch == 	'\r') {
+					if (ch == 	'\r' || ch == '\n') {
 						level--;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 						NextCh();
