@@ -100,5 +100,25 @@ namespace lanleRa.PelroTec.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void ToCsvQuotesValueWithDoubleQuote()
+        {
+            var data = new DataTable("errors");
+            data.Columns.Add("A", typeof(string));
+            data.Columns.Add("B", typeof(string));
+            data.Rows.Add("say \"hi\"", "x");
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            try
+            {
+                Map.ToCsv(data, path);
+                var lines = File.ReadAllLines(path);
+                Assert.Equal("\"say \"\"hi\"\"\",x", lines[1]);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }

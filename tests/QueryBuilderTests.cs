@@ -140,6 +140,16 @@ namespace lanleRa.PelroTec.Tests
                 // The closing bracket of SUBSTRING(... FROM ... FOR ...) is read, as for the GP and OLE DB queries.
                 Assert.Equal("Select SubString(a, 1, 2) From t", qb.SQL.Replace("\r\n", " ").Trim());
             }
+            using (var qb = NonVisual(new MSSQLSyntaxProvider(), "SELECT a.x FROM a WHERE a.x = 0 AND (NOT (a.x = 1 OR a.x = 2))"))
+            {
+                // A bracketed NOT over an OR is moved in when the WHERE is loaded into the criteria list.
+                Assert.Equal("Select a.x From a Where a.x = 0 And Not a.x = 1 And Not a.x = 2", qb.SQL.Replace("\r\n", " ").Trim());
+            }
+            using (var qb = NonVisual(new PostgreSQLSyntaxProvider(), "SELECT a FROM t WHERE a IS NOT NULL IS TRUE"))
+            {
+                // Only the first IS test has NOT; the second does not inherit it.
+                Assert.Equal("Select a From t Where a Is Not Null Is True", qb.SQL.Replace("\r\n", " ").Trim());
+            }
         }
 
         [Fact]

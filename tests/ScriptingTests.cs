@@ -82,6 +82,32 @@ namespace lanleRa.PelroTec.Tests
             executer.Invoke("Release", null);
         }
 
+        [Fact]
+        public void ScriptHelperLibraryConvertsOctalAndProperCase()
+        {
+            // 100 is 144 in octal; only the letter after each space is raised.
+            var column = new CalculationColumn { Name = "TOTAL", Code = "return fn.DEC2OCT(100).ToString() + \"|\" + fn.PROPER(\"anna banana\");" };
+            var executer = Compile(AssemblyOptions.List,
+                new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("Sales Line1", "return true;") },
+                new List<ColumnBase> { column.CopyColumn() }, new List<TaskBase>());
+            Assert.True((bool)executer.Invoke("GetCompiled", null), Convert.ToString(executer.Invoke("GetErrorString", new object[] { })));
+
+            executer.Invoke("CreateClassInstance", new object[] { "Sales__Line1" });
+            var parameter = new MapLineParameter(new MapLine { TechnicalName = "Sales Line-1" });
+            var value = column.GetColumnValue(parameter, null, executer, new List<KeyValuePair<string, object>>(), string.Empty);
+
+            Assert.Equal("144|Anna Banana", value);
+            executer.Invoke("Release", null);
+        }
+
+        [Fact]
+        public void EngineFunctionsCountAcrossYearAndFloorExactMultiple()
+        {
+            Assert.Equal(30, fn.DAYS360(new DateTime(2023, 12, 30), new DateTime(2024, 1, 30)));
+            Assert.Equal(10m, fn.FLOOR(10m, 5m));
+            Assert.Equal(100m, fn.DEC2OCT(64m));
+        }
+
         // A SOAP service description, as a web service's ?wsdl page serves it.
         const string Wsdl = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <wsdl:definitions xmlns:wsdl=""http://schemas.xmlsoap.org/wsdl/"" xmlns:soap=""http://schemas.xmlsoap.org/wsdl/soap/"" xmlns:s=""http://www.w3.org/2001/XMLSchema"" xmlns:tns=""http://tempuri.org/"" targetNamespace=""http://tempuri.org/"">
