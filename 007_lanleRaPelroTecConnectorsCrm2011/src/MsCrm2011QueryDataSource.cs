@@ -10,7 +10,6 @@ using System;
 using System.Data;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using System.Linq;
 using System.Web.Script.Serialization;
 using System.Runtime.Serialization;
 using lanleRa.PelroTec.Engine;
@@ -105,7 +104,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             string orginalText = QueryText;
             try
             {
-            foreach (GlobalVariable variable in Map.RuntimeVariables.OrderByDescending(v => v.Name.Length))
+            foreach (GlobalVariable variable in Map.RuntimeVariables)
             {
                 if (QueryText.Contains(variable.Name))
                 {

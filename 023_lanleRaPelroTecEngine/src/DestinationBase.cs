@@ -3454,7 +3454,7 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         private string ReplaceGlobals(string str)
         {
-            foreach (GlobalVariable runtimeVariable in _map.RuntimeVariables.OrderByDescending(v => v.Name.Length))
+            foreach (GlobalVariable runtimeVariable in _map.RuntimeVariables)
             {
                str = str.Replace(runtimeVariable.Name, runtimeVariable.Value);
             }

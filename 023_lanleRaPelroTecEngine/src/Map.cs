@@ -349,14 +349,16 @@ namespace lanleRa.PelroTec.Engine
         public virtual IList<GlobalVariable> RuntimeVariables
         {
             // Reading this property forces GlobalVariables to be built first; each entry is a new
-            // GlobalVariable carrying the name, value and the secure, system and user flags.
+            // GlobalVariable carrying the name, value and the secure, system and user flags. Longer
+            // names come first, so that callers replacing the names in text one after another
+            // do not cut a longer name that holds a shorter one.
             get
             {
                 if (_runtimeVariables == null)
                 {
                     _runtimeVariables = new List<GlobalVariable>();
 
-                    foreach (var variable in this.GlobalVariables)
+                    foreach (var variable in this.GlobalVariables.OrderByDescending(v => v.Name.Length))
                     {
                         GlobalVariable gv = new GlobalVariable { Name = variable.Name, Value = variable.Value, IsSecure = variable.IsSecure, IsSystem = variable.IsSystem, IsUser = variable.IsUser };
                         _runtimeVariables.Add(gv);

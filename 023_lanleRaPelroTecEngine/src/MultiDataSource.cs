@@ -169,7 +169,7 @@ namespace lanleRa.PelroTec.Engine
             // a variable @Region with value West turns WHERE Region = '@Region' into WHERE Region
             // = 'West'. Longer names are replaced first, so a name contained inside another name
             // does not alter the longer one.
-            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         public override void SetQueryBuilder(QueryBuilder.QueryBuilder queryBuilder)

@@ -364,7 +364,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // Replacements run longest name first on the text as already changed, so a value holding
             // another variable's name is replaced again; e.g. "where id = 'V1'" with V1 = 5
             // becomes "where id = '5'".
-            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         public override void HandleRunComplete(DataTable data, DataTable errorTable)

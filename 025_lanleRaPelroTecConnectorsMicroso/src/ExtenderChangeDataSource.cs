@@ -912,7 +912,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // Replaces runtime variables as plain text, one after another, longest name first. For
             // example, a variable named GBL_X holding 10 turns 'where a = GBL_X' into 'where a =
             // 10'.
-            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         /// <summary>

@@ -437,7 +437,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public override string QueryStringCustomLogic(string query)
         {
-            var returnValue = Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            var returnValue = Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
 
             return returnValue;
         }

@@ -337,7 +337,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // Applies plain text replacement for each runtime variable in turn. For example, the
             // name "V1" with the value "X" turns "where c = 'V1'" into "where c = 'X'". Any
             // occurrence of the name inside other text is replaced too.
-            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         /// <summary>

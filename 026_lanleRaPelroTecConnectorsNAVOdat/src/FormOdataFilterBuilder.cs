@@ -352,7 +352,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             // Map runtime variables are replaced first, then setup variables, so a name present in
             // both gets the runtime value. Single quotes in values are doubled to stay inside an
             // OData string literal, so O'Neil becomes O''Neil.
-            foreach (GlobalVariable variable in _dataSource.Map.RuntimeVariables.OrderByDescending(v => v.Name.Length))
+            foreach (GlobalVariable variable in _dataSource.Map.RuntimeVariables)
             {
                 if (script.Contains(variable.Name))
                 {

@@ -149,7 +149,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 
                 // Variable names are replaced in the finished, already encoded request, so a name
                 // is found only if URL encoding leaves it unchanged.
-                foreach (GlobalVariable item in Map.RuntimeVariables.OrderByDescending(v => v.Name.Length))
+                foreach (GlobalVariable item in Map.RuntimeVariables)
                 {
                     if (serviceCall.Contains(item.Name))
                         serviceCall = serviceCall.Replace(item.Name, item.Value);
@@ -201,7 +201,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                     serviceCall += "?$top=5";
 
 
-                foreach (GlobalVariable item in Map.RuntimeVariables.OrderByDescending(v => v.Name.Length))
+                foreach (GlobalVariable item in Map.RuntimeVariables)
                 {
                     if (serviceCall.Contains(item.Name))
                         serviceCall = serviceCall.Replace(item.Name, item.Value);

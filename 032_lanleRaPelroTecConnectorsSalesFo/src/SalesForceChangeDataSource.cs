@@ -234,7 +234,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 		{
 			// Replaces each runtime variable name with its value, longest name first; a variable GV_DAYS
 			// valued 7 turns "> GV_DAYS" into "> 7".
-			return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+			return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
 		}
 
 		public override void SetQueryBuilder(QueryBuilder queryBuilder)

@@ -218,7 +218,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 		public override string QueryStringCustomLogic(string query)
 		{
-			return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+			return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
 		}
 
 		public override void SetQueryBuilder(QueryBuilder queryBuilder)

@@ -243,7 +243,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         /// </summary>
         public override string QueryStringCustomLogic(string query)
         {
-            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query,
+            return Map.RuntimeVariables.Aggregate(query,
                 (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 

@@ -225,7 +225,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
             // Names are replaced as plain text, longest name first, each
             // pass working on the previous result; Map must be set before any build runs.
-            foreach (var variable in Map.RuntimeVariables.OrderByDescending(v => v.Name.Length))
+            foreach (var variable in Map.RuntimeVariables)
             {
                 custom = custom.Replace(variable.Name, variable.Value);
             }

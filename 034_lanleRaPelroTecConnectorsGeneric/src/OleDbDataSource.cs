@@ -113,7 +113,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override string QueryStringCustomLogic(string query)
         {
             //process map jump and map global variables
-            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         public override bool ValidateQueryString()

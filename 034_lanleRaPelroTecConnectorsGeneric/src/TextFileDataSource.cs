@@ -284,7 +284,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // value "orders.csv" turns "select * from [GV_FILE]" into "select * from
             // [orders.csv]". Longer names go first, so a name that contains another name is not
             // partly replaced by the shorter one.
-            return Map.RuntimeVariables.OrderByDescending(v => v.Name.Length).Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
+            return Map.RuntimeVariables.Aggregate(query, (current, globalVariable) => current.Replace(globalVariable.Name, globalVariable.Value));
         }
 
         public override bool ValidateQueryString()
