@@ -355,7 +355,7 @@ namespace lanleRa.PelroTec.Engine
 
             // The neighbour is matched on the moved link's EventType. When no item holds the
             // number, a new link outside the list comes back, and no number changes.
-            DataSourceMapLink linkMovedUp = FindLinkByEventSeq(list, forEventSeq, link.EventType);
+            DataSourceMapLink linkMovedUp = FindLinkBySequence(list, forEventSeq, link.EventType);
             if (!list.Contains(linkMovedUp))
                 return;
             switch (link.EventType)
@@ -410,7 +410,7 @@ namespace lanleRa.PelroTec.Engine
                     break;
             }
 
-            DataSourceMapLink linkMovedDown = FindLinkByEventSeq(list, forEventSeq, link.EventType);
+            DataSourceMapLink linkMovedDown = FindLinkBySequence(list, forEventSeq, link.EventType);
             if (!list.Contains(linkMovedDown))
                 return;
             switch (link.EventType)
@@ -439,37 +439,11 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Scans the whole list and returns the last link whose number for its own EventType equals
-        /// seq; NONE links never match. With no match it returns a new link that is not in the
+        /// Scans the whole list and returns the last link whose number for the given EventType
+        /// equals seq; NONE never matches. With no match it returns a new link that is not in the
         /// list, never null, so callers can change its numbers without a null check.
         /// </summary>
-        public static DataSourceMapLink FindLinkBySequence(List<DataSourceMapLink> list, int seq)
-        {
-            DataSourceMapLink link = new DataSourceMapLink();
-            foreach (DataSourceMapLink item in list)
-            {
-                switch (item.EventType)
-                {
-                    case EntityEvents.FORCREATE:
-                        if (item.ForCreateSeq == seq)
-                            link = item;
-                        break;
-
-                    case EntityEvents.FORUPDATE:
-                        if (item.ForUpdateSeq == seq)
-                            link = item;
-                        break;
-
-                    case EntityEvents.FORDELETE:
-                        if (item.ForDeleteSeq == seq)
-                            link = item;
-                        break;
-                }
-            }
-            return link;
-        }
-
-        private static DataSourceMapLink FindLinkByEventSeq(List<DataSourceMapLink> list, int seq, EntityEvents entityEvent)
+        public static DataSourceMapLink FindLinkBySequence(List<DataSourceMapLink> list, int seq, EntityEvents entityEvent)
         {
             DataSourceMapLink link = new DataSourceMapLink();
             foreach (DataSourceMapLink item in list)
