@@ -1504,9 +1504,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
           {
             try
             {
-              Int32 code;
-              if (Int32.TryParse(value, out code))
-                result = (code > 0 && code < TFieldTypeConversionHelper.Length) ? TFieldTypeConversionHelper[code] : DbType.Object;
+              //this method support only 0..37 range. 
+              Int32 parsed;
+              if (Int32.TryParse(value, out parsed))
+                result = (parsed > 0 && parsed <  TFieldTypeConversionHelper.Length) ? TFieldTypeConversionHelper[parsed] : DbType.Object;
               else
                 result = (DbType)Enum.Parse(typeof(DbType), value);
             }
@@ -1515,16 +1516,6 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
               Type realType = Type.GetType(value);
               if (realType != null)
                 result = TypeToDbType(realType);
-              else
-              {
-                 //this method support only 0..37 range. 
-                Int32 parsed;
-                Int32.TryParse(value, out parsed);
-                if (parsed > 0 && parsed <  TFieldTypeConversionHelper.Length)
-                  result = TFieldTypeConversionHelper[parsed];
-                else
-                  result = DbType.Object;
-              }
             }
           }
           return result;

@@ -223,48 +223,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			{
 				_altName = "";
 			}
-			// A numeric type text is a field-type code looked up in Helpers.TFieldTypeConversionHelper.
-			// Other text is first tried as a DbType member, so "Int32" gives DbType.Int32. If that
-			// fails, the text is resolved with Type.GetType and mapped through Helpers.TypeToDbType, so
-			// "System.String" is converted by type. A missing element gives DbType.Object.
-			tempStrValue = Helpers.GetValueFromChildNode (node, Helpers.xmlTypeTag);
-			if (tempStrValue != null)
-			{
-				try
-				{
-					int code;
-					if (int.TryParse (tempStrValue, out code))
-						this._fieldType = (code > 0 && code < Helpers.TFieldTypeConversionHelper.Length) ? Helpers.TFieldTypeConversionHelper[code] : System.Data.DbType.Object;
-					else
-						this._fieldType = (System.Data.DbType)Enum.Parse (typeof (System.Data.DbType), tempStrValue);
-				}
-				catch (ArgumentException ex)
-				{
-					ex.GetType ();
-					System.Type type = Type.GetType (tempStrValue, false, false);
-					if (type != null)
-					{
-						this._fieldType = Helpers.TypeToDbType (type);
-					}
-					else
-					{
-						int ordinal;
-						int.TryParse (tempStrValue, out ordinal);
-						if (ordinal > 0 && ordinal < Helpers.TFieldTypeConversionHelper.Length)
-						{
-							this._fieldType = Helpers.TFieldTypeConversionHelper[ordinal];
-						}
-						else
-						{
-							this._fieldType = System.Data.DbType.Object;
-						}
-					}
-				}
-			}
-			else
-			{
-				_fieldType = System.Data.DbType.Object;
-			}
+			// Read as Helpers.GuessTypeFromXMLValue reads it: a numeric type text is a field-type code
+			// looked up in Helpers.TFieldTypeConversionHelper, other text is first tried as a DbType
+			// member, so "Int32" gives DbType.Int32, then resolved with Type.GetType and mapped through
+			// Helpers.TypeToDbType, so "System.String" is converted by type. A missing element gives
+			// DbType.Object.
+			_fieldType = Helpers.GuessTypeFromXMLValue (Helpers.GetValueFromChildNode (node, Helpers.xmlTypeTag));
 			tempStrValue = Helpers.GetValueFromChildNode (node, Helpers.xmlSizeTag);
 			// A non-numeric size, precision or scale makes int.Parse throw FormatException, which
 			// aborts the load partway through.
