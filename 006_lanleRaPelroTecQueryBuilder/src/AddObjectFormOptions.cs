@@ -456,7 +456,7 @@ namespace lanleRa.PelroTec.QueryBuilder
         }
 
         /// <summary>
-        /// Copies all settings within one update; the Show flags are not copied. Non-matching
+        /// Copies all settings, the Show flags included, within one update. Non-matching
         /// sources are ignored.
         /// </summary>
         public override void Assign(object Source)

@@ -973,17 +973,17 @@ namespace lanleRa.PelroTec.Scripting
             CompileAssembly(assemblyBase);
         }
 
-        /// <summary>
-        /// Returns the VB or C# builder, each given the shared namespace, imports and references.
-        /// Any other language returns null, and the caller's first AddClass then throws a
-        /// NullReferenceException.
-        /// </summary>
         private string EscapeConstant(string value)
         {
             value = value ?? string.Empty;
             return _language == ScriptOptions.CSharp ? value.Replace("\\", "\\\\").Replace("\"", "\\\"") : value.Replace("\"", "\"\"");
         }
 
+        /// <summary>
+        /// Returns the VB or C# builder, each given the shared namespace, imports and references.
+        /// Any other language returns null, and the caller's first AddClass then throws a
+        /// NullReferenceException.
+        /// </summary>
         private AssemblyBase CreateAssembly(ScriptOptions option)
         { 
            AssemblyBase assemblyBase = null;

@@ -115,9 +115,6 @@ namespace lanleRa.PelroTec.Engine
                 // send the email
                 smtp.Send(message);
 
-                // destroy the client
-                smtp.Dispose();
-
                 return true;
             }
             catch (Exception)

@@ -546,8 +546,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         }
 
         /// <summary>
-        /// Goes through WriteSymbol, so a space still pending at this point is written before the
-        /// break.
+        /// Goes through WriteSymbol. NewLine has already dropped any pending space, so none is
+        /// written before the break.
         /// </summary>
         protected virtual void NewLineInternal()
         {
@@ -662,7 +662,6 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 WriteIndent();
             }
             _newLineWasWritten = true;
-            _spaceWritten = false;
         }
 
         /// <summary>
