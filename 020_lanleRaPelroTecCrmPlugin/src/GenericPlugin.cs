@@ -29,7 +29,6 @@ using System.Collections;
 using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 namespace lanleRa.PelroTec.Crm.Plugin
 {
     #region Generic Plugin Class
@@ -59,7 +58,6 @@ namespace lanleRa.PelroTec.Crm.Plugin
         /// Executes the plugin's business logic.
         /// </summary>
         /// <param name="context">The execution context.</param>
-        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Execute(IPluginExecutionContext context)
         {
             // Only SoapException is caught below; any other failure, such as malformed
@@ -67,11 +65,12 @@ namespace lanleRa.PelroTec.Crm.Plugin
             // being logged.
             try
             {
-                // These fields live on the instance and are overwritten per call, so clearing them
-                // first keeps values from an earlier call from surviving if this call fails before
-                // reassigning them.
-                _dsSchema = null;
-                _postEntity = null;
+                // The schema, image, service and URL are locals, so calls running at the same time
+                // on this instance share none of them.
+                DataSet _dsSchema = null;
+                DynamicEntity _postEntity = null;
+                ICrmService _crmService;
+                String _webServiceUrl = null;
                 string xmlCrmDataSourceSchema = string.Empty;
                 string entityTechnicalName = string.Empty;
                 string fetchXml = String.Empty;
@@ -133,8 +132,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
                 XmlNodeList xmlWebServiceUrl = root.GetElementsByTagName("WebServiceUrl");
                 foreach (XmlNode xmlNode in xmlWebServiceUrl)
                 {
-                    // The URL is kept in a field, but it is later copied into the worker object,
-                    // so the background call does not read this instance afterwards.
+                    // The URL is later copied into the worker object, which holds its own value.
                     _webServiceUrl = xmlNode.InnerText.ToString();
                 }
 
@@ -210,8 +208,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
                 sw.Close();
 
                 // Everything the background call needs is copied into a GenericPluginThread now,
-                // so the worker holds its own values instead of reading this instance's fields,
-                // which the next Execute resets.
+                // so the worker holds its own values after Execute returns.
                 ThreadStart threadDelegate = new
                 ThreadStart(new GenericPluginThread(sw.ToString(), transactionId, context.MessageName, _webServiceUrl).Process);
 
@@ -268,23 +265,6 @@ namespace lanleRa.PelroTec.Crm.Plugin
         /// PelroTec Mirror Schema
         /// </summary>
         private string _crmDataSource;
-        /// <summary>
-        /// Crm Service Instance
-        /// </summary>
-        private ICrmService _crmService;
-        /// <summary>
-        /// PelroTec Web Service
-        /// </summary>
-        private String _webServiceUrl;
-        /// <summary>
-        /// PelroTec Schema as a DataSet
-        /// </summary>
-        private DataSet _dsSchema = null;
-
-        /// <summary>
-        /// Entity after commit or deletion
-        /// </summary>
-        private DynamicEntity _postEntity;
 
         #endregion readonlys
 
