@@ -41,8 +41,9 @@ namespace lanleRa.PelroTec.WindowsService
         /// </summary>
         private readonly List<LanleraFileWatcher> _lanleraFileWatchers = new List<LanleraFileWatcher>();
         /// <summary>
-        /// Overlap guard for scheduleTimer_Elapsed; OnStop also reads it to report that a map was
-        /// running when the service stopped.
+        /// Set while scheduleTimer_Elapsed launches schedules (the lock on _activeScheduledMaps keeps
+        /// ticks from overlapping); OnStop reads it to report that a map was running when the
+        /// service stopped.
         /// </summary>
         private bool _isBusy;
         /// <summary>
@@ -728,10 +729,6 @@ namespace lanleRa.PelroTec.WindowsService
 
                 return;
             }
-
-            // Overlap guard: if an earlier tick is still launching schedules, this one returns.
-            // Pruning and time-outs above run only in the tick holding the list.
-            if (_isBusy) return;
 
             // The scheduler skips the tick instead of sleeping on the refresh flags. While
             // _refreshRequired is set, it is the only handler still reaching this call, so a
