@@ -75,6 +75,7 @@ namespace lanleRa.PelroTec.Engine
         {
             Map map = null;
             DestinationBase destination = null;
+            bool result = true;
             try
             {
                 map = Map.Get(_id, Map.SecurityCheck.Service, true, Map.MapRunType.WindowsService);
@@ -82,28 +83,17 @@ namespace lanleRa.PelroTec.Engine
                     return false;
 
                 if (!(map.DataSource is RealTimeDataSourceAssociationBase))
-                {
-                    map.UnlockRecord();
-                    map.Dispose();
-                    return false;
-                }
-
-                destination = map.Run();
+                    result = false;
+                else
+                    destination = map.Run();
             }
             catch (Exception ex)
             {
-                // These failures return straight away, after the map is unlocked and disposed.
+                // These failures return false, after the map is unlocked and disposed below.
                 if (ex.Message.Contains("Service"))
-                {
-                    if (map != null)
-                    {
-                        map.UnlockRecord();
-                        map.Dispose();
-                    }
-                    return false;
-                }
-
-                EventLogHelper.Entry("PelroTec Folder Real Time : Could not run the map " + _id + " " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
+                    result = false;
+                else
+                    EventLogHelper.Entry("PelroTec Folder Real Time : Could not run the map " + _id + " " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
             }
             // Unlocks the map record before disposing it, so the map can be opened again.
             if (map != null)
@@ -116,7 +106,7 @@ namespace lanleRa.PelroTec.Engine
                 destination.Dispose();
 
             // True also covers a run that threw a logged exception.
-            return true;
+            return result;
         }
         #endregion Static Methods
     }
