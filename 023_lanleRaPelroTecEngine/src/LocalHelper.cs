@@ -242,8 +242,8 @@ namespace lanleRa.PelroTec.Engine
                 return;
             }
             request.ContentType = "application/json";
-            UTF8Encoding ascii = new UTF8Encoding(false);
-            byte[] postBytes = ascii.GetBytes(json);
+            UTF8Encoding utf8 = new UTF8Encoding(false);
+            byte[] postBytes = utf8.GetBytes(json);
             request.ContentLength = postBytes.Length;
             System.IO.Stream requestStream = request.GetRequestStream();
             requestStream.Write(postBytes, 0, postBytes.Length);
