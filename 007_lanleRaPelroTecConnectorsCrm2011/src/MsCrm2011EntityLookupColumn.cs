@@ -213,17 +213,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// <returns>lanleRa.Engine.ColumnBase.</returns>
         public override ColumnBase CopyColumn()
         {
-            // Copies only the settings listed here; the lookup fields are copied as new field
-            // objects through the copy constructor.
-            return new MsCrm2011EntityLookupColumn
+            // The copy constructor copies the settings and the lookup fields as new field objects;
+            // the lookup value and the unmapped flag are copied here.
+            return new MsCrm2011EntityLookupColumn(this)
             {
-                Name = Name,
-                Fields = new MsCrm2011EntityLookupColumn(this).Fields,
-                Organisation = Organisation,
-                Entity = Entity,
-                Attribute = Attribute,
-                AttributeType = AttributeType,
-                EntityName = EntityName,
                 LookupValue = LookupValue,
                 UnMapped = UnMapped
             };
