@@ -388,9 +388,21 @@ namespace lanleRa.PelroTec.Engine
                 }
             }
 
-            _linkedMapsForCreate.OrderBy(o => o.Sequence);
-            _linkedMapsForUpdate.OrderBy(o => o.Sequence);
-            _linkedMapsForDelete.OrderBy(o => o.Sequence);
+            SortBySequence(_linkedMapsForCreate);
+            SortBySequence(_linkedMapsForUpdate);
+            SortBySequence(_linkedMapsForDelete);
+        }
+
+        /// <summary>
+        /// Sorts in place, so the collection NHibernate mapped for this source stays the same
+        /// object and the links cleared from it are still deleted as orphans on save.
+        /// </summary>
+        private static void SortBySequence<T>(IList<T> links) where T : RealTimeDataSourceMapLinkBase
+        {
+            var sorted = links.OrderBy(o => o.Sequence).ToList();
+            links.Clear();
+            foreach (var link in sorted)
+                links.Add(link);
         }
 
         /// <summary>
