@@ -617,14 +617,16 @@ XmlInclude(typeof(MsGpRealTimeDataSourceMapLink))]
     /// <returns>bool</returns>
     public static bool IsMapLinkedOnEvent(RealTimeDataSource realTimeDataSource, Map map, RealTimeDataSource.EntityEvents entityEvent)
     {
-      // Any exception during the search is reported as not linked.
+      // Any exception during the search is logged and passed on to the caller.
       try
       {
         return realTimeDataSource.HandleMapOnEventDeepSearch(map, entityEvent);
       }
-      catch (Exception)
+      catch (Exception e)
       {
-        return false;
+        realTimeDataSource.EventLogHelper.Entry(e.Message,
+                                                System.Diagnostics.EventLogEntryType.Error);
+        throw;
       }
     }
 
