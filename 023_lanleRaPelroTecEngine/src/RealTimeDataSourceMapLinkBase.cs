@@ -121,7 +121,7 @@ namespace lanleRa.PelroTec.Engine
         /// <param name="link">link to move</param>
         public static void MoveToTop(List<RealTimeDataSourceMapLinkBase> list, RealTimeDataSourceMapLinkBase link)
         {
-            // An already-first link returns at once. Otherwise every remaining link moves down one
+            // An already-first link returns at once. Otherwise every link before it moves down one
             // place. For example, moving the link at 2 among 0,1,2 turns the others into 1,2 and
             // the moved link into 0. The link is appended to the end of the list object, so list
             // order is not Sequence order.
@@ -133,7 +133,10 @@ namespace lanleRa.PelroTec.Engine
             list.Remove(link);
             foreach (RealTimeDataSourceMapLinkBase link1 in list)
             {
-                link1.Sequence += 1;
+                if (link1.Sequence < link.Sequence)
+                {
+                    link1.Sequence += 1;
+                }
             }
             link.Sequence = 0;
             list.Add(link);
@@ -146,7 +149,7 @@ namespace lanleRa.PelroTec.Engine
         /// <param name="link">link to move</param>
         public static void MoveToBottom(List<RealTimeDataSourceMapLinkBase> list, RealTimeDataSourceMapLinkBase link)
         {
-            // An already-last link returns at once. Otherwise the remaining links each drop by
+            // An already-last link returns at once. Otherwise the links after it each drop by
             // one, and the moved link takes list.Count after removal, which is the last index. For
             // example, moving the link at 0 among 0,1,2 gives the others 0,1 and the moved link 2.
             if (link.Sequence == (list.Count - 1))
@@ -158,7 +161,10 @@ namespace lanleRa.PelroTec.Engine
 
             foreach (RealTimeDataSourceMapLinkBase link1 in list)
             {
-                link1.Sequence -= 1;
+                if (link1.Sequence > link.Sequence)
+                {
+                    link1.Sequence -= 1;
+                }
             }
             link.Sequence = list.Count;
             list.Add(link);
