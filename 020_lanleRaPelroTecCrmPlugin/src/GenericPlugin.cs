@@ -1209,10 +1209,9 @@ namespace lanleRa.PelroTec.Crm.Plugin
         /// <returns>a joined datatable</returns>
         public static DataTable Join(DataTable First, DataTable Second, string FJC, string SJC)
         {
-            // Both names are resolved against First, and the multi-column overload then uses only
-            // the names to find the columns in each copy. SJC must therefore name a column that
-            // exists in both tables.
-            return Join(First, Second, new DataColumn[] { First.Columns[FJC] }, new DataColumn[] { First.Columns[SJC] });
+            // FJC is resolved against First and SJC against Second, and the multi-column overload
+            // then uses only the names to find the columns in each copy.
+            return Join(First, Second, new DataColumn[] { First.Columns[FJC] }, new DataColumn[] { Second.Columns[SJC] });
         }
 
         /// <summary>
@@ -1228,7 +1227,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
             // Uses the same name resolution as above, with keyColumnName kept in the second table;
             // JoinDataSetNew passes one name for all three arguments.
             return Join(First, Second, new DataColumn[] { First.Columns[FJC] },
-                new DataColumn[] { First.Columns[SJC] }, keyColumnName);
+                new DataColumn[] { Second.Columns[SJC] }, keyColumnName);
         }
 
         #endregion XML Methods

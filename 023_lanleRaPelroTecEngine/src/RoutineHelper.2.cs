@@ -740,7 +740,12 @@ namespace lanleRa.PelroTec.Engine
                 }
             }
 
-            return output.Columns.Count == 0 ? ds.Tables[0].Copy() : output;
+            if (output.Columns.Count == 0)
+            {
+                output = ds.Tables[0].Copy();
+                output.Columns.Remove("PelroTecKey");
+            }
+            return output;
         }
 
         public static DataTable JoinDataSetNew(DataSet ds)
@@ -956,19 +961,19 @@ namespace lanleRa.PelroTec.Engine
 
         public static DataTable Join(DataTable First, DataTable Second, string FJC, string SJC)
         {
-            return Join(First, Second, new DataColumn[] { First.Columns[FJC] }, new DataColumn[] { First.Columns[SJC] });
+            return Join(First, Second, new DataColumn[] { First.Columns[FJC] }, new DataColumn[] { Second.Columns[SJC] });
         }
 
         public static DataTable Join(DataTable First, DataTable Second, string FJC, string SJC,string keyColumnName)
         {
-            return Join(First, Second, new DataColumn[] { First.Columns[FJC] }, new DataColumn[] { First.Columns[SJC] }, keyColumnName);
+            return Join(First, Second, new DataColumn[] { First.Columns[FJC] }, new DataColumn[] { Second.Columns[SJC] }, keyColumnName);
         }
 
         #region Windows Form Control
         public static void CentreWindowsForm(Form form)
         {
             Rectangle scrn = Screen.GetBounds(form.Bounds);
-            form.Location = new Point(scrn.Width / 2 - form.ClientSize.Width / 2, scrn.Height / 2 - form.ClientSize.Height / 2);
+            form.Location = new Point(scrn.X + scrn.Width / 2 - form.ClientSize.Width / 2, scrn.Y + scrn.Height / 2 - form.ClientSize.Height / 2);
         }
         #endregion
 

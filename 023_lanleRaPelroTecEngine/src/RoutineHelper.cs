@@ -1090,16 +1090,15 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Both columns are looked up in First. The array overload uses only their names to find
-        /// columns in each copy, so SJC must name a column that exists in First as well as in
-        /// Second, or the lookup returns null and the join throws.
+        /// FJC is looked up in First and SJC in Second. The array overload uses only their names
+        /// to find the columns in each copy.
         /// </summary>
         public static DataTable Join(DataTable First, DataTable Second,
         string FJC, string SJC)
         {//-----------------------------------------------------------------------------
             return Join(First, Second,
                 new DataColumn[] { First.Columns[FJC] },
-                new DataColumn[] { First.Columns[SJC] });
+                new DataColumn[] { Second.Columns[SJC] });
         }
 
         /// <summary>
@@ -1111,7 +1110,7 @@ namespace lanleRa.PelroTec.Engine
         {//-----------------------------------------------------------------------------
             return Join(First, Second,
                 new DataColumn[] { First.Columns[FJC] },
-                new DataColumn[] { First.Columns[SJC] }, keyColumnName);
+                new DataColumn[] { Second.Columns[SJC] }, keyColumnName);
         }
 
         #endregion
@@ -1120,11 +1119,11 @@ namespace lanleRa.PelroTec.Engine
         {
             // Determines the size of the entire working area
             Rectangle bounds = Screen.GetBounds(form.Bounds);
-            // Uses only the width and height of the bounds, not their origin, and centres by
-            // ClientSize rather than the outer size. On a 1920 by 1080 screen, an 800 by 600
-            // client area is placed at (560, 240).
-            form.Location = new System.Drawing.Point((bounds.Width / 2) - (form.ClientSize.Width / 2),
-                          (bounds.Height / 2) - (form.ClientSize.Height / 2));
+            // Adds the origin of the bounds, so a form on a second screen stays there, and centres
+            // by ClientSize rather than the outer size. On a 1920 by 1080 screen at (0, 0), an 800
+            // by 600 client area is placed at (560, 240).
+            form.Location = new System.Drawing.Point(bounds.X + (bounds.Width / 2) - (form.ClientSize.Width / 2),
+                          bounds.Y + (bounds.Height / 2) - (form.ClientSize.Height / 2));
         }
 
         /// <summary>
