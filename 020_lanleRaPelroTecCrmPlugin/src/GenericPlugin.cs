@@ -849,7 +849,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
             // Temp holds the running result. It starts as a copy of the first table and is
             // replaced by its join with each later table, in collection order.
             DataTable Temp = ds.Tables[0].Copy();
-            DataTable outTable = new DataTable();
+            DataTable outTable = Temp;
 
             ArrayList primaryCols = new ArrayList();
             foreach (DataTable dt in ds.Tables)
@@ -878,6 +878,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
 
             // Removal walks backwards, and the Contains check skips names that are absent from the
             // output or were listed twice.
+            outTable.Constraints.Clear();
             for (int i = primaryCols.Count - 1; i >= 0; i--)
             {
                 if (outTable.Columns.Contains(primaryCols[i].ToString()))
@@ -898,8 +899,9 @@ namespace lanleRa.PelroTec.Crm.Plugin
             }
 
 
-            // With a single table, no join ran and outTable has no columns, so a copy of the first
-            // table as it now stands is returned instead.
+            // With a single table, no join ran and outTable is the copy of the first table, with
+            // its key columns removed; a copy of the first table as it now stands is returned only
+            // when no column is left.
             if (outTable.Columns.Count != 0)
             {
                 return outTable;

@@ -750,7 +750,7 @@ namespace lanleRa.PelroTec.Engine
             //Loop each table, used the standard dataset generated from the connector 
             //to hold all the changes
             DataTable dataTablePotential = ds.Tables[0].Copy();
-            DataTable dataTableNew = new DataTable();
+            DataTable dataTableNew = dataTablePotential;
 
             //Need Ids to Remove Later
             System.Collections.ArrayList ids = new System.Collections.ArrayList();
@@ -784,6 +784,7 @@ namespace lanleRa.PelroTec.Engine
             }
 
             //Remove Any Ids
+            dataTableNew.Constraints.Clear();
             for (int I = ids.Count - 1; I >= 0; I--)
             {
                 // Removes columns named after any table's primary key, such as key columns added
