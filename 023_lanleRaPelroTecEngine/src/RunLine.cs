@@ -74,11 +74,13 @@ namespace lanleRa.PelroTec.Engine
                 // own file; a file of the same name is overwritten.
                 string path = map.Setup.ManagementConsolePath + "/" + map.MapID + "_" + map.RunNumber +
                                 "_" + _messageId + ".xml";
-                // StreamWriter is not disposed if Write throws; errors go to the event log and are
+                // StreamWriter is disposed even if Write throws; errors go to the event log and are
                 // not rethrown.
-                StreamWriter streamWriter = new StreamWriter(path, false, new UTF8Encoding());
-                streamWriter.Write(_xml);
-                streamWriter.Close();
+                using (StreamWriter streamWriter = new StreamWriter(path, false, new UTF8Encoding()))
+                {
+                    streamWriter.Write(_xml);
+                    streamWriter.Close();
+                }
             }
             catch (Exception exception)
             {
