@@ -470,7 +470,7 @@ namespace lanleRa.PelroTec.Engine
 	    public static bool IsValueInScript(string value, string script)
 	    {
 	        //Check if script contains value presently
-            if (script.Contains(value))
+            if (!string.IsNullOrEmpty(script) && script.Contains(value))
 	        {
                 //Split scripts at ever line to obtain each one to check seperately                          
                 var scriptLines = script.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None);
@@ -485,9 +485,12 @@ namespace lanleRa.PelroTec.Engine
                     //being checked to ensure we are not checking variable at the end of another (eg GBL_FILE and GBL_FILENAME)
 	                if (line.Contains(value))
 	                {
-		                // IndexOf finds the first occurrence on the line, and startIndex is the
+		                // IndexOf finds each occurrence on the line in turn, and startIndex is the
 		                // position just after it.
-		                var startIndex = line.IndexOf(value, StringComparison.Ordinal)+value.Length;
+		                var index = line.IndexOf(value, StringComparison.Ordinal);
+		                while (index >= 0)
+		                {
+		                var startIndex = index+value.Length;
 						// A name at the very end of the line is a whole-name match; returning here
 						// also keeps the Substring call below in range.
 						if (line.Length == startIndex)
@@ -503,6 +506,8 @@ namespace lanleRa.PelroTec.Engine
 		                if (!nextChar.All(char.IsLetterOrDigit) && nextChar != "_")
 		                {
 			                return true;
+		                }
+		                index = line.IndexOf(value, index + 1, StringComparison.Ordinal);
 		                }
 
 	                }
