@@ -310,8 +310,11 @@ namespace lanleRa.PelroTec.Engine
                 {
                     runMap.UnlockRecord();
                 }
-                catch
+                catch (Exception error)
                 {
+                    var unlockErrors = GetFullException(error);
+                    EventLogHelper.Entry(string.Format("{0} : PelroTec Scheduler: Could not unlock the map {1}", _id, unlockErrors), System.Diagnostics.EventLogEntryType.Error);
+                    Setup.CreateDebugLogEntry(string.Format("{0} : Could not unlock the map : {1}", _id, unlockErrors), WriteToDebugLogHelper.DebugLogType.MapRun, _id);
                 }
                 try
                 {
