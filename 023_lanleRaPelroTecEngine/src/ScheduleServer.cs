@@ -65,8 +65,10 @@ namespace lanleRa.PelroTec.Engine
             {
                 // Any status other than Running, including a pending start, counts as inactive. If
                 // the machine or service cannot be reached, ServerActive keeps its previous value.
-                var controller = new ServiceController("lanleRa PelroTec Service", _id);
-                _active = (controller.Status != ServiceControllerStatus.Running) ? false : true;
+                using (var controller = new ServiceController("lanleRa PelroTec Service", _id))
+                {
+                    _active = (controller.Status != ServiceControllerStatus.Running) ? false : true;
+                }
 
                 return true;
             }
@@ -80,12 +82,14 @@ namespace lanleRa.PelroTec.Engine
         {
             try
             {
-                var controller = new ServiceController("lanleRa PelroTec Service", _id);
-                // Only a running service is stopped; a stopped or pending service is left as it
-                // is.
-                if (controller.Status == ServiceControllerStatus.Running)
+                using (var controller = new ServiceController("lanleRa PelroTec Service", _id))
                 {
-                    controller.Stop();
+                    // Only a running service is stopped; a stopped or pending service is left as it
+                    // is.
+                    if (controller.Status == ServiceControllerStatus.Running)
+                    {
+                        controller.Stop();
+                    }
                 }
             }
             catch (Exception oError)
@@ -101,12 +105,14 @@ namespace lanleRa.PelroTec.Engine
         {
             try
             {
-                var controller = new ServiceController("lanleRa PelroTec Service", _id);
-                // Every status other than Running triggers Start, including a pending stop or
-                // start, in which case the controller can throw and the failure path below runs.
-                if (controller.Status != ServiceControllerStatus.Running)
+                using (var controller = new ServiceController("lanleRa PelroTec Service", _id))
                 {
-                    controller.Start();
+                    // Every status other than Running triggers Start, including a pending stop or
+                    // start, in which case the controller can throw and the failure path below runs.
+                    if (controller.Status != ServiceControllerStatus.Running)
+                    {
+                        controller.Start();
+                    }
                 }
             }
             catch (Exception oError)
