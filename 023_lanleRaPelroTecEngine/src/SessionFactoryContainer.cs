@@ -47,7 +47,8 @@ namespace lanleRa.PelroTec.Engine
                 if (_sessionFactoryCache == null)
                     lock (typeof(SessionFactoryContainer))
                     {
-                        _sessionFactoryCache = new Dictionary<string, ISessionFactory>();
+                        if (_sessionFactoryCache == null)
+                            _sessionFactoryCache = new Dictionary<string, ISessionFactory>();
                     }
                 return _sessionFactoryCache;
             }
