@@ -454,7 +454,7 @@ namespace lanleRa.PelroTec.Engine
             // When running from a Data subfolder, the parent is used. For example, C:\App\Data
             // resolves to C:\App\lanleRa.PelroTec.Scheduler.exe.config.
             if (Environment.CurrentDirectory.ToLower().EndsWith("\\data"))
-                fileMap.ExeConfigFilename = Environment.CurrentDirectory.Replace(@"\Data", String.Empty) + @"\eOne.PelroTec.Scheduler.exe.config";
+                fileMap.ExeConfigFilename = Environment.CurrentDirectory.Substring(0, Environment.CurrentDirectory.Length - "\\data".Length) + @"\eOne.PelroTec.Scheduler.exe.config";
             else
                 fileMap.ExeConfigFilename = Environment.CurrentDirectory + @"\eOne.PelroTec.Scheduler.exe.config";
             return ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
@@ -465,7 +465,7 @@ namespace lanleRa.PelroTec.Engine
         {
             var fileMap = new ExeConfigurationFileMap();
             if (Environment.CurrentDirectory.ToLower().EndsWith("\\data"))
-                fileMap.ExeConfigFilename = Environment.CurrentDirectory.Replace(@"\Data", String.Empty) + @"\Addins\lanleRa.PelroTec.UI.dll.config";
+                fileMap.ExeConfigFilename = Environment.CurrentDirectory.Substring(0, Environment.CurrentDirectory.Length - "\\data".Length) + @"\Addins\lanleRa.PelroTec.UI.dll.config";
             else
                 fileMap.ExeConfigFilename = Environment.CurrentDirectory + @"\Addins\lanleRa.PelroTec.UI.dll.config";
             return ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
