@@ -78,7 +78,7 @@ namespace lanleRa.PelroTec.Engine
 
         public GlobalVariables GlobalVariables
         {
-            get { return new GlobalVariables(); }
+            get { return _variables ?? new GlobalVariables(); }
             set { _variables = value; }
         }
 
@@ -187,10 +187,11 @@ namespace lanleRa.PelroTec.Engine
             EnableWebServiceSecurity = setup.EnableWebServiceSecurity;
             EnablePelroTecWeb = setup.EnablePelroTecWeb;
             WebTimeoutMinutes = setup.WebTimeoutMinutes;
+            UserId = Guid.Empty;
             try
             {
-                // Any failure here, such as no matching user, is swallowed. UserId then keeps its
-                // earlier value, Guid.Empty on a new instance, and User reads as null. Only an
+                // Any failure here, such as no matching user, is swallowed. UserId is cleared
+                // first, so it then stays Guid.Empty and User reads as null. Only an
                 // active user has its web form options checked and saved.
                 UserId = string.IsNullOrEmpty(email) ? User.GetByAdUser(System.Security.Principal.WindowsIdentity.GetCurrent().Name).Id : User.GetByEmail(email).Id;
                 if (User != null && User.IsActive)
