@@ -96,7 +96,7 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public override bool CheckRequired()
         {
-            return _messageTitle != string.Empty &&
+            return !string.IsNullOrEmpty(_messageTitle) &&
                    _startDate < _endDate;
         }
 
