@@ -238,6 +238,10 @@ namespace lanleRa.PelroTec.Engine
         {
             var moveDown = task;
             var moveUp = FindTaskBySequence(list, moveDown.Sequence + 1, task.TaskType);
+            if (moveUp == null)
+            {
+                return;
+            }
             moveDown.Sequence = moveDown.Sequence + 1;
             moveUp.Sequence = moveUp.Sequence - 1;
         }
@@ -260,7 +264,7 @@ namespace lanleRa.PelroTec.Engine
         {
             list.Remove(task);
             var seq = task.Sequence;
-            foreach (TaskBase copyTask in list)
+            foreach (TaskBase copyTask in list.Where(w => w.TaskType == task.TaskType))
             {
                 if (seq < copyTask.Sequence)
                 {
