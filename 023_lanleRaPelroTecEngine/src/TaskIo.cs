@@ -151,19 +151,21 @@ namespace lanleRa.PelroTec.Engine
             try
             {
                 FileInfo fi = new FileInfo(_filePath);
+                string toPath = _toPath;
 
                 if (_appendDateTime)
                 {
                     string name;
-                    name = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_hh-mm-ss" : "_yyyy-MM-dd_hh-mm-ss");
+                    name = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_HH-mm-ss" : "_yyyy-MM-dd_HH-mm-ss");
 
-                    _toPath = _toPath.Substring(0, _toPath.LastIndexOf(".")) + name.Replace("/", "-") + _toPath.Substring(_toPath.LastIndexOf("."));
+                    string ext = Path.GetExtension(toPath);
+                    toPath = toPath.Substring(0, toPath.Length - ext.Length) + name.Replace("/", "-") + ext;
                 }
 
                 switch (_operation)
                 {
                     case IoTaskTypes.Copy:
-                        fi.CopyTo(_toPath, _overwrite);
+                        fi.CopyTo(toPath, _overwrite);
                         break;
                     case IoTaskTypes.Delete:
                         fi.Delete();
@@ -171,7 +173,7 @@ namespace lanleRa.PelroTec.Engine
                     case IoTaskTypes.Move:
                         if (_overwrite)
                         {
-                            var fileOut = new FileInfo(_toPath);
+                            var fileOut = new FileInfo(toPath);
 
                             if (fileOut.Exists)
                             {
@@ -186,7 +188,7 @@ namespace lanleRa.PelroTec.Engine
                                 }
                             }
                         }
-                        fi.MoveTo(_toPath);
+                        fi.MoveTo(toPath);
                         break;
                 }
             }
