@@ -199,21 +199,23 @@ namespace lanleRa.PelroTec.Engine
             try
             {
                 // The program named by FilePath is started and this call blocks until it exits.
-                Process p = new Process();
-                p.StartInfo.FileName = _filePath;
-                p.Start();
-                p.WaitForExit();
-
-                // With an empty exit code any exit is a success; otherwise the trimmed exit code
-                // must match exactly as text, so "0" does not match " 00".
-                if (_exitCode != string.Empty) //Exit code is specified
+                using (Process p = new Process())
                 {
-                    if (p.ExitCode.ToString().Trim() != _exitCode) //Process ran with a different exit code
-                    {
-                        return false;
-                    }
+                    p.StartInfo.FileName = _filePath;
+                    p.Start();
+                    p.WaitForExit();
 
-                    return true;
+                    // With an empty exit code any exit is a success; otherwise the trimmed exit code
+                    // must match exactly as text, so "0" does not match " 00".
+                    if (_exitCode != string.Empty) //Exit code is specified
+                    {
+                        if (p.ExitCode.ToString().Trim() != _exitCode) //Process ran with a different exit code
+                        {
+                            return false;
+                        }
+
+                        return true;
+                    }
                 }
             }
             catch (Exception ex)
