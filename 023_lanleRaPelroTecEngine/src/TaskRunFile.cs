@@ -92,7 +92,8 @@ namespace lanleRa.PelroTec.Engine
             error = string.Empty;
             try
             {
-                Process process = new Process();
+                using (Process process = new Process())
+                {
                 process.StartInfo.FileName = _filePath;
                 process.Start();
                 process.WaitForExit();
@@ -108,6 +109,7 @@ namespace lanleRa.PelroTec.Engine
                         return true;
                     }
                 }
+                }
             }
             catch (Exception ex)
             {
@@ -119,6 +121,7 @@ namespace lanleRa.PelroTec.Engine
 
         public virtual bool RunTask(out string error, IEnumerable<DataRow> currentRows, List<TaskSqlValidationTable> validationErrors = null, IList<KeyValuePair<TenantBase, DataTable>> processErrors = null)
         {
+            string originalFilePath = _filePath;
             if (currentRows != null && currentRows.Count() > 0)
             {
                 DataRow row = currentRows.First();
@@ -128,8 +131,9 @@ namespace lanleRa.PelroTec.Engine
                 }
             }
 
-            RunTask(out error);
-            return true;
+            bool result = RunTask(out error);
+            _filePath = originalFilePath;
+            return result;
         }
 
         public override bool CheckGlobalVariables()
