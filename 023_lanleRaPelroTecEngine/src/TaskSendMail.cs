@@ -1,8 +1,9 @@
 /*
  * Emails the people set on a map task, optionally attaching the run's process and validation
  * errors as CSV files. The address, subject and body fields can hold placeholders of the form
- * underscore plus column name. The row-taking RunTask overload overwrites those placeholders in
- * the fields with values from the first current row, then calls the main RunTask overload. The
+ * underscore plus column name. The row-taking RunTask overload fills those placeholders in the
+ * fields with values from the first current row, calls the main RunTask overload, then puts the
+ * original field values back. The
  * main overload merges the error tables into one DataSet per kind, writes each as a CSV in the
  * Windows temp folder, attaches it, sends the message through EmailHelper, and always deletes the
  * temp files afterwards.
@@ -111,8 +112,7 @@ namespace lanleRa.PelroTec.Engine
 
         /// <summary>
         /// Copies the base task settings and the address, subject and message fields into a new
-        /// task. The two include-errors flags are not among the copied values, so the copy keeps
-        /// their default of false.
+        /// task, together with the two include-errors flags.
         /// </summary>
         public override TaskBase CopyTask()
         {
@@ -129,6 +129,8 @@ namespace lanleRa.PelroTec.Engine
                            CcAddress = CcAddress,
                            BccAddress = BccAddress,
                            FromAddress = FromAddress,
+                           IncludeValidationErrors = IncludeValidationErrors,
+                           IncludeProcessErrors = IncludeProcessErrors,
                            Message = Message,
                            Subject = Subject
                        };
@@ -226,6 +228,8 @@ namespace lanleRa.PelroTec.Engine
 
         public virtual bool RunTask(out string error, string smtpServer, IEnumerable<DataRow> currentRows, List<TaskSqlValidationTable> validationErrors = null, IList<KeyValuePair<TenantBase, DataTable>> processErrors = null)
         {
+            string originalTo = _toAddress, originalCc = _ccAddress, originalBcc = _bccAddress;
+            string originalFrom = _fromAddress, originalSubject = _subject, originalMessage = _message;
             if (currentRows != null && currentRows.Count() > 0)
             {
                 DataRow dataRow = currentRows.First();
@@ -240,11 +244,24 @@ namespace lanleRa.PelroTec.Engine
                 }
             }
 
-            // Sending and attaching happen in the main overload; any failure is reported only
-            // through error.
-            RunTask(out error, smtpServer, validationErrors, processErrors);
+            // Sending and attaching happen in the main overload; any failure is reported through
+            // error and the result.
+            bool sent;
+            try
+            {
+                sent = RunTask(out error, smtpServer, validationErrors, processErrors);
+            }
+            finally
+            {
+                _toAddress = originalTo;
+                _ccAddress = originalCc;
+                _bccAddress = originalBcc;
+                _fromAddress = originalFrom;
+                _subject = originalSubject;
+                _message = originalMessage;
+            }
 
-            return true;
+            return sent;
         }
 
         /// <summary>
@@ -327,16 +344,18 @@ namespace lanleRa.PelroTec.Engine
                         }
 
                         // Rows are the Table1 elements, the name the DataSet gives to the unnamed
-                        // table it was given; each child element becomes one field.
+                        // table it was given; each column's child element, or an empty value when
+                        // it is missing, becomes one field.
                         var drows = doc.Descendants("Table1");
                         foreach (var drow in drows)
                         {
-                            foreach (var elem in drow.Elements())
+                            foreach (DataColumn dcol in dataSet.Tables[0].Columns)
                             {
+                                var elem = drow.Element(System.Xml.XmlConvert.EncodeLocalName(dcol.ColumnName));
                                 // Commas inside a value are turned into spaces so they cannot
                                 // split the field; for example the values A and "x,y" give the
                                 // line "A,x y".
-                                data.AppendFormat("{0},", elem.Value.Replace(",", " "));
+                                data.AppendFormat("{0},", elem == null ? string.Empty : elem.Value.Replace(",", " "));
                             }
 
                             // Drops the trailing comma left by the loop above.
@@ -396,9 +415,10 @@ namespace lanleRa.PelroTec.Engine
                         var drows = doc.Descendants("Table1");
                         foreach (var drow in drows)
                         {
-                            foreach (var elem in drow.Elements())
+                            foreach (DataColumn dcol in dataSet.Tables[0].Columns)
                             {
-                                data.AppendFormat("{0},", elem.Value.Replace(",", " "));
+                                var elem = drow.Element(System.Xml.XmlConvert.EncodeLocalName(dcol.ColumnName));
+                                data.AppendFormat("{0},", elem == null ? string.Empty : elem.Value.Replace(",", " "));
                             }
 
                             data.Remove(data.Length - 1, 1);
