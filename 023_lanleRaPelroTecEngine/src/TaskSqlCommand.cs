@@ -65,6 +65,11 @@ namespace lanleRa.PelroTec.Engine
 
         public virtual bool RunTask(out string error, out string variable, IEnumerable<DataRow> currentRows)
         {
+            var originalCode = _code;
+            var originalDatabase = base.SqlDatabase;
+            var originalLogin = base.Login;
+            var originalPassword = base.Password;
+            var originalServer = base.Server;
             if (currentRows != null && currentRows.Count() > 0)
             {
                 var row = currentRows.First();
@@ -77,7 +82,13 @@ namespace lanleRa.PelroTec.Engine
                     base.Server = base.Server.Replace("_" + column.ColumnName, row[column.ColumnName].ToString());
                 }
             }
-            return RunTask(out error, out variable);
+            var result = RunTask(out error, out variable);
+            _code = originalCode;
+            base.SqlDatabase = originalDatabase;
+            base.Login = originalLogin;
+            base.Password = originalPassword;
+            base.Server = originalServer;
+            return result;
         }
 
 		public virtual bool RunTask(out string error, out string variable)
@@ -93,7 +104,7 @@ namespace lanleRa.PelroTec.Engine
                     {
                         cmd.CommandTimeout = Convert.ToInt32(Setup.SetupCommandTimeout);
 						conn.Open();
-						variable = (string)cmd.ExecuteScalar();
+						variable = Convert.ToString(cmd.ExecuteScalar());
 						conn.Close();
 					}
 				}
