@@ -121,7 +121,11 @@ namespace lanleRa.PelroTec.Engine
 
 		public override TaskBase CopyTask()
 		{
-            return new TaskSqlValidation { TaskType = TaskType, TaskName = TaskName, Sequence = Sequence, OnFailure = OnFailure, OnSuccess = OnSuccess, Success = Success, UsesSourceFields = UsesSourceFields, Server = Server, UseWindowsAuthentication = UseWindowsAuthentication, Login = Login, Password = Password, SqlDatabase = SqlDatabase, SqlVersion = SqlVersion, DefaultConnection = DefaultConnection, IsValid = IsValid, SqlTable = SqlTable, BaseQuery = BaseQuery, AllowRuntimeTenant = AllowRuntimeTenant, RequireDataExists = RequireDataExists };
+            var copy = new TaskSqlValidation { TaskType = TaskType, TaskName = TaskName, Sequence = Sequence, OnFailure = OnFailure, OnSuccess = OnSuccess, Success = Success, UsesSourceFields = UsesSourceFields, Server = Server, UseWindowsAuthentication = UseWindowsAuthentication, Login = Login, Password = Password, SqlDatabase = SqlDatabase, SqlVersion = SqlVersion, DefaultConnection = DefaultConnection, IsValid = IsValid, SqlTable = SqlTable, BaseQuery = BaseQuery, AllowRuntimeTenant = AllowRuntimeTenant, RequireDataExists = RequireDataExists, SaveValidationErrors = SaveValidationErrors };
+            // The copy gets fields of its own, so it shares no entity with this task.
+            if (ValidationFields != null)
+                copy.ValidationFields = ValidationFields.Select(f => new TaskSqlValidationField(copy, f.Sequence) { SourceField = f.SourceField, TargetField = f.TargetField, TargetType = f.TargetType, Operator = f.Operator, Grouping = f.Grouping }).ToList();
+            return copy;
 		}
 
         public override bool CheckRequired()
@@ -150,6 +154,7 @@ namespace lanleRa.PelroTec.Engine
                 return false;
             }
 
+            if (table == null) return false;
             if (_task != null)
                 _task.AddDetail(this, true, LogTaskDetailState.process, "Starting validation processing", "");
             return ProcessDocumentPreValidation(table, dataRows, out error);
@@ -177,6 +182,7 @@ namespace lanleRa.PelroTec.Engine
                 return false;
             }
 
+            if (table == null) return false;
             if (_task != null)
                 _task.AddDetail(this, true, LogTaskDetailState.process, "Starting validation processing", "");
             return ProcessMapPreValidation(table, dataTable, out error, worker);
@@ -220,7 +226,7 @@ namespace lanleRa.PelroTec.Engine
                 case "smalldatetime":
                 case "time":
                 case "System.DateTime":
-                    return "'" + Convert.ToDateTime(o).ToString("yyyy-MM-dd:hh:mm:ss") + "'";               
+                    return "'" + Convert.ToDateTime(o).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";               
             
             }
             return "'" + Convert.ToString(o).Trim() + "'";
@@ -280,6 +286,7 @@ namespace lanleRa.PelroTec.Engine
             bool valid = true;
             error = string.Empty;
             StringBuilder sb = new StringBuilder();
+            StringBuilder failed = new StringBuilder();
             if (_task != null)
                 _task.AddDetail(this, true, LogTaskDetailState.process, "Starting validation filter process.", "");
             foreach (DataRow row in dataRows)
@@ -322,6 +329,7 @@ namespace lanleRa.PelroTec.Engine
                 if (dataView.Count == 0 && _requireDataExists)
                 {
                     valid = false;
+                    failed.Append(failed.Length > 0 ? "; " : "").Append(sb);
                     if (_task != null)
                     {
                         var t = _requireDataExists ? "No data exists for " : "Data exists for ";
@@ -331,6 +339,7 @@ namespace lanleRa.PelroTec.Engine
                 else if (dataView.Count > 0 && !_requireDataExists)
                 {
                     valid = false;
+                    failed.Append(failed.Length > 0 ? "; " : "").Append(sb);
                     if (_task != null)
                     {
                         var t = _requireDataExists ? "No data exists for " : "Data exists for ";
@@ -341,7 +350,7 @@ namespace lanleRa.PelroTec.Engine
 
             if (!valid)
             {
-                error = string.Format("Document validation task {0} failed for : {1}", TaskName, sb);
+                error = string.Format("Document validation task {0} failed for : {1}", TaskName, failed);
 
                 TaskSqlValidationTable errorTable = null;
                 foreach (TaskSqlValidationTable table in _errors)
