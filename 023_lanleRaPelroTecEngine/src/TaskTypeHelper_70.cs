@@ -285,14 +285,20 @@ namespace lanleRa.PelroTec.Engine
 
             try
             {
-                // Only one To address is used; CC and BCC are stored but never added to the
-                // message. An empty or badly formed address throws here, and the error is returned
-                // in the out parameter.
-                MailMessage message = new MailMessage(_fromAddress, _toAddress, _subject, _message);
-                // The SMTP client uses default port and credentials; smtpServer is the host only.
-                SmtpClient client = new SmtpClient(smtpServer);
-
-                client.Send(message);
+                // One To address is used, plus any stored CC and BCC addresses. An empty or badly
+                // formed address throws here, and the error is returned in the out parameter.
+                using (MailMessage message = new MailMessage(_fromAddress, _toAddress, _subject, _message))
+                {
+                    if (!string.IsNullOrEmpty(_ccAddress))
+                        message.CC.Add(_ccAddress);
+                    if (!string.IsNullOrEmpty(_bccAddress))
+                        message.Bcc.Add(_bccAddress);
+                    // The SMTP client uses default port and credentials; smtpServer is the host only.
+                    using (SmtpClient client = new SmtpClient(smtpServer))
+                    {
+                        client.Send(message);
+                    }
+                }
             }
             catch (Exception x)
             {
