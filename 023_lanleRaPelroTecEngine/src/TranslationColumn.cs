@@ -210,9 +210,11 @@ namespace lanleRa.PelroTec.Engine
                             result = DefaultValue;
                             break;
                         case TranslationTableOption.ReturnSourceIfNoMatch:
-                            // Returns the raw row value without translation, read from the data
-                            // row even when the source was a computed column.
-                            result = parameterRow[SourceColumn].ToString();
+                            // Returns the raw source value without translation, read from the data
+                            // row for a data source column, otherwise from the computed values.
+                            result = column is DataSourceColumn
+                                ? parameterRow[SourceColumn].ToString()
+                                : processingValues.Where(t => t.Key == SourceColumn).Select(t => t.Value != null ? t.Value.ToString() : null).FirstOrDefault();
                             break;
                         default:
                             // Any other option ends processing of the line with an exception. It
@@ -233,9 +235,9 @@ namespace lanleRa.PelroTec.Engine
             }
             catch (Exception ex)
             {
-                // Every failure is rethrown with the parameter name and the row's source value, so
-                // the message shows which input failed.
-                throw new Exception(string.Format("Failed to get translation value for column {0} value {1} : {2}", parameter.Name, parameterRow[SourceColumn].ToString(), ex.Message));
+                // Every failure is rethrown with the parameter name and the row's source value when
+                // the row has that column, so the message shows which input failed.
+                throw new Exception(string.Format("Failed to get translation value for column {0} value {1} : {2}", parameter.Name, parameterRow.Table.Columns.Contains(SourceColumn) ? parameterRow[SourceColumn].ToString() : string.Empty, ex.Message));
             }            
         }
 
