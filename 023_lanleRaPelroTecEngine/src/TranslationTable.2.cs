@@ -330,13 +330,13 @@ namespace lanleRa.PelroTec.Engine
 
         /// <summary>
         /// Returns true when the caller may continue. "No" discards the changes. "Yes" with an
-        /// empty name shows the required-field message and returns false. The result of Save is not
-        /// checked.
+        /// empty name shows the required-field message and returns false. A failed save returns
+        /// false.
         /// </summary>
         public bool HandleChanges()
         {
             bool result = false;
-            if (_changed && _name != string.Empty)
+            if (_changed)
             {
                 DialogResult response = _messageHelper.Show(_languageID, 25, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 switch (response)
@@ -345,8 +345,7 @@ namespace lanleRa.PelroTec.Engine
                         break;
                     case DialogResult.Yes:
                         if (!Required()) break;
-                        Save();
-                        result = true;
+                        result = Save();
                         break;
                     case DialogResult.No:
                         result = true;
