@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -189,6 +190,7 @@ namespace lanleRa.PelroTec.Engine
             var trKey = Registry.ClassesRoot.OpenSubKey(@"Excel.Application\CurVer");
 
             RoutineHelper.ExcelType type = RoutineHelper.ExcelType.Excel2013;
+            using (trKey)
             if (trKey != null)
             {
                 switch (trKey.GetValue(string.Empty).ToString())
@@ -231,10 +233,28 @@ namespace lanleRa.PelroTec.Engine
             Microsoft.Office.Interop.Excel.Application app = new Microsoft.Office.Interop.Excel.Application();
             // Excel is opened only to read the first sheet's name; Sheets is indexed from 1 in
             // Interop.
-            Microsoft.Office.Interop.Excel.Workbook book = app.Workbooks.Open(filePath);
+            Microsoft.Office.Interop.Excel.Workbooks books = null;
+            Microsoft.Office.Interop.Excel.Workbook book = null;
+            string name;
+            try
+            {
+                books = app.Workbooks;
+                book = books.Open(filePath);
 
-            string name = book.Sheets[1].Name;
-            app.Quit();
+                name = book.Sheets[1].Name;
+            }
+            finally
+            {
+                if (book != null)
+                {
+                    book.Close(false, Type.Missing, Type.Missing);
+                    if (Marshal.IsComObject(book)) Marshal.ReleaseComObject(book);
+                }
+                if (books != null && Marshal.IsComObject(books))
+                    Marshal.ReleaseComObject(books);
+                app.Quit();
+                if (Marshal.IsComObject(app)) Marshal.ReleaseComObject(app);
+            }
 
             //open connection to the excel file, then build the select statement based on the sheetname.
             System.Collections.IEnumerator enumerator = RoutineHelper.FillTableFromODBC(
