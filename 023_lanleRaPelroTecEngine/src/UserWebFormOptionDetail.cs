@@ -73,10 +73,9 @@ namespace lanleRa.PelroTec.Engine
         {
             _formOption = option;
             _identifier = ident;
-            // Both values are stored as their ToString text, so a null val or defaultValue throws
-            // a NullReferenceException here and the object is left half set.
-            _value = val.ToString();
-            _default = defaultValue.ToString();
+            // Both values are stored as their ToString text; a null val or defaultValue is kept as null.
+            _value = val != null ? val.ToString() : null;
+            _default = defaultValue != null ? defaultValue.ToString() : null;
         }
 
         #region Polymorphic User Functions
