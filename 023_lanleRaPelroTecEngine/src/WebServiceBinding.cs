@@ -2,8 +2,8 @@
  * Stores the settings for a WCF connector binding, keyed by ConnectorType: four timeouts, buffer
  * and message size limits, and XML reader quotas. HandleDerivedSetup fills in defaults, and
  * ClientBindingConfig packs the twelve numbers into one colon-separated string in a fixed order
- * for a client to read back. CheckRequired accepts only a record whose ConnectorType is not the
- * empty string.
+ * for a client to read back. CheckRequired accepts only a record whose ConnectorType is neither
+ * null nor the empty string.
  */
 using System.ServiceModel.Configuration;
 
@@ -176,9 +176,9 @@ namespace lanleRa.PelroTec.Engine
 
         public override bool CheckRequired()
         {
-            // Only the empty string fails. A null ConnectorType, which is its starting value
-            // because setup does not assign it, passes this comparison.
-            return _connectorType != string.Empty;
+            // Both the empty string and a null ConnectorType, which is its starting value
+            // because setup does not assign it, fail this check.
+            return !string.IsNullOrEmpty(_connectorType);
 
         }
 
