@@ -94,6 +94,7 @@ namespace lanleRa.PelroTec.Engine
                 case "RunMapMssqlRealTime":
                     return DeserializeObject<RunMapMssqlRealTimeRequest>(xml);
 				case "RunMapGpRealtime":
+				case "RunMapMsGpRealTime":
 					return DeserializeObject<RunMapMsGpRealTimeRequest>(xml);
                 case "RunMapSalesForceRealTime":
                     return DeserializeObject<RunMapSalesForceRequest>(xml);
@@ -106,6 +107,7 @@ namespace lanleRa.PelroTec.Engine
                 case "GetData":
                     return DeserializeObject<GetDataRequest>(xml);
                 case "RunMapOutputXml":
+                case "GetMapOutputXml":
                     return DeserializeObject<RunMapOutputXmlRequest>(xml);
             }
             return null;
