@@ -56,12 +56,20 @@ namespace lanleRa.PelroTec.Engine
             // The metadata fill below reads QueryStatistics.UsedDatabaseObjects, so the SQL has to
             // be assigned before FillMetadataContainer runs.
             _queryBuilder = new QueryBuilder.QueryBuilder(true) { SyntaxProvider = new MSSQLSyntaxProvider() };
-            _queryBuilder.SQL = sql;
-            FillMetadataContainer();
-            // The SQL is cleared and assigned again after the metadata container holds the
-            // dataset's tables and fields.
-            _queryBuilder.SQL = string.Empty;
-            _queryBuilder.SQL = sql;
+            try
+            {
+                _queryBuilder.SQL = sql;
+                FillMetadataContainer();
+                // The SQL is cleared and assigned again after the metadata container holds the
+                // dataset's tables and fields.
+                _queryBuilder.SQL = string.Empty;
+                _queryBuilder.SQL = sql;
+            }
+            catch
+            {
+                _queryBuilder.Dispose();
+                throw;
+            }
         }
 
         /// <summary>
@@ -363,16 +371,20 @@ namespace lanleRa.PelroTec.Engine
                 rows.Add(row);
 
             }
-            // Attribute columns are looked up by node.Name and attr.Name, and only columns that
-            // exist in the table are written.
+            // Attribute columns are looked up by the element's local name and the attribute's
+            // expanded name, with or without the table prefix, and only columns that exist in the
+            // table are written.
             if (node.Attributes.Count > 0)
                 foreach (XmlAttribute attr in node.Attributes)
                 {
-                    if (table.Columns[string.Format("{0}_att_{1}", node.Name, attr.Name)] != null)
+                    var attColumn = string.Format("{0}_att_{1}", node.LocalName, XName.Get(attr.LocalName, attr.NamespaceURI));
+                    if (table.Columns[attColumn] == null)
+                        attColumn = string.Format("{0}_{1}", node.LocalName, attColumn);
+                    if (table.Columns[attColumn] != null)
                     {
                         foreach (DataRow row in rows)
                         {
-                            row[string.Format("{0}_att_{1}", node.Name, attr.Name)] = attr.Value;
+                            row[attColumn] = attr.Value;
                         }
                     }
                 }
@@ -381,18 +393,18 @@ namespace lanleRa.PelroTec.Engine
                 // The "{parent}_{element}" column that InsertTableColumns creates for prefixed or
                 // clashing names is preferred over the plain name. InnerText joins all descendant
                 // text, so it is also written for non-leaf elements that have a matching column.
-                if (table.Columns[string.Format("{0}_{1}", node.ParentNode.Name, node.Name)] != null)
+                if (table.Columns[string.Format("{0}_{1}", node.ParentNode.LocalName, node.LocalName)] != null)
                 {
                     foreach (DataRow row in rows)
                     {
-                        row[string.Format("{0}_{1}", node.ParentNode.Name, node.Name)] = node.InnerText;
+                        row[string.Format("{0}_{1}", node.ParentNode.LocalName, node.LocalName)] = node.InnerText;
                     }
                 }
-                else if (table.Columns[node.Name] != null)
+                else if (table.Columns[node.LocalName] != null)
                 {
                     foreach (DataRow row in rows)
                     {
-                        row[node.Name] = node.InnerText;
+                        row[node.LocalName] = node.InnerText;
                     }
                 }
 
