@@ -106,7 +106,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             if (_destination.RestProviderGroup == null || txtGroup.Text != _destination.RestProviderGroup.Id.ToString())
             {
                 if (_destination.RestProviderGroup != null)
-                    _destination.RestProviderGroup.Id = new Guid(txtGroup.Text);
+                    _destination.SetGroup(txtGroup.Text);
             }
 
             _destination.SetGroup(txtGroup.Text);
@@ -251,6 +251,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             }
 
             txtGroup.Enabled = _destination.RestProvider != null;
+            beGroup.Enabled = _destination.RestProvider != null;
             chkUseNull.Checked = _destination.UseNull;
         }
 
