@@ -133,7 +133,7 @@ namespace lanleRa.PelroTec.Connectors.REST
         }
 
         /// <summary>
-        /// Only _changed decides whether to ask. Default-value edits, body edits and field removals
+        /// Only _changed decides whether to ask. Default-value edits and body edits
         /// don't set it, so after only those the form closes without prompting and without
         /// HandleCancel.
         /// </summary>
@@ -190,8 +190,8 @@ namespace lanleRa.PelroTec.Connectors.REST
 
             var field = (RestMethodField) _treeListHitInfo.Node.Tag;
 
-            // Only the node's direct children are queued here; their own children are not visited.
-            foreach (var node in _treeListHitInfo.Node.Nodes)
+            // The node's whole subtree is queued here, the node itself included.
+            foreach (var node in GetAllTreeNodes(new List<TreeListNode>(), _treeListHitInfo.Node))
             {
                 var child = (RestMethodField) ((TreeListNode) node).Tag;
                 _fieldstoRemove.Add(child);
@@ -208,6 +208,8 @@ namespace lanleRa.PelroTec.Connectors.REST
 
             _method.MethodFields.Remove(field);
             _fieldstoRemove.Add(field);
+            _changed = true;
+            ButtonUpdateMethodBody.Enabled = !_changed;
             // RearrangeSequence renumbers the remaining nodes and makes them the binding source,
             // and PopulateTree then rebuilds from that list, so these two calls must run in this
             // order.
@@ -216,8 +218,8 @@ namespace lanleRa.PelroTec.Connectors.REST
             
             if (CurrentField == null)
             {
-                // ClearProperties also empties meMethodBody. Because _isLoading is false, the body
-                // handler copies that empty text into _method.MethodBody.
+                // ClearProperties also reloads meMethodBody from _method.MethodBody, so the body
+                // handler writes the same text back.
                 ClearProperties();
                 groupControlProperties.Enabled = false;
 
@@ -586,9 +588,9 @@ namespace lanleRa.PelroTec.Connectors.REST
 
         private void txtFieldName_Leave(object sender, EventArgs e)
         {
-            // Once EditValueChanged has copied the text into FieldName for the same field, this
-            // check is equal and returns. Only a mismatch triggers the rebuild.
-            if (CurrentField?.FieldName == txtFieldName.Text) return;
+            // Returns when the focused node's caption already shows the field's current names.
+            // Only a mismatch triggers the rebuild.
+            if (CurrentField == null || Equals(tlFields.FocusedNode.GetValue(0), $"{CurrentField.DisplayName} ({CurrentField.FieldName})")) return;
 
             if (CurrentField != null)
             {
@@ -614,7 +616,7 @@ namespace lanleRa.PelroTec.Connectors.REST
         /// </summary>
         private void txtFieldDisplayName_Leave(object sender, EventArgs e)
         {
-            if (CurrentField?.DisplayName == txtFieldDisplayName.Text) return;
+            if (CurrentField == null || Equals(tlFields.FocusedNode.GetValue(0), $"{CurrentField.DisplayName} ({CurrentField.FieldName})")) return;
 
             if (CurrentField != null)
             {
@@ -884,7 +886,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // result, returns null without adding anything.
             for (var i = 0; i < nodeList.Count - 1; i++)
             {
-                list = list == null ? _xmlDocument.SelectNodes(nodeList[i].LocalName) : child.SelectNodes(nodeList[i].LocalName);
+                list = list == null ? _xmlDocument.SelectNodes($"*[local-name()='{nodeList[i].LocalName}']") : child.SelectNodes($"*[local-name()='{nodeList[i].LocalName}']");
 
                 if (list.Count == 1)
                 {
@@ -931,14 +933,14 @@ namespace lanleRa.PelroTec.Connectors.REST
         }
 
         /// <summary>
-        /// Returns the highest Sequence among parentNode's direct children, or 0 when there are
-        /// none or all are 0 or below. Children at 1, 3 and 2 give 3. Every child must carry a
-        /// RestMethodField.
+        /// Returns the highest Sequence among parentNode's direct children, or among the root
+        /// nodes when parentNode is null; 0 when there are none or all are 0 or below. Children
+        /// at 1, 3 and 2 give 3. Every child must carry a RestMethodField.
         /// </summary>
         private int GetMaxSequence(TreeListNode parentNode)
         {
             var maxSequence = 0;
-            foreach (TreeListNode node in parentNode.Nodes)
+            foreach (TreeListNode node in parentNode?.Nodes ?? tlFields.Nodes)
             {
                 if (((RestMethodField)node.Tag).Sequence > maxSequence)
                 {
@@ -1342,15 +1344,16 @@ namespace lanleRa.PelroTec.Connectors.REST
                     parent.Tag = restMethodField;
                     _method.MethodFields.Add(restMethodField);
 
-                    // The recursion returns the node it ended on. That node becomes the parent for
-                    // the next sibling, unless this property sits at the top level.
+                    // The recursion returns the node it ended on. The next sibling goes under this
+                    // object's own parent, or at the root when this property sits at the top level.
                     var child = Json2Tree(objVal, parent);
 
                     if (child != null)
                     {
-                        restMethodField.Sequence = GetMaxSequence(child) + 1;
+                        restMethodField.Sequence = GetMaxSequence(parent.ParentNode) + 1;
                     }
-                    _method.MethodFields.Add(restMethodField);
+                    if (!_method.MethodFields.Contains(restMethodField))
+                        _method.MethodFields.Add(restMethodField);
 
                     
                 
@@ -1362,15 +1365,15 @@ namespace lanleRa.PelroTec.Connectors.REST
                     }
                     else
                     {
-                        parent = child;
+                        parent = parent.ParentNode;
                     }
                 }
                 else if (kd.Value.Type.ToString() == "Array")
                 {
                     // For an array field, the first element decides the type. An object makes it
                     // jobjectArray and turns its properties into children; anything else makes it
-                    // jarray. An empty array keeps the constructor's value type and resets parent
-                    // to the root.
+                    // jarray. An empty array keeps the constructor's value type and returns parent
+                    // to the array's own parent.
                     var restMethodField = new RestMethodField(_method);
 
                     if (parent != null && kd.Value.Path.Contains('[') && kd.Value.Path.Contains(']'))
@@ -1408,9 +1411,9 @@ namespace lanleRa.PelroTec.Connectors.REST
                     parent = tlFields.AppendNode(new object[] { $"{restMethodField.DisplayName} ({restMethodField.FieldName})" }, parent);
                     parent.Tag = restMethodField;
 
-                    // The new node has no children yet, so GetMaxSequence returns 0 and Sequence
-                    // here is always 1. The same holds for properties below.
-                    restMethodField.Sequence = GetMaxSequence(parent) + 1;
+                    // Measured among the array's siblings, under its parent or at the root; the
+                    // new node itself still has Sequence 0. Properties below do the same.
+                    restMethodField.Sequence = GetMaxSequence(parent.ParentNode) + 1;
 
                     _method.MethodFields.Add(restMethodField);
 
@@ -1438,7 +1441,7 @@ namespace lanleRa.PelroTec.Connectors.REST
                     }
                     else
                     {
-                        parent = null;
+                        parent = parent.ParentNode;
                     }
                 }
                 else
@@ -1481,7 +1484,7 @@ namespace lanleRa.PelroTec.Connectors.REST
                     var subNode = tlFields.AppendNode(new object[] {$"{restMethodField.DisplayName} ({restMethodField.FieldName})" }, parent);
                     subNode.Tag = restMethodField;
 
-                    restMethodField.Sequence = GetMaxSequence(subNode) + 1;
+                    restMethodField.Sequence = GetMaxSequence(parent) + 1;
                     restMethodField.ValueType = JObjectType.jproperty;
 
                     if (parent != null)
@@ -1562,7 +1565,8 @@ namespace lanleRa.PelroTec.Connectors.REST
 
                 foreach (var node in doc.ChildNodes)
                 {
-                    ParseXml((XmlNode)node, null);
+                    if (((XmlNode)node).NodeType == XmlNodeType.Element)
+                        ParseXml((XmlNode)node, null);
                 }
 
                 // MethodFields is cleared inside LoadTreeListFromFile. If loading fails before
@@ -1589,10 +1593,10 @@ namespace lanleRa.PelroTec.Connectors.REST
                 XmlNode child = null;
                 foreach (var item in nodeList)
                 {
-                    // Queries by qualified Name as XPath, unlike CreateXmlNode, which uses
-                    // LocalName. Any exception from the query counts as not found, so the caller
+                    // Queries by LocalName, as CreateXmlNode does, so elements in a namespace are
+                    // found too. Any exception from the query counts as not found, so the caller
                     // creates the node.
-                    XmlNodeList items = child == null ? _xmlDocument.SelectNodes(item.Name) : child.SelectNodes(item.Name);
+                    XmlNodeList items = child == null ? _xmlDocument.SelectNodes($"*[local-name()='{item.LocalName}']") : child.SelectNodes($"*[local-name()='{item.LocalName}']");
 
                     if (items == null || items.Count == 0)
                     {
@@ -1646,8 +1650,8 @@ namespace lanleRa.PelroTec.Connectors.REST
 
 
         /// <summary>
-        /// Clears every property editor and also the method body memo. The memo's handler then
-        /// blanks _method.MethodBody unless _isLoading is set.
+        /// Clears every property editor and reloads the method body memo from _method.MethodBody,
+        /// so the memo's handler writes the same text back.
         /// </summary>
         private void ClearProperties()
         {
@@ -1657,7 +1661,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             cmbValueType.Text = string.Empty;
             chkRequired.Checked = false;            
             txtDefaultValue.Text = string.Empty;
-            meMethodBody.Text = string.Empty;
+            meMethodBody.Text = _method.MethodBody;
 
         }
 
