@@ -167,9 +167,11 @@ namespace lanleRa.PelroTec.Connectors.REST
                     
                     if (method != null)
                     {
-                        Form frm = new FormRestParameter(method);
-                        frm.CentreWindowsForm(this);
-                        frm.ShowDialog();
+                        using (Form frm = new FormRestParameter(method))
+                        {
+                            frm.CentreWindowsForm(this);
+                            frm.ShowDialog();
+                        }
 
 
                         // The dialog edits the object in place. Rebinding redraws the sorted list,
@@ -271,9 +273,11 @@ namespace lanleRa.PelroTec.Connectors.REST
                     var method = gridViewReturnTypes.GetRow(hitInfo.RowHandle) as RestReturnType;
                     if (method != null)
                     {
-                        Form frm = new FormRestReturnType(method,_provider);
-                        frm.CentreWindowsForm(this);
-                        frm.ShowDialog();
+                        using (Form frm = new FormRestReturnType(method,_provider))
+                        {
+                            frm.CentreWindowsForm(this);
+                            frm.ShowDialog();
+                        }
 
 
                         // Rebinding re-sorts by ReturnTypeName, and then the previous row position
@@ -358,9 +362,11 @@ namespace lanleRa.PelroTec.Connectors.REST
                 var method = gridViewMethods.GetRow(hitInfo.RowHandle) as RestMethod;
                 if (method != null)
                 {
-                    Form frm = new FormRestMethod(method, _provider);
-                    frm.CentreWindowsForm(this);
-                    frm.ShowDialog();
+                    using (Form frm = new FormRestMethod(method, _provider))
+                    {
+                        frm.CentreWindowsForm(this);
+                        frm.ShowDialog();
+                    }
 
 
                     // Rebinding also refills bindingSourceMethod for the Method Fields tab,
@@ -483,9 +489,11 @@ namespace lanleRa.PelroTec.Connectors.REST
                 var method = gridViewMethodFields.GetRow(hitInfo.RowHandle) as RestMethod;
                 if (method != null)
                 {
-                    Form frm = new FormRestMethodFields(_provider, method);
-                    frm.CentreWindowsForm(this);
-                    frm.ShowDialog();
+                    using (Form frm = new FormRestMethodFields(_provider, method))
+                    {
+                        frm.CentreWindowsForm(this);
+                        frm.ShowDialog();
+                    }
 
                     
                     this.BindMethodFields();
@@ -660,9 +668,11 @@ namespace lanleRa.PelroTec.Connectors.REST
                 var method = gridViewSuccessDef1.GetRow(hitInfo.RowHandle) as RestSuccessDefinition;
                 if (method != null)
                 {
-                    Form frm = new FormRestSuccessDefinition(method, _provider);
-                    frm.CentreWindowsForm(this);
-                    frm.ShowDialog();
+                    using (Form frm = new FormRestSuccessDefinition(method, _provider))
+                    {
+                        frm.CentreWindowsForm(this);
+                        frm.ShowDialog();
+                    }
 
 
                     this.BindSuccessDefinitions();
