@@ -189,6 +189,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             _returnType.GetFieldByNameByParent("ListID", _returnField1.FieldNo).UpdateField(true);
             _returnType.GetFieldByNameByParent("Name", _returnField1.FieldNo).UpdateField(true);
             _returnField2 = _returnType.GetFieldByName("Segments");
+            _returnField2.UpdateField(false, RestReturnTypeGrouping.List);
             _returnType.GetFieldByNameByParent("ListID", _returnField2.FieldNo).UpdateField(true);
             _returnType.GetFieldByNameByParent("SegmentID", _returnField2.FieldNo).UpdateField(true);
             _returnType.GetFieldByNameByParent("Title", _returnField2.FieldNo).UpdateField(true);
@@ -337,20 +338,20 @@ namespace lanleRa.PelroTec.Connectors.REST
             _returnType = restProvider.GetReturnTypeByName("client suppression list");
             _returnType.UpdateReturnType(ReturnFormat.json);
             _returnType.GetFieldByName("SuppressionReason").UpdateField(true);
-            _returnType.GetFieldByName("EmailAddresse").UpdateField(true);
+            _returnType.GetFieldByName("EmailAddress").UpdateField(true);
             _returnType.GetFieldByName("Date").UpdateField(true);
             _returnType.GetFieldByName("State").UpdateField(true);
 
             _returnType = restProvider.GetReturnTypeByName("People");
             _returnType.UpdateReturnType(ReturnFormat.json);
-            _returnType.GetFieldByName("EmailAddresse").UpdateField(true);
+            _returnType.GetFieldByName("EmailAddress").UpdateField(true);
             _returnType.GetFieldByName("Name").UpdateField(true);
             _returnType.GetFieldByName("AccessLevel").UpdateField(true);
             _returnType.GetFieldByName("Status").UpdateField(true);
 
             _returnType = restProvider.GetReturnTypeByName("Person Details");
             _returnType.UpdateReturnType(ReturnFormat.json);
-            _returnType.GetFieldByName("EmailAddresses").UpdateField(true);
+            _returnType.GetFieldByName("EmailAddress").UpdateField(true);
             _returnType.GetFieldByName("Name").UpdateField(true);
             _returnType.GetFieldByName("AccessLevel").UpdateField(true);
             _returnType.GetFieldByName("Status").UpdateField(true);
@@ -416,6 +417,18 @@ namespace lanleRa.PelroTec.Connectors.REST
             _returnType.GetFieldByNameByParent("Key", _returnField2.FieldNo).UpdateField(true);
             _returnType.GetFieldByNameByParent("Value", _returnField2.FieldNo).UpdateField(true);
             _returnType.GetFieldByNameByParent("ReadsEmailWith", _returnField1.FieldNo).UpdateField(true);
+
+            _returnType = restProvider.GetReturnTypeByName("subscriber");
+            _returnType.UpdateReturnType(ReturnFormat.json);
+            _returnType.GetFieldByName("EmailAddress").UpdateField(true);
+            _returnType.GetFieldByName("Name").UpdateField(true);
+            _returnType.GetFieldByName("Date").UpdateField(true);
+            _returnType.GetFieldByName("State").UpdateField(true);
+            _returnField1 = _returnType.GetFieldByName("CustomFields");
+            _returnField1.UpdateField(false, RestReturnTypeGrouping.List);
+            _returnType.GetFieldByNameByParent("Key", _returnField1.FieldNo).UpdateField(true);
+            _returnType.GetFieldByNameByParent("Value", _returnField1.FieldNo).UpdateField(true);
+            _returnType.GetFieldByName("ReadsEmailWith").UpdateField(true);
 
             _returnType = restProvider.GetReturnTypeByName("Webhooks");
             _returnType.UpdateReturnType(ReturnFormat.json);
@@ -956,7 +969,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             _method.UpdateMethod(string.Empty,
                 "application/json",
                 "https://api.createsend.com/api/v3.1/segments/{segmentid}/active.json?page={pagenumber}&pagesize={pagesize}",
-                restProvider.GetReturnTypeByName("Active Segment"),
+                restProvider.GetReturnTypeByName("Active Subscribers"),
                 "GET",
                 true,
                 false,
@@ -973,7 +986,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             _method = restProvider.GetMethodByName("Getting a subscribers’ details");
             _method.UpdateMethod(string.Empty,
                 "application/json",
-                "https://api.createsend.com/api/v3.1/subscribers/{listid}.json",
+                "https://api.createsend.com/api/v3.1/subscribers/{listid}.json?email={email}",
                 restProvider.GetReturnTypeByName("subscriber"),
                 "GET",
                 true,
@@ -981,12 +994,13 @@ namespace lanleRa.PelroTec.Connectors.REST
                 "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml",
                 string.Empty);
             _method.GetParameter(restProvider.GetParameterByName("List Id"));
+            _method.GetParameter(restProvider.GetParameterByName("Email"));
             _method.GetParameter(restProvider.GetParameterByName("Username"));
-            _method.SetGroupAssociation(restProvider.GetGroupByName("Segments"));
+            _method.SetGroupAssociation(restProvider.GetGroupByName("Subscribers"));
             _method = restProvider.GetMethodByName("Getting a subscriber's history");
             _method.UpdateMethod(string.Empty,
                 "application/json",
-                "https://api.createsend.com/api/v3.1/subscribers/{listid}.history.json",
+                "https://api.createsend.com/api/v3.1/subscribers/{listid}/history.json?email={email}",
                 restProvider.GetReturnTypeByName("Subscriber History"),
                 "GET",
                 true,
@@ -996,7 +1010,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             _method.GetParameter(restProvider.GetParameterByName("List Id"));
             _method.GetParameter(restProvider.GetParameterByName("Email"));
             _method.GetParameter(restProvider.GetParameterByName("Username"));
-            _method.SetGroupAssociation(restProvider.GetGroupByName("Segments"));
+            _method.SetGroupAssociation(restProvider.GetGroupByName("Subscribers"));
 
             _method = restProvider.GetMethodByName("Getting a template");
             _method.UpdateMethod(string.Empty,
@@ -1010,12 +1024,12 @@ namespace lanleRa.PelroTec.Connectors.REST
                 string.Empty);
             _method.GetParameter(restProvider.GetParameterByName("Template Id"));
             _method.GetParameter(restProvider.GetParameterByName("Username"));
-            _method.SetGroupAssociation(restProvider.GetGroupByName("Template"));
+            _method.SetGroupAssociation(restProvider.GetGroupByName("Templates"));
 
             _method = restProvider.GetMethodByName("Get Smart Transactional Emails");
             _method.UpdateMethod(string.Empty,
                 "application/json",
-                "https://api.createsend.com/api/v3.1/transactional/smartEmail?status={status}&clientID={:clientId}",
+                "https://api.createsend.com/api/v3.1/transactional/smartEmail?status={status}&clientID={clientid}",
                 restProvider.GetReturnTypeByName("Smart Email List"),
                 "GET",
                 true,
@@ -1030,7 +1044,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             _method = restProvider.GetMethodByName("Get Smart Email Details");
             _method.UpdateMethod(string.Empty,
                 "application/json",
-                "https://api.createsend.com/api/v3.1/transactional/smartEmail/{:smartEmailID}",
+                "https://api.createsend.com/api/v3.1/transactional/smartEmail/{smartEmailID}",
                 restProvider.GetReturnTypeByName("Smart Email Details"),
                 "GET",
                 true,
@@ -1077,8 +1091,8 @@ namespace lanleRa.PelroTec.Connectors.REST
             _method.SetGroupAssociation(restProvider.GetGroupByName("Entries"));
 
             _method = restProvider.GetMethodByName("Create Segment");
-            _method.GetParameter(restProvider.GetParameterByName("Authorization"));
-            _method.GetParameter(restProvider.GetParameterByName("Client Id"));
+            _method.GetParameter(restProvider.GetParameterByName("Username"));
+            _method.GetParameter(restProvider.GetParameterByName("List Id"));
 
             _method.GetFieldByName("Title").UpdateField("Title", JObjectType.jproperty, 1, 0, 0, true);
             _method.GetFieldByName("RuleGroups").UpdateField("RuleGroups", JObjectType.jobjectArray, 2, 0, 1, false);
@@ -1086,7 +1100,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             _method.GetFieldByName("RuleType").UpdateField("RuleType", JObjectType.jproperty, 4, 3, 3, false);
             _method.GetFieldByName("Clause").UpdateField("Clause", JObjectType.jproperty, 5, 3, 4, false);
             _method.UpdateMethod(_method.GetJsonString(_method),
-                "application/json", "https://api.createsend.com/api/v3.1/segments/{listid}.{xml|json}",
+                "application/json", "https://api.createsend.com/api/v3.1/segments/{listid}.json",
                 restProvider.GetReturnTypeByName("Segment"), "POST",
                 false,
                 true,
@@ -1094,7 +1108,7 @@ namespace lanleRa.PelroTec.Connectors.REST
                 "Entity Entry Definition");
             _method.SetGroupAssociation(restProvider.GetGroupByName("Entries"));
             _method = restProvider.GetMethodByName("Create List");
-            _method.GetParameter(restProvider.GetParameterByName("Authorization"));
+            _method.GetParameter(restProvider.GetParameterByName("Username"));
             _method.GetParameter(restProvider.GetParameterByName("Client Id"));
             _method.GetFieldByName("Title").UpdateField("Title", true, 1, "");
             _method.GetFieldByName("UnsubscribePage").UpdateField("UnsubscribePage", true, 2, "");
