@@ -232,7 +232,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // return type, the HTTP verb, two flags, the accepted media types and another empty
             // string. The return type is looked up by name rather than taken from _returnType.
             _method.UpdateMethod(string.Empty, "application/json", "https://api/v2/Crud/Read/Customer.json"
-                , provider.GetReturnTypeByName("Clients"), "GET", true, false, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml"
+                , provider.GetReturnTypeByName("Customer"), "GET", true, false, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml"
                 , string.Empty);
             // GetParameter attaches the Id parameter configured above to this method.
             // SetGroupAssociation then files the method under the Lists group.
