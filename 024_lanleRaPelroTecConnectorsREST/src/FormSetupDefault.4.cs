@@ -255,9 +255,9 @@ namespace lanleRa.PelroTec.Connectors.REST
             // moving this call above the field updates would build it from their earlier state.
             // Writes send POST, accept only JSON, and report through "Entity Entry Definition".
             _method.UpdateMethod(_method.GetJsonString(_method), "application/json", "https://api.hubapi.com/contacts/v1/contact?hapikey={hapikey}", newProvider.GetReturnTypeByName("Contact"), "POST", false, true, "application/json", "Entity Entry Definition");
-            // This method goes into the "Entries" group, while the other write method below goes
+            // This method goes into the "Create" group, while the other write method below goes
             // into "Updates".
-            _method.SetGroupAssociation(newProvider.GetGroupByName("Entries"));
+            _method.SetGroupAssociation(newProvider.GetGroupByName("Create"));
 
             // This method reuses the same ten property/value pairs as "Create Contact", plus an
             // "email" field. The email parameter is attached so the {email} placeholder in its URL
