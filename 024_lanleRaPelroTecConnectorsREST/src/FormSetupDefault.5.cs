@@ -658,6 +658,8 @@ namespace lanleRa.PelroTec.Connectors.REST
 
             _returnField = _returnType.GetFieldByName("LineItemTotalAmount");
 
+            _returnField.UpdateField(true);
+
             // These are top-level fields again, looked up without a parent and marked one by one.
             _returnType.GetFieldByName("LineItemVatAmount").UpdateField(true);
 
@@ -729,7 +731,7 @@ namespace lanleRa.PelroTec.Connectors.REST
 
             _returnType.GetFieldByName("VendorRemitAddress").UpdateField(true);
 
-            _returnField1 = _returnType.GetFieldByNameByParent("VendorRemitAddress", _returnField.FieldNo);
+            _returnField1 = _returnType.GetFieldByName("VendorRemitAddress");
 
             _returnType.GetFieldByNameByParent("Address1", _returnField1.FieldNo).UpdateField(true);
 
@@ -949,7 +951,7 @@ namespace lanleRa.PelroTec.Connectors.REST
 
             _method.GetFieldByName("Level9Code").UpdateField("Level9 Code", false, 8, string.Empty);
 
-            _method.GetFieldByName("Level0Code").UpdateField("Level0 Code", false, 9, string.Empty);
+            _method.GetFieldByName("Level10Code").UpdateField("Level10 Code", false, 9, string.Empty);
 
             _method.GetFieldByName("Name").UpdateField("Name", true, 10, string.Empty);
 
@@ -963,8 +965,6 @@ namespace lanleRa.PelroTec.Connectors.REST
 
             _method = model.GetMethodByName("Update list item");
 
-            _method.UpdateMethod(string.Empty, "application/json", "https://www.concursolutions.com/api/v3.0/common/listitems/{id}", model.GetReturnTypeByName("List Item List"), "PUT", false, true, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml", string.Empty);
-
             _method.GetParameter(model.GetParameterByName("List Item ID"));
 
             _method.GetParameter(model.GetParameterByName("Authorization"));
@@ -976,6 +976,8 @@ namespace lanleRa.PelroTec.Connectors.REST
             _method.GetFieldByName("ListID").UpdateField("List ID", true, 1, string.Empty);
 
             _method.GetFieldByName("Name").UpdateField("Name", false, 2, string.Empty);
+
+            _method.UpdateMethod(_method.GetJsonString(_method), "application/json", "https://www.concursolutions.com/api/v3.0/common/listitems/{id}", model.GetReturnTypeByName("List Item List"), "PUT", false, true, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml", string.Empty);
 
             _method.SetGroupAssociation(model.GetGroupByName("Update"));
 
