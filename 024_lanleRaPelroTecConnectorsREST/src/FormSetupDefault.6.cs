@@ -269,9 +269,9 @@ namespace lanleRa.PelroTec.Connectors.REST
 
             //Method
             _method = restProvider.GetMethodByName("Get User Events");
-            // The URL adds a {userid} segment, and User Id is attached as a third parameter only
+            // The URL adds a {user_id} segment, and User Id is attached as a third parameter only
             // on this method.
-            _method.UpdateMethod("", "application/json", "https://api.timelyapp.com/1.0/{accountid}/users/{userid}/events", restProvider.GetReturnTypeByName("Event List"), "GET", true, false, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml", "");
+            _method.UpdateMethod("", "application/json", "https://api.timelyapp.com/1.0/{accountid}/users/{user_id}/events", restProvider.GetReturnTypeByName("Event List"), "GET", true, false, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml", "");
             _method.GetParameter(restParameterAccountId);
             _method.GetParameter(restParameterAuthorization);
             _method.GetParameter(restParameterUserId);
@@ -280,8 +280,8 @@ namespace lanleRa.PelroTec.Connectors.REST
             //Method
             _method = restProvider.GetMethodByName("Get Project Events");
             // Same shape as the user events call, with Project Id attached as the extra parameter
-            // for the {projectid} segment.
-            _method.UpdateMethod("", "application/json", "https://api.timelyapp.com/1.0/{accountid}/projects/{projectid}/events", restProvider.GetReturnTypeByName("Event List"), "GET", true, false, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml", "");
+            // for the {project_id} segment.
+            _method.UpdateMethod("", "application/json", "https://api.timelyapp.com/1.0/{accountid}/projects/{project_id}/events", restProvider.GetReturnTypeByName("Event List"), "GET", true, false, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml", "");
             _method.GetParameter(restParameterAccountId);
             _method.GetParameter(restParameterAuthorization);
             _method.GetParameter(restParameterProjectId);
