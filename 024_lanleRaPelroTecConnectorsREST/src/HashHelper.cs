@@ -35,12 +35,13 @@ namespace lanleRa.PelroTec.Connectors.REST
         private static string GetHmacSha256(string toBeHashed, string secret)
         {
             var encoding = new UTF8Encoding();
-            var algorithm = new HMACSHA256(encoding.GetBytes(secret));
-
-            // A 32-byte digest gives 44 Base64 characters ending in '='. UrlEncode turns '+', '/'
-            // and '=' into %2b, %2f and %3d, which the loop in EncodeString then makes %2B, %2F
-            // and %3D.
-            return EncodeString(Convert.ToBase64String(algorithm.ComputeHash(encoding.GetBytes(toBeHashed))));
+            using (var algorithm = new HMACSHA256(encoding.GetBytes(secret)))
+            {
+                // A 32-byte digest gives 44 Base64 characters ending in '='. UrlEncode turns '+', '/'
+                // and '=' into %2b, %2f and %3d, which the loop in EncodeString then makes %2B, %2F
+                // and %3D.
+                return EncodeString(Convert.ToBase64String(algorithm.ComputeHash(encoding.GetBytes(toBeHashed))));
+            }
         }
 
         /// <summary>Encodes the input string replacing the reserved characters as specified in the REST specification.</summary>
