@@ -350,6 +350,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // InvalidCastException.
             RoutineHelper.CentreWindowsForm(restImport, ((RibbonBarManager)sender).Form.TopLevelControl.FindForm());
             restImport.ShowDialog();
+            restImport.Dispose();
         }
 
         private void export_ItemClick(object sender, ItemClickEventArgs e)
@@ -359,6 +360,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             Form restExport = new FormRestExport();
             RoutineHelper.CentreWindowsForm(restExport, ((RibbonBarManager)sender).Form.TopLevelControl.FindForm());
             restExport.ShowDialog();
+            restExport.Dispose();
         }
 
         /// <summary>
