@@ -262,7 +262,7 @@ namespace lanleRa.PelroTec.Connectors.REST
         {
             try
             {
-                _providerName = Get<RestProvider>(Guid.Parse(providerId)).ProviderName;
+                ProviderName = Get<RestProvider>(Guid.Parse(providerId)).ProviderName;
                 return true;
             }
             catch (Exception ex)

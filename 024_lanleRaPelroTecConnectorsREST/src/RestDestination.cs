@@ -42,8 +42,7 @@ namespace lanleRa.PelroTec.Connectors.REST
 		private HttpClientHandler _handler;
 		private List<string> _outputStrings;
 		/// <summary>
-		/// Cached by the RestProvider getter; nothing here clears it, so it stays after
-		/// ProviderName changes.
+		/// Cached by the RestProvider getter; cleared whenever ProviderName is assigned.
 		/// </summary>
 		private RestProvider _provider;
 		private string _providerName;
@@ -74,7 +73,7 @@ namespace lanleRa.PelroTec.Connectors.REST
 		public virtual string ProviderName
 		{
 			get { return _providerName; }
-			set { _providerName = value; }
+			set { _providerName = value; _provider = null; }
 		}
 
 		[XmlIgnore]
@@ -809,7 +808,7 @@ namespace lanleRa.PelroTec.Connectors.REST
 			{
 				// Any failure, such as an id that isn't a Guid or an unknown provider, is
 				// swallowed and the previous name is kept.
-				_providerName = EntityBase.Get<RestProvider>(Guid.Parse(providerId)).ProviderName;
+				ProviderName = EntityBase.Get<RestProvider>(Guid.Parse(providerId)).ProviderName;
 			}
 			catch { }
 		}
