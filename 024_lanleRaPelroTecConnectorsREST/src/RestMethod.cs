@@ -272,8 +272,9 @@ namespace lanleRa.PelroTec.Connectors.REST
 
         public RestMethodField GetFieldByNameByParent(string fieldName, int parent)
         {
-
-            if (!MethodFields.Any(t => t.FieldName == fieldName && t.ParentFieldNo == parent))
+            var parentField = MethodFields.FirstOrDefault(x => x.FieldNo == parent);
+            var storedName = parent == 0 || parentField == null || fieldName.Contains(parentField.FieldName + "___") ? fieldName : parentField.FieldName + "___" + fieldName;
+            if (!MethodFields.Any(t => t.FieldName == storedName && t.ParentFieldNo == parent))
             {
                 // The new field is numbered before it is added, so with 5 fields it becomes
                 // FieldNo 6 under the given parent.
@@ -286,7 +287,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             }
             
 
-            return MethodFields.First(t => t.FieldName == fieldName && t.ParentFieldNo == parent);
+            return MethodFields.First(t => t.FieldName == storedName && t.ParentFieldNo == parent);
         }
 
         public List<RestMethodField> GetChildrenMethodFields(int parent)
@@ -356,17 +357,19 @@ namespace lanleRa.PelroTec.Connectors.REST
                         childField.ValueType == JObjectType.jobjectArray)
                     {
                         // The properties of an object child are added straight into jToken, so one
-                        // JObject is started if none was passed in.
-                        if (jToken == null)
+                        // JObject is started if none was passed in or an array child left a JArray.
+                        if (!(jToken is JObject))
                             jToken = new JObject();
                         foreach (var newfield in childField.GetChildren().OrderBy(x => x.FieldNo))
                         {
                             if (newfield.ValueType == JObjectType.jobject)
                             {
-                                // Passes jToken along so the recursion can add deeper object
-                                // properties to the same JObject; the dictionary it returns is not
-                                // used.
-                                GetJsonStringRecursive(newfield, jToken);
+                                // The recursion builds the nested object, which is added to jToken
+                                // under its display name.
+                                var nested = GetJsonStringRecursive(newfield);
+                                ((JObject)jToken).Add(nested.Keys.First(), (JToken)nested.Values.First());
+                                if (childField.ValueType == JObjectType.jobjectArray)
+                                    array = new JArray(jToken);
                             }
                             else
                             {
@@ -417,6 +420,8 @@ namespace lanleRa.PelroTec.Connectors.REST
                     else if (childField.ValueType == JObjectType.jarray ||
                              childField.ValueType == JObjectType.jobjectArray)
                     {
+                        if (jToken is JObject && !jToken.HasValues)
+                            jToken = null;
                         foreach (var neweField in childField.GetChildren().OrderBy(x => x.FieldNo))
                         {
                             if (neweField.ValueType == JObjectType.jobject)
