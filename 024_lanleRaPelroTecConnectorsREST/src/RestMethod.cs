@@ -261,7 +261,7 @@ namespace lanleRa.PelroTec.Connectors.REST
         public RestMethodField GetFieldByName(string fieldName)
         {
             // Finds the top-level field (ParentFieldNo 0) with exactly this name and adds one when
-            // it is absent; the new field's FieldNo is the list count plus one.
+            // it is absent; the new field's FieldNo is one past the highest FieldNo in the list.
             if (!MethodFields.Any(t => t.FieldName == fieldName && t.ParentFieldNo == 0))
             {
                 MethodFields.Add(new RestMethodField(this) { FieldName = fieldName });
@@ -276,7 +276,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             var storedName = parent == 0 || parentField == null || fieldName.Contains(parentField.FieldName + "___") ? fieldName : parentField.FieldName + "___" + fieldName;
             if (!MethodFields.Any(t => t.FieldName == storedName && t.ParentFieldNo == parent))
             {
-                // The new field is numbered before it is added, so with 5 fields it becomes
+                // The new field is numbered before it is added, so with fields 1 to 5 it becomes
                 // FieldNo 6 under the given parent.
                 var newMethodField = new RestMethodField(parent, this);
                 // The stored name is prefixed with its ancestors' names, so the search that

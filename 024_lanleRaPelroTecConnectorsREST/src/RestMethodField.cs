@@ -167,13 +167,14 @@ namespace lanleRa.PelroTec.Connectors.REST
         { }
 
         /// <summary>
-        /// Numbers the field one past the owner's current count before it is added, e.g. 3 fields
-        /// give FieldNo 4; RestMethod's helpers add it to MethodFields right after.
+        /// Numbers the field one past the highest FieldNo in the owner's list before it is added,
+        /// e.g. a highest FieldNo of 3 gives FieldNo 4; RestMethod's helpers add it to MethodFields
+        /// right after.
         /// </summary>
         public RestMethodField(RestMethod method)
         {
             _method = method;
-            _fieldNo = method.MethodFields.Count + 1;
+            _fieldNo = method.MethodFields.Select(x => x.FieldNo).DefaultIfEmpty(0).Max() + 1;
         }
 
         /// <summary>
@@ -184,7 +185,7 @@ namespace lanleRa.PelroTec.Connectors.REST
         {
             _method = method;
             _parentFieldNo = field;
-            _fieldNo = method.MethodFields.Count + 1;
+            _fieldNo = method.MethodFields.Select(x => x.FieldNo).DefaultIfEmpty(0).Max() + 1;
         }
 
         /// <summary>
