@@ -117,6 +117,8 @@ namespace lanleRa.PelroTec.Connectors.REST
         {
             Name = oldColumn.Name;
             SelectToken = oldColumn.SelectToken;
+            MethodName = oldColumn.MethodName;
+            IsList = oldColumn.IsList;
             ResultFilters = oldColumn.ResultFilters;
         }
 
@@ -145,9 +147,11 @@ namespace lanleRa.PelroTec.Connectors.REST
         {
             return new RestMethodResultColumn()
             {
+                Name = this.Name,
                 SelectToken = this.SelectToken,
                 MethodName = this.MethodName,
-                IsList = IsList
+                IsList = IsList,
+                ResultFilters = this.ResultFilters == null ? null : new List<RestMethodResultColumnFilter>(this.ResultFilters)
             };
         }
 
@@ -256,7 +260,8 @@ namespace lanleRa.PelroTec.Connectors.REST
         {
             // For a JSON number 2 this gives "2"; for a JSON string it gives the text without
             // quotes.
-            return obj.SelectToken(selectToken).ToString();
+            JToken token = obj.SelectToken(selectToken);
+            return token == null ? null : token.ToString();
         }
 
         /// <summary>
@@ -269,7 +274,10 @@ namespace lanleRa.PelroTec.Connectors.REST
             if (parameterRow.Table.Columns.Contains(fieldName) && parameterRow[fieldName] != null)
                 return parameterRow[fieldName].ToString();
             else if (processingValues.Any(t => t.Key == fieldName))
-                return processingValues.First(t => t.Key == fieldName).Value.ToString();
+            {
+                object value = processingValues.First(t => t.Key == fieldName).Value;
+                return value == null ? null : value.ToString();
+            }
 
             return fieldName;
         }
