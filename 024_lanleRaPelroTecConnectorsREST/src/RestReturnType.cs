@@ -110,16 +110,16 @@ namespace lanleRa.PelroTec.Connectors.REST
         [XmlIgnore]
         public virtual bool UsesSpecialProcessing
         {
-            // Compares only against the empty string. The cleared value from HandleDerivedSetup
-            // reads as false, while any other value, null included, reads as true.
-            get { return _specialProcessing != String.Empty; }
+            // Null or the cleared value from HandleDerivedSetup reads as false, while any other
+            // value reads as true.
+            get { return !String.IsNullOrEmpty(_specialProcessing); }
         }
 
         [XmlIgnore]
         public virtual bool UsesSpecialProcessingValues
         {
             // Same comparison as UsesSpecialProcessing, applied to SpecialProcessingValues.
-            get { return _specialProcessingField != String.Empty; }
+            get { return !String.IsNullOrEmpty(_specialProcessingField); }
         }
 
 
