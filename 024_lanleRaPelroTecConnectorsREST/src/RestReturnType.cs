@@ -179,8 +179,8 @@ namespace lanleRa.PelroTec.Connectors.REST
             // field 3 never matches GetFieldByName("id"), so a root "id" is created alongside it.
             if (!ReturnTypeFields.Any(t => t.FieldName == fieldName && t.ParentFieldNo == 0))
 			{
-                // The field constructor numbers the new field from the current count, so it must
-                // be built before it is added: with 4 fields present it gets FieldNo 5.
+                // The field constructor numbers the new field one past the highest FieldNo, so it
+                // must be built before it is added: with fields 1 to 4 present it gets FieldNo 5.
                 RestReturnTypeField rtf = new RestReturnTypeField(this)
                 {
                     FieldName = fieldName

@@ -134,27 +134,27 @@ namespace lanleRa.PelroTec.Connectors.REST
         { }
 
         /// <summary>
-        /// Numbers the field as one more than the current field count but does not add itself.
-        /// RestReturnType.GetFieldByName appends it right after, so with three existing fields it
+        /// Numbers the field as one more than the highest existing FieldNo but does not add itself.
+        /// RestReturnType.GetFieldByName appends it right after, so with fields 1 to 3 present it
         /// gets FieldNo 4, and the list holds four after the add.
         /// </summary>
         public RestReturnTypeField(RestReturnType type)
             : base()
         {
             _returnType = type;
-            _fieldNo = type.ReturnTypeFields.Count + 1;
+            _fieldNo = type.ReturnTypeFields.Select(f => f.FieldNo).DefaultIfEmpty(0).Max() + 1;
             _parent = 0;
         }
 
         /// <summary>
         /// Same numbering, with the parent number taken from the caller. As with the other
-        /// constructor, the type must already have a field list, or reading its count throws.
+        /// constructor, the type must already have a field list, or reading its numbers throws.
         /// </summary>
         public RestReturnTypeField(int field, RestReturnType type)
         {
             _returnType = type;
             _parent = field;
-            _fieldNo = type.ReturnTypeFields.Count + 1;
+            _fieldNo = type.ReturnTypeFields.Select(f => f.FieldNo).DefaultIfEmpty(0).Max() + 1;
         }
 		#endregion
 
@@ -190,10 +190,10 @@ namespace lanleRa.PelroTec.Connectors.REST
         {
             try
             {
-                // Runs a query built with String.Format that compares the Parent property with
-                // this entity's Id. Any exception, a failed query included, yields an empty list
-                // instead.
-                return GetByQuery<RestReturnTypeField>(String.Format("from RestReturnTypeField where Parent = {0}", this.Id));
+                // Scans the owning return type's field list, as HasChildren does, for fields whose
+                // ParentFieldNo equals this FieldNo. Any exception, a missing return type link
+                // included, yields an empty list instead.
+                return _returnType.ReturnTypeFields.Where(t => t.ParentFieldNo == this.FieldNo).ToList();
             }
             catch
             {
