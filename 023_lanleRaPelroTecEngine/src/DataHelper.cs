@@ -78,7 +78,11 @@ namespace lanleRa.PelroTec.Engine
                 oc.Connection = _dexConnection;
 
                 odapt.SelectCommand = oc;
-                odapt.Fill(ds);
+                using (oc)
+                using (odapt)
+                {
+                    odapt.Fill(ds);
+                }
 
                 odapt = null;
             }
@@ -106,7 +110,11 @@ namespace lanleRa.PelroTec.Engine
 
                 OdbcDataAdapter odapt = new OdbcDataAdapter(_execute, _dexConnection);
                 odapt.InsertCommand = oc;
-                odapt.InsertCommand.ExecuteNonQuery();
+                using (oc)
+                using (odapt)
+                {
+                    odapt.InsertCommand.ExecuteNonQuery();
+                }
 
                 odapt = null;
                 oc = null;

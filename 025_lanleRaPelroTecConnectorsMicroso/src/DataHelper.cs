@@ -127,7 +127,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 OdbcDataAdapter dataAdapter = new OdbcDataAdapter(_execute, _dexConnection);
                 dataAdapter.SelectCommand = odbcCommand;
                 // Dex odbc based command
-                dataAdapter.Fill(ds);
+                using (odbcCommand)
+                using (dataAdapter)
+                {
+                    dataAdapter.Fill(ds);
+                }
             }
             else
             {
@@ -161,7 +165,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 OdbcDataAdapter dataAdapter = new OdbcDataAdapter(_execute, _dexConnection);
                 dataAdapter.InsertCommand = odbcCommand;
                 // Dex odbc based command
-                dataAdapter.InsertCommand.ExecuteNonQuery();
+                using (odbcCommand)
+                using (dataAdapter)
+                {
+                    dataAdapter.InsertCommand.ExecuteNonQuery();
+                }
             }
             else
             {
