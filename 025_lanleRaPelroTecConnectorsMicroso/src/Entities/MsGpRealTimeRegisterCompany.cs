@@ -55,9 +55,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Entities {
 
         public override bool CheckRequired()
         {
-            // Only empty strings fail; a null id or name is not equal to string.Empty, so it
-            // passes this check.
-            if (_companyId == string.Empty || _companyName == string.Empty) {
+            // A null or empty id or name fails this check.
+            if (string.IsNullOrEmpty(_companyId) || string.IsNullOrEmpty(_companyName)) {
                 return false;
             }
 
@@ -84,11 +83,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Entities {
 
         public override int GetHashCode()
         {
-            // Joins the type's full name, the data source's string form and CompanyId, e.g.
-            // "Ns.MsGpRealTimeRegisterCompany|ds|ACME"; a null data source or id adds nothing
-            // between the bars. The hash changes whenever either value changes, so set them before
-            // adding to hashed collections.
-            return (this.GetType().FullName + "|" + MsGpRealTimeDataSource + "|" + CompanyId).GetHashCode();
+            // Uses only CompanyId, matching Equals; a null id hashes to 0. The hash changes
+            // whenever CompanyId changes, so set it before adding to hashed collections.
+            return CompanyId == null ? 0 : CompanyId.GetHashCode();
         }
 
     }
