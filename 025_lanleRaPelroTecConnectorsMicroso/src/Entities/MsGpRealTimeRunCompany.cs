@@ -60,9 +60,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Entities {
 
         public override bool CheckRequired()
         {
-            // A null value is not equal to string.Empty, so only empty strings fail, not missing
-            // ones.
-            if (_companyId == string.Empty || _companyName == string.Empty) {
+            // Both empty and missing values fail.
+            if (string.IsNullOrEmpty(_companyId) || string.IsNullOrEmpty(_companyName)) {
                 return false;
             }
 
@@ -87,10 +86,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Entities {
         }
 
         public override int GetHashCode() {
-            // Built from type name, the association's string form and CompanyId, e.g.
-            // "Ns.MsGpRealTimeRunCompany||ACME" when the association is null; changing either
-            // value after hashing moves the hash.
-            return (this.GetType().FullName + "|" + MsGpRealTimeDataSourceAssociation + "|" + CompanyId).GetHashCode();
+            // Built from CompanyId only, matching Equals; changing it after hashing moves the hash.
+            return CompanyId == null ? 0 : CompanyId.GetHashCode();
         }
 
     }
