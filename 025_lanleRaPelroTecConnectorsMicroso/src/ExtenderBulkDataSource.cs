@@ -214,11 +214,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             foreach (var tenant in mapping)
             {
-                // Each comparison uses the value already rewritten, so mappings chain: with
-                // COMP1→COMP2 then COMP2→COMP3 in that order, COMP1 ends as COMP3.
+                // The first matching mapping applies and the loop stops, so mappings do not chain:
+                // with COMP1→COMP2 then COMP2→COMP3 in that order, COMP1 ends as COMP2.
                 if (tenant.SourceTenant == InterCompanyId)
                 {
                     InterCompanyId = tenant.TargetTenant;
+                    break;
                 }
             }
         }
@@ -227,12 +228,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             foreach (InvalidTenant tenant in invalidImportObject.InvalidTenants)
             {
-                // As with the mapping overload, later entries are compared against the new name,
-                // so renames can chain.
+                // As with the mapping overload, the loop stops at the first match, so renames do
+                // not chain.
                 if (InterCompanyId == tenant.TechnicalName)
                 {
                     InterCompanyId = tenant.NewTechnicalName;
-                    continue;
+                    break;
                 }
             }
         }

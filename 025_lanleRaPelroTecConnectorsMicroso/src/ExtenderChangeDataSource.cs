@@ -340,10 +340,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 //Find any mappings
                 if (importMapping.SourceTenant == InterCompanyId)
                 {
-                    // InterCompanyId changes inside the loop, so mappings chain within one pass.
-                    // With A to B followed by B to C, a data source on A ends on C; listed in the
-                    // other order, it stops at B.
+                    // The first matching mapping applies and the loop stops, so mappings do not
+                    // chain: with A to B followed by B to C, a data source on A ends on B.
                     InterCompanyId = importMapping.TargetTenant;
+                    break;
                 }
             }
         }
@@ -361,6 +361,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 if (InterCompanyId == invalidTenant.TechnicalName)
                 {
                     InterCompanyId = invalidTenant.NewTechnicalName;
+                    break;
                 }
             }
         }

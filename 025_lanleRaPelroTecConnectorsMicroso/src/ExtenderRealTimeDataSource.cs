@@ -463,13 +463,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// <param name="mapping">The changes made in the map mappings.</param>
         public override void UpdateDataSource(List<ImportMapping> mapping)
         {
-            // Only a mapping whose source matches the current id applies, and the id changes
-            // during the loop, so mappings chain. For example, with C1→C2 followed by C2→C3, the
-            // id ends as C3; in the reverse order it ends as C2.
+            // Only the first mapping whose source matches the current id applies, so mappings do
+            // not chain. For example, with C1→C2 followed by C2→C3, the id ends as C2.
             foreach(ImportMapping im in mapping) {
                 if(im.SourceTenant == this.InterCompanyId)
                 {
                     this.InterCompanyId = im.TargetTenant;
+                    break;
                 }
             }
         }

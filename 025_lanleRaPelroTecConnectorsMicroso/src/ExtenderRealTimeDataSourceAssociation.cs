@@ -143,14 +143,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             var dataSource = RealTimeDataSource as ExtenderRealTimeDataSource;
             if (dataSource != null)
             {
-                // Mappings are applied in list order against the current id, so chains carry
-                // through: with A→B then B→C, a source at A ends at C. Matching is exact and
+                // The first mapping matching the current id applies, so mappings do not chain:
+                // with A→B then B→C, a source at A ends at B. Matching is exact and
                 // case-sensitive.
                 foreach (var item in mapping)
                 {
                     if (item.SourceTenant == dataSource.InterCompanyId)
                     {
                         dataSource.InterCompanyId = item.TargetTenant;
+                        break;
                     }
                 }
             }
@@ -163,11 +164,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 foreach (var item in invalidImportObject.InvalidTenants)
                 {
-                    // Same chaining as above, matching on TechnicalName and replacing it with
-                    // NewTechnicalName.
+                    // Same first-match rule as above, matching on TechnicalName and replacing it
+                    // with NewTechnicalName.
                     if (item.TechnicalName == dataSource.InterCompanyId)
                     {
                         dataSource.InterCompanyId = item.NewTechnicalName;
+                        break;
                     }
                 }
             }

@@ -300,8 +300,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         }
 
         /// <summary>
-        /// Mappings are applied in list order against the running value. Mappings A→B then B→C turn
-        /// A into C, while the reverse order turns A only into B.
+        /// The first mapping whose source matches the id applies, so mappings do not chain:
+        /// A→B then B→C turn A into B.
         /// </summary>
         public override void UpdateDataSource(List<ImportMapping> mapping)
         {
@@ -310,13 +310,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 if (kvp.SourceTenant == _interCompanyId)
                 {
                     _interCompanyId = kvp.TargetTenant;
+                    break;
                 }
             }
         }
 
         /// <summary>
-        /// Replaces the id only when it equals a reported TechnicalName; later entries see the
-        /// already replaced value.
+        /// Replaces the id only when it equals a reported TechnicalName; the first match applies.
         /// </summary>
         public override void UpdateDataSource(InvalidImportObject invalidImportObject)
         {
@@ -325,6 +325,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 if (_interCompanyId == newTenant.TechnicalName)
                 {
                     _interCompanyId = newTenant.NewTechnicalName;
+                    break;
                 }
             }
         }

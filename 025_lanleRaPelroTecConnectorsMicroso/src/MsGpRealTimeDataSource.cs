@@ -494,15 +494,16 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 		/// <param name="mapping"></param>
 		public override void UpdateDataSource(List<ImportMapping> mapping)
 		{
-			// Mappings are applied in list order to the current id. An A→B mapping followed by B→C
-			// therefore leaves a company that began as A with id C.
-			foreach (ImportMapping tenantMap in mapping)
+			// The first mapping matching a company's id applies, so mappings do not chain: an A→B
+			// mapping followed by B→C leaves a company that began as A with id B.
+			foreach (MsGpRealTimeRegisterCompany company in RegisteredCompanies)
 			{
-				foreach (MsGpRealTimeRegisterCompany company in RegisteredCompanies)
+				foreach (ImportMapping tenantMap in mapping)
 				{
 					if (company.CompanyId == tenantMap.SourceTenant)
 					{
 						company.CompanyId = tenantMap.TargetTenant;
+						break;
 					}
 				}
 			}
@@ -1373,13 +1374,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
 		public override void UpdateDataSourceTenants(IList<InvalidTenant> tenants)
 		{
-			foreach (InvalidTenant tenantMap in tenants)
+			foreach (MsGpRealTimeRegisterCompany company in RegisteredCompanies)
 			{
-				foreach (MsGpRealTimeRegisterCompany company in RegisteredCompanies)
+				foreach (InvalidTenant tenantMap in tenants)
 				{
 					if (company.CompanyId == tenantMap.TechnicalName)
 					{
 						company.CompanyId = tenantMap.NewTechnicalName;
+						break;
 					}
 				}
 			}
