@@ -1103,10 +1103,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 new KeyValuePair<string, string>("Field_Value_Row_1_Column_4","Detail_Field_IDs_4"),
                 new KeyValuePair<string, string>("Field_Value_Row_1_Column_5","Detail_Field_IDs_5"),
                 new KeyValuePair<string, string>("Field_Value_Row_2_Column_1","Detail_Field_IDs_2_1"),
-                new KeyValuePair<string, string>("Field_Value_Row_2_Column_2","Detail_Field_IDs_2_1"),
-                new KeyValuePair<string, string>("Field_Value_Row_2_Column_3","Detail_Field_IDs_2_1"),
-                new KeyValuePair<string, string>("Field_Value_Row_2_Column_4","Detail_Field_IDs_2_1"),
-                new KeyValuePair<string, string>("Field_Value_Row_2_Column_5","Detail_Field_IDs_2_1")
+                new KeyValuePair<string, string>("Field_Value_Row_2_Column_2","Detail_Field_IDs_2_2"),
+                new KeyValuePair<string, string>("Field_Value_Row_2_Column_3","Detail_Field_IDs_2_3"),
+                new KeyValuePair<string, string>("Field_Value_Row_2_Column_4","Detail_Field_IDs_2_4"),
+                new KeyValuePair<string, string>("Field_Value_Row_2_Column_5","Detail_Field_IDs_2_5")
         };
 
         
@@ -1425,7 +1425,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                                 parameter.TypeString = GetFormFieldType(type);
                                 if (parameter.TypeString == "Label")
                                 {
-                                    parameter.TypeString += "Label : Cannot update on this form";
+                                    parameter.TypeString = "Label : Cannot update on this form";
                                 }
                             }
                             else
@@ -1460,7 +1460,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                                 parameter.TypeString = GetFormFieldType(type);
                                 if (parameter.TypeString == "Label")
                                 {
-                                    parameter.TypeString += "Label : Cannot update on this form";
+                                    parameter.TypeString = "Label : Cannot update on this form";
                                 }
                             }
                             else
@@ -1497,7 +1497,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                                 parameter.TypeString = GetFormFieldType(type);
                                 if (parameter.TypeString == "Label")
                                 {
-                                    parameter.TypeString += "Label : Cannot update on this form";
+                                    parameter.TypeString = "Label : Cannot update on this form";
                                 }
                             }
                             else
@@ -1642,6 +1642,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         sql.AppendFormat("select l.Extender_List_Item_ID, l.STRNG132 from EXT20200 ext ");
                         sql.AppendFormat("inner join EXT20010 f on f.Field_ID = ext.{0} ", _formFieldColumns.First(t => t.Key == parameter.TechnicalName).Value);
                         sql.AppendFormat("inner join EXT20021 l on l.Extender_List_ID = f.Extender_List_ID ");
+                        sql.AppendFormat("where ext.Extender_Form_ID = '{0}' ", SqlEscape(parameter.MapLine.TechnicalValue.Trim()));
                         sql.AppendFormat("order by l.LNITMSEQ");
                         break;
                     case "taExtenderFormDeleteLine":
@@ -1649,12 +1650,16 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         sql.AppendFormat("select l.Extender_List_Item_ID, l.STRNG132 from EXT20200 ext ");
                         sql.AppendFormat("inner join EXT20010 f on f.Field_ID = ext.{0} ", _formDetailFieldColumns.First(t => t.Key == parameter.TechnicalName).Value);
                         sql.AppendFormat("inner join EXT20021 l on l.Extender_List_ID = f.Extender_List_ID ");
+                        sql.AppendFormat("where ext.Extender_Form_ID = '{0}' ", SqlEscape(parameter.MapLine.TechnicalValue.Trim()));
                         sql.AppendFormat("order by l.LNITMSEQ");
                         break;
                     case "taExtenderFormExtraWindowAddUpdate":
                         sql.AppendFormat("select l.Extender_List_Item_ID, l.STRNG132 from EXT20201 ext ");
                         sql.AppendFormat("inner join EXT20010 f on f.Field_ID = ext.{0} ", _formExtraWindowColumns.First(t => t.Key == parameter.TechnicalName).Value);
                         sql.AppendFormat("inner join EXT20021 l on l.Extender_List_ID = f.Extender_List_ID ");
+                        // TechnicalValue holds 'form___window' as built by Get2013ExtraWindows.
+                        var extraWindow = parameter.MapLine.TechnicalValue;
+                        sql.AppendFormat("where ext.Extender_Form_ID = '{0}' and ext.Button_Prompts_1 = '{1}' ", SqlEscape(extraWindow.Substring(0, extraWindow.IndexOf("___"))), SqlEscape(extraWindow.Substring(extraWindow.IndexOf("___") + 3)));
                         sql.AppendFormat("order by l.LNITMSEQ");
                         break;
                     case "taExtenderWindowAddUpdate":
@@ -1663,6 +1668,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         sql.AppendFormat("select l.Extender_List_Item_ID, l.STRNG132 from EXT20100 ext ");
                         sql.AppendFormat("inner join EXT20010 f on f.FIeld_ID = ext.{0} ", _windowColumns.First(t => t.Key == parameter.TechnicalName).Value);
                         sql.AppendFormat("inner join EXT20021 l on l.Extender_List_ID = f.Extender_List_ID ");
+                        sql.AppendFormat("where ext.Extender_Window_ID = '{0}' ", SqlEscape(parameter.MapLine.TechnicalValue.Trim()));
                         sql.AppendFormat("order by l.LNITMSEQ");
                         break;
                     case "taExtenderWindowLineAddUpdate":
@@ -1670,6 +1676,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         sql.AppendFormat("select l.Extender_List_Item_ID, l.STRNG132 from EXT20100 ext ");
                         sql.AppendFormat("inner join EXT20010 f on f.FIeld_ID = ext.{0} ", _windowDetailColumns.First(t => t.Key == parameter.TechnicalName).Value);
                         sql.AppendFormat("inner join EXT20021 l on l.Extender_List_ID = f.Extender_List_ID ");
+                        sql.AppendFormat("where ext.Extender_Window_ID = '{0}' ", SqlEscape(parameter.MapLine.TechnicalValue.Trim()));
                         sql.AppendFormat("order by l.LNITMSEQ");
                         break;
                 }
