@@ -916,6 +916,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         tntype.Nodes.Add(item);
                         newCompanyNode.Nodes.Add(tntype);
                         node.Nodes[i].Nodes.Add(newCompanyNode);
+                        exists = true;
                     }
                 }
             }
@@ -989,9 +990,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
                     if (!exists) //new company node
                     {
-                        TreeListNode newCompanyNode = treeList.AppendNode(new[] { this.CompanyName }, node);
+                        TreeListNode newCompanyNode = treeList.AppendNode(new[] { this.CompanyName }, node.Nodes[i]);
                         TreeListNode tntype = treeList.AppendNode(new[] { this.ExtenderTypeName }, newCompanyNode);
                         treeList.AppendNode(new[] { this.EntityDescription }, tntype).Tag = dataSource;
+                        exists = true;
                     }
                 }
             }
@@ -1173,7 +1175,6 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 GPQueryHelper.RemoveDexRealTimeRecord(this.Id.ToString());
             }
-            base.HandleFinalization(finalizationEvent);
             base.HandleFinalization(finalizationEvent);
         }
         #endregion
