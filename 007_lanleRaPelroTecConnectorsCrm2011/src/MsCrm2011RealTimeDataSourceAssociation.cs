@@ -46,6 +46,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         public MsCrm2011RealTimeDataSourceAssociation(Map map, MsCrm2011RealTimeDataSource msCrmRealTimeDataSource, string organization, string technicalName) 
             : base(map)
         {
+            RealTimeDataSource = msCrmRealTimeDataSource;
         }
 
         /// <summary>

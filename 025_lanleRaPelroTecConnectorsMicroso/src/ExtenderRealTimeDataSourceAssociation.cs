@@ -21,7 +21,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
     {
         public ExtenderRealTimeDataSourceAssociation(Map map) : base(map) { }
 
-        public ExtenderRealTimeDataSourceAssociation(Map map, ExtenderRealTimeDataSource extenderRealTimeDataSource, int extenderType, string extenderID) : base(map) { }
+        public ExtenderRealTimeDataSourceAssociation(Map map, ExtenderRealTimeDataSource extenderRealTimeDataSource, int extenderType, string extenderID) : base(map) { RealTimeDataSource = extenderRealTimeDataSource; }
 
         public ExtenderRealTimeDataSourceAssociation() { }
 
@@ -132,7 +132,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 if (registeredCompanies.Length > 0)
                     registeredCompanies.AppendFormat(", {0}", item.Name);
                 else
-                    registeredCompanies.AppendFormat(item.Name);
+                    registeredCompanies.Append(item.Name);
             }
 
             return RealTimeDataSource.GetDataSourceDetails() + Environment.NewLine + "Registered company: " + registeredCompanies.ToString();

@@ -23,7 +23,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
     public class MsCrmRealTimeDataSourceAssociation : RealTimeDataSourceAssociationBase
     {
         public MsCrmRealTimeDataSourceAssociation(Map map) : base(map) { }
-        public MsCrmRealTimeDataSourceAssociation(Map map, MsCrmRealTimeDataSource msCrmRealTimeDataSource, string orginization, string technicalName) : base(map) { }
+        public MsCrmRealTimeDataSourceAssociation(Map map, MsCrmRealTimeDataSource msCrmRealTimeDataSource, string orginization, string technicalName) : base(map) { RealTimeDataSource = msCrmRealTimeDataSource; }
         public MsCrmRealTimeDataSourceAssociation() { }
 
         
