@@ -178,10 +178,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 					int max = 0;
 					foreach(DataRow row in _table.Rows)
 					{
-						// The count includes the current row itself, so more than one match means
-						// a duplicate. The comparison is exact, so "Sales" and "sales" are both
+						// The count skips the current row itself, so any match means a duplicate.
+						// The comparison is exact, so "Sales" and "sales" are both
 						// allowed.
-						if(row["Col0"].ToString() == currentRow["Col0"].ToString())
+						if(!ReferenceEquals(row, currentRow) && row["Col0"].ToString() == currentRow["Col0"].ToString())
 						{
 							count++;
 						}
@@ -190,7 +190,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 							max = Convert.ToInt32(row["Col1"]);
 						}
 					}
-					if (count > 1)
+					if (count > 0)
 					{
 						MessageHelper.Show(364, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						e.Valid = false;
