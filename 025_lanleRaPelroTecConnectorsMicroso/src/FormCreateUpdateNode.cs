@@ -47,6 +47,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             this.InitializeComponent();
             _nodeTypeAssociation = nodeTypeAssociation;
+            _nodeTypeName = nodeTypeAssociation.NodeToNodeTypeAssociationNames.FirstOrDefault();
         }
 
         /// <summary>
@@ -145,19 +146,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
                 if (!duplicateName)
                 {
-                    // The association is built with the node type's next sequence number and a
-                    // name carrying the current display text, then linked to both the node type
-                    // and the node.
-                    _nodeTypeAssociation = new NodeToNodeTypeAssociation
-                    {
-                        Node = _node,
-                        NodeType = _nodeType,
-                        Sequence = _nodeType.GetNextNodeAssociationSequence()
-                    };
-                    _nodeTypeAssociation.NodeToNodeTypeAssociationNames.Add(
-                        new NodeToNodeTypeAssociationName(_nodeTypeAssociation, displayNameTextBox.Text, _nodeTypeAssociation.Sequence));
+                    // The pending association, already linked to the node and carrying the bound
+                    // name, is now linked to the node type as well.
+                    _nodeTypeAssociation = _newNodeTypeAssociation;
                     _nodeType.NodeTypeAssociations.Add(_nodeTypeAssociation);
-                    _node.NodeTypeAssociations.Add(_nodeTypeAssociation);
 
                 }
                 else
@@ -317,11 +309,17 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         }
 
         /// <summary>
-        /// Runs on every close, saved or not, and drops only rows whose technical name is the empty
-        /// string; unlike Save, a null technical name or an empty display name is kept.
+        /// Runs on every close, saved or not: an unsaved pending association is detached from the
+        /// node, and only rows whose technical name is the empty string are dropped; unlike Save, a
+        /// null technical name or an empty display name is kept.
         /// </summary>
         private void FormCreateUpdateNode_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (_nodeTypeAssociation == null && _newNodeTypeAssociation != null && _node != null)
+            {
+                _node.NodeTypeAssociations.Remove(_newNodeTypeAssociation);
+            }
+
             if (_node == null || _node.Fields == null)
             {
                 return;
@@ -524,7 +522,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         private Node _node;
         private NodeType _nodeType;
         /// <summary>
-        /// Null for a new entry until Save creates it; Save uses null to tell new from edit.
+        /// Null for a new entry until Save adopts the pending one; Save uses null to tell new from
+        /// edit.
         /// </summary>
         private NodeToNodeTypeAssociation _nodeTypeAssociation;
         /// <summary>
