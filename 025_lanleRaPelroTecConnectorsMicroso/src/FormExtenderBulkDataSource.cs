@@ -173,13 +173,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp {
 		private void cmbCompany_EditValueChanged(object sender, EventArgs e) {
             // Acts only on a real change of company. It clears the type and the ID, then copies
             // the company into the hidden text box that HandleChanges reads.
-            if (_extenderBulkDataSource.InterCompanyId != cmbCompany.EditValue.ToString())
+            if (_extenderBulkDataSource.InterCompanyId != Convert.ToString( cmbCompany.EditValue ))
             {
                 cmbExtenderType.ItemIndex = -1;
                 _extenderBulkDataSource.ExtenderType = -1;
                 cmbExtenderID.ItemIndex = -1;
                 _extenderBulkDataSource.ExtenderId = string.Empty;
-                txtInterCompany.Text = cmbCompany.EditValue.ToString();
+                txtInterCompany.Text = Convert.ToString( cmbCompany.EditValue );
                 HandleChanges();
 			    if (!_isLoading) {
 				    _extenderBulkDataSource.Map.IsDirty = true;
