@@ -50,9 +50,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp {
 			// The connector's company is used only when the source has none. The source, the
 			// lookup and the hidden text box are all set so that they agree.
 			if (string.IsNullOrEmpty( _extenderBulkDataSource.InterCompanyId ) && !string.IsNullOrEmpty( MsGpConnector.Instance.InterCompanyId )) {
-                cmbCompany.EditValue = MsGpConnector.Instance.InterCompanyId;
 				_extenderBulkDataSource.InterCompanyId = MsGpConnector.Instance.InterCompanyId;
 				txtInterCompany.Text = MsGpConnector.Instance.InterCompanyId;
+                cmbCompany.EditValue = MsGpConnector.Instance.InterCompanyId;
 			}
 		}
 
@@ -64,13 +64,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp {
 
 		/// <summary>
 		/// Clear resets the source first. The company then comes from txtInterCompany and the type
-		/// from the type lookup, where Convert.ToInt32 turns a null EditValue into 0.
+		/// from the type lookup, where a null EditValue is stored as -1.
 		/// </summary>
 		private void HandleChanges() {
 			Clear();
 
 			_extenderBulkDataSource.InterCompanyId = txtInterCompany.Text;
-			_extenderBulkDataSource.ExtenderType = Convert.ToInt32( cmbExtenderType.EditValue );
+			_extenderBulkDataSource.ExtenderType = cmbExtenderType.EditValue == null ? -1 : Convert.ToInt32( cmbExtenderType.EditValue );
 			if (cmbExtenderID.EditValue != null) {
 				_extenderBulkDataSource.ExtenderId = cmbExtenderID.EditValue.ToString();
 				return;

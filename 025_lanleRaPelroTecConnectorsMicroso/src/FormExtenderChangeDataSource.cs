@@ -85,9 +85,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 			{
 				// Seeds a blank record with the connector-wide company, both on screen and in the
 				// hidden text box HandleChanges reads.
-				cmbCompany.EditValue = MsGpConnector.Instance.InterCompanyId;
 				_extenderChangeDataSource.InterCompanyId = MsGpConnector.Instance.InterCompanyId;
 				this.txtInterCompany.Text = MsGpConnector.Instance.InterCompanyId;
+				cmbCompany.EditValue = MsGpConnector.Instance.InterCompanyId;
 			}
 
 			// Disallow changing of existing tables.
@@ -125,7 +125,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
 		/// <summary>
 		/// Rebuilds the record from the controls. The hidden txtInterCompany and txtPhysicalName
-		/// must already hold current values. Convert.ToInt32 turns a null type value into 0.
+		/// must already hold current values. A null type value is stored as -1.
 		/// ExtenderId stays empty when no ID is picked.
 		/// </summary>
 		private void HandleChanges()
@@ -136,7 +136,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
 			//Fill new data
 			_extenderChangeDataSource.InterCompanyId = this.txtInterCompany.Text;
-			_extenderChangeDataSource.ExtenderType = Convert.ToInt32(cmbExtenderType.EditValue);
+			_extenderChangeDataSource.ExtenderType = cmbExtenderType.EditValue == null ? -1 : Convert.ToInt32(cmbExtenderType.EditValue);
 			_extenderChangeDataSource.TablePhysicalName = this.txtPhysicalName.Text.Trim();
 			if (cmbExtenderID.EditValue != null)
 			{
@@ -157,6 +157,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 		private void ShowExisting()
 		{
 			cmbCompany.EditValue = this._extenderChangeDataSource.InterCompanyId;
+			this.txtInterCompany.Text = this._extenderChangeDataSource.InterCompanyId;
 			this.cmbExtenderType.EditValue = this._extenderChangeDataSource.ExtenderType;
 			FillExtenderIds();
 			this.cmbExtenderID.EditValue = this._extenderChangeDataSource.ExtenderId;
@@ -366,18 +367,26 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 		{
 			// Acts only when the chosen company differs from the stored one. Setting the same
 			// value back therefore changes nothing.
+			if (this.cmbCompany.EditValue == null)
+				return;
+
 			if (this._extenderChangeDataSource.InterCompanyId != this.cmbCompany.EditValue.ToString())
 			{
 				if (_extenderChangeDataSource.Map.DisplayingExistingRecord)
 				{
 					// On an existing record the type and ID are kept, so the resource must exist
 					// in the new company. If it does not, the lookup reverts to the stored
-					// company. In this branch the record's company id is not updated.
+					// company. Otherwise the record takes the new company.
 					if (!ExtenderResourceExists())
 					{
 						MessageHelper.Show("The eXtender resource does not exist in this company.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
 						this.cmbCompany.EditValue = this._extenderChangeDataSource.InterCompanyId;
+					}
+					else
+					{
+						_extenderChangeDataSource.InterCompanyId = this.cmbCompany.EditValue.ToString();
+						this.txtInterCompany.Text = this.cmbCompany.EditValue.ToString();
 					}
 				}
 				else
