@@ -65,6 +65,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 MessageHelper.Show(343, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 _deleteRunOnce = true;
             }
+            // While status edits are pending only the filter is set, so a reload does not drop them.
+            var statusEdits = _changesMade;
             foreach (int rowHandle in gridView1.GetSelectedRows())
             {
                 DataRowView row = gridView1.GetRow(rowHandle) as DataRowView;
@@ -75,7 +77,10 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 _forDelete.Add(row[dataSource.IsManageChange ? string.Format("{0}id", dataSource.Instance.CrmHelper.ChangeTableName(dataSource.EntityTechnicalName)) : string.Format("new_{0}_trackingid", dataSource.EntityTechnicalName)].ToString());
                 _changesMade = true;
             }
-            GetData();
+            if (statusEdits)
+                _table.DefaultView.RowFilter = string.Format("{0} not in ('{1}')", dataSource.IsManageChange ? string.Format("{0}id", dataSource.Instance.CrmHelper.ChangeTableName(dataSource.EntityTechnicalName)) : string.Format("new_{0}_trackingid", dataSource.EntityTechnicalName), string.Join("','", _forDelete.ToArray()));
+            else
+                GetData();
         }
 
         /// <summary>

@@ -104,8 +104,16 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 				_forDelete.Add(row["DEX_ROW_ID"].ToString());
 			}
 
-			// Reloading applies the row filter that hides the rows just queued.
-			GetData();
+			// Reloading, or filtering the loaded table while status edits are pending, hides the
+			// rows just queued.
+			if (_changesMade)
+			{
+				_table.DefaultView.RowFilter = "DEX_ROW_ID not in (" + string.Join(",", _forDelete.ToArray()) + ")";
+			}
+			else
+			{
+				GetData();
+			}
 		}
 
 		public override void barButtonProcessSelected(object sender, ItemClickEventArgs e)

@@ -176,14 +176,17 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 MessageHelper.Show(343, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 _deleteRunOnce = true;
             }
-            // Rows are only queued by Sequence, not removed. The reload then hides them, and
-            // because it replaces _table, any Processed edits not yet written are dropped.
+            // Rows are only queued by Sequence, not removed. A reload, or filtering the loaded table
+            // while Processed edits are pending, then hides them.
             foreach (int rowIndx in gridView1.GetSelectedRows())
             {
                 var row = gridView1.GetRow(rowIndx) as DataRowView;
                 _forDelete.Add(row["Sequence"].ToString());
             }
-            GetData();
+            if (_changesMade)
+                _table.DefaultView.RowFilter = "Sequence not in (" + string.Join(",", _forDelete.ToArray()) + ")";
+            else
+                GetData();
         }
 
         public override void barButtonProcessSelected(object sender, ItemClickEventArgs e)

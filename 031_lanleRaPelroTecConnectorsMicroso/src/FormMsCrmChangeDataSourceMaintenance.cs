@@ -118,7 +118,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 DataRowView row = gridView1.GetRow(rowHandle) as DataRowView;
                 _forDelete.Add(row["new_" + dataSource.EntityTechnicalName.Trim() + "_trackingid"].ToString());
             }
-            GetData();
+            // While status edits are pending only the filter is set, so a reload does not drop them.
+            if (_changesMade)
+                _table.DefaultView.RowFilter = "new_" + dataSource.EntityTechnicalName.Trim() + "_trackingid not in ('" + string.Join("','", _forDelete.ToArray()) + "')";
+            else
+                GetData();
         }
 
         /// <summary>

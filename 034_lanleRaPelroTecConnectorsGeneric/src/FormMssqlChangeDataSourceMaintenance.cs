@@ -80,13 +80,16 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
             // Sequence numbers are kept as strings and later joined unquoted into the row filter
             // and the delete statement. Nothing is removed from the database here; GetData reloads
-            // and hides the queued rows.
+            // and hides the queued rows, or only the filter is set while status edits are pending.
             foreach (var i in gridView1.GetSelectedRows())
             {
                 var r = gridView1.GetRow(i) as DataRowView;
                 _forDelete.Add(r["sc_Sequence"].ToString());
             }
-            GetData();
+            if (_changesMade)
+                _table.DefaultView.RowFilter = "sc_Sequence not in (" + string.Join(",", _forDelete.ToArray()) + ")";
+            else
+                GetData();
         }
 
         public override void barButtonProcessSelected(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
