@@ -397,11 +397,17 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         private void FormExtenderObjectAdd_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Reached on any close. After the buttons the flag is false, so this only triggers for
-            // a window close with edits. A Yes answer builds the company list the same way Save
-            // does and returns Yes; a No answer lets the close proceed with the result already
-            // set.
+            // a window close with edits. A Yes answer on an incomplete object keeps the dialog open
+            // with Save's message; otherwise it builds the company list the same way Save does and
+            // returns Yes. A No answer lets the close proceed with the result already set.
             if (_changed && (MessageHelper.Show(418, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
             {
+                if (!_extenderObject.CheckRequired())
+                {
+                    e.Cancel = true;
+                    btnSave_ItemClick(sender, null);
+                    return;
+                }
                 _extenderObject.SelectedCompanies = string.Empty;
                 if (!_extenderObject.AllCompanies)
                 {
