@@ -123,6 +123,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             RoutineHelper.CentreWindowsForm(frmLookup, this);
 
             frmLookup.ShowDialog();
+            frmLookup.Dispose();
         }
 
         private void txtCompanyId_EditValueChanged(object sender, EventArgs e)

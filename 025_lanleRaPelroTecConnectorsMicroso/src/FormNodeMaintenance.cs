@@ -607,6 +607,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
          _frmLookup = new FormLookup(lookupOptions);
          RoutineHelper.CentreWindowsForm(_frmLookup, this);
          _frmLookup.ShowDialog();
+         _frmLookup.Dispose();
          // Returns this form to the front after the modal lookup closes.
          BringToFront();
 

@@ -100,6 +100,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 				new FormLookup(new NHibernateLookup(typeof(SalesForceRealTimeDataSource), "Real Time Datasource Lookup", "Real Time Datasources", tbOptions, columnOptions, null));
 			form.CentreWindowsForm(this);
 			form.ShowDialog();
+			form.Dispose();
 		}
 
 		private void txtEntity_EditValueChanged( object sender, EventArgs e )
