@@ -130,6 +130,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             btnUpgrade.Enabled = true;
+            if (e.Error != null)
+            {
+                MessageHelper.Show("Extender Upgrade did not complete: " + e.Error.Message, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                return;
+            }
             MessageHelper.Show("Extender Upgrade completed. Please run system maintenance again before opening any maps.", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
         }
 
@@ -237,7 +242,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
                             foreach (var parameter in mapLine.Parameters)
                             {
-                                if (parameter.TechnicalName.Contains("Field_Value_"))
+                                if (parameter.TechnicalName.Contains("Field_Value_") && !parameter.TechnicalName.Contains("Field_Value_Row_"))
                                 {
                                     // The number is the text after the last underscore, for
                                     // example "Field_Value_7" gives 7. Convert.ToInt16 throws
