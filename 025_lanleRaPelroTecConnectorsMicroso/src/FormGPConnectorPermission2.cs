@@ -187,7 +187,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             if (this._gpConnectorPermission.User.IsAdmin == true)
                 this.Close();
-            else
+            else if (this._nodeList != null)
             {
                 bool modified = false;
                 foreach (DataRow row in this._nodeList.Rows)
