@@ -53,6 +53,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// null until loaded, which CompanyExists and GetDataRow allow for.
         /// </summary>
         private DataSet _dsTenants;
+        private Exception _workerError;
         #endregion Private Fields.
 
         #region Constructor Logic.
@@ -125,9 +126,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         }
         private void _progress_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Shown whenever the main worker stops being busy, including after an early return
-            // because of _cancelWorker.
-            MessageHelper.Show("Microsoft Dynamics GP map update completed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            // Shown whenever the main worker stops being busy without an error, including after an
+            // early return because of _cancelWorker.
+            if (_workerError != null)
+                MessageHelper.Show("Microsoft Dynamics GP map update failed : " + _workerError.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageHelper.Show("Microsoft Dynamics GP map update completed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             Close();
         }
 
@@ -240,6 +244,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                                             company.CompanyId = form.GetResult();
                                             company.CompanyName = GPQueryHelper.GetCompanyName(company.CompanyId);
                                         }
+                                        form.Dispose();
                                     }
 
                                     // After a remap, marks this company for removal if another
@@ -320,6 +325,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                                                 _defaults.Add(new KeyValuePair<string, string>(tenant.TechnicalName, form.GetResult()));
                                                 tenant.TechnicalName = form.GetResult();
                                             }
+                                            form.Dispose();
                                         }
                                     }
                                 }
@@ -332,14 +338,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                                     tenant.Name = GPQueryHelper.GetCompanyName(tenant.TechnicalName);
                                 }
 
-                                // Marks this tenant when any other tenant of the map (different
-                                // Id) has the same TechnicalName. Unlike the data source checks,
-                                // this runs for every tenant, remapped or not.
+                                // Marks this tenant when any other unmarked tenant of the map
+                                // (different Id) has the same TechnicalName, so one is kept. Unlike
+                                // the data source checks, this runs for every tenant, remapped or not.
                                 foreach (MsGpTenant tennant in map.Tenants)
                                 {
                                     if (tennant.Id != tenant.Id)
                                     {
-                                        if (tenant.TechnicalName == tennant.TechnicalName)
+                                        if (tenant.TechnicalName == tennant.TechnicalName && !removeList.Contains(tennant))
                                         {
                                             removeList.Add(tenant);
                                         }
@@ -392,9 +398,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                             // Check to see if user has selected default replacement.
                             if (GetDefault(old) != null)
                             {
-                                // On the remembered-default path only CompanyId is replaced; the
-                                // name is refreshed only after a prompt.
+                                // On the remembered-default path the name is refreshed from the
+                                // chosen id, as after a prompt.
                                 company.CompanyId = GetDefault(old);
+                                company.CompanyName = GPQueryHelper.GetCompanyName(company.CompanyId);
                             }
                             else
                             {
@@ -413,6 +420,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                                     company.CompanyId = form.GetResult();
                                     company.CompanyName = GPQueryHelper.GetCompanyName(company.CompanyId);
                                 }
+                                form.Dispose();
                             }
 
                             // Same duplicate rule as for map companies: after a remap, an entry
@@ -462,11 +470,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             listBox1.Items.Insert(0, e.UserState.ToString());
         }
         /// <summary>
-        /// Acts only after a cancelled run; closing the form is left to the progress worker's
-        /// completion handler.
+        /// Records any error for the progress worker's completion handler, and otherwise acts only
+        /// after a cancelled run; closing the form is left to that handler.
         /// </summary>
         private void _worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            _workerError = e.Error;
             if (_cancelWorker)
             {
                 _worker.ReportProgress(0, "Update cancelled.");
