@@ -151,8 +151,6 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             if (!buttonEditCompany.Text.Trim().Equals(MsGpConnector.Instance.DynamicsDbName))
             {
                 _selectedCompanyId = GetString(buttonEditCompany.Text, _companyDataTable, COLUMN_COMPANYNAME, COLUMN_INTERID);
-
-                _msGpChangeDataSource.InterCompanyId = _selectedCompanyId;
             }
             else
             {
@@ -201,6 +199,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     buttonEditSeries.Text = string.Empty;
                     buttonEditTable.Text = string.Empty;
                     txtTableTechnicalName.Text = string.Empty;
+                    _selectedSeriesId = 0;
+                    _selectedTableName = string.Empty;
 
                     HandleChanges();
                     if (!_isLoading)
@@ -678,6 +678,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 // Cleared directly, because the company handler ignores an empty box.
                 _msGpChangeDataSource.InterCompanyId = string.Empty;
+                _selectedCompanyId = string.Empty;
                 buttonEditCompany.Text = string.Empty;
             }
             else
