@@ -278,8 +278,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 }
                 ConnectionChanged();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageHelper.Show(ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -330,6 +331,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             if (_msGpQueryDataSource.QueryText == null) _msGpQueryDataSource.QueryText = string.Empty;
             // Line breaks become spaces, so "SELECT a\r\nFROM t" is stored as "SELECT a  FROM t".
             _msGpQueryDataSource.QueryText = txtParsedQuery.Text.Replace("\n", " ").Replace("\r", " ");
+            if (!_isLoading) { _msGpQueryDataSource.Map.IsDirty = true; }
         }
 
         private void btnEditSOQL_Click(object sender, EventArgs e)
