@@ -71,7 +71,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp {
         WebServiceUsername = _connectorSetup.WebServiceUsername,
         WebServicePassword = _connectorSetup.WebServicePassword,
         GpVersion = _connectorSetup.GpVersion,
-        DynamicsDbName = _connectorSetup.DynamicsDbName
+        DynamicsDbName = _connectorSetup.DynamicsDbName,
+        RequireProxyService = _connectorSetup.RequireProxyService
       };
     }
 
@@ -498,8 +499,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp {
     /// Handles the cancel.
     /// </summary>
     private void HandleCancel() {
-      // Copies the snapshot's server, company, credential and web-service values back onto the
-      // live connector. InitializeUi runs after the copy because it reads the connector to refill
+      // Copies the snapshot's server, company, credential, web-service, version, database and
+      // proxy values back onto the live connector. InitializeUi runs after the copy because it reads the connector to refill
       // the controls.
       _connectorSetup.Server = _currentMsGpConnector.Server;
       _connectorSetup.DefaultInterCompanyId = _currentMsGpConnector.DefaultInterCompanyId;
@@ -510,6 +511,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp {
       _connectorSetup.WebServicePassword = _currentMsGpConnector.WebServicePassword;
       _connectorSetup.WebServiceUrl = _currentMsGpConnector.WebServiceUrl;
       _connectorSetup.WebServiceUsername = _currentMsGpConnector.WebServiceUsername;
+      _connectorSetup.GpVersion = _currentMsGpConnector.GpVersion;
+      _connectorSetup.DynamicsDbName = _currentMsGpConnector.DynamicsDbName;
+      _connectorSetup.RequireProxyService = _currentMsGpConnector.RequireProxyService;
       InitializeUi();
       _changed = false;
     }
@@ -876,9 +880,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp {
     /// any add or edit.
     /// </summary>
     private void OpenSbaSetup(MsGpSbaSetup setup) {
-      var form = new FormMsGpSbaSetup(setup);
-      RoutineHelper.CentreWindowsForm(form, this);
-      form.ShowDialog();
+      using (var form = new FormMsGpSbaSetup(setup)) {
+        RoutineHelper.CentreWindowsForm(form, this);
+        form.ShowDialog();
+      }
       BindData();
     }
 
