@@ -97,7 +97,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
           // Restoring the old text raises this handler again; the group then matches the
           // destination, so the else-if branch runs with no prompt.
-          buttonEditGroup.Text = oldGroup.Id;
+          buttonEditGroup.Text = oldGroup == null ? String.Empty : oldGroup.Id;
         }
       }
       else if (!String.IsNullOrEmpty(_gpDestination.NodeTypeName))
@@ -138,7 +138,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         // No match means the text does not name a node type of this group, so the editor is reset
         // to the destination's own node type and nothing else changes.
         nodeType = GPQueryHelper.GetNodeType(buttonEditGroup.Text, _gpDestination.NodeTypeName);
-        buttonEditNodeType.Text = nodeType.DisplayName;
+        buttonEditNodeType.Text = nodeType == null ? String.Empty : nodeType.DisplayName;
         return;
       }
 

@@ -140,7 +140,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 {
                     // Declining restores the stored group's Id. That assignment re-enters this
                     // handler, which then finds no change.
-                    buttonEditGroup.Text = group.Id;
+                    buttonEditGroup.Text = group == null ? string.Empty : group.Id;
                 }
             }
             else if (!String.IsNullOrEmpty(_destination.NodeTypeName))

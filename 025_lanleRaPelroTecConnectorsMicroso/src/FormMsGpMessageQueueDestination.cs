@@ -102,7 +102,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 {
                     // Putting the old id back raises this handler again. GroupName now equals that
                     // id, so the second pass only refreshes the node type.
-                    buttonEditGroup.Text = groupNumberOld.Id;
+                    buttonEditGroup.Text = groupNumberOld == null ? string.Empty : groupNumberOld.Id;
                 }
             }
             else if(!string.IsNullOrEmpty(_destination.NodeTypeName))
@@ -148,7 +148,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             if (nodeTypeNumberOld == null)
             {
                 nodeTypeNumberOld = GPQueryHelper.GetNodeType(buttonEditGroup.Text, _destination.NodeTypeName);
-                buttonEditNodeType.Text = nodeTypeNumberOld.DisplayName;
+                buttonEditNodeType.Text = nodeTypeNumberOld == null ? string.Empty : nodeTypeNumberOld.DisplayName;
                 return;
             }
 
