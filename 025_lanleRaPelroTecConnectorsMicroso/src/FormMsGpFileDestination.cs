@@ -78,15 +78,17 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             // The path editor is read-only, so this dialog is the only way the user sets the
             // folder; Cancel leaves both the text and the destination Path unchanged.
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
-            dlg.Description = "Select a directory.";
-
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
             {
-                pathTextBox.Text = dlg.SelectedPath;
-                // Setting the text first raises pathTextBox_EditValueChanged, which marks the map
-                // dirty; the folder is then stored on the destination here.
-                _destination.Path = this.pathTextBox.Text;
+                dlg.Description = "Select a directory.";
+
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    pathTextBox.Text = dlg.SelectedPath;
+                    // Setting the text first raises pathTextBox_EditValueChanged, which marks the map
+                    // dirty; the folder is then stored on the destination here.
+                    _destination.Path = this.pathTextBox.Text;
+                }
             }
         }
 
@@ -185,8 +187,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // is reset and nothing else changes.
             if (typedInNode == null)
             {
-                typedInNode = GPQueryHelper.GetNodeType(buttonEditNodeType.Text, _destination.NodeTypeName);
-                buttonEditNodeType.Text = typedInNode.DisplayName;
+                typedInNode = GPQueryHelper.GetNodeType(buttonEditGroup.Text, _destination.NodeTypeName);
+                buttonEditNodeType.Text = typedInNode == null ? string.Empty : typedInNode.DisplayName;
                 return;
             }
 
