@@ -78,13 +78,20 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
           _gpDestination.GroupName = group.Id;
 
           // An existing node type name is kept and looked up in the new group for display; if none
-          // is set, an empty name and -1 mark the destination as having no node type.
+          // is set, or the new group lacks it, an empty name and -1 mark the destination as having
+          // no node type.
           if (!String.IsNullOrEmpty(_gpDestination.NodeTypeName))
           {
             var nodeType = GPQueryHelper.GetNodeType(buttonEditGroup.Text, _gpDestination.NodeTypeName);
             if (nodeType != null)
             {
               buttonEditNodeType.Text = nodeType.DisplayName;
+            }
+            else
+            {
+              _gpDestination.NodeTypeName = String.Empty;
+              _gpDestination.NodeType = -1;
+              buttonEditNodeType.Text = String.Empty;
             }
           }
           else

@@ -123,13 +123,19 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     _destination.GroupNumber = typedInGroup.GroupNumber;
                     _destination.GroupName = typedInGroup.Id;
                     // When a node type is already stored, its display name is looked up under the
-                    // new group; if none is found, the node type editor keeps its old text.
+                    // new group; if none is found, the node type is cleared.
                     if (!string.IsNullOrEmpty(_destination.NodeTypeName))
                     {
                         NodeType nodeType = GPQueryHelper.GetNodeType(buttonEditGroup.Text, _destination.NodeTypeName);
                         if (nodeType != null)
                         {
                             buttonEditNodeType.Text = nodeType.DisplayName;
+                        }
+                        else
+                        {
+                            _destination.NodeTypeName = string.Empty;
+                            _destination.NodeType = -1;
+                            buttonEditNodeType.Text = string.Empty;
                         }
                     }
                     else

@@ -81,8 +81,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     _destination.GroupName = groupNumberNew.Id;
 
                     // A kept node type name is resolved again against the new group so the editor
-                    // shows its display name. With no name, the node type is reset to the -1 value
-                    // that InitialiseUI and FillGroup treat as unset.
+                    // shows its display name. With no name, or one the new group lacks, the node type
+                    // is reset to the -1 value that InitialiseUI and FillGroup treat as unset.
                     if (!string.IsNullOrEmpty(_destination.NodeTypeName))
                     {
                         var nodeTypeNumber = GPQueryHelper.GetNodeType(buttonEditGroup.Text, _destination.NodeTypeName);
@@ -90,6 +90,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         if (nodeTypeNumber != null)
                         {
                             buttonEditNodeType.Text = nodeTypeNumber.DisplayName;
+                        }
+                        else
+                        {
+                            _destination.NodeTypeName = string.Empty;
+                            _destination.NodeType = -1;
+                            buttonEditNodeType.Text = string.Empty;
                         }
                     }
                     else
