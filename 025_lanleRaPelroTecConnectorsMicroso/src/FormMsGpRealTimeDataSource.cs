@@ -186,6 +186,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             _msGpRealTimeDataSource.SyncRegisterCompanies();
             FormMsGpRealTimeRegisterCompany frmCompanies = new FormMsGpRealTimeRegisterCompany(_msGpRealTimeDataSource);
             frmCompanies.ShowDialog();
+            frmCompanies.Dispose();
         }
 
         private void cmbProduct_Properties_EditValueChanged(object sender, EventArgs e)
@@ -198,6 +199,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 _msGpRealTimeDataSource.ProductID = Convert.ToInt32(drv["ProductId"]);
                 _msGpRealTimeDataSource.ProductName = drv["ProductName"].ToString();
+                _msGpRealTimeDataSource.SeriesName = string.Empty;
+                _msGpRealTimeDataSource.QueryText = string.Empty;
+                _msGpRealTimeDataSource.TablePhysicalName = string.Empty;
+                _msGpRealTimeDataSource.EntityDescription = string.Empty;
+                _msGpRealTimeDataSource.EntityTechnicalName = string.Empty;
+                this.txtTable.EditValue = null;
+                this.txtPhysicalName.Text = string.Empty;
+                this.txtTableTechnicalName.Text = string.Empty;
             }
 
             this.FillSeries();
@@ -208,8 +217,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             if (string.IsNullOrEmpty(this.cmbSeries.Text)) return;
             DataRowView drv = this.cmbSeries.GetSelectedDataRow() as DataRowView;
             // Writes the series number and name only when the selected SeriesNumber differs from
-            // the stored Series.
-            if(drv["SeriesNumber"].ToString() != _msGpRealTimeDataSource.Series.ToString())
+            // the stored Series, or when no series name is stored.
+            if(drv["SeriesNumber"].ToString() != _msGpRealTimeDataSource.Series.ToString() || _msGpRealTimeDataSource.SeriesName == string.Empty)
             {
                 _msGpRealTimeDataSource.Series = Convert.ToInt32(drv["SeriesNumber"]);
                 _msGpRealTimeDataSource.SeriesName = drv["SeriesName"].ToString();
