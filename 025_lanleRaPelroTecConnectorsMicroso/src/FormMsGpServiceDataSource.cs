@@ -51,8 +51,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         MsGpServiceDataSourceParameter _currentParameter;
 
         /// <summary>
-        /// Built once from the setup and company held by _dataSource at first access, then reused
-        /// for every later call on this form.
+        /// Built from the setup and company held by _dataSource at first access, then reused until
+        /// the setup or company changes.
         /// </summary>
         public ServiceHelper ServiceHelper
         {
@@ -119,13 +119,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         private void beSbaSetupName_EditValueChanged(object sender, EventArgs e)
         {
             if (_isLoading) return;
-            // A different setup invalidates the old company, so the setup object and company are
-            // cleared; blanking beCompany raises its handler, which returns on empty text.
+            // A different setup invalidates the old company, so the setup object, the cached helper
+            // and the company are cleared; blanking beCompany raises its handler, which returns on
+            // empty text.
             if (this.beSbaSetupName.Text != _dataSource.SbaSetupName)
             {
                 _dataSource.SbaSetupName = this.beSbaSetupName.Text;
 
                 _dataSource.MsGpSbaSetup = null;
+                _helper = null;
                 this.beCompany.Text = string.Empty;
                 _dataSource.CompanyName = string.Empty;
             }
@@ -151,6 +153,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             if(this.beCompany.Text != _dataSource.CompanyName)
             {
                 _dataSource.CompanyName = this.beCompany.Text;
+                _helper = null;
             }
         }
 
@@ -250,9 +253,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             if (_isLoading || string.IsNullOrEmpty(this.beCategory3.Text)) return;
 
-            // Deepest level: a change here is stored without calling ClearFields.
+            // Deepest level: a change here clears only the method and its parameters.
             if (this.beCategory3.Text != _dataSource.Category3)
             {
+                if (!string.IsNullOrEmpty(_dataSource.Category3))
+                {
+                    ClearFields(3);
+                }
                 _dataSource.Category3 = this.beCategory3.Text;
             }
         }
@@ -367,10 +374,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
                 // Name is selected twice so the lookup gets both a Name and a Value column from
                 // GlobalVariable, sorted by name.
-                Form frm = new FormLookup(new DataTableLookupOption(EntityBase.ReturnSQLResults(@"select Name, Name as Value from GlobalVariable
-                                                                       order by Name asc"), "Global Variable Lookup", "Variables", listReturnToTextBoxOption, listColumnOption));
-                RoutineHelper.CentreWindowsForm(frm, this);
-                frm.ShowDialog();
+                using (Form frm = new FormLookup(new DataTableLookupOption(EntityBase.ReturnSQLResults(@"select Name, Name as Value from GlobalVariable
+                                                                       order by Name asc"), "Global Variable Lookup", "Variables", listReturnToTextBoxOption, listColumnOption)))
+                {
+                    RoutineHelper.CentreWindowsForm(frm, this);
+                    frm.ShowDialog();
+                }
             }
         }
 
@@ -481,7 +490,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 FieldName = "ParameterValue",
                 Name = "ParameterValue",
-                VisibleIndex = 1
+                VisibleIndex = 2
             };
             dgvParameters.Columns.Add(parameterValue);
 
@@ -691,7 +700,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             if (_dataSource.Parameters.Count > 0)
             {
                 // Rows are shown in SequenceNumber order, whatever the collection's own order.
-                this.gridControl1.DataSource = _dataSource.Parameters.OrderBy(x=>x.SequenceNumber);
+                this.gridControl1.DataSource = _dataSource.Parameters.OrderBy(x=>x.SequenceNumber).ToList();
             }
         }
 
