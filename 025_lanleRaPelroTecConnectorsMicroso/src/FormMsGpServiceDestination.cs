@@ -43,7 +43,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         #region Properties
         /// <summary>
         /// Created on first access from the destination's MsGpSbaSetup and reused for every later
-        /// lookup and build call.
+        /// lookup and build call until the setup changes.
         /// </summary>
         private ServiceHelper _helper;
         public ServiceHelper ServiceHelper
@@ -246,14 +246,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 return;
             }
 
-            // A new setup name drops the linked MsGpSbaSetup object; the product and categories
-            // are left as they are.
+            // A new setup name drops the linked MsGpSbaSetup object and the cached helper; the
+            // product and categories are left as they are.
             if (beSbaSetupName.Text != _destination.SbaSetupName)
             {
                 _destination.SbaSetupName = beSbaSetupName.Text;
 
                 // Clear
                 _destination.MsGpSbaSetup = null;
+                _helper = null;
             }
         }
 
