@@ -181,7 +181,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
          using (var stream = new System.IO.StreamWriter(_fileToExportTo))
          {
             backgroundWorkerExport.ReportProgress(50);
-            stream.Write(_nodeType.Export());
+            stream.Write(e.Argument);
             backgroundWorkerExport.ReportProgress(100);
          }
       }
@@ -258,6 +258,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
+               var exportText = _nodeType.Export();
                barButtonItemExport.Enabled = false;
                progressBarControl.Visible = true;
                // The range of 5 to 100 covers the 50 and 100 positions the worker reports.
@@ -266,7 +267,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                _fileToExportTo = openFileDialog.FileName;
                // The button is disabled before starting because RunWorkerAsync throws
                // InvalidOperationException while the worker is still busy.
-               backgroundWorkerExport.RunWorkerAsync();
+               backgroundWorkerExport.RunWorkerAsync(exportText);
             }
          }
          catch (Exception)
@@ -381,8 +382,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
          var node = gridView1.GetRow(gridView1.FocusedRowHandle) as NodeToNodeTypeAssociationName;
 
-         // Sequence 1 marks the top row, so nothing moves.
-         if (node.Sequence == 1)
+         // Sequence 1 marks the top row, so nothing moves. The association's Sequence is the one
+         // the moves change.
+         _nodeTypeAssociation = node.NodeToNodeTypeAssociation;
+         if (_nodeTypeAssociation.Sequence == 1)
             return;
 
          _nodeType.NodeTypeAssociationMoveUp(_nodeTypeAssociation.Sequence);
@@ -615,12 +618,16 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
       private void technicalNameTextBox_KeyDown(object sender, KeyEventArgs e)
       {
-         // Every key press runs LoadNode, not only Enter.
+         // Only the Enter key runs LoadNode.
+         if (e.KeyCode != Keys.Enter)
+            return;
          LoadNode();
       }
 
       private void technicalNameTextBox_Leave(object sender, EventArgs e)
       {
+         if (_nodeType != null && _nodeType.Id == technicalNameTextBox.Text)
+            return;
          LoadNode();
       }
 
@@ -772,20 +779,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
          if (gridView1.SelectedRowsCount == 0)
             return;
 
-         // Removes the focused name from its association. If no names remain, the association is
-         // detached from its node type and node. Unlike Remove, nothing is queued for deletion.
+         // Takes the association of the focused name row. The name stays in its association, and
+         // nothing is queued for deletion.
          var nodeAssociationNames = gridView1.GetRow(gridView1.FocusedRowHandle) as NodeToNodeTypeAssociationName;
 
-         var nodeAssociation = nodeAssociationNames.NodeToNodeTypeAssociation;
-         var node = nodeAssociationNames.NodeToNodeTypeAssociation.Node;
-         var nodeType = nodeAssociationNames.NodeToNodeTypeAssociation.NodeType;
-
-         nodeAssociation.NodeToNodeTypeAssociationNames.Remove(nodeAssociationNames);
-         if (nodeAssociation.NodeToNodeTypeAssociationNames.Count == 0)
-         {
-            nodeType.NodeTypeAssociations.Remove(nodeAssociation);
-            node.NodeTypeAssociations.Remove(nodeAssociation);
-         }
+         _nodeTypeAssociation = nodeAssociationNames.NodeToNodeTypeAssociation;
       }
 
       private void EditNode()
