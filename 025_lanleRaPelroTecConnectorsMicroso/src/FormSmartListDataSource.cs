@@ -98,9 +98,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // Stop the object being marked as dirty when we simply refresh
             if (txtSmartListItemName.Text != _smartListDataSource.SmartListFavoriteName)
             {
-                // This handler never sets IsDirty, so a change to the favorite alone leaves the
-                // map unflagged.
+                // Outside loading, a change to the favorite alone also flags the map as changed.
                 _smartListDataSource.SmartListFavoriteName = txtSmartListItemName.Text;
+                if (!_isLoading)
+                {
+                    _smartListDataSource.Map.IsDirty = true;
+                }
                 _smartListDataSource.SmartListData = null;                
             }
         }
