@@ -206,9 +206,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     textEditHeaderNodeName.Text = string.Empty;
                     textEditDetailsNodeName.Text = string.Empty;
                     buttonEditKeyFields.Text = string.Empty;
-                    // Header fields and key fields in the template are reset together, so no key
-                    // can refer to a field list that has been dropped.
+                    // Both nodes' objects and fields and the key fields in the template are reset
+                    // together, so no key can refer to a field list that has been dropped.
+                    _connector.ExcelTemplateObject.HeaderObject = new GPDestinationObject();
                     _connector.ExcelTemplateObject.HeaderFields = new List<DestinationField>();
+                    _connector.ExcelTemplateObject.DetailsObject = new GPDestinationObject();
+                    _connector.ExcelTemplateObject.DetailsFields = new List<DestinationField>();
                     _connector.ExcelTemplateObject.KeyFields = string.Empty;
                     //update form controls
                     SetFormControls();
@@ -314,7 +317,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         textEditDetailsNodeName.Text = string.Empty;
 
                         buttonEditKeyFields.Text = string.Empty;
+                        _connector.ExcelTemplateObject.HeaderObject = new GPDestinationObject();
                         _connector.ExcelTemplateObject.HeaderFields = new List<DestinationField>();
+                        _connector.ExcelTemplateObject.DetailsObject = new GPDestinationObject();
+                        _connector.ExcelTemplateObject.DetailsFields = new List<DestinationField>();
                         _connector.ExcelTemplateObject.KeyFields = string.Empty;
                         //update form controls
                         SetFormControls();
@@ -522,7 +528,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 // When only details are included, dtHeader starts with no columns, and Merge
                 // brings in the detail schema and rows. The renames below then work on either
                 // source.
-                if (IncludeHeader)
+                if (IncludeHeader && textEditHeaderNodeName.Text != string.Empty)
                 {
                     StringBuilder sqlHeader = new StringBuilder();
                     sqlHeader.AppendFormat("select DisplayName, TechnicalName, Required, FieldType from Field where Node = '{0}'", EscapeSqlValue(textEditHeaderNodeName.Text.Substring(0, textEditHeaderNodeName.Text.IndexOf("___"))));
