@@ -765,11 +765,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         public static DataTable GetProductSeries(short productId)
         {
             // Check cache
-            var cacheKey = new List<string> { "Product", productId.ToString(), "Series" };
+            var cacheKey = new List<string> { "Product", productId.ToString(), "SeriesTable" };
             // On a miss, the distinct series of the product with Resource_Type 43 are read from
             // SC9002 and sorted by name. Each name is cached under Product, id, Series, number,
-            // Name, and then the table itself is cached at Product, id, Series.
-            if (CachedItemExists(cacheKey) == false)
+            // Name, and then the table itself is cached apart from them at Product, id, SeriesTable.
+            if (!(GetCachedItem(cacheKey) is DataTable))
             {
 
                 var ds = new DataSet();
@@ -1263,7 +1263,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // start of the text.
             using (SqlConnection conn = new SqlConnection(connection))
             {
-                using (SqlCommand cmd = new SqlCommand($"USE {QuoteIdentifier(company)} {Environment.NewLine}GO{Environment.NewLine}{Environment.NewLine}{sql}GO", conn))
+                using (SqlCommand cmd = new SqlCommand($"USE {QuoteIdentifier(company)} {Environment.NewLine}{sql}", conn))
                 {
                     conn.Open();
                     cmd.ExecuteNonQuery();

@@ -340,13 +340,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         }
 
         /// <summary>
-        /// Cached under Product/&lt;id&gt;/Series. The query returns the distinct series numbers
+        /// Cached under Product/&lt;id&gt;/SeriesTable, apart from the names GetSeriesName caches under
+        /// Product/&lt;id&gt;/Series. The query returns the distinct series numbers
         /// and names for the product among SC9002 rows with Resource_Type 43. Unlike GetProducts,
         /// an empty table is cached too, so a product with no series is not queried again.
         /// </summary>
         public DataTable GetProductSeries(short productId)
         {
-            List<string> key = new List<string> { "Product", productId.ToString(), "Series" };
+            List<string> key = new List<string> { "Product", productId.ToString(), "SeriesTable" };
             if (!CachedItemExists(key))
             {
                 DataSet result = ExecuteDataSet(CurrentInstance.ConnectionString, "select DISTINCT convert(nvarchar,Series_Number) as SeriesNumber,Series_Name as SeriesName from [" + CurrentInstance.DynamicsDbName + "].[dbo].[SC9002] where Resource_Type = 43 AND PRODID = " + productId.ToString().Replace("'", "''"));
