@@ -89,7 +89,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             // Single quotes in the name are doubled so it stays inside the HQL string literal. A
             // null name yields an empty literal.
-            return GetFirstByQuery<Group>(string.Format("from Group where GroupId = '{0}'", groupName?.Replace("'", "''")));
+            return GetFirstByQuery<Group>(string.Format("from Group where Id = '{0}'", groupName?.Replace("'", "''")));
         }
 
         public virtual IList<Node> GetNodes()
@@ -111,7 +111,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public override bool CheckRequired()
         {
-            if (_id == String.Empty)
+            if (String.IsNullOrEmpty(_id))
             {
                 return false;
             }

@@ -166,9 +166,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public override bool CheckRequired()
         {
-            // Only the empty string fails here. HandleDerivedSetup sets both values to empty, so
+            // A null or empty value fails here. HandleDerivedSetup sets both values to empty, so
             // an unfilled node is rejected.
-            if ((_id == String.Empty) || (_displayname == String.Empty))
+            if (String.IsNullOrEmpty(_id) || String.IsNullOrEmpty(_displayname))
             {
                 return false;
             }

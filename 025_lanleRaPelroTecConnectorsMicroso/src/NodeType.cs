@@ -217,9 +217,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public override bool CheckRequired()
         {
-            // A missing group, or an empty Id or display name, fails the check. The default
+            // A missing group, or a null or empty Id or display name, fails the check. The default
             // constructor and HandleDerivedSetup both set these strings to empty.
-            if ((_group == null) || (_id == String.Empty) || (_displayname == String.Empty))
+            if ((_group == null) || String.IsNullOrEmpty(_id) || String.IsNullOrEmpty(_displayname))
             {
                 return false;
             }
