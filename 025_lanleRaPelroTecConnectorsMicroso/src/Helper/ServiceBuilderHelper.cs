@@ -35,7 +35,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Helper
 			var xmlBytes = Encoding.UTF8.GetBytes(xml);
 			var xmlStream = new MemoryStream(xmlBytes);
 			xmlStream = new MemoryStream(xmlBytes);
-			var serviceResponse = ((DexResponse)serializer.Deserialize(xmlStream)).Payload.Response;
+			var serviceResponse = ((DexResponse)serializer.Deserialize(xmlStream)).Payload?.Response;
 			// A missing Response or an empty Records list yields null rather than an empty table,
 			// so callers must check the result for null.
 			if (serviceResponse == null || serviceResponse.Records.Count == 0)
