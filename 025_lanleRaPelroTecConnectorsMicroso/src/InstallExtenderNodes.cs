@@ -47,9 +47,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         private static IList<NodeToNodeTypeAssociation> _associations = new List<NodeToNodeTypeAssociation>();
         /// <summary>
-        /// Filled only by CreateLists, from fields already attached to the group's nodes.
-        /// CreateField never adds to it, so GetFieldByNodeAndName can only return fields that
-        /// existed before this run started.
+        /// Filled by CreateLists, from fields already attached to the group's nodes, and by
+        /// CreateField, which puts each field it writes at the front so GetFieldByNodeAndName
+        /// finds it before any older entry.
         /// </summary>
         private static IList<Field> _fields = new List<Field>();
 
@@ -195,8 +195,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         _associations.Add(assoc);
                     if (!_nodes.Contains(assoc.Node))
                         _nodes.Add(assoc.Node);
-                    // These fields are the only ones GetFieldByNodeAndName can ever return later
-                    // in the run.
+                    // GetFieldByNodeAndName can return these fields later in the run unless
+                    // CreateField has since written a newer one.
                     foreach (var f in assoc.Node.Fields)
                     {
                         if (!_fields.Contains(f))
@@ -516,10 +516,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // CreateNodeAssocation's catch absorbs whatever that raises; from GP 2013 the delete
             // line step takes position 9.
             CreateNodeAssocation(GetNode("taExtenderFormDeleteLine"), "ExtenderFormType", sequence);
-            ++sequence;
-            CreateNodeAssocation(GetNode("taExtenderFormExtraWindowNoteDelete"), "ExtenderFormType", sequence);
-            ++sequence;
-            CreateNodeAssocation(GetNode("taExtenderFormExtraWindowNoteDeleteAll"), "ExtenderFormType", sequence);
+            if (PreGP2013)
+            {
+                ++sequence;
+                CreateNodeAssocation(GetNode("taExtenderFormExtraWindowNoteDelete"), "ExtenderFormType", sequence);
+                ++sequence;
+                CreateNodeAssocation(GetNode("taExtenderFormExtraWindowNoteDeleteAll"), "ExtenderFormType", sequence);
+            }
             
 
             //Notes
@@ -708,8 +711,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     // UpdateIfExists here gets two list items: TRUE with value 1 marked as default
                     // and FALSE with value 0.
                     CreateField(param, "UpdateIfExists", "Update If Exists", 99, false, "taExtenderFormAddUpdate");
-                    // The field is found through GetFieldByNodeAndName, which searches only
-                    // _fields as CreateLists filled it; when the field is not there the lookup
+                    // The field is found through GetFieldByNodeAndName, which finds the entry
+                    // CreateField just placed at the front of _fields; when the field is not there the lookup
                     // returns null and CreateFieldListItem's catch absorbs the failure, so no item
                     // is written.
                     CreateFieldListItem(GetFieldByNodeAndName(GetNodeByName("taExtenderFormAddUpdate"), "UpdateIfExists"), "TRUE", "1", true);
@@ -855,7 +858,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 CreateField(20, "FieldValue14", "Field Value 14", 1, false, "taExtenderWindowAddUpdate");
                 CreateField(21, "FieldValue15", "Field Value 15", 1, false, "taExtenderWindowAddUpdate");
                 if (PostGP2010)
-                    CreateField(21, "UpdateIfExists", "Update if exists", 99, false, "taExtenderWindowAddUpdate");
+                    CreateField(22, "UpdateIfExists", "Update if exists", 99, false, "taExtenderWindowAddUpdate");
 
                 //taExtenderWindowLineAddUpdate
                 if (PostGP2010)
@@ -969,15 +972,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     CreateField(8, "Field_Value_4", "Field  Value  4", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
                     CreateField(9, "Field_Value_5", "Field  Value  5", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
                     CreateField(10, "Field_Value_6", "Field  Value  6", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
-                    CreateField(12, "Field_Value_7", "Field  Value  7", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
-                    CreateField(13, "Field_Value_8", "Field  Value  8", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
-                    CreateField(14, "Field_Value_9", "Field  Value  9", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
-                    CreateField(15, "Field_Value_10", "Field  Value  10", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
-                    CreateField(16, "Field_Value_11", "Field  Value  11", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
-                    CreateField(17, "Field_Value_12", "Field  Value  12", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
-                    CreateField(18, "Field_Value_13", "Field  Value  13", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
-                    CreateField(19, "Field_Value_14", "Field  Value  14", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
-                    CreateField(20, "Field_Value_15", "Field  Value  15", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
+                    CreateField(11, "Field_Value_7", "Field  Value  7", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
+                    CreateField(12, "Field_Value_8", "Field  Value  8", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
+                    CreateField(13, "Field_Value_9", "Field  Value  9", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
+                    CreateField(14, "Field_Value_10", "Field  Value  10", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
+                    CreateField(15, "Field_Value_11", "Field  Value  11", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
+                    CreateField(16, "Field_Value_12", "Field  Value  12", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
+                    CreateField(17, "Field_Value_13", "Field  Value  13", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
+                    CreateField(18, "Field_Value_14", "Field  Value  14", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
+                    CreateField(19, "Field_Value_15", "Field  Value  15", 1, false, "taExtenderDetailFormExtraWindowAddUpdate");
 
                 //taExtenderDetailFormExtraWindowNoteAdd
                 CreateField(1, "FormID", "Form ID", 1, true, "taExtenderDetailFormExtraWindowNoteAdd");
@@ -1454,6 +1457,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     _session.Update(field);
                 else
                     _session.Insert(field);
+                _fields.Insert(0, field);
             }
             catch
             { }
@@ -1771,8 +1775,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         /// <summary>
         /// Scans _fields for a matching technical name and node, comparing nodes with ==. Returns
-        /// null when nothing matches, which includes every field that CreateField inserted for the
-        /// first time in this run.
+        /// null when nothing matches.
         /// </summary>
         private static Field GetFieldByNodeAndName(Node node, string fieldName)
         {
