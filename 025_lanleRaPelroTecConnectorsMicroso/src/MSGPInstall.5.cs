@@ -9,6 +9,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 {
     using lanleRa.PelroTec.Engine;
     using System;
+    using System.Diagnostics;
 
     public static partial class MSGPInstall
     {
@@ -85,8 +86,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     _session.Insert(newAssociationName);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                EventLogHelper.Entry(string.Format("Could not create/update the association of node {0} with node type {1}", node?.Id, nodeTypeNumber) +
+                                     Environment.NewLine + ex.Message, EventLogEntryType.Error);
             }
         }
 
@@ -158,8 +161,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     _session.Insert(newAssociationName);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                EventLogHelper.Entry(string.Format("Could not create/update the association of node {0} with node type {1}", node?.Id, nodeTypeId) +
+                                     Environment.NewLine + ex.Message, EventLogEntryType.Error);
             }
         }
     }
