@@ -1,11 +1,14 @@
 /*
  * Registers one field definition under a connector node and saves it. Each overload finds the
- * node, reuses the field with the same technical name or creates and attaches a new one, copies
- * the given values onto it and saves it in its own transaction. Saved fields are added to the
- * shared _fields list and the shared _session is used for persistence.
+ * node, reuses the field with the same technical name or creates a new one, copies the given
+ * values onto it and saves it in its own transaction. A new field is attached to the node only
+ * once saved. Saved fields are added to the shared _fields list and the shared _session is used
+ * for persistence; a failed save is written to the event log.
  */
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 {
@@ -24,15 +27,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 if (node == null) { return; }
                 var field = GetFieldnNode(node, technicalName);
                 // A new field starts with an empty FieldListItem list and is attached to the
-                // node's Fields collection; an existing match is reused and later updated rather
-                // than inserted.
+                // node's Fields collection once saved; an existing match is reused and later
+                // updated rather than inserted.
                 if (field == null)
                 {
                     field = new Field()
                     {
                           FieldListItem = new List<FieldListItem>()
                     };
-                    node.Fields.Add(field);
                 }
                 else
                 {
@@ -60,16 +62,20 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     _session.Insert(field);
                     _session.Transaction.Commit();
                 }
+                if (!exists)
+                    { node.Fields.Add(field); }
                 // The Contains check keeps _fields free of duplicates when the same field is
                 // registered twice.
                 if (!_fields.Contains(field))
                     { _fields.Add(field); }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
-                // Any exception is swallowed after rollback, so callers cannot tell a failed save
-                // from a successful one.
+                // Any exception is written to the event log after rollback, and the field is not
+                // attached to its node, so later steps do not take it for a saved one.
                 _session.Transaction.Rollback();
+                EventLogHelper.Entry(string.Format("Could not create/update field {0} of node {1}", technicalName, nodeNumber) +
+                                     Environment.NewLine + ex.Message, EventLogEntryType.Error);
             } 
         }
 
@@ -88,8 +94,6 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 if (field == null)
                 {
                     field = new Field();
-
-                    node.Fields.Add(field);
                 }
                 else
                 {
@@ -113,12 +117,16 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     _session.Insert(field);
                     _session.Transaction.Commit();
                 }
+                if (!exists)
+                    { node.Fields.Add(field); }
                 if (!_fields.Contains(field))
                     { _fields.Add(field); }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
                 _session.Transaction.Rollback();
+                EventLogHelper.Entry(string.Format("Could not create/update field {0} of node {1}", technicalName, nodeId) +
+                                     Environment.NewLine + ex.Message, EventLogEntryType.Error);
             } 
         }
 
