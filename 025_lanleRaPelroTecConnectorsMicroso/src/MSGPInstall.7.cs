@@ -715,8 +715,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             CreateNode("taAnalyticsDistribution", "Analytics Distribution", 222, false, true);
             // The second node repeats field names such as NOTETEXT and aaTrxDim, which are kept
             // apart because every field call names its own node.
-            CreateField(1, "DOCNMBR", "Document Number", Field.FieldTypes.List, false, "taAnalyticsDistribution");
-            CreateField(2, "DOCTYPE", "Document Type", Field.FieldTypes.Number, false, "taAnalyticsDistribution");
+            CreateField(1, "DOCNMBR", "Document Number", Field.FieldTypes.String, false, "taAnalyticsDistribution");
+            CreateField(2, "DOCTYPE", "Document Type", Field.FieldTypes.List, false, "taAnalyticsDistribution");
             // DOCTYPE values repeat across modules; for example "Bank - Credit" and "RM - Debit
             // memo" both carry "3". Both are kept because CreateFieldListItem matches on
             // description, not on value.
