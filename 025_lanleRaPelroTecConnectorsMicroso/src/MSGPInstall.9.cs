@@ -297,7 +297,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 CreateFieldListItem(GetFieldnNode(GetNodeById("taMdaUpdate"), "DTASERIES"), "SOP", "1", false);
                 CreateFieldListItem(GetFieldnNode(GetNodeById("taMdaUpdate"), "DTASERIES"), "GL", "2", false);
                 CreateFieldListItem(GetFieldnNode(GetNodeById("taMdaUpdate"), "DTASERIES"), "RM", "3", false);
-                CreateFieldListItem(GetFieldnNode(GetNodeById("taMdaUpdate"), "DTASERIES"), "SOP", "4", false);
+                CreateFieldListItem(GetFieldnNode(GetNodeById("taMdaUpdate"), "DTASERIES"), "PM", "4", false);
                 CreateFieldListItem(GetFieldnNode(GetNodeById("taMdaUpdate"), "DTASERIES"), "POP", "12", false);
                 CreateField(2, "ACTINDX", "Account Index", Field.FieldTypes.Number, true, "taMdaUpdate");
                 CreateField(3, "SEQNUMBR", "Sequence number", Field.FieldTypes.Number, true, "taMdaUpdate");
