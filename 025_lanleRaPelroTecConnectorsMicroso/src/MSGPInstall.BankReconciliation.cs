@@ -215,10 +215,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             CreateField(4, "CRDTAMNT", "Credit amount", Field.FieldTypes.Amount, false, "taBRBankTransactionDist");
             CreateField(5, "DistRef", "Distribution reference", Field.FieldTypes.String, false, "taBRBankTransactionDist");
             CreateField(6, "USRDEFND1", "User Defined 1", Field.FieldTypes.String, false, "taBRBankTransactionDist");
-            CreateField(7, "USRDEFND1", "User Defined 1", Field.FieldTypes.String, false, "taBRBankTransactionDist");
-            CreateField(8, "USRDEFND1", "User Defined 1", Field.FieldTypes.String, false, "taBRBankTransactionDist");
-            CreateField(9, "USRDEFND1", "User Defined 1", Field.FieldTypes.String, false, "taBRBankTransactionDist");
-            CreateField(10, "USRDEFND1", "User Defined 1", Field.FieldTypes.String, false, "taBRBankTransactionDist");
+            CreateField(7, "USRDEFND2", "User Defined 2", Field.FieldTypes.String, false, "taBRBankTransactionDist");
+            CreateField(8, "USRDEFND3", "User Defined 3", Field.FieldTypes.String, false, "taBRBankTransactionDist");
+            CreateField(9, "USRDEFND4", "User Defined 4", Field.FieldTypes.String, false, "taBRBankTransactionDist");
+            CreateField(10, "USRDEFND5", "User Defined 5", Field.FieldTypes.String, false, "taBRBankTransactionDist");
             #endregion
 
             #region Node - taBRBankTransactionHeader
