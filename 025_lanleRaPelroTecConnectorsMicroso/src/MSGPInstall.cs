@@ -69,12 +69,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         public static void InstallAll()
         {
             GPQueryHelper.ClearGroup();
-            // Runs before any entity list is loaded or session opened, so existing rows already
-            // have their null columns filled when they are read.
-            UpgradeColumns();
             // From here on, DYNAMICS is used as the system database name when none is configured.
             if (string.IsNullOrEmpty(MsGpConnector.Instance.DynamicsDbName))
                 MsGpConnector.Instance.DynamicsDbName = "DYNAMICS";
+            // Runs before any entity list is loaded or session opened, so existing rows already
+            // have their null columns filled when they are read.
+            UpgradeColumns();
 
             // Must come before FixGpExtTrackingTable, which loops over these company rows.
             _companies = GPQueryHelper.GetMaintenanceCompanies();
@@ -169,7 +169,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
             // The extender installer receives the node list as updated by the stages above.
             _session = engine.SessionFactory.GetSession().OpenStatelessSession();
-            InstallExtenderNodes.InstallAll(_nodes);
+            try
+            {
+                InstallExtenderNodes.InstallAll(_nodes);
+            }
+            finally { _session.Close(); _session.Dispose(); }
             GPQueryHelper.ClearGroup();
             // Node names must exist before UpgradeGPDestinationLines, which looks up
             // NodeToNodeTypeAssociationName rows to rebuild map line names.
@@ -295,7 +299,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     {
                         var change = engine.EntityBase.GetByQuery<DataSourceBase>(string.Format("from DataSourceBase where QueryText like '%{0}%'", EscapeSqlLiteral(Convert.ToString(drow["TableName"]))));
                         foreach (DataSourceBase item in change)
-                            ((item as ChangeDataSourceBase) as DataSourceBase).HandleFinalization(DataSourceBase.FinalizationEvent.SourceDefinitionUpdated);
+                            if (item is ChangeDataSourceBase)
+                                ((item as ChangeDataSourceBase) as DataSourceBase).HandleFinalization(DataSourceBase.FinalizationEvent.SourceDefinitionUpdated);
                     }
                 }
             }
@@ -324,7 +329,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 {
                     var change = engine.EntityBase.GetByQuery<DataSourceBase>(string.Format("from DataSourceBase where QueryText like '%{0}%'", EscapeSqlLiteral(Convert.ToString(drow["TableName"]))));
                     foreach (DataSourceBase item in change)
-                        ((item as ChangeDataSourceBase) as DataSourceBase).HandleFinalization(DataSourceBase.FinalizationEvent.SourceDefinitionUpdated);
+                        if (item is ChangeDataSourceBase)
+                            ((item as ChangeDataSourceBase) as DataSourceBase).HandleFinalization(DataSourceBase.FinalizationEvent.SourceDefinitionUpdated);
                 }
             }
         }
