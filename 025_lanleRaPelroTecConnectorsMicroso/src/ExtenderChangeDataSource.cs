@@ -657,10 +657,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public override bool HandleProcessedChangesMaintenance(int days)
         {
-            // Deletes this map's processed rows whose age, computed by the day expression on
-            // DateProcessed, is greater than days. Other maps that share the track table keep
-            // their rows.
-            GPQueryHelper.ExecuteSql(string.Format("delete from {0} where Processed = 1 and (day(GETDATE() - DateProcessed)-1) > {1} and MapId = '{2}'", TrackTableName(), days, SqlLiteral(Map.Id.Trim())), _interCompanyId);
+            // Deletes this map's processed rows whose age, counted from DateProcessed, is greater
+            // than days. Other maps that share the track table keep their rows.
+            GPQueryHelper.ExecuteSql(string.Format("delete from {0} where Processed = 1 and (DateProcessed < DATEADD(day, -{1}, GETDATE())) and MapId = '{2}'", TrackTableName(), days, SqlLiteral(Map.Id.Trim())), _interCompanyId);
             return true;
         }
 
@@ -668,7 +667,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             // Applies the same rule to unprocessed rows, aged by DateCreated, so changes that were
             // never picked up are deleted as well.
-            GPQueryHelper.ExecuteSql(string.Format("delete from {0} where Processed = 0 and (day(GETDATE() - DateCreated)-1) > {1} and MapId = '{2}'", TrackTableName(), days, SqlLiteral(Map.Id.Trim())), _interCompanyId);
+            GPQueryHelper.ExecuteSql(string.Format("delete from {0} where Processed = 0 and (DateCreated < DATEADD(day, -{1}, GETDATE())) and MapId = '{2}'", TrackTableName(), days, SqlLiteral(Map.Id.Trim())), _interCompanyId);
             return true;
         }
 

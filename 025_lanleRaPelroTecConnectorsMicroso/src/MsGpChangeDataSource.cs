@@ -724,8 +724,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         }
 
         /// <summary>
-        /// Grants DYNGRP full access to the track table. Any error is swallowed and true is always
-        /// returned.
+        /// Grants DYNGRP full access to the track table. Any error is raised to the caller; true is
+        /// returned on success.
         /// </summary>
         private bool GrantPremission()
         {
@@ -735,6 +735,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             }
             catch (Exception)
             {
+                throw;
             }
 
             return true;
@@ -1107,11 +1108,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             if (_series == 7)
             {
-                GPQueryHelper.ExecuteSql(string.Format("DELETE FROM {3}.dbo.{0} WHERE Processed = 1 and (day(GETDATE() - DateProcessed) >= {1}) and MapId = '{2}'", SqlIdentifier(TrackTableName()), days, SqlLiteral(Map.Id.Trim()), MsGpConnector.Instance.DynamicsDbName), _interCompanyId);
+                GPQueryHelper.ExecuteSql(string.Format("DELETE FROM {3}.dbo.{0} WHERE Processed = 1 and (DateProcessed <= DATEADD(day, -{1}, GETDATE())) and MapId = '{2}'", SqlIdentifier(TrackTableName()), days, SqlLiteral(Map.Id.Trim()), MsGpConnector.Instance.DynamicsDbName), _interCompanyId);
             }
             else
             {
-                GPQueryHelper.ExecuteSql(string.Format("DELETE FROM {0} WHERE Processed = 1 and (day(GETDATE() - DateProcessed) >= {1}) and MapId = '{2}'", SqlIdentifier(TrackTableName()), days, SqlLiteral(Map.Id.Trim())), _interCompanyId);
+                GPQueryHelper.ExecuteSql(string.Format("DELETE FROM {0} WHERE Processed = 1 and (DateProcessed <= DATEADD(day, -{1}, GETDATE())) and MapId = '{2}'", SqlIdentifier(TrackTableName()), days, SqlLiteral(Map.Id.Trim())), _interCompanyId);
             }
 
             return true;
@@ -1125,11 +1126,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             if (_series == 7)
             {
-                GPQueryHelper.ExecuteSql(string.Format("DELETE FROM {3}.dbo.{0} WHERE Processed = 0 and (day(GETDATE() - DateCreated) >= {1}) and MapId = '{2}'", SqlIdentifier(TrackTableName()), days, SqlLiteral(Map.Id.Trim()), MsGpConnector.Instance.DynamicsDbName), _interCompanyId);
+                GPQueryHelper.ExecuteSql(string.Format("DELETE FROM {3}.dbo.{0} WHERE Processed = 0 and (DateCreated <= DATEADD(day, -{1}, GETDATE())) and MapId = '{2}'", SqlIdentifier(TrackTableName()), days, SqlLiteral(Map.Id.Trim()), MsGpConnector.Instance.DynamicsDbName), _interCompanyId);
             }
             else
             {
-                GPQueryHelper.ExecuteSql(string.Format("DELETE FROM {0} WHERE Processed = 0 and (day(GETDATE() - DateCreated) >= {1}) and MapId = '{2}'", SqlIdentifier(TrackTableName()), days, SqlLiteral(Map.Id.Trim())), _interCompanyId);
+                GPQueryHelper.ExecuteSql(string.Format("DELETE FROM {0} WHERE Processed = 0 and (DateCreated <= DATEADD(day, -{1}, GETDATE())) and MapId = '{2}'", SqlIdentifier(TrackTableName()), days, SqlLiteral(Map.Id.Trim())), _interCompanyId);
             }
 
             return true;

@@ -419,14 +419,14 @@ namespace lanleRa.PelroTec.Connectors.Generic
         }
 
         /// <summary>
-        /// Deletes only rows of this map that are already processed, selected through the
-        /// sc_DateProcessed day comparison. The schema is the prefix before the first dot, e.g.
+        /// Deletes only rows of this map that are already processed, with sc_DateProcessed at
+        /// least days ago. The schema is the prefix before the first dot, e.g.
         /// "[sales]" from "[sales].[Orders]", or dbo when the table has no schema.
         /// </summary>
         public override bool HandleProcessedChangesMaintenance(int days)
         {
             var databaseOwner = MssqlTable.Contains(".") ? MssqlTable.Substring(0, MssqlTable.IndexOf(".", StringComparison.Ordinal)) : "dbo";
-            var query = string.Format("Delete from {0}.[{1}] where sc_Processed = 1 and (day(GETDATE() - sc_DateProcessed)) >= {2} and sc_MapId = '{3}'", databaseOwner, TrackTableName.Replace("[", "").Replace("]", ""), days, Map.Id.Trim());
+            var query = string.Format("Delete from {0}.[{1}] where sc_Processed = 1 and (sc_DateProcessed <= DATEADD(day, -{2}, GETDATE())) and sc_MapId = '{3}'", databaseOwner, TrackTableName.Replace("[", "").Replace("]", ""), days, Map.Id.Trim());
             ExecuteSql(query);
             return true;
         }
@@ -438,7 +438,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override bool HandleUnProcessedChangesMaintenance(int days)
         {
             var databaseOwner = MssqlTable.Contains(".") ? MssqlTable.Substring(0, MssqlTable.IndexOf(".", StringComparison.Ordinal)) : "dbo";
-            var query = string.Format("Delete from {0}.[{1}] where sc_Processed = 0 and (day(GETDATE() - sc_DateCreated)) >= {2} and sc_MapId = '{3}'", databaseOwner, TrackTableName.Replace("[", "").Replace("]", ""), days, Map.Id.Trim());
+            var query = string.Format("Delete from {0}.[{1}] where sc_Processed = 0 and (sc_DateCreated <= DATEADD(day, -{2}, GETDATE())) and sc_MapId = '{3}'", databaseOwner, TrackTableName.Replace("[", "").Replace("]", ""), days, Map.Id.Trim());
             ExecuteSql(query);
             return true;
         }
