@@ -564,12 +564,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             _xmlElementNode = _xmlDoc.CreateElement(nodeName);
 
             // When the line updates existing records, a flag element with value "1" is added
-            // first. Its name is UpdateExisting for the taSopHdrIvcInsert technical name and
+            // first. Its name is UpdateExisting for the taSopHdrIvcInsert node name and
             // UpdateIfExists for any other name.
             if (mapLine.UpdateIfExists)
             {
                 _xmlElementParameter = null;
-                if (mapLine.TechnicalName == "taSopHdrIvcInsert")
+                if (nodeName == "taSopHdrIvcInsert")
                 {
                     _xmlElementParameter = _xmlDoc.CreateElement("UpdateExisting");
                     if (mapLine.Map.LogDebug)
