@@ -157,9 +157,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// <returns></returns>
         public override bool HandleSend(System.Xml.XmlDocument document, SendEventArgs args, long current, Map map, string tenantName)
         {
-            // Both branches see these settings. Document holds only the text content of the XML,
+            // Both branches see these settings. Document holds the full XML of the document,
             // and post tasks are turned off for every send from this destination.
-            args.Document = document.InnerText;
+            args.Document = document.OuterXml;
             args.RunPostTasks = false;
 
             if (AllowLocal && ConnectorInstance.IsLocal)
