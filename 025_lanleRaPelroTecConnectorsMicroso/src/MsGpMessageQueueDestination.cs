@@ -223,18 +223,31 @@ return true;
                 var transaction = new MessageQueueTransaction();
                 var formatter = new ActiveXMessageFormatter();
                 var messageQueue = new MessageQueue(_queuePath);
-                message.Label = Name;
-                message.Body = documentStr;
-                message.Priority = MessagePriority.High;
-                message.Formatter = formatter;
-                // The ActiveX formatter writes the document string into the message body,
-                // replacing the body assigned above.
-                formatter.Write(message, documentStr);
-                // The message becomes visible on the queue only when Commit runs after Send.
-                transaction.Begin();
-                messageQueue.Send(message, transaction);
-                transaction.Commit();
-                messageQueue.Close();
+                try
+                {
+                    message.Label = Name;
+                    message.Body = documentStr;
+                    message.Priority = MessagePriority.High;
+                    message.Formatter = formatter;
+                    // The ActiveX formatter writes the document string into the message body,
+                    // replacing the body assigned above.
+                    formatter.Write(message, documentStr);
+                    // The message becomes visible on the queue only when Commit runs after Send.
+                    transaction.Begin();
+                    messageQueue.Send(message, transaction);
+                    transaction.Commit();
+                }
+                catch
+                {
+                    if (transaction.Status == MessageQueueTransactionStatus.Pending)
+                        transaction.Abort();
+                    throw;
+                }
+                finally
+                {
+                    messageQueue.Close();
+                    transaction.Dispose();
+                }
 
                 if (map.LogDebug)
                     map.Log.AddDocumentDetail(current, "Document message queue send completed", "", true, LogDocumentDetailType.Debug, tenantName, "");
