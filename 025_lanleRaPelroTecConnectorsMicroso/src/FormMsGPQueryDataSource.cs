@@ -213,13 +213,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 return;
             }
             string strToDisplay = _msGpQueryDataSource.DataSource;
-            foreach (var item in new string[] { "PWD", "UID" })
+            foreach (var item in new string[] { "PWD", "PASSWORD", "UID" })
             {
-                var inSecIndex = strToDisplay.IndexOf(item);
+                var inSecIndex = strToDisplay.IndexOf(item, StringComparison.OrdinalIgnoreCase);
                 if (inSecIndex != -1)
                 {
-                    string part1 = strToDisplay.Substring(0, inSecIndex + 4);
-                    string part2 = strToDisplay.Substring(inSecIndex + 4, strToDisplay.Length - (inSecIndex + 4));
+                    string part1 = strToDisplay.Substring(0, inSecIndex + item.Length + 1);
+                    string part2 = strToDisplay.Substring(inSecIndex + item.Length + 1, strToDisplay.Length - (inSecIndex + item.Length + 1));
                     // replace everything upto the first ';'
                     var pass2Index = part2.IndexOf(";");
                     if (pass2Index == -1)

@@ -183,23 +183,23 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         public override string GetDataSourceDetails()
         {
             string connectString = this.DataSource;
-            string[] secureParams = new [] { "PWD", "UID" };
+            string[] secureParams = new [] { "PWD", "PASSWORD", "UID" };
 
             foreach (string secureParam in secureParams)
             {
-                // The search is case-sensitive and finds only the first occurrence of each name.
-                int indexOfSecureParam = connectString.IndexOf(secureParam);
+                // The search ignores case and finds only the first occurrence of each name.
+                int indexOfSecureParam = connectString.IndexOf(secureParam, StringComparison.OrdinalIgnoreCase);
 
                 if (indexOfSecureParam == -1)
                 {
                     continue;
                 }
 
-                // The +4 keeps the three-letter name plus the character after it, normally "=".
+                // The offset keeps the name plus the character after it, normally "=".
                 // For example, "S=a;UID=sa;PWD=p1;" becomes "S=a;UID=sa;PWD=xxx;" on the PWD pass
                 // and then "S=a;UID=xxx;PWD=xxx;" on the UID pass.
-                string leftPart = connectString.Substring(0, indexOfSecureParam + 4);
-                string rigthPart = connectString.Substring(indexOfSecureParam + 4, connectString.Length - (indexOfSecureParam + 4));
+                string leftPart = connectString.Substring(0, indexOfSecureParam + secureParam.Length + 1);
+                string rigthPart = connectString.Substring(indexOfSecureParam + secureParam.Length + 1, connectString.Length - (indexOfSecureParam + secureParam.Length + 1));
                 int indexOfSemicolonSign = rigthPart.IndexOf(";");
                 if (indexOfSemicolonSign == -1)
                 {
