@@ -1,6 +1,6 @@
 /*
  * Stores a named query-source connection string, marked with the Encryption attribute, and derives
- * a display copy in which the values after PWD and UID are replaced by xxx. CheckRequired rejects
+ * a display copy in which the values after PWD, Password and UID become xxx (any case). CheckRequired rejects
  * the entity until a connection string is present.
  */
 using System.Runtime.Serialization;
@@ -42,19 +42,20 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 				if (string.IsNullOrEmpty(ConnectionString)) return string.Empty;
 
 				var connStr = ConnectionString;
-				foreach (var pair in new[] {"PWD", "UID"})
+				foreach (var pair in new[] {"PWD", "Password", "UID"})
 				{
-					// Only the first occurrence of each key is masked. The match is
-					// case-sensitive, so pwd= or Password= is left as it is.
-					var pwdPos = connStr.IndexOf(pair);
+					// Only the first occurrence of each key is masked. The match ignores
+					// case, so pwd= and Password= are masked as well.
+					var pwdPos = connStr.IndexOf(pair, System.StringComparison.OrdinalIgnoreCase);
 					if (pwdPos != -1)
 					{
-						// The cut at position plus four keeps the three-letter key and the
+						// The cut at position plus key length plus one keeps the key and the
 						// character after it. Example: Driver=x;UID=sa;PWD=s1;DB=a becomes
 						// Driver=x;UID=sa;PWD=xxx;DB=a, and the UID pass then gives
 						// Driver=x;UID=xxx;PWD=xxx;DB=a.
-						var pwd1 = connStr.Substring(0, pwdPos + 4);
-						var pwd2 = connStr.Substring(pwdPos + 4, connStr.Length - (pwdPos + 4));
+						var cut = pwdPos + pair.Length + 1;
+						var pwd1 = connStr.Substring(0, cut);
+						var pwd2 = connStr.Substring(cut, connStr.Length - cut);
 						var pwd2Pos = pwd2.IndexOf(";");
 						// With no semicolon after the key, everything that follows is dropped, so
 						// a trailing PWD=s1 becomes PWD=xxx.
