@@ -273,7 +273,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // hash the same. For example, company C1, type 3 and id E1 hash the string
             // "lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.ExtenderRealTimeDataSource|C1|3|E1".
             return string.Concat(
-                this.GetType().FullName, "|",
+                typeof(ExtenderRealTimeDataSource).FullName, "|",
                 InterCompanyId, "|",
                 ExtenderType, "|",
                 ExtenderId).GetHashCode();

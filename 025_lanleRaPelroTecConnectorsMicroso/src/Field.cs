@@ -56,7 +56,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public override int GetHashCode()
         {
-            return (GetType().FullName + "|" + (Node == null ? null : Node.Id) + "|" + TechnicalName).GetHashCode();
+            return (typeof(Field).FullName + "|" + (Node == null ? null : Node.Id) + "|" + TechnicalName).GetHashCode();
         }
 
         public override bool CheckRequired()

@@ -283,7 +283,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return (this.GetType().FullName + "|" + ProductID.ToString() + "|" + Series.ToString() + "|" + TablePhysicalName).GetHashCode();
+			return (typeof(MsGpRealTimeDataSource).FullName + "|" + ProductID.ToString() + "|" + Series.ToString() + "|" + TablePhysicalName).GetHashCode();
 		}
 
 		/// <summary>
@@ -387,10 +387,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
 		public override void ValidateExportDataSource()
 		{
-			// The query is searched for the bracketed form [name].[dbo]. of the local database,
-			// while the table name is searched for the plain name.dbo. form of CurrentDynamicsDB.
-			// Both become DYNAMICS.dbo.
-			this.QueryText = this.QueryText.Replace(string.Format("[{0}].[dbo].", MsGpConnector.Instance.DynamicsDbName), "DYNAMICS.dbo.");
+			// The query is searched for the bracketed form [name].[dbo]. of the local database and
+			// for the plain name.dbo. form of CurrentDynamicsDB after a space or comma, while the
+			// table name is searched for the plain name.dbo. form of CurrentDynamicsDB.
+			// All become DYNAMICS.dbo.
+			this.QueryText = this.QueryText.Replace(string.Format("[{0}].[dbo].", MsGpConnector.Instance.DynamicsDbName), "DYNAMICS.dbo.").Replace(string.Format(" {0}.dbo.", CurrentDynamicsDB), " DYNAMICS.dbo.").Replace(string.Format(",{0}.dbo.", CurrentDynamicsDB), ",DYNAMICS.dbo.");
 			this.TablePhysicalName = this.TablePhysicalName.Replace(string.Format("{0}.dbo.", CurrentDynamicsDB), "DYNAMICS.dbo.");
 			// Matches the fallback in CurrentDynamicsDB, so an exported source imports with
 			// isImport true or false alike.
@@ -590,9 +591,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
 			//build query
 			string actual = string.Format("use {0} ", MsGpConnector.Instance.DefaultInterCompanyId);
-			// This branch rewrites "Select" and "SELECT", while the stored-query branch rewrites
-			// "select" and "SELECT".
-			actual += queryString.Replace("Select", "select top 0").Replace("SELECT", "select top 0");
+			// This branch rewrites "select", "Select" and "SELECT", while the stored-query branch
+			// rewrites "select" and "SELECT".
+			actual += queryString.Replace("select", "select top 0").Replace("Select", "select top 0").Replace("SELECT", "select top 0");
 
 			//set query
 			MsGpConnector.Instance.Connection.Execute = actual;
@@ -773,9 +774,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 			IList<MsGpRealTimeDataSource> sources = new List<MsGpRealTimeDataSource>();
 			try
 			{
-				// Matches on trimmed product and series names only, with single quotes doubled;
-				// the first match is the one updated.
-				sources = EntityBase.GetByQuery<MsGpRealTimeDataSource>(string.Format("from MsGpRealTimeDataSource r where r.ProductName='{0}' and r.SeriesName='{1}'", ProductName.Trim().Replace("'", "''"), SeriesName.Trim().Replace("'", "''")));
+				// Matches on trimmed product and series names and the table name, with single
+				// quotes doubled; the first match is the one updated.
+				sources = EntityBase.GetByQuery<MsGpRealTimeDataSource>(string.Format("from MsGpRealTimeDataSource r where r.ProductName='{0}' and r.SeriesName='{1}' and r.TablePhysicalName='{2}'", ProductName.Trim().Replace("'", "''"), SeriesName.Trim().Replace("'", "''"), (TablePhysicalName ?? string.Empty).Replace("'", "''")));
 			}
 			catch
 			{ }
