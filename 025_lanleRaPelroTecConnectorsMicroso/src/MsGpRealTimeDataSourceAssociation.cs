@@ -62,6 +62,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         public MsGpRealTimeDataSourceAssociation(Map map, MsGpRealTimeDataSource msGpRealTimeDataSource)
             : base(map)
         {
+            RealTimeDataSource = msGpRealTimeDataSource;
         }
 
         /// <summary>
@@ -111,7 +112,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     "from MsGpRealTimeDataSource where ProductID = {0} and Series = {1} and TablePhysicalName='{2}'",
                     msGpRealTimeDataSource.ProductID, msGpRealTimeDataSource.Series,
                     msGpRealTimeDataSource.TablePhysicalName.Replace("DYNAMICS.dbo.",
-                        $"{MsGpConnector.Instance.DynamicsDbName}.dbo.").Replace("'", "''")));
+                        $"{MsGpConnector.Instance.DynamicsDbName}.dbo.").Replace("[DYNAMICS].[dbo].",
+                        $"[{MsGpConnector.Instance.DynamicsDbName}].[dbo].").Replace("'", "''")));
 
                 MsGpRealTimeDataSource dataSource;
                 // No match means a new source record; otherwise the first match is reused and
@@ -136,7 +138,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 dataSource.EntityDescription = msGpRealTimeDataSource.EntityDescription;
                 dataSource.EntityTechnicalName = msGpRealTimeDataSource.EntityTechnicalName;
 
-                // Only DYNAMICS.dbo. preceded by a space or a comma is rewritten. For example,
+                // Unbracketed DYNAMICS.dbo. is rewritten only when preceded by a space or a comma. For example,
                 // with a system database named GPSYS, 'select * from DYNAMICS.dbo.SY01500' becomes
                 // 'select * from GPSYS.dbo.SY01500', while a reference at the very start of the
                 // text or after any other character keeps the DYNAMICS name.
@@ -144,11 +146,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     $" {MsGpConnector.Instance.DynamicsDbName}.dbo.");
                 dataSource.QueryText = dataSource.QueryText.Replace(",DYNAMICS.dbo.",
                     $",{MsGpConnector.Instance.DynamicsDbName}.dbo.");
+                // The bracketed [DYNAMICS].[dbo]. form written on export is rewritten wherever it appears.
+                dataSource.QueryText = dataSource.QueryText.Replace("[DYNAMICS].[dbo].",
+                    $"[{MsGpConnector.Instance.DynamicsDbName}].[dbo].");
 
                 // The stored table name gets the same translation used in the lookup above, so
                 // later imports find this record.
                 dataSource.TablePhysicalName = dataSource.TablePhysicalName.Replace("DYNAMICS.dbo.",
-                    $"{MsGpConnector.Instance.DynamicsDbName}.dbo.");
+                    $"{MsGpConnector.Instance.DynamicsDbName}.dbo.").Replace("[DYNAMICS].[dbo].",
+                    $"[{MsGpConnector.Instance.DynamicsDbName}].[dbo].");
 
                 // Saves before the association is repointed, so RealTimeDataSource ends up
                 // referring to the persisted entity rather than the imported copy.
@@ -246,9 +252,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     {
                         try
                         {
-                            // Unlike the registered check, the ID is compared without
-                            // upper-casing.
-                            if (item.CompanyId.ToString() == MsGpConnector.Instance.DynamicsDbName)
+                            // As in the registered check, the ID is upper-cased before
+                            // comparing.
+                            if (item.CompanyId.ToString().ToUpper() == MsGpConnector.Instance.DynamicsDbName)
                             {
                                 validRun.Add(item);
                             }
