@@ -328,10 +328,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
             // replace the commandSql as appropriate
             MsGpTenant tenant = this.Map.Destination.CurrentTenantBase as MsGpTenant;
-            // Fills the template placeholders from the tenant, series number, document type number
+            // Fills the template placeholders from the tenant (the column's DefaultCompany when the
+            // destination tenant is not a GP tenant), series number, document type number
             // and document ID; single quotes in the ID are doubled to stay inside a SQL string
             // literal, so AB'12 becomes AB''12.
-            string command = documentType.ExecuteCommand.Replace("{CompanyId}", tenant.TechnicalName).Replace("{seriesId}", (series.SeriesNumber).ToString()).Replace("{documentType}", (documentType.DocumentTypeNumber).ToString()).Replace("{documentId}", documentId.Replace("'", "''"));
+            string command = documentType.ExecuteCommand.Replace("{CompanyId}", tenant != null ? tenant.TechnicalName : this.DefaultCompany).Replace("{seriesId}", (series.SeriesNumber).ToString()).Replace("{documentType}", (documentType.DocumentTypeNumber).ToString()).Replace("{documentId}", documentId.Replace("'", "''"));
 
             // get data dirct from gp
             if (tenant != null && tenant.IsUserAdded)
@@ -428,7 +429,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
             // Reports an error when UpdateGlobalVariable is combined with a column reference in
             // either setting; the non-short-circuit & evaluates both prefix checks.
-            if (this.UpdateGlobalVariable & (this.DocumentId.StartsWith("_") || this.DocumentType.StartsWith("_")))
+            if (this.UpdateGlobalVariable & ((this.DocumentId != null && this.DocumentId.StartsWith("_")) || (this.DocumentType != null && this.DocumentType.StartsWith("_"))))
             {
                 sb.AppendLine(string.Format("Update global variable setting is invalid as source data values are used to populate this rolling column"));
             }
