@@ -461,7 +461,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             string parameters = string.Empty;
 
-            // Builds the semicolon-separated parameter segment. SequenceNumber is not consulted,
+            // Builds the semicolon-separated parameter segment of URL-escaped values. SequenceNumber is not consulted,
             // so the order is simply that of _parameters.
             foreach (MsGpServiceDataSourceParameter parameter in _parameters)
             {
@@ -479,7 +479,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
                 if (gv != null) param = gv.Value;
 
-                parameters += param;
+                parameters += Uri.EscapeDataString(param ?? string.Empty);
             }
 
             // The URL shape is {Url}/Tenants(T1)/Companies(C1){action}(p1;p2).xml. For example,
@@ -498,11 +498,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 string filterValue = _filter;
 
-                // Plain text replacement for every runtime variable, in list order. A variable
+                // Text replacement for every runtime variable by its URL-escaped value, in list order. A variable
                 // name that appears inside a longer word of the filter is replaced as well.
                 foreach (GlobalVariable glbl in Map.RuntimeVariables)
                 {
-                    filterValue = filterValue.Replace(glbl.Name, glbl.Value);
+                    filterValue = filterValue.Replace(glbl.Name, Uri.EscapeDataString(glbl.Value ?? string.Empty));
                 }
 
                 mbUrl += "?" + filterValue;
@@ -516,14 +516,25 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             request.Credentials = new NetworkCredential(this.MsGpSbaSetup.UserName, this.MsGpSbaSetup.Password, this.MsGpSbaSetup.Domain);
 
             var response = client.Execute(request);
+            if (response.ResponseStatus != RestSharp.ResponseStatus.Completed)
+                throw new Exception(response.ErrorMessage, response.ErrorException);
             var content = response.Content;
 
             // Success is recognised only by the text "HttpCode":200 appearing in the body.
             // Otherwise the body is parsed as JSON and its Message.Value becomes the exception
-            // text, with literal backslash-r sequences turned into line breaks.
+            // text, with literal backslash-r sequences turned into line breaks; a body that is not
+            // JSON throws the HTTP status instead.
             if (!response.Content.Contains("\"HttpCode\":200"))
             {
-                var jsonObject = JObject.Parse(response.Content);
+                JObject jsonObject;
+                try
+                {
+                    jsonObject = JObject.Parse(response.Content);
+                }
+                catch (JsonReaderException)
+                {
+                    throw new Exception(string.Format("{0} {1}", (int)response.StatusCode, response.StatusDescription));
+                }
                 throw new Exception(Convert.ToString(jsonObject.SelectToken("Message.Value")).Replace("\\r", Environment.NewLine));
             }
 

@@ -979,14 +979,25 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             }
 
             var result = client.Execute(request);
+            if (result.ResponseStatus != ResponseStatus.Completed)
+                throw new Exception(result.ErrorMessage, result.ErrorException);
 
             // Success is detected only by the response text containing "HttpCode":200. Any other
             // response is parsed as JSON and thrown, with literal \r sequences turned into line
-            // breaks, and Send catches it.
+            // breaks, and Send catches it. A body that is not JSON throws the HTTP status instead.
             if (!result.Content.Contains("\"HttpCode\":200"))
             {
+                Newtonsoft.Json.Linq.JObject jsonObject;
+                try
+                {
+                    jsonObject = Newtonsoft.Json.Linq.JObject.Parse(result.Content);
+                }
+                catch (Newtonsoft.Json.JsonReaderException)
+                {
+                    throw new Exception(string.Format("{0} {1}", (int)result.StatusCode, result.StatusDescription));
+                }
                 throw new Exception(
-                    Convert.ToString(Newtonsoft.Json.Linq.JObject.Parse(result.Content)
+                    Convert.ToString(jsonObject
                         .SelectToken("")).Replace(@"\r",
                         Environment.NewLine));
             }
