@@ -654,16 +654,16 @@ internal class MySQLANSIScanner : BaseScanner
 	}
 
 	/// <summary>
-	/// A '#' comment ends at the first CR (code 13), which is consumed. A lone LF does not end it.
+	/// A '#' comment ends at the first CR (code 13) or LF (code 10), which is consumed.
 	/// At end of input it returns false after consuming everything, and NextToken then yields EOF.
 	/// </summary>
 	protected bool Comment0() {
-		// level starts at 1 and the first CR brings it to 0, so these comments never nest. oldEols
-		// records how many lines the comment spanned.
+		// level starts at 1 and the first CR or LF brings it to 0, so these comments never nest.
+		// oldEols records how many lines the comment spanned.
 		int level = 1, line0 = line;
 		NextCh();
 		for(;;) {
-			if (ch == 13) { level--;
+			if (ch == 13 || ch == 10) { level--;
 				if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 				NextCh();
 			} else if (ch == -1) return false;

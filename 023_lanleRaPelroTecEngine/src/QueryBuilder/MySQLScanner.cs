@@ -555,15 +555,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		}
 
 		/// <summary>
-		/// '#' comment running to the next '\r'. It returns false only when input ends first, and
-		/// the caller then sees EOF. oldEols gets the change in line since the comment began, taken
-		/// before the '\r' is consumed.
+		/// '#' comment running to the next '\r' or '\n'. It returns false only when input ends
+		/// first, and the caller then sees EOF. oldEols gets the change in line since the comment
+		/// began, taken before the line end is consumed.
 		/// </summary>
 		protected bool Comment0() {
 			int level = 1, apxBeginLine = line;
 			NextCh();
 			for(;;) {
-				if (ch == '\r') {
+				if (ch == '\r' || ch == '\n') {
 					level--;
 					if (level == 0) { oldEols = line - apxBeginLine; NextCh(); return true; }
 					NextCh();
