@@ -138,7 +138,7 @@ namespace lanleRa.PelroTec.Engine
         /// <summary>
         /// Uses the resolved properties. Example: server SQL01, database Stock, login etl and
         /// password pw give Server=SQL01;initial catalog=Stock;User=etl;Password=pw;packet
-        /// size=4096. If reading the properties throws, an empty string is returned instead.
+        /// size=4096. If reading the properties throws, the exception is passed on to the caller.
         /// </summary>
         public string ConnectionString
         {
@@ -157,7 +157,7 @@ namespace lanleRa.PelroTec.Engine
                 }
                 catch
                 {
-                    return string.Empty;
+                    throw;
                 }
             }
         }
@@ -183,7 +183,7 @@ namespace lanleRa.PelroTec.Engine
                 }
                 catch
                 {
-                    return string.Empty;
+                    throw;
                 }
             }
         }
