@@ -1086,7 +1086,7 @@ namespace lanleRa.PelroTec.Scripting
         private static string VBFunctionString()
         {
             // In this literal each doubled quote becomes one quote in the emitted source. Worked
-            // examples: CEILING(7, 5) steps from 5 to 10 and returns 10, while FLOOR(7, 5) returns
+            // examples: CEILING(7, 5) returns 10 and CEILING(0, 5) 0, while FLOOR(7, 5) returns
             // 5. MOD(17, 5) stops at 20 and returns 2. DEC2OCT(10) returns 12, and HEX2OCT("1F")
             // goes through 31 to 37. TEXTPART("abcdef", 2, 3) counts from 1 and returns "bcd".
             // PAD("ab", 5, 8) pads to total widths, giving three spaces, "ab" and three spaces.
@@ -1113,11 +1113,7 @@ Public Class fn
 
     <FunctionAttribute(""Rounds a number up to the nearest multiple of a specified significance."")> _
     Public Shared Function CEILING(ByVal NumericSourceField As Decimal, ByVal MultipleAmount As Decimal) As Decimal
-        Dim multiple As Decimal = MultipleAmount
-        While multiple < NumericSourceField
-            multiple += MultipleAmount
-        End While
-        Return multiple
+        Return Math.Ceiling(NumericSourceField / MultipleAmount) * MultipleAmount
     End Function
 
     <FunctionAttribute(""Returns a character that corresponds to the supplied ASCII code."")> _
@@ -1262,7 +1258,7 @@ Public Class fn
         If SourceField.Contains(SearchText) Then
             Return SourceField.IndexOf(SearchText)
         Else
-            Return 0
+            Return -1
         End If
     End Function
 
@@ -1644,9 +1640,12 @@ Public Shared Function NA() As String
 
     <FunctionAttribute(""Returns a random number between zero and one."")> _
     Public Shared Function RAND() As Decimal
-        Dim randomer As New Random()
-        Return Convert.ToDecimal(randomer.NextDouble)
+        SyncLock randomer
+            Return Convert.ToDecimal(randomer.NextDouble)
+        End SyncLock
     End Function
+
+    Private Shared ReadOnly randomer As New Random()
 
     <FunctionAttribute(""Repeats a text string the specified number of times."")> _
     Public Shared Function REPEAT(ByVal SourceField As String, ByVal Number_Repeats As Integer) As String
@@ -1683,7 +1682,7 @@ Public Shared Function NA() As String
         'End If
 
         Dim stringToReplace As String = SourceField.Substring(Start_Position, SourceField.Length - Start_Position)
-        Return SourceField.Replace(stringToReplace, Replace_Text)
+        Return SourceField.Remove(Start_Position, stringToReplace.Length).Insert(Start_Position, Replace_Text)
     End Function
 
     <FunctionAttribute(""Returns the rightmost characters from a given string."")> _
@@ -1775,8 +1774,10 @@ Public Shared Function STRIP(ByVal SourceField As String, ByVal Type As String) 
 
 
         For i As Integer = 0 To 8
-            If SourceField.Contains(BannedStrings(i)) Then
-                SourceField = SourceField.Remove(SourceField.IndexOf(BannedStrings(i)), BannedStrings(i).Length)
+            If i < 3 Then
+                SourceField = SourceField.Replace(BannedStrings(i), """")
+            Else
+                SourceField = System.Text.RegularExpressions.Regex.Replace(SourceField, ""\b"" & BannedStrings(i) & ""\b"", """")
             End If
         Next
         Return SourceField
@@ -1935,12 +1936,7 @@ End Class";
         [FunctionAttribute(""Rounds a number up to the nearest multiple of a specified significance."")]
         public static decimal CEILING(decimal NumericSourceField, decimal Multiple_Ammount)
         {
-            decimal multiple = Multiple_Ammount;
-            while (multiple < NumericSourceField)
-            {
-                multiple += Multiple_Ammount;
-            }
-            return multiple;
+            return Math.Ceiling(NumericSourceField / Multiple_Ammount) * Multiple_Ammount;
         }
 
         [FunctionAttribute(""Returns a character that corresponds to the supplied ASCII code."")]
@@ -2103,7 +2099,7 @@ End Class";
             }
             else
             {
-                return 0;
+                return -1;
             }
         }
         [FunctionAttribute(""Rounds a number to the supplied precision, formats the number in decimal format, and returns the result as text."")]
@@ -2530,9 +2526,9 @@ End Class";
         [FunctionAttribute(""Returns a random number between zero and one."")]
         public static decimal RAND()
         {
-            Random rand = new Random();
-            return Convert.ToDecimal(rand.NextDouble());
+            lock (Randomer) { return Convert.ToDecimal(Randomer.NextDouble()); }
         }
+        private static readonly Random Randomer = new Random();
         [FunctionAttribute(""Repeats a text string the specified number of times."")]
         public static string REPEAT(string SourceField, int Number_Repeats)
         {
@@ -2571,7 +2567,7 @@ End Class";
             { old = SourceField.Substring(Start_Position, Replace_Text.Length); }
 
             if (old == """") { return SourceField; }
-            return SourceField.Replace(old, Replace_Text);
+            return SourceField.Remove(Start_Position, old.Length).Insert(Start_Position, Replace_Text);
         }
         [FunctionAttribute(""Returns the rightmost characters from a given string."")]
         public static string RIGHT(string SourceField, int Num_Chars)
@@ -2674,11 +2670,9 @@ End Class";
 
             for (int i = 0; i < 9; i++)
             {
-                if (SourceField.Contains(BannedStrings[i]))
-                {
-                    SourceField = SourceField.Remove(SourceField.
-                        IndexOf(BannedStrings[i]), BannedStrings[i].Length);
-                }
+                SourceField = i < 3
+                    ? SourceField.Replace(BannedStrings[i], """")
+                    : System.Text.RegularExpressions.Regex.Replace(SourceField, @""\b"" + BannedStrings[i] + @""\b"", """");
             }
             return SourceField;
         }

@@ -563,11 +563,7 @@ Public Class fn
 
     <FunctionAttribute(""Rounds a number up to the nearest multiple of a specified significance."")> _
     Public Shared Function CEILING(ByVal NumericSourceField As Decimal, ByVal MultipleAmount As Decimal) As Decimal
-        Dim multiple As Decimal = MultipleAmount
-        While multiple < NumericSourceField
-            multiple += MultipleAmount
-        End While
-        Return multiple
+        Return Math.Ceiling(NumericSourceField / MultipleAmount) * MultipleAmount
     End Function
 
     <FunctionAttribute(""Returns a character that corresponds to the supplied ASCII code."")> _
@@ -712,7 +708,7 @@ Public Class fn
         If SourceField.Contains(SearchText) Then
             Return SourceField.IndexOf(SearchText)
         Else
-            Return 0
+            Return -1
         End If
     End Function
 
@@ -1094,9 +1090,12 @@ Public Shared Function NA() As String
 
     <FunctionAttribute(""Returns a random number between zero and one."")> _
     Public Shared Function RAND() As Decimal
-        Dim randomer As New Random()
-        Return Convert.ToDecimal(randomer.NextDouble)
+        SyncLock randomer
+            Return Convert.ToDecimal(randomer.NextDouble)
+        End SyncLock
     End Function
+
+    Private Shared ReadOnly randomer As New Random()
 
     <FunctionAttribute(""Repeats a text string the specified number of times."")> _
     Public Shared Function REPEAT(ByVal SourceField As String, ByVal Number_Repeats As Integer) As String
@@ -1133,7 +1132,7 @@ Public Shared Function NA() As String
         'End If
 
         Dim stringToReplace As String = SourceField.Substring(Start_Position, SourceField.Length - Start_Position)
-        Return SourceField.Replace(stringToReplace, Replace_Text)
+        Return SourceField.Remove(Start_Position, stringToReplace.Length).Insert(Start_Position, Replace_Text)
     End Function
 
     <FunctionAttribute(""Returns the rightmost characters from a given string."")> _
@@ -1225,8 +1224,10 @@ Public Shared Function STRIP(ByVal SourceField As String, ByVal Type As String) 
 
 
         For i As Integer = 0 To 8
-            If SourceField.Contains(BannedStrings(i)) Then
-                SourceField = SourceField.Remove(SourceField.IndexOf(BannedStrings(i)), BannedStrings(i).Length)
+            If i < 3 Then
+                SourceField = SourceField.Replace(BannedStrings(i), """")
+            Else
+                SourceField = System.Text.RegularExpressions.Regex.Replace(SourceField, ""\b"" & BannedStrings(i) & ""\b"", """")
             End If
         Next
         Return SourceField
@@ -1379,12 +1380,7 @@ End Class";
         [FunctionAttribute(""Rounds a number up to the nearest multiple of a specified significance."")]
         public static decimal CEILING(decimal NumericSourceField, decimal Multiple_Ammount)
         {
-            decimal multiple = Multiple_Ammount;
-            while (multiple < NumericSourceField)
-            {
-                multiple += Multiple_Ammount;
-            }
-            return multiple;
+            return Math.Ceiling(NumericSourceField / Multiple_Ammount) * Multiple_Ammount;
         }
 
         [FunctionAttribute(""Returns a character that corresponds to the supplied ASCII code."")]
@@ -1547,7 +1543,7 @@ End Class";
             }
             else
             {
-                return 0;
+                return -1;
             }
         }
         [FunctionAttribute(""Rounds a number to the supplied precision, formats the number in decimal format, and returns the result as text."")]
@@ -1974,9 +1970,9 @@ End Class";
         [FunctionAttribute(""Returns a random number between zero and one."")]
         public static decimal RAND()
         {
-            Random rand = new Random();
-            return Convert.ToDecimal(rand.NextDouble());
+            lock (Randomer) { return Convert.ToDecimal(Randomer.NextDouble()); }
         }
+        private static readonly Random Randomer = new Random();
         [FunctionAttribute(""Repeats a text string the specified number of times."")]
         public static string REPEAT(string SourceField, int Number_Repeats)
         {
@@ -2015,7 +2011,7 @@ End Class";
             { old = SourceField.Substring(Start_Position, Replace_Text.Length); }
 
             if (old == """") { return SourceField; }
-            return SourceField.Replace(old, Replace_Text);
+            return SourceField.Remove(Start_Position, old.Length).Insert(Start_Position, Replace_Text);
         }
         [FunctionAttribute(""Returns the rightmost characters from a given string."")]
         public static string RIGHT(string SourceField, int Num_Chars)
@@ -2118,16 +2114,14 @@ End Class";
 
             for (int i = 0; i < 9; i++)
             {
-                if (SourceField.Contains(BannedStrings[i]))
-                {
-                    SourceField = SourceField.Remove(SourceField.
-                        IndexOf(BannedStrings[i]), BannedStrings[i].Length);
-                }
+                SourceField = i < 3
+                    ? SourceField.Replace(BannedStrings[i], """")
+                    : System.Text.RegularExpressions.Regex.Replace(SourceField, @""\b"" + BannedStrings[i] + @""\b"", """");
             }
             return SourceField;
         }
         [FunctionAttribute(""Strips the phone number to numbers only."")]
-        public static int STRIPPHONENUMBER(string Phone_Number)
+        public static long STRIPPHONENUMBER(string Phone_Number)
         {
             string newNumber = """";
             for (int i = 0; i < Phone_Number.Length; i++)
@@ -2137,7 +2131,7 @@ End Class";
                     newNumber += Phone_Number.Substring(i, 1);
                 }
             }
-            return Convert.ToInt16(newNumber);
+            return Convert.ToInt64(newNumber);
         }
         [FunctionAttribute(""Returns the specified number of characters from a text string, beginning with specified start position."")]
         public static string TEXTPART(string SourceField, int Start_Position, int Num_chars)

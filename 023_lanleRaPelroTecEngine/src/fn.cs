@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Data.SqlClient;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace lanleRa.PelroTec.Engine
 {
@@ -33,16 +34,14 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Counts up from Multiple_Ammount in steps of Multiple_Ammount until the total reaches or
-        /// passes the value. For example, CEILING(12, 5) goes 5, 10, 15 and returns 15. Any value
-        /// at or below Multiple_Ammount returns Multiple_Ammount itself.
+        /// Returns the nearest multiple of Multiple_Ammount at or above the value. For example,
+        /// CEILING(12, 5) returns 15, CEILING(0, 5) returns 0 and CEILING(-7, 5) returns -5. A zero
+        /// Multiple_Ammount throws DivideByZeroException.
         /// </summary>
         [FunctionAttribute("Rounds a number up to the nearest multiple of a specified significance.")]
         public static decimal CEILING(decimal NumericSourceField, decimal Multiple_Ammount)
         {
-            decimal result = Multiple_Ammount;
-            while (result < NumericSourceField) result += Multiple_Ammount;
-            return result;
+            return Math.Ceiling(NumericSourceField / Multiple_Ammount) * Multiple_Ammount;
         }
 
 
@@ -289,8 +288,8 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Returns the zero-based IndexOf position, and 0 when the text is absent, so a match at
-        /// the very start and no match both give 0. SEARCH returns one-based positions instead. A
+        /// Returns the zero-based IndexOf position, and -1 when the text is absent, so a match at
+        /// the very start (0) differs from no match. SEARCH returns one-based positions instead. A
         /// null argument throws.
         /// </summary>
         [FunctionAttribute("Returns first character position where a string first occurs within another string.  Search is case-sensitive.")]
@@ -303,7 +302,7 @@ namespace lanleRa.PelroTec.Engine
             }
             else
             {
-                return 0;
+                return -1;
             }
 
         }
@@ -915,14 +914,16 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// NextDouble returns a value from 0 up to but not including 1; a new Random is created on
-        /// every call.
+        /// NextDouble returns a value from 0 up to but not including 1; one shared Random, used
+        /// under a lock, serves every call, so calls in quick succession do not repeat a value.
         /// </summary>
         [FunctionAttribute("Returns a random number between zero and one.")]
         public static decimal RAND()
         {
-            return Convert.ToDecimal(new Random().NextDouble());
+            lock (Randomer) { return Convert.ToDecimal(Randomer.NextDouble()); }
         }
+
+        private static readonly Random Randomer = new Random();
 
         /// <summary>
         /// A zero or negative count returns an empty string.
@@ -956,8 +957,8 @@ namespace lanleRa.PelroTec.Engine
 
         /// <summary>
         /// Start_Position is zero-based. The text at that position, as long as Replace_Text or up
-        /// to the end, becomes the search text, and every occurrence of it in the whole string is
-        /// replaced. For example, REPLACEB("abcdef", 2, "XY") takes "cd" and returns "abXYef". A
+        /// to the end, is replaced there only, and the rest of the string is kept. For example,
+        /// REPLACEB("abcdef", 2, "XY") takes "cd" and returns "abXYef". A
         /// start equal to the length finds empty text and returns the input unchanged.
         /// </summary>
         [FunctionAttribute("Replaces text starting at a specified position.")]
@@ -982,7 +983,7 @@ namespace lanleRa.PelroTec.Engine
                 return SourceField;  //if there is no text to return, return the record unchanged
             }
 
-            return SourceField.Replace(Search_Text, Replace_Text);//replace the text and return 
+            return SourceField.Remove(Start_Position, Search_Text.Length).Insert(Start_Position, Replace_Text);//replace the text and return 
         }
 
         /// <summary>
@@ -1124,8 +1125,8 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Entries are removed in list order, each only at its first occurrence, matched
-        /// case-sensitively as substrings rather than whole words. The longer forms come before
+        /// Entries are removed in list order and case-sensitively: each punctuation mark wherever it
+        /// occurs, and each word wherever it stands as a whole word. The longer forms come before
         /// "Inc", "Corp" and "Co", so they are removed whole. For example, "Acme Inc." loses "."
         /// and then "Inc", giving "Acme " with its space kept.
         /// </summary>
@@ -1144,21 +1145,21 @@ namespace lanleRa.PelroTec.Engine
             Removals[8] = "Ltd";
             for (int i = 0; i < 9; i++)
             {
-                if (SourceField.Contains(Removals[i]))
-                {
-                    SourceField = SourceField.Remove(SourceField.IndexOf(Removals[i]), Removals[i].Length);
-                }
+                SourceField = i < 3
+                    ? SourceField.Replace(Removals[i], "")
+                    : Regex.Replace(SourceField, @"\b" + Removals[i] + @"\b", "");
             }
             return SourceField;
         }
 
         /// <summary>
         /// Keeps every character that char.IsNumber accepts, which covers more than ASCII 0-9, then
-        /// converts the collected text with Convert.ToInt16. The digits must therefore form a value
-        /// from 0 to 32767. No digits at all throws FormatException, and leading zeros are lost.
+        /// converts the collected text with Convert.ToInt64. The digits must therefore form a value
+        /// up to 9223372036854775807, which any 18 digits do. No digits at all throws
+        /// FormatException, and leading zeros are lost.
         /// </summary>
         [FunctionAttribute("Strips the phone number to numbers only.")]
-        public static int STRIPPHONENUMBER(string Phone_Number)
+        public static long STRIPPHONENUMBER(string Phone_Number)
         {
             string Result = "";
             for (int i = 0; i < Phone_Number.Length; i++)
@@ -1169,7 +1170,7 @@ namespace lanleRa.PelroTec.Engine
                 }
 
             }
-            return Convert.ToInt16(Result);
+            return Convert.ToInt64(Result);
         }
 
         /// <summary>
