@@ -6,6 +6,7 @@ using Microsoft.ApplicationBlocks.Data;
 using System.Collections;
 using System.Data.SqlTypes;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace lanleRa.PelroTec.Engine
 {
@@ -24,13 +25,9 @@ namespace lanleRa.PelroTec.Engine
         [Function("Rounds a number up to the nearest multiple of a specified significance.")]
         public static decimal CEILING(decimal NumericSourceField, decimal Multiple_Ammount)
         {
-            // Stepping starts at one multiple, so the result is never below Multiple_Ammount. For
-            // 7 and 3 it climbs 3,6,9 and returns 9.
-            decimal value = Multiple_Ammount;
-
-            while (value < NumericSourceField)
-            { value = value + Multiple_Ammount; }
-            return value;
+            // The nearest multiple at or above the value: 7 and 3 give 9, 0 and 3 give 0, -7 and 3
+            // give -6.
+            return Math.Ceiling(NumericSourceField / Multiple_Ammount) * Multiple_Ammount;
         }
 
         [Function("Returns a character that corresponds to the supplied ASCII code.")]
@@ -168,7 +165,7 @@ namespace lanleRa.PelroTec.Engine
                 return SourceField.IndexOf(Search_Text);
             }
             else
-            { return 0; }
+            { return -1; }
         }
 
         [Function("Rounds a number to the supplied precision, formats the number in decimal format, and returns the result as text.")]
@@ -197,7 +194,8 @@ namespace lanleRa.PelroTec.Engine
             {
                 // The first row's ACTINDX is returned. No matching row, or any exception, yields
                 // 0, so a caller cannot tell "not found" from a failed connection.
-                SqlConnection cnn1 = new SqlConnection(SqlConnectionString);
+                using (SqlConnection cnn1 = new SqlConnection(SqlConnectionString))
+                {
                 cnn1.Open();
 
                 string sql = "select * from TWO..GL00105 where ACTNUMST=@AccountNumber";
@@ -209,6 +207,7 @@ namespace lanleRa.PelroTec.Engine
                 { return Convert.ToInt32(drd["ACTINDX"]); }
 
                 return 0;
+                }
             }
             catch { return 0; }
         }
@@ -222,7 +221,8 @@ namespace lanleRa.PelroTec.Engine
             int error = 0;
             try
             {
-                SqlConnection cnn1 = new SqlConnection(SqlConnectionString);
+                using (SqlConnection cnn1 = new SqlConnection(SqlConnectionString))
+                {
                 cnn1.Open();
 
                 // From here on a failure is reported as a problem counting the sections.
@@ -297,6 +297,7 @@ namespace lanleRa.PelroTec.Engine
 
                 // The separator appended after the last segment is removed here.
                 return PunctuateAccountString.Substring(0, PunctuateAccountString.Length - SectionSeperator.Length);
+                }
             }
 
             catch (Exception ex)
@@ -601,10 +602,11 @@ namespace lanleRa.PelroTec.Engine
         [Function("Returns a random number between zero and one.")]
         public static decimal RAND()
         {
-            Random rand = new Random();
-            // NextDouble is in [0, 1): 1 is never returned.
-            return Convert.ToDecimal(rand.NextDouble());
+            // One shared Random, used under a lock. NextDouble is in [0, 1): 1 is never returned.
+            lock (Randomer) { return Convert.ToDecimal(Randomer.NextDouble()); }
         }
+
+        private static readonly Random Randomer = new Random();
 
         [Function("Repeats a text string the specified number of times.")]
         public static string REPEAT(string SourceField, int Number_Repeats)
@@ -655,9 +657,9 @@ namespace lanleRa.PelroTec.Engine
             // An empty substring would make Replace throw, so the input is returned unchanged.
             if (substring == "") 
                 return SourceField;
-            // Replace changes every occurrence of the picked substring. For "abcabc", 0, "X" the
-            // picked text is "a", giving "XbcXbc".
-            return SourceField.Replace(substring, Replace_Text);
+            // Only the picked substring at Start_Position is replaced. For "abcabc", 0, "X" the
+            // picked text is "a", giving "Xbcabc".
+            return SourceField.Remove(Start_Position, substring.Length).Insert(Start_Position, Replace_Text);
         }
 
 
@@ -785,20 +787,19 @@ namespace lanleRa.PelroTec.Engine
             words[8] = "Ltd";
 
             // Longer words come before their prefixes ("Incorporated" before "Inc") so the long
-            // form is taken out whole. Matching is case-sensitive and by substring, and only the
-            // first occurrence of each entry is removed.
+            // form is taken out whole. Matching is case-sensitive; every punctuation mark is
+            // removed, and each word wherever it stands as a whole word.
             for (int i = 0; i < 9; i++)
             {
-                if (SourceField.Contains(words[i]))
-                {
-                    SourceField = SourceField.Remove(SourceField.IndexOf(words[i]), words[i].Length);
-                }
+                SourceField = i < 3
+                    ? SourceField.Replace(words[i], "")
+                    : Regex.Replace(SourceField, @"\b" + words[i] + @"\b", "");
             }
             return SourceField;
         }
 
         [Function("Strips the phone number to numbers only.")]
-        public static int STRIPPHONENUMBER(string Phone_Number)
+        public static long STRIPPHONENUMBER(string Phone_Number)
         {
             string PhoneNumbers = "";
             for (int a = 0; a < Phone_Number.Length; a++)
@@ -808,9 +809,8 @@ namespace lanleRa.PelroTec.Engine
                     PhoneNumbers = PhoneNumbers + Phone_Number.Substring(a, 1);
                 }
             }
-            // Int16 holds only −32768..32767. More digits throw OverflowException, and no digits
-            // throws FormatException.
-            return Convert.ToInt16(PhoneNumbers);
+            // Int64 holds any 18 digits. No digits throws FormatException.
+            return Convert.ToInt64(PhoneNumbers);
         }
 
         /// <param name="Start_Position"> Starts at 1, first character</param>
