@@ -340,6 +340,8 @@ namespace lanleRa.PelroTec.Tests
                 Assert.True(form.SaveAll());
             }
             Assert.Equal("DSN=GP;UID=sa;PWD=secret", EntityBase.Get<MsGpQueryDataSourceDefault>("Payables").ConnectionString);
+            // Its display copy hides the password under the long key and keys in any case.
+            Assert.Equal("DSN=GP;uid=xxx;Password=xxx", new MsGpQueryDataSourceDefault { ConnectionString = "DSN=GP;uid=sa;Password=secret" }.ConnectionStringDisplay);
 
             var dataSource = new MsGPQueryDataSource { GpQueryDefaultId = "Payables" };
             dataSource.Map = NewMap();
@@ -349,6 +351,9 @@ namespace lanleRa.PelroTec.Tests
                 var connections = Find<DevExpress.XtraEditors.ComboBoxEdit>(screen, "cmbConnectionType");
                 Assert.Equal(new object[] { "Custom Connection", "Payables" }, connections.Properties.Items.Cast<object>().ToArray());
                 Assert.Equal("Payables", connections.SelectedItem);
+                // A query edited by hand marks the map changed.
+                Find<DevExpress.XtraEditors.MemoEdit>(screen, "txtParsedQuery").Text = "select CUSTNMBR from RM00101";
+                Assert.True(dataSource.Map.IsDirty);
             }
             // The ribbon's list shows it too (its double-click opens the window above).
             using (var list = new FormMsGpQueryDefaultsList())
@@ -378,6 +383,24 @@ namespace lanleRa.PelroTec.Tests
                 form.Controls.OfType<Button>().Single().PerformClick();
             }
             Assert.Equal("CUSTNMBR", dataSource.FilterFields);
+            Assert.True(dataSource.Map.IsDirty);
+        }
+
+        /// <summary>
+        /// Picking another company on the GP change data source's screen stores its id and marks
+        /// the map changed.
+        /// </summary>
+        [Fact]
+        public void GpChangeScreenStoresThePickedCompany()
+        {
+            var dataSource = new MsGPChangeDataSource { InterCompanyId = "OLD" };
+            dataSource.Map = NewMap();
+            using (var form = dataSource.GetSetupUI(dataSource.Connector.Assembly, false))
+            {
+                Assert.Empty(Show(form));
+                Find<DevExpress.XtraEditors.ButtonEdit>(form, "buttonEditCompany").Text = "Fabrikam, Inc.";
+            }
+            Assert.Equal("TWO", dataSource.InterCompanyId);
             Assert.True(dataSource.Map.IsDirty);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.IO;
@@ -35,6 +36,20 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(new DateTime(2026, 3, 23, 8, 0, 0), new GetNextDateTime(trigger, false).CalculateNextRunTime(new DateTime(2026, 3, 11, 8, 0, 0)));
             // Monday 9 March: Wednesday of the same week.
             Assert.Equal(new DateTime(2026, 3, 11, 8, 0, 0), new GetNextDateTime(trigger, false).CalculateNextRunTime(new DateTime(2026, 3, 9, 8, 0, 0)));
+        }
+
+        [Fact]
+        public void RealTimeMapLinkMovedToTopOrBottomLeavesNoGap()
+        {
+            // Links at 0, 1, 2: the middle one goes to the top, then the new middle one to the bottom.
+            var a = new CreateRealTimeDataSourceMapLink(null, null) { Sequence = 0 };
+            var b = new CreateRealTimeDataSourceMapLink(null, null) { Sequence = 1 };
+            var c = new CreateRealTimeDataSourceMapLink(null, null) { Sequence = 2 };
+            var links = new System.Collections.Generic.List<RealTimeDataSourceMapLinkBase> { a, b, c };
+            RealTimeDataSourceMapLinkBase.MoveToTop(links, b);
+            Assert.Equal(new[] { 1, 0, 2 }, new[] { a.Sequence, b.Sequence, c.Sequence });
+            RealTimeDataSourceMapLinkBase.MoveToBottom(links, a);
+            Assert.Equal(new[] { 2, 0, 1 }, new[] { a.Sequence, b.Sequence, c.Sequence });
         }
 
         [Fact]
@@ -76,6 +91,25 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void FlatXmlFillsTableWithoutTheJoinKey()
+        {
+            // One repeating element reads as one table, as the WCF RunMap XML does.
+            var table = RoutineHelper.FillTableFromXML("<Rows><Row><A>1</A><B>x</B></Row><Row><A>2</A><B>y</B></Row></Rows>");
+            Assert.False(table.Columns.Contains("PelroTecKey"));
+            Assert.Equal(2, table.Columns.Count);
+            Assert.Equal("y", table.Rows[1]["B"]);
+        }
+
+        [Fact]
+        public void XmlDataTableFillsPrefixedElementsAndNamespacedAttributes()
+        {
+            const string xml = "<a:order xmlns:a='urn:o'><a:item xml:lang='en'><a:sku>X1</a:sku></a:item></a:order>";
+            var table = XmlQueryHelper.GetXmlDataTableFromXml("SELECT * FROM item", xml, true, true);
+            Assert.Equal("X1", table.Rows[0]["item_sku"]);
+            Assert.Equal("en", table.Rows[0]["item_item_att_{http://www.w3.org/XML/1998/namespace}lang"]);
+        }
+
+        [Fact]
         public void EncryptedConfigValueRoundTripsAndIsNotStoredPlain()
         {
             var path = Path.Combine(Path.GetTempPath(), "EngineTests." + Guid.NewGuid().ToString("N") + ".config");
@@ -102,6 +136,35 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void VariableUsedAfterALongerNameOnTheSameLineIsFound()
+        {
+            Assert.True(ScSystemHelper.IsValueInScript("GBL_FILE", "x = GBL_FILENAME + GBL_FILE + \"a\";"));
+            Assert.False(ScSystemHelper.IsValueInScript("GBL_FILE", "x = GBL_FILENAME;"));
+            // An unset field, such as an empty CC address, is simply not a use.
+            Assert.False(ScSystemHelper.IsValueInScript("GBL_FILE", null));
+        }
+
+        [Fact]
+        public void MovingTheLastTaskDownOrDeletingATaskLeavesOtherStagesAlone()
+        {
+            var first = new TaskScript { TaskType = TaskBase.TaskTypes.MapPre, Sequence = 1 };
+            var last = new TaskScript { TaskType = TaskBase.TaskTypes.MapPre, Sequence = 2 };
+            var other = new TaskScript { TaskType = TaskBase.TaskTypes.MapPostSuccess, Sequence = 2 };
+            var tasks = new List<TaskBase> { first, last, other };
+            TaskBase.MoveDown(tasks, last);
+            TaskBase.DeleteAndReOrder(tasks, first);
+            Assert.Equal(new[] { 1, 2 }, new[] { last.Sequence, other.Sequence });
+        }
+
+        [Fact]
+        public void LoggedRequestsAreRebuiltFromTheNameTheyAreLoggedUnder()
+        {
+            // A request is logged under GetRequestName and rebuilt from that name on re-run.
+            foreach (MessageRequest request in new MessageRequest[] { new RunMapOutputXmlRequest { MapId = "M1" }, new RunMapMsGpRealTimeRequest { EventType = RealTimeDataSourceEventType.Create } })
+                Assert.IsType(request.GetType(), WebServiceHelper.DeSerialiseRequest(WebServiceHelper.SerialiseRequest(request), WebServiceHelper.GetRequestName(request)));
+        }
+
+        [Fact]
         public void ToCsvQuotesValueWithDoubleQuote()
         {
             var data = new DataTable("errors");
@@ -119,6 +182,34 @@ namespace lanleRa.PelroTec.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void JoinMatchesKeyColumnsOfDifferentNames()
+        {
+            var customers = new DataTable("Customers");
+            customers.Columns.Add("Id");
+            customers.Columns.Add("Name");
+            customers.Rows.Add("C1", "Ann");
+            var orders = new DataTable("Orders");
+            orders.Columns.Add("CustomerId");
+            orders.Columns.Add("Total");
+            orders.Rows.Add("C1", "10");
+            var joined = RoutineHelper.Join(customers, orders, "Id", "CustomerId");
+            Assert.Equal(1, joined.Rows.Count);
+            Assert.Equal("10", joined.Rows[0]["Total"]);
+        }
+
+        [Fact]
+        public void RunFileTaskWithSourceRowsReportsAWrongExitCodeAndKeepsItsPlaceholder()
+        {
+            var rows = new DataTable();
+            rows.Columns.Add("CMD");
+            rows.Rows.Add("false");
+            var task = new TaskRunFile { FilePath = "/bin/_CMD", ExitCode = "0" };
+            string error;
+            Assert.False(task.RunTask(out error, rows.Select()));
+            Assert.Equal("/bin/_CMD", task.FilePath);
         }
     }
 }

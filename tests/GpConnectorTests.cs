@@ -12,6 +12,7 @@ using System.Security.Principal;
 using System.Threading;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.Engine.Import;
 using lanleRa.PelroTec.Engine.Security;
 using Xunit;
 
@@ -141,6 +142,8 @@ namespace lanleRa.PelroTec.Tests
             DataTable table;
 
             source.DataSource = "Driver={SQL Server Native Client 11.0};Server=" + server + ";Database=TWO;Uid=sa;Pwd=sa;";
+            // The details text hides the credentials whatever the case of their keys.
+            Assert.Contains("Uid=xxx;Pwd=xxx;", source.GetDataSourceDetails());
             Assert.True(map.ValidateDataSource(out table, true));
             Assert.Equal(new[] { "AARONFIT0001", "ADAMPARK0001" }, table.Rows.Cast<DataRow>().Select(r => r["CUSTNMBR"]).ToArray());
             Assert.Equal(15000m, table.Rows[0]["CRLMTAMT"]);
@@ -148,6 +151,59 @@ namespace lanleRa.PelroTec.Tests
 
             source.DataSource = "Driver={SQL Server};Server=" + server + ";Database=TWO;Uid=sa;Pwd=wrong;";
             Assert.Contains("Login failed for user 'sa'.", Assert.Throws<Exception>(() => map.ValidateDataSource(out table, true)).Message);
+        }
+
+        /// <summary>
+        /// An import that swaps two companies (TWO to FOUR, FOUR to TWO) moves an extender source on
+        /// TWO to FOUR, not on to FOUR and back.
+        /// </summary>
+        [Fact]
+        public void ExtenderSourceTakesOnlyTheFirstMatchingCompanyMapping()
+        {
+            var source = new ExtenderBulkDataSource((Map)FormatterServices.GetUninitializedObject(typeof(Map))) { InterCompanyId = "TWO" };
+            source.UpdateDataSource(new List<ImportMapping> { new ImportMapping { SourceTenant = "TWO", TargetTenant = "FOUR" }, new ImportMapping { SourceTenant = "FOUR", TargetTenant = "TWO" } });
+            Assert.Equal("FOUR", source.InterCompanyId);
+        }
+
+        /// <summary>
+        /// Change maintenance with a 30-day retention removes the map's change processed 40 days ago
+        /// and keeps the one processed 2 days ago.
+        /// </summary>
+        [Fact]
+        public void GpChangeMaintenanceRemovesProcessedChangesOlderThanTheRetention()
+        {
+            _session.Sql("CREATE TABLE SC_RM00102_Track (MapId varchar(255), Processed bit, DateCreated datetime, DateProcessed datetime)");
+            _session.Sql("INSERT INTO SC_RM00102_Track VALUES ('GPCHANGE', 1, GETDATE(), DATEADD(day, -40, GETDATE())), ('GPCHANGE', 1, GETDATE(), DATEADD(day, -2, GETDATE()))");
+            var company = MsGpConnector.Instance.InterCompanyId;
+            MsGpConnector.Instance.Connection = new Connectors.Microsoft.Dynamics.Gp.DataHelper(_session.Company);
+            MsGpConnector.Instance.InterCompanyId = "TWO";
+            var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
+            map.Id = "GPCHANGE";
+            var source = new Connectors.Microsoft.Dynamics.Gp.MsGPChangeDataSource(map) { InterCompanyId = "TWO", Series = 3, TablePhysicalName = "RM00102" };
+            try
+            {
+                source.HandleProcessedChangesMaintenance(30);
+            }
+            finally
+            {
+                // The connector is shared: later tests get its own connection and company back.
+                MsGpConnector.Instance.Connection = null;
+                MsGpConnector.Instance.InterCompanyId = company;
+            }
+
+            Assert.Equal(1, _session.Query("SELECT MapId FROM SC_RM00102_Track").Rows.Count);
+        }
+
+        /// <summary>
+        /// Export puts a GP real-time source's query back on the generic system database name,
+        /// also where import wrote the local name without brackets.
+        /// </summary>
+        [Fact]
+        public void GpRealTimeSourceExportsItsQueryOnTheGenericSystemDatabaseName()
+        {
+            var source = new MsGpRealTimeDataSource(1, 2, "GPSYS.dbo.SY01500") { QueryText = "select * from GPSYS.dbo.SY01500", CurrentDynamicsDB = "GPSYS" };
+            source.ValidateExportDataSource();
+            Assert.Equal("select * from DYNAMICS.dbo.SY01500", source.QueryText);
         }
     }
 }

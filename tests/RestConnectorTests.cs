@@ -276,6 +276,31 @@ namespace lanleRa.PelroTec.Tests
             Assert.Contains(typeof(RestMethodResultColumn).FullName, entities);
         }
 
+        /// <summary>
+        /// A body template built as the presets build it (find-or-create by name): asking again for
+        /// a nested field finds it, an object two levels down keeps its properties, and an array
+        /// after an object child still builds.
+        /// </summary>
+        [Fact]
+        public void MethodBodyTemplateKeepsObjectsNestedTwoDeep()
+        {
+            var method = new RestProvider().GetMethodByName("Create Order");
+            var order = method.GetFieldByName("order");
+            order.UpdateField("order", JObjectType.jobject);
+            var customer = method.GetFieldByNameByParent("customer", order.FieldNo);
+            customer.UpdateField("customer", JObjectType.jobject);
+            var address = method.GetFieldByNameByParent("address", customer.FieldNo);
+            address.UpdateField("address", JObjectType.jobject);
+            method.GetFieldByNameByParent("city", address.FieldNo).UpdateField("city", JObjectType.jproperty);
+            method.GetFieldByNameByParent("tags", order.FieldNo).UpdateField("tags", JObjectType.jarray);
+            var count = method.MethodFields.Count;
+
+            Assert.Same(customer, method.GetFieldByNameByParent("customer", order.FieldNo));
+            Assert.Equal(count, method.MethodFields.Count);
+            var body = JObject.Parse(method.GetJsonString(method));
+            Assert.Equal("{order___customer___address___city}", (string)body.SelectToken("$..address.city"));
+        }
+
         [Fact]
         public void RestDataSourceReadsRowsFromTheServiceThroughTheMap()
         {
@@ -306,6 +331,27 @@ namespace lanleRa.PelroTec.Tests
             Assert.True(map.ValidateDataSource(out table, true));
 
             Assert.Equal("Brown", table.Rows.Cast<DataRow>().Single()["name"]);
+        }
+
+        /// <summary>
+        /// Picking another provider on a source or destination that has already read its provider
+        /// switches it to the picked one.
+        /// </summary>
+        [Fact]
+        public void SetRestProviderSwitchesFromAProviderAlreadyRead()
+        {
+            SaveShopProvider("ShopFirst");
+            var other = SaveShopProvider("ShopSecond");
+            var source = new RestDataSource(NewMap("RESTIN")) { ProviderName = "ShopFirst" };
+            var destination = new RestDestination(NewMap("RESTOUT")) { ProviderName = "ShopFirst" };
+            Assert.Equal("ShopFirst", source.RestProvider.ProviderName);
+            Assert.Equal("ShopFirst", destination.RestProvider.ProviderName);
+
+            Assert.True(source.SetRestProvider(other.Id.ToString()));
+            destination.SetRestProvider(other.Id.ToString());
+
+            Assert.Equal("ShopSecond", source.RestProvider.ProviderName);
+            Assert.Equal("ShopSecond", destination.RestProvider.ProviderName);
         }
 
         /// <summary>
@@ -410,6 +456,25 @@ namespace lanleRa.PelroTec.Tests
             Assert.False(results[0].Success);
             Assert.Equal("Customer refused (409 - Conflict), {\"error\":\"duplicate\"}", results[0].Error);
             Assert.Equal("{\"error\":\"duplicate\"}", results[0].LongError);
+        }
+
+        /// <summary>
+        /// A REST method result column takes the list element its filter picks; an element without
+        /// the filtered field is passed over.
+        /// </summary>
+        [Fact]
+        public void RestMethodResultColumnPassesOverElementsWithoutTheFilteredField()
+        {
+            SaveShopProvider("ShopLookup");
+            _session.Reply("GET /ShopLookup/customers?region=all", 200, "[{\"name\":\"Guest\"},{\"id\":2,\"name\":\"Jones\"}]");
+            var map = NewMap("RESTCOL");
+            map.Destination = new RestDestination(map) { ProviderName = "ShopLookup" };
+            var column = new RestMethodResultColumn(map) { Name = "Customer", MethodName = "Get Customers", IsList = true, SelectToken = "name" };
+            column.ResultFilters.Add(new RestMethodResultColumnFilter(column) { SelectToken = "id", SelectValue = "2" });
+
+            var value = column.GetColumnValue(null, new DataTable().NewRow(), null, new List<KeyValuePair<string, object>>(), string.Empty);
+
+            Assert.Equal("Jones", value.ToString());
         }
     }
 }

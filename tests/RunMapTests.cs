@@ -20,6 +20,19 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void CopyTaskStampsADestinationWithoutExtensionAndKeepsItsPath()
+        {
+            var folder = Path.Combine(_database.InstallFolder, "TaskIo");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "in.txt"), "x");
+            var task = new TaskIo { Operation = TaskIo.IoTaskTypes.Copy, FromPath = Path.Combine(folder, "in.txt"), ToPath = Path.Combine(folder, "out"), AppendDateTime = true };
+            string error;
+            Assert.True(task.RunTask(out error), error);
+            Assert.Equal(Path.Combine(folder, "out"), task.ToPath);
+            Assert.Single(Directory.GetFiles(folder, "out_*"));
+        }
+
+        [Fact]
         public void StoredXmlMapRunStopsAtTheRegistrationCheck()
         {
             // The connectors folder that the setup config names holds the Generic connector when
@@ -45,6 +58,22 @@ namespace lanleRa.PelroTec.Tests
             Assert.Null(RegistrationObject.Instance);
             Assert.ThrowsAny<Exception>(() => stored.Run());
             Assert.False(File.Exists(Path.Combine(folder, "export.xml")));
+        }
+
+        [Fact]
+        public void SqlCommandTaskReturnsTheNumericScalarOfEachRunsRow()
+        {
+            var server = new System.Data.SqlClient.SqlConnectionStringBuilder(SessionFactory.GetSetup().ConnectionString);
+            var task = new TaskSqlCommand { Server = server.DataSource, Login = server.UserID, Password = server.Password, SqlDatabase = server.InitialCatalog, Code = "select _N * 2" };
+            var rows = new System.Data.DataTable();
+            rows.Columns.Add("N");
+            rows.Rows.Add("21");
+            string error, value;
+            Assert.True(task.RunTask(out error, out value, rows.Select()), error);
+            Assert.Equal("42", value);
+            rows.Rows[0]["N"] = "5";
+            Assert.True(task.RunTask(out error, out value, rows.Select()), error);
+            Assert.Equal("10", value);
         }
 
         /// <summary>

@@ -101,11 +101,16 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
-        public void EngineFunctionsCountAcrossYearAndFloorExactMultiple()
+        public void EngineFunctionsCountAcrossYearAndRoundFindAndStripPlainValues()
         {
             Assert.Equal(30, fn.DAYS360(new DateTime(2023, 12, 30), new DateTime(2024, 1, 30)));
             Assert.Equal(10m, fn.FLOOR(10m, 5m));
             Assert.Equal(100m, fn.DEC2OCT(64m));
+            Assert.Equal(0m, fn.CEILING(0m, 5m));
+            Assert.Equal(-1, fn.FIND("abc", "z"));
+            Assert.Equal("Xbcabc", fn.REPLACEB("abcabc", 0, "X"));
+            Assert.Equal("Costco ", fn.STRIPCOMPANYNAME("Costco Co."));
+            Assert.Equal(5551234567L, fn.STRIPPHONENUMBER("(555) 123-4567"));
         }
 
         // A SOAP service description, as a web service's ?wsdl page serves it.
