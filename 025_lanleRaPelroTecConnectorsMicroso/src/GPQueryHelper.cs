@@ -769,7 +769,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // On a miss, the distinct series of the product with Resource_Type 43 are read from
             // SC9002 and sorted by name. Each name is cached under Product, id, Series, number,
             // Name, and then the table itself is cached apart from them at Product, id, SeriesTable.
-            if (!(GetCachedItem(cacheKey) is DataTable))
+            if (CachedItemExists(cacheKey) == false)
             {
 
                 var ds = new DataSet();
