@@ -144,21 +144,14 @@ namespace lanleRa.PelroTec.Engine
         {
             get
             {
-                try
+                if (UseWindowsAuthentication)
                 {
-                    if (UseWindowsAuthentication)
-                    {
-                        return string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096",
-                            Server, SqlDatabase);
-                    }
+                    return string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096",
+                        Server, SqlDatabase);
+                }
 
-                    return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                        Server, SqlDatabase, MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
-                }
-                catch
-                {
-                    throw;
-                }
+                return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
+                    Server, SqlDatabase, MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
             }
         }
 
@@ -170,21 +163,14 @@ namespace lanleRa.PelroTec.Engine
         {
             get
             {
-                try
+                if (UseWindowsAuthentication)
                 {
-                    if (UseWindowsAuthentication)
-                    {
-                        return string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096",
-                            Server, "master");
-                    }
+                    return string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096",
+                        Server, "master");
+                }
 
-                    return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                        Server, "master", MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
-                }
-                catch
-                {
-                    throw;
-                }
+                return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
+                    Server, "master", MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
             }
         }
 

@@ -729,15 +729,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         private bool GrantPremission()
         {
-            try
-            {
-                GPQueryHelper.ExecuteSql("GRANT ALL ON " + SqlIdentifier(TrackTableName()) + " TO DYNGRP", _interCompanyId);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-
+            GPQueryHelper.ExecuteSql("GRANT ALL ON " + SqlIdentifier(TrackTableName()) + " TO DYNGRP", _interCompanyId);
             return true;
         }
 
