@@ -52,14 +52,21 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>A private application's certificate with its key, as a PKCS#12 file.</summary>
+        /// <remarks>About one new key in a hundred is read back by Mono without it; such a file is made again.</remarks>
         private static byte[] NewCertificate(string subject)
         {
-            var key = new RSACryptoServiceProvider(1024);
-            var builder = new Mono.Security.X509.X509CertificateBuilder(3) { SerialNumber = new byte[] { 1 }, IssuerName = subject, SubjectName = subject, NotBefore = DateTime.Now.AddDays(-1), NotAfter = DateTime.Now.AddYears(1), SubjectPublicKey = key };
-            var pkcs12 = new Mono.Security.X509.PKCS12 { Password = Password };
-            pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(builder.Sign(key)));
-            pkcs12.AddPkcs8ShroudedKeyBag(key);
-            return pkcs12.GetBytes();
+            byte[] bytes;
+            do
+            {
+                var key = new RSACryptoServiceProvider(1024);
+                var builder = new Mono.Security.X509.X509CertificateBuilder(3) { SerialNumber = new byte[] { 1 }, IssuerName = subject, SubjectName = subject, NotBefore = DateTime.Now.AddDays(-1), NotAfter = DateTime.Now.AddYears(1), SubjectPublicKey = key };
+                var pkcs12 = new Mono.Security.X509.PKCS12 { Password = Password };
+                pkcs12.AddCertificate(new Mono.Security.X509.X509Certificate(builder.Sign(key)));
+                pkcs12.AddPkcs8ShroudedKeyBag(key);
+                bytes = pkcs12.GetBytes();
+            }
+            while (!new System.Security.Cryptography.X509Certificates.X509Certificate2(bytes, Password).HasPrivateKey);
+            return bytes;
         }
 
         private Repository Org
