@@ -589,7 +589,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     {
                         // Recurses with the first descendant of the current element that has the
                         // nested child's name, using that last match as the new parent.
-                        AddNodeToNodeType(topNode, node, (currentElementXml.GetElementsByTagName(node.Name))[0].Clone() as XmlElement);
+                        var currentChild = (currentElementXml.GetElementsByTagName(node.Name))[0];
+                        if (currentChild != null)
+                            AddNodeToNodeType(topNode, node, currentChild.Clone() as XmlElement);
                     }
                 }
             }
@@ -611,6 +613,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 if (semiSplit.Count() > 1)
                 {
                     var colonSplit = semiSplit[1].Split(':');
+                    if (_currentParameterNode == null)
+                        _currentParameterNode = _currentLineNode;
                     if (_currentParameterNode.Name != colonSplit[colonSplit.Count() - 1])
                     {
                         if (_currentParameterNode != null)
@@ -661,7 +665,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     {
                         _currentParameterNode = _currentLineNode;
                     }
-                    else if (_currentParameterNode.Name != _currentLineNode.Name)
+                    else if (_currentParameterNode != _currentLineNode)
                     {
                         _currentParameterNode = _currentLineNode;
                     }
@@ -673,7 +677,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 {
                     _currentParameterNode = _currentLineNode;
                 }
-                else if (_currentParameterNode.Name != _currentLineNode.Name)
+                else if (_currentParameterNode != _currentLineNode)
                 {
                     _currentParameterNode = _currentLineNode;
                 }
