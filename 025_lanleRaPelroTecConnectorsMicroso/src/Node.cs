@@ -131,7 +131,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 {
                     state = true;
                 }
-                else if (param.Substring(0, 4) != "@I_v")
+                else if (!param.StartsWith("@I_v", StringComparison.Ordinal))
                 {
                     // Any parameter other than the two outputs that lacks the four-character @I_v
                     // prefix rejects the procedure. With addFields set, the whole field list is
@@ -158,6 +158,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             // procedure to pass.
             if ((!state) || (!error))
             {
+                if (addFields) { _fields.Clear(); }
                 return false;
             }
 
