@@ -197,11 +197,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public virtual Int32 GetNextNodeAssociationSequence()
         {
-            // The result is the highest Sequence among the names of all associations plus one, or
+            // The result is the highest Sequence among all associations and their names plus one, or
             // 1 when there are none.
             Int32 sequence = 0;
             foreach (NodeToNodeTypeAssociation nta in _nodeTypeAssociations)
             {
+                if (sequence < nta.Sequence)
+                {
+                    sequence = nta.Sequence;
+                }
                 foreach (NodeToNodeTypeAssociationName ntan in nta.NodeToNodeTypeAssociationNames)
                 {
                     if (sequence < ntan.Sequence)
