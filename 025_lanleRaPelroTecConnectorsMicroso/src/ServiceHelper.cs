@@ -644,7 +644,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
               var name = childSubNode.SelectNodes("td").Select(x => x.InnerHtml).ToArray()[0];
               var url = childSubNode.SelectNodes("td").Select(x => x.InnerHtml).ToArray()[1];
 
-              if (!value.Contains("a href") || value.Contains("Enum")) continue;
+              if (!url.Contains("a href") || url.Contains("Enum")) continue;
               // A list type shows as System.Collections.Generic.List&lt; in front of the link;
               // removing that prefix leaves the <a href=" start that the offset 9 relies on.
               url = url.Replace("System.Collections.Generic.List&lt;", string.Empty);
