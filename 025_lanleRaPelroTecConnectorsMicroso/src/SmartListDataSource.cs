@@ -1,8 +1,8 @@
 /*
  * Supplies the rows of a saved list query as a source table. The table is fetched once through
- * GPQueryHelper using the list number, name and favorite, and is held in a static field. Every
- * instance in the process therefore shares the same table until HandleDerivedSetup clears it or
- * the setter replaces it. Import and successful runs rewrite the link record between the map and
+ * GPQueryHelper using the list number, name and favorite, and is held in a static field. It is
+ * reused only while those settings match the ones it was fetched for, until HandleDerivedSetup
+ * clears it or the setter replaces it. Import and successful runs rewrite the link record between the map and
  * the list by deleting and then recreating it; a failed run only deletes it.
  */
 using System;
@@ -36,6 +36,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// </summary>
         private static DataTable _smartListData;
         private static string _currentSmartListName;
+        private static string _smartListDataKey;
         private string _smartListFavoriteName;
         private int _smartListNumber;
 
@@ -78,16 +79,27 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             get
             {
-                // The fetch uses this instance's number, name and favorite, but it runs only while
-                // the shared table is null. After that, every instance reads the cached table.
-                if (_smartListData == null)
+                // The fetch uses this instance's number, name and favorite, and runs while the
+                // shared table is null or was fetched for different settings.
+                string key = GetSmartListDataKey();
+                if (_smartListData == null || _smartListDataKey != key)
                 {
                     _smartListData = GPQueryHelper.GetSmartListData(_smartListNumber, _smartListName, _smartListFavoriteName);
+                    _smartListDataKey = key;
                 }
 
                 return _smartListData;
             }
-            set { _smartListData = value; }
+            set
+            {
+                _smartListData = value;
+                _smartListDataKey = GetSmartListDataKey();
+            }
+        }
+
+        private string GetSmartListDataKey()
+        {
+            return _smartListNumber + "\0" + _smartListName + "\0" + _smartListFavoriteName;
         }
 
         public override bool AllowModify
