@@ -78,6 +78,11 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             }
             if (string.IsNullOrEmpty(txtEntityTechnicalName.EditValue?.ToString()))
             {
+                foreach (var destinationService in _destination.Services.ToList())
+                {
+                    _destination.Services.Remove(destinationService);
+                }
+                _destination.GetDefaultDestinationLines();
                 return;
             }
             txtEntityTechnicalName.Text = txtEntityTechnicalName.EditValue.ToString();
