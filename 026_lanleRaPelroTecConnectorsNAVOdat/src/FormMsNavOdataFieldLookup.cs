@@ -45,7 +45,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
         private List<ImageComboBoxItem> _columnNames;
         /// <summary>
         /// Set to the row of whichever cell the grid last asked CustomRowCellEdit about; the two
-        /// criteria handlers write to this row.
+        /// criteria handlers set it to the focused row and write to that row.
         /// </summary>
         private MsNavOdataFieldLookupField _focusedLookupField;
         /// <summary>
@@ -104,6 +104,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             if (ValidateField())
             {
                 HandleSave();
+                _safeClose = true;
                 Close();
             }
             else
@@ -173,7 +174,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             {
                 _lookupColumn.ServiceName = beServiceName.Text;
                 _lookupColumn.Fields.Clear();
-                _allFields.Clear();
+                _allFields = new List<EdmxField>();
                 SetEntityFields();
                 leReturnValue.Properties.DataSource = _allFields;
                 leReturnValue.Properties.ValueMember = "Name";
@@ -423,6 +424,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
         private void txtBox_EditValueChanged(object sender, EventArgs e)
         {
             // A constant has no source column type, so the stored type is emptied.
+            _focusedLookupField = dgvFields.GetFocusedRow() as MsNavOdataFieldLookupField;
             _focusedLookupField.DataSourceColumnType = string.Empty;
         }
 
@@ -431,6 +433,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             var cb = sender as ImageComboBoxEdit;
             var column = _map.FindColumnByName(cb.EditValue.ToString());
             // Records the runtime type name of the chosen map column alongside its name.
+            _focusedLookupField = dgvFields.GetFocusedRow() as MsNavOdataFieldLookupField;
             _focusedLookupField.DataSourceColumnType = column.GetType().ToString();
         }
 
@@ -482,6 +485,14 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                 return false;
             }
 
+            var existingColumn = _map.FindColumnByName(_lookupColumn.Name);
+            if (existingColumn != null && !ReferenceEquals(existingColumn, _lookupColumn))
+            {
+                MessageHelper.Show(string.Format("The column name '{0}' already exists.", _lookupColumn.Name), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                txtName.Properties.ReadOnly = false;
+                return false;
+            }
+
             const int definedInDatabase = 373;
             var showWarning = false;
             var deleteList = new List<MsNavOdataFieldLookupField>();
@@ -526,6 +537,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             if (errorBuilder.Length > 0)
             {
                 MessageHelper.Show(errorBuilder.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                BindData();
                 return false;
             }
 
