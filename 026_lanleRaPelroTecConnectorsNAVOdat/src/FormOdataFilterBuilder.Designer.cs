@@ -123,7 +123,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             this.btnCancel.Id = 1;
             this.btnCancel.ImageIndexDisabled = 1;
             this.btnCancel.ImageOptions.DisabledImageIndex = 1;
-            this.btnCancel.ImageOptions.ImageIndex = 3;
+            this.btnCancel.ImageOptions.ImageIndex = 1;
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.PaintStyle = DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph;
             this.btnCancel.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnCancel_ItemClick);
