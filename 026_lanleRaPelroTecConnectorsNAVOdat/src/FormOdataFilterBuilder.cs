@@ -158,6 +158,8 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
         {
             // Puts back the text from before editing so FilterString reports the unchanged filter;
             // Ok closes without touching the text.
+            chkUseKey.Checked               = _useKey;
+            chkIncludeRelationship.Checked  = _includeRelationship;
             meScript.Text   = _oldFilter;
             Close();
         }
@@ -333,6 +335,8 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             chkUseKey.Checked               = _useKey;
             chkIncludeRelationship.Enabled  = chkUseKey.Checked;
             chkIncludeRelationship.Checked  = _includeRelationship;
+
+            txtSyntax_TextChanged(meScript, EventArgs.Empty);
         }
         
         /// <summary>
@@ -368,7 +372,10 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                 }
             }
 
-            script = HttpUtility.UrlEncode(script);
+            if (!meScript.Text.Contains("?$"))
+            {
+                script = HttpUtility.UrlEncode(script);
+            }
 
             // These branches test the unsubstituted editor text. An empty filter fetches just five
             // records. Key mode, and text that already holds query options, append the script
