@@ -31,11 +31,12 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                 // the first Deserialize; there is no locking around it.
                 if (_serializer == null)
                 {
-                    _serializer = new JavaScriptSerializer();
-                    _serializer.RegisterConverters(new[] { new DynamicJsonConverter() });
+                    var serializer = new JavaScriptSerializer();
+                    serializer.RegisterConverters(new[] { new DynamicJsonConverter() });
                     // Raises the accepted input length to Int32.MaxValue so large responses are
                     // not rejected by the serializer's default limit.
-                    _serializer.MaxJsonLength = Int32.MaxValue;
+                    serializer.MaxJsonLength = Int32.MaxValue;
+                    _serializer = serializer;
                 }
                 return _serializer;
             }
@@ -168,7 +169,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                         }
                         else
                         {
-                            property.Value = retrievedFromNavValue.ToString();
+                            property.Value = Convert.ToString(retrievedFromNavValue);
                         }
                     }
 
@@ -251,9 +252,8 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                         returnValue += Convert.ToInt32(retValue);
                         break;
                     case "Edm.Date":
-                        // The DateTime is appended with its default ToString, whose format depends
-                        // on the current culture.
-                        returnValue += Convert.ToDateTime(retValue);
+                        // The DateTime is appended as a "yyyy-MM-dd" date literal.
+                        returnValue += Convert.ToDateTime(retValue).ToString("yyyy-MM-dd");
                         break;
                     case "Edm.Decimal":
                         returnValue += Convert.ToDecimal(retValue);
