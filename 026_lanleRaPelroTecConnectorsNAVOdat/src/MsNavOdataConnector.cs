@@ -514,6 +514,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                 DefaultCompany = DefaultCompany,
                 ServiceUrl = ServiceUrl,
                 UserName = UserName,
+                AuthenticationType = AuthenticationType,
                 MetadataString = MetadataString
             };
         }
