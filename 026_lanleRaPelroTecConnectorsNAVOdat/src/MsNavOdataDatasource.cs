@@ -132,16 +132,16 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                 table = NavEdmxHelper.BuildEmptyTable(MsNavConnector.Entities.First(x => x.Name == _services[0].Name));
 
                 // For company "Main" and service "Customer" this gives "Company('Main')/Customer".
-                string serviceCall = string.Format("Company('{0}')/{1}", _company, _services[0].Name);
+                string serviceCall = string.Format("Company('{0}')/{1}", Uri.EscapeDataString((_company ?? string.Empty).Replace("'", "''")), _services[0].Name);
 
                 if (!String.IsNullOrEmpty(_services[0].Filter))
                 {
                     // A filter that already holds a query option marker such as "?$top=10" is
-                    // encoded and appended as it is; any other text is taken as a filter
+                    // appended as it is; any other text is taken as a filter
                     // expression, so "No eq '100'" becomes "?$filter=" followed by the encoded
                     // expression.
                     if (_services[0].Filter.Contains("?$"))
-                        serviceCall += HttpUtility.UrlEncode(_services[0].Filter);
+                        serviceCall += _services[0].Filter;
                     else
                         serviceCall += "?$filter=" + HttpUtility.UrlEncode(_services[0].Filter);
                 }
@@ -188,12 +188,12 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             if (_services.Count == 1)
             {
                 table = NavEdmxHelper.BuildEmptyTable(MsNavConnector.Entities.First(x => x.Name == _services[0].Name));
-                string serviceCall = string.Format("Company('{0}')/{1}", _company, _services[0].Name);
+                string serviceCall = string.Format("Company('{0}')/{1}", Uri.EscapeDataString((_company ?? string.Empty).Replace("'", "''")), _services[0].Name);
 
                 if (!String.IsNullOrEmpty(_services[0].Filter))
                 {
                     if (_services[0].Filter.Contains("?$"))
-                        serviceCall += HttpUtility.UrlEncode(_services[0].Filter);
+                        serviceCall += _services[0].Filter;
                     else
                         serviceCall += "?$filter=" + HttpUtility.UrlEncode(_services[0].Filter);
                 }
@@ -266,12 +266,12 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 
                     if (type == 2 || type == 3)
                     {
-                        string serviceCall = string.Format("Company('{0}')/{1}", _company, item.Name);
+                        string serviceCall = string.Format("Company('{0}')/{1}", Uri.EscapeDataString((_company ?? string.Empty).Replace("'", "''")), item.Name);
 
                         if (!String.IsNullOrEmpty(item.Filter))
                         {
                             if (item.Filter.Contains("?$"))
-                                serviceCall += HttpUtility.UrlEncode(item.Filter);
+                                serviceCall += item.Filter;
                             else
                                 serviceCall += "?$filter=" + HttpUtility.UrlEncode(item.Filter);
                         }
