@@ -453,7 +453,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 
                     // The company name is the tenant name with "Defined - " removed, so "Defined -
                     // Main" gives the base URL Company('Main').
-                    var destinationCompany = tenantBase.Name.Replace("Defined - ", string.Empty);
+                    var destinationCompany = tenantBase.Name.Replace("Defined - ", string.Empty).Replace("'", "''");
 
                     request.Url = _currentRequest.Url = string.Format("Company('{0}')", destinationCompany);
 
@@ -541,10 +541,11 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                     {
                         // The child URL targets the header instance, for example
                         // Company('Main')/Header(No='1001')/Lines. Each header key value is taken
-                        // from existingJson and always wrapped in quotes, whatever its field type.
+                        // from existingJson and formatted by its field type in the header metadata.
                         string url = string.Format("{0}/{1}", request.Url, request.Header);
 
                         string keyvalues = string.Empty;
+                        EdmxEntity headerEntity = MsNavConnector.Entities.First(x => x.Name == request.Header);
                         foreach (string requestHeaderKey in request.HeaderKeys)
                         {
                             if (!string.IsNullOrEmpty(keyvalues))
@@ -552,12 +553,14 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                                 keyvalues += ",";
                             }
                             string value = JsonHelper.GetValueFromJson(existingJson, requestHeaderKey);
-                            keyvalues += requestHeaderKey + string.Format("='{0}'", value);
+                            EdmxField headerField = headerEntity.Fields.First(x => x.Name == requestHeaderKey);
+                            keyvalues += requestHeaderKey + string.Format("={0}", SetFilterByColumnType(value, headerField.FieldType).Replace("+", "%20"));
                         }
                         url += string.Format("({0})/{1}", keyvalues, destination);
 
                         // A child record is matched for update only when its header was updated;
-                        // otherwise the child is created.
+                        // a child marked for delete is removed when found; otherwise the child is
+                        // created.
                         if (request.UpdateIfExists && isUpdate)
                         {
                             var existingUpdateIfExistsJson = SetUpdateIfExists(request, edmxMainEntity, url);
@@ -582,6 +585,31 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                                 MsNavConnector.WebHelper.CallService(3, url, request.JsonValue, eTag, false);
                                 continue;
                             }
+                        }
+                        else if (request.ForDelete)
+                        {
+                            var existingDeleteJson = SetUpdateIfExists(request, edmxMainEntity, url);
+                            if (!string.IsNullOrEmpty(existingDeleteJson))
+                            {
+                                keyvalues = string.Empty;
+                                foreach (string requestHeaderKey in edmxMainEntity.Keys)
+                                {
+                                    if (!string.IsNullOrEmpty(keyvalues))
+                                    {
+                                        keyvalues += ",";
+                                    }
+
+                                    string value = JsonHelper.GetValueFromJson(existingDeleteJson, requestHeaderKey);
+                                    EdmxField field = edmxMainEntity.Fields.First(x => x.Name == requestHeaderKey);
+                                    string searchvalue = SetFilterByColumnType(value, field.FieldType);
+                                    keyvalues += requestHeaderKey + string.Format("={0}", searchvalue);
+                                }
+                                url += string.Format("({0})", keyvalues);
+
+                                var eTag = JsonHelper.GetValueFromJson(existingDeleteJson, "['@odata.etag']");
+                                MsNavConnector.WebHelper.CallService(4, url, request.JsonValue, eTag, false);
+                            }
+                            continue;
                         }
 
                         MsNavConnector.WebHelper.CallService(1, url, request.JsonValue, string.Empty, false);
@@ -1030,7 +1058,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                         value += System.Convert.ToDateTime(retValue).ToString("yyyy-MM-dd");
                         break;
                     case "Edm.Decimal":
-                        value += System.Convert.ToDecimal(retValue);
+                        value += System.Convert.ToDecimal(retValue).ToString(System.Globalization.CultureInfo.InvariantCulture);
                         break;
                     case "Edm.Guid":
                         value += new Guid(retValue.ToString());
