@@ -343,26 +343,34 @@ namespace lanleRa.PelroTec.Connectors.Nav
                             try
                             {
                                 // First throws when no column has this name. The catch below then
-                                // treats the name itself as a literal value. Any exception raised
-                                // while running the earlier column also ends up there.
+                                // treats the name itself as a literal value. An exception raised
+                                // while running the earlier column is passed on.
                                 ColumnBase column = Map.Columns.First(t => t.Name == field.DataSourceColumn);
                                 // Only columns with a lower Sequence are run, and never another
                                 // lookup column, so lookup columns never trigger each other here.
-                                // RowValue is set only if that run added a matching entry to
-                                // processingValues.
+                                // A matching entry that run added to processingValues is
+                                // preferred; otherwise the run's return value is used.
                                 if (column.Sequence < Sequence && !(column is MsNavPageBaseColumn))
                                 {
-                                    column.GetColumnValue(parameter, parameterRow, executer, processingValues, tenantName);
+                                    var localValue = column.GetColumnValue(parameter, parameterRow, executer, processingValues, tenantName);
 
                                     if (processingValues.Any(t => t.Key == field.DataSourceColumn))
                                     {
                                         // value in the processed values set
                                         field.RowValue = processingValues.First(t => t.Key == field.DataSourceColumn).Value.ToString();
                                     }
+                                    else if (localValue != null)
+                                    {
+                                        field.RowValue = localValue.ToString();
+                                    }
                                 }
                             }
                             catch (Exception)
                             {
+                                if (Map.Columns.Any(t => t.Name == field.DataSourceColumn))
+                                {
+                                    throw;
+                                }
                                 // is a literal
                                 field.RowValue = field.DataSourceColumn;
                             }

@@ -127,7 +127,11 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
         public override ColumnBase CopyColumn()
         {
             // Create a new MsNavOdataFieldLookup
-            var newMsNavOdataFieldLookup = new MsNavOdataFieldLookup();
+            var newMsNavOdataFieldLookup = new MsNavOdataFieldLookup
+            {
+                ServiceName = ServiceName,
+                ReturnField = ReturnField
+            };
 
             //Create and copy all fields
             foreach (var field in Fields)
@@ -188,23 +192,31 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                             // First throws when no column has this name. The catch then makes the
                             // name itself the value, so a constant such as 'EUR' passes through
                             // unchanged.
+                            field.RowValue = null;
                             var colToGet = Map.Columns.First(t => t.Name == field.DataSourceColumn);
                             //try and fetch the value of the column - if it succeeds it is local and we can continue.
                             if (colToGet.Sequence < Sequence && !(colToGet is MsNavOdataFieldLookup))
                             {
                                 // Only columns earlier in Sequence that are not lookups themselves
-                                // are evaluated. The call's return value is discarded, so the
-                                // field gets a value only if that column wrote one into
-                                // processingValues.
-                                colToGet.GetColumnValue(parameter, parameterRow, executer, processingValues, tenantName);
+                                // are evaluated. A value that column wrote into processingValues
+                                // is preferred; otherwise the call's return value is used.
+                                var localValue = colToGet.GetColumnValue(parameter, parameterRow, executer, processingValues, tenantName);
                                 if (processingValues.Any(t => t.Key == field.DataSourceColumn))
                                 {
                                     field.RowValue = processingValues.First(t => t.Key == field.DataSourceColumn).Value.ToString();
+                                }
+                                else if (localValue != null)
+                                {
+                                    field.RowValue = localValue.ToString();
                                 }
                             }
                         }
                         catch (Exception)
                         {
+                            if (Map.Columns.Any(t => t.Name == field.DataSourceColumn))
+                            {
+                                throw;
+                            }
                             //Make sure our value is set to the datasourcecolumn value (same as a constant)
                             field.RowValue = field.DataSourceColumn;
                         }
