@@ -3,9 +3,9 @@
  * builds empty DataTables shaped like them. The XML is parsed on first use, and the parsed
  * document is cached and shared by every query method. GetServices drives the main path. For each
  * entity set it reads boolean annotation flags, then AddServiceExtras collects keys, fields and
- * navigation names from the EntityType of the same name, and finally the child flag is worked out
- * against sets already listed. AddServiceKeys and AddServiceProperties repeat parts of that lookup
- * for callers that fill an entity themselves.
+ * navigation names from the EntityType of the same name, and finally, once every set is listed,
+ * the child flag is worked out against all the other sets. AddServiceKeys and AddServiceProperties
+ * repeat parts of that lookup for callers that fill an entity themselves.
  */
 using System;
 using System.Collections.Generic;
@@ -71,11 +71,13 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
                     }
                 }
                 AddServiceExtras(entity);
-                // Only sets already in the list are checked. With sets Customer then Order, Order
-                // is a child if Customer lists "Order", but Customer is never flagged even if
-                // Order lists "Customer".
-                entity.IsChild = IsChildEntity(entityList, entity.Name);
                 entityList.Add(entity);
+            }
+            // Every other set is checked once all are listed, so document order does not matter.
+            // A set naming only itself is not flagged.
+            foreach (var entity in entityList)
+            {
+                entity.IsChild = IsChildEntity(entityList.Where(other => !ReferenceEquals(other, entity)).ToList(), entity.Name);
             }
             return entityList;
         }
