@@ -135,10 +135,9 @@ namespace lanleRa.PelroTec.Crm2016.Plugin
                             {
                                 bool foundChange = false;
 
-                                // Names are split on commas without trimming, so they must match
-                                // attribute keys exactly. For "name,telephone1", name is checked
-                                // first, and the first changed field ends the loop.
-                                foreach (string field in cm.GetAttributeValue<string>(LANLERA_CHANGE_MASTER_FIELDS).Split(',').ToList())
+                                // Names are split on commas and trimmed. For "name, telephone1",
+                                // name is checked first, and the first changed field ends the loop.
+                                foreach (string field in cm.GetAttributeValue<string>(LANLERA_CHANGE_MASTER_FIELDS).Split(',').Select(x => x.Trim()).ToList())
                                 {
                                     tracingService.Trace("Checking for " + field);
 

@@ -28,8 +28,8 @@ namespace lanleRa.PelroTec.Crm.Plugin
     public class ChangePlugin : IPlugin
     {
         /// <summary>
-        /// Assigned again at the start of every Execute call, before anything else can fail, so the
-        /// catch block can always trace.
+        /// Assigned again at the start of every Execute call; the catch block traces through the
+        /// local copy taken in the same call.
         /// </summary>
         [ThreadStatic]
         static ITracingService tracingService;
@@ -69,7 +69,8 @@ namespace lanleRa.PelroTec.Crm.Plugin
         {
 
             // Obtain the tracing service from the service provider.
-            tracingService = (ITracingService)serviceProvider.GetService(typeof(ITracingService)); 
+            ITracingService localTracing = (ITracingService)serviceProvider.GetService(typeof(ITracingService));
+            tracingService = localTracing;
 
             try
             {
@@ -129,11 +130,9 @@ namespace lanleRa.PelroTec.Crm.Plugin
                                 // row is skipped.
                                 bool nomatch = false;
                                 
-                                // Fields are split on commas without trimming, so "name,
-                                // telephone1" looks up " telephone1", which is in neither image;
-                                // the lookup throws, CheckForChanges returns false, and the field
-                                // counts as changed.
-                                foreach(string f in e.GetAttributeValue<string>(LANLERA_CHANGE_MASTER_FIELDS).Split(',').ToList())
+                                // Fields are split on commas and trimmed, so "name,
+                                // telephone1" looks up "telephone1".
+                                foreach(string f in e.GetAttributeValue<string>(LANLERA_CHANGE_MASTER_FIELDS).Split(',').Select(x => x.Trim()).ToList())
                                 {
                                     //If field changed
                                     if (!this.CheckForChanges(pre,post,f)) {
@@ -167,7 +166,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
             }
             catch (Exception ex)
             {
-                tracingService.Trace("Change plugin service exception : " + ex.Message);
+                localTracing.Trace("Change plugin service exception : " + ex.Message);
                 // Throwing InvalidPluginExecutionException makes CRM roll back the triggering
                 // operation and show this message to the user.
                 throw new InvalidPluginExecutionException(Microsoft.Xrm.Sdk.OperationStatus.Failed, "Plugin processing failed : " + ex.Message);
@@ -175,9 +174,9 @@ namespace lanleRa.PelroTec.Crm.Plugin
         }
 
         /// <summary>
-        /// Returns true only when the field exists in both images and the two unwrapped values have
-        /// equal text; a field missing from either image, or a null value, throws inside and yields
-        /// false, which Execute treats as a change.
+        /// Returns true when the field is absent from both images, or exists in both and the two
+        /// unwrapped values have equal text; a field missing from only one image, or a null value,
+        /// throws inside and yields false, which Execute treats as a change.
         /// </summary>
         private bool CheckForChanges(Entity pre, Entity post, string field)
         {
@@ -185,6 +184,8 @@ namespace lanleRa.PelroTec.Crm.Plugin
             {
                 // Comparison is on text, so an OptionSetValue of 3 and one of 3 compare equal
                 // through GetCrmValue even though they are separate objects.
+                if (!pre.Contains(field) && !post.Contains(field))
+                    return true;
                 return GetCrmValue(pre.Attributes[field]).ToString() == GetCrmValue(post.Attributes[field]).ToString();
             }
             catch
