@@ -51,6 +51,8 @@ namespace lanleRa.PelroTec.Crm.Plugin {
         private ITracingService tracingService;
 
         private bool debug = true;
+
+        private readonly object _executeLock = new object();
         #endregion
 
 
@@ -64,13 +66,15 @@ namespace lanleRa.PelroTec.Crm.Plugin {
 
         public void Execute(IServiceProvider serviceProvider)
         {
+            lock (_executeLock)
+            {
             tracingService = (ITracingService)serviceProvider.GetService(typeof(ITracingService));
             try
             {
                 IPluginExecutionContext context = (IPluginExecutionContext)serviceProvider.GetService(typeof(IPluginExecutionContext));
 
                 tracingService.Trace("Plugin processing started");
-                tracingService.Trace("Reading data source xml : ", _crmDatasource);
+                tracingService.Trace("Reading data source xml : {0}", _crmDatasource);
 
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
@@ -398,13 +402,15 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                         tracingService.Trace("set web service credentials");
 
                         req.Method = "POST";
-                        req.ContentLength = stringData.Length;
+                        byte[] postData = System.Text.Encoding.UTF8.GetBytes(stringData);
+                        req.ContentLength = postData.Length;
                         req.ContentType = "text/xml";
 
 
-                        Stream sW = req.GetRequestStream();
-                        sW.Write(System.Text.Encoding.ASCII.GetBytes(stringData.ToString()), 0, stringData.Length);
-                        sW.Close();
+                        using (Stream sW = req.GetRequestStream())
+                        {
+                            sW.Write(postData, 0, postData.Length);
+                        }
                         
                         //response from the web service is not parsed because its a "fire and forget" operation
                         try
@@ -481,9 +487,18 @@ namespace lanleRa.PelroTec.Crm.Plugin {
 
                         tracingService.Trace("create the web service object");
 
-                        client.ClientCredentials.UserName.UserName = string.Format("{0}{1}", _webServiceDomain == string.Empty ? "" : _webServiceDomain + "\\", _webServiceUser);
-                        client.ClientCredentials.UserName.Password = _webServicePass;
-                        client.RunMapCrmEntity(stringData, _id, context.MessageName);
+                        try
+                        {
+                            client.ClientCredentials.UserName.UserName = string.Format("{0}{1}", _webServiceDomain == string.Empty ? "" : _webServiceDomain + "\\", _webServiceUser);
+                            client.ClientCredentials.UserName.Password = _webServicePass;
+                            client.RunMapCrmEntity(stringData, _id, context.MessageName);
+                            client.Close();
+                        }
+                        catch
+                        {
+                            client.Abort();
+                            throw;
+                        }
 
                         tracingService.Trace("called the web service");
 
@@ -500,6 +515,10 @@ namespace lanleRa.PelroTec.Crm.Plugin {
 
 
             }
+            catch (InvalidPluginExecutionException)
+            {
+                throw;
+            }
             catch (Exception ex)
             {
                 if (debug)
@@ -508,6 +527,7 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                 }
                 tracingService.Trace("Web service exception : " + ex.Message);
                 throw new InvalidPluginExecutionException(OperationStatus.Failed, "Plugin processing failed : " + ex.Message);
+            }
             }
         }
         #endregion
