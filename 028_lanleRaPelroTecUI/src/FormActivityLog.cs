@@ -136,6 +136,10 @@ namespace lanleRa.PelroTec.UI
 		{
 			// InitialiseQuery must start _worker before InitialiseProgress runs, because
 			// _progress_DoWork loops only while _worker.IsBusy and would otherwise end at once.
+			if ((this._worker != null && this._worker.IsBusy) || (this._progress != null && this._progress.IsBusy))
+			{
+				return;
+			}
 			if (this.ValidateCriteria())
 			{
 				this.InitialiseQuery();
@@ -145,6 +149,10 @@ namespace lanleRa.PelroTec.UI
 
 		private void btnDelete_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
+			if ((this._worker != null && this._worker.IsBusy) || (this._progress != null && this._progress.IsBusy))
+			{
+				return;
+			}
 			// The confirmation text is chosen by its number in MessageHelper; only No cancels.
 			DialogResult dialogResult = MessageHelper.Show(395, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (dialogResult == DialogResult.No)
@@ -195,9 +203,13 @@ namespace lanleRa.PelroTec.UI
 
 		private void _delete_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			// Only hides the panel. The grid was already rebound by CreateRunQuery at the end of
-			// _delete_DoWork, and btnDelete keeps its state until SetFormControls next runs.
+			// Hides the panel and reports any error. The grid was already rebound by CreateRunQuery
+			// at the end of _delete_DoWork, and btnDelete keeps its state until SetFormControls next runs.
 			this.ctrlProcessing.Visible = false;
+			if (e.Error != null)
+			{
+				MessageHelper.Show(e.Error.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
 		}
 
 		private void _delete_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -208,21 +220,30 @@ namespace lanleRa.PelroTec.UI
 		{
 			// Applied on this worker thread before any work starts.
 			ScLookAndFeelHelper.SetLookAndFeel();
-			// Maps each selected row handle to its row object; OfType keeps only
-			// WebServiceActivityLog instances and drops nulls or other row objects. Each entry is
-			// then deleted on its own.
-			foreach (WebServiceActivityLog item in this.gridView1.GetSelectedRows().Select<int, object>((int rowId) => this.gridView1.GetRow(rowId)).OfType<WebServiceActivityLog>())
+			// The selected entries are collected on the UI thread by InitialiseDelete. Each entry
+			// is then deleted on its own.
+			try
 			{
-				item.Delete();
+				foreach (WebServiceActivityLog item in (IEnumerable<WebServiceActivityLog>)e.Argument)
+				{
+					item.Delete();
+				}
 			}
-			// Re-runs the current criteria so that the grid stops showing the deleted entries.
-			this.CreateRunQuery();
+			finally
+			{
+				// Re-runs the current criteria so that the grid stops showing the deleted entries.
+				this.CreateRunQuery();
+			}
 		}
 
 		private void _query_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			// Re-evaluating the buttons here enables Delete only if the query returned rows.
 			this.ctrlProcessing.Visible = false;
+			if (e.Error != null)
+			{
+				MessageHelper.Show(e.Error.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			}
 			this.SetFormControls();
 		}
 
@@ -623,7 +644,9 @@ namespace lanleRa.PelroTec.UI
 			this._worker.DoWork += new DoWorkEventHandler(this._delete_DoWork);
 			this._worker.ProgressChanged += new ProgressChangedEventHandler(this._delete_ProgressChanged);
 			this._worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this._delete_RunWorkerCompleted);
-			this._worker.RunWorkerAsync();
+			// Maps each selected row handle to its row object; OfType keeps only
+			// WebServiceActivityLog instances and drops nulls or other row objects.
+			this._worker.RunWorkerAsync(this.gridView1.GetSelectedRows().Select<int, object>((int rowId) => this.gridView1.GetRow(rowId)).OfType<WebServiceActivityLog>().ToList());
 		}
 
 		private void InitialiseProgress()
