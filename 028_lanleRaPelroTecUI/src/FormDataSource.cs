@@ -376,8 +376,10 @@ namespace lanleRa.PelroTec.UI
                 return;
             }
 
-            FormQueryBuilder frm = new FormQueryBuilder(_map.DataSource);
-            frm.ShowDialog();
+            using (FormQueryBuilder frm = new FormQueryBuilder(_map.DataSource))
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void cmbDataSource_SelectionChangeCommitted(object sender, EventArgs e)
