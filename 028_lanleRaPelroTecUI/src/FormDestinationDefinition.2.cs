@@ -38,7 +38,7 @@ namespace lanleRa.PelroTec.UI
         public override void HandleSetupVisual()
         {
             txtName.Text = _map.MapID;
-            txtSyntax.Lines = _map.DestinationDefinition.Split('\n');
+            txtSyntax.Lines = _map.DestinationDefinition.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 
             // An empty destination script is seeded with a minimal script that returns an empty
             // string, so validation passes without user edits.
