@@ -75,6 +75,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
 			_excel2003DataSource.Workbook = txtConnectionString.Text;
 
+			// A sheet chosen for another workbook no longer applies
+			_excel2003DataSource.QueryText = string.Empty;
+			_excel2003DataSource.DisplayingExistingRecord = false;
+
 			// Load the worksheets of the chosen workbook
 			GetExcel2003Sheets(txtConnectionString.Text);
 		}
@@ -116,8 +120,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
 				FillSheetCombo();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				cmbSheet.DataSource = null;
+				MessageBox.Show(ex.Message);
 			}
 			finally
 			{
@@ -139,10 +145,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
 			var dsHelper = new DataSetHelper();
 
-			// The filter keeps only table names ending in '$', the form the Jet Excel provider
+			// The filter keeps only table names ending in '$' (or "$'" when quoted), the form the Jet Excel provider
 			// gives whole worksheets, so other listed ranges stay out of the list.
 			cmbSheet.DataSource = dsHelper.SelectGroupByInto(
-				"Table", _sheets, "TABLE_NAME", "TABLE_NAME Like '%$'", "TABLE_NAME");
+				"Table", _sheets, "TABLE_NAME", "TABLE_NAME Like '%$' OR TABLE_NAME Like '%$'''", "TABLE_NAME");
 			cmbSheet.ValueMember = "TABLE_NAME";
 			cmbSheet.DisplayMember = "TABLE_NAME";
 

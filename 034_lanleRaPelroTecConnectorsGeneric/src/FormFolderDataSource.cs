@@ -335,9 +335,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             ClearSheetCombo();
             var di = new lanleRa.PelroTec.Engine.DataSetHelper();
-            // The filter expression keeps only names ending in "$". That drops Jet schema rows
+            // The filter expression keeps only names ending in "$" (or "$'" when quoted). That drops Jet schema rows
             // that are not worksheets, such as named ranges.
-            cmbSheet.DataSource = di.SelectGroupByInto("Table", _sheets, "TABLE_NAME", "TABLE_NAME Like '%$'", "TABLE_NAME");
+            cmbSheet.DataSource = di.SelectGroupByInto("Table", _sheets, "TABLE_NAME", "TABLE_NAME Like '%$' OR TABLE_NAME Like '%$'''", "TABLE_NAME");
             cmbSheet.ValueMember = "TABLE_NAME";
             cmbSheet.DisplayMember = "TABLE_NAME";
             // No sheet is preselected; ShowExisting sets the stored one afterwards.
