@@ -172,7 +172,7 @@ namespace lanleRa.PelroTec.UI
                 {
                     if (!string.IsNullOrEmpty(buttonEditFileName.Text))
                     {
-                        dialog.InitialDirectory = buttonEditFileName.Text.Substring(0, buttonEditFileName.Text.LastIndexOf("/", StringComparison.InvariantCulture));
+                        dialog.InitialDirectory = Path.GetDirectoryName(buttonEditFileName.Text);
                     }
                 }
                 catch { }
@@ -914,6 +914,7 @@ namespace lanleRa.PelroTec.UI
                         {
                             MessageHelper.Show("Generic Connector does not exist.", MessageBoxButtons.OK,
                                                MessageBoxIcon.Warning);
+                            return;
                         }
                         // ReSharper disable once PossibleNullReferenceException
 
@@ -1005,8 +1006,9 @@ namespace lanleRa.PelroTec.UI
                         Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageHelper.Show(ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -1908,7 +1910,8 @@ namespace lanleRa.PelroTec.UI
             // (Technical Name)" and its order.
             treeList.Nodes.Clear();
             dataTable.DefaultView.Sort = COLUMN_ORDER;
-            foreach (DataRow dataRow in dataTable.DefaultView.ToTable().Rows)
+            foreach (DataRow dataRow in dataTable.DefaultView.ToTable().Rows.Cast<DataRow>()
+                         .OrderBy(r => r[COLUMN_ORDER] == DBNull.Value ? 0 : Convert.ToInt32(r[COLUMN_ORDER])))
             {
                 string displayDataName = string.Format("{0} ({1})", dataRow[COLUMN_FIELDNAME], dataRow[COLUMN_ATTRIBUTE]);
                 int displayOrder = 0;
