@@ -179,6 +179,7 @@ namespace lanleRa.PelroTec.UI
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             #endregion
 
@@ -253,6 +254,7 @@ namespace lanleRa.PelroTec.UI
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             #endregion
 
@@ -523,11 +525,10 @@ namespace lanleRa.PelroTec.UI
                 {
                     progressBar1.Increment(1);
 
-                    // Every ".xml" in the chosen path is replaced, and the match is
-                    // case-sensitive. For example, C:\out\export.xml with map ABC becomes
-                    // C:\out\export_MAP_ABC.xml. If the path has no ".xml", every file is written
-                    // to the chosen path unchanged.
-                    string fileName = txtFile.Text.Replace(".xml", "_MAP_" + map.MapID.Trim() + ".xml");
+                    // The extension of the chosen path, in any case or absent, is dropped and the
+                    // suffix added. For example, C:\out\export.xml with map ABC becomes
+                    // C:\out\export_MAP_ABC.xml.
+                    string fileName = Path.ChangeExtension(txtFile.Text, null) + "_MAP_" + map.MapID.Trim() + ".xml";
                     using (StreamWriter writer = new
                          StreamWriter(fileName))
                     {
@@ -542,7 +543,7 @@ namespace lanleRa.PelroTec.UI
                 {
                     progressBar1.Increment(1);
 
-                    string fileName = txtFile.Text.Replace(".xml", "_CON_" + con.Name.Trim() + ".xml");
+                    string fileName = Path.ChangeExtension(txtFile.Text, null) + "_CON_" + con.Name.Trim() + ".xml";
                     using (StreamWriter writer = new
                          StreamWriter(fileName))
                     {
@@ -562,7 +563,7 @@ namespace lanleRa.PelroTec.UI
 
                         // One file per entity, named from the organisation and the entity, for
                         // example export_CRMSource_Org1_account.xml.
-                        string fileName = txtFile.Text.Replace(".xml", "_CRMSource_" + crm.OrganisationName.Trim() + "_" + crm.EntityTechnicalName.Trim() + ".xml");
+                        string fileName = Path.ChangeExtension(txtFile.Text, null) + "_CRMSource_" + crm.OrganisationName.Trim() + "_" + crm.EntityTechnicalName.Trim() + ".xml";
                         using (StreamWriter writer = new
                              StreamWriter(fileName))
                         {
@@ -578,7 +579,7 @@ namespace lanleRa.PelroTec.UI
                 {
                     progressBar1.Increment(1);
 
-                    string fileName = txtFile.Text.Replace(".xml", "_GPSource_" + gp.TablePhysicalName + ".xml");
+                    string fileName = Path.ChangeExtension(txtFile.Text, null) + "_GPSource_" + gp.TablePhysicalName + ".xml";
                     using (StreamWriter writer = new
                          StreamWriter(fileName))
                     {
@@ -594,7 +595,7 @@ namespace lanleRa.PelroTec.UI
                     progressBar1.Increment(1);
 
                     // The id is appended because several extenders can share one table name.
-                    string fileName = txtFile.Text.Replace(".xml", "_ExtenderSource_" + extender.TablePhysicalName + "_" + extender.ExtenderID + ".xml");
+                    string fileName = Path.ChangeExtension(txtFile.Text, null) + "_ExtenderSource_" + extender.TablePhysicalName + "_" + extender.ExtenderID + ".xml";
                     using (StreamWriter writer = new
                          StreamWriter(fileName))
                     {
