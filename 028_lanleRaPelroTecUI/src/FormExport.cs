@@ -435,6 +435,11 @@ namespace lanleRa.PelroTec.UI
                     // whole text when there is no dot, because LastIndexOf returns -1 and adding 1
                     // gives 0. A value printing as A.B.Customer under a leaf captioned Main gives
                     // the suffix _Customer_Main.
+                    if (keyValuePair.Value == null)
+                    {
+                        continue;
+                    }
+
                     string objectName = keyValuePair.Value.ToString();
                     var testObject = objectName.Substring(objectName.LastIndexOf(".") + 1);
 
@@ -966,7 +971,7 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void ExportDefaultConnectionsSingleFile(TreeListNode node, StreamWriter writer)
         {
-            if (node.Checked && node.Nodes.Count == 0)
+            if (node.Checked && node.Nodes.Count == 0 && node.Tag != null)
             {
                 // With checked leaves under parents Main Link, Main Link and Backup in that order,
                 // the buffer gets DefaultConnections, MainLink, leaf, leaf, closing MainLink,
