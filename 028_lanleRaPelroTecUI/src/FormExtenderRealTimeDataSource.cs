@@ -103,9 +103,9 @@ namespace lanleRa.PelroTec.UI
                 _extenderRealTimeDataSource.EntityTechnicalName = string.Empty;
                 _extenderRealTimeDataSource.DisplayExistingRecord();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
