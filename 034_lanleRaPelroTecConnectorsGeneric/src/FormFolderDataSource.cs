@@ -136,6 +136,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 // files.
                 TextFileName = fd.SafeFileName;
             }
+            fd.Dispose();
 
             // Runs even when the dialog is cancelled, refreshing from the current template file.
             DisplayQuery();
@@ -149,6 +150,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 txtSourceFolder.Text = fd.SelectedPath;
                 _folderDataSource.SourceFolder = fd.SelectedPath;
             }
+            fd.Dispose();
         }
 
         private void btnLookupSuccess_Click(object sender, EventArgs e)
@@ -159,6 +161,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 txtSuccessFolder.Text = fd.SelectedPath;
                 _folderDataSource.SuccessFolder = fd.SelectedPath;
             }
+            fd.Dispose();
         }
 
         private void btnLookupFailure_Click(object sender, EventArgs e)
@@ -169,6 +172,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 txtFailureFolder.Text = fd.SelectedPath;
                 _folderDataSource.FailureFolder = fd.SelectedPath;
             }
+            fd.Dispose();
         }
 
         private void cmbFileType_Leave(object sender, EventArgs e)
@@ -191,15 +195,15 @@ namespace lanleRa.PelroTec.Connectors.Generic
         private void GetExcel2003Sheets(string excelFile)
         {
             // With no template chosen, nothing is opened and the sheet list is untouched.
-            if (excelFile == string.Empty)
+            if (string.IsNullOrEmpty(excelFile))
             {
                 return;
             }
 
             OleDbConnection conn = null;
 
-            // Any failure, such as a missing Jet provider or an unreadable file, is caught and
-            // leaves the sheet list as it was, with no message.
+            // Any failure, such as a missing Jet provider or an unreadable file, is caught,
+            // reported, and clears the sheet list.
             try
             {
                 OleDbConnectionStringBuilder builder = new OleDbConnectionStringBuilder();
@@ -220,8 +224,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 }
                 FillSheetCombo();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                ClearSheetCombo();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -236,13 +242,13 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
         private void GetExcel2007Sheets(string excelFile)
         {
-            if (excelFile == string.Empty)
+            if (string.IsNullOrEmpty(excelFile))
             {
                 return;
             }
 
-            // A malformed package or a sheet without a name attribute ends here, and the sheet
-            // list is left as it was.
+            // A malformed package or a sheet without a name attribute ends here, is reported, and
+            // the sheet list is cleared.
             try
             {
                 _sheets = GetTable();
@@ -257,8 +263,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
                 FillSheetCombo();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                ClearSheetCombo();
+                MessageBox.Show(ex.Message);
             }
         }
 
