@@ -59,6 +59,7 @@ namespace lanleRa.PelroTec.UI
         {
             Text = string.Format (_prompt, _info.Name, _info.ReturnType.Name);
             lblParameter.Text = CurrentParameter().Name;
+            txtDummy.Text = _values[_position] ?? string.Empty;
             cmbColumn.DataSource = DataTypeMatchList();
             cmbColumn.ValueMember = "ColumnName";
             cmbColumn.ValueMember = "ColumnName";
