@@ -177,6 +177,7 @@ namespace lanleRa.PelroTec.UI
             this.cmbColumn.Properties.DisplayMember = "ColumnName";
             this.cmbColumn.Properties.ValueMember = "ColumnName";
             this.cmbColumn.ItemIndex = -1;
+            this.txtDummy.Text = this._values[this._position] ?? string.Empty;
         }
 
         private void SetResult()
