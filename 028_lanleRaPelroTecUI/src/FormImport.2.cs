@@ -488,6 +488,9 @@ namespace lanleRa.PelroTec.UI {
                     else {
                         var sc = new FormSetOrganisation();
                         DataRow dr = sc.GetValidOrganisation(organisationNode.Text.Trim(), _genericDataSet.Tables[0]);
+                        if (dr == null) {
+                            continue;
+                        }
                         // Every source in this group is saved under this organisation, replacing
                         // the name read from the file.
                         org = dr["Organization"].ToString();
