@@ -203,6 +203,7 @@ namespace lanleRa.PelroTec.UI
 
                 ReadFiles();
             }
+            openFileDialog1.Dispose();
         }
 
         /// <summary>
@@ -332,6 +333,7 @@ namespace lanleRa.PelroTec.UI
 
                 ReadFiles();
             }
+            fileDialog.Dispose();
         }
 
         /// <summary>

@@ -153,10 +153,9 @@ namespace lanleRa.PelroTec.UI
                 if (_files.Any())
                 {
                     var path = _files[0];
-                    // Starts the dialog in the folder of the first earlier file, cut at the last
-                    // forward slash. If the path has no forward slash, `LastIndexOf` gives -1,
-                    // `Substring` throws, and the empty catch leaves `InitialDirectory` unset.
-                    dlg.InitialDirectory = path.Substring(0, path.LastIndexOf("/", StringComparison.InvariantCulture));
+                    // Starts the dialog in the folder of the first earlier file. If the path
+                    // cannot be parsed, the empty catch leaves `InitialDirectory` unset.
+                    dlg.InitialDirectory = System.IO.Path.GetDirectoryName(path);
                 }
             }
             catch
@@ -185,6 +184,7 @@ namespace lanleRa.PelroTec.UI
                 
                 txtFile.Text = fileNames;
             }
+            dlg.Dispose();
             // Runs even when the dialog is cancelled, so the earlier text is kept; Next is allowed
             // only for non-empty text.
             _filePath = txtFile.Text;
