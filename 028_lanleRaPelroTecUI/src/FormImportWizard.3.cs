@@ -93,9 +93,10 @@ namespace lanleRa.PelroTec.UI
                     {
                         MessageHelper.Show(213, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         e.Handled = true;
+                        return;
                     }
                     
-                    // The local-file path always moves to the entity page itself and marks the
+                    // Otherwise the local-file path moves to the entity page itself and marks the
                     // click handled.
                     wizardControl.SelectedPage = wpSelectEntity;
                     
@@ -710,6 +711,8 @@ namespace lanleRa.PelroTec.UI
                 {
                     var list = new List<TreeListNode>();
                     AddFinalNodeToList(list, dataSource);
+                    if (list.Count == 0)
+                        continue;
 
                     if (list.Count > 0 && _connectorObjectToImport == null)
                         _connectorObjectToImport = treeListSelectedForImport.AppendNode(new object[] { "Connector Objects" }, null);
