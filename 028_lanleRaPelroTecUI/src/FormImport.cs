@@ -345,6 +345,12 @@ namespace lanleRa.PelroTec.UI
             btnImport.Enabled = true;
             btnSelectFiles.Enabled = true;
 
+            if (e.Error != null)
+            {
+                _importErrors = true;
+                EventLogHelper.Entry(e.Error.Message, EventLogEntryType.Error);
+            }
+
             // _stopImport takes precedence; otherwise _importErrors chooses between the two
             // remaining numbered messages. A cancel only ends the loops and does not set
             // _stopImport, so a cancelled run is reported through _importErrors.
@@ -2085,19 +2091,27 @@ namespace lanleRa.PelroTec.UI
 
             var translationTable = node.Tag as TranslationTable;
 
-            if (translationTable != null)
+            try
             {
-                var existingTable = EntityBase.Get<TranslationTable>(translationTable.Id);
-
-                if (existingTable != null)
+                if (translationTable != null)
                 {
-                    existingTable.Delete();
+                    var existingTable = EntityBase.Get<TranslationTable>(translationTable.Id);
+
+                    if (existingTable != null)
+                    {
+                        existingTable.Delete();
+                    }
+
                 }
 
+
+                translationTable?.Save();
             }
-
-
-            translationTable?.Save();
+            catch (Exception ex)
+            {
+                _importErrors = true;
+                EventLogHelper.Entry(ex.Message, EventLogEntryType.Error);
+            }
 
         }
 
@@ -2115,14 +2129,23 @@ namespace lanleRa.PelroTec.UI
 
             if (template != null)
             {
-                var existingTemplate = EntityBase.Get<ScriptTemplate>(template.Name);
-
-                if (existingTemplate != null)
+                try
                 {
-                    existingTemplate.Delete();
-                }
+                    var existingTemplate = EntityBase.Get<ScriptTemplate>(template.Name);
 
-                template.Save();
+                    if (existingTemplate != null)
+                    {
+                        existingTemplate.Delete();
+                    }
+
+                    template.Save();
+                }
+                catch (Exception ex)
+                {
+                    _importErrors = true;
+                    EventLogHelper.Entry(ex.Message, EventLogEntryType.Error);
+                    return;
+                }
 
                 // Used variables are removed after the loop because removing from
                 // _templateVariables while enumerating it would throw. Once removed, a variable is
@@ -2162,13 +2185,22 @@ namespace lanleRa.PelroTec.UI
             if (template != null)
             {
 
-                var existingTemplate = EntityBase.Get<MssqlCommandTemplate>(template.Name);
-
-                if (existingTemplate != null)
+                try
                 {
-                    existingTemplate.Delete();
+                    var existingTemplate = EntityBase.Get<MssqlCommandTemplate>(template.Name);
+
+                    if (existingTemplate != null)
+                    {
+                        existingTemplate.Delete();
+                    }
+                    template.Save();
                 }
-                template.Save();
+                catch (Exception ex)
+                {
+                    _importErrors = true;
+                    EventLogHelper.Entry(ex.Message, EventLogEntryType.Error);
+                    return;
+                }
 
                 var variablesToRemove = new List<TemplateVariable>();
 
@@ -2246,13 +2278,22 @@ namespace lanleRa.PelroTec.UI
 
             if (template != null)
             {
-                var existingTemplate = EntityBase.Get<TaskSendMailTemplate>(template.Name);
-
-                if (existingTemplate != null)
+                try
                 {
-                    existingTemplate.Delete();
+                    var existingTemplate = EntityBase.Get<TaskSendMailTemplate>(template.Name);
+
+                    if (existingTemplate != null)
+                    {
+                        existingTemplate.Delete();
+                    }
+                    template.Save();
                 }
-                template.Save();
+                catch (Exception ex)
+                {
+                    _importErrors = true;
+                    EventLogHelper.Entry(ex.Message, EventLogEntryType.Error);
+                    return;
+                }
                 var variablesToRemove = new List<TemplateVariable>();
 
 

@@ -260,7 +260,7 @@ namespace lanleRa.PelroTec.UI
             {
                 _importWorker.ReportProgress(1,
                     new ImportProgressEventArgs(true, "Real Time Data Source",
-                        realTimeDataSource.GetEntityFriendlyName(), realTimeDataSource.EntityTechnicalName));
+                        realTimeDataSource.EntityTechnicalName, realTimeDataSource.GetEntityFriendlyName()));
 
                 try
                 {
@@ -291,10 +291,19 @@ namespace lanleRa.PelroTec.UI
                 // Translation tables are matched on Id and fully replaced: the stored copy is
                 // deleted before the imported one is saved, so nothing from the old record
                 // survives.
-                var existing = EntityBase.Get<TranslationTable>(translationTable.Id);
-                if (existing != null)
-                    existing.Delete();
-                translationTable.Save();
+                try
+                {
+                    var existing = EntityBase.Get<TranslationTable>(translationTable.Id);
+                    if (existing != null)
+                        existing.Delete();
+                    translationTable.Save();
+                }
+                catch (Exception ex)
+                {
+                    _importWorker.ReportProgress(1,
+                        new ImportCompleteEventArgs(false, "Translation Table", translationTable.Id, ex.Message));
+                    continue;
+                }
 
                 _importWorker.ReportProgress(1,
                     new ImportCompleteEventArgs(true, "Translation Table", translationTable.Id,
@@ -311,10 +320,19 @@ namespace lanleRa.PelroTec.UI
                 // Templates are matched on Name, not on an id, and replaced in the same
                 // delete-then-save way. An imported template therefore overwrites any stored
                 // template that has the same name.
-                var existing = EntityBase.Get<ScriptTemplate>(scriptTemplate.Name);
-                if (existing != null)
-                    existing.Delete();
-                scriptTemplate.Save();
+                try
+                {
+                    var existing = EntityBase.Get<ScriptTemplate>(scriptTemplate.Name);
+                    if (existing != null)
+                        existing.Delete();
+                    scriptTemplate.Save();
+                }
+                catch (Exception ex)
+                {
+                    _importWorker.ReportProgress(1,
+                        new ImportCompleteEventArgs(false, "Script Template", scriptTemplate.Name, ex.Message));
+                    continue;
+                }
 
                 _importWorker.ReportProgress(1,
                     new ImportCompleteEventArgs(true, "Script Template", scriptTemplate.Name,
@@ -328,10 +346,19 @@ namespace lanleRa.PelroTec.UI
                     new ImportProgressEventArgs(true, "Mssql Command Template", mssqlCommandTemplate.Name,
                         mssqlCommandTemplate.Description));
 
-                var existing = EntityBase.Get<MssqlCommandTemplate>(mssqlCommandTemplate.Name);
-                if (existing != null)
-                    existing.Delete();
-                mssqlCommandTemplate.Save();
+                try
+                {
+                    var existing = EntityBase.Get<MssqlCommandTemplate>(mssqlCommandTemplate.Name);
+                    if (existing != null)
+                        existing.Delete();
+                    mssqlCommandTemplate.Save();
+                }
+                catch (Exception ex)
+                {
+                    _importWorker.ReportProgress(1,
+                        new ImportCompleteEventArgs(false, "Mssql Command Template", mssqlCommandTemplate.Name, ex.Message));
+                    continue;
+                }
 
                 _importWorker.ReportProgress(1,
                     new ImportCompleteEventArgs(true, "Mssql Command Template", mssqlCommandTemplate.Name,
@@ -345,10 +372,19 @@ namespace lanleRa.PelroTec.UI
                     new ImportProgressEventArgs(true, "Mail Template", taskSendMailTemplate.Name,
                         taskSendMailTemplate.Description));
 
-                var existing = EntityBase.Get<TaskSendMailTemplate>(taskSendMailTemplate.Name);
-                if (existing != null)
-                    existing.Delete();
-                taskSendMailTemplate.Save();
+                try
+                {
+                    var existing = EntityBase.Get<TaskSendMailTemplate>(taskSendMailTemplate.Name);
+                    if (existing != null)
+                        existing.Delete();
+                    taskSendMailTemplate.Save();
+                }
+                catch (Exception ex)
+                {
+                    _importWorker.ReportProgress(1,
+                        new ImportCompleteEventArgs(false, "Mail Template", taskSendMailTemplate.Name, ex.Message));
+                    continue;
+                }
 
                 _importWorker.ReportProgress(1,
                     new ImportCompleteEventArgs(true, "Mail Template", taskSendMailTemplate.Name,
@@ -508,6 +544,9 @@ namespace lanleRa.PelroTec.UI
         {
             // Next is enabled only after the worker ends, so the user cannot reach the completion
             // page while results are still arriving.
+            if (e.Error != null)
+                memoEditProcessing.Text =
+                    $"Import stopped, remaining items were not imported: {e.Error.Message}{Environment.NewLine}{memoEditProcessing.Text}";
             wpProcessImport.AllowNext = true;
         }
 
@@ -524,7 +563,11 @@ namespace lanleRa.PelroTec.UI
         {
             // A cancel requested during validation is carried out here, because the worker has
             // stopped and FormClosing will now allow the close.
-            if (_cancelClicked) Close();
+            if (_cancelClicked)
+            {
+                Close();
+                return;
+            }
 
             wpSelectEntity.AllowNext = true;
             wpSelectEntity.AllowBack = true;
