@@ -90,6 +90,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
 				// The text box has no TextChanged handler, so Path must be copied here explicitly.
 				_infoPathDataSource.Path = txtConnectionString.Text;
 				}
+
+			schemaFileBrowser.Dispose();
 			}
 
 		protected override void Dispose(bool disposing)
