@@ -143,9 +143,12 @@ namespace lanleRa.PelroTec.UI
             if (dgvFields.GetFocusedDataSourceRowIndex() == (dgvFields.RowCount - 1))
                 return;
 
-            // MoveLine swaps sequences, so this exchanges the focused row with the last row, and
-            // the rows between keep their places.
-            MoveLine(dgvFields.GetFocusedDataSourceRowIndex(), dgvFields.RowCount - 1, dgvFields.RowCount - 1);
+            // MoveLine swaps sequences, so the focused row is moved down one place at a time and
+            // the rows after it each move up by one.
+            for (int index = dgvFields.GetFocusedDataSourceRowIndex(); index < dgvFields.RowCount - 1; index++)
+            {
+                MoveLine(index, index + 1, index + 1);
+            }
         }
         private void btnCalculation_ItemClick(object sender, ItemClickEventArgs e)
         {
@@ -164,7 +167,7 @@ namespace lanleRa.PelroTec.UI
             if (dgvFields.SelectedRowsCount == 0)
                 return;
 
-            if (dgvFields.GetFocusedDataSourceRowIndex() == dgvFields.RowCount)
+            if (dgvFields.GetFocusedDataSourceRowIndex() == (dgvFields.RowCount - 1))
                 return;
 
             MoveLine(dgvFields.GetFocusedDataSourceRowIndex(), dgvFields.GetFocusedDataSourceRowIndex() + 1, dgvFields.GetFocusedDataSourceRowIndex() + 1);
@@ -185,9 +188,12 @@ namespace lanleRa.PelroTec.UI
             if (dgvFields.GetFocusedDataSourceRowIndex() == 0)
                 return;
 
-            // Exchanges the focused row with the first row; with A, B, C and C focused, the result
-            // is C, B, A.
-            MoveLine(dgvFields.GetFocusedDataSourceRowIndex(), 0, 0);
+            // Moves the focused row up one place at a time; with A, B, C and C focused, the result
+            // is C, A, B.
+            for (int index = dgvFields.GetFocusedDataSourceRowIndex(); index > 0; index--)
+            {
+                MoveLine(index, index - 1, index - 1);
+            }
         }
         private void btnTranslation_ItemClick(object sender, ItemClickEventArgs e)
         {
@@ -241,6 +247,7 @@ namespace lanleRa.PelroTec.UI
                 {
                     RoutineHelper.CentreWindowsForm(setupForm, this);
                     setupForm.ShowDialog();
+                    setupForm.Dispose();
                 }
                 // Refreshes the grid even when no setup form was shown, so names or types changed
                 // by the form appear. Sequences are not renumbered here.
@@ -381,6 +388,7 @@ namespace lanleRa.PelroTec.UI
                 if (setupForm != null)
                 {
                     setupForm.ShowDialog();
+                    setupForm.Dispose();
                 }
             }
             catch (Exception ex)
@@ -434,9 +442,10 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormLineColumns));
             this.bar1 = new DevExpress.XtraBars.Bar();
-            this.barManager = new DevExpress.XtraBars.BarManager();
+            this.barManager = new DevExpress.XtraBars.BarManager(this.components);
             this.bar5 = new DevExpress.XtraBars.Bar();
             this.btnOk = new DevExpress.XtraBars.BarButtonItem();
             this.barSubItemAdditionalColumns = new DevExpress.XtraBars.BarSubItem();
@@ -450,7 +459,7 @@ namespace lanleRa.PelroTec.UI
             this.barDockControl2 = new DevExpress.XtraBars.BarDockControl();
             this.barDockControl3 = new DevExpress.XtraBars.BarDockControl();
             this.barDockControl4 = new DevExpress.XtraBars.BarDockControl();
-            this.imageCollection1 = new DevExpress.Utils.ImageCollection();
+            this.imageCollection1 = new DevExpress.Utils.ImageCollection(this.components);
             this.groupControl1 = new DevExpress.XtraEditors.GroupControl();
             this.btnDown = new DevExpress.XtraEditors.SimpleButton();
             this.btnUp = new DevExpress.XtraEditors.SimpleButton();

@@ -177,9 +177,12 @@ namespace lanleRa.PelroTec.UI
             {
                 return;
             }
-            // Passes the focused row's data-source index and 0 for both remaining arguments of
-            // `MoveLine`.
-            MoveLine(dgvNodes.GetFocusedDataSourceRowIndex(), 0, 0);
+            // Moves the focused line up one place at a time to the top, so the lines before it
+            // each move down by one.
+            for (int index = dgvNodes.GetFocusedDataSourceRowIndex(); index > 0; index--)
+            {
+                MoveLine(index, index - 1, index - 1);
+            }
         }
 
         private void btnUp_Click(object sender, EventArgs e)

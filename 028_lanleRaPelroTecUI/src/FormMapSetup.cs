@@ -437,9 +437,12 @@ namespace lanleRa.PelroTec.UI
                 return;
             }
 
-            // Moves the focused line to the end. Example: with 5 rows and row 2 focused, this
-            // calls MoveLine(2, 4, 4).
-            MoveLine(dgvNodes.GetFocusedDataSourceRowIndex(), dgvNodes.RowCount - 1, dgvNodes.RowCount - 1);
+            // Moves the focused line down one place at a time to the end, so the lines after it
+            // each move up by one.
+            for (int index = dgvNodes.GetFocusedDataSourceRowIndex(); index < dgvNodes.RowCount - 1; index++)
+            {
+                MoveLine(index, index + 1, index + 1);
+            }
         }
 
         private void btnClearKeyField_Click(object sender, EventArgs e)
