@@ -83,8 +83,8 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Any failure in GetData or column setup is swallowed, leaving an empty grid; the find
-        /// text and focus are still applied afterwards.
+        /// Any failure in GetData or column setup is shown to the user and leaves an empty grid;
+        /// the find text and focus are still applied afterwards.
         /// </summary>
         private void FormLookup_Load(object sender, EventArgs e)
         {
@@ -97,7 +97,7 @@ namespace lanleRa.PelroTec.Engine
                 gridControl1.DataMember = _ds.Tables[0].TableName;
                 EditColumns();
             }
-            catch (Exception ){ }
+            catch (Exception ex) { MessageHelper.Show(ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error); }
             // A non-empty default text filters the rows as soon as the form opens.
             dgvSelect.FindFilterText = _defaultLookupText;
             // Use BeginInvoke to postpone focus placement in the search box 

@@ -43,8 +43,9 @@ namespace lanleRa.PelroTec.UI
 				dgvSelect.DataMember = _ds.Tables[0].TableName;
 				SetWidth();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			RoutineHelper.CentreWindowsForm(this);
 		}
@@ -71,8 +72,8 @@ namespace lanleRa.PelroTec.UI
 				foreach (ReturnToTextBoxOption option in  _lookupOption.ReturnToOptions)
 				{
 					// MultiSelect is off and selection is by full row, so SelectedRows[0] is the
-					// one chosen row. The cell must hold a string for the cast.
-					option.ReturnToTextBox.Text = (string)dgvSelect.SelectedRows[0].Cells[option.SourceColumnToReturnPostition].Value;
+					// one chosen row. The cell value is converted to its text form.
+					option.ReturnToTextBox.Text = Convert.ToString(dgvSelect.SelectedRows[0].Cells[option.SourceColumnToReturnPostition].Value);
 				}
 			}
 			Close();
