@@ -562,6 +562,10 @@ namespace lanleRa.PelroTec.UI
                         if (Setup.IsFormAlreadyOpen(typeof(FormMapTasksGlobalVariables)))
                         {
                             panelGlobalVariables.Controls.Remove(_globalVariableForm);
+                            if (_globalVariableForm != null)
+                            {
+                                _globalVariableForm.Dispose();
+                            }
                         }
                         _globalVariableForm = new FormMapTasksGlobalVariables(_map);
                         _globalVariableForm.TopLevel = false;
