@@ -741,7 +741,7 @@ namespace lanleRa.PelroTec.UI
                             #region Save Maps
 
                             // Save each map task
-                            foreach (var o in TreeListTasks.Nodes)
+                            foreach (var o in TreeListTasks.GetNodeList())
                             {
                                 DevExpress.XtraTreeList.Nodes.TreeListNode node = (DevExpress.XtraTreeList.Nodes.TreeListNode) o;
 
