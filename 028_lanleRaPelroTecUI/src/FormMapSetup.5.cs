@@ -291,9 +291,9 @@ namespace lanleRa.PelroTec.UI
         private void ResetDestination()
         {
             // Selects the lookup entry that matches the map's existing destination type, then
-            // rebuilds through SetupDestination with that entry.
+            // shows the map's existing destination again.
             SetCurrentDestination();
-            SetupDestination();
+            ShowDestination();
         }
 
         private void ResizeDestination()
