@@ -79,8 +79,8 @@ namespace lanleRa.PelroTec.UI
         /// <param name="e"></param>
         private void FormMapSetup_Load(object sender, EventArgs e)
         {
-            // Security is checked before the UI is built, so a failed check resets the window
-            // before permissions are applied.
+            // Security is checked before the UI is built, so a failed check closes the window
+            // once loading ends.
             CheckUser();
             InitializeUI();
             lanleRa.PelroTec.Engine.RoutineHelper.CentreWindowsForm(this);
@@ -95,7 +95,8 @@ namespace lanleRa.PelroTec.UI
             if (!_map.User.Initiliased)
             {
                 MessageBox.Show("Could not load security settings.", "Microsoft Dynamics GP", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                RestartWindow(true);
+                _safeClose = true;
+                BeginInvoke(new MethodInvoker(Close));
             }
         }
 
@@ -339,8 +340,8 @@ namespace lanleRa.PelroTec.UI
                 _dsTables.tblColumns.Rows.Clear();
             }
 
-            // Security is checked again for the new map object. If security cannot load, this
-            // calls RestartWindow recursively.
+            // Security is checked again for the new map object. If security cannot load, the
+            // window closes.
             CheckUser();
 
             txtMapID.Text = string.Empty;
@@ -1613,7 +1614,7 @@ namespace lanleRa.PelroTec.UI
             {
                 return;
             }
-            if (dgvNodes.SelectedRows[0].Index == dgvNodes.RowCount)
+            if (dgvNodes.SelectedRows[0].Index == dgvNodes.RowCount - 1)
             {
                 return;
             }
