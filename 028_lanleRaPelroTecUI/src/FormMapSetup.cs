@@ -826,6 +826,7 @@ namespace lanleRa.PelroTec.UI
                     Form f = new FormScheduler(_map.Id);
                     RoutineHelper.CentreWindowsForm(f, this);
                     f.ShowDialog();
+                    f.Dispose();
                 }
             }
         }
