@@ -250,6 +250,10 @@ namespace lanleRa.PelroTec.UI
         private void chkLogWebservice_CheckedChanged(object sender, EventArgs e)
         {
             _map.LogDebugWebservice = chkLogWebservice.Checked;
+            if (!_init)
+            {
+                _map.IsDirty = true;
+            }
         }
 
         private void chkProcessErrorsCsv_CheckedChanged(object sender, EventArgs e)
@@ -271,6 +275,10 @@ namespace lanleRa.PelroTec.UI
             {
                 _map.SaveProcessErrorsAsCsv = chkProcessErrorsCsv.Checked;
             }
+            if (!_init)
+            {
+                _map.IsDirty = true;
+            }
         }
         private void chkProcessErrorsXml_CheckedChanged(object sender, EventArgs e)
         {
@@ -288,6 +296,10 @@ namespace lanleRa.PelroTec.UI
             else
             {
                 _map.SaveProcessErrorsAsXml = chkProcessErrorsXml.Checked;
+            }
+            if (!_init)
+            {
+                _map.IsDirty = true;
             }
         }
         private void chkValidate_CheckedChanged(object sender, EventArgs e)
@@ -356,9 +368,10 @@ namespace lanleRa.PelroTec.UI
             // default button that opens the group lookup.
             if (e.Button.Index == 0)
             {
+                txtIntegrationId.Text = Guid.Empty.ToString();
                 txtIntegrationGroup.Text = string.Empty;
-                // Clearing resets the id directly rather than through txtIntegrationId, so the
-                // hidden box keeps its previous text.
+                // Clearing also resets the hidden txtIntegrationId, so choosing the same group
+                // again still raises its handler.
                 _map.IntegrationGroupId = Guid.Empty;
 
                 if (!_init)
@@ -679,7 +692,7 @@ namespace lanleRa.PelroTec.UI
                 RoutineHelper.CentreWindowsForm(_frmLookup, this);
                 _frmLookup.ShowDialog();
             }
-            txtOwner.Focus();
+            txtIntegrationGroup.Focus();
         }
         /// <summary>
         /// Refresh form.
