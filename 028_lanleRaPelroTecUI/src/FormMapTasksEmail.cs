@@ -207,6 +207,7 @@ namespace lanleRa.PelroTec.UI
                     Form frmVar = new FormSendMailTemplateSelect(sendMailtemplate, this,_map);
                     RoutineHelper.CentreWindowsForm(frmVar, this);
                     frmVar.ShowDialog();
+                    frmVar.Dispose();
                     _changed = true;
                 }
                 // Cleared so the next load starts empty and does not reuse the previous id.
@@ -487,6 +488,7 @@ namespace lanleRa.PelroTec.UI
             _frmLookup = new FormLookup(options, true, position,false);
             RoutineHelper.CentreWindowsForm(_frmLookup,this);
             _frmLookup.ShowDialog();
+            _frmLookup.Dispose();
             _changed=true;
         }
 
@@ -630,6 +632,8 @@ namespace lanleRa.PelroTec.UI
                 _task.OnFailure = _oldMail.OnFailure;
                 _task.OnSuccess = _oldMail.OnSuccess;
                 _task.Enable = _oldMail.Enable;
+                _task.IncludeProcessErrors = _oldMail.IncludeProcessErrors;
+                _task.IncludeValidationErrors = _oldMail.IncludeValidationErrors;
                 _changed = false;
             }
             else
