@@ -691,7 +691,7 @@ namespace lanleRa.PelroTec.UI
                 FieldName = "TaskDisplayType",
                 Name = "TaskDisplayType",
                 Caption = "Task Type",
-                VisibleIndex = 1
+                VisibleIndex = 2
             };
             column.OptionsColumn.AllowEdit = false;
             dgvTasks.Columns.Add(column);
@@ -992,8 +992,9 @@ namespace lanleRa.PelroTec.UI
             btnDown = new DevExpress.XtraEditors.SimpleButton();
             btnBottom = new DevExpress.XtraEditors.SimpleButton();
             btnTop = new DevExpress.XtraEditors.SimpleButton();
-            imageCollection1 = new DevExpress.Utils.ImageCollection();
-            barManager1 = new DevExpress.XtraBars.BarManager();
+            components = new Container();
+            imageCollection1 = new DevExpress.Utils.ImageCollection(components);
+            barManager1 = new DevExpress.XtraBars.BarManager(components);
             bar1 = new DevExpress.XtraBars.Bar();
             btnAddTask = new DevExpress.XtraBars.BarSubItem();
             btnCopyFile = new DevExpress.XtraBars.BarButtonItem();
