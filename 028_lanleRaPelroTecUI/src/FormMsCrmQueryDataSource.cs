@@ -93,8 +93,8 @@ namespace lanleRa.PelroTec.UI
             DataRowView dr = cmbOrganisation.SelectedItem as DataRowView;
             string name = dr.Row["Meta Url"].ToString();
 
-            var f = new FormQueryBuilder(this._msCrmQueryDataSource);
-            f.ShowDialog();
+            using (var f = new FormQueryBuilder(this._msCrmQueryDataSource))
+                f.ShowDialog();
             // The query is read back after the modal dialog closes, however it was closed.
             txtQuery.Text = _msCrmQueryDataSource.QueryString;
         }
