@@ -287,7 +287,9 @@ namespace lanleRa.PelroTec.UI
                 // The entity technical box is not filled first, so a non-empty name here goes
                 // through txtTempEntity_TextChanged, which copies it and runs HandleChanges.
                 txtTempEntity.Text              = _msCrmRealTimeDataSource.EntityTechnicalName;
+                bool changedBeforeCheckbox      = _msCrmRealTimeDataSource.Changed;
                 chkAllowFromApi.Checked         = _msCrmRealTimeDataSource.TriggerFromApi;
+                _msCrmRealTimeDataSource.Changed = changedBeforeCheckbox;
                 
                 if (_createNew)
                 {
@@ -322,6 +324,7 @@ namespace lanleRa.PelroTec.UI
             dtLookupOptions = new DataTableLookupOption(_genericDataSet.Tables[0].Copy(), _msCrmRealTimeDataSource.Connection, "CRM Organizations Lookup", "CRM Organizations", 193, 200, returnOptions);
             _frmLookup = new FormLookup(dtLookupOptions);
             _frmLookup.ShowDialog();
+            _frmLookup.Dispose();
             this.Focus();
         }
 
@@ -381,6 +384,7 @@ namespace lanleRa.PelroTec.UI
 
                 _frmLookup = new FormLookup(dtLookupOptions);
                 _frmLookup.ShowDialog();
+                _frmLookup.Dispose();
                 this.Focus();
             }
         }
