@@ -399,7 +399,7 @@ namespace lanleRa.PelroTec.UI
         {
             if (cmbTable.SelectedValue.ToString().Trim() != String.Empty)
             {
-                if (cmbTable.SelectedValue.ToString().Trim() != txtTable.Text.Trim())
+                if (cmbTable.SelectedValue.ToString().Trim() != txtPhysicalName.Text.Trim())
                 {
                     // The technical name comes from the TableTechnicalName column of the selected
                     // row, so the table returned by GetTables must contain that column.
