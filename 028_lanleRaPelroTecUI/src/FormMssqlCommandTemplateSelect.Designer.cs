@@ -17,13 +17,14 @@ namespace lanleRa.PelroTec.UI
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormMssqlCommandTemplateSelect));
             this.label1 = new DevExpress.XtraEditors.LabelControl();
             this.gridControl1 = new DevExpress.XtraGrid.GridControl();
-            this.variableSource = new System.Windows.Forms.BindingSource();
+            this.variableSource = new System.Windows.Forms.BindingSource(this.components);
             this.dgvVariables = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.imageCollection1 = new DevExpress.Utils.ImageCollection();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.imageCollection1 = new DevExpress.Utils.ImageCollection(this.components);
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.bar1 = new DevExpress.XtraBars.Bar();
             this.btnOk = new DevExpress.XtraBars.BarButtonItem();
             this.btnCancel = new DevExpress.XtraBars.BarButtonItem();
