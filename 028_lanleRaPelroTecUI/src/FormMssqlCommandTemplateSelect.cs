@@ -378,12 +378,15 @@ namespace lanleRa.PelroTec.UI
                     {
                         _form.leConnection.EditValue = _template.SqlConnection.Trim();
                         _form.txtServer.Text = connection.MssqlServer;
+                        _form._task.Server = connection.MssqlServer;
                         // Index 0 stands for Windows authentication and 1 for login/password, both
                         // here and at the manual path below.
                         _form.cmbAuthentication.SelectedIndex = connection.UseWindowsAuthentication ? 0 : 1;
                         _form._task.UseWindowsAuthentication = connection.UseWindowsAuthentication;
                         _form.txtLogin.Text = connection.Login;
+                        _form._task.Login = connection.Login;
                         _form.txtPassword.Text = connection.Password;
+                        _form._task.Password = connection.Password;
                         _form.ShowHideConnectionSettings();
                         // On this path the database comes from the saved connection, not from
                         // _template.SqlDatabase.
