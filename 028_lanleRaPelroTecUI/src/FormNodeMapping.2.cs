@@ -836,6 +836,11 @@ namespace lanleRa.PelroTec.UI
                 }
 
                 _mapLine.Changed = true;
+                if (e.ColumnIndex == 2 && param.ColumnName != null && param.ColumnName.Trim() != string.Empty)
+                {
+                    _missingParameters.RemoveAll(p => p == param.ParameterNumber);
+                    dgvDestination.Rows[e.RowIndex].Cells[0].ErrorText = string.Empty;
+                }
                 if (e.ColumnIndex == 1)
                 {
                     // A direct cast: this relies on the type combo always holding a boxed Int32
@@ -1255,6 +1260,7 @@ namespace lanleRa.PelroTec.UI
         void comboControl_Leave2(object sender, EventArgs e)
         {
             ((ComboBox)sender).KeyDown -= comboControl_KeyDown;
+            ((ComboBox)sender).Leave -= comboControl_Leave2;
         }
 
         void comboControl_KeyPress(object sender, KeyPressEventArgs e)
@@ -1317,9 +1323,12 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void dgvSource_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            if (((int)dgvSource.Rows[e.RowIndex].Cells[1].Value) == (int)ColumnType.ListConstant)
+            for (int i = e.RowIndex; i < e.RowIndex + e.RowCount; i++)
             {
-               dgvSource.Rows[e.RowIndex].Visible = false;
+                if (((int)dgvSource.Rows[i].Cells[1].Value) == (int)ColumnType.ListConstant)
+                {
+                   dgvSource.Rows[i].Visible = false;
+                }
             }
         }
 
