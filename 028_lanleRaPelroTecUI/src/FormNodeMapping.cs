@@ -70,6 +70,7 @@ namespace lanleRa.PelroTec.UI
 		/// Map serialised at construction, before any edit; Cancel deserialises it again.
 		/// </summary>
 		private string _mapSerial;
+		private IList<ColumnBase> _mapColumns;
 		private MapLine _oldLine;
 		/// <summary>
 		/// Line serialised before any edit; Cancel rebuilds _oldLine from it and resets the live
@@ -167,6 +168,7 @@ namespace lanleRa.PelroTec.UI
 			// Must run before the dialog opens: these snapshots are what Cancel restores from.
 			_oldLineSerial = _mapLine.Serialise();
 			_mapSerial = _mapLine.Map.Serialise();
+			_mapColumns = _mapLine.Map.Columns.ToList();
 
 			// Runs before the form loads, ahead of AddColumnToGrid reading the connector columns
 			// for this destination.
@@ -248,6 +250,8 @@ namespace lanleRa.PelroTec.UI
 			}
 			catch (Exception ex)
 			{
+				btnOk.Enabled = false;
+				MessageHelper.Show(ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
@@ -458,6 +462,7 @@ namespace lanleRa.PelroTec.UI
 				}
 				catch (Exception ex)
 				{
+					MessageHelper.Show(ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
@@ -1148,6 +1153,7 @@ namespace lanleRa.PelroTec.UI
 						}
 
 						ColumnSetting localConstant = new ColumnSetting(_mapLine, column);
+						_mapLine.ColumnSettings.Add(localConstant);
 						parameter.ColumnSetting = localConstant;
 					}
 					else if (!(column is LocalConstantColumn))
@@ -1183,6 +1189,10 @@ namespace lanleRa.PelroTec.UI
 			_cancelled = true;
 			_oldLine = EntityBase.Deserialise<MapLine>(_oldLineSerial);
 			EntityBase.Deserialise<Map>(_mapSerial);
+			foreach (var mapColumn in _mapLine.Map.Columns.Where(c => !_mapColumns.Contains(c)).ToList())
+			{
+				_mapLine.Map.Columns.Remove(mapColumn);
+			}
 
 			_mapLine.ResetMapLine(_oldLine);
 			Close();
@@ -1268,6 +1278,7 @@ namespace lanleRa.PelroTec.UI
 
 			// ReSharper disable once LocalizableElement
 			restrictOptions.ShowDialog();
+			restrictOptions.Dispose();
 		}
 
 		/// <summary>
@@ -1790,6 +1801,7 @@ namespace lanleRa.PelroTec.UI
 			// ReSharper disable once LocalizableElement
 			// ReSharper disable once PossibleNullReferenceException
 			column.ShowDialog();
+			column.Dispose();
 
 			DisplayExisting();
 		}
