@@ -68,7 +68,7 @@ namespace lanleRa.PelroTec.UI
         {
             txtName.Text = _mapLine.Node;
             // Each '\n' in the stored script starts a new line in the text box.
-            txtSyntax.Lines = _mapLine.RestrictionString.Split('\n');
+            txtSyntax.Lines = _mapLine.RestrictionString.Replace("\r\n", "\n").Split('\n');
 
             // An empty stored script gets a default that creates the node, with a semicolon only
             // for C#. It is written back so validation and cancel see it.
