@@ -103,6 +103,7 @@ namespace lanleRa.PelroTec.UI
             _frmLookup = new FormLookup(option);
 
             _frmLookup.ShowDialog();
+            _frmLookup.Dispose();
         }
 
         private void txtConnectionString_TextChanged(object sender, System.EventArgs e)
@@ -166,7 +167,7 @@ namespace lanleRa.PelroTec.UI
 
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
-            _oDBCDataSource.PreviewCount = Convert.ToInt32(numericUpDown1.Value);
+            _oDBCDataSource.PreviewCount = Convert.ToInt32(Math.Min(numericUpDown1.Value, int.MaxValue));
             _dataRetrieved = false;
         }
 
@@ -191,6 +192,7 @@ namespace lanleRa.PelroTec.UI
 
             FormQueryBuilder form = new FormQueryBuilder(_oDBCDataSource);
             form.ShowDialog();
+            form.Dispose();
             // The builder writes QueryString, so copying it back re-enters txtQuery_TextChanged,
             // which finds the text equal.
             txtQuery.Text = _oDBCDataSource.QueryString;
@@ -286,6 +288,7 @@ namespace lanleRa.PelroTec.UI
             txtQueryDummy.Size = new Size(118, 13);
             txtQueryDummy.TabIndex = 15;
             txtQueryDummy.Visible = false;
+            txtQueryDummy.TextChanged += new EventHandler(txtQueryDummy_TextChanged);
             // 
             // txtQuery
             // 

@@ -75,6 +75,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             _frmLookup = new FormLookup(oDbcLookup);
             RoutineHelper.CentreWindowsForm(this._frmLookup, this);
             _frmLookup.ShowDialog();
+            _frmLookup.Dispose();
         }
 
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
