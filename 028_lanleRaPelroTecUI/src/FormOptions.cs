@@ -378,6 +378,7 @@ namespace lanleRa.PelroTec.UI
                 );
 
             flook.ShowDialog();
+            flook.Dispose();
 
             // The map takes whatever the text box holds once the modal dialog returns, whatever
             // the dialog's result.
