@@ -45,17 +45,18 @@ namespace lanleRa.PelroTec.UI
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormProcessErrors));
             this.label1 = new lanleRa.PelroTec.Common.ScLabel();
             this.label2 = new lanleRa.PelroTec.Common.ScLabel();
             this.txtDescription = new DevExpress.XtraEditors.TextEdit();
             this.gridControl1 = new DevExpress.XtraGrid.GridControl();
             this.dgvData = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.toolTip = new System.Windows.Forms.ToolTip();
+            this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.txtTempMapId = new DevExpress.XtraEditors.TextEdit();
             this.txtRunNumber = new DevExpress.XtraEditors.TextEdit();
             this.gpLabel1 = new lanleRa.PelroTec.Common.ScLabel();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.bar1 = new DevExpress.XtraBars.Bar();
             this.btnSave = new DevExpress.XtraBars.BarButtonItem();
             this.btnClear = new DevExpress.XtraBars.BarButtonItem();
@@ -65,7 +66,7 @@ namespace lanleRa.PelroTec.UI
             this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
-            this.imageCollection1 = new DevExpress.Utils.ImageCollection();
+            this.imageCollection1 = new DevExpress.Utils.ImageCollection(this.components);
             this.txtTempRunNumber = new DevExpress.XtraEditors.TextEdit();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl();
