@@ -275,7 +275,7 @@ namespace lanleRa.PelroTec.UI
                                                        TenantServerName = error.Key.ServerName,
                                                        TenantTechnicalName = error.Key.TechnicalName,
                                                        DataTableXml = reader.ReadToEnd(),
-                                                       RunType = MapRunType.MapAndSync
+                                                       RunType = _mapRunType
                                                    });
                         }
                     }
@@ -677,7 +677,7 @@ namespace lanleRa.PelroTec.UI
                 var j = 0;
                 foreach (var i in rows)
                 {
-                    var row = data.Tables[0].Rows[i];
+                    var row = _currentGridView.GetDataRow(i);
                     arrayRow[j] = row;
                     j++;
                 }
@@ -755,6 +755,7 @@ namespace lanleRa.PelroTec.UI
             dgvData.UpdateCurrentRow();
 
             var preTaskList = new List<TaskBase>();
+            var runFailed = false;
 
             if (txtMapId.Text == string.Empty)
             {
@@ -845,6 +846,11 @@ namespace lanleRa.PelroTec.UI
                                 MessageHelper.Show("Could not get the tenant for this map. Make sure the tenant has not been removed.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 barButtonItemRunAll.Enabled = true;
                                 buttonRun.Enabled = true;
+                                foreach (var task in preTaskList)
+                                {
+                                    task.Enable = true;
+                                    task.Save();
+                                }
                                 return;
                             }
 
@@ -856,6 +862,11 @@ namespace lanleRa.PelroTec.UI
                 // were empty, and nothing is deleted or closed.
                 if (runNo == 0)
                 {
+                    foreach (var task in preTaskList)
+                    {
+                        task.Enable = true;
+                        task.Save();
+                    }
                     return;
                 }
 
@@ -871,6 +882,7 @@ namespace lanleRa.PelroTec.UI
             catch (Exception exception)
             {
                 MessageHelper.Show(exception.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                runFailed = true;
             }
 
             barButtonItemRunAll.Enabled = true;
@@ -881,6 +893,11 @@ namespace lanleRa.PelroTec.UI
             {
                 task.Enable = true;
                 task.Save();
+            }
+
+            if (runFailed)
+            {
+                return;
             }
 
             // Deletes from storage the records whose tabs took part in this run and still had
