@@ -232,7 +232,11 @@ namespace lanleRa.PelroTec.UI
         {
             // Cells do not wrap, so the full message is shown in a box. With full-row selection
             // the clicked row is the selected one.
-            MessageBox.Show(dgvErrors.SelectedRows[0].Cells[0].Value.ToString(), "Error");
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+            MessageBox.Show(dgvErrors.Rows[e.RowIndex].Cells[0].Value.ToString(), "Error");
         }
 
         private void btnViewSave_Click(object sender, EventArgs e)
@@ -256,20 +260,23 @@ namespace lanleRa.PelroTec.UI
             // get the errors from the event log and load them into the grid
 
             _dsTable.tblErrors.Rows.Clear();
+            dgvErrors.Rows.Clear();
             try
             {
                 int readError = 0;
 
                 EventLog.Exists(ERROR_LOG, _progressSetup.ErrorLogServer.Trim());
-                EventLog log = new EventLog(ERROR_LOG, _progressSetup.ErrorLogServer.Trim());
-                // Only Error entries are shown and counted. The count replaces whatever the run
-                // put in the Error Count label.
-                foreach (EventLogEntry entry in log.Entries)
+                using (EventLog log = new EventLog(ERROR_LOG, _progressSetup.ErrorLogServer.Trim()))
                 {
-                    if (entry.EntryType == EventLogEntryType.Error)
+                    // Only Error entries are shown and counted. The count replaces whatever the run
+                    // put in the Error Count label.
+                    foreach (EventLogEntry entry in log.Entries)
                     {
-                        DisplayError(entry.Message);
-                        readError++;
+                        if (entry.EntryType == EventLogEntryType.Error)
+                        {
+                            DisplayError(entry.Message);
+                            readError++;
+                        }
                     }
                 }
                 UpdateMessage(readError.ToString(), Run.LabelOption.ErrorCount);
@@ -287,8 +294,10 @@ namespace lanleRa.PelroTec.UI
             {
                 // This clears the whole log on that server, not just this run's entries. The log
                 // is then read again so the count shows what remains.
-                EventLog log = new EventLog(ERROR_LOG, _progressSetup.ErrorLogServer.Trim());
-                log.Clear();
+                using (EventLog log = new EventLog(ERROR_LOG, _progressSetup.ErrorLogServer.Trim()))
+                {
+                    log.Clear();
+                }
                 ShowErrorLog();
             }
             catch (Exception)
@@ -325,7 +334,10 @@ namespace lanleRa.PelroTec.UI
                 btnFix.Enabled = true;
             }
 
-            ShowErrorLog();
+            if (_displayOptions == DisplayOption.StandardErrors)
+            {
+                ShowErrorLog();
+            }
             EnableButtons();
             this.ControlBox = true;
 
@@ -334,7 +346,7 @@ namespace lanleRa.PelroTec.UI
         ~FormProgress()
         {
             _xmlErrorList = null;
-            _progressSetup.Map = null;
+            _progressSetup = null;
             _tblErrors = null;
 
         }
@@ -345,6 +357,7 @@ namespace lanleRa.PelroTec.UI
         {
             backgroundWorker1.DoWork += new DoWorkEventHandler(backgroundWorker1_DoWork);
             backgroundWorker1.ProgressChanged += new ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
+            backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
         }
 
         /// <summary>
@@ -436,6 +449,16 @@ namespace lanleRa.PelroTec.UI
             {
                 EndRunEventArgs args = (EndRunEventArgs)e.UserState;
                 this.HandleErrors(args.Errors);
+            }
+        }
+
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                this.DisplayError(e.Error.Message);
+                EnableButtons();
+                this.ControlBox = true;
             }
         }
 

@@ -201,6 +201,16 @@ namespace lanleRa.PelroTec.UI
             }
         }
 
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                this.DisplayError(e.Error.Message);
+                this.EnableButtons();
+                this.ControlBox = true;
+            }
+        }
+
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // CancelAsync only sets CancellationPending on the worker; the run stops only if the
@@ -464,6 +474,7 @@ namespace lanleRa.PelroTec.UI
         {
             this.backgroundWorker1.DoWork += new DoWorkEventHandler(this.backgroundWorker_DoWork);
             this.backgroundWorker1.ProgressChanged += new ProgressChangedEventHandler(this.backgroundWorker1_ProgressChanged);
+            this.backgroundWorker1.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
         }
 
         private void ProcessErrors(Map.MapRunType mapRunType)
