@@ -29,6 +29,7 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormProgress));
             this.lblElapsedValue = new lanleRa.PelroTec.Common.ScLabel();
@@ -52,12 +53,12 @@ namespace lanleRa.PelroTec.UI
             this.btnDone = new DevExpress.XtraEditors.SimpleButton();
             this.gridControl = new DevExpress.XtraGrid.GridControl();
             this.dgvErrors = new DevExpress.XtraGrid.Views.Grid.GridView();
-            this.toolTipController1 = new DevExpress.Utils.ToolTipController();
+            this.toolTipController1 = new DevExpress.Utils.ToolTipController(this.components);
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btnCancel = new DevExpress.XtraEditors.SimpleButton();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
             this._dsTable = new lanleRa.PelroTec.Engine.dsTables();
-            this.bindingSourcetblError = new System.Windows.Forms.BindingSource();
+            this.bindingSourcetblError = new System.Windows.Forms.BindingSource(this.components);
             this.btnViewLog = new DevExpress.XtraEditors.SimpleButton();
             this.btnValidation = new DevExpress.XtraEditors.SimpleButton();
             this.btnViewTrace = new DevExpress.XtraEditors.SimpleButton();
