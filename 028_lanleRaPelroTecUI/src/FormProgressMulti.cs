@@ -219,6 +219,7 @@ namespace lanleRa.PelroTec.UI
                     // reference to the latest one only.
                     InitWorker();
                 }
+                map.Dispose();
             }
             else
             {
@@ -253,7 +254,7 @@ namespace lanleRa.PelroTec.UI
         private void _worker_DoWork(object sender, DoWorkEventArgs e)
         {
             // wait untill all tabs relly complete!
-            while (!IsComplete)
+            while (!IsDisposed && !(bool)Invoke(new Func<bool>(() => IsComplete)))
             {
                 System.Threading.Thread.Sleep(1000);
             }
@@ -281,6 +282,7 @@ namespace lanleRa.PelroTec.UI
 
             tab.Text = string.Format("{0}({1}): {2} ({3}) Run Number: {4}", _mapId, runNumber, tenant.ServerName,
                 tenant.TechnicalName, map.RunNumber + 1);
+            map.Dispose();
 
             tcRuns.SelectedTabPage = tab;
 
