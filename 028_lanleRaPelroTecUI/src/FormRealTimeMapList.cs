@@ -138,6 +138,10 @@ namespace lanleRa.PelroTec.UI
             // RealTimeDataSourceMapListItem yields null and the sequence assignments below would
             // throw.
             lanleRa.PelroTec.Engine.RealTimeDataSourceMapListItem item = dgvMaps.Rows[e.RowIndex].DataBoundItem as lanleRa.PelroTec.Engine.RealTimeDataSourceMapListItem;
+            if (e.ColumnIndex != CREATE_COLUMN && e.ColumnIndex != UPDATE_COLUMN && e.ColumnIndex != DELETE_COLUMN)
+            {
+                return;
+            }
             bool value = Convert.ToBoolean(dgvMaps.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
 
             if (e.ColumnIndex == CREATE_COLUMN)
