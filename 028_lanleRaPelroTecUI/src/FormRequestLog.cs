@@ -123,6 +123,11 @@ namespace lanleRa.PelroTec.UI
 
         private void btnQuery_ItemClick(object sender, ItemClickEventArgs e)
         {
+            if (_worker != null && _worker.IsBusy)
+            {
+                return;
+            }
+
             // Stops before any worker starts, so an invalid date range never reaches the query.
             if (!ValidateCriteria())
             {
@@ -137,6 +142,11 @@ namespace lanleRa.PelroTec.UI
 
         private void btnDelete_ItemClick(object sender, ItemClickEventArgs e)
         {
+            if (_worker != null && _worker.IsBusy)
+            {
+                return;
+            }
+
             // Asks for confirmation before deleting; answering No leaves the selection untouched
             // and starts no worker.
             var results = MessageHelper.Show(395, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -188,7 +198,7 @@ namespace lanleRa.PelroTec.UI
 
                 formOption = new UserFormOptionDetail
                              {
-                                 Identifier     = "RequestLog",
+                                 Identifier     = "RequestLogGrid",
                                  UserFormOption = UserOptions
                              };
 
@@ -223,9 +233,9 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void item_Click(object sender, EventArgs e)
         {
-            if (UserOptions.FormOptionDetails.Any(x => x.Identifier == "MapsGrid"))
+            if (UserOptions.FormOptionDetails.Any(x => x.Identifier == "RequestLogGrid"))
             {
-                var formOption = UserOptions.FormOptionDetails.First(x => x.Identifier == "MapsGrid");
+                var formOption = UserOptions.FormOptionDetails.First(x => x.Identifier == "RequestLogGrid");
 
                 UserOptions.FormOptionDetails.Remove(formOption);
             }
@@ -256,9 +266,9 @@ namespace lanleRa.PelroTec.UI
         {
             ScLookAndFeelHelper.SetLookAndFeel();
 
-            foreach (var selectedLog in
-                                 gridView1.GetSelectedRows()
-                                                 .Select(rowId => gridView1.GetRow(rowId)).OfType<WebServiceRequestLog>())
+            var selectedLogs = (List<WebServiceRequestLog>)gridControl1.Invoke(new Func<List<WebServiceRequestLog>>(() => gridView1.GetSelectedRows().Select(rowId => gridView1.GetRow(rowId)).OfType<WebServiceRequestLog>().ToList()));
+
+            foreach (var selectedLog in selectedLogs)
             {
                 selectedLog.Delete();
             }
@@ -318,7 +328,9 @@ namespace lanleRa.PelroTec.UI
             var nonRunMap = false;
             var messages  = new StringBuilder();
 
-            foreach (var selectedRequest in gridView1.GetSelectedRows().Select(rowId => gridView1.GetRow(rowId) as WebServiceRequestLog))
+            var selectedRequests = (List<WebServiceRequestLog>)gridControl1.Invoke(new Func<List<WebServiceRequestLog>>(() => gridView1.GetSelectedRows().Select(rowId => gridView1.GetRow(rowId) as WebServiceRequestLog).ToList()));
+
+            foreach (var selectedRequest in selectedRequests)
             {
                 if (selectedRequest == null)
                 {
@@ -414,7 +426,7 @@ namespace lanleRa.PelroTec.UI
 
             // Shows every collected line in a single box; with no usable selected rows the message
             // is empty.
-            MessageHelper.Show(messages.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            Invoke(new Action(() => MessageHelper.Show(messages.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk)));
         }
 
         private void _progress_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -911,12 +923,12 @@ namespace lanleRa.PelroTec.UI
         }
 
         /// <summary>
-        /// Passes when From is on or before To and otherwise warns and returns false; equal dates
+        /// Passes when To is empty or From is on or before To and otherwise warns and returns false; equal dates
         /// pass, which asks for a single day.
         /// </summary>
         private bool ValidateCriteria()
         {
-            if (dateFrom.DateTime <= dateTo.DateTime)
+            if (dateTo.Text == string.Empty || dateFrom.DateTime <= dateTo.DateTime)
             {
                 return true;
             }
