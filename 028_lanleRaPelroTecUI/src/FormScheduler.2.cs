@@ -246,7 +246,8 @@ namespace lanleRa.PelroTec.UI
                     groupMonthly.Visible = true;
                     groupOnce.Visible = false;
                     groupIdle.Visible = false;
-                    radioButtonDay.Checked = true;
+                    if (!radioButtonThe.Checked)
+                        radioButtonDay.Checked = true;
                     groupBoxRepeat.Visible = true;
                     break;
                 case TaskScheduleType.Once:
