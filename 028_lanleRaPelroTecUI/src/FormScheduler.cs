@@ -669,11 +669,11 @@ namespace lanleRa.PelroTec.UI
                     // the window the start time is used unchanged.
                     if (currentTime.TimeOfDay < (dateTimePickerStartTime.Time.TimeOfDay.Add(length)) )
                     {
-                        // With a zero interval no stepping happens, and alternative keeps the
-                        // start time.
-                        if ((int)numericUpDownRepeatMinutes.Value > 0)
+                        // Without repeat, or with a zero interval, no stepping happens, and
+                        // alternative keeps the start time. Stepping also stops at midnight.
+                        if (chkRepeat.Checked && (int)numericUpDownRepeatMinutes.Value > 0)
                         {
-                            while (alternative.TimeOfDay < (currentTime.TimeOfDay))
+                            while (alternative.TimeOfDay < (currentTime.TimeOfDay) && alternative.Date == scheduleTime.Date)
                             {
                                 if (alternative.TimeOfDay < (dateTimePickerStartTime.Time.TimeOfDay.Add(length)))
                                     alternative = alternative.Add(interval);
