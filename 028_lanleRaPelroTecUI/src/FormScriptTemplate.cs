@@ -133,6 +133,7 @@ namespace lanleRa.PelroTec.UI
             // ShowDialog blocks until the variable form closes, so the tree refresh sees any
             // variable it created.
             f.ShowDialog();
+            f.Dispose();
             this.UpdateTreeView();
         }
 
@@ -156,8 +157,9 @@ namespace lanleRa.PelroTec.UI
                 _template.Delete();
                 this.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
