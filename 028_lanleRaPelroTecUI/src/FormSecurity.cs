@@ -202,6 +202,7 @@ namespace lanleRa.PelroTec.UI
                     _users.Add(user);
                 }
 
+                _safeToClose = false;
                 DisplayExisting();
             }
         }
@@ -232,6 +233,7 @@ namespace lanleRa.PelroTec.UI
             EndGridEdits();
             OpenConnectorSettings();
             btnConnectorSettings.Enabled = false;
+            _safeToClose = false;
         }
 
         /// <summary>
@@ -612,6 +614,7 @@ namespace lanleRa.PelroTec.UI
                 _users.Add(user);
                 _selectedUser = user;
                 _newUserCreated = true;
+                GetUserMapPermissions();
                 _mark = true;
                 MarkUnmarkConnectors();
                 MarkUnMarkMaps();
@@ -981,16 +984,19 @@ namespace lanleRa.PelroTec.UI
                 return false;
             }
 
-            // Pending deletions run before any validation, and a failed delete is skipped without
-            // a message.
-            foreach (User user in _usersToDelete)
+            // Pending deletions run before any validation, and a failed delete shows a message and
+            // stops the save.
+            foreach (User user in _usersToDelete.ToList())
             {
                 try
                 {
                     user.Delete();
+                    _usersToDelete.Remove(user);
                 }
                 catch (Exception ex)
                 {
+                    XtraMessageBox.Show("The user " + user.AdUser + " could not be deleted.", "PelroTec Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
                 }
             }
 
@@ -1010,8 +1016,8 @@ namespace lanleRa.PelroTec.UI
                     return false;
                 }
                     
-                // Duplicates are counted with exact string equality on AdUser.
-                if ((from u in _users where u.AdUser == user.AdUser select u).ToList().Count > 1)
+                // Duplicates are counted on AdUser without regard to case.
+                if ((from u in _users where string.Equals(u.AdUser, user.AdUser, StringComparison.OrdinalIgnoreCase) select u).ToList().Count > 1)
                 {
                     MessageHelper.Show(305, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, user.AdUser);
                     return false;
@@ -1037,10 +1043,11 @@ namespace lanleRa.PelroTec.UI
                     }
                 }
 
-                // Once a user is written, the window no longer counts as changed.
                 user.Save();
-                _safeToClose = true;
             }
+
+            // Once every user is written, the window no longer counts as changed.
+            _safeToClose = true;
 
             // Reloads the signed-in user from the database by its Windows name, which has the same
             // DOMAIN\account form that SelectAdUser builds.
@@ -1102,7 +1109,9 @@ namespace lanleRa.PelroTec.UI
                     {
                         while (parent != null && parent.SchemaClassName != "domainDNS")
                         {
-                            parent = parent.Parent;
+                            DirectoryEntry next = parent.Parent;
+                            parent.Dispose();
+                            parent = next;
                         }
                         if (parent != null)
                             userName = parent.Name.Replace("DC=", string.Empty) + "\\" + userName;
@@ -1113,6 +1122,12 @@ namespace lanleRa.PelroTec.UI
                         // even when earlier entries were already accepted.
                         XtraMessageBox.Show("The selected user is not a valid Active Directory user.", "PelroTec", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return false;
+                    }
+                    finally
+                    {
+                        if (parent != null)
+                            parent.Dispose();
+                        entry.Dispose();
                     }
                     string[] user = { userName, fullName, loginName, email };
                     
