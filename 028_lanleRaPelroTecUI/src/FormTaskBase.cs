@@ -137,7 +137,7 @@ namespace lanleRa.PelroTec.UI
                 if (_taskForm.HandleDelete())
                     Close();
             }
-            else if (_taskCode.HandleDelete())
+            else if (_taskCode != null && _taskCode.HandleDelete())
                 Close();
         }
 
@@ -249,7 +249,7 @@ namespace lanleRa.PelroTec.UI
             }
             else
             {                
-                if (_taskCode.HandleSave())
+                if (_taskCode != null && _taskCode.HandleSave())
                 {
                     ResequenceTasks();
                     BindGrid();
@@ -391,6 +391,11 @@ namespace lanleRa.PelroTec.UI
         {
             if (task != null)
             {
+                // A previously hosted editor is released before the next one is shown.
+                if (_taskForm != null) _taskForm.Dispose();
+                if (_taskCode != null) _taskCode.Dispose();
+                _taskForm = null;
+                _taskCode = null;
                 if (task is TaskIo)
                 {
                     var ioTask = (TaskIo)task;
@@ -473,7 +478,7 @@ namespace lanleRa.PelroTec.UI
 
             // Added third, so its AbsoluteIndex is 2, the value dgvTasks_CustomRowCellEdit checks;
             // inserting a column before it would shift that index.
-            GridColumn type = new GridColumn { FieldName = "TaskDisplayType", Name = "TaskDisplayType", Caption = "Task Type", VisibleIndex = 1};
+            GridColumn type = new GridColumn { FieldName = "TaskDisplayType", Name = "TaskDisplayType", Caption = "Task Type", VisibleIndex = 2};
             type.OptionsColumn.AllowEdit = false;
             dgvTasks.Columns.Add(type);
         }
@@ -662,9 +667,10 @@ namespace lanleRa.PelroTec.UI
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormTaskBase));
-            this.imageCollection1 = new DevExpress.Utils.ImageCollection();
-            this.taskSource = new System.Windows.Forms.BindingSource();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.components = new System.ComponentModel.Container();
+            this.imageCollection1 = new DevExpress.Utils.ImageCollection(this.components);
+            this.taskSource = new System.Windows.Forms.BindingSource(this.components);
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.bar1 = new DevExpress.XtraBars.Bar();
             this.btnSave = new DevExpress.XtraBars.BarButtonItem();
             this.btnCancel = new DevExpress.XtraBars.BarButtonItem();
