@@ -195,7 +195,12 @@ namespace lanleRa.PelroTec.UI
 		private void checkEditEnable_CheckedChanged(object sender, EventArgs e)
 		{
 			// An indeterminate state counts as disabled, because only Checked maps to true.
-			_task.Enable = (checkEditEnable.CheckState == CheckState.Checked) ? true : false;
+			bool enable = (checkEditEnable.CheckState == CheckState.Checked) ? true : false;
+			if (enable != _task.Enable)
+			{
+				_task.Enable = enable;
+				_changed = true;
+			}
 		}
 		#endregion
 		
