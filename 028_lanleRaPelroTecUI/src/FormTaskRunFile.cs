@@ -43,15 +43,17 @@ namespace lanleRa.PelroTec.UI
 
 		/// <summary>
 		/// Setting the text boxes here fires their TextChanged handlers, which mark the task as
-		/// changed even though the user has edited nothing.
+		/// changed, so the earlier changed state is restored afterwards.
 		/// </summary>
 		private void InitializeUI()
 		{
+			bool changed = this._task.Changed;
 			this.txtFileName.Text = this._task.FilePath;
 			this.txtName.Text = this._task.Name;
 			this.txtExitCode.Text = this._task.ExitCode;
 			this.cmbOnFailure.SelectedIndex = this._task.OnFailure;
 			this.cmbSuccess.SelectedIndex = this._task.OnSuccess;
+			this._task.Changed = changed;
 		}
 
 		private void btnFileLookup_Click(object sender, global::System.EventArgs e)
@@ -65,6 +67,7 @@ namespace lanleRa.PelroTec.UI
 				this.txtFileName.Text = fileDialog.FileName;
 				this._task.FilePath = fileDialog.FileName;
 			}
+			fileDialog.Dispose();
 		}
 
 		private void btnSave_Click(object sender, global::System.EventArgs e)
@@ -143,7 +146,6 @@ namespace lanleRa.PelroTec.UI
 						// just discarded because it was never added to the map.
 						this.ClearChanges();
 						this._safeClose = true;
-						this.Close();
 						break;
 
 					case global::System.Windows.Forms.DialogResult.Cancel:
