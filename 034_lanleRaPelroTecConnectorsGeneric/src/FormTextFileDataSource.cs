@@ -67,6 +67,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 _textFileDataSource.QueryText = ofd.SafeFileName;
                 _textFileDataSource.Path = txtConnectionString.Text;
             }
+            ofd.Dispose();
         }
     }
 }
