@@ -216,10 +216,11 @@ namespace lanleRa.PelroTec.UI
           _changed = false;
           return true;
         }
-        catch
+        catch (Exception ex)
         {
-          // Any exception from saving is swallowed and reported only as false, so callers keep the
+          // Any exception from saving is shown to the user and reported as false, so callers keep the
           // form open and _changed stays true.
+          MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
           return false;
         }
       }
