@@ -31,7 +31,10 @@ namespace lanleRa.PelroTec.UI
         {
             // An earlier cancellation closes this step too.
             if (_wizardSettings.Cancelled == true)
+            {
                 Close();
+                return;
+            }
 
             dgvSecurity.DataSource = _wizardSettings.GetUsers();
 

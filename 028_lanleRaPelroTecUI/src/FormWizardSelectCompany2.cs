@@ -47,7 +47,10 @@ namespace lanleRa.PelroTec.UI
             // If an earlier step was cancelled, this step closes too, and FormClosing keeps
             // Cancelled set.
             if (_wizardSettings.Cancelled == true)
+            {
                 Close();
+                return;
+            }
 
             Fill();
 
