@@ -136,6 +136,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 				txtFilePath.Text = fileBrowser.FileName;
 				_xmlDataSource.Path = txtFilePath.Text;
 				}
+			fileBrowser.Dispose();
 			}
 
 		private void txtFilePath_TextChanged(object sender, EventArgs e)
