@@ -285,7 +285,8 @@ namespace lanleRa.PelroTec.UI
 			_runMapArgs.RunComplete = true;
 			runMapWorker = null;
 			//switch back to parent tab
-		    if (_parentTab != null) (Parent as XtraTabControl).SelectedTabPage = _parentTab;
+		    var tabControl = Parent as XtraTabControl;
+		    if (tabControl != null) tabControl.SelectedTabPage = this;
 
 		}
 
@@ -316,9 +317,8 @@ namespace lanleRa.PelroTec.UI
 
 		void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			// IsComplete is set before the result is read, so a parent polling this tab stops
-			// waiting even when reading the result throws.
-			IsComplete = true;
+			// IsComplete is set after the result is read, and the catch below ensures a parent
+			// polling this tab stops waiting even when reading the result throws.
 		    try
 		    {
                 // e.Result throws if DoWork threw, and the cast fails if the result is not a
@@ -329,6 +329,7 @@ namespace lanleRa.PelroTec.UI
 		    {
 		        WasSuccessful = false;
 		    }
+			IsComplete = true;
 		}
 
         private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
