@@ -90,8 +90,7 @@ namespace lanleRa.PelroTec.UI
                     }
 
                     Run run = _map.Run(tbl);
-                    // The connection is shut down only on this path; a missing map or an exception
-                    // leaves it open.
+                    // The connection is shut down here on success; other paths release it below.
                     ShutDown();
 
                     _error = run.LastError;
@@ -107,6 +106,13 @@ namespace lanleRa.PelroTec.UI
                 _error = e.Message;
 
                 isSuccessful = false;
+            }
+            finally
+            {
+                if (_cn != null)
+                {
+                    ShutDown();
+                }
             }
 
             return isSuccessful;
