@@ -364,8 +364,9 @@ namespace lanleRa.PelroTec
                     catch (Exception)
                     {
                         // A failure in blanking Ids, deserialising, querying, deleting or saving
-                        // shows message 218, and the steps below still run.
+                        // shows message 218 and ends the import.
                         MessageHelper.Show(218, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
 
                     MessageHelper.Show(217, MessageBoxButtons.OK, MessageBoxIcon.Information, _log.MapId);
@@ -465,7 +466,7 @@ namespace lanleRa.PelroTec
                     //Select Run Number
                     try
                     {
-                        cmbRun.EditValue = _runNumber;
+                        cmbRun.EditValue = EntityBase.GetByQuery<LogMaster>("from LogMaster where MapId = ? and RunNumber = ?", new List<object> { cmbMap.Text, _runNumber }).First().Id.ToString();
                     }
                     catch { }
                 }
@@ -693,14 +694,14 @@ namespace lanleRa.PelroTec
         private void BindTaskTree()
         {
             // The Map Tasks tab is hidden when the log has no map tasks at all.
+            treeTasks.Nodes.Clear();
+
             tabTasks.PageVisible = _log.LogMapTasks.Count != 0;
 
             if (!tabTasks.PageVisible)
             {
                 return;
             }
-
-            treeTasks.Nodes.Clear();
 
             List<LogMapTask> list;
 
@@ -942,7 +943,7 @@ namespace lanleRa.PelroTec
             var tenants = (radioErrors.EditValue.ToString() == "Errors") ? _log.LogDocuments.Where(t => t.WasSuccessful == false).Select(t => t.TenantName).Distinct().ToList() : _log.LogDocuments.Select(t => t.TenantName).Distinct().ToList();
             foreach (var tenant in tenants)
             {
-                TreeListNode tenantNode = string.IsNullOrEmpty(tenant) ? treeDocuments.AppendNode("All Tenants", null) : treeDocuments.AppendNode(new object[] { tenant }, null);
+                TreeListNode tenantNode = string.IsNullOrEmpty(tenant) ? treeDocuments.AppendNode(new object[] { "All Tenants" }, null) : treeDocuments.AppendNode(new object[] { tenant }, null);
                 // Document numbers are the tenant's distinct LineNumber values, ascending. In
                 // Errors mode a document appears if any of its rows failed, including a map-line
                 // row.
