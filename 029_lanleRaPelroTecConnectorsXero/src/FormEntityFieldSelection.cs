@@ -343,7 +343,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     else
                     {
                         // Check the Selected Fields List to see if this node should be added.
-                        if (parentNode != null && (_selectedNodes.Contains($"{parentNode.Tag.ToString().TrimEnd('s')}_{row["Name"]}") || _selectedNodes.Count == 0 || _selectedNodes[0] == string.Empty))
+                        if (parentNode != null && (_selectedNodes.Contains(newNode.Tag.ToString()) || _selectedNodes.Count == 0 || _selectedNodes[0] == string.Empty))
                         {
                             // Mark the node as selected
                             newNode.Checked = true;
@@ -460,9 +460,9 @@ namespace lanleRa.PelroTec.Connectors.Xero
                         // If this is a parent entity, skip
                         if (connectedEntity.GetType() == mainEntity.GetType())
                         {
-                            // This ends the loop over the whole property table, so any rows after
-                            // a link back to the main entity's type are not added at this level.
-                            break;
+                            // Only this row is skipped; the rest of the property table is still
+                            // added at this level.
+                            continue;
                         }
 
                         // Get the properties
@@ -475,10 +475,10 @@ namespace lanleRa.PelroTec.Connectors.Xero
             }
 
             // For the sake of cosmetics, go ahead and select the main parent node if all the subnodes are selected.
-            if (_mainParent != null && _mainParent.Nodes.Count == _mainCheckedNodesCount)
+            if (_mainParent != null && parentNode == _mainParent && _mainParent.Nodes.Count == _mainCheckedNodesCount)
             {
-                // Runs at the end of every recursive call; since only root children raise the
-                // count, it ticks the root once all of its direct children started ticked.
+                // Runs only at the end of the call for the root; since only root children raise
+                // the count, it ticks the root once all of its direct children started ticked.
                 _mainParent.Checked = true;
             }
         }
