@@ -131,13 +131,14 @@ namespace lanleRa.PelroTec.Connectors.Xero
         {
             // Fetches the entities only when none are loaded, as when the value changes before the
             // lookup has ever been opened.
-            if (this._entityDataTable.Rows.Count == 0)
+            if (this._entityDataTable == null || this._entityDataTable.Rows.Count == 0)
             {
                 this._entityDataTable = this._destination.XeroConnector.Helper.GetEntitiesDataTable();
             }
 
-            this._entities = GetString(this.buttonEditEntities.EditValue.ToString(), this._entityDataTable, COLUMN_DISPLAYNAME, COLUMN_ENTITY);
-            this._entities = this.buttonEditEntities.EditValue.ToString();
+            if (this._entityDataTable != null)
+                this._entities = GetString(Convert.ToString(this.buttonEditEntities.EditValue), this._entityDataTable, COLUMN_DISPLAYNAME, COLUMN_ENTITY);
+            this._entities = Convert.ToString(this.buttonEditEntities.EditValue);
 
             // Skips the rebuild when the value matches the stored selection, so the lines are not
             // rebuilt needlessly.

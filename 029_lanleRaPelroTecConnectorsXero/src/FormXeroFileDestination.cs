@@ -177,12 +177,13 @@ namespace lanleRa.PelroTec.Connectors.Xero
 
                 // This reloads the entity table when the lookup has never been opened, for example
                 // on the change raised during Load.
-                if (_entityDataTable.Rows.Count == 0)
+                if (_entityDataTable == null || _entityDataTable.Rows.Count == 0)
                 {
                     _entityDataTable = _destination.XeroConnector.Helper.GetEntitiesDataTable();
                 }
-                _entities = GetString(buttonEditEntities.EditValue.ToString(), _entityDataTable, COLUMN_DISPLAYNAME, COLUMN_ENTITY);
-                _entities = buttonEditEntities.EditValue.ToString();
+                if (_entityDataTable != null)
+                    _entities = GetString(Convert.ToString(buttonEditEntities.EditValue), _entityDataTable, COLUMN_DISPLAYNAME, COLUMN_ENTITY);
+                _entities = Convert.ToString(buttonEditEntities.EditValue);
 
                 // Only a changed value reaches the destination: it stores the comma-separated text
                 // and rebuilds its default lines, and the map is marked dirty unless the form is
@@ -219,6 +220,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
             {
                 txtPath.Text = fDlg.SelectedPath;
             }
+            fDlg.Dispose();
         }
 
         /// <summary>
