@@ -182,6 +182,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
                         // Only the focused row's condition is removed, even though the view allows
                         // several rows to be selected.
                         _conditionList.Remove((XeroDataSourceCondition)gridView.GetFocusedRow());
+                        HandelDataSourceChange();
                         break;
                     }
                 case DialogResult.No:
@@ -252,6 +253,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
             if (_xeroQueryDataSource.EntityName != buttonEditEntity.Text.Trim())
             {
                 _xeroQueryDataSource.Fields.Clear();
+                _selectedFields = new List<string>();
                 _xeroQueryDataSource.Conditions.Clear();
             }
 
@@ -286,6 +288,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
                 RoutineHelper.CentreWindowsForm(formEntityFieldSelection, this);
                 this.Cursor = Cursors.Default;
                 formEntityFieldSelection.ShowDialog();
+                formEntityFieldSelection.Dispose();
                 // Runs however the dialog was closed, so the map is marked dirty even if nothing
                 // changed.
                 HandelDataSourceChange();
@@ -314,6 +317,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     // The property is looked up by the chosen name on the runtime type of a fresh
                     // entity instance.
                     PropertyInfo propertyInfo = entity.GetType().GetProperty(comboBox.EditValue.ToString());
+                    _currentCondition.IsItemId = false;
                     if (propertyInfo != null)
                     {
                         // IsItemId is set as soon as one ItemIdAttribute is found, and the loop
