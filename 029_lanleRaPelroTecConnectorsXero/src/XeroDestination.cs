@@ -57,6 +57,10 @@ namespace lanleRa.PelroTec.Connectors.Xero
         /// `HandleMapBegin` must run before any line or `Send` touches it.
         /// </summary>
         IList<ModelBase> _entities;
+        /// <summary>
+        /// The map line each entity in `_entities` was built from, at the same position.
+        /// </summary>
+        IList<MapLine> _entityLines;
         public bool ForDelete;
         /// <summary>
         /// When false, `HandleParameterEnd` deletes the parameter's column setting if any grouped
@@ -92,6 +96,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
         public override bool HandleMapBegin()
         {
             _entities = new List<ModelBase>();
+            _entityLines = new List<MapLine>();
             return true;
         }
 
@@ -131,12 +136,14 @@ namespace lanleRa.PelroTec.Connectors.Xero
                 var parentEntity = _entities.First(x => x.GetType().FullName == entityValues[0]);
                 XeroConnector.Helper.AddSubEntityToEntity(parentEntity, _currentEntity);
                 _entities.Add(_currentEntity);
+                _entityLines.Add(mapLine);
 
                 return true;
             }
 
             _currentEntity = XeroConnector.Helper.CreateEntity(mapLine.TechnicalValue);
             _entities.Add(_currentEntity);
+            _entityLines.Add(mapLine);
 
             return true;
         }
@@ -252,9 +259,14 @@ namespace lanleRa.PelroTec.Connectors.Xero
             
             foreach (var line in map.Lines)
             {
-                foreach (var entity in _entities)
+                for (int i = 0; i < _entities.Count; i++)
                 {
-                    return XeroConnector.Helper.CreateOrUpdate(tenantBase, entity, line.UpdateIfExists, line.ForDelete);
+                    if (_entityLines[i] == line)
+                    {
+                        args = XeroConnector.Helper.CreateOrUpdate(tenantBase, _entities[i], line.UpdateIfExists, line.ForDelete);
+                        if (!args.Success)
+                            return args;
+                    }
                 }
             }
             return args;
