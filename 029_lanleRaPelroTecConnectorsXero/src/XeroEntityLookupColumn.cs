@@ -168,14 +168,14 @@ namespace lanleRa.PelroTec.Connectors.Xero
 
             // Fields are ordered by their current RowValue, so the order shown reflects the values
             // from the last evaluation.
-            foreach (XeroEntityLookupField field in _fields.OrderBy(o => o.RowValue))
+            foreach (XeroEntityLookupField field in _fields.OrderBy(o => o.RowValue?.ToString()))
             {
                 bindingSource.Add(field);
             }
         }
 
         /// <summary>
-        /// Unlike the copy constructor, this copy starts with an empty Fields list but keeps
+        /// Like the copy constructor, this copy builds new field objects, and it also keeps
         /// LookupValue and UnMapped.
         /// </summary>
         public override ColumnBase CopyColumn()
@@ -193,7 +193,8 @@ namespace lanleRa.PelroTec.Connectors.Xero
                  Entity = Entity,
                  EntityName = EntityName,
                  LookupValue = LookupValue,
-                 UnMapped = UnMapped
+                 UnMapped = UnMapped,
+                 Fields = new XeroEntityLookupColumn(this).Fields
              };
         }
 
@@ -223,7 +224,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     {
                         // A value already computed earlier in this row wins; with duplicate keys
                         // the first entry is used.
-                        field.RowValue = processingValues.First(t => t.Key == field.ColumnName).Value.ToString();
+                        field.RowValue = processingValues.First(t => t.Key == field.ColumnName).Value?.ToString();
                     }
                     else if (parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == field.ColumnName))
                     { }
