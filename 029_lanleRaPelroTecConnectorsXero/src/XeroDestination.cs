@@ -97,6 +97,8 @@ namespace lanleRa.PelroTec.Connectors.Xero
         {
             _entities = new List<ModelBase>();
             _entityLines = new List<MapLine>();
+            _lookupcolumns = new List<XeroEntityLookupColumn>();
+            _lookupColumnsEntities = new List<ModelBase>();
             return true;
         }
 

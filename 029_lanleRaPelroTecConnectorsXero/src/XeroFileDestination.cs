@@ -89,11 +89,13 @@ namespace lanleRa.PelroTec.Connectors.Xero
         }
 
         /// <summary>
-        /// Starts each map run with an empty entity list.
+        /// Starts each map run with empty entity and lookup lists.
         /// </summary>
         public override bool HandleMapBegin()
         {
             _entities = new List<ModelBase>();
+            _lookupcolumns = new List<XeroEntityLookupColumn>();
+            _lookupColumnsEntities = new List<ModelBase>();
             return true;
         }
 
@@ -239,10 +241,11 @@ namespace lanleRa.PelroTec.Connectors.Xero
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
-            // Any serialization exception is discarded, so CleanXml receives whatever text was
-            // written before it.
+            // Any serialization exception reaches the caller, so CleanXml only receives complete
+            // text.
             return CleanXml(stringBuilder.ToString());
         }
 
