@@ -259,7 +259,7 @@ namespace lanleRa.PelroTec.Wcf.Contracts
         [RequestValidator]
         [WebDispatchFormatter]
         [OperationAuthentication]
-        [WebGet(UriTemplate = "/getalldata/var/{mapid}", ResponseFormat = WebMessageFormat.Xml, BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebInvoke(Method = "POST", UriTemplate = "/getalldata/var/{mapid}", ResponseFormat = WebMessageFormat.Xml, BodyStyle = WebMessageBodyStyle.Bare)]
         string GetDataCompleteWithVariables(string mapId, Stream variables);
 
         /// <summary>
