@@ -6,6 +6,7 @@ using lanleRa.PelroTec.Engine;
 
 namespace lanleRa.PelroTec.Wcf.Contracts
 {
+    [DataContract]
     public class RunMapAllResponse : RunMapResponse
     {
         [DataMember]
