@@ -28,7 +28,7 @@ namespace lanleRa.PelroTec.Wcf.Library.Security.IPFilter
 
             if (IsWildcard(value))
             {
-                value = "/0";
+                value = "0.0.0.0/0";
             }
 
             String[] s = value.Split(Char.Parse("/"));
@@ -48,7 +48,7 @@ namespace lanleRa.PelroTec.Wcf.Library.Security.IPFilter
             else
             {
                 address = IPAddress.Parse(s[0]).GetAddressBytes();
-                prefixLength = 0;
+                prefixLength = address.Length * 8;
             }
 
             return new IPRange(address, prefixLength);
@@ -66,7 +66,7 @@ namespace lanleRa.PelroTec.Wcf.Library.Security.IPFilter
                 throw new ArgumentNullException("address");
             }
 
-            if (address.Length != _address.Length)
+            if (address.Length != _address.Length && _prefixLength != 0)
             {
                 return false;
             }
