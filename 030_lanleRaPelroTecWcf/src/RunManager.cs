@@ -23,6 +23,9 @@ namespace lanleRa.PelroTec.Wcf
         bool _isClearing;
         bool _removeMap;
 
+        readonly object _addLock = new object();
+        readonly object _removeLock = new object();
+
         public RunManager()
         {
             _currentMaps = new List<MapRun>();
@@ -32,22 +35,28 @@ namespace lanleRa.PelroTec.Wcf
 
         public void AddMapRun(MapRun run)
         {
-            while (_addMap)
-                Thread.Sleep(100);
+            lock (_addLock)
+            {
+                while (_addMap)
+                    Thread.Sleep(100);
 
-            _addMap = true;
-            _addMaps.Add(run);
-            _addMap = false;
+                _addMap = true;
+                _addMaps.Add(run);
+                _addMap = false;
+            }
         }
 
         public void RemoveMapRun(MapRun run)
         {
-            while (_removeMap)
-                Thread.Sleep(100);
+            lock (_removeLock)
+            {
+                while (_removeMap)
+                    Thread.Sleep(100);
 
-            _removeMap = true;
-            _removeMaps.Add(run);
-            _removeMap = false;
+                _removeMap = true;
+                _removeMaps.Add(run);
+                _removeMap = false;
+            }
         }
 
         private void ClearMapRuns()
@@ -58,36 +67,42 @@ namespace lanleRa.PelroTec.Wcf
                 _isClearing
                     = true;
 
-            foreach (var run in _currentMaps)
-                if (run.IsComplete)
-                    if (run.RunCompleted.AddMinutes(2) < DateTime.Now)
-                        _removeMaps.Add(run);
+            lock (_removeLock)
+            {
+                while (_removeMap)
+                    Thread.Sleep(100);
 
-            while (_removeMap)
-                Thread.Sleep(100);
+                _removeMap = true;
+                foreach (var run in _currentMaps)
+                    if (run.IsComplete)
+                        if (run.RunCompleted.AddMinutes(2) < DateTime.Now)
+                            _removeMaps.Add(run);
 
-            _removeMap = true;
-            foreach (var run in _removeMaps)
-                if (_currentMaps.Any(t => t.RunId == run.RunId))
-                    _currentMaps.Remove(run);
+                foreach (var run in _removeMaps)
+                    if (_currentMaps.Any(t => t.RunId == run.RunId))
+                        _currentMaps.Remove(run);
 
-            // A new list is swapped in after the loop, because changing a List while foreach walks
-            // it throws.
-            _removeMaps = new List<MapRun>();
-            _removeMap = false;
+                // A new list is swapped in after the loop, because changing a List while foreach walks
+                // it throws.
+                _removeMaps = new List<MapRun>();
+                _removeMap = false;
+            }
 
-            while (_addMap)
-                Thread.Sleep(100);
+            lock (_addLock)
+            {
+                while (_addMap)
+                    Thread.Sleep(100);
 
-            _addMap = true;
-            foreach (var map in _addMaps)
-                if (!map.IsComplete)
-                    _currentMaps.Add(map);
-                else if (map.RunCompleted.AddMinutes(2) > DateTime.Now)
-                    _currentMaps.Add(map);
+                _addMap = true;
+                foreach (var map in _addMaps)
+                    if (!map.IsComplete)
+                        _currentMaps.Add(map);
+                    else if (map.RunCompleted.AddMinutes(2) > DateTime.Now)
+                        _currentMaps.Add(map);
 
-            _addMaps = new List<MapRun>();
-            _addMap = false;
+                _addMaps = new List<MapRun>();
+                _addMap = false;
+            }
 
             _isClearing = false;
         }
