@@ -36,6 +36,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         /// </summary>
         private readonly HelperBase _helper;
 
+        private string _queryBuilderOrganisation = string.Empty;
+
         public CrmHelper(Config config)
         {
             _helper = new HelperBase(config);
@@ -46,11 +48,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         /// <summary>
         /// Loads the attribute list for the entity named by the metadata object's qualified name
         /// and lets CrmQueryBuilderHelper turn the first table into the object's field list; the
-        /// organisation argument is passed as an empty string.
+        /// organisation last given to SetQueryBuilder is passed.
         /// </summary>
         public void QueryBuilderGetFields(BaseMetadataProvider metadataProvider, MetadataObject metadataObject)
         {
-            DataSet set = GetAttributes("", metadataObject.FullName.QualifiedName);
+            DataSet set = GetAttributes(_queryBuilderOrganisation, metadataObject.FullName.QualifiedName);
             CrmQueryBuilderHelper.FillMetaDataTable(metadataObject, set.Tables[0]);
         }
 
@@ -77,6 +79,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         {
             // Offline mode with no metadata provider stops the builder from fetching metadata by
             // itself while the container is filled by hand from the entity list.
+            _queryBuilderOrganisation = organisation;
             queryBuilder.SyntaxProvider = new MSSQLSyntaxProvider();
             queryBuilder.UseAltNames = true;
             queryBuilder.OfflineMode = true;
@@ -367,8 +370,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
         /// <summary>
         /// Passing silent as true suppresses both message boxes, so no UI is shown and a failure is
-        /// swallowed; with silent false the closing message is shown after the try block whatever
-        /// its outcome.
+        /// swallowed; with silent false the closing message is shown only after a successful
+        /// de-registration.
         /// </summary>
         public void DeRegisterPluginAssembly(string organisation, string pluginAssemblyName, string assemblyPath, bool silent)
         {
@@ -382,6 +385,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 {
                     MessageHelper.Show(@"Failed to Unregistered all from : " + organisation + ". " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
+
+                return;
             }
 
             if (!silent)
@@ -435,7 +440,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 // GetCrmErrorString throws and control falls to the inner-exception branch; when
                 // there is no inner exception, that branch throws too and the outer message is
                 // used.
-                errorStr = GetCrmErrorString(exception as System.Web.Services.Protocols.SoapException);
+                errorStr = GetCrmErrorString(exception as System.Web.Services.Protocols.SoapException) ?? exception.Message;
             }
             catch (Exception)
             {
