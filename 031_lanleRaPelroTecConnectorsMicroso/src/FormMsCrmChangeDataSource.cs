@@ -139,6 +139,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
             RoutineHelper.CentreWindowsForm(this._frmLookup, this);
             this._frmLookup.ShowDialog();
+            this._frmLookup.Dispose();
             this.Focus();
         }
 
@@ -183,6 +184,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
             RoutineHelper.CentreWindowsForm(this._frmLookup, this);
             this._frmLookup.ShowDialog();
+            this._frmLookup.Dispose();
             this.Focus();
         }
 
@@ -231,6 +233,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             if (this.txtOrginizationTechName.Text != this._msCrmChangeDataSource.OrganizationName)
             {
                 this.txtEnityTechnicalName.Text = string.Empty;
+                this.txtTempEntity.Text = string.Empty;
             }
         }
 
