@@ -168,6 +168,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             // ShowDialog blocks, so the checks below see whatever the dialog wrote into
             // _destination.
             formDefaultChange.ShowDialog();
+            formDefaultChange.Dispose();
 
             if(HasDestinationChanged())
             {
@@ -190,17 +191,24 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 txtOrginization.Text = _destination.Orginisation;
                 txtServerPort.Text = _destination.ServerAndPort;
             }
+            else
+            {
+                txtMetadataUrl.Text = _connector.MetadataUrl;
+                txtServiceUrl.Text = _connector.ServiceUrl;
+                txtOrginization.Text = _connector.Orginisation;
+                txtServerPort.Text = _connector.ServerAndPort;
+            }
         }
 
         private void txtServerPort_EditValueChanged(object sender, EventArgs e)
         {
-            if (_isLoading)
+            if (!_isLoading)
                 _destination.Map.IsDirty = true;
         }
 
         private void txtOrginization_EditValueChanged(object sender, EventArgs e)
         {
-            if(_isLoading)
+            if(!_isLoading)
                 _destination.Map.IsDirty = true;
         }
     }
