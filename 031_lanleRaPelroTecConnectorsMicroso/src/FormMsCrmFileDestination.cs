@@ -168,6 +168,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
             RoutineHelper.CentreWindowsForm(form, this);
             form.ShowDialog();
+            form.Dispose();
             // The check runs before the editors are refreshed, so they still hold the pre-dialog
             // text and any mismatch shows the dialog changed a value.
             if (HasDestinationChanged())
@@ -182,13 +183,19 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 }
             }
 
-            // Only overridden values are copied back. If the override was cleared, the editors
-            // keep whatever they showed before.
+            // Overridden values are copied back. If the override was cleared, the editors
+            // show the connector defaults again.
             if (_destination.DefaultOverridden)
             {
                 txtMetadataUrl.Text = _destination.MetaDataUrl;
                 txtOrginization.Text = _destination.Orginisation;
                 txtServerPort.Text = _destination.ServerAndPort;
+            }
+            else
+            {
+                txtMetadataUrl.Text = _connector.MetadataUrl;
+                txtOrginization.Text = _connector.Orginisation;
+                txtServerPort.Text = _connector.ServerAndPort;
             }
         }
 
