@@ -78,8 +78,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         /// <summary>
         /// The binding is cleared before the new table is assigned, so the lookup is rebound from
         /// scratch. It stores the Organization column, displays Name, and lists only Organization
-        /// in its dropdown. Any exception is swallowed and the lookup keeps whatever state it
-        /// reached.
+        /// in its dropdown. Any exception is shown to the user (unless there is no helper) and the
+        /// lookup keeps whatever state it reached.
         /// </summary>
         void FillOrganisation()
         {
@@ -100,9 +100,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                     cmbOrganisation.Text = string.Empty;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                if (_msCrmQueryDataSource.CrmHelper != null)
+                    XtraMessageBox.Show(ex.Message, "Microsoft Dynamics CRM", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
