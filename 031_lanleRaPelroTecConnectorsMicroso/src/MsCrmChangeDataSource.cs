@@ -90,8 +90,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         /// <summary>
         /// The source is valid only when the organisation appears in the helper's organisation
         /// list, compared after trimming; an empty returned list means valid. An error while
-        /// listing is swallowed and handled as not found, which reports the organisation as an
-        /// invalid tenant on the connector's server.
+        /// listing, or a listing without tables, is passed on to the caller; an organisation that
+        /// is not found is reported as an invalid tenant on the connector's server.
         /// </summary>
         public override List<InvalidTenant> ValidateDataSource()
         {
@@ -106,6 +106,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             try
             {
                 var organisations = CrmHelper.GetOrganisations();
+                if(organisations?.Tables == null || organisations.Tables.Count == 0)
+                {
+                    throw new Exception("The Microsoft Dynamics organisations could not be listed");
+                }
                 if(organisations.Tables != null)
                 {
                     foreach(DataRow row in organisations.Tables[0].Rows)
@@ -119,7 +123,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             }
             catch(Exception)
             {
-                //Ignore errors
+                //Listing errors are passed on to the caller
+                throw;
             }
 
             invalidTenants.Add(new InvalidTenant

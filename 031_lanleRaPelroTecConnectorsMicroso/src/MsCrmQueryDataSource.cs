@@ -150,9 +150,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             
             var invalidTenants = new List<InvalidTenant>();
 
-            // Any failure while listing organizations is caught, so an unreachable service gives
-            // the same result as an unknown name: the organization is reported as one invalid
-            // tenant.
+            // A failure while listing organizations is passed on to the caller; an unknown name
+            // is reported as one invalid tenant.
             try
             {
                 var dataset = CrmHelper.GetOrganisations();
@@ -172,6 +171,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             }
             catch (Exception)
             {
+                throw;
             }
 
             invalidTenants.Add(new InvalidTenant { Name = OrganizationName, TechnicalName = OrganizationName, TenantType = typeof(MsCrmTenant).ToString(), Server = connector.ServerAndPort });

@@ -286,7 +286,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             }
             catch (Exception )
             {
-
+                throw;
             }
 
             // The one invalid entry is built from the display name, which may be empty if the

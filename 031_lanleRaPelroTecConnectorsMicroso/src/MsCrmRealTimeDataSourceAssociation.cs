@@ -108,8 +108,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             {
                 var list = new List<InvalidTenant>();
 
-                // Any exception from the lookup is swallowed, so an unreachable server is reported
-                // the same way as a missing organization.
+                // An exception from the lookup is passed on to the caller.
                 try
                 {
                     DataSet ds = rtds.CrmHelper.GetOrganisations();
@@ -129,10 +128,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
 
 
-                // Reached on failure or no match: the single entry names the organization by
+                // Reached on no match: the single entry names the organization by
                 // display and technical name, with the connector's server.
                 list.Add(new InvalidTenant()
                 {
