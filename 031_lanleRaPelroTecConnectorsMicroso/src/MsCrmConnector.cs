@@ -167,14 +167,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         public virtual string Orginisation
         {
             get { return _orginization; }
-            // This setter does not call ClearCrmSetup. A helper built earlier keeps the previous
-            // OrganizationName until another connection setter or Dispose clears it. The cached
-            // OrganisationNiceName is not refreshed either.
+            // This setter calls ClearCrmSetup, so the next Helper read uses the new
+            // OrganizationName. The cached OrganisationNiceName is not refreshed.
             set
             {
                 // Protect the name from being set back to nothing () this is important for conversion to localserver
                 if (value == String.Empty && _orginization != String.Empty) return;
                 _orginization = value;
+                ClearCrmSetup();
             }
         }
 
@@ -385,7 +385,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             {
                 // An exception from any data source stops the remaining registrations. It is
                 // reported through OnErrorInformation instead of being thrown. Failures inside
-                // DeRegisterRealtimeTriggers never reach here, because that method swallows its
+                // DeRegisterRealtimeTriggers never reach here, because that method reports its
                 // own exceptions.
                 OnErrorInformation(new ErrorInformationEventArgs(String.Format("Error: Microsoft Dynamics CRM- An error occurred while Re-Registering 'Real Time Event' '{0}': {1}", registerEvent, ex.Message)));
             }
@@ -468,7 +468,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         private void ClearCrmSetup()
         {
             // Dropping the reference is enough to make Helper rebuild; the previous instance is
-            // not disposed here.
+            // disposed first.
+            if (_helper != null)
+            {
+                _helper.Dispose();
+            }
             _helper = null;
         }
 
@@ -600,8 +604,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 }
                 orgs = null;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                OnErrorInformation(new ErrorInformationEventArgs(String.Format("Error: Microsoft Dynamics CRM- An error occurred while De-Registering 'Real Time Event' triggers: {0}", ex.Message)));
             }
         }
 
