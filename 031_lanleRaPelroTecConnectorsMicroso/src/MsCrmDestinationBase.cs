@@ -1103,7 +1103,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         public virtual bool DefaultOverridden
         {
             get { return _defaultOverridden; }
-            set { _defaultOverridden = value; }
+            set
+            {
+                _defaultOverridden = value;
+                ClearCrmHelper();
+            }
         }
 
 
