@@ -181,17 +181,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 		// Plugin interface
 		public override ColumnBase CopyColumn()
 		{
-			// Only the scalar settings are carried over; the new column keeps the empty Fields
-			// list from its field initializer.
-			return new MsCrmEntityLookupColumn
-			{
-				Name = Name,
-				Organisation = Organisation,
-				Attribute = Attribute,
-                AttributeType = AttributeType,
-				Entity = Entity,
-				EntityName = EntityName
-			};
+			// The scalar settings and a copy of each lookup condition are carried over.
+			return new MsCrmEntityLookupColumn(this);
 		}
 
 		// Plugin interface
@@ -257,7 +248,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
 				// Example: this column at Sequence 3 referencing a column at Sequence 5 yields an
 				// error, while a referenced column at Sequence 3 or lower passes.
-				if (field.ColumnBase.Sequence > Sequence)
+				if (field.ColumnBase != null && field.ColumnBase.Sequence > Sequence)
 				{
 					validation.AppendFormat("Value of field '{0}' is invalid as it is not set until after this rolling column.", field.ColumnBase.Name);
 				}
