@@ -120,7 +120,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 
 				// FileMode.Create replaces an existing file of the same name; the folder and file
 				// name are joined with a forward slash.
-				FileStream writer = new FileStream(_path + "/" + fileName + ".xml", FileMode.Create);
+				using (FileStream writer = new FileStream(_path + "/" + fileName + ".xml", FileMode.Create))
+				{
 
 				// A parameterless UTF8Encoding writes no byte order mark.
 				var xmlWriter = new XmlTextWriter(writer, new UTF8Encoding());
@@ -129,6 +130,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
 				
 				xmlSerializer.Serialize(xmlWriter, message.Entity);
 				xmlWriter.Close();
+				}
 
                 if (map.LogDebug) { map.Log.AddDocumentDetail(current, "Document write to file completed", "", true, LogDocumentDetailType.Debug, tenantName, ""); }
 			}
