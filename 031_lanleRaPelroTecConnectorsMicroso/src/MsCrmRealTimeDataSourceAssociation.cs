@@ -55,7 +55,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 // A stored source matching on organization, description and technical name is
                 // reused (the first match), so importing the same map again updates one record
                 // instead of adding another.
-                IList<MsCrmRealTimeDataSource> list = MsCrmRealTimeDataSource.GetList<MsCrmRealTimeDataSource>().Where(o => o.OrganizationName == rtds.OrganizationName
+                var connector = this.Connector as MsCrmConnector;
+                IList<MsCrmRealTimeDataSource> list = MsCrmRealTimeDataSource.GetList<MsCrmRealTimeDataSource>().Where(o => o.OrganizationName == connector.Orginisation
                 && o.EntityDescription == rtds.EntityDescription && o.EntityTechnicalName == rtds.EntityTechnicalName).ToList<MsCrmRealTimeDataSource>();
                 MsCrmRealTimeDataSource newEntity;
 
@@ -70,7 +71,6 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                     newEntity = list[0];
                 }
 
-                var connector = this.Connector as MsCrmConnector;
                 newEntity.EntityDescription = rtds.EntityDescription;
                 newEntity.EntityTechnicalName = rtds.EntityTechnicalName;
                 newEntity.QueryText = rtds.QueryText;
