@@ -85,10 +85,14 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 			}
 			catch (Exception)
 			{
-				// If a connector can be reached the Edit button stays visible, and otherwise only
-				// admins keep it.
+				// If a connector can be reached its permission for the user decides the Edit
+				// button, and otherwise only admins keep it.
 				if (_salesForceConnector != null)
-					_salesForceConnector.GetUserPermission(Setup.User);
+				{
+					var perm = _salesForceConnector.GetUserPermission(Setup.User) as SalesForceConnectorPermission;
+					if (perm == null || !perm.AllowSOQLEdit)
+						btnEdit.Visible = false;
+				}
 				else if (!Setup.User.CheckIsAdmin())
 					btnEdit.Visible = false;
 			}
