@@ -114,6 +114,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
       Form f = new FormCheckSoql(_dataSource);
       RoutineHelper.CentreWindowsForm(f, this);
       f.ShowDialog();
+      f.Dispose();
       // _isLoading is false here, so any control whose value changes during this refresh marks the
       // map dirty.
       InitialiseUI();
