@@ -60,12 +60,14 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         {
             // Choosing OK sets txtPath.Text, which raises TextChanged to store the path and
             // EditValueChanged to mark the map changed. Cancel leaves both as they were.
-            FolderBrowserDialog dialog = new FolderBrowserDialog();
-            dialog.Description = "Select a directory.";
-            if (dialog.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
             {
-                txtPath.Text = dialog.SelectedPath;
+                dialog.Description = "Select a directory.";
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    txtPath.Text = dialog.SelectedPath;
 
+                }
             }
         }
         private void txtPath_TextChanged(object sender, EventArgs e)
