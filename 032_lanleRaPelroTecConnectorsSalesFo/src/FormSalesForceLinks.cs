@@ -106,6 +106,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            _linkedEntity = string.Empty;
+            _relName = string.Empty;
             this.Close();
         }
 
