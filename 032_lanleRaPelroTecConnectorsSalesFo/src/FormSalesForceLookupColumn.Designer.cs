@@ -57,7 +57,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             groupControl1 = new DevExpress.XtraEditors.GroupControl();
             tableLayoutPanel1 = new TableLayoutPanel();
             txtEntity = new DevExpress.XtraEditors.ButtonEdit();
-            barManager1 = new DevExpress.XtraBars.BarManager();
+            components = new System.ComponentModel.Container();
+            barManager1 = new DevExpress.XtraBars.BarManager(components);
             bar1 = new DevExpress.XtraBars.Bar();
             btnOk = new DevExpress.XtraBars.BarButtonItem();
             btnCancel = new DevExpress.XtraBars.BarButtonItem();
@@ -65,8 +66,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
             barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             barDockControlRight = new DevExpress.XtraBars.BarDockControl();
-            imageCollection1 = new DevExpress.Utils.ImageCollection();
-            imageCollection2 = new DevExpress.Utils.ImageCollection();
+            imageCollection1 = new DevExpress.Utils.ImageCollection(components);
+            imageCollection2 = new DevExpress.Utils.ImageCollection(components);
             ((System.ComponentModel.ISupportInitialize)(txtName.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)bindingSourceEntityLookup).BeginInit();
             ((System.ComponentModel.ISupportInitialize)gridControl1).BeginInit();
