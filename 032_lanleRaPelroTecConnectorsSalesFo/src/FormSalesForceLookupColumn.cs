@@ -187,6 +187,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             var connector = _destination.Connector as SalesForceConnector;
             string  error;
             var result = connector.Help.GetSFObjectByName(txtEntity.Text.Trim(), out error);
+            if (result == null || result.fields == null)
+            {
+                ShowProgress(false);
+                return;
+            }
             _targetColumns = new List<string>();
             // Names are stored but ordered by the fields' labels.
             foreach (Field item in result.fields.OrderBy(n => n.label))
