@@ -55,9 +55,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 	    private void btnCheckSoql_Click( object sender, EventArgs e )
         {
-            Form form = new FormCheckSoql(_dataSource);
-            form.CentreWindowsForm(this);
-            form.ShowDialog();
+            using (Form form = new FormCheckSoql(_dataSource))
+            {
+                form.CentreWindowsForm(this);
+                form.ShowDialog();
+            }
         }
 
 	    private void buttonEditEntity_ButtonClick( object sender, ButtonPressedEventArgs e )
@@ -119,9 +121,9 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 {
                     // Rows matching another saved source are removed, but the current source's own
                     // value is kept so it can be picked again.
-                    if (newRet.Rows.Contains(dataSourceInUse.SObject) && dataSourceInUse.SObject != _dataSource.SObject)
+                    if (newRet.Rows.Contains(dataSourceInUse.EntityDescription) && dataSourceInUse.SObject != _dataSource.SObject)
                     {
-                        var item = newRet.Rows.Find(dataSourceInUse.SObject);
+                        var item = newRet.Rows.Find(dataSourceInUse.EntityDescription);
                         newRet.Rows.Remove(item);
                     }
                 }
@@ -224,7 +226,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 				}
 				catch
 				{
-					buttonEditEntity.Text = string.Empty;
+					buttonEditEntity.Enabled = false;
+					throw;
 				}
 			}
 			else
