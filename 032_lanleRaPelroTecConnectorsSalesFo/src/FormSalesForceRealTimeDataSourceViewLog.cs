@@ -77,10 +77,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 			// Inserted after the real values so index 0 is always the "All Entities" entry; the
 			// SelectedIndex 0 test below and the text comparisons in the handlers both rely on it.
 			cmbEntity.Items.Insert(0, "All Entities");
-			// Falls back to the "All Entities" entry only if assigning the SObject name throws.
+			// Falls back to the "All Entities" entry if the SObject name is not in the list or assigning it throws.
 			try
 			{
 				cmbEntity.SelectedItem = entity;
+				if (cmbEntity.SelectedIndex < 0) cmbEntity.SelectedIndex = 0;
 			}
 			catch
 			{
@@ -169,8 +170,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 		private void GetData()
 		{
-			// SelectedItem is read directly, so both drop-downs must hold a selection before
-			// Refresh is used.
+			// With no selection in either drop-down (no log rows), there is nothing to load.
+			if (cmbEntity.SelectedItem == null || cmbMap.SelectedItem == null)
+			{
+				return;
+			}
 			string _entity = cmbEntity.SelectedItem.ToString();
 			string _map = cmbMap.SelectedItem.ToString();
 			bool _all = rbAll.Checked;
@@ -500,6 +504,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 						// table built from its result, from the unchanged ParsedSFQuery and the
 						// SObject, becomes the map's input.
 						SalesForceEnterpriseService.QueryResult _result = ((SalesForceConnector)_map.DataSource.Connector).Help.GetQueryResult(_sfQuery, out _errorReturn);
+						if (!string.IsNullOrEmpty(_errorReturn))
+						{
+							XtraMessageBox.Show("Map '" + _mapName + "' could not be processed:" + Environment.NewLine + _errorReturn, "SalesForce", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							continue;
+						}
 
 						DataSet _dataSet = new DataSet();
 
@@ -540,13 +549,13 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 						}
 						else
 						{
-							// On failure, statuses for this map whose Ids value appears in the id
+							// On failure, statuses for this map whose ids all appear in the id
 							// list get AllErrors saved as RunError, while the message shows only
 							// LastError.
 							foreach (SalesForceRealTimeDataSourceLogMapStatus _mapStatus in mapStatuses)
 							{
 
-								if (_ids.Contains(_mapStatus.SalesForceRealTimeDataSourceLog.Ids) && _mapStatus.MapId == _mapName)
+								if (_mapStatus.SalesForceRealTimeDataSourceLog.Ids.Split(',').All(x => _ids.Contains(x)) && _mapStatus.MapId == _mapName)
 								{
 									_mapStatus.WasSuccessful = false;
 									_mapStatus.RunError = _destination.AllErrors;
@@ -564,7 +573,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 						foreach (SalesForceRealTimeDataSourceLogMapStatus _mapStatus in mapStatuses)
 						{
 
-							if (_ids.Contains(_mapStatus.SalesForceRealTimeDataSourceLog.Ids) && _mapStatus.MapId == _mapName)
+							if (_mapStatus.SalesForceRealTimeDataSourceLog.Ids.Split(',').All(x => _ids.Contains(x)) && _mapStatus.MapId == _mapName)
 							{
 								_mapStatus.WasSuccessful = false;
 								_mapStatus.RunError = "Could not access the data source for this map";
@@ -671,7 +680,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 			cmbMap.SelectedIndex = 0;
 
-			bindingSource1.Clear();
+			bindingSource1.DataSource = null;
 		}
 
 		/// <summary>
@@ -680,7 +689,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 		/// </summary>
 		private void cmbMap_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			bindingSource1.Clear();
+			bindingSource1.DataSource = null;
 
 		}
 	}
