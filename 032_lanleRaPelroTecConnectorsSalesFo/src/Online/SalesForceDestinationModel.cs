@@ -37,7 +37,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.Online
                     foreach (var obj in objs)
                     {
                         var result = (destination.Connector as SalesForceConnector).Help.GetSFObjectByDescription(obj, out labelResultMessage);
-                        if (labelResultMessage != string.Empty)
+                        if (labelResultMessage == string.Empty && result != null)
                         {
                             SObjectsList.Items.Add(new GenericListItem(result.label, result.name));
                         }
@@ -47,7 +47,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce.Online
                 {
                     string labelResultMessage;
                     var result = (destination.Connector as SalesForceConnector).Help.GetSFObjectByDescription(SObjects, out labelResultMessage);
-                    if (labelResultMessage != string.Empty)
+                    if (labelResultMessage == string.Empty && result != null)
                     {
                         SObjectsList.Items.Add(new GenericListItem(result.label, result.name));
                     }
