@@ -407,27 +407,30 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 			foreach (SFSendObject obj in objects)
 			{
+				String objErrors = String.Empty;
 				switch (obj.SFUpdateType)
 				{
 					case UpdateType.create:
 						// Each object is wrapped in its own one-item list, so every helper runs
 						// once per object. An UpdateType outside these four cases is skipped
 						// without an error.
-						SendCreate(new List<SFSendObject> { obj }, columns, out errors);
+						SendCreate(new List<SFSendObject> { obj }, columns, out objErrors);
 						break;
 
 					case UpdateType.update:
-						SendUpdate(new List<SFSendObject> { obj }, out errors, columns);
+						SendUpdate(new List<SFSendObject> { obj }, out objErrors, columns);
 						break;
 
 					case UpdateType.delete:
-						SendDelete(new List<SFSendObject> { obj }, out errors);
+						SendDelete(new List<SFSendObject> { obj }, out objErrors);
 						break;
 
 					case UpdateType.upsert:
-						SendUpsert(new List<SFSendObject> { obj }, out errors, columns);
+						SendUpsert(new List<SFSendObject> { obj }, out objErrors, columns);
 						break;
 				}
+
+				if (objErrors.Length > 0) errors += (errors.Length > 0 ? System.Environment.NewLine : "") + objErrors;
 			}
 		}
 
@@ -554,12 +557,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 			//Report errors is any errors occured
 			foreach (SaveResult result in results.Where(result => !result.success))
 			{
-				foreach (var unused in result.errors)
-				{
-					if (errors.Length > 0) errors += System.Environment.NewLine;
-					errors += GetEnterpriseErrorMessages(result.errors);
-				}
-				return;
+				if (errors.Length > 0) errors += System.Environment.NewLine;
+				errors += GetEnterpriseErrorMessages(result.errors);
 			}
 		}
     
@@ -934,7 +933,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 				if (queryResult != null)
 				{
 					if (queryResult.size == 0) errors.Add("No records found to delete");
-
+					else
 					foreach (var queryRecord in queryResult.records)
 					{
 						ids.Add(queryRecord.Id);
