@@ -767,8 +767,13 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 					break;
 				}
 
-				// Both null and empty count as not found here.
+				// An empty id counts as not found here; null means the lookup failed.
 				String id = GetFirstsObjectIdByCriteria(ob.SFObject.type, criteria.ToArray(), out _serviceError);
+				if (id == null)
+				{
+					errors += string.Format("{0}{1}", errors.Length > 0 ? Environment.NewLine : "", _serviceError);
+					break;
+				}
 
 				//No id found do create
 				if (String.IsNullOrEmpty(id))

@@ -30,7 +30,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         /// <summary>
         /// Sorts records into upsert, create and update batches and sends each non-empty batch in
         /// one call. errors always starts empty and gets one entry per skipped or failed record, or
-        /// one per failed upsert call. columns are the key columns that GetCriteria falls back to
+        /// one per failed batch call. columns are the key columns that GetCriteria falls back to
         /// last.
         /// </summary>
         private void SendBulkUpsert(List<SFSendObject> objects, out List<string> errors, IList<KeyColumn> columns)
@@ -75,6 +75,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     // empty result means no match and leads to a create, and this lookup's error
                     // text lands in _serviceError.
                     var matchingId = GetFirstsObjectIdByCriteria(ob.SFObject.type, criteria.ToArray(), out _serviceError);
+                    if (matchingId == null)
+                    {
+                        errors.Add(_serviceError);
+                        continue;
+                    }
                     if (string.IsNullOrEmpty(matchingId))
                     {
                         // Any id element is removed from the field list, so the new record is sent
@@ -126,9 +131,12 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             //insert creates
             if (create.Count > 0)
             {
-                // Creates and updates report only per-record failures from the returned SaveResult
-                // array.
+                // Creates and updates report a call-level error, or else per-record failures from
+                // the returned SaveResult array.
                 var result = CreateRecords(create.ToArray(), out _serviceError);
+                if (!string.IsNullOrEmpty(_serviceError))
+                    errors.Add(_serviceError);
+                else
                 foreach (SaveResult ar in result)
                 {
                     if (!ar.success)
@@ -142,6 +150,9 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             {
                 // Records in this batch already carry the Id matched during routing.
                 var result = UpdateRecords(update.ToArray(), out _serviceError);
+                if (!string.IsNullOrEmpty(_serviceError))
+                    errors.Add(_serviceError);
+                else
                 foreach (SaveResult ar in result)
                 {
                     if (!ar.success)
