@@ -265,8 +265,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         /// <returns></returns>
         public bool ReloadRealTimeDataSourceApexClass(out string error)
         {
-            // The existence check's error goes into _serviceError and is ignored. A failed query
-            // therefore counts as "class absent", and the method returns true without recompiling.
+            // The existence check's error goes into _serviceError. A failed login or query is
+            // returned as an error rather than treated as "class absent".
             if (RealTimeDataSourceClassExists(out _serviceError))
             {
                 // Recompiles the class from the current generated source only when it is already
@@ -276,6 +276,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     error = _apexError;
                     return false;
                 }
+            }
+            else if (_serviceError != string.Empty)
+            {
+                error = _serviceError;
+                return false;
             }
 
             error = string.Empty;
@@ -405,10 +410,20 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             // method returns true.
             string sSOQL = string.Format("select Id, Name from ApexClass where Name='{0}' ", EscapeSoqlValue(LANLERA_REALTIME_DATASOURCE_CLASS_NAME));
             lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService.QueryResult _queryResult = GetAdminQueryResult(sSOQL, out _serviceError);
+            if (_serviceError != string.Empty)
+            {
+                error = _serviceError;
+                return false;
+            }
             if (_queryResult.size > 0)
             {
                 // Deletes only the first returned class record by Id.
                 lanleRa.PelroTec.Connectors.SalesForce.SalesForceEnterpriseService.DeleteResult _deleteResult = DeleteAdminRecord(_queryResult.records[0].Id, out _serviceError);
+                if (_serviceError != string.Empty)
+                {
+                    error = _serviceError;
+                    return false;
+                }
                 if (_deleteResult.success == false)
                 {
                     // Joins the delete error messages with newlines in the same way as the trigger
@@ -476,10 +491,10 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             // add a for loop to check changes are actually made for each record - not used for delete or updates where no fields are filtered
             if (action == "update" && filteredFieleds != null && filteredFieleds.Count > 0)
             {
-                // With update and at least one filter field, an inner loop over Trigger.new
-                // compares each record with its old copy from Trigger.oldMap, and the insert runs
-                // only inside the resulting if block.
-                _sb.AppendFormat("for ({0} c: Trigger.new) " + Environment.NewLine, entity);
+                // With update and at least one filter field, an inner loop over the current id's
+                // record from Trigger.newMap compares it with its old copy from Trigger.oldMap,
+                // and the insert runs only inside the resulting if block.
+                _sb.AppendFormat("for ({0} c: new List<{0}>{{ ({0})Trigger.newMap.get(id) }}) " + Environment.NewLine, entity);
                 _sb.Append("{" + Environment.NewLine);
                 _sb.AppendFormat("{0} oldObject = Trigger.oldMap.get(c.ID);" + Environment.NewLine, entity);
                 StringBuilder _sb1 = new StringBuilder();
@@ -525,8 +540,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             // close the for loop and the if statement that check changes are actually made for each record
             if (action == "update" && filteredFieleds != null && filteredFieleds.Count > 0)
             {
-                // The two extra braces close the inner for loop over Trigger.new and then the
-                // for-ids loop.
+                // The two extra braces close the inner for loop over the current record and then
+                // the for-ids loop.
                 _sb.Append("}" + Environment.NewLine);
                 _sb.Append("}" + Environment.NewLine);
             }
