@@ -55,7 +55,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             sObject.Any = new XmlElement[] {
                 GetNewXmlElement("Id", query.records[0].Id),
                 GetNewXmlElement(LANLERA_CHANGE_DATASOURCE_PROCESSED,"true"),
-                GetNewXmlElement(LANLERA_CHANGE_DATASOURCE_DATE, DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssz"))
+                GetNewXmlElement(LANLERA_CHANGE_DATASOURCE_DATE, DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz"))
              };
 
             // The two failure kinds are checked in turn: _serviceError reports a failed call, and
@@ -94,7 +94,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             SalesForceEnterpriseService.QueryResult queryResult;
             string strQuery = "select Id from {0} where Map__c = '{1}' and Processed__c = true and LastModifiedDate < {2}";
 
-            queryResult = GetQueryResult(String.Format(strQuery, GetChangeTableName(entity), EscapeSoqlLiteral(map), DateTime.Now.AddDays(-days).ToString("yyyy-MM-ddTHH:mm:ssZ")), out _serviceError);
+            queryResult = GetQueryResult(String.Format(strQuery, GetChangeTableName(entity), EscapeSoqlLiteral(map), DateTime.UtcNow.AddDays(-days).ToString("yyyy-MM-ddTHH:mm:ssZ")), out _serviceError);
 
             if (_serviceError != string.Empty)
             {
@@ -110,10 +110,15 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     primeKeys.Add(obj.Id);
                 }
                 // All matched Ids go to a single DeleteRecords call. The method returns true only
-                // if every per-record result reports success, and error is set to empty whichever
-                // way it turns out. When the query matches nothing, nothing is deleted and the
+                // if every per-record result reports success, and error is set to empty unless
+                // the delete call itself fails. When the query matches nothing, nothing is deleted and the
                 // method returns true.
                 var result = DeleteRecords(primeKeys.ToArray(), out _serviceError);
+                if (_serviceError != string.Empty)
+                {
+                    error = "Could not delete records : " + _serviceError;
+                    return false;
+                }
                 var success = true;
                 foreach (var r in result)
                     if (!r.success)
@@ -142,7 +147,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             SalesForceEnterpriseService.QueryResult queryResult;
             string strQuery = "select Id from {0} where Map__c = '{1}' and Processed__c = false and CreatedDate < {2}";
 
-            queryResult = GetQueryResult(String.Format(strQuery, GetChangeTableName(entity), EscapeSoqlLiteral(map), DateTime.Now.AddDays(-days).ToString("yyyy-MM-ddTHH:mm:ssZ")), out _serviceError);
+            queryResult = GetQueryResult(String.Format(strQuery, GetChangeTableName(entity), EscapeSoqlLiteral(map), DateTime.UtcNow.AddDays(-days).ToString("yyyy-MM-ddTHH:mm:ssZ")), out _serviceError);
 
             if (_serviceError != string.Empty)
             {
@@ -158,6 +163,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     primeKeys.Add(obj.Id);
                 }
                 var result = DeleteRecords(primeKeys.ToArray(), out _serviceError);
+                if (_serviceError != string.Empty)
+                {
+                    error = "Could not delete records : " + _serviceError;
+                    return false;
+                }
                 var success = true;
                 foreach (var r in result)
                     if (!r.success)
@@ -210,7 +220,14 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     mapName = mapName.Substring(7, mapName.Length - 12);
 
                     if (!maps.Contains(mapName))
+                    {
                         DeleteAdminRecord(obj.Id, out _serviceError);
+                        if (_serviceError != string.Empty)
+                        {
+                            error = "Failed to remove apex trigger : " + _serviceError;
+                            return false;
+                        }
+                    }
                 }
             }
             // get all change triggers
@@ -480,7 +497,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                         sObject.Any = new XmlElement[] {
                         GetNewXmlElement("Id", query.records[0].Id),
                         GetNewXmlElement(LANLERA_CHANGE_DATASOURCE_PROCESSED,"true"),
-                        GetNewXmlElement(LANLERA_CHANGE_DATASOURCE_DATE, DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssz"))
+                        GetNewXmlElement(LANLERA_CHANGE_DATASOURCE_DATE, DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz"))
                     };
                         UpdateRecord(sObject, out _serviceError);
                         if (_serviceError != string.Empty)
@@ -586,7 +603,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                             sObject.Any = new XmlElement[] {
                             GetNewXmlElement("Id", kvp.Key.Id),
                             GetNewXmlElement(LANLERA_CHANGE_DATASOURCE_PROCESSED,"true"),
-                            GetNewXmlElement(LANLERA_CHANGE_DATASOURCE_DATE, DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ssz"))
+                            GetNewXmlElement(LANLERA_CHANGE_DATASOURCE_DATE, DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz"))
                             };
 
                             sObjs[i] = sObject;
@@ -721,7 +738,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 {
                     // duplicate column
                     i = 1;
-                    while (dt.Columns[name + "__" + i.ToString()] != null)
+                    while (dt.Columns[name + i.ToString()] != null)
                         i++;
                     dt.Columns.Add(name + i.ToString());
                 }
@@ -735,7 +752,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 {
                     // duplicate column
                     i = 1;
-                    while (dt.Columns[localName + "__" + i.ToString()] != null)
+                    while (dt.Columns[localName + i.ToString()] != null)
                         i++;
                     dt.Columns.Add(localName + i.ToString());
                 }
