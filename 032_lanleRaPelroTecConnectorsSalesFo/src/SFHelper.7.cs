@@ -152,7 +152,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                         sbEEd.AppendFormat("({0}) - ", ext.extendedErrorCode);
                         foreach (XmlElement xe in ext.Any)
                         {
-                            sbEEd.AppendFormat("<{0}>{1}</{0}>", xe.Name, xe.Value);
+                            sbEEd.AppendFormat("<{0}>{1}</{0}>", xe.Name, xe.InnerText);
                         }
                     }
                     tempBuilder.Append(sbEEd);
@@ -441,7 +441,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                         sbEEd.AppendFormat("({0}) - ", ext.extendedErrorCode);
                         foreach (XmlElement xe in ext.Any)
                         {
-                            sbEEd.AppendFormat("<{0}>{1}</{0}>", xe.Name, xe.Value);
+                            sbEEd.AppendFormat("<{0}>{1}</{0}>", xe.Name, xe.InnerText);
                         }
                     }
                     tempBuilder.Append(sbEEd);
@@ -570,13 +570,13 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 else
                 {
                     i++;
-                    colNamePlusI = element.LocalName + "__" + i;
+                    colNamePlusI = columnName + "__" + i;
                 }
             }
 
             // No suffixed column fits, so a new one is created at the first unused suffix, for
             // example "Name__1" when only "Name" existed.
-            table.Columns.Add(CreateDataColumn(element.LocalName + "__" + i, element.LocalName, ((isForeign ? foreignObject : objectName)), out _serviceError));
+            table.Columns.Add(CreateDataColumn(columnName + "__" + i, element.LocalName, ((isForeign ? foreignObject : objectName)), out _serviceError));
             if (_serviceError != string.Empty)
             {
                 error = _serviceError;
@@ -585,7 +585,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
             foreach (DataRow row in rows)
             {
-                row[element.LocalName + "__" + i] = ConvertXmlToType(element.InnerText, GetFieldType((isForeign ? foreignObject : objectName), element.LocalName), out _serviceError);
+                row[columnName + "__" + i] = ConvertXmlToType(element.InnerText, GetFieldType((isForeign ? foreignObject : objectName), element.LocalName), out _serviceError);
                 if (_serviceError != string.Empty)
                 {
                     error = _serviceError;
@@ -767,7 +767,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
                 // Same routing as AddSObjectToTable; fields and nested subqueries of the child
                 // record write into its copies.
-                foreach (XmlElement element in o.Any)
+                foreach (XmlElement element in o.Any ?? new XmlElement[0])
                 {
                     string type = GetTypeOfElement(element, o.type);
                     switch (type)
@@ -793,7 +793,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                                     error = _serviceError;
                                     return null;
                                 }
-                                AddSubQueryToDataTable(childQueryResult, table, copiedRows, out _serviceError);
+                                copiedRows = AddSubQueryToDataTable(childQueryResult, table, copiedRows, out _serviceError);
                                 if (_serviceError == string.Empty)
                                     continue;
                                 else
@@ -823,7 +823,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                                     {
                                         if (!child.IsEmpty && child.LocalName != "type")
                                         {
-                                            AddFieldValue(table, foreignObject, child, rows, out _serviceError, true, foreignObject);
+                                            AddFieldValue(table, element.LocalName, child, copiedRows, out _serviceError, true, foreignObject);
                                             if (_serviceError != string.Empty)
                                             {
                                                 error = _serviceError;
