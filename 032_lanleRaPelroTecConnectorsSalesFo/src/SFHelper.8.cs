@@ -56,11 +56,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             // EndUpdate sits in the finally, so the container leaves update mode even if filling
             // throws.
             queryBuilder.MetadataContainer.BeginUpdate();
-            // Only queryable objects are listed, ordered by label. _serviceError receives the
-            // call's error output.
-            List<DescribeGlobalSObjectResult> entities = GetDescribeGlobalSObjectResultList(out _serviceError).Where(g => g.queryable).OrderBy(g => g.label).ToList();
             try
             {
+                // Only queryable objects are listed, ordered by label. _serviceError receives the
+                // call's error output.
+                List<DescribeGlobalSObjectResult> entities = GetDescribeGlobalSObjectResultList(out _serviceError).Where(g => g.queryable).OrderBy(g => g.label).ToList();
                 FillMetaDataContainer(queryBuilder.MetadataContainer, entities);
             }
             finally
@@ -99,7 +99,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             DescribeSObjectResult removeSFObject = null;
             foreach (DescribeSObjectResult sfObject in queryBuilderSFObjects)
             {
-                if (sfObject.name == datasource.MetadataObject.FullName.QualifiedName)
+                if (sfObject.name == datasource.MetadataObject.FullName.QualifiedName.Replace("[", "").Replace("]", ""))
                 {
                     removeSFObject = sfObject;
                     break;
@@ -372,25 +372,27 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                                 addedObject, alias, sfParentObject.name, "CreatedById", "Id");
                             // asSoql holds the same join without the alias and is compared with
                             // the stored joins alongside soql.
-                            asSoql = string.Format("INNER JOIN  {0} ON {1}.{2} = {0}.{3} ",
+                            asSoql = string.Format("INNER JOIN  [{0}] ON [{1}].{2} = [{0}].{3} ",
                                 addedObject, sfParentObject.name, "CreatedById", "Id");
                             break;
                         case "LastModifiedBy":
                             soql = string.Format("INNER JOIN  {0} {1} ON {2}.{3} = {1}.{4} ",
                                 addedObject, alias, sfParentObject.name, "LastModifiedById", "Id");
-                            asSoql = string.Format("INNER JOIN  {0} ON {1}.{2} = {0}.{3} ",
+                            asSoql = string.Format("INNER JOIN  [{0}] ON [{1}].{2} = [{0}].{3} ",
                                 addedObject, sfParentObject.name, "LastModifiedById", "Id");
                             break;
                         case "Owner":
                             soql = string.Format("INNER JOIN  {0} {1} ON {2}.{3} = {1}.{4} ",
                                 addedObject, alias, sfParentObject.name, "OwnerId", "Id");
-                            asSoql = string.Format("INNER JOIN  {0} ON {1}.{2} = {0}.{3} ",
+                            asSoql = string.Format("INNER JOIN  [{0}] ON [{1}].[{2}] = {0}.{3} ",
                                 addedObject, sfParentObject.name, "OwnerId", "Id");
                             break;
                         default:
                             if (foreignKeyField != null)
                             {
-                                soql = string.Format("INNER JOIN {0} ON {1}.{2} = {0}.{3} ",
+                                soql = string.Format("INNER JOIN  {0} {1} ON {2}.{3} = {1}.{4} ",
+                                    addedObject, alias, sfParentObject.name, foreignKeyField.name, "Id");
+                                asSoql = string.Format("INNER JOIN [{0}] ON [{1}].{2} = [{0}].{3} ",
                                     addedObject, sfParentObject.name, foreignKeyField.name, "Id");
                             }
                             else
@@ -408,7 +410,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     soql = string.Format("INNER JOIN  {0} {1} ON {2}.{3} = {1}.{4} ",
                         addedObject, alias, sfParentObject.name, "Id", salesForceLink.field);
 
-                    asSoql = string.Format("INNER JOIN  {0} ON {1}.{2} = {3}.{4} ",
+                    asSoql = string.Format("LEFT JOIN  [{0}] ON [{1}].{2} = [{3}].{4} ",
                         addedObject, sfParentObject.name, "Id", addedObject, salesForceLink.field);
                 }
             }
