@@ -466,7 +466,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 		/// <summary>
 		/// Checks a set of credentials without storing them. It still replaces _service with a
-		/// fresh instance that has no session header and leaves both expiries untouched.
+		/// fresh instance that has no session header and marks both sessions expired.
 		/// </summary>
 		public bool Login(string username, string password, string token, out string error)
 		{
@@ -476,6 +476,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 				return false;
 			}
 			_service = new SforceService();
+			_loginExpiry = DateTime.Now.AddDays(-1);
+			_adminLoginExpiry = DateTime.Now.AddDays(-1);
 			_service.Timeout = 60000;
 			_service.Url = _connector.ServiceUrl;
 			LoginResult login;
@@ -659,7 +661,16 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 					error = _loginError;
 					return null;
 				}
-				DescribeGlobalResult res = _service.describeGlobal();
+				DescribeGlobalResult res;
+				try
+				{
+					res = _service.describeGlobal();
+				}
+				catch (System.Exception e)
+				{
+					error = e.Message;
+					return null;
+				}
 				List<DescribeGlobalSObjectResult> list = new List<DescribeGlobalSObjectResult>();
 				foreach (DescribeGlobalSObjectResult f in res.sobjects)
 				{
@@ -820,7 +831,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 								QueryResult subQueryResult = XmlToQueryResult(record.Any[i], out _serviceError);
 								subQueryResult.records = this.ParseQueryResults(subQueryResult).records;
 								//subqueries only have records, the rest are empty properties so we can create the subquery again replacing the object with the parsed results
-								record.Any[i].InnerText = QueryResultToXml(subQueryResult);
+								record.Any[i].InnerXml = QueryResultToXml(subQueryResult);
 							}
 						}
 						returnRecords.Add(record);
@@ -868,10 +879,10 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
 		public DataTable GetSalesForceData(string query, bool isPreview, int records, string baseObject, out string error)
 		{
-			// The single "&" evaluates Contains even when isPreview is false. The check is
-			// case-sensitive, so for a preview of 10 records a query without "LIMIT " gets " LIMIT
+			// The single "&" evaluates the search even when isPreview is false. The check ignores
+			// case, so for a preview of 10 records a query without "LIMIT " in any case gets " LIMIT
 			// 10" appended.
-			if (isPreview & !query.Contains("LIMIT "))
+			if (isPreview & query.IndexOf("LIMIT ", StringComparison.OrdinalIgnoreCase) < 0)
 				query += " LIMIT " + records;
 
 			QueryResult results = GetQueryResult(query, out _serviceError);
@@ -922,6 +933,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 					fields.AppendFormat("{0}{1} = '{2}'", fields.Length == 0 ? "" : " and ", criterion.Name, RemoveSpecialCharacters(criterion.InnerText));
 
 				QueryResult results = GetQueryResult(string.Format("select Id from {0} where {1}", sObject, fields.ToString()), out _serviceError);
+				if (results == null)
+				{
+					error = _serviceError;
+					return null;
+				}
 				if (results.size == 0)
 				{
 					error = "No records found";
@@ -962,7 +978,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 			objects.Tables.Add(objectTable);
 
 			string error;
-			foreach (DescribeGlobalSObjectResult result in GetDescribeGlobalSObjectResultList(out error))
+			foreach (DescribeGlobalSObjectResult result in GetDescribeGlobalSObjectResultList(out error) ?? new List<DescribeGlobalSObjectResult>())
 			{
 				DataRow objectRow = objectTable.NewRow();
 
