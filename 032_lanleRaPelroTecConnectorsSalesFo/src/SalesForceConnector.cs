@@ -343,7 +343,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             }
             if (_defineSingleLogin)
             {
-                if (string.IsNullOrEmpty(_servicePassword) && string.IsNullOrEmpty(_serviceUsername))
+                if (string.IsNullOrEmpty(_servicePassword) || string.IsNullOrEmpty(_serviceUsername))
                 {
                     isOk = false;
                 }
