@@ -456,6 +456,30 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// The Salesforce real-time log screen opens for an object with no logged changes, on the
+        /// "All Entities" entry.
+        /// </summary>
+        [Fact]
+        public void SalesForceLogScreenOpensForAnObjectWithoutLogEntries()
+        {
+            var log = new SalesForceRealTimeDataSourceLog("001A", "Update") { Entity = "Account", LogDate = DateTime.Now };
+            Assert.True(log.Save());
+            try
+            {
+                var dataSource = new SalesForceRealTimeDataSource { SObject = "Contact" };
+                using (var form = dataSource.GetLogUI(dataSource.Connector.Assembly))
+                {
+                    Assert.Empty(Show(form));
+                    Assert.Equal("All Entities", Find<ComboBox>(form, "cmbEntity").SelectedItem);
+                }
+            }
+            finally
+            {
+                log.Delete();
+            }
+        }
+
+        /// <summary>
         /// The REST data source screen picks a provider, group and method that read data, and
         /// keeps the value typed for the method's parameter as a condition.
         /// </summary>
