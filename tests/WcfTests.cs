@@ -324,4 +324,21 @@ namespace lanleRa.PelroTec.Tests
             }
         }
     }
+
+    public class IPRangeTests
+    {
+        // An IP filter entry of one address matches that host only, and a wildcard entry matches
+        // every address of its list's family.
+        [Fact]
+        public void FilterEntriesMatchTheirHostOrEveryAddress()
+        {
+            var host = lanleRa.PelroTec.Wcf.Library.Security.IPFilter.IPRange.Parse("10.0.0.5");
+            Assert.True(host.IsMatch(IPAddress.Parse("10.0.0.5")));
+            Assert.False(host.IsMatch(IPAddress.Parse("10.0.0.6")));
+
+            var any = lanleRa.PelroTec.Wcf.Library.Security.IPFilter.IPRange.Parse("*");
+            Assert.True(any.IsMatch(IPAddress.Parse("192.168.1.20")));
+            Assert.True(any.IsMatch(IPAddress.Parse("fe80::1")));
+        }
+    }
 }
