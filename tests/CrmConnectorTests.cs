@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -110,6 +111,21 @@ namespace lanleRa.PelroTec.Tests
 
             var accounts = JObject.Parse(File.ReadAllText(dataFile))["Org"]["Records"]["account"];
             Assert.Equal(new[] { "Contoso", "Crane Ltd", "Fabrikam" }, accounts.Select(a => (string)a["name"]).OrderBy(n => n).ToArray());
+        }
+
+        /// <summary>
+        /// An entity lookup condition on a processing value (a name no column of the map has) is
+        /// no column order error: the order check reports nothing instead of failing.
+        /// </summary>
+        [Fact]
+        public void LookupConditionOnAProcessingValuePassesTheColumnOrderCheck()
+        {
+            var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
+            map.Columns = new List<ColumnBase>();
+            var column = new MsCrmEntityLookupColumn(map) { Name = "ACCOUNT" };
+            column.Fields.Add(new MsCrmEntityLookupField { ColumnName = "_DOCNUMBER_", EntityAttribute = "accountnumber", Operator = "Equal" });
+
+            Assert.Equal(string.Empty, column.ValidateColumnOrder());
         }
     }
 }
