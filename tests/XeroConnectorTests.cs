@@ -197,6 +197,33 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// One document whose line is built for two records sends both: the contact that has the
+        /// first item's name is updated and the second is created.
+        /// </summary>
+        [Fact]
+        public void DestinationSendsEveryRecordOfADocument()
+        {
+            var map = new Map { Id = "XEROITEMSDOC" };
+            var table = Read(map, "XeroApi.Model.Item", "Code,Description", Where("Code", "<", "C-3"));
+            var destination = ContactDestination(map, "Description", "Code");
+            var line = map.Lines.Single();
+            var tenant = destination.CreateDefinedDestinationTenant("Xero");
+            Assert.True(destination.HandleMapBegin());
+            foreach (DataRow row in table.Rows)
+            {
+                destination.HandleLineParametersBegin(line, 1, tenant.Name);
+                foreach (var parameter in line.Parameters.Where(p => p.ColumnSetting != null))
+                    destination.HandleParamterColumnValue(parameter, row, 1, tenant.Name, null, new List<KeyValuePair<string, object>>());
+            }
+            var result = destination.Send(tenant, 1, map);
+            Assert.True(result.Success, result.Error);
+
+            var contacts = JArray.Parse(File.ReadAllText(_dataFile))[0]["Records"]["Contact"].OrderBy(c => (string)c["Name"]);
+            Assert.Equal(new[] { "Acme|C-1|acme@example.org", "Bolt||bolt@example.org", "Crane||crane@example.org", "Dove|C-2|" },
+                contacts.Select(c => c["Name"] + "|" + c["ContactNumber"] + "|" + c["EmailAddress"]).ToArray());
+        }
+
+        /// <summary>
         /// A contact with no values (from item C-3, which has no description) is refused with
         /// Xero's validation message, and a contact sent with a certificate that the organisation
         /// does not accept for the connector's key with its error.
