@@ -58,6 +58,42 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void FunctionEntryKeepsEachStoredValueWhenStepsAreRevisited()
+        {
+            var parameters = new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>("text", "string"),
+                new KeyValuePair<string, string>("start", "int"),
+                new KeyValuePair<string, string>("length", "int")
+            };
+            var columns = new List<CodeColumn> { new CodeColumn { ColumnName = "NAME", ColumnType = "string" } };
+            using (var form = new FormFunctionEntry("Mid", "string", parameters, string.Empty, columns))
+            {
+                form.Show();
+                var typed = Find<Control>(form, "txtDummy").Controls.OfType<TextBox>().Single();
+                var next = Find<Button>(form, "btnAction");
+                var previous = Find<Button>(form, "btnPrev");
+
+                typed.Text = "NAME";
+                next.PerformClick();
+                typed.Text = "2";
+                next.PerformClick();
+
+                // Back to the first step, then forward again without retyping the values entered earlier.
+                previous.PerformClick();
+                previous.PerformClick();
+                Assert.Equal("text", Find<Control>(form, "lblParameter").Text);
+                next.PerformClick();
+                next.PerformClick();
+                Assert.Equal("length", Find<Control>(form, "lblParameter").Text);
+
+                typed.Text = "3";
+                next.PerformClick();
+                Assert.Equal("fn.Mid(NAME,2,3)", form.Result);
+            }
+        }
+
+        [Fact]
         public void OptionsShowTheMapAndWriteChangesBack()
         {
             // A new Map reads the signed-in user from the session; the options window needs none of it.
