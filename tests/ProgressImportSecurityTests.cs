@@ -143,6 +143,33 @@ namespace lanleRa.PelroTec.Tests
                 Assert.Equal("Customer Smith is on hold", shown.Rows[0].RowError);
             }
         }
+
+        [Fact]
+        public void ProcessErrorsScreenDeletesTheSelectedRowOfASortedGrid()
+        {
+            var map = SaveMap("SORTERRORSMAP");
+            map = Map.Get("SORTERRORSMAP", Map.SecurityCheck.Silent, false, Map.MapRunType.Manual);
+            var tenant = map.Destination.HandleGetDefaultTenants(1)[0];
+            var failed = new DataTable("Orders");
+            failed.Columns.Add("Id");
+            failed.Columns.Add("Customer");
+            failed.Rows.Add("1001", "Smith");
+            failed.Rows.Add("1002", "Jones");
+            Assert.True(map.SaveErrorFile(new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<TenantBase, DataTable>> { new System.Collections.Generic.KeyValuePair<TenantBase, DataTable>(tenant, failed) }));
+
+            using (var form = new FormProcessErrors("SORTERRORSMAP", map.RunNumber, Map.MapRunType.Unknown))
+            {
+                form.Show();
+                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "dgvData");
+                // Sorted by customer, Jones (1002) is the first row shown; the user deletes it.
+                view.Columns["Customer"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+                view.ClearSelection();
+                view.SelectRow(0);
+                Field<SimpleButton>(form, "ButtonDeleteRows").PerformClick();
+                var shown = ((DataSet)Field<DevExpress.XtraGrid.GridControl>(form, "gridControl1").DataSource).Tables[0];
+                Assert.Equal(new[] { "1001" }, shown.Rows.Cast<DataRow>().Select(r => (string)r["Id"]));
+            }
+        }
     
         [Fact]
         public void ExportedMapImportsUnderNewIdsAndOtherFilesAreRefused()
