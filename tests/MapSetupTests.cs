@@ -373,6 +373,42 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void DestinationChangeAnsweredNoKeepsTheMapsDestination()
+        {
+            var form = OpenNewMap("UIKEEPDEST", "Orders kept to XML file");
+            var map = Field<Map>(form, "_map");
+            var export = Path.Combine(_folder, "kept.xml");
+            XmlToXml(form, export);
+            var destination = map.Destination;
+            // The defined destination, as its own screen sets it.
+            map.DestinationDefinition = "return \"Sales\";";
+
+            // Another destination type is picked and the change prompt is answered No.
+            var destinations = Field<LookUpEdit>(form, "cmbDestination");
+            var asked = 0;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                    if (box == null) return;
+                    asked++;
+                    box.DialogResult = DialogResult.No;
+                };
+                timer.Start();
+                destinations.EditValue = ((IEnumerable<ConnectorDestination>)destinations.Properties.DataSource).Single(d => d.Name == "Export to File");
+            }
+            Assert.Equal(1, asked);
+            Assert.Equal("Xml File", ((ConnectorDestination)destinations.EditValue).Name);
+            Assert.Same(destination, map.Destination);
+            Assert.Equal(export, ((XmlFileDestination)map.Destination).Path);
+            Assert.Equal(Template, ((XmlFileDestination)map.Destination).XmlFormat);
+            Assert.Equal("return \"Sales\";", map.DestinationDefinition);
+            map.IsDirty = false;
+            form.Dispose();
+        }
+
+        [Fact]
         public void WebSecurityScreenSavesTheAllowedOperations()
         {
             using (var form = new FormWebSecurity())
