@@ -166,5 +166,37 @@ namespace lanleRa.PelroTec.Tests
                 Assert.Equal(0, map.Columns[0].Sequence);
             }
         }
+
+        [Fact]
+        public void LineColumnsMoveToBottomAndTopShiftTheRowsBetween()
+        {
+            var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
+            map.Columns = new List<ColumnBase>
+            {
+                Column<CalculationColumn>("A", 1),
+                Column<CalculationColumn>("B", 2),
+                Column<CalculationColumn>("C", 3)
+            };
+            var line = (MapLine)FormatterServices.GetUninitializedObject(typeof(MapLine));
+            line.Map = map;
+            using (var form = new FormLineColumns(line))
+            {
+                form.Show();
+                Application.DoEvents();
+                var view = Find<DevExpress.XtraGrid.Views.Grid.GridView>(form, "dgvFields");
+                Func<string[]> order = () => map.Columns.OrderBy(c => c.Sequence).Select(c => c.Name).ToArray();
+
+                view.FocusedRowHandle = 0;
+                view.SelectRow(0);
+                Find<SimpleButton>(form, "btnBottom").PerformClick();
+                Assert.Equal(new[] { "B", "C", "A" }, order());
+
+                view.FocusedRowHandle = 2;
+                view.ClearSelection();
+                view.SelectRow(2);
+                Find<SimpleButton>(form, "btnTop").PerformClick();
+                Assert.Equal(new[] { "A", "B", "C" }, order());
+            }
+        }
     }
 }
