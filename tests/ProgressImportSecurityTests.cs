@@ -118,6 +118,23 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void ViewLogOpenedForARunSelectsThatRun()
+        {
+            // As the progress screen's View Log button opens it: the map and the run's number.
+            var map = SaveMap("VIEWLOGMAP");
+            var first = new LogMaster { MapId = "VIEWLOGMAP", RunNumber = 1, RunDate = DateTime.Now.AddHours(-1) };
+            Assert.True(first.Save());
+            Assert.True(new LogMaster { MapId = "VIEWLOGMAP", RunNumber = 2, RunDate = DateTime.Now }.Save());
+            using (var form = new FormViewLog(map, 1))
+            {
+                Assert.Empty(AnswerMessageBoxes(form.Show));
+                // Run 1 is chosen, not the newest run, and is the log shown.
+                Assert.Equal(first.Id.ToString(), Field<LookUpEdit>(form, "cmbRun").EditValue);
+                Assert.Equal(first.Id, Field<LogMaster>(form, "_log").Id);
+            }
+        }
+
+        [Fact]
         public void ProcessErrorsScreenListsTheRowsARunLogged()
         {
             var map = SaveMap("ERRORSMAP");
