@@ -309,6 +309,20 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void TaskListWithoutATaskOpenTakesSaveAndDelete()
+        {
+            var map = NewXmlMap("TASKLISTMAP");
+            // Opened on the list alone, as for a stage with no task chosen: Save and Delete do nothing.
+            using (var form = new FormTaskBase(map, TaskBase.TaskTypes.MapPre))
+            {
+                form.Show();
+                Assert.Empty(AnswerMessageBoxes(Find<BarButtonItem>(form, "btnSave").PerformClick));
+                Assert.Empty(AnswerMessageBoxes(Find<BarButtonItem>(form, "btnDelete").PerformClick));
+                Assert.True(form.Visible);
+            }
+        }
+
+        [Fact]
         public void CopyTaskOpenedAsTheMapSetupOpensItStaysACopy()
         {
             var map = NewXmlMap("COPYTASKMAP");
