@@ -28,8 +28,8 @@ namespace lanleRa.PelroTec.Crm.Plugin
     public class ChangePlugin : IPlugin
     {
         /// <summary>
-        /// Assigned again at the start of every Execute call; the catch block traces through the
-        /// local copy taken in the same call.
+        /// Assigned again at the start of every Execute call, before anything else can fail, so the
+        /// catch block can always trace.
         /// </summary>
         [ThreadStatic]
         static ITracingService tracingService;
@@ -69,8 +69,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
         {
 
             // Obtain the tracing service from the service provider.
-            ITracingService localTracing = (ITracingService)serviceProvider.GetService(typeof(ITracingService));
-            tracingService = localTracing;
+            tracingService = (ITracingService)serviceProvider.GetService(typeof(ITracingService)); 
 
             try
             {
@@ -166,7 +165,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
             }
             catch (Exception ex)
             {
-                localTracing.Trace("Change plugin service exception : " + ex.Message);
+                tracingService.Trace("Change plugin service exception : " + ex.Message);
                 // Throwing InvalidPluginExecutionException makes CRM roll back the triggering
                 // operation and show this message to the user.
                 throw new InvalidPluginExecutionException(Microsoft.Xrm.Sdk.OperationStatus.Failed, "Plugin processing failed : " + ex.Message);
