@@ -178,10 +178,11 @@ namespace lanleRa.PelroTec.UI
                 return;
             }
             // Moves the focused line up one place at a time to the top, so the lines before it
-            // each move down by one.
-            for (int index = dgvNodes.GetFocusedDataSourceRowIndex(); index > 0; index--)
+            // each move down by one. A line that cannot move stops it.
+            var index = dgvNodes.GetFocusedDataSourceRowIndex();
+            while (index > 0 && MoveLine(index, index - 1, index - 1))
             {
-                MoveLine(index, index - 1, index - 1);
+                index--;
             }
         }
 

@@ -101,9 +101,9 @@ namespace lanleRa.PelroTec.UI
     /// <summary>
     /// Swaps the `Sequence` values of the rows at `oldIndex` and `newIndex`, then rebinds the grid
     /// so the new order shows and selects `displayIndex`. For example, sequences 3 and 5 become 5
-    /// and 3. Any exception ends the move without a message.
+    /// and 3. Any exception ends the move without a message. Returns whether the lines moved.
     /// </summary>
-    private void MoveLine(int oldIndex, int newIndex, int displayIndex)
+    private bool MoveLine(int oldIndex, int newIndex, int displayIndex)
     {
       try
       {
@@ -112,7 +112,7 @@ namespace lanleRa.PelroTec.UI
         // Only mapped lines can be moved; an unmapped line leaves both sequences unchanged.
         if (!moveLine.Mapped)
         {
-          return;
+          return false;
         }
 
         var swapLine = (MapLine)dgvNodes.GetRow(newIndex);
@@ -126,9 +126,11 @@ namespace lanleRa.PelroTec.UI
         FillMapLineBindingSource();
 
         dgvNodes.SelectRow(displayIndex);
+        return true;
       }
       catch (Exception)
       {
+        return false;
       }
     }
 

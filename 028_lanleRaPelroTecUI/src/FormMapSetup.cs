@@ -438,10 +438,11 @@ namespace lanleRa.PelroTec.UI
             }
 
             // Moves the focused line down one place at a time to the end, so the lines after it
-            // each move up by one.
-            for (int index = dgvNodes.GetFocusedDataSourceRowIndex(); index < dgvNodes.RowCount - 1; index++)
+            // each move up by one. A line that cannot move stops it.
+            var index = dgvNodes.GetFocusedDataSourceRowIndex();
+            while (index < dgvNodes.RowCount - 1 && MoveLine(index, index + 1, index + 1))
             {
-                MoveLine(index, index + 1, index + 1);
+                index++;
             }
         }
 
