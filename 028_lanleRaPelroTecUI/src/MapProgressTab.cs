@@ -61,7 +61,6 @@ namespace lanleRa.PelroTec.UI
 		/// it null, so their runs never use the tenant overload of Run.
 		/// </summary>
 		private TenantBase _runForTenant;
-	    private MapProgressTab _parentTab;
 		private IList<MapProgressTab> childTabs;
 
 	    public bool IsComplete { get; set; }
