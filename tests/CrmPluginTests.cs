@@ -76,7 +76,7 @@ namespace lanleRa.PelroTec.Tests
 
         // Job 2: on create, update and delete the real-time plug-in sends the record's DataSet XML to
         // the web service of its configuration: REST POST {url}/crm/{id}/{1|2|3} for a .svc URL,
-        // else the SOAP call RunMapCrmEntity(xml, id, message).
+        // else the SOAP call RunMapCrmEntity(xml, id, message). Accented text arrives unchanged.
         [Theory]
         [InlineData("PelroTec.svc")]
         [InlineData("PelroTec.asmx")]
@@ -136,11 +136,11 @@ namespace lanleRa.PelroTec.Tests
                 crm.RegisterStep(typeof(lanleRa.PelroTec.Crm.Plugin.RealTimePlugin), config, "Delete", "account", 20);
 
                 Guid id = crm.Create(new Entity("account") { ["name"] = "Contoso" });
-                crm.Update(new Entity("account", id) { ["name"] = "Fabrikam" });
+                crm.Update(new Entity("account", id) { ["name"] = "Zo\u00eb's Caf\u00e9" });
                 crm.Delete("account", id);
 
                 Assert.Equal(3, received.Count);
-                string[] names = { "Contoso", "Fabrikam", "Fabrikam" };
+                string[] names = { "Contoso", "Zo\u00eb's Caf\u00e9", "Zo\u00eb's Caf\u00e9" };
                 string[] messages = { "Create", "Update", "Delete" };
                 for (int i = 0; i < 3; i++)
                 {
@@ -165,67 +165,6 @@ namespace lanleRa.PelroTec.Tests
                     Assert.Equal(id, (Guid)data.Tables["account"].Rows[0]["accountid"]);
                     Assert.Equal(names[i], data.Tables["account"].Rows[0]["name"]);
                 }
-            }
-            finally
-            {
-                listener.Close();
-            }
-        }
-
-        // Job 2: a record with accented characters reaches the REST service unchanged.
-        [Fact]
-        public void RealTimePluginSendsAccentedTextIntact()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var bodies = new List<string>();
-            var listener = new HttpListener();
-            listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
-            listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        var http = listener.GetContext();
-                        string body = new StreamReader(http.Request.InputStream, Encoding.UTF8).ReadToEnd();
-                        lock (bodies) bodies.Add(body);
-                        http.Response.Close();
-                    }
-                }
-                catch (Exception)
-                {
-                }
-            }) { IsBackground = true }.Start();
-            try
-            {
-                var schema = new DataSet();
-                schema.Tables.Add("account");
-                schema.Tables[0].Columns.Add("accountid", typeof(Guid));
-                schema.Tables[0].Columns.Add("name", typeof(string));
-                var schemaText = new StringWriter();
-                new XmlSerializer(typeof(DataSet)).Serialize(schemaText, schema);
-                string config = new XElement("MsCrm2011RealTimeDataSource",
-                    new XElement("Id", Guid.NewGuid().ToString()),
-                    new XElement("SchemaString", schemaText.ToString()),
-                    new XElement("FetchXml", "<fetch><entity name=\"account\"><attribute name=\"accountid\" /><attribute name=\"name\" /><filter><condition attribute=\"accountid\" operator=\"eq\" value=\"00000000-0000-0000-0000-000000000000\" /></filter></entity></fetch>"),
-                    new XElement("ReturnOptionSetsAsStrings", "false"),
-                    new XElement("RealTimeCallBackUrl", string.Format("http://127.0.0.1:{0}/PelroTec.svc", port)),
-                    new XElement("WebUser", "crm"), new XElement("WebPass", "secret"), new XElement("WebDomain", "")).ToString();
-
-                var crm = new OrganizationService();
-                crm.DefineEntity("account", "name");
-                crm.RegisterStep(typeof(lanleRa.PelroTec.Crm.Plugin.RealTimePlugin), config, "Create", "account");
-
-                crm.Create(new Entity("account") { ["name"] = "Zo\u00eb's Caf\u00e9" });
-
-                Assert.Single(bodies);
-                var data = new DataSet();
-                data.ReadXml(new StringReader(bodies[0]), XmlReadMode.ReadSchema);
-                Assert.Equal("Zo\u00eb's Caf\u00e9", data.Tables["account"].Rows[0]["name"]);
             }
             finally
             {
