@@ -591,7 +591,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     // being appended twice.
                     if (param.IsRequired && sObjectField.externalId)
                     {
-                        if (!UpdateField.Contains(sObjectField.name))
+                        if (!UpdateField.Split(',').Contains(sObjectField.name))
                                 UpdateField += (string.IsNullOrEmpty(UpdateField) ? "" : ",") + sObjectField.name;
                     }
 
@@ -618,7 +618,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
                         if (param.IsRequired && sObjectField.externalId)
                         {
-                            if (!UpdateField.Contains(sObjectField.name))
+                            if (!UpdateField.Split(',').Contains(sObjectField.name))
                                 UpdateField += (string.IsNullOrEmpty(UpdateField) ? "" : ",") + sObjectField.name;
                         }
 
@@ -703,6 +703,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             // not a SalesForceDestinationBase.
             var destinationCopy = (SalesForceDestinationBase)destination;
             _sFObject = destinationCopy.SalesForceObject;
+            _sFObjectDetail = null;
         }
 
         #endregion
@@ -730,7 +731,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 {
                     if (sObjectField.externalId)
                     {
-                        if (!UpdateField.Contains(sObjectField.name))
+                        if (!UpdateField.Split(',').Contains(sObjectField.name))
                         {
                             UpdateField += (string.IsNullOrEmpty(UpdateField) ? "" : ",") + sObjectField.name;
                         }
@@ -752,7 +753,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             {
                 if (sObjectField.externalId)
                 {
-                    if (!UpdateField.Contains(sObjectField.name))
+                    if (!UpdateField.Split(',').Contains(sObjectField.name))
                     {
                         UpdateField += (string.IsNullOrEmpty(UpdateField) ? "" : ",") + sObjectField.name;
                     }
