@@ -134,10 +134,11 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         /// </summary>
         public override bool HandleSend(SFSendObject sFSendObject, SendEventArgs args, long current, Map map, string tenantName)
         {
-            // The name combines the map id, tenant, object and Count. For tenant TenantA, object
-            // Account and Count 3 it becomes SC-{map id}-TenantA-Account-3.xml.
-            string tempName = string.Format("SC-{0}-{1}-{2}-{3}" ,
-                 Map.Id , tenantName , this.SalesForceObject , this.Count.ToString()  );
+            // The name combines the map id, tenant, object, Count and a new Guid per record. For
+            // tenant TenantA, object Account and Count 3 it becomes
+            // SC-{map id}-TenantA-Account-3-{guid}.xml.
+            string tempName = string.Format("SC-{0}-{1}-{2}-{3}-{4}" ,
+                 Map.Id , tenantName , this.SalesForceObject , this.Count.ToString() , System.Guid.NewGuid().ToString("N") );
 
                     if (!this.IsOutputToXml)
                     {
@@ -169,7 +170,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                             // sibling of Entity under the SalesForceObject root.
                             tw.WriteEndElement();
                             tw.WriteEndElement();
-                            tw.WriteStartElement("UpdateType", sFSendObject.SFUpdateType.ToString());
+                            tw.WriteStartElement("UpdateType");
+                            tw.WriteString(sFSendObject.SFUpdateType.ToString());
                             tw.WriteEndElement();
                             tw.WriteEndElement();
                             tw.Close();
