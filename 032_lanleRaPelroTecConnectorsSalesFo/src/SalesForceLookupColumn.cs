@@ -117,12 +117,13 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         /// <returns></returns>
         public override ColumnBase CopyColumn()
         {
-            // Copies Name, Entity and EntityColumn onto an instance created with the parameterless
-            // constructor.
+            // Copies Name, Entity, EntityColumn and the Fields onto an instance created with the
+            // parameterless constructor.
             SalesForceLookupColumn result = new SalesForceLookupColumn();
             result.Name = this.Name;
             result.Entity = this.Entity;
             result.EntityColumn = this.EntityColumn;
+            result.Fields = this.Fields.Select(f => new SalesForceLookupField(result) { SourceField = f.SourceField, TargetField = f.TargetField, Operator = f.Operator }).ToList<SalesForceLookupField>();
             return result;
         }
 
@@ -195,6 +196,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
             foreach (SalesForceLookupField field in this.Fields)
             {
+                int length = query.Length;
                 try
                 {
                     // Columns read straight from the data source take their value from the row,
@@ -216,7 +218,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                         query.AppendFormat("{0}{1} = '{2}' ", i == 0 ? "" : " and ",
                         field.TargetField, connector.Help.RemoveSpecialCharacters(wherePart));
                     }
-                    else if (parameter.MapLine.Parameters.All(t => t.ColumnSetting.ColumnName != field.SourceField)) 
+                    else if (!(Map.FindColumnByName(field.SourceField) is SalesForceLookupColumn) && parameter.MapLine.Parameters.All(t => t.ColumnSetting == null || t.ColumnSetting.ColumnName != field.SourceField)) 
                     {
                         // The source is not a raw column, has no value yet and is not a parameter
                         // of this map line. It is evaluated now only if it comes earlier in
@@ -240,7 +242,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     else
                     {
                         // Raised when the source is one of this line's parameters but has no value
-                        // yet; the catch below receives it.
+                        // yet, or is another lookup column; the catch below receives it.
                         throw new Exception(string.Format("Could not determine lookup value for field '{0}'", field.SourceField));
                     }
                 }
@@ -248,8 +250,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 {
                     // Any failure in the try arrives here. If the source is another Entity Lookup
                     // column, its own ProcessLookup runs and the Id it returns becomes the value,
-                    // so one lookup can match on another's result. Any other failure adds no
-                    // clause for this field.
+                    // so one lookup can match on another's result. Any other failure is raised
+                    // again.
                     if (this.Map.Columns.Any(t => t.Name == field.SourceField && t.TypeDisplayName == "Entity Lookup"))
                     {
                         SalesForceLookupColumn referenceColumn = this.Map.Columns.First(t => t.Name == field.SourceField) as SalesForceLookupColumn;
@@ -259,10 +261,22 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                             field.TargetField, connector.Help.RemoveSpecialCharacters(referenceColumn.ProcessLookup(parameterRow, parameter, executer, processingValues, tenantName)));
                         }
                     }
+                    else
+                    {
+                        throw;
+                    }
                 }
-                // i counts fields handled rather than clauses written; it only decides whether "
+                // i counts clauses written; it only decides whether "
                 // and " is prefixed.
-                i++;
+                if (query.Length > length)
+                {
+                    i++;
+                }
+            }
+
+            if (i == 0)
+            {
+                throw new Exception(string.Format("SalesForce Lookup Column '{0}' : no lookup condition could be determined", this.Name));
             }
 
             string errorMessage;
