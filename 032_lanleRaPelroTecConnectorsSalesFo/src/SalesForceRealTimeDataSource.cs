@@ -189,14 +189,14 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         }
 
         /// <summary>
-        /// Full fetch, with the preview flag false and count 0. The method returns true whatever is
-        /// written to the error out value.
+        /// Full fetch, with the preview flag false and count 0. The method returns false when an
+        /// error is written to the error out value.
         /// </summary>
         public override bool BuildData(out DataTable table)
         {
             string error;
             table = Help.GetSalesForceData(this.ParsedSFQuery, false, 0, this.SObject, out error);
-            return true;
+            return string.IsNullOrEmpty(error);
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         {
             string error;
             table = Help.GetSalesForceData(this.ParsedSFQuery, true, this.PreviewCount, this.SObject, out error);
-            return true;
+            return string.IsNullOrEmpty(error);
         }
 
         public override void HandleRunComplete(DataTable data, DataTable errorTable)
@@ -221,7 +221,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         {
             string error;
             table = Help.GetSalesForceData(this.ParsedSFQuery, true, 0, this.SObject, out error);
-            return true;
+            return string.IsNullOrEmpty(error);
         }
 
         /// <summary>
@@ -246,7 +246,8 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 XtraMessageBox.Show("Error parsing sql to soql : " + error, "SalesForce", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 _parsedSFQuery = string.Empty;
             }
-            _parsedSFQuery = result;
+            else
+                _parsedSFQuery = result;
 
             return value;
         }
@@ -545,7 +546,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             // registering again replaces this object's record instead of adding another.
             if (!Help.DeleteRealTimeDataSourceEntityRecords(this.SObject))
             {
-                XtraMessageBox.Show("Failed to register real time data source : " + error, "SalesForce", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                XtraMessageBox.Show("Failed to register real time data source : could not delete existing registration records for " + this.SObject, "SalesForce", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
 
