@@ -196,7 +196,35 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
             // Shrinks the extra spaces left by the format strings, removes spaces before commas,
             // and trims.
-            return sb.ToString().Replace("    ", " ").Replace("   ", " ").Replace("  ", " ").Replace(" ,", ",").Trim();
+            return Compact(sb.ToString());
+        }
+
+        private static string Compact(string text)
+        {
+            StringBuilder result = new StringBuilder();
+            bool quoted = false;
+            for (int i = 0; i < text.Length; i++)
+            {
+                char c = text[i];
+                if (quoted)
+                {
+                    result.Append(c);
+                    if (c == '\\' && i + 1 < text.Length)
+                        result.Append(text[++i]);
+                    else if (c == '\'')
+                        quoted = false;
+                    continue;
+                }
+                bool afterSpace = result.Length > 0 && result[result.Length - 1] == ' ';
+                if (c == ' ' && afterSpace)
+                    continue;
+                if (c == ',' && afterSpace)
+                    result.Length--;
+                if (c == '\'')
+                    quoted = true;
+                result.Append(c);
+            }
+            return result.ToString().Trim();
         }
     }
 }
