@@ -259,7 +259,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             // is not picked. Example: 'SELECT Account.Name , Contact.Email FROM Account , Contact
             // WHERE ...' gives 'Account'.
             var workswith = this.RemoveBracketedStatements(sql);
-            var from = workswith.Substring(workswith.ToLower().LastIndexOf("from "));
+            var from = workswith.Substring(Math.Max(0, workswith.ToLower().LastIndexOf("from ")));
 
             var r = new Regex(@"FROM (\w+)", RegexOptions.IgnoreCase);
             var mbase = r.Match(from);
@@ -453,7 +453,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 {
                     // Padding the operators with spaces makes the text before the first space the
                     // field name. For example, Status='Open' gives Status.
-                    var fieldWorks = match.Value.Replace("=", " = ").Replace("<", " < ").Replace(">", " > ").Replace("!", " ! ");
+                    var fieldWorks = match.Value.Trim().Replace("=", " = ").Replace("<", " < ").Replace(">", " > ").Replace("!", " ! ");
                     var field = fieldWorks.Substring(0, fieldWorks.IndexOf(" "));
 
                     var result = _connector.Help.GetSFObjectByName(soql.SoqlName, out _error);
@@ -720,7 +720,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                         {
                             childSoql = linkedsoql.SoqlChildren.Where(q => q.SoqlName == rightObject).Count() > 0 ? linkedsoql.SoqlChildren.Where(q => q.SoqlName == rightObject).First() : new SoqlBuilder();
                             childSoql.SoqlName = rightObject;
-                            childSoql.SoqlLinkName = !string.IsNullOrEmpty(relation.relationshipName.Trim())
+                            childSoql.SoqlLinkName = !string.IsNullOrEmpty((relation.relationshipName ?? string.Empty).Trim())
                                     ? relation.relationshipName : leftField;
                             if (linkedsoql.SoqlChildren.Where(q => q.SoqlName == rightObject).Count() == 0)
                             {
