@@ -53,6 +53,8 @@ namespace lanleRa.PelroTec.Web.Controllers
                 case "image/gif":
                     path = path + ".gif";
                     break;
+                default:
+                    return new HttpStatusCodeResult(400);
             }
 
             DirectoryInfo di = new DirectoryInfo(HostingEnvironment.MapPath("~/images/avatars"));
