@@ -89,8 +89,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
 		/// <summary>
 		/// Full paths of files that read without error but gave zero rows. BuildData adds to it and
-		/// HandleRunComplete moves its entries according to EmptyFileAction. Nothing in this class
-		/// removes entries, so they stay for as long as this instance is reused.
+		/// HandleRunComplete moves its entries according to EmptyFileAction. BuildData empties it at
+		/// the start of each call, so it holds only the files of the latest run.
 		/// </summary>
 		private IList<string> _fileList = new List<string>();
 
@@ -268,12 +268,14 @@ namespace lanleRa.PelroTec.Connectors.Generic
 		    {
 		        SchemaHelper.DeleteSchemaFile(_sourceFolder);
 		    }
+            _fileList.Clear();
             DirectoryInfo dinfo = new DirectoryInfo(_sourceFolder);
             // Two separate reads of the template. table supplies the column layout that file rows
             // are appended to and gains SourceFile as its last column. templateTable keeps the
             // template's own column count for the per-file check.
             BuildDataPreview(out table);
             table.Columns.Add(COLUMN_NAME);
+            table.Rows.Clear();
             DataTable templateTable;
             BuildDataPreview(out templateTable);
             // Excel2003 reads only files with the .xls extension; other files in the folder are
@@ -286,7 +288,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     {
                         try
                         {
-                            if (fInfo.Extension == ".xls")
+                            if (string.Equals(fInfo.Extension, ".xls", StringComparison.OrdinalIgnoreCase))
                             {
                                 // QueryText.Trim() is bracketed as the table name, so every
                                 // workbook is read from the same named table as the template.
@@ -334,7 +336,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 {
                     if (fInfo.FullName != _templateFile)
                     {
-                        if (fInfo.Extension == ".xlsx" || fInfo.Extension == ".xlsm")
+                        if (string.Equals(fInfo.Extension, ".xlsx", StringComparison.OrdinalIgnoreCase) || string.Equals(fInfo.Extension, ".xlsm", StringComparison.OrdinalIgnoreCase))
                         {
                             try
                             {
@@ -370,7 +372,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 {
                     if (fInfo.FullName != _templateFile)
                     {
-                        if (fInfo.Extension == ".xlsx" || fInfo.Extension == ".xlsm")
+                        if (string.Equals(fInfo.Extension, ".xlsx", StringComparison.OrdinalIgnoreCase) || string.Equals(fInfo.Extension, ".xlsm", StringComparison.OrdinalIgnoreCase))
                         {
                             try
                             {
@@ -407,7 +409,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 {
                     if (fInfo.FullName != _templateFile)
                     {
-                        if (fInfo.Extension == ".xlsx" || fInfo.Extension == ".xlsm")
+                        if (string.Equals(fInfo.Extension, ".xlsx", StringComparison.OrdinalIgnoreCase) || string.Equals(fInfo.Extension, ".xlsm", StringComparison.OrdinalIgnoreCase))
                         {
                             try
                             {
