@@ -49,6 +49,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             // Comparing first means that re-selecting the stored sheet, as ShowExisting does,
             // neither rewrites QueryText nor marks the map dirty.
+            if (cmbSheet.EditValue == null)
+                return;
             if (cmbSheet.EditValue.ToString() != _excel2007DataSource.QueryText)
             {
                 _excel2007DataSource.QueryText = cmbSheet.EditValue.ToString();
@@ -147,8 +149,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 }
                 FillSheetCombo(dt);
             }
-            catch
+            catch (Exception ex)
             {
+                FillSheetCombo(GetTable());
+                MessageBox.Show(ex.Message);
             }
         }
 

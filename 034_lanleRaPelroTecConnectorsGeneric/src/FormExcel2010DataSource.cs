@@ -132,7 +132,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         private void GetExcel2010Sheets(string excelFile)
         {
             // A new data source has no workbook yet, so nothing is read. Any failure while opening
-            // or parsing the file is swallowed and leaves the previous list in place.
+            // or parsing the file empties the list and is shown.
             if (excelFile == string.Empty)
             {
                 return;
@@ -153,9 +153,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
                 FillSheetCombo(dt);
             }
-            catch
+            catch (Exception ex)
             {
-                // DO Nothing.
+                FillSheetCombo(GetTable());
+                MessageBox.Show(ex.Message);
             }
         }
 
