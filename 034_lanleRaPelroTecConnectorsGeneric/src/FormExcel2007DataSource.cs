@@ -70,6 +70,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // The spin editor allows only whole values from 1 to 1000000000, so the conversion
             // always fits an int.
             _excel2007DataSource.PreviewCount = Convert.ToInt32(numericUpDown1.Value);
+            if (!_isLoading)
+            {
+                _excel2007DataSource.Map.IsDirty = true;
+            }
         }
 
         private void txtConnectionString_ButtonClick(object sender, ButtonPressedEventArgs e)

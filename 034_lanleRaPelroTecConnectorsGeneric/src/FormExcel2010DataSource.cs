@@ -62,6 +62,11 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             // Comparing with the stored query text keeps a reselection of the same sheet from
             // marking the map changed.
+            if (cmbSheet.EditValue == null)
+            {
+                return;
+            }
+
             if (cmbSheet.EditValue.ToString() != _excel2010DataSource.QueryText)
             {
                 _excel2010DataSource.QueryText = cmbSheet.EditValue.ToString();
@@ -78,6 +83,11 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // The spin edit is integer-only and bounded 1 to 1,000,000,000, so the value always
             // fits an int.
             _excel2010DataSource.PreviewCount = Convert.ToInt32(numericUpDown1.Value);
+
+            if (!_isLoading)
+            {
+                _excel2010DataSource.Map.IsDirty = true;
+            }
         }
 
         private void txtConnectionString_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)

@@ -83,6 +83,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // The spin edit is limited to whole numbers from 1 to 1000000000, so the value always
             // fits an int.
             _oDbcDataSource.PreviewCount = Convert.ToInt32(numericUpDown1.Value);
+            if (!_isLoading)
+            {
+                _oDbcDataSource.Map.IsDirty = true;
+            }
         }
 
         private void txtConnectionString_TextChanged(object sender, EventArgs e)

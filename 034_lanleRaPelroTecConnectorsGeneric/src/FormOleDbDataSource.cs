@@ -117,6 +117,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // The designer limits the spin edit to whole numbers from 1 to 1,000,000,000, so the
             // value always fits in an int.
             _oledbDataSource.PreviewCount = Convert.ToInt32(numericUpDown1.Value);
+            if (!_isLoading)
+            {
+                _oledbDataSource.Map.IsDirty = true;
+            }
         }
 
         #endregion
