@@ -10,6 +10,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using lanleRa.PelroTec.Engine;
 
@@ -60,8 +61,19 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 // Always targets the master catalog, because it is only used to list databases
                 // before one is chosen; e.g. server SRV01 with Windows authentication gives
-                // "Server=SRV01;initial catalog=master;Integrated Security=SSPI;packet size=4096".
-                return _useWindowsAuthentication ? string.Format("Server={0};initial catalog=master;Integrated Security=SSPI;packet size=4096", _sqlServer) : string.Format("Server={0};initial catalog=master;User={1};Password={2};packet size=4096", _sqlServer, _username, _password);
+                // "Data Source=SRV01;Initial Catalog=master;Integrated Security=True;Packet Size=4096".
+                var builder = new SqlConnectionStringBuilder { DataSource = _sqlServer, InitialCatalog = "master", PacketSize = 4096 };
+                if (_useWindowsAuthentication)
+                {
+                    builder.IntegratedSecurity = true;
+                }
+                else
+                {
+                    builder.UserID = _username;
+                    builder.Password = _password;
+                }
+
+                return builder.ConnectionString;
             }
         }
 
@@ -327,8 +339,12 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 cmbConnections.Properties.Items.Insert(0, "Custom Connection");
                 cmbConnections.SelectedIndex = 0;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageHelper.Show("Saved connections could not be loaded: " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                cmbConnections.Properties.Items.Clear();
+                cmbConnections.Properties.Items.Insert(0, "Custom Connection");
+                cmbConnections.SelectedIndex = 0;
             }
         }
 
@@ -365,8 +381,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
                 return true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageHelper.Show("Databases could not be listed: " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 cmbDatabase.Properties.ReadOnly = true;
                 return false;
             }
