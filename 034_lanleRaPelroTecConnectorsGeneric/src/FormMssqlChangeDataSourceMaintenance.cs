@@ -233,6 +233,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override void _worker_DoWork(object sender, DoWorkEventArgs e)
         {
             ScLookAndFeelHelper.SetLookAndFeel();
+            var mssqlTable = ((MssqlChangeDataSource)_map.DataSource).MssqlTable;
+            var schemaName = mssqlTable.Contains(".") ? mssqlTable.Substring(0, mssqlTable.IndexOf(".", StringComparison.Ordinal)) : "[dbo]";
             // Deletions are confirmed first. Cancel returns before any status update is written,
             // and No leaves the queue in place for a later run.
             if (_forDelete.Count > 0)
@@ -246,8 +248,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     {
                         sb.AppendFormat("{0}{1}", sb.Length == 0 ? "" : ",", del);
                     }
-                    // Produces one statement, e.g. "delete from [T] where sc_Sequence in (5,9)".
-                    sb.Insert(0, $"delete from [{ChangeTableName}] where sc_Sequence in (");
+                    // Produces one statement, e.g. "delete from [dbo].[T] where sc_Sequence in (5,9)".
+                    sb.Insert(0, $"delete from {schemaName}.[{ChangeTableName}] where sc_Sequence in (");
                     sb.Append(")");
                    
                     ((MssqlChangeDataSource)_map.DataSource).ExecuteSql(sb.ToString());
@@ -287,19 +289,21 @@ namespace lanleRa.PelroTec.Connectors.Generic
                                 if (Convert.ToBoolean(r["sc_Processed"]))
                                 {
                                     var sb = new StringBuilder();
-                                    sb.AppendFormat("update [{0}] set sc_Processed = {1}, sc_DateProcessed = GetDate() where sc_Sequence = {2}",
+                                    sb.AppendFormat("update {3}.[{0}] set sc_Processed = {1}, sc_DateProcessed = GetDate() where sc_Sequence = {2}",
                                         ChangeTableName,
                                         1,
-                                        r["sc_Sequence"]);
+                                        r["sc_Sequence"],
+                                        schemaName);
                                     ((MssqlChangeDataSource)_map.DataSource).ExecuteSql(sb.ToString());
                                 }
                                 else
                                 {
                                     var sb = new StringBuilder();
-                                    sb.AppendFormat("update [{0}] set sc_Processed = {1}, sc_DateProcessed = null where sc_Sequence = {2}",
+                                    sb.AppendFormat("update {3}.[{0}] set sc_Processed = {1}, sc_DateProcessed = null where sc_Sequence = {2}",
                                         ChangeTableName,
                                         0,
-                                        r["sc_Sequence"]);
+                                        r["sc_Sequence"],
+                                        schemaName);
                                     ((MssqlChangeDataSource)_map.DataSource).ExecuteSql(sb.ToString());
                                 }
                             }
