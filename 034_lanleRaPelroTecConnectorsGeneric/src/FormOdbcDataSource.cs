@@ -275,10 +275,11 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
         private void leConnection_EditValueChanged(object sender, EventArgs e)
         {
-            // Choosing Custom only unlocks the prompt button. The stored id and connection string
-            // stay unchanged.
+            // Choosing Custom unlocks the prompt button and drops the default id. The stored
+            // connection string stays unchanged.
             if(leConnection.EditValue.ToString() == "") //Custom Connection
             {
+                _oDbcDataSource.OdbcDefaultId = string.Empty;
                 this.txtConnectionStringDisplay.Properties.Buttons[0].Enabled = true;
                 return;
             }

@@ -140,6 +140,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // Splitting on '\n' leaves a trailing '\r' on each line of text stored with "\r\n"
             // endings.
             txtQuery.Lines = _oledbDataSource.QueryText.Split('\n');
+            numericUpDown1.Value = _oledbDataSource.PreviewCount;
         }
 
         
@@ -283,10 +284,12 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
         private void leConnection_EditValueChanged(object sender, EventArgs e)
         {
-            // Choosing the custom entry clears nothing; the current string stays until the data
-            // link dialog replaces it.
+            // Choosing the custom entry keeps the current string until the data link dialog
+            // replaces it.
             if (leConnection.EditValue.ToString() == "")
             {
+                _oledbDataSource.OledbDefaultId = string.Empty;
+                ConnectionChanged();
                 return;
             }
             string name = leConnection.EditValue.ToString();
