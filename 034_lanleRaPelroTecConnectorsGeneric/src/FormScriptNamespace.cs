@@ -4,7 +4,7 @@
  * is selected, or through a file browser when index 1 is selected. The Load handler must run
  * first: it takes the live list from the setup and keeps copies of every entry. Add puts new
  * entries into the live list and drops any pending delete of the same entry, while Remove queues
- * entries that existed at load for deletion. OK saves the list and deletes the queued entries,
+ * entries that existed at load for deletion. OK deletes the queued entries and saves the list,
  * Cancel only closes, and both call ClearNameSpaces on the setup first.
  */
 using System;
@@ -185,25 +185,27 @@ namespace lanleRa.PelroTec.Connectors.Generic
 					Cursor = Cursors.Default;
 				}
 			}
+
+			openDialog.Dispose();
 		}
 
 		private void barButtonOk_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			// Saves every entry in the live list, not only the ones added in this session.
-			foreach (var ns in _namespaces)
-				ns.Save();
-
 			foreach (var ns in _deletes)
 				try
 				{
-					// Each deletion is looked up again by its namespace string. A failure is
-					// ignored so the remaining deletes still run.
+					// Each deletion is looked up again by its namespace string, before the live
+					// list is saved. A failure is reported and the remaining deletes still run.
 					EntityBase.Get<ScriptNamespace>(ns.NamespaceString).Delete();
 				}
-				catch
+				catch (Exception ex)
 				{
-					//Do nothing
+					MessageHelper.Show(ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				}
+
+			// Saves every entry in the live list, not only the ones added in this session.
+			foreach (var ns in _namespaces)
+				ns.Save();
 
 			SessionFactory.GetSetup().ClearNameSpaces();
 
@@ -421,7 +423,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
 		{
 			var serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();
 			var resources = new System.ComponentModel.ComponentResourceManager(typeof(FormScriptNamespace));
-			bindingSource1 = new BindingSource();
+			components = new System.ComponentModel.Container();
+			bindingSource1 = new BindingSource(components);
 			txtAssembly = new DevExpress.XtraEditors.ButtonEdit();
 			lbNamespace = new ListBox();
 			tableLayoutPanel1 = new TableLayoutPanel();
@@ -436,7 +439,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 			gridControl = new DevExpress.XtraGrid.GridControl();
 			gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
 			colColumn = new GridColumn();
-			barManager1 = new DevExpress.XtraBars.BarManager();
+			barManager1 = new DevExpress.XtraBars.BarManager(components);
 			bar1 = new DevExpress.XtraBars.Bar();
 			barButtonOK = new DevExpress.XtraBars.BarButtonItem();
 			barButtonCancel = new DevExpress.XtraBars.BarButtonItem();
@@ -444,7 +447,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 			barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
 			barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
 			barDockControlRight = new DevExpress.XtraBars.BarDockControl();
-			imageCollection1 = new DevExpress.Utils.ImageCollection();
+			imageCollection1 = new DevExpress.Utils.ImageCollection(components);
 			buttonRemove = new DevExpress.XtraEditors.SimpleButton();
 			((System.ComponentModel.ISupportInitialize)bindingSource1).BeginInit();
 			((System.ComponentModel.ISupportInitialize)txtAssembly.Properties).BeginInit();
