@@ -249,8 +249,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
         /// </summary>
         private void SetTreeView(string nodeName, TreeNodeCollection nodes)
         {
-            // Stops once any node is selected; this also ends the outer loops after a match deep
-            // in the tree, since the recursive call returns nothing to check.
+            // Stops once any node is selected; a match deep in the tree also ends the outer loops
+            // through the check after each recursive call.
             if (treeXml.SelectedNode != null)
             {
                 return;
@@ -269,6 +269,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 else if (invoiceHeaderNode.Nodes.Count > 0)
                 {
                     SetTreeView(nodeName, invoiceHeaderNode.Nodes);
+                    if (treeXml.SelectedNode != null)
+                    {
+                        return;
+                    }
                 }
             }
         }
@@ -288,10 +292,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 if (!string.IsNullOrEmpty(txtXmlPath.Text))
                 {
-                    // The initial folder is taken from the box text up to the last forward slash;
-                    // if there is none, Substring throws and the empty catch keeps the default
-                    // folder.
-                    openFileDialog.InitialDirectory = txtXmlPath.Text.Substring(0, txtXmlPath.Text.LastIndexOf("/", StringComparison.InvariantCulture));
+                    // The initial folder is taken from the box text up to the last backslash or
+                    // forward slash; if there is none, Substring throws and the empty catch keeps
+                    // the default folder.
+                    openFileDialog.InitialDirectory = txtXmlPath.Text.Substring(0, txtXmlPath.Text.LastIndexOfAny(new[] { '\\', '/' }));
                 }
             }
             catch
@@ -303,6 +307,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 txtXmlPath.Text = openFileDialog.FileName;
                 _xmlDataSource.Path = txtXmlPath.Text;
             }
+
+            openFileDialog.Dispose();
 
             try
             {
