@@ -1025,9 +1025,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     if (_appendDateTime)
                     {
                         // The stamp pattern depends on Setup.Instance.DateFormat. "en-US" selects
-                        // "_yyyy-dd-MM_hh-mm-ss" and any other value selects
-                        // "_yyyy-MM-dd_hh-mm-ss"; hh is the 12-hour clock.
-                        var format = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_hh-mm-ss" : "_yyyy-MM-dd_hh-mm-ss");
+                        // "_yyyy-dd-MM_HH-mm-ss" and any other value selects
+                        // "_yyyy-MM-dd_HH-mm-ss"; HH is the 24-hour clock.
+                        var format = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_HH-mm-ss" : "_yyyy-MM-dd_HH-mm-ss");
                         // Inserts the stamp before the last dot, so "C:\Done\orders.csv" becomes
                         // "C:\Done\orders" + stamp + ".csv". A name without a dot makes
                         // LastIndexOf return -1 and Substring throw, outside any try.
@@ -1106,7 +1106,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     string name = _successFolder + "\\" + expFile.Name;
                     if (_appendDateTime)
                     {
-                        var format = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_hh-mm-ss" : "_yyyy-MM-dd_hh-mm-ss");
+                        var format = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_HH-mm-ss" : "_yyyy-MM-dd_HH-mm-ss");
                         name = name.Substring(0, name.LastIndexOf(".")) + format.Replace("/", "-") + name.Substring(name.LastIndexOf("."));
                     }
                     if (_overwriteFile)
@@ -1152,7 +1152,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     string name = _failureFolder + "\\" + expFile.Name;
                     if (_appendDateTime)
                     {
-                        var format = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_hh-mm-ss" : "_yyyy-MM-dd_hh-mm-ss");
+                        var format = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_HH-mm-ss" : "_yyyy-MM-dd_HH-mm-ss");
                         name = name.Substring(0, name.LastIndexOf(".")) + format.Replace("/", "-") + name.Substring(name.LastIndexOf("."));
                     }
                     if (_overwriteFile)
@@ -1200,7 +1200,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                         string name = _failureFolder + "\\" + expFile.Name;
                         if (_appendDateTime)
                         {
-                            var format = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_hh-mm-ss" : "_yyyy-MM-dd_hh-mm-ss");
+                            var format = DateTime.Now.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_HH-mm-ss" : "_yyyy-MM-dd_HH-mm-ss");
                             name = name.Substring(0, name.LastIndexOf(".")) + format.Replace("/", "-") + name.Substring(name.LastIndexOf("."));
                         }
                         if (_overwriteFile)

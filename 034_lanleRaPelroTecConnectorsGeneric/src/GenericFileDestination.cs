@@ -82,8 +82,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
         private int _columnCount = 0;
         private int _bufferSize = 2048;
         /// <summary>
-        /// Set only once the local StreamWriter has opened; Csv_Send turns this flag into the
-        /// success or error of the run.
+        /// Set only once the local StreamWriter has opened, and cleared when a line cannot be
+        /// written; Csv_Send turns this flag into the success or error of the run.
         /// </summary>
         private bool _fileCreated;
         
@@ -819,7 +819,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             DateTime current = DateTime.Now;
             // When the configured DateFormat equals "en-US", the pattern puts the day before the
             // month; every other setting uses year, month, day.
-            result = current.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_hh-mm-ss" : "_yyyy-MM-dd_hh-mm-ss");
+            result = current.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_HH-mm-ss" : "_yyyy-MM-dd_HH-mm-ss");
 
             return path.Substring(0, path.LastIndexOf(".")) + result.Replace("/", "-") + path.Substring(path.LastIndexOf("."));
         }
@@ -935,13 +935,14 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 mapLine.Map.Log.AddDocumentDetail(lineNo, string.Format("Creating new string builder {0}", mapLine.TechnicalName), "", true, LogDocumentDetailType.parameterprocessing, tenantName, mapLine.Id.ToString());
 
             _csvString = new StringBuilder();
+            _stringArray = null;
 
             return true;
         }
 
         /// <summary>
         /// Writes the finished line. Any exception, for example when no writer was opened, is
-        /// swallowed so the run continues without that line.
+        /// swallowed so the run continues without that line, and Csv_Send then reports an error.
         /// </summary>
         public bool Csv_HandleLineParametersEnd(MapLine mapLine, long lineNo, string tenantName)
         {
@@ -951,6 +952,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             }
             catch
             {
+                _fileCreated = false;
             }
 
             return true;
@@ -1003,7 +1005,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 // inside the loop still emits every value.
                 foreach (string arrayValue in _stringArray)
                 {
-                    _csvString.AppendFormat(_csvString.Length > 0 ? "{0}{1}" : "{1}", Delimiter, arrayValue.Replace(Delimiter, " ").Replace("\n", " ").Replace("\r", " "));
+                    _csvString.AppendFormat(_csvString.Length > 0 && !(loop == 1 && _csvString.ToString() == Delimiter) ? "{0}{1}" : "{1}", Delimiter, arrayValue.Replace(Delimiter, " ").Replace("\n", " ").Replace("\r", " "));
                     // If the first value is empty the builder is still empty, and the next value
                     // would be appended without a separator. Adding a delimiter now keeps the
                     // empty column, so values "" and "x" give ",x" rather than "x".
@@ -1027,6 +1029,11 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             try
             {
+                if (_ftpStream != null)
+                {
+                    _ftpStream.Close();
+                    _ftpStream = null;
+                }
                 _csvFileStream.Close();
             }
             catch
@@ -1194,13 +1201,16 @@ namespace lanleRa.PelroTec.Connectors.Generic
         }
 
         /// <summary>
-        /// Writes the value to the parameter's own column, then to every recorded copy whose text
+        /// Writes the value to the column named exactly as the parameter's column, when there is
+        /// one, then to every recorded copy whose text
         /// before the last "___" equals that column name. Exceptions while filling the copies are
         /// swallowed.
         /// </summary>
         public void Excel_HandleParamterColumnValue(MapLineParameter parameter, long lineNo, string tenantName, string value)
         {
-            _excelRow[parameter.ColumnSettingColumnName] = value;
+            DataColumn ownColumn = _dtExcel.Columns.Cast<DataColumn>().FirstOrDefault(c => c.ColumnName == parameter.ColumnSettingColumnName);
+            if (ownColumn != null)
+                _excelRow[ownColumn] = value;
             try
             {
                 foreach (var duplicateColumn in _duplicateColumns.Where(s => s.Substring(0, s.LastIndexOf("___")) == parameter.ColumnSettingColumnName))
@@ -1329,10 +1339,12 @@ namespace lanleRa.PelroTec.Connectors.Generic
             try
             {
                 var response = (FtpWebResponse)ftpWebRequest.GetResponse();
+                response.Close();
             }
             catch (WebException ex)
             {
-                if (((FtpWebResponse)ex.Response).StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+                var ftpResponse = ex.Response as FtpWebResponse;
+                if (ftpResponse != null && ftpResponse.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
                     return false;
             }
 
@@ -1343,7 +1355,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         #region Send
 
         /// <summary>
-        /// Success depends only on whether the local file was opened; post tasks are requested in
+        /// Success depends on whether the local file was opened and its lines written; post tasks are requested in
         /// both cases.
         /// </summary>
         public SendEventArgs Csv_Send(TenantBase tenantBase, long current, Map map, SendEventArgs args)
