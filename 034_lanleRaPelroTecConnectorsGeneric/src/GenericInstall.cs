@@ -65,6 +65,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             }
             catch
             {
+                throw;
             }
         }
 
