@@ -966,7 +966,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             }
             catch (Exception)
             {
-                return tenants;
+                throw;
             }
         }
 
