@@ -962,11 +962,11 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     ExecuteCommand(dropRTSPCode);
                 }
 
-                if (!AssemblyExists(checkSqlAssemblyCode))
+                if (AssemblyExists(checkSqlAssemblyCode))
                 {
                     StringBuilder sb = new StringBuilder();
                     sb.AppendFormat("To disable real time data sources please run the script below as a MSSQL system administrator on the {0} server and try again.{1}{1}", MssqlServer, Environment.NewLine);
-                    sb.AppendFormat("USE {0}{1}GO{1}{1}", MssqlDatabase, Environment.NewLine);
+                    sb.AppendFormat("USE [{0}]{1}GO{1}{1}", MssqlDatabase, Environment.NewLine);
                     sb.AppendFormat("DROP ASSEMBLY [{0}]{1}GO{1}{1}", ASSEMBLY_NAME, Environment.NewLine);
                     sb.AppendFormat("DROP USER [PelroTec_Realtime_User]{0}GO{0}{0}", Environment.NewLine);
                     sb.AppendFormat("USE master{0}GO{0}{0}", Environment.NewLine);
