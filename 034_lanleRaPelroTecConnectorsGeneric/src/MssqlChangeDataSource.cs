@@ -1220,13 +1220,11 @@ namespace lanleRa.PelroTec.Connectors.Generic
             get
             {
                 // Uses integrated security when Windows authentication is set, otherwise the login
-                // and password; each value is inserted as plain text.
+                // and password, which the builder quotes where needed.
                 return UseWindowsAuthentication ?
                     string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096",
                     MssqlServer, MssqlDatabase) :
-                    string.Format(
-                    "Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                    MssqlServer, MssqlDatabase, Login, Password);
+                    new SqlConnectionStringBuilder { DataSource = MssqlServer, InitialCatalog = MssqlDatabase, UserID = Login ?? string.Empty, Password = Password ?? string.Empty, PacketSize = 4096 }.ConnectionString;
             }
         }
 

@@ -234,7 +234,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 // Run with credentials if window authntication if off.
                 if (!UseWindowsAuthentication)
-                    return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", MssqlServer, MssqlDatabase, Login, Password);
+                    return new SqlConnectionStringBuilder { DataSource = MssqlServer, InitialCatalog = MssqlDatabase, UserID = Login ?? string.Empty, Password = Password ?? string.Empty, PacketSize = 4096 }.ConnectionString;
                 else
                     return string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096", MssqlServer, MssqlDatabase);
             }
@@ -830,14 +830,14 @@ namespace lanleRa.PelroTec.Connectors.Generic
             if (singleTenant.IsUserAdded)
             {
                 if (singleTenant.UseMssqlSecurity)
-                    connectionString = string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", singleTenant.ServerName, singleTenant.TechnicalName, singleTenant.Username, singleTenant.Password);
+                    connectionString = new SqlConnectionStringBuilder { DataSource = singleTenant.ServerName, InitialCatalog = singleTenant.TechnicalName, UserID = singleTenant.Username ?? string.Empty, Password = singleTenant.Password ?? string.Empty, PacketSize = 4096 }.ConnectionString;
                 else
                     connectionString = string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096", tenantBase.ServerName, tenantBase.TechnicalName);
             }
             else
             {
                 if (!UseWindowsAuthentication)
-                    connectionString = string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", MssqlServer, singleTenant.TechnicalName, Login, Password);
+                    connectionString = new SqlConnectionStringBuilder { DataSource = MssqlServer, InitialCatalog = singleTenant.TechnicalName, UserID = Login ?? string.Empty, Password = Password ?? string.Empty, PacketSize = 4096 }.ConnectionString;
                 else
                     connectionString = string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096", MssqlServer, singleTenant.TechnicalName);
             }
@@ -921,7 +921,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             MssqlTableTenant mssqlTableTenant = new MssqlTableTenant();
             string connectionString;
             if (!UseWindowsAuthentication)
-                connectionString = string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", MssqlServer, MssqlDatabase, Login, Password);
+                connectionString = new SqlConnectionStringBuilder { DataSource = MssqlServer, InitialCatalog = MssqlDatabase, UserID = Login ?? string.Empty, Password = Password ?? string.Empty, PacketSize = 4096 }.ConnectionString;
             else
                 connectionString = string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096", MssqlServer, MssqlDatabase);
 

@@ -366,9 +366,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                             MssqlServer, MssqlDatabase);
                 }
                 return
-                    string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                                  MssqlServer, MssqlDatabase, Login,
-                                  Password);
+                    new SqlConnectionStringBuilder { DataSource = MssqlServer, InitialCatalog = MssqlDatabase, UserID = Login ?? string.Empty, Password = Password ?? string.Empty, PacketSize = 4096 }.ConnectionString;
             }
         }
 
@@ -387,9 +385,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                                       MssqlServer);
                 }
                 return
-                    string.Format("Server={0};User={1};Password={2};packet size=4096",
-                                  MssqlServer, Login,
-                                  Password);
+                    new SqlConnectionStringBuilder { DataSource = MssqlServer, UserID = Login ?? string.Empty, Password = Password ?? string.Empty, PacketSize = 4096 }.ConnectionString;
             }
         }
 

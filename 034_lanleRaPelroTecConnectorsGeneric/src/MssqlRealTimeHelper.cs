@@ -232,7 +232,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             }
             else
             {
-                connection = string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096", server, databaseName, user, pass);
+                connection = new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = databaseName, UserID = user, Password = pass, PacketSize = 4096 }.ConnectionString;
             }
 
             return ReturnSQLResults(connection, query);
@@ -338,7 +338,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
             var updateColumns = string.Empty;
             // For fields A and B this builds IF ( UPDATE([A]) OR UPDATE([B]), closed below, so the
-            // XML block runs only when a selected column is in the update's SET list.
+            // XML and EXECUTE blocks run only when a selected column is in the update's SET list.
             if (action == "Update")
             {
                 foreach (var field in selectedFields)
@@ -350,14 +350,15 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 }
             }
 
-            // With no selected fields, or for Create, no IF is written and the block always runs.
+            // With no selected fields, or for Create, no IF is written and the blocks always run.
             if (!string.IsNullOrEmpty(updateColumns))
             {
                 builder.AppendFormat("{0}){1}", updateColumns, Environment.NewLine);
+                builder.AppendFormat("BEGIN{0}", Environment.NewLine);
             }
             builder.AppendFormat("BEGIN{0}", Environment.NewLine);
             builder.AppendFormat("declare @parameter nvarchar (MAX){0}", Environment.NewLine);
-            builder.AppendFormat(xmlBuilder);
+            builder.Append(xmlBuilder);
             builder.AppendFormat("END{0}", Environment.NewLine);
             builder.AppendFormat("BEGIN{0}", Environment.NewLine);
             builder.AppendFormat("EXECUTE {0}{1}", STOREDPROCEDURE_NAME, Environment.NewLine);
@@ -365,6 +366,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // single quotes doubled, and the Guid needs no escaping.
             builder.AppendFormat("'{0}','{1}','{2}','{3}','{4}','{5}', @parameter{6}", EscapeSqlLiteral(url), EscapeSqlLiteral(userName), EscapeSqlLiteral(password), EscapeSqlLiteral(domain), dataSourceId.ToString(), EscapeSqlLiteral(action), Environment.NewLine);
             builder.AppendFormat("END{0}", Environment.NewLine);
+            if (!string.IsNullOrEmpty(updateColumns))
+            {
+                builder.AppendFormat("END{0}", Environment.NewLine);
+            }
 
             return builder.ToString();
         }

@@ -322,7 +322,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             string connect = String.Empty;
             if (!(UseWindowsAuthentication))
             {
-                connect = String.Format(@"Server={0};initial catalog={1};User={2};Password={3};packet size=4096", args.Tenant.ServerName, DynamicsDB, Login, Password);
+                connect = new SqlConnectionStringBuilder { DataSource = args.Tenant.ServerName, InitialCatalog = DynamicsDB, UserID = Login ?? string.Empty, Password = Password ?? string.Empty, PacketSize = 4096 }.ConnectionString;
             }
             else
             {
