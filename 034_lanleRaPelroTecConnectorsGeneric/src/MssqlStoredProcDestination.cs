@@ -138,6 +138,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                         if (map.LogDebug) map.Log.AddDocumentDetail(current, "Executing stored procedure", "", true, LogDocumentDetailType.send, tenantName, "");
                         #pragma warning disable
                         SqlDataReader reader = comm.ExecuteReader();
+                        reader.Close();
                         #pragma warning restore
                         if (map.LogDebug) map.Log.AddDocumentDetail(current, "Stored procedure run complete", "", true, LogDocumentDetailType.send, tenantName, "");
                         ((System.Collections.IEnumerable)comm.Parameters).Cast<SqlParameter>().Where(x => x.Direction == ParameterDirection.Output).ToList();
