@@ -241,7 +241,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 catch{}
                 idx++;
             }
-            sb.Append(sbKey.ToString());
+            sb.Append(sbKey.Length > 0 ? sbKey.ToString() : @" WHERE 1 = 0 ");
             sb.AppendFormat(@"IF @@ROWCOUNT=0 INSERT INTO ");
             sb.AppendFormat(@"{0} (", doc.SelectSingleNode(@"//ROOT/TechnicalName").InnerText);
             paramCount = 0;
@@ -301,6 +301,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 }
                 catch{}
                 idx++;
+            }
+            if (sb.ToString().IndexOf("WHERE") == -1)
+            {
+                sb.Append(@" WHERE 1 = 0 ");
             }
             return sb.ToString();
         }
