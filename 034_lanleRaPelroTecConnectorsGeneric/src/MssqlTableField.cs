@@ -59,7 +59,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 					case ("date"): { return Type.GetType("System.DateTime"); }
 					case ("datetime"): { return Type.GetType("System.DateTime"); }
 					case ("datetime2"): { return Type.GetType("System.DateTime"); }
-					case ("datetimeoffset"): { return Type.GetType("System.DateTime"); }
+					case ("datetimeoffset"): { return Type.GetType("System.DateTimeOffset"); }
 					case ("decimal"): { return Type.GetType("System.Decimal"); }
 					case ("float"): { return Type.GetType("System.Double"); }
 					case ("int"): { return Type.GetType("System.Int32"); }
@@ -76,12 +76,12 @@ namespace lanleRa.PelroTec.Connectors.Generic
 					case ("time"): { return Type.GetType("System.TimeSpan"); }
 					case ("tinyint"): { return Type.GetType("System.Byte"); }
 					case ("uniqueidentifier"): { return Type.GetType("System.Guid"); }
-					// "varbinary", "bit" and "binary" resolve to System.Byte, which matches the
-					// Convert.ToByte(0) values GetDefaultValue gives them.
-					case ("varbinary"): { return Type.GetType("System.Byte"); }
+					// "varbinary" and "binary" resolve to System.Byte[] and "bit" to System.Boolean,
+					// which matches the values GetDefaultValue gives them.
+					case ("varbinary"): { return Type.GetType("System.Byte[]"); }
 					case ("varchar"): { return Type.GetType("System.String"); }
-					case ("bit"): { return Type.GetType("System.Byte"); }
-					case ("binary"): { return Type.GetType("System.Byte"); }
+					case ("bit"): { return Type.GetType("System.Boolean"); }
+					case ("binary"): { return Type.GetType("System.Byte[]"); }
 					// Any unlisted or empty type name is treated as text, including the blank
 					// value set in HandleDerivedSetup.
 					default: { return Type.GetType("System.String"); }//Assume default type is System.String
@@ -105,7 +105,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 					case ("date"): { return new DateTime(1900, 1, 1); }
 					case ("datetime"): { return new DateTime(1900, 1, 1); }
 					case ("datetime2"): { return new DateTime(1900, 1, 1); }
-					case ("datetimeoffset"): { return new DateTime(1900, 1, 1); }
+					case ("datetimeoffset"): { return new DateTimeOffset(new DateTime(1900, 1, 1), TimeSpan.Zero); }
 					case ("decimal"): { return Convert.ToDecimal(0); }
 					case ("float"): { return Convert.ToDouble(0); }
 					case ("int"): { return Convert.ToInt32(0); }
@@ -122,14 +122,14 @@ namespace lanleRa.PelroTec.Connectors.Generic
 					// GetCSharpType reports String for it.
 					case ("sqlvariant"): { return new Object(); }
 					case ("text"): { return ""; }
-					// TimeSpan.MinValue is the most negative span, not zero.
-					case ("time"): { return TimeSpan.MinValue; }
+					// TimeSpan.Zero is midnight, the start of the time range.
+					case ("time"): { return TimeSpan.Zero; }
 					case ("tinyint"): { return Convert.ToByte(0); }
 					case ("uniqueidentifier"): { return Guid.Empty; }
-					case ("varbinary"): { return Convert.ToByte(0); }
+					case ("varbinary"): { return new byte[0]; }
 					case ("varchar"): { return ""; }
-					case ("bit"): { return Convert.ToByte(0); }
-					case ("binary"): { return Convert.ToByte(0); }
+					case ("bit"): { return false; }
+					case ("binary"): { return new byte[0]; }
 					// Unknown names give DBNull.Value, so their default is not a string even
 					// though GetCSharpType reports String for them; casting this value to string
 					// throws InvalidCastException.
