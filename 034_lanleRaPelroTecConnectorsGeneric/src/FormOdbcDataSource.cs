@@ -160,8 +160,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
         }
 
         /// <summary>
-        /// Masks the first occurrence of each key, matched case-sensitively, keeping four
-        /// characters ("PWD=" or "UID="). For example, "DSN=x;UID=bob;PWD=secret" becomes
+        /// Masks the first occurrence of each key, matched in any case, keeping the key and one
+        /// character ("PWD=" or "UID="). For example, "DSN=x;UID=bob;PWD=secret" becomes
         /// "DSN=x;UID=bob;PWD=xxx" and then "DSN=x;UID=xxx;PWD=xxx". An empty stored string returns
         /// early and leaves the display as it was.
         /// </summary>
@@ -169,14 +169,15 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (string.IsNullOrEmpty(_oDbcDataSource.ConnectionString)) return;
             var connString = _oDbcDataSource.ConnectionString;
-            var validProps = new string[] { "PWD", "UID" };
+            var validProps = new string[] { "PASSWORD", "PWD", "UID" };
             foreach(var prop in validProps)
             {
-                var pwd = connString.IndexOf(prop);
+                var pwd = connString.IndexOf(prop, StringComparison.OrdinalIgnoreCase);
                 if (pwd != -1)
                 {
-                    var conStrPre = connString.Substring(0, pwd+4);
-                    var conStrPost = connString.Substring(pwd+4, connString.Length - (pwd+4));
+                    var keyEnd = Math.Min(pwd + prop.Length + 1, connString.Length);
+                    var conStrPre = connString.Substring(0, keyEnd);
+                    var conStrPost = connString.Substring(keyEnd, connString.Length - keyEnd);
                     var nextCol = conStrPost.IndexOf(";");
                     connString = conStrPre + "xxx" + (nextCol == -1 ? string.Empty : conStrPost.Substring(nextCol, conStrPost.Length - nextCol));
                 }

@@ -128,15 +128,16 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             string cs = ConnectionString;
             // Each key's value is replaced by xxx up to the next semicolon, using the key's first
-            // case-sensitive occurrence and keeping four characters from it; UID=sa;PWD=abc;
+            // occurrence in any case and keeping the key and the character after it; UID=sa;PWD=abc;
             // becomes UID=sa;PWD=xxx; and then UID=xxx;PWD=xxx;.
-            foreach (string s in new[] { "PWD", "UID" })
+            foreach (string s in new[] { "PASSWORD", "PWD", "UID" })
             {
-                int i = cs.IndexOf(s);
+                int i = cs.IndexOf(s, StringComparison.OrdinalIgnoreCase);
                 if(i != -1)
                 {
-                    string start = cs.Substring(0, i + 4);
-                    string end = cs.Substring(i + 4, cs.Length - (i + 4));
+                    int keyEnd = Math.Min(i + s.Length + 1, cs.Length);
+                    string start = cs.Substring(0, keyEnd);
+                    string end = cs.Substring(keyEnd, cs.Length - keyEnd);
                     int semi = end.IndexOf(";");
                     // With no semicolon after the value, everything to the end of the string is
                     // replaced.

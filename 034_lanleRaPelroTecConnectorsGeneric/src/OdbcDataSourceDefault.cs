@@ -54,7 +54,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
          }
 
         /// <summary>
-        /// Masks PWD first, then UID, on a local copy, so the stored value never changes. Example:
+        /// Masks PASSWORD, then PWD, then UID, on a local copy, so the stored value never changes. Example:
         /// for "DSN=a;UID=bob;PWD=pw;", PWD is found at 14, the first 18 characters through "PWD="
         /// are kept and "pw" becomes "xxx"; UID at 6 then gives "DSN=a;UID=xxx;PWD=xxx;".
         /// </summary>
@@ -69,6 +69,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
                 String connection = ConnectionString;
 
+                BlockConnectionComponent("PASSWORD");
                 BlockConnectionComponent("PWD");
                 BlockConnectionComponent("UID");
 
@@ -81,10 +82,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     int pwdIndex = connection.IndexOf(component, StringComparison.OrdinalIgnoreCase);
                     if (pwdIndex != -1)
                     {
-                        // Keeping index+4 characters assumes a three-letter key followed by one
-                        // separator such as "=".
-                        string firstHalf = connection.Substring(0, pwdIndex + 4);
-                        string password = connection.Substring(pwdIndex + 4, connection.Length - (pwdIndex + 4));
+                        // The key and one separator such as "=" are kept.
+                        int keyEnd = Math.Min(pwdIndex + component.Length + 1, connection.Length);
+                        string firstHalf = connection.Substring(0, keyEnd);
+                        string password = connection.Substring(keyEnd, connection.Length - keyEnd);
                         int fromIndexOf = password.IndexOf(";");
                         // With no following semicolon the value runs to the end, so everything
                         // after the key is replaced.
