@@ -156,16 +156,17 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override string GetDataSourceDetails()
         {
             string cs = ConnectionString;
-            foreach (string s in new[] { "PWD", "UID" })
+            foreach (string s in new[] { "PWD", "UID", "Password", "User ID" })
             {
                 // The value after each key, up to the next semicolon, becomes xxx, using the first
-                // case-sensitive match and keeping four characters; Provider=x;UID=sa;PWD=p
+                // case-sensitive match and keeping the key and the character after it; Provider=x;UID=sa;PWD=p
                 // becomes Provider=x;UID=sa;PWD=xxx and then Provider=x;UID=xxx;PWD=xxx.
                 int i = cs.IndexOf(s);
                 if (i != -1)
                 {
-                    string start = cs.Substring(0, i + 4);
-                    string end = cs.Substring(i + 4, cs.Length - (i + 4));
+                    int keep = i + s.Length + 1;
+                    string start = cs.Substring(0, Math.Min(keep, cs.Length));
+                    string end = keep < cs.Length ? cs.Substring(keep, cs.Length - keep) : string.Empty;
                     int semi = end.IndexOf(";");
                     cs = start + "xxx" + (semi == -1 ? string.Empty : end.Substring(semi, end.Length - semi));
                 }
