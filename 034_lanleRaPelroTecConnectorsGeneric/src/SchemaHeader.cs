@@ -123,12 +123,11 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             var currentHeader = Deserialise<SchemaHeader>(serializedHeader);
 
-            // Id, Format, MaxScanRows and CharacterSet are copied, but ColNameHeader is always
-            // false in the copy, whatever the source held.
+            // Id, ColNameHeader, Format, MaxScanRows and CharacterSet are copied from the source.
             var newHeader = new SchemaHeader()
                                 {
                                     Id = currentHeader.Id,
-                                    ColNameHeader = false,
+                                    ColNameHeader = currentHeader.ColNameHeader,
                                     Format = currentHeader.Format,
                                     MaxScanRows = currentHeader.MaxScanRows,
                                     CharacterSet = currentHeader.CharacterSet
