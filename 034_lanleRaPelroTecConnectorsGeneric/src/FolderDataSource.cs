@@ -692,11 +692,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 // exists, and then the template is read.
                 GenerateSchemaFilePreview();
                 string query = "select * from [" + QueryText.Trim() + "]";
-                // The folder is the template path with the file name removed: template
-                // "C:\In\orders.csv" with QueryText "orders.csv" gives "C:\In\" as DBQ and
-                // DefaultDir. Replace removes every occurrence, so the file name must not also
-                // appear in the folder part.
-                string conString = "DBQ=" + _templateFile.Replace(QueryText.Trim(), string.Empty) + ";DefaultDir=" + _templateFile.Replace(QueryText.Trim(), string.Empty) + ";Driver={Microsoft Text Driver (*.txt; *.csv)};DriverId=27;Extensions=asc,csv,tab,txt;FIL=text;MaxBufferSize=2048;MaxScanRows=8;PageTimeout=5;SafeTransactions=0;Threads=3;UID=admin;UserCommitSync=Yes;";
+                // The folder is the directory part of the template path: template
+                // "C:\In\orders.csv" gives "C:\In\" as DBQ and DefaultDir.
+                string folder = Path.GetDirectoryName(_templateFile) + Path.DirectorySeparatorChar;
+                string conString = "DBQ=" + folder + ";DefaultDir=" + folder + ";Driver={Microsoft Text Driver (*.txt; *.csv)};DriverId=27;Extensions=asc,csv,tab,txt;FIL=text;MaxBufferSize=2048;MaxScanRows=8;PageTimeout=5;SafeTransactions=0;Threads=3;UID=admin;UserCommitSync=Yes;";
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);
             }
             else if (FileType == FileTypes.Xml)
@@ -761,7 +760,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 GenerateSchemaFilePreview();
                 string query = "select top 1 * from [" + QueryText.Trim() + "]";
-                string conString = "DBQ=" + _templateFile.Replace(QueryText.Trim(), string.Empty) + ";DefaultDir=" + _templateFile.Replace(QueryText.Trim(), string.Empty) + ";Driver={Microsoft Text Driver (*.txt; *.csv)};DriverId=27;Extensions=asc,csv,tab,txt;FIL=text;MaxBufferSize=2048;MaxScanRows=8;PageTimeout=5;SafeTransactions=0;Threads=3;UID=admin;UserCommitSync=Yes;";
+                string folder = Path.GetDirectoryName(_templateFile) + Path.DirectorySeparatorChar;
+                string conString = "DBQ=" + folder + ";DefaultDir=" + folder + ";Driver={Microsoft Text Driver (*.txt; *.csv)};DriverId=27;Extensions=asc,csv,tab,txt;FIL=text;MaxBufferSize=2048;MaxScanRows=8;PageTimeout=5;SafeTransactions=0;Threads=3;UID=admin;UserCommitSync=Yes;";
                 table = RoutineHelper.FillTableFromODBC(conString, query, PreviewCount);
             }
             else if (FileType == FileTypes.Xml)

@@ -2,8 +2,8 @@
  * A bulk data source that reads one delimited text file, where QueryText holds the file name and
  * Path the full file path. Every build step first rewrites schema.ini from Schema so the text
  * driver sees the current layout. BuildData splits pipe-delimited files itself. All other reads go
- * through the Microsoft Text Driver, whose folder is found by cutting the file name out of the
- * path. Schema is looked up by an id built from the map and file name, and at finalization it is
+ * through the Microsoft Text Driver, whose folder is the directory part of the path. Schema is
+ * looked up by an id built from the map and file name, and at finalization it is
  * saved or deleted according to whether the run succeeded.
  */
 using System;
@@ -153,9 +153,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 // The file name is used as the table name; for QueryText "orders.csv" and path
                 // "C:\data\orders.csv", DBQ and DefaultDir both become "C:\data\".
                 string qString = "select * from [" + QueryText.Trim() + "]";
-                // The Replace removes every occurrence of the file name text from the path, not
-                // only the trailing one.
-                string cString = @"DBQ=" + _path.Replace(QueryText.Trim(), string.Empty) + ";DefaultDir=" + _path.Replace(QueryText.Trim(), string.Empty) + @";Driver={Microsoft Text Driver (*.txt; *.csv)};DriverId=27;Extensions=asc,csv,tab,txt;FIL=text;MaxBufferSize=2048;MaxScanRows=8;PageTimeout=5;SafeTransactions=0;Threads=3;UID=admin;UserCommitSync=Yes;";
+                // The folder is the directory part of the path, with a trailing separator.
+                string folder = System.IO.Path.GetDirectoryName(_path) + System.IO.Path.DirectorySeparatorChar;
+                string cString = @"DBQ=" + folder + ";DefaultDir=" + folder + @";Driver={Microsoft Text Driver (*.txt; *.csv)};DriverId=27;Extensions=asc,csv,tab,txt;FIL=text;MaxBufferSize=2048;MaxScanRows=8;PageTimeout=5;SafeTransactions=0;Threads=3;UID=admin;UserCommitSync=Yes;";
 
                 // Global variable names in the query are replaced by their runtime values before
                 // it runs.
@@ -180,7 +180,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // as the schema.
             string qString = "select top 1 * from [" + QueryText.Trim() + "]";
             // MaxScanRows is 30 here and in the preview, against 8 for the full data read.
-            string cString = @"DBQ=" + _path.Replace(QueryText.Trim(), string.Empty) + ";DefaultDir=" + _path.Replace(QueryText.Trim(), string.Empty) + @";Driver={Microsoft Text Driver (*.txt; *.csv)};DriverId=27;Extensions=asc,csv,tab,txt;FIL=text;MaxBufferSize=2048;MaxScanRows=30;PageTimeout=1;SafeTransactions=0;Threads=3;UID=admin;UserCommitSync=Yes;";
+            string folder = System.IO.Path.GetDirectoryName(_path) + System.IO.Path.DirectorySeparatorChar;
+            string cString = @"DBQ=" + folder + ";DefaultDir=" + folder + @";Driver={Microsoft Text Driver (*.txt; *.csv)};DriverId=27;Extensions=asc,csv,tab,txt;FIL=text;MaxBufferSize=2048;MaxScanRows=30;PageTimeout=1;SafeTransactions=0;Threads=3;UID=admin;UserCommitSync=Yes;";
 
             string modifiedQueryString = QueryStringCustomLogic(qString);
             table = RoutineHelper.FillTableFromODBC(cString, modifiedQueryString);
@@ -201,7 +202,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // QueryStringCustomLogic, so variable names stay in the text as written.
             string qString = "select * from [" + QueryText.Trim() + "]";
             string tail = @"Driver={Microsoft Text Driver (*.txt; *.csv)};DriverId=27;Extensions=asc,csv,tab,txt;FIL=text;MaxBufferSize=2048;MaxScanRows=30;PageTimeout=1;SafeTransactions=0;Threads=3;UID=admin;UserCommitSync=Yes;";
-            string head = @"DBQ=" + _path.Replace(QueryText.Trim(), string.Empty) + ";DefaultDir=" + _path.Replace(QueryText.Trim(), string.Empty) + ";";
+            string folder = System.IO.Path.GetDirectoryName(_path) + System.IO.Path.DirectorySeparatorChar;
+            string head = @"DBQ=" + folder + ";DefaultDir=" + folder + ";";
             string cString = head + tail;
 
             // The row limit is PreviewCount, which HandleDerivedSetup sets to 10.
