@@ -380,7 +380,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 if (Path != string.Empty)
                 {
                     // With AppendDateTime the shared file name gets a time stamp once here, e.g.
-                    // "C:\exports\orders.xml" becomes "C:\exports\orders_yyyy-MM-dd_hh-mm-ss.xml"
+                    // "C:\exports\orders.xml" becomes "C:\exports\orders_yyyy-MM-dd_HH-mm-ss.xml"
                     // with the current values filled in.
                     _currentPath = AppendDateTime ? AppendDateTimeToPath(Path) : Path;
                 }
@@ -487,7 +487,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
             //Check the newly created rows and see if they have a previous version to the new one
             //if so and so are pointing to this we need to ensure they always point to the latest one
-            foreach (DataRow row in _xmlDataRows)
+            foreach (DataRow row in _xmlDataRows.ToList())
             {
                 // Second pass: each pending row's foreign-key columns are pointed at the right
                 // parent before the row itself is added.
@@ -607,6 +607,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -666,13 +667,17 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             try
             {
-                FtpWebResponse response = (FtpWebResponse)ftpWebRequest.GetResponse();
+                using (FtpWebResponse response = (FtpWebResponse)ftpWebRequest.GetResponse())
+                {
+                }
             }
             catch (WebException ex)
             {
-                FtpWebResponse ftpResponse = (FtpWebResponse)ex.Response;
-                if (ftpResponse.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
-                    return false;
+                using (FtpWebResponse ftpResponse = (FtpWebResponse)ex.Response)
+                {
+                    if (ftpResponse != null && ftpResponse.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+                        return false;
+                }
             }
             return true;
         }
@@ -1207,9 +1212,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     {
                         try
                         {
-                            for (int cntr = 0; cntr < table.Rows.Count; cntr++)
+                            for (int cntr = table.Rows.Count - 1; cntr >= 0; cntr--)
                             {
-                                table.Rows[0].Delete();
+                                table.Rows[cntr].Delete();
                             }
                         }
                         catch
@@ -1290,8 +1295,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
             DateTime dateTime = DateTime.Now;
 
             // With the en-US date setting the stamp puts the day before the month
-            // ("_yyyy-dd-MM_hh-mm-ss"); any other setting uses "_yyyy-MM-dd_hh-mm-ss".
-            dateTimeString = dateTime.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_hh-mm-ss" : "_yyyy-MM-dd_hh-mm-ss");
+            // ("_yyyy-dd-MM_HH-mm-ss"); any other setting uses "_yyyy-MM-dd_HH-mm-ss".
+            dateTimeString = dateTime.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_HH-mm-ss" : "_yyyy-MM-dd_HH-mm-ss");
             // The stamp goes before the last ".", so the path must contain a dot or Substring
             // throws; e.g. "C:\exports\orders.xml" becomes "C:\exports\orders" plus the stamp.
             newPath = path.Substring(0, path.LastIndexOf(".")) + dateTimeString.Replace("/", "-");
@@ -1591,7 +1596,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                                             foreach (XmlNode nodeX in siblingList)
                                             {
                                                 if (nodeX.Attributes["lanleRaID"] != null &&
-                                                    nodeX.Attributes["lanleRaID"].ToString() ==
+                                                    nodeX.Attributes["lanleRaID"].InnerText ==
                                                     childRow[sameColumn + "lanleRaID"].ToString())
                                                 {
                                                     sameNode = nodeX;
@@ -1604,7 +1609,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                                         // existing same-named sibling and writes the row's values
                                         // into it instead of adding a new element.
                                         if (sameNode != null && _xmlDataSet.Tables[node.Name].Columns.Count == 2 &&
-                                            Convert.ToBoolean(node.Attributes["lanleRaGrouped"]))
+                                            Convert.ToBoolean(node.Attributes["lanleRaGrouped"].InnerText))
                                         {
                                             GetXmlElementFromDataRow(childRow, node, sameNode);
                                             break;
@@ -1639,8 +1644,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 {
                     if ((XmlNodeType)column.ExtendedProperties["XmlNodeType"] == XmlNodeType.Attribute)
                     {
-                        var attribute = _xmlDocument.CreateAttribute(column.ColumnName);
-                        _xmlDocument.CreateAttribute(
+                        var attribute = _xmlDocument.CreateAttribute(
                             column.ExtendedProperties["XmlPrefix"].ToString(),
                             column.ColumnName,
                             column.ExtendedProperties["XmlNamespace"].ToString());
@@ -1804,7 +1808,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
                 DateTime dateTime = DateTime.Now;
 
-                dateTimeString = dateTime.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_hh-mm-ss" : "_yyyy-MM-dd_hh-mm-ss");
+                dateTimeString = dateTime.ToString(Setup.Instance.DateFormat == "en-US" ? "_yyyy-dd-MM_HH-mm-ss" : "_yyyy-MM-dd_HH-mm-ss");
                 var filenameStart = path.LastIndexOf(@"\");
 
                 // The stamp already starts with "_", so "orders.xml" with key "1001" becomes
