@@ -173,7 +173,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             queryBuilder.MetadataContainer.BeginUpdate();
             try
             {
-                _xmlDataSet = XmlQueryHelper.GetXmlDataSet(_path, _includeAttributes);
+                _xmlDataSet = XmlQueryHelper.GetXmlDataSet(_path, _xslPath, _includeAttributes);
                 foreach (System.Data.DataTable t in _xmlDataSet.Tables)
                 {
                     const bool isTable = false;
