@@ -123,6 +123,7 @@ namespace lanleRa.PelroTec.Common
 
             _view.RowStyle -= new RowStyleEventHandler(_view_RowStyle);
             _view.MouseDown -= new MouseEventHandler(_view_MouseDown);
+            _view = null;
         }
 
         /// <summary>
