@@ -252,7 +252,8 @@ namespace lanleRa.PelroTec.Connectors.WebService
           IsEnum = this.IsEnum,
           IsArray = this.IsArray,
           IsBasicArrayMember = this.IsBasicArrayMember,
-          UnderlyingType = this.UnderlyingType
+          UnderlyingType = this.UnderlyingType,
+          IsCyclic = this.IsCyclic
 
         };
       // Adds to the list newItem already holds, as the initializer above does not create one; each
