@@ -2,7 +2,7 @@
  * Maps web-service connector settings, web-service destinations and the property tree of a service
  * line with FluentNHibernate. Connector and destination credentials pass through the
  * EncryptedString type. WsProperty rows form a tree through NodeId and ParentNodeId and eagerly
- * load child rows for derived class names and list items, which cascade every operation to their
+ * load child rows for derived class names and list items, which cascade saves and updates to their
  * parent.
  */
 using lanleRa.PelroTec.Connectors.WebService;
@@ -18,9 +18,9 @@ namespace lanleRa.PelroTec.Connectors.WebService.FluentMaps
         {
             Id(x => x.Id);
             Map(x => x.BaseClassName);
-            // Cascade.All on a many-to-one: saving or deleting this row also saves or deletes the
+            // Cascade.SaveUpdate on a many-to-one: saving this row also saves the
             // referenced WsServiceLine, which other rows may share.
-            References(x => x.WsServiceLine).Cascade.All();
+            References(x => x.WsServiceLine).Cascade.SaveUpdate();
         }
     }
 
@@ -56,7 +56,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.FluentMaps
         {
             Id(x => x.Id);
             Map(x => x.BaseClassName);
-            References(x => x.WsProperty).Cascade.All();
+            References(x => x.WsProperty).Cascade.SaveUpdate();
         }
     }
 
@@ -65,9 +65,9 @@ namespace lanleRa.PelroTec.Connectors.WebService.FluentMaps
         public WsPropertyListItemMap()
         {
             Id(x => x.Id);
-            // Same cascade as the derived-class map: deleting a list item also deletes its
+            // Same cascade as the derived-class map: saving a list item also saves its
             // WsProperty.
-            References(x => x.WsProperty).Cascade.All();
+            References(x => x.WsProperty).Cascade.SaveUpdate();
             Map(x => x.Value);
             Map(x => x.IsDefault);
         }
