@@ -2,7 +2,7 @@
  * Shows a web service method's return structure as a checkable tree and writes the user's column
  * choices back to the service. On load, the form reuses the service's saved ReturnLines or builds
  * a fresh set, then turns that flat list into tree nodes. Each node's Tag holds its ReturnLine, so
- * ticking a box updates that line directly. Every close path runs Save, which attaches new lines
+ * ticking a box updates that line directly. Every close path except Delete runs Save, which attaches new lines
  * to the service and refuses to close while no line is marked. Delete clears the lines unless a
  * map already uses this service.
  */
@@ -87,6 +87,8 @@ namespace lanleRa.PelroTec.Connectors.WebService
         /// instance, so edits apply to the service immediately.
         /// </summary>
         private IList<ReturnLine> _lines = new List<ReturnLine>();
+        private bool _deleted;
+        private readonly Font _boldCellFont = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte) (0)));
 
         private void FormDestinationHandleReturn_Load(object sender, EventArgs e)
         {
@@ -166,7 +168,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
         /// </summary>
         private void FormDestinationHandleReturn_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (Save() == false)
+            if (!_deleted && Save() == false)
             {
                 e.Cancel = true;
             }
@@ -261,6 +263,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
             }
 
             _service.ReturnLines.Clear();
+            _deleted = true;
             Close();
         }
 
@@ -287,7 +290,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     if (ret != null && ret.DerivedClasses.Any())
                     {
                         e.Appearance.ForeColor = SystemColors.Highlight;
-                        e.Appearance.Font = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte) (0)));
+                        e.Appearance.Font = _boldCellFont;
                     }
                 }
                 catch (Exception)
@@ -429,6 +432,10 @@ namespace lanleRa.PelroTec.Connectors.WebService
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _boldCellFont.Dispose();
             }
             base.Dispose(disposing);
         }

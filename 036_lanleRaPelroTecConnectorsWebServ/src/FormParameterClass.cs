@@ -53,6 +53,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
         /// incremented once per copied descendant.
         /// </summary>
         private int _sequenceNumber;
+        private static readonly Font _boldCellFont = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
         private IContainer components;
         private TreeList treeList1;
@@ -198,12 +199,12 @@ namespace lanleRa.PelroTec.Connectors.WebService
                         if (currentLine.DerivedClasses.Any() || currentLine.IsArray)
                         {
                             e.Appearance.ForeColor = SystemColors.Highlight;
-                            e.Appearance.Font = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                            e.Appearance.Font = _boldCellFont;
                         }
                         else if (currentLine.IsCyclic)
                         {
                             e.Appearance.ForeColor = Color.Red;
-                            e.Appearance.Font = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                            e.Appearance.Font = _boldCellFont;
                         }
                     }
                 }
