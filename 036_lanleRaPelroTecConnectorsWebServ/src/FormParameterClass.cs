@@ -368,7 +368,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                 RoutineHelper.CentreWindowsForm(frmLookup, this);
                 frmLookup.ShowDialog();
 
-                parameterLine.PropertyValue = btn.EditValue.ToString();
+                parameterLine.PropertyValue = btn.EditValue == null ? null : btn.EditValue.ToString();
                 currentNode[PropertyValue] = parameterLine.PropertyValue;
             }
         }
@@ -417,6 +417,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
 
                     Form frmDerived = new FormLookup(new DataTableLookupOption(dt, "Derived Class Lookup", "Derived Classes", returnValues, columns));
                     RoutineHelper.CentreWindowsForm(frmDerived, this);
+                    txtReturnValue.Text = string.Empty;
                     frmDerived.ShowDialog();
 
                     // An empty return means nothing was chosen, and the tree is left unchanged.
@@ -440,7 +441,6 @@ namespace lanleRa.PelroTec.Connectors.WebService
                         return;
                     }
 
-                    currentNode.Nodes.Clear();
                     string originalPropertyType = string.Empty;
 
                     try
@@ -450,13 +450,15 @@ namespace lanleRa.PelroTec.Connectors.WebService
                         originalPropertyType = parameterLine.PropertyType;
                         parameterLine.PropertyType = newPropertyType;
 
-                        // Removes every old descendant from ParameterLines before the helper's
-                        // lines are added. The current highest NodeId is then passed along with
-                        // the copy.
-                        RemoveLines(_dataSourceParameter.ParameterLines.Where(x => x.ParentNodeId == parameterLine.NodeId).ToList());
+                        // The current highest NodeId is passed along with the copy. Every old
+                        // descendant is removed from ParameterLines and the tree once the helper
+                        // has returned, before the helper's lines are added.
                         int maxId = _dataSourceParameter.ParameterLines.Max(x => x.NodeId);
 
                         IList<DataSourceParameterLine> lines = _dataSource.Helper.CallMethod("GetParameterDerivedProperties", parameterLine.Copy(), maxId) as IList<DataSourceParameterLine>;
+
+                        RemoveLines(_dataSourceParameter.ParameterLines.Where(x => x.ParentNodeId == parameterLine.NodeId).ToList());
+                        currentNode.Nodes.Clear();
 
                         foreach (DataSourceParameterLine line in lines)
                         {
@@ -551,7 +553,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     {
                         // Removes the node first, then the member's descendants, then the member
                         // line itself.
-                        treeList1.Nodes.Remove(currentNode);
+                        treeList1.DeleteNode(currentNode);
                         RemoveLines(_dataSourceParameter.ParameterLines.Where(x => x.ParentNodeId == parameterLine.NodeId).ToList());
                         _dataSourceParameter.ParameterLines.Remove(parameterLine);
                     }

@@ -573,7 +573,6 @@ namespace lanleRa.PelroTec.Connectors.WebService
                 if (methodLine.PropertyType.Contains("[]")) type += "[]";
                 if (type == methodLine.PropertyType) return;
 
-                node.Nodes.Clear();
                 var tempType = string.Empty;
                 try
                 {
@@ -582,16 +581,17 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     tempType = methodLine.PropertyType;
                     methodLine.PropertyType = type;
 
-                    // Drops every line below this node, depth first, before the new ones are
-                    // generated.
-                    RemoveDerivedLines(_setup.Lines.Where(x => x.ParentNodeId == methodLine.NodeId).ToList());
-
                     // The highest NodeId is handed to the proxy so it can number the new lines
                     // past every existing one, keeping NodeId and ParentNodeId unique within the
                     // setup.
                     var maxNodeId = _setup.Lines.Max(x => x.NodeId);
 
                     var derivedClassLines = DynAssembly.Invoke("GetMethodDerivedLines", new object[] { _setup, methodLine, maxNodeId }) as IList<MethodLine>;
+
+                    // Drops every line below this node, depth first, once the new ones are
+                    // generated.
+                    RemoveDerivedLines(_setup.Lines.Where(x => x.ParentNodeId == methodLine.NodeId).ToList());
+                    node.Nodes.Clear();
                     if (derivedClassLines != null)
                     {
                         foreach (var line in derivedClassLines)

@@ -293,6 +293,7 @@ namespace DevExpress.XtraTreeList
             owner.AddNode(node);
             return node;
         }
+        public void DeleteNode(TreeListNode node) { if (node != null) node.Remove(); }
         public TreeListNode AppendNode(object nodeData, int parentNodeId) { return AppendNode(nodeData, parentNodeId < 0 ? null : FindNodeByID(parentNodeId)); }
         public TreeListNode AppendNode(object nodeData, int parentNodeId, int imageIndex, int selectImageIndex, int stateImageIndex)
         { TreeListNode n = AppendNode(nodeData, parentNodeId); n.ImageIndex = imageIndex; n.SelectImageIndex = selectImageIndex; n.StateImageIndex = stateImageIndex; return n; }
