@@ -64,6 +64,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
 
       RoutineHelper.CentreWindowsForm(lookupForm, this);
       lookupForm.ShowDialog();
+      lookupForm.Dispose();
     }
 
     private void txtDestinationName_EditValueChanged(object sender, EventArgs e)
