@@ -98,8 +98,9 @@ namespace lanleRa.PelroTec.Connectors.WebService
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FormWebServiceConnector));
-            this.imageCollection1 = new ImageCollection();
-            this.barManager1 = new BarManager();
+            this.components = new Container();
+            this.imageCollection1 = new ImageCollection(this.components);
+            this.barManager1 = new BarManager(this.components);
             this.bar1 = new Bar();
             this.btnSave = new BarButtonItem();
             this.barDockControlTop = new BarDockControl();
