@@ -319,9 +319,11 @@ namespace lanleRa.PelroTec.Connectors.WebService
             _mainWorker.RunWorkerAsync();
 
             // The caller stays inside this modal ShowDialog until the progress form closes.
-            var loadForm = new FormProgress(_mainWorker);
-            loadForm.CentreWindowsForm(this);
-            loadForm.ShowDialog();
+            using (var loadForm = new FormProgress(_mainWorker))
+            {
+                loadForm.CentreWindowsForm(this);
+                loadForm.ShowDialog();
+            }
         }
 
         void _mainWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -368,6 +370,11 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     _remoteFactory = null;
                     _scriptDomain = null;
                 }
+                else
+                {
+                    MessageHelper.ShowDetail("Error building service lines.", MessageBoxButtons.OK,
+                        MessageBoxIcon.Error, ex.Message);
+                }
             }
         }
 
@@ -396,10 +403,12 @@ namespace lanleRa.PelroTec.Connectors.WebService
                                         new ColumnOption("MethodName", "Method", true)
 			                     	};
 
-            Form f = new FormLookup(new DataTableLookupOption(EntityBase.ReturnSQLResults("Select WebServiceDataSourceSetupId, MethodName from WebServiceDataSourceSetup"), "Web Service Lookup", 
-                "Web Services", returnValues, factoryColumns));
-            f.CentreWindowsForm(this);
-            f.ShowDialog();
+            using (Form f = new FormLookup(new DataTableLookupOption(EntityBase.ReturnSQLResults("Select WebServiceDataSourceSetupId, MethodName from WebServiceDataSourceSetup"), "Web Service Lookup", 
+                "Web Services", returnValues, factoryColumns)))
+            {
+                f.CentreWindowsForm(this);
+                f.ShowDialog();
+            }
         }
 
         private void MarkUnmarkNodes(bool mark)
