@@ -64,6 +64,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
         /// Node under the last right-click, used by the popup menu's Mark All and Unmark All items.
         /// </summary>
         private TreeListNode _selectedNode;
+        private static readonly Font _cellBoldFont = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
 
         //Setup up proxy instance
         private RemoteLoaderFactory RemoteFactory
@@ -107,6 +108,9 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     {
                         // Tells DynAssembly to create a new proxy in the rebuilt domain.
                         _refreshed = true;
+
+                        try { if (_scriptDomain != null) AppDomain.Unload(_scriptDomain); }
+                        catch { }
 
                         //Create Application Domain
                         _scriptDomainSetup = new AppDomainSetup
@@ -373,8 +377,9 @@ namespace lanleRa.PelroTec.Connectors.WebService
                         }
                         catch (Exception ex)
                         {
-                            // Only exceptions with an inner exception are reported, with the inner
-                            // message and each deeper one joined by blank lines; in every failure
+                            // Exceptions with an inner exception are reported with the inner
+                            // message and each deeper one joined by blank lines, others with their
+                            // own message; in every failure
                             // collectionLines stays the empty list created above.
                             if (ex.InnerException != null)
                             {
@@ -388,6 +393,11 @@ namespace lanleRa.PelroTec.Connectors.WebService
 
                                 MessageHelper.ShowDetail("Error building service lines.", MessageBoxButtons.OK,
                                     MessageBoxIcon.Error, message);
+                            }
+                            else
+                            {
+                                MessageHelper.ShowDetail("Error building service lines.", MessageBoxButtons.OK,
+                                    MessageBoxIcon.Error, ex.Message);
                             }
                         }
                     }
@@ -449,7 +459,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     if (line != null && line.DerivedClasses.Any())
                     {
                         e.Appearance.ForeColor = SystemColors.Highlight;
-                        e.Appearance.Font = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+                        e.Appearance.Font = _cellBoldFont;
                     }
                 }
                 catch (Exception)
@@ -562,6 +572,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     dt.Rows.Add(newRow);
                 }
 
+                txtReturnValue.Text = string.Empty;
                 Form f = new FormLookup(new DataTableLookupOption(dt, "Derived Class Lookup", "Derived Classes", returnColumns, columnOptions));
                 f.CentreWindowsForm(this);
                 f.ShowDialog();
