@@ -245,7 +245,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
             column = new GridColumn();
             column.FieldName = "ParameterValue";
             column.Name = "ParameterValue";
-            column.VisibleIndex = 1;
+            column.VisibleIndex = 2;
             dgvParameters.Columns.Add(column);
         }
 
@@ -318,6 +318,9 @@ namespace lanleRa.PelroTec.Connectors.WebService
                 edit.EditValueChanged -= edit_EditValueChanged;
                 _dataSource.Table = null;
             }
+
+            if (!_isLoading)
+                _dataSource.Map.IsDirty = true;
         }
 
         /// <summary>
@@ -358,13 +361,12 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     FormParameterClass form = new FormParameterClass(_dataSource, _currentParameter);
                     form.ShowDialog();
                     // When the class form leaves any parameter lines, the value becomes the type
-                    // name, and it is pushed into the first selected row so that the grid shows
-                    // it; the grid allows multiple selected rows.
+                    // name, and it is pushed into the focused row being edited so that the grid
+                    // shows it; the grid allows multiple selected rows.
                     if (_currentParameter.ParameterLines.Count > 0)
                     {
                         _currentParameter.ParameterValue = _currentParameter.ParameterType;
-                        int[] selectedRowHandles = dgvParameters.GetSelectedRows();
-                        dgvParameters.SetRowCellValue(selectedRowHandles[0], "ParameterValue", _currentParameter.ParameterValue);
+                        dgvParameters.SetRowCellValue(dgvParameters.FocusedRowHandle, "ParameterValue", _currentParameter.ParameterValue);
                     }
                 }
             }
