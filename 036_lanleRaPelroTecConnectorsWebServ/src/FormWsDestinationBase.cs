@@ -44,11 +44,14 @@ namespace lanleRa.PelroTec.Connectors.WebService
                 _service =
                     EntityBase.GetFirstByQuery<WsService>(string.Format("from WsService where WebServiceName = '{0}'",
                                                                _destinationBase.WsServiceName.Replace("'", "''")));
-                // For a map shown from storage, a missing service is reported and the controls are
-                // left unfilled.
-                if(_service == null && _destinationBase.Map.DisplayingExistingRecord)
+                // A missing service leaves the controls unfilled; for a map shown from storage it
+                // is also reported.
+                if(_service == null)
                 {
-                    MessageHelper.Show(string.Format("Service {0} is missing. Please check Service Maintenance to make sure it was not deleted.", _destinationBase.WsServiceName), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (_destinationBase.Map.DisplayingExistingRecord)
+                    {
+                        MessageHelper.Show(string.Format("Service {0} is missing. Please check Service Maintenance to make sure it was not deleted.", _destinationBase.WsServiceName), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     return;
                 }
 
