@@ -244,11 +244,15 @@ namespace lanleRa.PelroTec.Connectors.WebService
         public override void HandleFinalization(FinalizationEvent finalizationEvent)
         {
 
-            // Save adds a link for this map at the end of the service's ChildMaps. Any other event
-            // removes this map's link and closes the gap in sequence numbers. Both paths save the
-            // service.
+            // Save adds a link for this map at the end of the service's ChildMaps unless one exists.
+            // Any other event removes this map's link and closes the gap in sequence numbers. Both
+            // paths save the service when they change its links; nothing happens without a service.
+            if (WsService == null)
+                return;
             if (finalizationEvent == FinalizationEvent.Save)
             {
+                if (WsService.ChildMaps.Any(x => x.MapId == Map.Id))
+                    return;
                 WebDestinationDataSourceMapLink link = new WebDestinationDataSourceMapLink()
                 {
                     MapId = Map.Id,
