@@ -206,6 +206,8 @@ namespace lanleRa.PelroTec.Connectors.WebService
                             _remoteFactory = null;
                             _scriptDomain = null;
                         }
+
+                        throw;
                     }
                 }
 
@@ -359,6 +361,8 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     EntityBase.GetFirstByQuery<WebServiceInstance>(
                         string.Format("from WebServiceInstance where InstanceName = '{0}'",
                                       (name ?? string.Empty).Replace("'", "''")));
+                if (instance == null)
+                    return null;
                 _instances.Add(instance);
             }
 
@@ -431,7 +435,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
             objNode.Tag = GetType();
 
             var dataSourceSetupNode = new TreeNode("Web Service Data Source Setup");
-            objNode.Tag = typeof (WebServiceDataSourceSetup);
+            dataSourceSetupNode.Tag = typeof (WebServiceDataSourceSetup);
             objNode.Nodes.Add(dataSourceSetupNode);
 
             foreach (var dataSource in EntityBase.GetList<WebServiceDataSourceSetup>())
@@ -442,7 +446,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
             }
 
             var destinationSetupNode = new TreeNode("Web Service Destination Setup");
-            objNode.Tag = typeof (WebServiceDataSourceSetup);
+            destinationSetupNode.Tag = typeof (WsService);
             objNode.Nodes.Add(destinationSetupNode);
 
             foreach (var destination in EntityBase.GetList<WsService>())
