@@ -378,6 +378,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
 			{
 				map.Dispose();
 			}
+			_childMaps.Clear();
 			this.Helper.Dispose();
 			this.Helper = null;
 		}
