@@ -195,10 +195,8 @@ namespace lanleRa.PelroTec.Connectors.WebService
 
         public override int GetHashCode()
         {
-            // Joins the type's full name and the service name with a "|" separator, so a service
-            // named Orders hashes the full type name followed by "|Orders". A null name is
-            // concatenated as empty.
-            return (GetType().FullName + "|" + WebServiceName).GetHashCode();
+            // Hashes the service name alone, matching Equals. A null name is hashed as empty.
+            return (WebServiceName ?? string.Empty).GetHashCode();
         }
 
         #endregion
