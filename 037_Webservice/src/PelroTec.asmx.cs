@@ -127,14 +127,13 @@ public class PelroTec : System.Web.Services.WebService
         {
             string error;
             CreateSession(out error);
-
-            // wait for other threads to complete
-            while (_isBusy)
+            if (!_intialized)
             {
-                Thread.Sleep(1000);
+                return error;
             }
 
-            _isBusy = true;
+            // wait for other threads to complete
+            AcquireBusy();
 
             _ds = new DataSet();
             StringReader dataXml = new StringReader(crmEntityXml);
@@ -190,12 +189,7 @@ public class PelroTec : System.Web.Services.WebService
             CreateSession(out error);
 
             // wait for other threads to complete
-            while (_isBusy)
-            {
-                Thread.Sleep(1000);
-            }
-
-            _isBusy = true;
+            AcquireBusy();
 
             _ds = new DataSet();
 
@@ -262,10 +256,28 @@ public class PelroTec : System.Web.Services.WebService
     #endregion
 
     private static bool _intialized = false;
+    [ThreadStatic]
     private static string _mapId = string.Empty;
     private DataSet _ds = null;
     private static bool _withDataTable;
     private static bool _isBusy = false;
+    private static readonly object _busyLock = new object();
+
+    private static void AcquireBusy()
+    {
+        while (true)
+        {
+            lock (_busyLock)
+            {
+                if (!_isBusy)
+                {
+                    _isBusy = true;
+                    return;
+                }
+            }
+            Thread.Sleep(1000);
+        }
+    }
 
     private static void CreateSession(out string error)
     {
