@@ -460,7 +460,7 @@ public class PelroTec : System.Web.Services.WebService
             return "PelroTec Webservice : Data could not be validated";
         }
 
-        if (_mapId == String.Empty)
+        if (string.IsNullOrEmpty(_mapId))
         {
             EventLogHelper.Entry(_mapId + ": PelroTec Webservice : The map id was not passed in."
                 , EventLogEntryType.Error);

@@ -43,7 +43,7 @@ namespace lanleRa.PelroTec.Webservice
         return "PelroTec Webservice : Data could not be validated";
       }
 
-      if (_mapID == string.Empty || _interID == string.Empty)
+      if (string.IsNullOrEmpty(_mapID) || string.IsNullOrEmpty(_interID))
       {
         _eventLogger.Entry("PelroTec Webservice : Either the map id or company id were not passed in.", EventLogEntryType.Error);
         return "PelroTec Webservice : Either the map id or company id were not passed in.";
