@@ -151,6 +151,10 @@ namespace lanleRa.PelroTec.Tests
             MapReading("SFIN", "SELECT Account.Name, Account.City__c FROM Account WHERE Account.City__c = 'Leeds'", out table);
 
             Assert.Equal(new[] { "Acme", "Crane" }, table.Rows.Cast<DataRow>().Select(r => (string)r["Name"]).OrderBy(n => n).ToArray());
+
+            // an undotted condition on a line of its own filters too
+            MapReading("SFIN", "SELECT Account.Name\r\nFROM Account\r\nWHERE\r\nCity__c = 'Leeds'", out table);
+            Assert.Equal(new[] { "Acme", "Crane" }, table.Rows.Cast<DataRow>().Select(r => (string)r["Name"]).OrderBy(n => n).ToArray());
         }
     
         /// <summary>
