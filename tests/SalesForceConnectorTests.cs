@@ -196,5 +196,39 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("York", (string)accounts.Single(a => (string)a["Code__c"] == "B2")["City__c"]);
             Assert.Equal("Dove", (string)accounts.Single(a => (string)a["Code__c"] == "D4")["Name"]);
         }
+
+        /// <summary>
+        /// A file destination sent the prospects as one document writes each record to its own file,
+        /// with the record's update type as the UpdateType element's text.
+        /// </summary>
+        [Fact]
+        public void FileDestinationWritesEachRecordToItsOwnFile()
+        {
+            DataTable table;
+            var map = MapReading("SFFILE", "SELECT Prospect__c.Name, Prospect__c.Code__c FROM Prospect__c", out table);
+            var folder = Path.Combine(Path.GetTempPath(), "salesforce-files-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var destination = new SalesForceFileDestination(map) { SalesForceObject = "Account", Path = folder };
+            map.Destination = destination;
+            var line = new MapLine(map) { Description = "Account", TechnicalName = "Account_createable", LineNumber = 1, Sequence = 1, Allowed = true };
+            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line).Where(p => p.TechnicalName == "Name").ToList();
+            line.Parameters[0].ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == "Name"));
+            map.Lines.Add(line);
+
+            var tenant = destination.CreateDefinedDestinationTenant("Account");
+            for (var record = 0; record < table.Rows.Count; record++)
+            {
+                destination.HandleLineBegin(line, new[] { table.Rows[record] });
+                destination.HandleLineParametersBegin(line, 1, tenant.Name);
+                destination.HandleParamterColumnValue(line.Parameters[0], table.Rows[record], 1, tenant.Name, null, new List<KeyValuePair<string, object>>());
+                destination.HandleLineParametersEnd(line, 1, tenant.Name);
+            }
+            destination.Send(tenant, 1, map);
+
+            var files = Directory.GetFiles(folder).Select(f => System.Xml.Linq.XDocument.Load(f).Root).ToList();
+            Directory.Delete(folder, true);
+            Assert.Equal(new[] { "Bolt Ltd", "Dove" }, files.Select(f => (string)f.Element("Entity").Element("Properties").Element("Property").Element("Value")).OrderBy(n => n).ToArray());
+            Assert.All(files, f => Assert.Equal("create", (string)f.Element("UpdateType")));
+        }
     }
 }
