@@ -230,5 +230,34 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(new[] { "Bolt Ltd", "Dove" }, files.Select(f => (string)f.Element("Entity").Element("Properties").Element("Property").Element("Value")).OrderBy(n => n).ToArray());
             Assert.All(files, f => Assert.Equal("create", (string)f.Element("UpdateType")));
         }
+
+        /// <summary>
+        /// A lookup column finds the Account by the row's code and a local constant town; a row whose
+        /// code belongs to an Account in another town finds none.
+        /// </summary>
+        [Fact]
+        public void LookupColumnMatchesOnEveryField()
+        {
+            DataTable table;
+            var map = MapReading("SFLOOK", "SELECT Account.Code__c FROM Account", out table);
+            var destination = new SalesForceDestination(map) { SalesForceObject = "Account" };
+            map.Destination = destination;
+            var town = new LocalConstantColumn(map) { Name = "Town", ReturnValue = "Leeds", Sequence = 1 };
+            var lookup = new SalesForceLookupColumn(map) { Name = "AccountId", Entity = "Account", EntityColumn = "Id", Sequence = 2 };
+            lookup.Fields.Add(new SalesForceLookupField(lookup) { SourceField = "Code__c", TargetField = "Code__c", Operator = "=" });
+            lookup.Fields.Add(new SalesForceLookupField(lookup) { SourceField = "Town", TargetField = "City__c", Operator = "=" });
+            map.Columns.Add(town);
+            map.Columns.Add(lookup);
+            var line = new MapLine(map) { Description = "Account", TechnicalName = "Account_updateable", LineNumber = 1, Sequence = 1, Allowed = true };
+            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+            var id = line.Parameters.Single(p => p.TechnicalName == "Id");
+            id.ColumnSetting = new ColumnSetting(line, lookup);
+            var tenant = destination.CreateDefinedDestinationTenant("Account");
+
+            var ids = table.Rows.Cast<DataRow>().OrderBy(r => (string)r["Code__c"])
+                .Select(r => lookup.GetColumnValue(id, r, null, new List<KeyValuePair<string, object>>(), tenant.Name)).ToArray();
+
+            Assert.Equal(new object[] { "a01000000000001AAA", "", "a01000000000003AAA" }, ids);
+        }
     }
 }
