@@ -157,15 +157,15 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
             string connectionString = _oledbDataSource.ConnectionString;
 
-            // Masks only the first, case-sensitive match of each key, keeping four characters (key
+            // Masks only the first match of each key, in any case, keeping four characters (key
             // plus '='). Example: "DSN=x;PWD=secret;A=1" finds PWD at 6 and keeps "DSN=x;PWD=".
             // The rest is "secret;A=1", whose first ';' is at 6, giving "DSN=x;PWD=xxx;A=1". If no
             // ';' follows, everything after the key is dropped.
             foreach (string pwdType in new[] {"PWD", "UID"})
             {
-                int tmp = connectionString.IndexOf(pwdType);
+                int tmp = connectionString.IndexOf(pwdType, StringComparison.OrdinalIgnoreCase);
 
-                if (tmp != -1)
+                if (tmp != -1 && tmp + 4 <= connectionString.Length)
                 {
                     string tmp1 = connectionString.Substring(0, tmp + 4);
                     string tmp2 = connectionString.Substring(tmp + 4, connectionString.Length - (tmp + 4));
@@ -177,9 +177,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // Same scheme with 9 characters kept ("Password" plus '='), so "Password=abc;" becomes
             // "Password=xxx;".
             const string pwdType1 = "Password";
-            int tmpP = connectionString.IndexOf(pwdType1);
+            int tmpP = connectionString.IndexOf(pwdType1, StringComparison.OrdinalIgnoreCase);
 
-            if (tmpP != -1)
+            if (tmpP != -1 && tmpP + 9 <= connectionString.Length)
             {
                 string tmpP1 = connectionString.Substring(0, tmpP + 9);
                 string tmpP2 = connectionString.Substring(tmpP + 9, connectionString.Length - (tmpP + 9));
@@ -189,9 +189,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
             // Keeps 8 characters ("User ID" plus '=').
             const string pwdType2 = "User ID";
-            int tmpU = connectionString.IndexOf(pwdType2);
+            int tmpU = connectionString.IndexOf(pwdType2, StringComparison.OrdinalIgnoreCase);
 
-            if (tmpU != -1)
+            if (tmpU != -1 && tmpU + 8 <= connectionString.Length)
             {
                 string tmpU1 = connectionString.Substring(0, tmpU + 8);
                 string tmpU2 = connectionString.Substring(tmpU + 8, connectionString.Length - (tmpU + 8));

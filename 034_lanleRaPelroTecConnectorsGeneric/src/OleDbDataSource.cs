@@ -159,9 +159,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
             foreach (string s in new[] { "PWD", "UID", "Password", "User ID" })
             {
                 // The value after each key, up to the next semicolon, becomes xxx, using the first
-                // case-sensitive match and keeping the key and the character after it; Provider=x;UID=sa;PWD=p
+                // match in any case and keeping the key and the character after it; Provider=x;UID=sa;PWD=p
                 // becomes Provider=x;UID=sa;PWD=xxx and then Provider=x;UID=xxx;PWD=xxx.
-                int i = cs.IndexOf(s);
+                int i = cs.IndexOf(s, StringComparison.OrdinalIgnoreCase);
                 if (i != -1)
                 {
                     int keep = i + s.Length + 1;

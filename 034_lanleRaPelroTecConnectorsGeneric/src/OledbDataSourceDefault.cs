@@ -71,7 +71,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 			{
 				if (string.IsNullOrEmpty(this.ConnectionString)) return string.Empty;
 				string display = this.ConnectionString;
-				foreach(string credential in new string[] {"PWD", "UID"})
+				foreach(string credential in new string[] {"PWD", "Password", "UID", "User ID"})
 				{
 					// Only the first occurrence of each key is masked, and the match
 					// ignores case.
@@ -82,12 +82,13 @@ namespace lanleRa.PelroTec.Connectors.Generic
 						//because the credentials aren't always at the end of the string
 						//this is why i break it into two pieces and iterate twice through
 						//it is probably not the most efficient algorithm, but it works :)
-						var firstSection = display.Substring(0, startAt + 4);
-						// Skipping four characters keeps the three-letter key and the character
+						var keyEnd = System.Math.Min(startAt + credential.Length + 1, display.Length);
+						var firstSection = display.Substring(0, keyEnd);
+						// Skipping past the key keeps the key and the character
 						// after it. For example, with Provider=P;UID=sa;PWD=abc;Data Source=d, the
 						// PWD pass keeps everything up to PWD= and gives PWD=xxx;Data Source=d.
 						// The UID pass then gives UID=xxx;PWD=xxx.
-						var secondSection = display.Substring(startAt + 4, display.Length - (startAt + 4));
+						var secondSection = display.Substring(keyEnd, display.Length - keyEnd);
 						// nextColon holds the index of the next semicolon. If there is none,
 						// everything after the key is replaced by xxx.
 						var nextColon = secondSection.IndexOf(";");
