@@ -136,6 +136,10 @@ namespace lanleRa.PelroTec.Tests
             var rows = table.Rows.Cast<DataRow>().OrderBy(r => (int)r["Id"]).ToList();
             Assert.Equal(new object[] { "Smith", "Jones", "Brown", "Green" }, rows.Select(r => r["Customer"]).ToArray());
             Assert.Equal(Path.Combine(source, "tuesday.csv"), rows[3][FolderDataSource.COLUMN_NAME]);
+
+            // With a preview count the template's own rows are read too, but they are not data.
+            map.DataSource.PreviewCount = 10;
+            Assert.Equal(4, Read(map).Rows.Count);
         }
 
         [Fact]
