@@ -81,6 +81,12 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("Jones, Ann", table.Rows[1]["Customer"]);
             Assert.Equal(12.5, table.Rows[0]["Amount"]);
             Assert.Equal(new[] { "Id", "Customer", "Amount" }, map.Columns.Select(c => c.Name).ToArray());
+
+            // The same file in a folder whose name holds the file name.
+            var named = Path.Combine(NewFolder("orders.csv.in"), "orders.csv");
+            File.Copy(file, named);
+            map.DataSource = new TextFileDataSource(map) { Path = named, QueryText = "orders.csv" };
+            Assert.Equal(2, Read(map).Rows.Count);
         }
 
         [Fact]
