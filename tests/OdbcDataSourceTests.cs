@@ -163,6 +163,9 @@ namespace lanleRa.PelroTec.Tests
             var table = Read(map);
 
             Assert.Equal(new object[] { "Smith", "Jones" }, table.Rows.Cast<DataRow>().Select(r => r["Name"]).ToArray());
+            // Its details hide the credentials under the long key and keys in any case.
+            ((OdbcDataSource)map.DataSource).ConnectionString = "DSN=PelroTecPeople;uid=sa;Password=secret";
+            Assert.Contains("DSN=PelroTecPeople;uid=xxx;Password=xxx", map.DataSource.GetDataSourceDetails());
         }
 
         [Fact]
