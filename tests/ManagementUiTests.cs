@@ -362,6 +362,25 @@ namespace lanleRa.PelroTec.Tests
             Find<SimpleButton>(namespaces, "buttonAdd").PerformClick();
             Find<BarButtonItem>(namespaces, "barButtonOK").PerformClick();
             Assert.Contains(EntityBase.GetList<ScriptNamespace>(), n => n.NamespaceString == "System.Linq" && n.AssemblyPath == "System.Core");
+            // Removed and added again from another assembly name, it is kept with the new path.
+            Click(main, "PelroTec Generic Connector", "Script Name Spaces");
+            namespaces = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "FormScriptNamespace");
+            var rows = Find<GridView>(namespaces, "gridView");
+            rows.ClearSelection();
+            rows.SelectRow(Enumerable.Range(0, rows.RowCount).Single(x => ((ScriptNamespace)rows.GetRow(x)).NamespaceString == "System.Linq"));
+            Answer(Find<SimpleButton>(namespaces, "buttonRemove").PerformClick, DialogResult.Yes);
+            assembly = Find<ButtonEdit>(namespaces, "txtAssembly");
+            assembly.Controls.OfType<TextBox>().Single().Text = typeof(Enumerable).Assembly.FullName;
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(assembly, new object[] { EventArgs.Empty });
+            Find<ListBox>(namespaces, "lbNamespace").SelectedItem = "System.Linq";
+            Find<SimpleButton>(namespaces, "buttonAdd").PerformClick();
+            Find<BarButtonItem>(namespaces, "barButtonOK").PerformClick();
+            Assert.Contains(EntityBase.GetList<ScriptNamespace>(), n => n.NamespaceString == "System.Linq" && n.AssemblyPath == typeof(Enumerable).Assembly.FullName);
+            // The scripts of later runs reference the stored path with ".dll" appended, so the short name goes back.
+            var linq = EntityBase.Get<ScriptNamespace>("System.Linq");
+            linq.AssemblyPath = "System.Core";
+            linq.Save();
+            SessionFactory.GetSetup().ClearNameSpaces();
         }
 
         private static void Press(Form form, string button)
