@@ -201,5 +201,41 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(new[] { "1001" }, Sales(Path.Combine(folder, "out", "export-1.xml"), "Number"));
             Assert.Equal(new[] { "Jones" }, Sales(Path.Combine(folder, "out", "export-2.xml"), "Name"));
         }
+
+        [Fact]
+        public void CsvExportKeepsAnEmptyFirstValueInItsColumn()
+        {
+            var folder = NewFolder();
+            var xml = Path.Combine(folder, "orders.xml");
+            File.WriteAllText(xml, "<Orders><Order><Id>1001</Id><Customer></Customer></Order><Order><Id>1002</Id><Customer>Jones</Customer></Order></Orders>");
+            var map = MapReadingXml(xml);
+            UseConnectors();
+            DataTable table;
+            map.ValidateDataSource(out table, true);
+
+            var output = Path.Combine(folder, "export.csv");
+            var destination = new GenericFileDestination { Map = map, Path = output.Replace('/', '\\'), FileType = GenericFileDestination.FileTypes.Csv };
+            map.Destination = destination;
+            var line = destination.HandleGetDefaultDestinationLines().Single();
+            map.Lines.Add(line);
+            line.Parameters = new List<MapLineParameter>();
+            foreach (var name in new[] { "Customer", "Id" })
+                line.Parameters.Add(new MapLineParameter(line) { Number = line.Parameters.Count + 1, ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == name)) });
+
+            destination.HandleMapBegin();
+            var tenant = new GenericTenant(map) { Name = "Generic" };
+            for (var record = 0; record < table.Rows.Count; record++)
+            {
+                destination.HandleLineBegin(line, new[] { table.Rows[record] });
+                destination.HandleLineParametersBegin(line, record + 1, tenant.Name);
+                foreach (var parameter in line.Parameters)
+                    destination.HandleParamterColumnValue(parameter, table.Rows[record], record + 1, tenant.Name, null, new List<KeyValuePair<string, object>>());
+                destination.HandleLineParametersEnd(line, record + 1, tenant.Name);
+                Assert.True(destination.Send(tenant, record + 1, map).Success);
+            }
+            destination.HandleRunEnded();
+
+            Assert.Equal(new[] { ",1001", "Jones,1002" }, File.ReadAllLines(output));
+        }
     }
 }
