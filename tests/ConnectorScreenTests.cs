@@ -534,6 +534,30 @@ namespace lanleRa.PelroTec.Tests
             Assert.True(map.IsDirty);
         }
 
+        /// <summary>
+        /// A delete line whose parameters carry no key deletes no row of the table.
+        /// </summary>
+        [Fact]
+        public void MssqlTableDeleteLineWithoutKeyKeepsTheRows()
+        {
+            _session.Sql("Sales", "CREATE TABLE Returns (Id int, Customer nvarchar(20))", "INSERT INTO Returns VALUES (1, 'Smith')", "INSERT INTO Returns VALUES (2, 'Jones')");
+            var map = NewMap();
+            var destination = new MssqlTableDestination { Map = map, MssqlServer = _session.Server, UseWindowsAuthentication = false, Login = "sa", Password = "sa" };
+            var line = new MapLine(map) { TechnicalName = "Returns", ForDelete = true };
+            destination.HandleMapBegin();
+            destination.HandleLineParametersBegin(line, 1, "Sales");
+            destination.XmlDoc.SelectSingleNode("//ROOT/Parameters").InnerXml = "<Parameter Type=\"System.String\"><Name>Customer</Name><Value>Smith</Value></Parameter>";
+            destination.HandleLineParametersEnd(line, 1, "Sales");
+            var sent = destination.Send(new MssqlTableTenant { Name = "Sales", ServerName = _session.Server, TechnicalName = "Sales" }, 1, map);
+            Assert.True(sent.Success, sent.Error);
+            using (var connection = new SqlConnection(string.Format("data source={0};initial catalog=Sales;user id=sa;password=sa", _session.Server)))
+            using (var count = new SqlCommand("SELECT COUNT(*) FROM Returns", connection))
+            {
+                connection.Open();
+                Assert.Equal(2, Convert.ToInt32(count.ExecuteScalar()));
+            }
+        }
+
         private static IEnumerable<string> Texts(Control control)
         {
             return new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts)).Where(t => !string.IsNullOrEmpty(t));
