@@ -431,6 +431,42 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// Deleting a derived class entry or a list item of a service property keeps the property.
+        /// </summary>
+        [Fact]
+        public void DeletingAPropertyDerivedClassOrListItemKeepsTheProperty()
+        {
+            var property = new WsProperty { Name = "Shape", PropertyType = "Shape" };
+            var derived = new WsPropertyDerivedClass { BaseClassName = "Circle", WsProperty = property };
+            var item = new WsPropertyListItem { Value = "Red", WsProperty = property };
+            Assert.True(derived.Save());
+            Assert.True(item.Save());
+
+            Assert.True(derived.Delete());
+            Assert.True(item.Delete());
+            Assert.NotNull(EntityBase.Get<WsProperty>(property.Id));
+        }
+
+        /// <summary>
+        /// The return screen's Delete, confirmed for a service no map uses, closes the screen and
+        /// leaves the service without return lines.
+        /// </summary>
+        [Fact]
+        public void ReturnScreenDeleteClearsTheReturnLines()
+        {
+            var service = new WsService { WebServiceName = "UNUSEDRETURN" };
+            using (var form = new FormDestinationHandleReturn(service, new WebServiceMethod { EndpointName = "Soap", MethodName = "Echo", MethodReturnType = "System.String" }, null))
+            {
+                form.Show();
+                var delete = (DevExpress.XtraBars.BarItem)typeof(FormDestinationHandleReturn).GetField("btnDelete", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+
+                Assert.Equal(new[] { "Are you sure you want to remove this return object for the web service destination?" }, AnswerMessageBoxes(delete.PerformClick));
+                Assert.False(form.Visible);
+            }
+            Assert.Empty(service.ReturnLines);
+        }
+
+        /// <summary>
         /// Runs the action and closes each message box it shows; returns their texts.
         /// </summary>
         private static List<string> AnswerMessageBoxes(Action action)
