@@ -131,19 +131,23 @@ namespace lanleRa.PelroTec.Connectors.Nav
                             //   need to refresh the remote factory instance
                             _remoteFactory = null;
 
-                            //   clear the remote domain
+                            //   unload and clear the remote domain
+                            try { AppDomain.Unload(_scriptDomain); }
+                            catch { }
                             _scriptDomain = null;
+                            _refreshed = true;
                         }
                     }
                 }
 
                 // After a disconnect both references are null, so this call rebuilds the domain
-                // and factory at once. _dynAssembly stays null for this read and is requested
-                // again on the next one; any other exception also leaves it null.
+                // and factory at once, and the proxy is made again in them; any other exception
+                // leaves it null.
                 RemoteFactory.GetLifetimeService();
 
                 if (_refreshed)
                 {
+                    _dynAssembly = RemoteFactory.CreateNavProxy(new object[] { _authType, _serviceName, _url, _useCredentials, _useNtlm, _domain, _username, _password, _proxyType });
                     //     reset the refresh flag
                     _refreshed = false;
                 }

@@ -365,8 +365,10 @@ namespace lanleRa.PelroTec.Connectors.WebService
 
                 else if (ex.Message.Contains("has been disconnected or does not exist at the server."))
                 {
-                    // A disconnected remote object clears both fields so the next RemoteFactory
-                    // access creates a new domain.
+                    // A disconnected remote object unloads the domain and clears both fields so
+                    // the next RemoteFactory access creates a new domain.
+                    try { AppDomain.Unload(_scriptDomain); }
+                    catch { }
                     _remoteFactory = null;
                     _scriptDomain = null;
                 }

@@ -39,9 +39,9 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     _remoteFactory.InitializeLifetimeService();
                 }
                 // GetLifetimeService on a remoting proxy throws once the remote object is
-                // disconnected, for example after its lease ends. The catch then builds a fresh
-                // domain and factory and sets _refreshed, so DynAssembly recreates its helper in
-                // the new domain.
+                // disconnected, for example after its lease ends. The catch then unloads the old
+                // domain, builds a fresh domain and factory and sets _refreshed, so DynAssembly
+                // recreates its helper in the new domain.
                 try
                 {
                     _remoteFactory.GetLifetimeService();
@@ -49,6 +49,8 @@ namespace lanleRa.PelroTec.Connectors.WebService
                 catch
                 {
                     _refreshed = true;
+                    try { AppDomain.Unload(_scriptDomain); }
+                    catch { }
                     if (Setup.CommonUi != UiType.Web)
                         _scriptDomainSetup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory };
                     else
@@ -139,14 +141,21 @@ namespace lanleRa.PelroTec.Connectors.WebService
                                 retMessage = retMessage + Environment.NewLine + error.Message;
                                 error = error.InnerException;
                             }
+                            throw new InvalidOperationException(retMessage, ex);
                         }
                         else if (ex.Message.Contains("has been disconnected or does not exist at the server."))
                         {
-                            // A disconnected-remote message clears the factory and domain, so the
-                            // RemoteFactory access below builds new ones.
+                            // A disconnected-remote message unloads and clears the factory and
+                            // domain, so the RemoteFactory access below builds new ones, and sets
+                            // _refreshed so the helper is made again in them.
+                            try { AppDomain.Unload(_scriptDomain); }
+                            catch { }
                             _remoteFactory = null;
                             _scriptDomain = null;
+                            _refreshed = true;
                         }
+                        else
+                            throw;
                     }
                 }
                 // Touching RemoteFactory runs its liveness check, which may rebuild the domain and

@@ -199,10 +199,12 @@ namespace lanleRa.PelroTec.Connectors.WebService
                         }
 
                         // This message text marks a remote object that is no longer reachable.
-                        // Clearing both fields makes RemoteFactory build a new domain and factory
-                        // on the next access.
+                        // Unloading the domain and clearing both fields makes RemoteFactory build a
+                        // new domain and factory on the next access.
                         if (e.Message.Contains("has been disconnected or does not exist at the server."))
                         {
+                            try { AppDomain.Unload(_scriptDomain); }
+                            catch { }
                             _remoteFactory = null;
                             _scriptDomain = null;
                         }
