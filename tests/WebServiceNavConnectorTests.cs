@@ -428,6 +428,14 @@ namespace lanleRa.PelroTec.Tests
             destination.HandleRunEnded();
 
             Assert.Equal(new[] { "PelroTec Webservice : The map id was not passed in.", "PelroTec Webservice : Data could not be validated" }, replies);
+
+            // A reply map saved twice links to the service once, and deleting it removes the link.
+            var reply = new WebDestinationDataSource(NewMap("WSREPLY")) { WebDestinationName = "RUNWITHDATA" };
+            reply.HandleFinalization(DataSourceBase.FinalizationEvent.Save);
+            reply.HandleFinalization(DataSourceBase.FinalizationEvent.Save);
+            Assert.Single(reply.WsService.ChildMaps, l => l.MapId == "WSREPLY");
+            reply.HandleFinalization(DataSourceBase.FinalizationEvent.Delete);
+            Assert.DoesNotContain(EntityBase.GetFirstByQuery<WsService>("from WsService where WebServiceName = 'RUNWITHDATA'").ChildMaps, l => l.MapId == "WSREPLY");
         }
 
         /// <summary>
