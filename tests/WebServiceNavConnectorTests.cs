@@ -509,7 +509,9 @@ namespace lanleRa.PelroTec.Tests
                 new WebServiceQueryDataSource(map).GetSetupUI(assembly, true),
                 new WebDestinationDataSource(map).GetSetupUI(assembly, true),
                 new WsDestinationBase(map).GetSetupUI(assembly),
-                WebServiceConnector.Instance.GetSetupForm(assembly)
+                WebServiceConnector.Instance.GetSetupForm(assembly),
+                // a new map whose destination names a service that was deleted
+                new WsDestinationBase(map) { WsServiceName = "DELETED" }.GetSetupUI(assembly)
             };
             foreach (var form in forms)
             {
@@ -517,7 +519,7 @@ namespace lanleRa.PelroTec.Tests
                 Assert.True(form.Visible);
                 form.Close();
             }
-            Assert.Equal(new[] { "FormWebServiceQueryDataSource", "FormWebDestinationDataSource", "FormWsDestinationBase", "FormWebServiceConnector" },
+            Assert.Equal(new[] { "FormWebServiceQueryDataSource", "FormWebDestinationDataSource", "FormWsDestinationBase", "FormWebServiceConnector", "FormWsDestinationBase" },
                 forms.Select(f => f.GetType().Name));
         }
 
