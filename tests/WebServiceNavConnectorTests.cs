@@ -360,6 +360,11 @@ namespace lanleRa.PelroTec.Tests
             Assert.True(map.ValidateDataSource(out table, true));
 
             Assert.Equal(WindowsIdentity.GetCurrent().Name, (string)Assert.Single(table.Rows.Cast<DataRow>())[0]);
+
+            // Stored proxy bytes that do not load report why, not a null reference.
+            var broken = new RemoteLoaderHelper(new byte[] { 1, 2, 3 });
+            Assert.IsType<BadImageFormatException>(Assert.ThrowsAny<Exception>(() => broken.CallMethod("GetEnums", "T", "T")).GetBaseException());
+            broken.Dispose();
         }
 
         private static T Find<T>(Control form, string name) where T : Control
