@@ -63,6 +63,8 @@ namespace lanleRa.PelroTec.Web.Helpers
             {
                 context = WindowsIdentity.Impersonate(SessionFactory.GetImpersonateUser(sessionId));
             }
+            try
+            {
             MapId = mapId;
             HubClientId = clientId;
             SessionId = sessionId;
@@ -120,9 +122,13 @@ namespace lanleRa.PelroTec.Web.Helpers
             }
             // The errors record is deleted only after the re-run has completed.
             processErrors.Delete();
-            if (context != null)
+            }
+            finally
             {
-                context.Undo();
+                if (context != null)
+                {
+                    context.Undo();
+                }
             }
         }
         /// <summary>
@@ -136,6 +142,8 @@ namespace lanleRa.PelroTec.Web.Helpers
             {
                 context = WindowsIdentity.Impersonate(SessionFactory.GetImpersonateUser(sessionId));
             }
+            try
+            {
             HubClientId = clientId;
             SessionId = sessionId;
             MapId = mapId;
@@ -156,9 +164,13 @@ namespace lanleRa.PelroTec.Web.Helpers
             {
                 Thread.Sleep(100);
             }
-            if (context != null)
+            }
+            finally
             {
-                context.Undo();
+                if (context != null)
+                {
+                    context.Undo();
+                }
             }
         }
         /// <summary>
@@ -168,10 +180,13 @@ namespace lanleRa.PelroTec.Web.Helpers
         /// </summary>
         public RunMapHelper(RunMapEventArgs args, string clientId, Guid sessionId)
         {
+            WindowsImpersonationContext context = null;
             if (SessionFactory.GetImpersonateUser(sessionId) != IntPtr.Zero)
             {
-                System.Security.Principal.WindowsIdentity.Impersonate(SessionFactory.GetImpersonateUser(sessionId));
+                context = System.Security.Principal.WindowsIdentity.Impersonate(SessionFactory.GetImpersonateUser(sessionId));
             }
+            try
+            {
             HubClientId = clientId;
             SessionId = sessionId;
             MapId = args.MapTask.RunMapID;
@@ -189,6 +204,14 @@ namespace lanleRa.PelroTec.Web.Helpers
                 // The error is reported under args.MapId, not the child's RunMapID.
                 GlobalHost.ConnectionManager.GetHubContext<RunMapHub>().Clients.Client(HubClientId).onRunError(args.MapId,  ex.Message);
             }
+            }
+            finally
+            {
+                if (context != null)
+                {
+                    context.Undo();
+                }
+            }
         }
 
         /// <summary>
@@ -200,7 +223,7 @@ namespace lanleRa.PelroTec.Web.Helpers
             WindowsImpersonationContext context = null;
             if (SessionFactory.GetImpersonateUser(sessionId) != IntPtr.Zero)
             {
-                context = WindowsIdentity.Impersonate(SessionFactory.GetImpersonateUser(clientId));
+                context = WindowsIdentity.Impersonate(SessionFactory.GetImpersonateUser(sessionId));
             }
             HubClientId = clientId;
             Map = map;
@@ -474,8 +497,6 @@ namespace lanleRa.PelroTec.Web.Helpers
 
         private void _background_RunWorkerCompleted(object compSender, RunWorkerCompletedEventArgs compArgs)
         {
-            // Setting this ends every polling loop that is waiting on this helper.
-            IsComplete = true;
             try
             {
                 // Reading Result throws if DoWork threw, and the cast throws if the result is not
@@ -486,6 +507,8 @@ namespace lanleRa.PelroTec.Web.Helpers
             {
                 WasSuccessful = false;
             }
+            // Setting this ends every polling loop that is waiting on this helper.
+            IsComplete = true;
         }
     }
 }
