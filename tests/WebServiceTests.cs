@@ -24,6 +24,15 @@ namespace lanleRa.PelroTec.Tests
                 new global::PelroTec().RunMapWithDataTable("MAP1", "<NewDataSet />"));
         }
 
+        // Job 1 (037, ASMX): a CRM entity call whose program database cannot be loaded (here: no
+        // web.config) is answered with that error instead of going on without a session.
+        [Fact]
+        public void AsmxCrmEntityAnswersWhenTheSessionFailsToLoad()
+        {
+            Assert.StartsWith("PelroTec could not be loaded",
+                new global::PelroTec().RunMapCrmEntity("<NewDataSet />", Guid.NewGuid().ToString(), "Create"));
+        }
+
         // Job 2 (030, REST): the CRM plug-in's POST {url}/crm/{id}/{1|2|3} (text/xml DataSet) reaches
         // RunMapCrmRealTime through the service's security checks and the program database: an
         // unknown real-time source runs no map, a malformed source id is answered with 500. A query
