@@ -88,7 +88,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
         /// </summary>
         private IList<ReturnLine> _lines = new List<ReturnLine>();
         private bool _deleted;
-        private readonly Font _boldCellFont = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte) (0)));
+        private static readonly Font _boldCellFont = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte) (0)));
 
         private void FormDestinationHandleReturn_Load(object sender, EventArgs e)
         {
@@ -432,10 +432,6 @@ namespace lanleRa.PelroTec.Connectors.WebService
             if (disposing && (components != null))
             {
                 components.Dispose();
-            }
-            if (disposing)
-            {
-                _boldCellFont.Dispose();
             }
             base.Dispose(disposing);
         }
