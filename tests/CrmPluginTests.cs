@@ -213,7 +213,7 @@ namespace lanleRa.PelroTec.Tests
                 File.WriteAllText(config, File.ReadAllText(Path.Combine(root, "stubs", "Crm", "Example", "Crm4Plugin.config.xml")).Replace("http://127.0.0.1:8080/", string.Format("http://127.0.0.1:{0}/", port)));
                 var example = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" lanleRa.PelroTec.Crm.Plugin.GenericPlugin \"{2}\"",
                     Path.Combine(root, "stubs", "Crm", "Example", "bin", "Debug", "net48", "CrmStub.Example.exe"),
-                    Path.Combine(root, "020_lanleRaPelroTecCrmPlugin", "bin", "Debug", "net48", "lanleRa.PelroTec.Crm.Plugin.dll"), config)) { UseShellExecute = false, RedirectStandardOutput = true });
+                    Path.Combine(root, "lanleRa.PelroTec.Crm.Plugin", "bin", "Debug", "net48", "lanleRa.PelroTec.Crm.Plugin.dll"), config)) { UseShellExecute = false, RedirectStandardOutput = true });
                 example.StandardOutput.ReadToEnd();
                 example.WaitForExit();
                 Assert.Equal(0, example.ExitCode);

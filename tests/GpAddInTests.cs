@@ -56,7 +56,7 @@ namespace lanleRa.PelroTec.Tests
             while (!Directory.Exists(Path.Combine(root, "stubs", "Dexterity")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
             var host = Path.Combine(root, "stubs", "Dexterity", "GpHost", "bin", "Debug", "net48", "GpHost.exe");
-            var addIn = Path.Combine(root, "004_lanleRa", "bin", "Debug", "net48", "lanleRa.PelroTec.GpAddin2010.dll");
+            var addIn = Path.Combine(root, "lanleRa.PelroTec.GpAddin2010", "bin", "Debug", "net48", "lanleRa.PelroTec.GpAddin2010.dll");
             var xml = "<?xml version=\"1.0\" encoding=\"utf-16\"?><GpTriggerEvent><TableName>RM00101</TableName><TempTableName>##RM00101</TempTableName><Operation>1</Operation></GpTriggerEvent>";
             var start = new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" --global \"User ID=sa\" --global \"Intercompany ID=TWO\" --set '3835:SC_RealTime_Object/Trigger/Text Field={2}' --set '3835:SC_RealTime_Object/Trigger/Text Field=<Short/>'", host, addIn, xml))
             {
@@ -131,7 +131,7 @@ namespace lanleRa.PelroTec.Tests
         /// </summary>
         private void InGp(bool databaseAnswers, Action action)
         {
-            var built = Path.Combine(WebServiceTests.Root(), "004_lanleRa", "bin", "Debug", "net48");
+            var built = Path.Combine(WebServiceTests.Root(), "lanleRa.PelroTec.GpAddin2010", "bin", "Debug", "net48");
             var folder = Path.GetDirectoryName(typeof(GPAddIn).Assembly.Location);
             var configPath = Path.Combine(folder, "lanleRa.PelroTec.Setup.config");
             File.Copy(Path.Combine(built, "lanleRa.PelroTec.Setup.config"), configPath, true);

@@ -95,7 +95,7 @@ namespace lanleRa.PelroTec.Tests
         public void RunMapConsoleCompilesTheMapScriptsInItsFolder()
         {
             OpenWithGenericConnector();
-            var folder = ProgramFolder("009_lanleRaPelroTecRunMapConsole");
+            var folder = ProgramFolder("lanleRa.PelroTec.RunMapConsole");
             foreach (var task in new[] { "SCRIPTMAP:return DateTime.Now.Year > 2000;", "SCRIPTBAD:return DateTime.Now.Year >;" })
             {
                 var id = task.Substring(0, task.IndexOf(':'));
@@ -139,7 +139,7 @@ namespace lanleRa.PelroTec.Tests
         public void WindowsServiceRunsScheduledAndFolderMaps()
         {
             OpenWithGenericConnector();
-            var folder = ProgramFolder("016_lanleRaPelroTecWindowsService");
+            var folder = ProgramFolder("lanleRa.PelroTec.WindowsService");
             var data = Path.Combine(folder, "SCHEDULEDMAP");
             Directory.CreateDirectory(data);
             Assert.True(RunMapTests.OrdersToXmlFileMap("SCHEDULEDMAP", data).Save(true));
@@ -201,7 +201,7 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void ManagementUiListsTheConnectorsOfItsFolder()
         {
-            var lists = Probe("021_lanleRaPelroTecUIExternal").MapSetupLists();
+            var lists = Probe("lanleRa.PelroTec.UI.External").MapSetupLists();
 
             Assert.Equal(lists[2].Concat(new[] { "Multi Data Source" }).OrderBy(x => x), lists[0].OrderBy(x => x));
             Assert.Equal(lists[3].OrderBy(x => x), lists[1].OrderBy(x => x));
@@ -231,7 +231,7 @@ namespace lanleRa.PelroTec.Tests
                 nav.Load(XElement.Parse("<Nav><Page Name=\"Customer\"><Field Name=\"No\" Type=\"Code\" Key=\"true\" /><Field Name=\"Name\" /></Page>" +
                     "<Company Name=\"CRONUS\"><Customer No=\"C1\" Name=\"Smith\" /><Customer No=\"C2\" Name=\"Jones\" /></Company></Nav>"));
                 nav.Start();
-                var probe = Probe("009_lanleRaPelroTecRunMapConsole");
+                var probe = Probe("lanleRa.PelroTec.RunMapConsole");
 
                 Assert.Equal(new[] { "Smith", "Jones" }, probe.ReadNav(string.Format("http://127.0.0.1:{0}/DynamicsNAV/WS", port)));
                 Assert.Equal(WindowsIdentity.GetCurrent().Name, probe.ReadWebService(_site.Url));

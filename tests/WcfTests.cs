@@ -41,7 +41,7 @@ namespace lanleRa.PelroTec.Tests
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "stubs", "WebHost")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            var wcf = Path.Combine(root, "030_lanleRaPelroTecWcf");
+            var wcf = Path.Combine(root, "lanleRa.PelroTec.Wcf");
             Copy(wcf, Folder, "*", false);
             Copy(Path.Combine(wcf, "bin"), Path.Combine(Folder, "bin"), "*", true);
             // this assembly (SiteHost) and the stand-ins it plays, where neither the site nor its connectors hold them

@@ -249,7 +249,7 @@ namespace lanleRa.PelroTec.Tests
             probe.Stop();
             var exe = Directory.GetFiles(Path.Combine(root, "stubs", "WebHost", "bin", "Debug", "net48"), "*.exe").Single();
             _host = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
-                string.Format("\"{0}\" --root \"{1}\" --port {2}", exe, Path.Combine(root, "037_Webservice"), port)) { UseShellExecute = false });
+                string.Format("\"{0}\" --root \"{1}\" --port {2}", exe, Path.Combine(root, "lanleRa.PelroTec.Webservice"), port)) { UseShellExecute = false });
             Url = string.Format("http://127.0.0.1:{0}/PelroTec.asmx", port);
             for (var tries = 0; ; tries++)
             {

@@ -41,7 +41,7 @@ namespace lanleRa.PelroTec.Tests
         public void RestServiceRunsCrmRealTimePost()
         {
             using (var sqlServer = new SqlServerProcess())
-            using (var site = new ServedSite("030_lanleRaPelroTecWcf", "PelroTec.svc", sqlServer.Address, "PelroTec"))
+            using (var site = new ServedSite("lanleRa.PelroTec.Wcf", "PelroTec.svc", sqlServer.Address, "PelroTec"))
             {
                 var body = "<NewDataSet><account><name>Contoso</name></account></NewDataSet>";
                 var unknown = Send(string.Format("{0}/crm/{1}/1", site.Url, Guid.NewGuid()), "text/xml", body);
@@ -207,7 +207,7 @@ namespace lanleRa.PelroTec.Tests
             Assert.True(RunMapTests.OrdersToXmlFileMap("ASMXMAP", folder).Save(true));
 
             var builder = new DbConnectionStringBuilder { ConnectionString = connection };
-            using (var site = new ServedSite("037_Webservice", "PelroTec.asmx", (string)builder["data source"], (string)builder["initial catalog"]))
+            using (var site = new ServedSite("lanleRa.PelroTec.Webservice", "PelroTec.asmx", (string)builder["data source"], (string)builder["initial catalog"]))
             {
                 Assert.Equal("PelroTec Webservice : The realtime datasource for RM00101 is missing.", Call(site.Url, "RunMapMsGpRealTime",
                     "msGpRealTimeDataSourceId", Guid.NewGuid().ToString(), "tableName", "RM00101",

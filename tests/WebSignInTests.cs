@@ -78,7 +78,7 @@ namespace lanleRa.PelroTec.Tests
             var root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(root, "stubs", "WebHost")))
                 root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            var app = Path.Combine(root, "033_lanleRaPelroTecWebControllers");
+            var app = Path.Combine(root, "lanleRa.PelroTec.Web");
             _site = Path.Combine(Path.GetTempPath(), "PelroTecWeb." + Guid.NewGuid().ToString("N"));
             foreach (var file in Directory.GetFiles(app, "*", SearchOption.AllDirectories))
             {
