@@ -233,7 +233,7 @@ namespace lanleRa.PelroTec.Tests
 
         /// <summary>
         /// The CRM 2011 data source screens, which ask for a set-up connector: no CRM 2011 server can be
-        /// reached under Mono (README, 007), so each opens with the connector's setup message.
+        /// reached under Mono (README, Connectors.Crm2011), so each opens with the connector's setup message.
         /// </summary>
         private static readonly string[] CrmNotSetUp =
         {

@@ -18,7 +18,7 @@ namespace lanleRa.PelroTec.Tests
 {
     public class CrmPluginTests
     {
-        // Job 1: a tracked entity's create and update add a change row; an update of no tracked field adds none.
+        // A tracked entity's create and update add a change row; an update of no tracked field adds none.
         [Theory]
         [InlineData(typeof(lanleRa.PelroTec.Crm.Plugin.ChangePlugin))]
         [InlineData(typeof(lanleRa.PelroTec.Crm2016.Plugin.ChangePlugin))]
@@ -47,7 +47,7 @@ namespace lanleRa.PelroTec.Tests
             Assert.All(rows, r => Assert.Equal("MAP1", r["eones_map"]));
         }
 
-        // Job 1: a field filter written with spaces after the commas names the same fields, and a
+        // A field filter written with spaces after the commas names the same fields, and a
         // listed field that neither image holds (never set) is no change.
         [Theory]
         [InlineData(typeof(lanleRa.PelroTec.Crm.Plugin.ChangePlugin))]
@@ -74,7 +74,7 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(500000001, rows[0].GetAttributeValue<OptionSetValue>("eones_action").Value);
         }
 
-        // Job 2: on create, update and delete the real-time plug-in sends the record's DataSet XML to
+        // On create, update and delete the real-time plug-in sends the record's DataSet XML to
         // the web service of its configuration: REST POST {url}/crm/{id}/{1|2|3} for a .svc URL,
         // else the SOAP call RunMapCrmEntity(xml, id, message). Accented text arrives unchanged.
         [Theory]
@@ -172,7 +172,7 @@ namespace lanleRa.PelroTec.Tests
             }
         }
 
-        // Job 3: the CRM 4 plug-in (020), run by the README's example command, fetches the account of
+        // The CRM 4 plug-in (Crm.Plugin), run by the README's example command, fetches the account of
         // each event and calls RunMapCrmEntity of the service its configuration names.
         [Fact]
         public void Crm4PluginInTheExampleCallsTheServiceOnEachEvent()

@@ -44,7 +44,7 @@ namespace lanleRa.PelroTec.Tests
             Assert.False(opener.IsOpen);
         }
 
-        // Job 1: the GP host loads the add-in and calls Initialize; the dictionary's real-time trigger
+        // The GP host loads the add-in and calls Initialize; the dictionary's real-time trigger
         // window then gets a GP trigger event, which the add-in handles and queries through the GP
         // connection. The registration check refuses the key, so that connection is never opened and the
         // handler stops there; the host reports it and goes on, as it does for a trigger text too short
@@ -76,7 +76,7 @@ namespace lanleRa.PelroTec.Tests
             }
         }
 
-        // Job 2: the add-in's menu (the dictionary opens its dummy window with the number of the screen
+        // The add-in's menu (the dictionary opens its dummy window with the number of the screen
         // to open) opens the run screen, once: a second choice brings the open one forward.
         [Fact]
         public void MenuOpensRunScreen()
@@ -126,7 +126,7 @@ namespace lanleRa.PelroTec.Tests
 
         /// <summary>
         /// Runs the menu as in GP just started, with no program session: the setup config and the
-        /// connectors beside the add-in as the build puts them (004's output), the config pointed at
+        /// connectors beside the add-in as the build puts them (GpAddin2010's output), the config pointed at
         /// the fixture's stand-in or at a port where nothing answers. The fixture's session comes back after.
         /// </summary>
         private void InGp(bool databaseAnswers, Action action)
@@ -149,7 +149,7 @@ namespace lanleRa.PelroTec.Tests
                 File.Copy(file, Path.Combine(folder, "Connectors", Path.GetFileName(file)), true);
             var connection = SessionFactory.GetSetup().ConnectionString;
             SessionFactory.DisposeSession(Guid.Empty);
-            // GP's process holds no factory of another program's session (021's login runs in this test process).
+            // GP's process holds no factory of another program's session (UI.External's login runs in this test process).
             foreach (var cached in SessionFactoryContainer.SessionFactoryCache.Keys.Where(k => k != connection).ToList())
                 SessionFactoryContainer.SessionFactoryCache.Remove(cached);
             try
@@ -304,7 +304,7 @@ namespace lanleRa.PelroTec.Tests
             });
         }
 
-        // Job 3: the menu's translation table setup saves a table with its lines, and lists it.
+        // The menu's translation table setup saves a table with its lines, and lists it.
         [Fact]
         public void MenuOpensTranslationTableSetupThatSavesTables()
         {
@@ -330,7 +330,7 @@ namespace lanleRa.PelroTec.Tests
             });
         }
 
-        // Job 4: the menu's process errors, map activity, duplicate map and real-time data source
+        // The menu's process errors, map activity, duplicate map and real-time data source
         // screens open on the session the add-in opened and show the rows the database holds.
         [Fact]
         public void MenuOpensTheListsOnTheDatabasesRows()

@@ -16,7 +16,7 @@ using Xunit;
 namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
-    /// 002, the CRM 4 helper library, against the CRM 4 services stand-in (stubs/Crm4) over a copy of
+    /// Crm, the CRM 4 helper library, against the CRM 4 services stand-in (stubs/Crm4) over a copy of
     /// its example data file: organization Org, its user CORP\crmadmin, the accounts Contoso and Fabrikam.
     /// </summary>
     public class Crm4HelperTests : IDisposable
@@ -109,7 +109,7 @@ namespace lanleRa.PelroTec.Tests
         }
     }
 
-    /// <summary>The eConnect helpers (003, 022); sending a document for real needs a SQL Server.</summary>
+    /// <summary>The eConnect helpers (eConnect, eConnect2010); sending a document for real needs a SQL Server.</summary>
     public class EconnectHelperTests
     {
         [Fact]
@@ -130,7 +130,7 @@ namespace lanleRa.PelroTec.Tests
         }
     }
 
-    /// <summary>018, the SQL CLR procedure that posts a row change to the program's real-time service.</summary>
+    /// <summary>MSSQLServerRealTime, the SQL CLR procedure that posts a row change to the program's real-time service.</summary>
     public class MssqlRealTimeProcedureTests
     {
         [Theory]

@@ -86,7 +86,7 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
-        /// 009 runs a C# map whose customer is a calculated column, with a pre-task script: both compile
+        /// RunMapConsole runs a C# map whose customer is a calculated column, with a pre-task script: both compile
         /// in the script domain rooted at its folder with the script namespaces of the database's
         /// catalogue, and the run stops at the registration check. A pre-task that does not compile
         /// stops the run with the compiler's message.
@@ -131,7 +131,7 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
-        /// 016 under mono-service: a stored XML file to XML file map on an active, due schedule runs at
+        /// WindowsService under mono-service: a stored XML file to XML file map on an active, due schedule runs at
         /// the scheduler's first tick (a minute after the start), and a file dropped into the folder of
         /// a real-time folder map is picked up and its map run; both runs stop at the registration check.
         /// </summary>
@@ -194,7 +194,7 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
-        /// From 021's folder the map setup lists the data sources and destinations of the connectors
+        /// From UI.External's folder the map setup lists the data sources and destinations of the connectors
         /// the registration check allows (the Generic connector: it needs no registration), and every
         /// other built connector loads with its data sources and destinations.
         /// </summary>
@@ -215,9 +215,9 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
-        /// From 009's folder, a web service query data source reads the ASMX service's TestCurrentUser
-        /// through proxies built in the script domain (019), and a NAV bulk data source reads the NAV
-        /// stand-in's page through proxies built by the scripting part (015).
+        /// From RunMapConsole's folder, a web service query data source reads the ASMX service's TestCurrentUser
+        /// through proxies built in the script domain (Connectors.WebService.RemoteFactory), and a NAV bulk data source reads the NAV
+        /// stand-in's page through proxies built by the scripting part (Scripting).
         /// </summary>
         [Fact]
         public void WebServiceAndNavDataSourcesReadFromTheRunnersFolder()

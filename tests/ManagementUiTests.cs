@@ -16,7 +16,7 @@ using Xunit;
 namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
-    /// The management UI (021): the program's Main from the login to the dashboard, and the maps
+    /// The management UI (UI.External): the program's Main from the login to the dashboard, and the maps
     /// list, on the program database of the SQL Server stand-in.
     /// </summary>
     [Collection("ProgramDatabase")]

@@ -1,4 +1,4 @@
-// The map setup screen (028 FormMapSetup) as a user drives it, on the program database of the SQL
+// The map setup screen (UI FormMapSetup) as a user drives it, on the program database of the SQL
 // Server stand-in: a map from the Generic connector's XML file to its XML file destination with
 // lines, key and task, saved and reopened; the query builder on an ODBC (SQLite) source; and the
 // save refusals; the scheduler it opens; the web service security screen.

@@ -15,7 +15,7 @@ using Xunit;
 namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
-    /// The task and line screens of the map setup (028), on maps saved with Map.Save in the
+    /// The task and line screens of the map setup (UI), on maps saved with Map.Save in the
     /// program database (the SQL Server stand-in), shown under Xvfb.
     /// </summary>
     [Collection("ProgramDatabase")]

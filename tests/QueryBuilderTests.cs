@@ -1,4 +1,4 @@
-// Tests of the Engine's query builder (023 src/QueryBuilder): non-visual use as XmlQueryHelper and
+// Tests of the Engine's query builder (Engine src/QueryBuilder): non-visual use as XmlQueryHelper and
 // the CRM helpers do it, each dialect's scanner and parser, parser rules and errors, and the
 // control on a form with an offline metadata container.
 using System;

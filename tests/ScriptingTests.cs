@@ -14,7 +14,7 @@ namespace lanleRa.PelroTec.Tests
     public class ScriptingTests
     {
         // The script domain as DestinationBase.RemoteFactory makes it, rooted where the scripting
-        // part (015) sits.
+        // part (Scripting) sits.
         static RemoteLoaderFactory ScriptDomainFactory()
         {
             var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory };

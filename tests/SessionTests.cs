@@ -14,9 +14,9 @@ namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
     /// Starts the SQL Server stand-in (stubs/SqlServer) on a free port with a temporary data folder,
-    /// and opens the program database the way the console runner (009) does: the setup config
+    /// and opens the program database the way the console runner (RunMapConsole) does: the setup config
     /// beside the tests, pointed at that port, SetSetupStaticValues, the connection string,
-    /// Setup.CreateSession. On a new install the login (021) saves the current user as an admin
+    /// Setup.CreateSession. On a new install the login (UI.External) saves the current user as an admin
     /// and applies the setup again; so does this fixture. Kills the stand-in afterwards.
     /// </summary>
     public class ProgramDatabaseFixture : IDisposable

@@ -12,7 +12,7 @@ using Xunit;
 namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
-    /// The login window of the external UI (021), opened as the exe opens it: before anyone has
+    /// The login window of the external UI (UI.External), opened as the exe opens it: before anyone has
     /// signed in, with its setup configuration read from a file of the test's own.
     /// </summary>
     public class UiExternalTests : IDisposable

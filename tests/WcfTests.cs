@@ -203,7 +203,7 @@ namespace lanleRa.PelroTec.Tests
         // the map RunMapTests saves: Generic XML data source, XML file destination
         private static void SeedMapAndSecurity(string folder)
         {
-            // the first login (021) makes its user the first, admin user of a new install
+            // the first login (UI.External) makes its user the first, admin user of a new install
             var user = Setup.User;
             user.IsAdmin = true;
             user.DisplayingExistingRecord = true;

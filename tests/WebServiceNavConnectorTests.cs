@@ -230,7 +230,7 @@ namespace lanleRa.PelroTec.Tests
     using lanleRa.PelroTec.RemoteLoader;
 
     /// <summary>
-    /// The program's own ASMX service (037, PelroTec.asmx) served from its folder by the web host
+    /// The program's own ASMX service (Webservice, PelroTec.asmx) served from its folder by the web host
     /// stand-in on a free port; its WSDL is what the web service connector's proxies are built from.
     /// </summary>
     public class AsmxSiteFixture : IDisposable

@@ -16,7 +16,7 @@ namespace lanleRa.PelroTec.Tests
 {
     public class WebServiceTests
     {
-        // Job 1 (037, ASMX): a run with data refuses XML that holds no table before any map is loaded.
+        // Webservice (ASMX): a run with data refuses XML that holds no table before any map is loaded.
         [Fact]
         public void AsmxRefusesDataWithoutTable()
         {
@@ -24,7 +24,7 @@ namespace lanleRa.PelroTec.Tests
                 new global::PelroTec().RunMapWithDataTable("MAP1", "<NewDataSet />"));
         }
 
-        // Job 1 (037, ASMX): a CRM entity call whose program database cannot be loaded (here: no
+        // Webservice (ASMX): a CRM entity call whose program database cannot be loaded (here: no
         // web.config) is answered with that error instead of going on without a session.
         [Fact]
         public void AsmxCrmEntityAnswersWhenTheSessionFailsToLoad()
@@ -33,7 +33,7 @@ namespace lanleRa.PelroTec.Tests
                 new global::PelroTec().RunMapCrmEntity("<NewDataSet />", Guid.NewGuid().ToString(), "Create"));
         }
 
-        // Job 2 (030, REST): the CRM plug-in's POST {url}/crm/{id}/{1|2|3} (text/xml DataSet) reaches
+        // Wcf (REST): the CRM plug-in's POST {url}/crm/{id}/{1|2|3} (text/xml DataSet) reaches
         // RunMapCrmRealTime through the service's security checks and the program database: an
         // unknown real-time source runs no map, a malformed source id is answered with 500. A query
         // value the contract cannot read (pageSize=x) is answered with 500 too, and the host goes on.
@@ -192,7 +192,7 @@ namespace lanleRa.PelroTec.Tests
             _database = database;
         }
 
-        // 037 served on the program database: a GP real-time call for a data source that is not
+        // Webservice served on the program database: a GP real-time call for a data source that is not
         // stored is answered with that, and the service stays free, so a run of a stored map that
         // follows answers at once (at the registration check, where its run stops).
         [Fact]

@@ -17,7 +17,7 @@ using Xunit;
 namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
-    /// Serves a copy of the MVC web app (033, with its bin/Connectors) through stubs/WebHost on the
+    /// Serves a copy of the MVC web app (Web, with its bin/Connectors) through stubs/WebHost on the
     /// program database of the ProgramDatabase fixture, after saving there, through the program's own
     /// classes, a web user with a password, two maps, a process errors record and a run trace.
     /// </summary>

@@ -1,9 +1,9 @@
 /*
- * Stands in for 002's web references to the CRM 4.0 services (lanleRa.PelroTec.Crm.CrmSdk =
+ * Stands in for Crm's web references to the CRM 4.0 services (lanleRa.PelroTec.Crm.CrmSdk =
  * CrmService.asmx, .CrmSdk.Discovery = CrmDiscoveryService.asmx, .CrmMetaDataService =
  * MetadataService.asmx) and the Passport logon helper, and for the same web references of the CRM 4
- * connector (031, built with CRM4_CONNECTOR: the same types under
- * lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.*). Only the members 002 and 031 call are here. There
+ * connector (Connectors.Microsoft.Dynamics.Crm, built with CRM4_CONNECTOR: the same types under
+ * lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.*). Only the members Crm and Connectors.Microsoft.Dynamics.Crm call are here. There
  * is no CRM 4 server, so the proxies work on the organizations of CrmStub.Crm4Server (in-memory
  * organizations of stubs/Crm read from its data file), found by the organization name of the
  * authentication token and opened with the proxy's network credentials: records are created,

@@ -1,7 +1,7 @@
 /*
  * Stands in for the CRM 4 plug-in's web reference "PelroTec" (its generated ASMX proxy, missing
  * from the tree): a SOAP 1.1 client of the program's ASMX service (namespace http://tempuri.org)
- * with the one operation the plug-in calls, RunMapCrmEntity. Compiled into 020.
+ * with the one operation the plug-in calls, RunMapCrmEntity. Compiled into Crm.Plugin.
  */
 using System.Web.Services;
 using System.Web.Services.Description;

@@ -1,5 +1,5 @@
 /*
- * Stands in for the Dynamics CRM 4.0 SDK types that the CRM 4 plug-in (020 GenericPlugin) calls:
+ * Stands in for the Dynamics CRM 4.0 SDK types that the CRM 4 plug-in (Crm.Plugin GenericPlugin) calls:
  * the plug-in interface and its execution context (message, caller origin, pre/post images,
  * CreateCrmService), the dynamic entity with its property bag, the Key property value, and the
  * CRM 4 service interface with Fetch. Only the members the plug-in calls are here.

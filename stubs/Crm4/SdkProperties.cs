@@ -1,6 +1,6 @@
 /*
  * Stands in for the CRM 4.0 SDK's typed properties of a dynamic entity (Microsoft.Crm.Sdk
- * StringProperty, CrmMoneyProperty, ... and their value types), which 002's HelperBase reads.
+ * StringProperty, CrmMoneyProperty, ... and their value types), which Crm's HelperBase reads.
  */
 using System;
 

@@ -2,7 +2,7 @@
  * Stands in for the NAV connector's web reference "NavSystemService" (its generated proxy, missing
  * from the tree): a SOAP 1.1 client of the NAV system service (document/literal, namespace
  * urn:microsoft-dynamics-schemas/nav/system/) with the one operation SystemServiceHelper calls,
- * Companies. Compiled into 010; the NAV stand-in (NavServer.cs) answers it.
+ * Companies. Compiled into Connectors.Nav; the NAV stand-in (NavServer.cs) answers it.
  */
 using System.Web.Services;
 using System.Web.Services.Description;

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Xero API client library's model (namespace XeroApi.Model): the entity and
- * collection types the Xero connector (029) reads, fills and sends, with the members it calls.
+ * collection types the Xero connector (Connectors.Xero) reads, fills and sends, with the members it calls.
  * [Required] properties must have a value, [Values] lists the values a property accepts (and what
  * GetValues offers the setup screens), [ItemId] marks the id the organisation gives a new record
  * and [ItemNumber] the number or name by which UpdateOrCreate finds a stored record.

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Xero API client library (XeroApi): the private-application session signed with
- * the application's certificate, the Repository the Xero connector (029) queries and saves through,
+ * the application's certificate, the Repository the Xero connector (Connectors.Xero) queries and saves through,
  * its LINQ queries, the model writer, and the DevDefined.OAuth debug logger it names. There is no
  * Xero service here: LocalOrganisation keeps each organisation in memory under its consumer key and
  * the certificate registered for it, read from the JSON data file that the environment variable

@@ -1,6 +1,6 @@
 /*
  * Stands in for the older eConnect client (Microsoft.GreatPlains.eConnect.eConnectMethods) that the
- * first eConnect helper (003) calls; it records the document as the newer stand-in does
+ * first eConnect helper (eConnect) calls; it records the document as the newer stand-in does
  * (see eConnectMethods.cs), with errors sourced from this namespace.
  */
 using System;

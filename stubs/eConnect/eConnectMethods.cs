@@ -1,6 +1,6 @@
 /*
  * Stands in for Dynamics GP eConnect (Microsoft.Dynamics.GP.eConnect.eConnectMethods), which the
- * eConnect helpers (014, 017, 022) call. There is no eConnect service or GP here, so a document is
+ * eConnect helpers (eConnect2013, eConnect10, eConnect2010) call. There is no eConnect service or GP here, so a document is
  * recorded in the company database named by the connection string, through System.Data.SqlClient:
  * every node of every transaction type (for example taUpdateCreateCustomerRcd inside
  * RMCustomerMasterType, or each child of a "..._Items" wrapper) becomes one row of the table named

@@ -1,4 +1,4 @@
-// Stand-in for Microsoft.Dexterity.Shell as the GP 2010 add-in (004) names it: DexUIForm, a plain
+// Stand-in for Microsoft.Dexterity.Shell as the GP 2010 add-in (GpAddin2010) names it: DexUIForm, a plain
 // WinForms Form with the button and label providers and the window settings its designers use, and
 // DexButtonType. GP draws the controls in its own style; here toolbar buttons are flattened and label
 // links and window settings are remembered.
