@@ -1,5 +1,5 @@
 /*
- * Moved here from 028's PelroTecShell.cs (an older-version file left out of the build) into the
+ * Moved here from the UI part's PelroTecShell.cs (an older-version file left out of the build) into the
  * namespace of its callers, the Excel data source forms.
  */
 namespace lanleRa.PelroTec.Connectors.Generic
