@@ -74,7 +74,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
             if (!_deleteRunOnce)
             {
-                MessageHelper.Show(343, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageHelper.Show(MessageHelper.MessageCode.DeletesWillOnlyHappenIfProcessed, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 _deleteRunOnce = true;
             }
 
@@ -239,7 +239,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // and No leaves the queue in place for a later run.
             if (_forDelete.Count > 0)
             {
-                var result = MessageHelper.Show(344, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                var result = MessageHelper.Show(MessageHelper.MessageCode.YouHaveSelectedLinesForDeletionDoYouWantToProceed, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
                 {
                     _worker.ReportProgress(1, "Removing deleted lines.");
@@ -271,7 +271,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 // Cancel returns with _changesMade still set; No skips writing but still clears
                 // the flag below.
-                var result = MessageHelper.Show(345, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                var result = MessageHelper.Show(MessageHelper.MessageCode.SourceTablesChangedBeforePublishingToChangeDataSourceWhenReorderingLinesTheChangesWillNotSave, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
                 switch (result)
                 {
