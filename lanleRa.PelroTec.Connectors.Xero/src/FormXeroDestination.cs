@@ -54,7 +54,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
             // editor or building any lines.
             if (!_destination.XeroConnector.Required())
             {
-                MessageHelper.Show(203, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, "Xero");
+                MessageHelper.Show(MessageHelper.MessageCode.NotAllFieldsCompleted, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, "Xero");
                 return;
             }
 

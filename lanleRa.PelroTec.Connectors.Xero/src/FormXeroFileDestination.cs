@@ -93,7 +93,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
             // no default lines are built.
             if (!_destination.XeroConnector.Required())
             {
-                MessageHelper.Show(203, MessageBoxButtons.OK, MessageBoxIcon.Warning, "Xero");
+                MessageHelper.Show(MessageHelper.MessageCode.NotAllFieldsCompleted, MessageBoxButtons.OK, MessageBoxIcon.Warning, "Xero");
             }
             else
             {

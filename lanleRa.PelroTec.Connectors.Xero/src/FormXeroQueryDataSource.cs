@@ -175,7 +175,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
             {
                 return;
             }
-            switch (MessageHelper.Show(24, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
+            switch (MessageHelper.Show(MessageHelper.Messages.DeleteConfirmation, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
             {
                 case DialogResult.Yes:
                     {
