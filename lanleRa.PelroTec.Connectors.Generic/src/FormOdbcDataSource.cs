@@ -287,7 +287,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             else
             {
                 this.txtConnectionStringDisplay.Properties.Buttons[0].Enabled = false;
-                string newOdbcDefaultId = (string)leConnection.EditValue.ToString();
+                string newOdbcDefaultId = leConnection.EditValue.ToString();
                 if(newOdbcDefaultId != _oDbcDataSource.OdbcDefaultId)
                 {
                     // The box is cleared before the stored string, so its TextChanged sees empty
