@@ -193,7 +193,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // The node's whole subtree is queued here, the node itself included.
             foreach (var node in GetAllTreeNodes(new List<TreeListNode>(), _treeListHitInfo.Node))
             {
-                var child = (RestMethodField) ((TreeListNode) node).Tag;
+                var child = (RestMethodField) node.Tag;
                 _fieldstoRemove.Add(child);
             }
             // Removing the node takes its whole subtree out of the tree, so the renumbering below
