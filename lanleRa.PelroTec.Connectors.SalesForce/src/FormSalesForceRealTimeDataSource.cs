@@ -131,7 +131,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     // which raises EditValueChanged and updates the source.
                     var options = new List < ReturnToTextBoxOption >
                     {
-                        new ReturnToTextBoxOption(buttonEditEntity, (int) newRet.Columns["label"].Ordinal)
+                        new ReturnToTextBoxOption(buttonEditEntity, newRet.Columns["label"].Ordinal)
                     };
                     var columnOptions = new List<ColumnOption>
                     {
