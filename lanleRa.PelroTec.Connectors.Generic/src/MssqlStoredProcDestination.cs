@@ -141,10 +141,10 @@ namespace lanleRa.PelroTec.Connectors.Generic
                         reader.Close();
                         #pragma warning restore
                         if (map.LogDebug) map.Log.AddDocumentDetail(current, "Stored procedure run complete", "", true, LogDocumentDetailType.send, tenantName, "");
-                        ((System.Collections.IEnumerable)comm.Parameters).Cast<SqlParameter>().Where(x => x.Direction == ParameterDirection.Output).ToList();
-                        if (Convert.ToInt32(((System.Collections.IEnumerable)comm.Parameters).Cast<SqlParameter>().First(x => x.SqlDbType == SqlDbType.Int && x.Direction == ParameterDirection.Output).Value) != 0)
+                        comm.Parameters.Cast<SqlParameter>().Where(x => x.Direction == ParameterDirection.Output).ToList();
+                        if (Convert.ToInt32(comm.Parameters.Cast<SqlParameter>().First(x => x.SqlDbType == SqlDbType.Int && x.Direction == ParameterDirection.Output).Value) != 0)
                         {
-                            SqlParameter stringReturn = ((System.Collections.IEnumerable)comm.Parameters).Cast<SqlParameter>().First(x => x.Direction == ParameterDirection.Output && x.SqlDbType == SqlDbType.VarChar);
+                            SqlParameter stringReturn = comm.Parameters.Cast<SqlParameter>().First(x => x.Direction == ParameterDirection.Output && x.SqlDbType == SqlDbType.VarChar);
                             args.Success = false;
                             if (!(IseConnectProcedure))
                             {
