@@ -58,7 +58,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         private void FormSalesForceQueryDataSource_Load(object sender, EventArgs e)
         {
             _isLoading = true;
-            txtParsedQuery.Text = ((SalesForceQueryDataSource)_dataSource).ParsedSFQuery;
+            txtParsedQuery.Text = _dataSource.ParsedSFQuery;
             numericUpDown1.Value = _dataSource.PreviewCount;
             _isLoading = false;
         }

@@ -471,7 +471,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         public override string GetDataSourceJson()
         {
             JavaScriptSerializer serializer = new JavaScriptSerializer();
-            return serializer.Serialize(new SalesForceRealtimeDataSourceModel((SalesForceRealTimeDataSource)this));
+            return serializer.Serialize(new SalesForceRealtimeDataSourceModel(this));
         }
 
         public override string GetDataSourceDetailUrl()
@@ -846,7 +846,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                             {
                                 JProperty property = (JProperty)item;
                                 if (property.Name == column.ColumnName)
-                                    row[column.ColumnName] = ((object)property.Value).ToString();
+                                    row[column.ColumnName] = property.Value.ToString();
                             }
                         }
                     }
@@ -872,7 +872,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                         {
                             JProperty property = (JProperty)item;
                             if (property.Name == column.ColumnName)
-                                row[column.ColumnName] = ((object)property.Value).ToString();
+                                row[column.ColumnName] = property.Value.ToString();
                         }
                     }
                 }
@@ -897,13 +897,13 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 JProperty property = (JProperty)item;
                 if (property.Name == split && count < splits.Count - 1)
                 {
-                    string value = ((object)property.Value).ToString();
+                    string value = property.Value.ToString();
                     count++;
                     return GetDataTableFromJson(value, splits, count);
                 }
                 else if (property.Name == split)
                 {
-                    return ((object)property.Value).ToString();
+                    return property.Value.ToString();
                 }
             }
             return string.Empty;
