@@ -827,8 +827,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override string[] GetConnectorImportObjectFriendlyValue(EntityBase entity)
         {
             // An empty array means no friendly values for any entity.
-            var result = new string[] { };
-            return result;
+            return new string[] { };
         }
 
         /// <summary>

@@ -226,8 +226,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         
         public override IList<Type> ValidColumnTypes()
         {
-            List<Type> types = new List<Type>();
-            return types;
+            return new List<Type>();
         }
         
         public override bool GetMapLineUpdateIfExists(MapLine line)

@@ -259,8 +259,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         public override string GetDataSourceDetailUrl()
         {
             // A fixed relative URL, the same for every instance.
-            String url = "../../Generic/XmlDataSource";
-            return url;
+            return "../../Generic/XmlDataSource";
         }
 
         public override void UpdateDataSourceJson(string source)

@@ -252,8 +252,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                     tableListSb.AppendFormat(",[{0}]", dt.TableName);
                 }
             }
-            var result = string.Format("select {0} from {1}", tableSetSb, tableListSb);
-            return result;
+            return string.Format("select {0} from {1}", tableSetSb, tableListSb);
         }
 
         public override bool RequiredForModify()
