@@ -543,8 +543,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
         public List<string> GetColumnsNamesFromSoql(string query)
         {
-            List<string> columnNames = new List<string>();
-            return columnNames;
+            return new List<string>();
         }
 
         #region Disposable

@@ -676,8 +676,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
             {
                 // Any deserialisation failure is swallowed and null is returned, so callers must
                 // treat null as unusable XML.
-                var ds = EntityBase.Deserialise<SalesForceRealTimeDataSource>(xml);
-                return ds;
+                return EntityBase.Deserialise<SalesForceRealTimeDataSource>(xml);
             }
             catch (Exception)
             {
