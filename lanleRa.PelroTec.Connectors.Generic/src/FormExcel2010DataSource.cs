@@ -174,9 +174,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             // The single column's name must match the ValueMember and DisplayMember set in
             // FillSheetCombo.
-            var dt = new DataTable { Columns = { "TABLE_NAME" } };
-
-            return dt;
+            return new DataTable { Columns = { "TABLE_NAME" } };
         }
 
         private void HandleChanges()

@@ -649,9 +649,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
         public override TenantBase CreateDefinedDestinationTenant(string destination)
         {
-            var tenant = new GenericTenant();
-
-            return tenant;
+            return new GenericTenant();
         }
 
         /// <summary>
