@@ -88,9 +88,7 @@ namespace lanleRa.PelroTec.Connectors.REST
         public override IList<string> UpgradeDataBaseColumnCommands()
         {
             // No column upgrades are needed, so an empty list is returned.
-            var list = new List<string>();
-
-            return list;
+            return new List<string>();
         }
 
         public override void ReInstall()

@@ -187,9 +187,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             // object itself.
             var json = new JavaScriptSerializer();
             var restDataSource = new RestDataSourceModel(this);
-            string jsonString = json.Serialize(restDataSource);
-
-            return jsonString;
+            return json.Serialize(restDataSource);
         }
 
         public override string GetDataSourceDetailUrl()
