@@ -98,9 +98,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
 
             var model = new SalesForceDestinationModel(this);
 
-            var json = serializer.Serialize(model);
-
-            return json;
+            return serializer.Serialize(model);
         }
 
         public override string GetDestinationDetailUrl()

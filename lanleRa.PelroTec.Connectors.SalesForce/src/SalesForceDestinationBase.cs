@@ -798,9 +798,7 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 TechnicalName = string.Empty
             };
 
-            var result = new List<TenantBase> { sfTenant };
-
-            return result;
+            return new List<TenantBase> { sfTenant };
         }
 
         #endregion
