@@ -292,7 +292,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             try
             {
                 var newField = new RestMethodField(_method);
-                var iVar = 1;
+                var suffix = 1;
                 var sName = newField.FieldName;
                 var dName = newField.DisplayName;
                 // Keeps FieldName unique by appending a counter to the base name. With base N, if
@@ -300,9 +300,9 @@ namespace lanleRa.PelroTec.Connectors.REST
                 // gets the same suffix, but only FieldName is checked for clashes.
                 while (_method.MethodFields.Any(x => x.FieldName == newField.FieldName))
                 {
-                    newField.FieldName = $"{sName}{iVar}";
-                    newField.DisplayName = $"{dName}{iVar}";
-                    iVar++;
+                    newField.FieldName = $"{sName}{suffix}";
+                    newField.DisplayName = $"{dName}{suffix}";
+                    suffix++;
                 }
                 // Checks FocusedNode but places the node under Selection[0]. With no focused node,
                 // the root field gets no Sequence or ParentFieldNo here.
@@ -355,14 +355,14 @@ namespace lanleRa.PelroTec.Connectors.REST
             try
             {
                 var newField = new RestMethodField(_method);
-                var iVar = 1;
+                var suffix = 1;
                 var sName = newField.FieldName;
                 var dName = newField.DisplayName;
                 while (_method.MethodFields.Any(x => x.FieldName == newField.FieldName))
                 {
-                    newField.FieldName = $"{sName}{iVar}";
-                    newField.DisplayName = $"{dName}{iVar}";
-                    iVar++;
+                    newField.FieldName = $"{sName}{suffix}";
+                    newField.DisplayName = $"{dName}{suffix}";
+                    suffix++;
                 }
                
                 var addedNode = tlFields.AppendNode(new object[] { $"{newField.DisplayName} ({newField.FieldName})" }, null);
@@ -1238,8 +1238,8 @@ namespace lanleRa.PelroTec.Connectors.REST
         {
             IList<RestMethodField> list = new List<RestMethodField>();
             IList<RestMethodField> sublist = new List<RestMethodField>();
-            var iVar = 1;
-            var iVar2 = 1;
+            var sequence = 1;
+            var fieldNumber = 1;
             foreach (TreeListNode node in tlFields.Nodes)
             {
                 var field = node.Tag as RestMethodField;
@@ -1247,20 +1247,20 @@ namespace lanleRa.PelroTec.Connectors.REST
                 if (field != null)
                 {
                     field.ParentFieldNo = 0; //set to 0
-                    field.Sequence = iVar;
-                    field.FieldNo = iVar2;
+                    field.Sequence = sequence;
+                    field.FieldNo = fieldNumber;
                     list.Add(field);
                 }
 
                 if (node.Nodes.Count > 0)
                 {
-                    iVar2++;
-                    iVar++;
-                    sublist = AddNodeToList(node, list, ref iVar, ref iVar2);
+                    fieldNumber++;
+                    sequence++;
+                    sublist = AddNodeToList(node, list, ref sequence, ref fieldNumber);
                 }
 
-                iVar2++;
-                iVar++;
+                fieldNumber++;
+                sequence++;
             }
 
             // AddNodeToList appends into and returns this same list, so both branches assign the

@@ -157,17 +157,17 @@ namespace lanleRa.PelroTec.Connectors.REST
                 // actual data row is edited.
                 if (hitInfo.HitTest == GridHitTest.RowCell)
                 {
-                    RestParameterBase method = null;
+                    RestParameterBase parameter = null;
                     // The list holds both ordinary and query parameters (see BindParameters).
                     // Either kind is passed to the same dialog as its base type.
                     if (gridViewParameters.GetRow(hitInfo.RowHandle) is RestParameter)
-                    { method = gridViewParameters.GetRow(hitInfo.RowHandle) as RestParameter; }
+                    { parameter = gridViewParameters.GetRow(hitInfo.RowHandle) as RestParameter; }
                     else
-                    { method = gridViewParameters.GetRow(hitInfo.RowHandle) as RestQueryParameter; }
+                    { parameter = gridViewParameters.GetRow(hitInfo.RowHandle) as RestQueryParameter; }
                     
-                    if (method != null)
+                    if (parameter != null)
                     {
-                        using (Form frm = new FormRestParameter(method))
+                        using (Form frm = new FormRestParameter(parameter))
                         {
                             frm.CentreWindowsForm(this);
                             frm.ShowDialog();
@@ -270,10 +270,10 @@ namespace lanleRa.PelroTec.Connectors.REST
                 {
                     // Rows in this grid are RestReturnType objects; any other row leaves the click
                     // without effect.
-                    var method = gridViewReturnTypes.GetRow(hitInfo.RowHandle) as RestReturnType;
-                    if (method != null)
+                    var returnType = gridViewReturnTypes.GetRow(hitInfo.RowHandle) as RestReturnType;
+                    if (returnType != null)
                     {
-                        using (Form frm = new FormRestReturnType(method,_provider))
+                        using (Form frm = new FormRestReturnType(returnType,_provider))
                         {
                             frm.CentreWindowsForm(this);
                             frm.ShowDialog();
@@ -318,26 +318,26 @@ namespace lanleRa.PelroTec.Connectors.REST
             var result = MessageHelper.Show(472, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
             {
-                var method = (RestReturnType)this.gridViewReturnTypes.GetFocusedRow();
-                if (method != null)
+                var returnType = (RestReturnType)this.gridViewReturnTypes.GetFocusedRow();
+                if (returnType != null)
                 {
                     // Collects the names of methods whose RestReturnType has this Id, one per
                     // line. Any match blocks the delete and is shown in the detail message.
-                    var mets = string.Empty;
+                    var methodsWithReturnType = string.Empty;
                     foreach (var m in _provider.ProviderMethods)
                     {
-                        if (m.RestReturnType.Id == method.Id)
+                        if (m.RestReturnType.Id == returnType.Id)
                         {
-                            if (!string.IsNullOrEmpty(mets)) { mets += Environment.NewLine; }
-                            mets += m.MethodName;
+                            if (!string.IsNullOrEmpty(methodsWithReturnType)) { methodsWithReturnType += Environment.NewLine; }
+                            methodsWithReturnType += m.MethodName;
                         }
                     }
-                    if (!string.IsNullOrEmpty(mets)) {
-                        MessageHelper.ShowDetail(486, MessageBoxButtons.OK, MessageBoxIcon.Information, mets);
+                    if (!string.IsNullOrEmpty(methodsWithReturnType)) {
+                        MessageHelper.ShowDetail(486, MessageBoxButtons.OK, MessageBoxIcon.Information, methodsWithReturnType);
                         return; 
                     }
                     // Reached only when no method returns this type.
-                    this._provider.ProviderReturnTypes.Remove(method);
+                    this._provider.ProviderReturnTypes.Remove(returnType);
                    
                 }
             }
@@ -665,10 +665,10 @@ namespace lanleRa.PelroTec.Connectors.REST
             GridHitInfo hitInfo = (sender as GridView).CalcHitInfo(e.Location);
             if (hitInfo.HitTest == GridHitTest.RowCell)
             {
-                var method = gridViewSuccessDef1.GetRow(hitInfo.RowHandle) as RestSuccessDefinition;
-                if (method != null)
+                var definition = gridViewSuccessDef1.GetRow(hitInfo.RowHandle) as RestSuccessDefinition;
+                if (definition != null)
                 {
-                    using (Form frm = new FormRestSuccessDefinition(method, _provider))
+                    using (Form frm = new FormRestSuccessDefinition(definition, _provider))
                     {
                         frm.CentreWindowsForm(this);
                         frm.ShowDialog();

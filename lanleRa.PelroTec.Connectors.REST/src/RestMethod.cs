@@ -345,8 +345,8 @@ namespace lanleRa.PelroTec.Connectors.REST
         private Dictionary<string, object> GetJsonStringRecursive(RestMethodField field, JToken jToken = null)
         {
             var fieldName = field.DisplayName;
-            var mew = new Dictionary<string, object>();
-            var mewChild = new Dictionary<string, object>();
+            var body = new Dictionary<string, object>();
+            var childBody = new Dictionary<string, object>();
             // Children are taken in FieldNo order, which sets the key order in the output.
             foreach (var childField in field.GetChildren().OrderBy(x => x.FieldNo))
             {
@@ -388,9 +388,9 @@ namespace lanleRa.PelroTec.Connectors.REST
                         }
                         // A sibling with the same display name that was already stored is replaced
                         // by this child's object.
-                        if (mewChild.ContainsKey(childField.DisplayName))
+                        if (childBody.ContainsKey(childField.DisplayName))
                         {
-                            mewChild[childField.DisplayName] = jToken;
+                            childBody[childField.DisplayName] = jToken;
                             _added.Add(childField);
                             // A fresh JObject for the next object child, so siblings don't share
                             // properties.
@@ -402,8 +402,8 @@ namespace lanleRa.PelroTec.Connectors.REST
                             // child as an array around it; e.g. child "Lines" with one property
                             // "qty" whose FieldName is "Lines___qty" gives "Lines": [{"qty":
                             // "{Lines___qty}"}].
-                            if (childField.ValueType == JObjectType.jobject) mewChild.Add(childField.DisplayName, jToken);
-                            else mewChild.Add(childField.DisplayName, array);
+                            if (childField.ValueType == JObjectType.jobject) childBody.Add(childField.DisplayName, jToken);
+                            else childBody.Add(childField.DisplayName, array);
                             _added.Add(childField);
                             jToken = new JObject();
                             array = new JArray();
@@ -414,7 +414,7 @@ namespace lanleRa.PelroTec.Connectors.REST
                         // A plain property becomes its placeholder, e.g. FieldName
                         // "customer___name" gives "{customer___name}"; Add throws
                         // ArgumentException if a sibling already used this display name.
-                        mewChild.Add(childField.DisplayName, string.Format("{{{0}}}", childField.FieldName));
+                        childBody.Add(childField.DisplayName, string.Format("{{{0}}}", childField.FieldName));
                         _added.Add(childField);
                     }
                     else if (childField.ValueType == JObjectType.jarray ||
@@ -422,34 +422,34 @@ namespace lanleRa.PelroTec.Connectors.REST
                     {
                         if (jToken is JObject && !jToken.HasValues)
                             jToken = null;
-                        foreach (var neweField in childField.GetChildren().OrderBy(x => x.FieldNo))
+                        foreach (var grandchildField in childField.GetChildren().OrderBy(x => x.FieldNo))
                         {
-                            if (neweField.ValueType == JObjectType.jobject)
+                            if (grandchildField.ValueType == JObjectType.jobject)
                             {
                                 // Called for its effect on _added and on jToken; the result is
                                 // discarded.
-                                GetJsonStringRecursive(neweField, jToken);
+                                GetJsonStringRecursive(grandchildField, jToken);
                             }
                             else
                             {
-                                GetJsonStringRecursive(neweField, jToken);
-                                // Leaf children also go into mewChild as placeholders, and the
+                                GetJsonStringRecursive(grandchildField, jToken);
+                                // Leaf children also go into childBody as placeholders, and the
                                 // first one starts jToken as a JArray when none was passed in.
-                                mewChild.Add(neweField.DisplayName, string.Format("{{{0}}}", neweField.FieldName));
-                                _added.Add(neweField);
+                                childBody.Add(grandchildField.DisplayName, string.Format("{{{0}}}", grandchildField.FieldName));
+                                _added.Add(grandchildField);
                                 if (jToken == null)
                                 {
                                     jToken = new JArray();
                                 }
                             }
                         }
-                        if (jToken != null && mewChild.Count > 0)
+                        if (jToken != null && childBody.Count > 0)
                         {
-                            ((JArray)jToken).Add(new JArray(JObject.Parse(JsonConvert.SerializeObject(mewChild))));
+                            ((JArray)jToken).Add(new JArray(JObject.Parse(JsonConvert.SerializeObject(childBody))));
                         }
-                        if (mewChild.ContainsKey(childField.DisplayName))
+                        if (childBody.ContainsKey(childField.DisplayName))
                         {
-                            mewChild[childField.DisplayName] = jToken;
+                            childBody[childField.DisplayName] = jToken;
                             _added.Add(childField);
                             jToken = new JObject();
                         }
@@ -458,7 +458,7 @@ namespace lanleRa.PelroTec.Connectors.REST
                             // A child already written by the steps above is not stored again.
                             if (_added.Contains(childField))
                                 continue;
-                            mewChild.Add(childField.DisplayName, jToken);
+                            childBody.Add(childField.DisplayName, jToken);
                             _added.Add(childField);
                             jToken = new JObject();
                         }
@@ -467,15 +467,15 @@ namespace lanleRa.PelroTec.Connectors.REST
                         // child and its subtree on _added.
                         GetJsonStringRecursive(childField);
 
-                        if (mewChild.ContainsKey(childField.DisplayName))
+                        if (childBody.ContainsKey(childField.DisplayName))
                         {
-                            mewChild[childField.DisplayName] = jToken;
+                            childBody[childField.DisplayName] = jToken;
                             _added.Add(childField);
                             jToken = new JArray();
                         }
                         else if (!_added.Contains(childField))
                         {
-                            mewChild.Add(childField.DisplayName, jToken);
+                            childBody.Add(childField.DisplayName, jToken);
                             _added.Add(childField);
                             jToken = new JArray();
                         }
@@ -492,21 +492,21 @@ namespace lanleRa.PelroTec.Connectors.REST
             {
                 if (field.ValueType == JObjectType.jobjectArray)
                 {
-                    mew.Add(fieldName,
-                        new JArray(JObject.Parse(JsonConvert.SerializeObject(mewChild))));
+                    body.Add(fieldName,
+                        new JArray(JObject.Parse(JsonConvert.SerializeObject(childBody))));
                 }
                 else
                 {
-                    mew.Add(fieldName,
-                        new JObject(JObject.Parse(JsonConvert.SerializeObject(mewChild))));
+                    body.Add(fieldName,
+                        new JObject(JObject.Parse(JsonConvert.SerializeObject(childBody))));
                 }
             }
             else if (jToken is JArray)
             {
-                mew.Add(fieldName, new JArray(JObject.Parse(JsonConvert.SerializeObject(mewChild))));
+                body.Add(fieldName, new JArray(JObject.Parse(JsonConvert.SerializeObject(childBody))));
             }
 
-            return mew;
+            return body;
         }
 
         /// <summary>
@@ -525,14 +525,14 @@ namespace lanleRa.PelroTec.Connectors.REST
                     childField.FieldName = ResetFieldName(childField, childField.FieldName);
                 }
             }
-            var returnMethos = fieldName;
+            var strippedName = fieldName;
 
             if (fieldName.Contains("___"))
             {
                 // Everything after the last separator is kept; the +3 skips the separator itself.
-                returnMethos = fieldName.Substring(fieldName.LastIndexOf("___", StringComparison.Ordinal) + 3);
+                strippedName = fieldName.Substring(fieldName.LastIndexOf("___", StringComparison.Ordinal) + 3);
             }
-            return returnMethos;
+            return strippedName;
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace lanleRa.PelroTec.Connectors.REST
         /// </summary>
         public string GetJsonString(RestMethod restMethod)
         {
-            var mew = new Dictionary<string, object>();
+            var body = new Dictionary<string, object>();
             _added = new List<RestMethodField>();
             var addToRemove = new List<string>();
 
@@ -582,14 +582,14 @@ namespace lanleRa.PelroTec.Connectors.REST
                         // key Id+DisplayName so the dictionary accepts it, with its
                         // ancestor-prefixed name as the placeholder. The Id text is cut out of the
                         // JSON afterwards, which leaves two keys with the same name in the output.
-                        if (mew.ContainsKey(field.DisplayName))
+                        if (body.ContainsKey(field.DisplayName))
                         {
                             var fieldname = SetFieldName(field, field.FieldName);
-                            mew.Add(field.Id+field.DisplayName, string.Format("{{{0}}}", fieldname));
+                            body.Add(field.Id+field.DisplayName, string.Format("{{{0}}}", fieldname));
                             addToRemove.Add(field.Id.ToString());
                         }
                         else
-                            mew.Add(field.DisplayName, string.Format("{{{0}}}", field.FieldName));
+                            body.Add(field.DisplayName, string.Format("{{{0}}}", field.FieldName));
                         _added.Add(field);
                     }
                     else if (field.ValueType == JObjectType.jobject)
@@ -597,7 +597,7 @@ namespace lanleRa.PelroTec.Connectors.REST
                         var keyValues = GetJsonStringRecursive(field);
                         // Only the single entry of the recursive result is copied in; a display
                         // name already used at this level makes Add throw ArgumentException.
-                        mew.Add(keyValues.Keys.First(),
+                        body.Add(keyValues.Keys.First(),
                             keyValues.Values.First());
                         _added.Add(field);
                     }
@@ -607,10 +607,10 @@ namespace lanleRa.PelroTec.Connectors.REST
                         // A plain array field becomes an array holding one placeholder, e.g.
                         // ["{tags}"], and it replaces any entry with the same display name.
                         keyValues.Add(field.DisplayName, new JArray(string.Format("{{{0}}}", field.FieldName)));
-                        mew.Remove(field.DisplayName);
+                        body.Remove(field.DisplayName);
                         if (!_added.Contains(field))
                         {
-                            mew.Add(keyValues.Keys.First(),
+                            body.Add(keyValues.Keys.First(),
                                 keyValues.Values.First());
                         }
                         _added.Add(field);
@@ -618,13 +618,13 @@ namespace lanleRa.PelroTec.Connectors.REST
                     else if (field.ValueType == JObjectType.jobjectArray)
                     {
                         var keyValues = GetJsonStringRecursive(field);
-                        mew.Add(keyValues.Keys.First(),
+                        body.Add(keyValues.Keys.First(),
                             keyValues.Values.First());
                         _added.Add(field);
                     }
                 }
             }
-            var result = JsonConvert.SerializeObject(mew);
+            var result = JsonConvert.SerializeObject(body);
             
             // Removes each recorded Id text anywhere in the serialized string, turning "<Id>name"
             // keys back into "name".
