@@ -224,7 +224,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
         /// </summary>
         public override IList<MapLineParameter> HandleGetDefaultDestinationLineParameters(MapLine line)
         {
-            IList<MapLineParameter> paraters = new List<MapLineParameter>();
+            IList<MapLineParameter> parameters = new List<MapLineParameter>();
             var entity = XeroHelper.CreateEntity((line.TechnicalValue.Split(':')).Last());
             DataTable dtParameters = XeroConnector.Helper.GetEntityProperties(entity, true);
             int i = 1;
@@ -241,11 +241,11 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     TypeString = dr[3].ToString()
                 };
 
-                paraters.Add(parameter);
+                parameters.Add(parameter);
                 i++;
             }
 
-            return paraters;
+            return parameters;
         }
 
         /// <summary>

@@ -2036,20 +2036,20 @@ namespace lanleRa.PelroTec.Connectors.Xero
         /// <returns>Array</returns>
         private static Array AddToArray(Type t, object newObj, object[] o)
         {
-            object generiC = Activator.CreateInstance(typeof(List<>).MakeGenericType(new Type[] { t }));
-            MethodInfo addMethod = generiC.GetType().GetMethod("Add");
+            object list = Activator.CreateInstance(typeof(List<>).MakeGenericType(new Type[] { t }));
+            MethodInfo addMethod = list.GetType().GetMethod("Add");
 
             if (o != null)
             {
                 foreach (object oo in o)
                 {
-                    addMethod.Invoke(generiC, new object[] { oo });
+                    addMethod.Invoke(list, new object[] { oo });
                 }
             }
 
-            addMethod.Invoke(generiC, new object[] { newObj });
+            addMethod.Invoke(list, new object[] { newObj });
 
-            return (Array)generiC.GetType().InvokeMember("ToArray", BindingFlags.InvokeMethod, null, generiC, null);
+            return (Array)list.GetType().InvokeMember("ToArray", BindingFlags.InvokeMethod, null, list, null);
 
         }
 
