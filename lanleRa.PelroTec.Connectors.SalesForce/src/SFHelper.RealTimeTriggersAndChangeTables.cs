@@ -497,25 +497,25 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                 _sb.AppendFormat("for ({0} c: new List<{0}>{{ ({0})Trigger.newMap.get(id) }}) " + Environment.NewLine, entity);
                 _sb.Append("{" + Environment.NewLine);
                 _sb.AppendFormat("{0} oldObject = Trigger.oldMap.get(c.ID);" + Environment.NewLine, entity);
-                StringBuilder _sb1 = new StringBuilder();
+                StringBuilder changeCondition = new StringBuilder();
                 // Builds one OR condition over all filter fields. For Name and Phone it gives "if
                 // (c.Name!= oldObject.Name || c.Phone!= oldObject.Phone ", and the closing
                 // parenthesis is appended after the loop.
                 for (int i = 0; i < filteredFieleds.Count; i++)
                 {
-                    if (_sb1.ToString() == string.Empty)
+                    if (changeCondition.ToString() == string.Empty)
                     {
-                        _sb1.AppendFormat("if (c.{0}!= oldObject.{0} ", filteredFieleds[i]);
+                        changeCondition.AppendFormat("if (c.{0}!= oldObject.{0} ", filteredFieleds[i]);
                     }
                     else
                     {
-                        _sb1.AppendFormat("|| c.{0}!= oldObject.{0} ", filteredFieleds[i]);
+                        changeCondition.AppendFormat("|| c.{0}!= oldObject.{0} ", filteredFieleds[i]);
                     }
                 }
-                if (_sb1.ToString() != string.Empty)
+                if (changeCondition.ToString() != string.Empty)
                 {
                     // Appending the StringBuilder object adds its text.
-                    _sb.Append(_sb1);
+                    _sb.Append(changeCondition);
                     _sb.Append(")" + Environment.NewLine);
                 }
                 // Opens the if block; it and the inner for loop are closed by the extra braces
