@@ -51,12 +51,12 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (!Setup.IsFormAlreadyOpen(typeof(FormGlobalVariables)))
             {
-                var global = new FormGlobalVariables();
+                var form = new FormGlobalVariables();
                 // Walks from the bar manager to its form, then to that form's top-level control,
                 // then to the Form containing it, so the new window centres on the outermost
                 // window even when the ribbon sits inside a nested control.
-                RoutineHelper.CentreWindowsForm(global, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
-                global.Show();
+                RoutineHelper.CentreWindowsForm(form, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
+                form.Show();
             }
         }
 
@@ -68,9 +68,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (!Setup.IsFormAlreadyOpen(typeof(FormSecureGlobalVariables)))
             {
-                var global = new FormSecureGlobalVariables();
-                RoutineHelper.CentreWindowsForm(global, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
-                global.Show();
+                var form = new FormSecureGlobalVariables();
+                RoutineHelper.CentreWindowsForm(form, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
+                form.Show();
             }
         }
 
@@ -86,9 +86,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (!Setup.IsFormAlreadyOpen(typeof(FormGlobalConstants)))
             {
-                var global = new FormGlobalConstants();
-                RoutineHelper.CentreWindowsForm(global, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
-                global.Show();
+                var form = new FormGlobalConstants();
+                RoutineHelper.CentreWindowsForm(form, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
+                form.Show();
             }
         }
 
@@ -100,9 +100,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (!Setup.IsFormAlreadyOpen(typeof(FormGlobalRollingColumns)))
             {
-                var global = new FormGlobalRollingColumns();
-                RoutineHelper.CentreWindowsForm(global, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
-                global.Show();
+                var form = new FormGlobalRollingColumns();
+                RoutineHelper.CentreWindowsForm(form, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
+                form.Show();
             }
         }
 
@@ -114,9 +114,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (!Setup.IsFormAlreadyOpen(typeof(FormScriptNamespace)))
             {
-                var global = new FormScriptNamespace();
-                RoutineHelper.CentreWindowsForm(global, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
-                global.Show();
+                var form = new FormScriptNamespace();
+                RoutineHelper.CentreWindowsForm(form, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
+                form.Show();
             }
         }
 
@@ -133,9 +133,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (!Setup.IsFormAlreadyOpen(typeof(FormMssqlDefaults)))
             {
-                var global = new FormMssqlDefaults();
-                RoutineHelper.CentreWindowsForm(global, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
-                global.Show();
+                var form = new FormMssqlDefaults();
+                RoutineHelper.CentreWindowsForm(form, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
+                form.Show();
             }
         }
 
@@ -147,9 +147,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (!Setup.IsFormAlreadyOpen(typeof(FormOledbDefaults)))
             {
-                var global = new FormOledbDefaults();
-                RoutineHelper.CentreWindowsForm(global, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
-                global.Show();
+                var form = new FormOledbDefaults();
+                RoutineHelper.CentreWindowsForm(form, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
+                form.Show();
             }
         }
 
@@ -161,9 +161,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             if (!Setup.IsFormAlreadyOpen(typeof(FormOdbcDefaults)))
             {
-                var global = new FormOdbcDefaults();
-                RoutineHelper.CentreWindowsForm(global, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
-                global.Show();
+                var form = new FormOdbcDefaults();
+                RoutineHelper.CentreWindowsForm(form, ((BarManager)((DevExpress.XtraBars.Ribbon.RibbonBarManager)sender)).Form.TopLevelControl.FindForm());
+                form.Show();
             }
         }
 
@@ -1375,26 +1375,26 @@ namespace lanleRa.PelroTec.Connectors.Generic
             if (formName == "ODBC")//ODBC Data Source
                 if (!Setup.IsFormAlreadyOpen(typeof(FormOdbcDefaults)))
                 {
-                    var global1 = new FormOdbcDefaults();
-                    global1.Show();
+                    var form = new FormOdbcDefaults();
+                    form.Show();
                 }
             if (formName == "OLEDB")//OLEDB Data Source
                 if (!Setup.IsFormAlreadyOpen(typeof(FormOledbDefaults)))
                 {
-                    var global1 = new FormOledbDefaults();
-                    global1.Show();
+                    var form = new FormOledbDefaults();
+                    form.Show();
                 }
             if (formName == "MSSQL") //Mssql Defaults
                 if (!Setup.IsFormAlreadyOpen(typeof(FormMssqlDefaults)))
                 {
-                    var global1 = new FormMssqlDefaults();
-                    global1.Show();
+                    var form = new FormMssqlDefaults();
+                    form.Show();
                 }
             if (formName == "VARIABLES") //Global Variables
                 if (!Setup.IsFormAlreadyOpen(typeof(FormGlobalVariables)))
                 {
-                    var global1 = new FormGlobalVariables();
-                    global1.Show();
+                    var form = new FormGlobalVariables();
+                    form.Show();
                 }
         }
 
