@@ -161,42 +161,42 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // plus '='). Example: "DSN=x;PWD=secret;A=1" finds PWD at 6 and keeps "DSN=x;PWD=".
             // The rest is "secret;A=1", whose first ';' is at 6, giving "DSN=x;PWD=xxx;A=1". If no
             // ';' follows, everything after the key is dropped.
-            foreach (string pwdType in new[] {"PWD", "UID"})
+            foreach (string key in new[] {"PWD", "UID"})
             {
-                int tmp = connectionString.IndexOf(pwdType, StringComparison.OrdinalIgnoreCase);
+                int keyIndex = connectionString.IndexOf(key, StringComparison.OrdinalIgnoreCase);
 
-                if (tmp != -1 && tmp + 4 <= connectionString.Length)
+                if (keyIndex != -1 && keyIndex + 4 <= connectionString.Length)
                 {
-                    string tmp1 = connectionString.Substring(0, tmp + 4);
-                    string tmp2 = connectionString.Substring(tmp + 4, connectionString.Length - (tmp + 4));
-                    int tmp3 = tmp2.IndexOf(";");
-                    connectionString = tmp1 + "xxx" + (tmp3 == -1 ? string.Empty : tmp2.Substring(tmp3, tmp2.Length - (tmp3)));
+                    string start = connectionString.Substring(0, keyIndex + 4);
+                    string end = connectionString.Substring(keyIndex + 4, connectionString.Length - (keyIndex + 4));
+                    int semi = end.IndexOf(";");
+                    connectionString = start + "xxx" + (semi == -1 ? string.Empty : end.Substring(semi, end.Length - (semi)));
                 }
             }
 
             // Same scheme with 9 characters kept ("Password" plus '='), so "Password=abc;" becomes
             // "Password=xxx;".
-            const string pwdType1 = "Password";
-            int tmpP = connectionString.IndexOf(pwdType1, StringComparison.OrdinalIgnoreCase);
+            const string passwordKey = "Password";
+            int passwordIndex = connectionString.IndexOf(passwordKey, StringComparison.OrdinalIgnoreCase);
 
-            if (tmpP != -1 && tmpP + 9 <= connectionString.Length)
+            if (passwordIndex != -1 && passwordIndex + 9 <= connectionString.Length)
             {
-                string tmpP1 = connectionString.Substring(0, tmpP + 9);
-                string tmpP2 = connectionString.Substring(tmpP + 9, connectionString.Length - (tmpP + 9));
-                int tmpP3 = tmpP2.IndexOf(";");
-                connectionString = tmpP1 + "xxx" + (tmpP3 == -1 ? string.Empty : tmpP2.Substring(tmpP3, tmpP2.Length - (tmpP3)));
+                string passwordStart = connectionString.Substring(0, passwordIndex + 9);
+                string passwordEnd = connectionString.Substring(passwordIndex + 9, connectionString.Length - (passwordIndex + 9));
+                int passwordSemi = passwordEnd.IndexOf(";");
+                connectionString = passwordStart + "xxx" + (passwordSemi == -1 ? string.Empty : passwordEnd.Substring(passwordSemi, passwordEnd.Length - (passwordSemi)));
             }
 
             // Keeps 8 characters ("User ID" plus '=').
-            const string pwdType2 = "User ID";
-            int tmpU = connectionString.IndexOf(pwdType2, StringComparison.OrdinalIgnoreCase);
+            const string userIdKey = "User ID";
+            int userIdIndex = connectionString.IndexOf(userIdKey, StringComparison.OrdinalIgnoreCase);
 
-            if (tmpU != -1 && tmpU + 8 <= connectionString.Length)
+            if (userIdIndex != -1 && userIdIndex + 8 <= connectionString.Length)
             {
-                string tmpU1 = connectionString.Substring(0, tmpU + 8);
-                string tmpU2 = connectionString.Substring(tmpU + 8, connectionString.Length - (tmpU + 8));
-                int tmpU3 = tmpU2.IndexOf(";");
-                connectionString = tmpU1 + "xxx" + (tmpU3 == -1 ? string.Empty : tmpU2.Substring(tmpU3, tmpU2.Length - (tmpU3)));
+                string userIdStart = connectionString.Substring(0, userIdIndex + 8);
+                string userIdEnd = connectionString.Substring(userIdIndex + 8, connectionString.Length - (userIdIndex + 8));
+                int userIdSemi = userIdEnd.IndexOf(";");
+                connectionString = userIdStart + "xxx" + (userIdSemi == -1 ? string.Empty : userIdEnd.Substring(userIdSemi, userIdEnd.Length - (userIdSemi)));
             }
 
             txtConnectionStringDisplay.Text = connectionString;
