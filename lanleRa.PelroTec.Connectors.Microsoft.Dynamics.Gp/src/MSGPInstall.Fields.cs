@@ -2,7 +2,8 @@
  * Written for the build (missing from the first commit): the two steps InstallAll runs after the
  * nodes are written. CreateFields runs the install sections of the other MSGPInstall pieces, each of
  * which writes its nodes, their numbered fields and, right after them, the list items of its list
- * and checkbox fields (see MSGPInstall.9's header), so CreateFieldListItems has no items left to add.
+ * and checkbox fields (see the header of MSGPInstall.ModuleNodesAndLookups.cs), so
+ * CreateFieldListItems has no items left to add.
  */
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 {
