@@ -1,6 +1,6 @@
 /*
  * Written for the build (DataSourceBase.GetSetupUI opens "Form" + class name; the classic copy in
- * 028 is built on the classic engine): edits one CRM 4 real-time data source, the organization and
+ * UI is built on the classic engine): edits one CRM 4 real-time data source, the organization and
  * entity whose changes trigger it and whether the API may trigger it. The organizations and the
  * entities of the chosen one come from the data source's CrmHelper. A change of organization or
  * entity writes both into the data source and clears its query, which the map builds again.

@@ -1,6 +1,6 @@
 /*
  * Written for the build (missing from the first commit): the names the GP screens give installed
- * messages (ids of 023 InstallMessages, shown through MessageHelper.Show), each pointed at the
+ * messages (ids of Engine's InstallMessages, shown through MessageHelper.Show), each pointed at the
  * message whose text says what its caller means.
  */
 namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp

@@ -1,5 +1,5 @@
 /*
- * Written for the build (the part's CRM 4 SDK helper files are missing; 002 holds an older copy of
+ * Written for the build (the part's CRM 4 SDK helper files are missing; Crm holds an older copy of
  * the same helpers under lanleRa.PelroTec.Crm): the connection settings HelperBase reads. The
  * authentication types are numbered as the CRM 4 token's AuthenticationType (AD 0, Passport 1,
  * SPLA 2); MsCrmConnector maps its own numbering onto them.

@@ -1,5 +1,5 @@
 /*
- * Written for the build (the part's CRM 4 SDK helper files are missing; 002 holds an older copy of
+ * Written for the build (the part's CRM 4 SDK helper files are missing; Crm holds an older copy of
  * the same helpers under lanleRa.PelroTec.Crm, whose logic this follows): a query on one entity
  * with its columns, criteria and joins, given out as a QueryExpression or as fetch XML.
  * CrmQueryBuilderHelper fills it from the visual query builder.
