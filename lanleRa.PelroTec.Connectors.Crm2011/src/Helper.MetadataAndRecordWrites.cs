@@ -190,8 +190,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
         /// </summary>
         public string GetAttributeTypeString(EntityMetadata entity, AttributeMetadata attribute)
         {
-            string returnString = attribute.AttributeType.Value.ToString();
-            return returnString;
+            return attribute.AttributeType.Value.ToString();
         }
 
         public void Dispose()

@@ -55,8 +55,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             {
                 if (_map != null)
                 {
-                    MsCrmChangeDataSource ds = _map.DataSource as MsCrmChangeDataSource;
-                    return ds;
+                    return _map.DataSource as MsCrmChangeDataSource;
                 }
                 return null;
             }

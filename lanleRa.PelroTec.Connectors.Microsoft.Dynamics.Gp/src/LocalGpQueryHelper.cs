@@ -955,8 +955,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             System.Text.StringBuilder sqlQuery = new System.Text.StringBuilder();
             sqlQuery.AppendFormat("select rtrim(SmartList_ID) as SmartList_ID, rtrim(SmartList_Name) as SmartList_Name from SV90000 order by SmartList_Name");
-            DataTable smartViewName = ExecuteDataTable(CurrentInstance.DynamicsConnectionString, sqlQuery.ToString());
-            return smartViewName;
+            return ExecuteDataTable(CurrentInstance.DynamicsConnectionString, sqlQuery.ToString());
         }
     }
 }

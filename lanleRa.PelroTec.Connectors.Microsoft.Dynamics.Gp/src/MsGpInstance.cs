@@ -259,8 +259,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 			// Newtonsoft.Json honours DataContract, so only DataMember properties are written and
 			// both connection strings are left out. Values go through the getters, so a default
 			// instance writes the connector's settings, password included.
-			string json = JsonConvert.SerializeObject(this);
-			return json;
+			return JsonConvert.SerializeObject(this);
 		}
 
 		public override bool ValidateConnection(out string message)

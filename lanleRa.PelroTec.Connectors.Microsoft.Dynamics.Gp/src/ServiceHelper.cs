@@ -744,12 +744,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         var table = doc.DocumentNode.SelectNodes("//table").First();
         var childSubDoc = new HtmlDocument();
         childSubDoc.LoadHtml(table.InnerHtml);
-        var rows = childSubDoc.DocumentNode.SelectNodes("//tr[td]");
-        return rows;
+        return childSubDoc.DocumentNode.SelectNodes("//tr[td]");
       }
 
-      var allRows = doc.DocumentNode.SelectNodes("//table").First().SelectNodes("//tr[td]");
-      return allRows;
+      return doc.DocumentNode.SelectNodes("//table").First().SelectNodes("//tr[td]");
     }
 
     /// <summary>
@@ -767,12 +765,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         var table = doc.DocumentNode.SelectNodes("//table").First();
         var childSubDoc = new HtmlDocument();
         childSubDoc.LoadHtml(table.InnerHtml);
-        var rows = childSubDoc.DocumentNode.SelectNodes("//tr[td]");
-        return rows;
+        return childSubDoc.DocumentNode.SelectNodes("//tr[td]");
       }
 
-      var allRows = doc.DocumentNode.SelectNodes("//table").First().SelectNodes("//tr[td]");
-      return allRows;
+      return doc.DocumentNode.SelectNodes("//table").First().SelectNodes("//tr[td]");
     }
 
     /// <summary>

@@ -167,8 +167,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
         public override List<lanleRa.PelroTec.Engine.Import.InvalidTenant> ValidateDataSource()
         {
-            var tenants = new List<lanleRa.PelroTec.Engine.Import.InvalidTenant>();
-            return tenants;
+            return new List<lanleRa.PelroTec.Engine.Import.InvalidTenant>();
         }
 
         public override string GetDataSourceDetails()
