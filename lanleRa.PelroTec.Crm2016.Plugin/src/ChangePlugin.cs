@@ -2,7 +2,7 @@
  * Writes a tracking row into a per-entity table for each configured change map when a CRM record
  * of that type is created or updated. Execute reads every change map for the triggering entity's
  * logical name. For each map whose create or update flag matches the message, it calls
- * CreateTrackingRecord. For updates that have a field filter, CheckForChanges compares the pre and
+ * CreateTrackingRecord. For updates that have a field filter, IsFieldUnchanged compares the pre and
  * post images field by field, and GetCrmValue turns SDK value types into comparable strings; a map
  * is skipped when none of its listed fields changed. GetEntity supplies the primary name
  * attribute, which is read from the post image.
@@ -22,7 +22,7 @@ namespace lanleRa.PelroTec.Crm2016.Plugin
         #region Private Properties
 
         /// <summary>
-        /// Set at the start of every Execute call so that CheckForChanges and GetCrmValue's caller
+        /// Set at the start of every Execute call so that IsFieldUnchanged and GetCrmValue's caller
         /// can trace without receiving the service as a parameter.
         /// </summary>
         [ThreadStatic]
@@ -141,9 +141,9 @@ namespace lanleRa.PelroTec.Crm2016.Plugin
                                 {
                                     tracingService.Trace("Checking for " + field);
 
-                                    // CheckForChanges returns true when the field is unchanged,
+                                    // IsFieldUnchanged returns true when the field is unchanged,
                                     // hence the negation.
-                                    if (!CheckForChanges(preImage, postImage, field))
+                                    if (!IsFieldUnchanged(preImage, postImage, field))
                                     {
                                         foundChange = true;
                                         tracingService.Trace("Change found in " + field);
@@ -184,7 +184,7 @@ namespace lanleRa.PelroTec.Crm2016.Plugin
         /// Returns true when the field counts as unchanged: either both images hold equal flattened
         /// values or neither image holds the field. Presence in only one image counts as a change.
         /// </summary>
-        private bool CheckForChanges(Entity pre, Entity post, string field)
+        private bool IsFieldUnchanged(Entity pre, Entity post, string field)
         {
             try
             {

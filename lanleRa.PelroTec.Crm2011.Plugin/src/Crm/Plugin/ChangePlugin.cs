@@ -2,7 +2,7 @@
  * Runs inside the CRM pipeline on Create and Update of any entity, looks up the
  * eones_change_master rows whose entity field names that entity, and for each enabled row writes
  * one unprocessed row to that entity's own eones_ch_ table naming the row's map. Execute drives
- * it: it reads the "PelroTecImage" pre/post images, asks CheckForChanges and GetCrmValue
+ * it: it reads the "PelroTecImage" pre/post images, asks IsFieldUnchanged and GetCrmValue
  * whether configured fields differ on updates, reads metadata through GetEntity for the record's
  * primary name, and hands everything to CreateTrackingRecord. Any failure is traced and rethrown
  * so the triggering operation fails.
@@ -127,22 +127,22 @@ namespace lanleRa.PelroTec.Crm.Plugin
                                 // Set once any listed field is found to differ; when it stays
                                 // false after the loop, no listed field changed and this master
                                 // row is skipped.
-                                bool nomatch = false;
+                                bool foundChange = false;
                                 
                                 // Fields are split on commas and trimmed, so "name,
                                 // telephone1" looks up "telephone1".
                                 foreach(string f in e.GetAttributeValue<string>(LANLERA_CHANGE_MASTER_FIELDS).Split(',').Select(x => x.Trim()).ToList())
                                 {
                                     //If field changed
-                                    if (!this.CheckForChanges(pre,post,f)) {
-                                        nomatch = true;
+                                    if (!this.IsFieldUnchanged(pre,post,f)) {
+                                        foundChange = true;
                                         break;
                                     }
                                 }
 
                                 // With an empty or missing field filter this check is never
                                 // reached, and every update is recorded.
-                                if (!nomatch)
+                                if (!foundChange)
                                     continue;
                             }
 
@@ -177,7 +177,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
         /// unwrapped values have equal text; a field missing from only one image, or a null value,
         /// throws inside and yields false, which Execute treats as a change.
         /// </summary>
-        private bool CheckForChanges(Entity pre, Entity post, string field)
+        private bool IsFieldUnchanged(Entity pre, Entity post, string field)
         {
             try
             {
