@@ -426,9 +426,9 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 				 
 				_destination.GetDefaultDestinationLines();
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageHelper.Show(ex2.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageHelper.Show(ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 

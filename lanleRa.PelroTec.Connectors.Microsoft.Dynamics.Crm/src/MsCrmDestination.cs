@@ -96,11 +96,11 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                         DefaultOverridden = false;
                         CrmHelper.GetOrganizationDisplayName(Orginisation);
                     }
-                    catch (Exception ex1)
+                    catch (Exception retryEx)
                     {
                         // On the retry path the message comes from the second failure, and the
                         // first exception is dropped.
-                        throw new Exception("CRM Connector settings are invalid : " + ex1.Message);
+                        throw new Exception("CRM Connector settings are invalid : " + retryEx.Message);
                     }
 
                 }

@@ -168,9 +168,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 			}
 
 			// Shows a row count in the footer of the first column.
-			var item1 = new DevExpress.XtraGrid.GridColumnSummaryItem(DevExpress.Data.SummaryItemType.Count, "DEX_ROW_ID",
+			var countSummary = new DevExpress.XtraGrid.GridColumnSummaryItem(DevExpress.Data.SummaryItemType.Count, "DEX_ROW_ID",
 				"Count={0}");
-			gridView1.Columns[0].Summary.Add(item1);
+			gridView1.Columns[0].Summary.Add(countSummary);
 			gridView1.Appearance.FooterPanel.Options.UseTextOptions = true;
 			gridView1.Appearance.FooterPanel.TextOptions.HAlignment = HorzAlignment.Near;
 		}

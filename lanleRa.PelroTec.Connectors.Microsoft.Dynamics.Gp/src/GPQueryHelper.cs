@@ -1481,7 +1481,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         public static DataTable GetSmartListData(int smartListNumber, string smartListName, string smartListFavoriteName)
         {
             var dt = ExecuteSqlDataTable($"Select TXTFIELD from SC9200 where SmartList_Number = '{smartListNumber}' and SmartList_Name = '{EscapeSqlValue(smartListName)}' and SmartList_Item_Name = '{EscapeSqlValue(smartListFavoriteName)}'", MsGpConnector.Instance.DynamicsDbName);
-            var dt2 = new DataTable();
+            var columnsTable = new DataTable();
 
             if (dt.Rows.Count > 0)
             {
@@ -1492,12 +1492,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     if (!string.IsNullOrEmpty(item))
                     {
                         var col = new DataColumn(item);
-                        dt2.Columns.Add(col);
+                        columnsTable.Columns.Add(col);
                     }
                 }
             }
 
-            return dt2;
+            return columnsTable;
         }
 
         /// <summary>

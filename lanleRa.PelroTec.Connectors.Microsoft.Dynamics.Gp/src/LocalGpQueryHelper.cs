@@ -939,10 +939,10 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             System.Text.StringBuilder sqlQuery = new System.Text.StringBuilder();
             sqlQuery.AppendFormat("select SmartList_ID, SmartList_Name from SV90000 where SmartList_ID = '{0}'", EscapeSql(smartListId));
-            DataTable smartViewName = ExecuteDataTable(CurrentInstance.DynamicsConnectionString, sqlQuery.ToString());
-            if (smartViewName.Rows.Count > 0)
+            DataTable smartViews = ExecuteDataTable(CurrentInstance.DynamicsConnectionString, sqlQuery.ToString());
+            if (smartViews.Rows.Count > 0)
             {
-                return smartViewName.Rows[0][1].ToString();
+                return smartViews.Rows[0][1].ToString();
             }
             return string.Empty;
         }
