@@ -53,9 +53,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
         private void FillOrganisations()
         {
-            // Casting through object lets this compile whatever GetDefaultInstance returns; at run
-            // time it throws unless the instance is a MsCrm2011Instance.
-            var instance = (MsCrm2011Instance)(object)_connector.GetDefaultInstance();
+            // The cast throws at run time unless the instance is a MsCrm2011Instance.
+            var instance = (MsCrm2011Instance)_connector.GetDefaultInstance();
             instance.CrmHelper.FillOrganizationDropDown(cmbOrganisation);
             cmbOrganisation.Text = string.Empty;
         }

@@ -240,7 +240,7 @@ namespace lanleRa.PelroTec.Crm2016.Plugin
             changeEntity[LANLERA_CHANGE_DATASOURCE_PROCESSED] = false;
             // "create" maps to 500000000, "update" to 500000001, and any other message to
             // 500000002. The comparison ignores case.
-            changeEntity[LANLERA_CHANGE_DATASOURCE_ACTION] = new OptionSetValue(Convert.ToInt32(changeType.ToLower() == "create" ? LANLERA_GLOBAL_CHANGE_TYPE_CREATE : changeType.ToLower() == "update" ? LANLERA_GLOBAL_CHANGE_TYPE_UPDATE : LANLERA_GLOBAL_CHANGE_TYPE_DELETE));
+            changeEntity[LANLERA_CHANGE_DATASOURCE_ACTION] = new OptionSetValue(changeType.ToLower() == "create" ? LANLERA_GLOBAL_CHANGE_TYPE_CREATE : changeType.ToLower() == "update" ? LANLERA_GLOBAL_CHANGE_TYPE_UPDATE : LANLERA_GLOBAL_CHANGE_TYPE_DELETE);
             changeEntity[LANLERA_CHANGE_DATASOURCE_MAP] = map;
 
             // The lookup column is named from the entity, so for "account" it is

@@ -210,7 +210,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
             change[LANLERA_CHANGE_DATASOURCE_PROCESSED] = false;
             // Message names are compared case-insensitively: "Create" gives 500000000, "Update"
             // gives 500000001, anything else gives 500000002.
-            change[LANLERA_CHANGE_DATASOURCE_ACTION] = new OptionSetValue(Convert.ToInt32(changeType.ToLower() == "create" ? LANLERA_GLOBAL_CHANGE_TYPE_CREATE : (changeType.ToLower() == "update" ? LANLERA_GLOBAL_CHANGE_TYPE_UPDATE : LANLERA_GLOBAL_CHANGE_TYPE_DELETE)));
+            change[LANLERA_CHANGE_DATASOURCE_ACTION] = new OptionSetValue(changeType.ToLower() == "create" ? LANLERA_GLOBAL_CHANGE_TYPE_CREATE : (changeType.ToLower() == "update" ? LANLERA_GLOBAL_CHANGE_TYPE_UPDATE : LANLERA_GLOBAL_CHANGE_TYPE_DELETE));
             change[LANLERA_CHANGE_DATASOURCE_MAP] = map;
             if (changeType.ToLower() != "delete")
                 change[string.Format("eones_{0}_trackingid", entity)] = new EntityReference(entity, id);
