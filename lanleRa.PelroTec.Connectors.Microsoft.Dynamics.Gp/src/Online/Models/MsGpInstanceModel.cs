@@ -28,19 +28,19 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.Online.Models
         {
             // The direct cast throws InvalidCastException unless the instance is an MsGpInstance,
             // so only GP instances may be passed in.
-            var instance2 = (MsGpInstance)instance;
-            ServerName = instance2.ServerName;
+            var gpInstance = (MsGpInstance)instance;
+            ServerName = gpInstance.ServerName;
             // The entity's GpVersion is converted with an explicit int cast, so the model exposes
             // a plain number.
-            GpVersion = (int)instance2.GpVersion;
-            DynamicsDbName = instance2.DynamicsDbName;
-            DefaultCompany = instance2.DefaultCompany;
-            Username = instance2.Username;
-            Password = instance2.Password;
+            GpVersion = (int)gpInstance.GpVersion;
+            DynamicsDbName = gpInstance.DynamicsDbName;
+            DefaultCompany = gpInstance.DefaultCompany;
+            Username = gpInstance.Username;
+            Password = gpInstance.Password;
             // The entity's RequireProxyService is exposed under the shorter name RequireProxy.
-            RequireProxy = instance2.RequireProxyService;
-            QueuePath = instance2.QueuePath;
-            LocalServerName = instance2.LocalServerName;
+            RequireProxy = gpInstance.RequireProxyService;
+            QueuePath = gpInstance.QueuePath;
+            LocalServerName = gpInstance.LocalServerName;
         }
 	}
 }
