@@ -356,9 +356,9 @@ namespace lanleRa.PelroTec.Crm.Plugin
             // The stylesheet is an embedded resource; it reshapes the fetch result document into
             // XML from which DataSet.ReadXml infers tables and columns.
             StringReader stringReader = new StringReader(Properties.Resources.xsltcrmqueryresult);
-            StringReader stringReader2 = new StringReader(fetchXmlResults);
+            StringReader resultStringReader = new StringReader(fetchXmlResults);
             using (XmlTextReader reader = new XmlTextReader(stringReader))
-            using (XmlTextReader resultreader = new XmlTextReader(stringReader2))
+            using (XmlTextReader resultreader = new XmlTextReader(resultStringReader))
             using (StringWriter writer = new StringWriter())
             {
                 // Resolution of external references is turned off for the fetch result reader; the
@@ -492,15 +492,15 @@ namespace lanleRa.PelroTec.Crm.Plugin
             // every row ordered by the sort expression, which may name several columns or add ASC
             // or DESC.
             DataTable tempTable = dataTable.Clone();
-            int rc = dataTable.Rows.Count, cc = dataTable.Columns.Count;
-            DataRow[] drr = dataTable.Select(null, sortColumn);
+            int rowCount = dataTable.Rows.Count, columnCount = dataTable.Columns.Count;
+            DataRow[] sortedRows = dataTable.Select(null, sortColumn);
             //First copy the rows in order new array
-            for (int i = 0; i < rc; i++)
+            for (int i = 0; i < rowCount; i++)
             {
-                object[] tempList = new object[cc];
+                object[] tempList = new object[columnCount];
                 // Values are copied by position, which lines up because the clone has the same
                 // columns in the same order.
-                for (int j = 0; j < cc; j++) tempList[j] = drr[i][j];
+                for (int j = 0; j < columnCount; j++) tempList[j] = sortedRows[i][j];
                 DataRow dr = tempTable.NewRow();
                 dr.ItemArray = tempList;
                 tempTable.Rows.Add(dr);
@@ -512,8 +512,8 @@ namespace lanleRa.PelroTec.Crm.Plugin
             // existed before the call are no longer part of the table.
             for (int i = 0; i < tempTable.Rows.Count; i++)
             {
-                object[] tempList = new object[cc];
-                for (int j = 0; j < cc; j++)
+                object[] tempList = new object[columnCount];
+                for (int j = 0; j < columnCount; j++)
                     tempList[j] = tempTable.Rows[i][j];
                 DataRow dr = dataTable.NewRow();
                 dr.ItemArray = tempList;
@@ -530,21 +530,21 @@ namespace lanleRa.PelroTec.Crm.Plugin
         public static void SortDataTable(DataTable dataTable, string sortColumn, bool asc)
         {
             DataTable tempTable = dataTable.Clone();
-            int rc = dataTable.Rows.Count,
-                cc = dataTable.Columns.Count;
-            DataRow[] drr = dataTable.Select(null, sortColumn);
+            int rowCount = dataTable.Rows.Count,
+                columnCount = dataTable.Columns.Count;
+            DataRow[] sortedRows = dataTable.Select(null, sortColumn);
 
             // Descending order comes from walking the Select result backwards: for rows ordered 1,
-            // 2, 3 the loop reads drr[2], drr[1], then drr[0]. If sortColumn already says DESC,
-            // passing asc as false turns the result back into ascending order.
+            // 2, 3 the loop reads sortedRows[2], sortedRows[1], then sortedRows[0]. If sortColumn
+            // already says DESC, passing asc as false turns the result back into ascending order.
             if (asc)
             {
                 //First copy the rows in order new array
-                for (int i = 0; i < rc; i++)
+                for (int i = 0; i < rowCount; i++)
                 {
-                    object[] tempList = new object[cc];
-                    for (int j = 0; j < cc; j++)
-                        tempList[j] = drr[i][j];
+                    object[] tempList = new object[columnCount];
+                    for (int j = 0; j < columnCount; j++)
+                        tempList[j] = sortedRows[i][j];
                     DataRow dr = tempTable.NewRow();
                     dr.ItemArray = tempList;
                     tempTable.Rows.Add(dr);
@@ -553,11 +553,11 @@ namespace lanleRa.PelroTec.Crm.Plugin
             else
             {
                 //First copy the rows in order new array
-                for (int i = rc; i > 0; i--)
+                for (int i = rowCount; i > 0; i--)
                 {
-                    object[] tempList = new object[cc];
-                    for (int j = 0; j < cc; j++)
-                        tempList[j] = drr[i - 1][j];
+                    object[] tempList = new object[columnCount];
+                    for (int j = 0; j < columnCount; j++)
+                        tempList[j] = sortedRows[i - 1][j];
                     DataRow dr = tempTable.NewRow();
                     dr.ItemArray = tempList;
                     tempTable.Rows.Add(dr);
@@ -568,8 +568,8 @@ namespace lanleRa.PelroTec.Crm.Plugin
             dataTable.Rows.Clear();
             for (int i = 0; i < tempTable.Rows.Count; i++)
             {
-                object[] tempList = new object[cc];
-                for (int j = 0; j < cc; j++)
+                object[] tempList = new object[columnCount];
+                for (int j = 0; j < columnCount; j++)
                     tempList[j] = tempTable.Rows[i][j];
                 DataRow dr = dataTable.NewRow();
                 dr.ItemArray = tempList;
@@ -612,16 +612,16 @@ namespace lanleRa.PelroTec.Crm.Plugin
 
             // The connection is not opened here: Fill opens it for the query and closes it again
             // because it was closed beforehand. CommandTimeout is 540 seconds.
-            OdbcConnection odbc1 = new OdbcConnection(connectionString);
-            OdbcDataAdapter dataAdapter = new OdbcDataAdapter(new OdbcCommand() { Connection = odbc1, CommandTimeout = 540 });
+            OdbcConnection connection = new OdbcConnection(connectionString);
+            OdbcDataAdapter dataAdapter = new OdbcDataAdapter(new OdbcCommand() { Connection = connection, CommandTimeout = 540 });
             dataAdapter.SelectCommand.CommandText = executeString;
-            DataSet ds1 = new DataSet();
-            dataAdapter.Fill(ds1);
-            ReplaceInvalidColumnName(ds1);
+            DataSet dataSet = new DataSet();
+            dataAdapter.Fill(dataSet);
+            ReplaceInvalidColumnName(dataSet);
 
             // Only the first result set is returned. A statement that yields no result set leaves
             // no table, and indexing Tables[0] then throws.
-            return ds1.Tables[0];
+            return dataSet.Tables[0];
         }
 
         /// <summary>
@@ -656,8 +656,8 @@ namespace lanleRa.PelroTec.Crm.Plugin
         /// <returns>data table</returns>
         public static DataTable FillTableFromODBC(string connectionString, string executeString, int rowCount)
         {
-            OdbcConnection odbc1 = new OdbcConnection(connectionString);
-            OdbcDataAdapter dataAdapter = new OdbcDataAdapter(new OdbcCommand() { CommandTimeout = 540, Connection = odbc1 });
+            OdbcConnection connection = new OdbcConnection(connectionString);
+            OdbcDataAdapter dataAdapter = new OdbcDataAdapter(new OdbcCommand() { CommandTimeout = 540, Connection = connection });
 
             dataAdapter.SelectCommand.CommandText = executeString;
 
@@ -675,7 +675,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
                 dataAdapter.Fill(source, 0, rowCount, "Table");
             }
 
-            odbc1.Close();
+            connection.Close();
             RoutineHelper.ReplaceInvalidColumnName(source);
             return source.Tables[0];
         }
@@ -864,12 +864,12 @@ namespace lanleRa.PelroTec.Crm.Plugin
                 // The first table is skipped by comparing names, since it is already in Temp.
                 if (dt.TableName != ds.Tables[0].TableName)
                 {
-                    DataTable tempT2 = dt.Copy();
+                    DataTable tableCopy = dt.Copy();
 
                     // Because the key column is shared, Join keeps it in the second table, and it
                     // reappears in the result as the second table's name, an underscore and
                     // PelroTecKey.
-                    outTable = RoutineHelper.Join(Temp, tempT2, KeyColumn.ColumnName, KeyColumn.ColumnName);
+                    outTable = RoutineHelper.Join(Temp, tableCopy, KeyColumn.ColumnName, KeyColumn.ColumnName);
                     Temp = null;
                     Temp = outTable;
                 }
@@ -938,12 +938,12 @@ namespace lanleRa.PelroTec.Crm.Plugin
 
                 if (dt.TableName != ds.Tables[0].TableName)
                 {
-                    DataTable tempT2 = dt.Copy();
+                    DataTable tableCopy = dt.Copy();
 
                     // This overload keeps the named column in the second table while dropping
                     // every other column shared with the accumulated result, so shared values come
                     // from the first side.
-                    outTable = RoutineHelper.Join(Temp, tempT2, PelroTecKeyName, PelroTecKeyName, PelroTecKeyName);
+                    outTable = RoutineHelper.Join(Temp, tableCopy, PelroTecKeyName, PelroTecKeyName, PelroTecKeyName);
                     Temp = null;
                     Temp = outTable;
                 }
