@@ -436,7 +436,7 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                     {
                         tracingService.Trace("set default credentials");
 
-                        BasicHttpBinding ubs = new BasicHttpBinding()
+                        BasicHttpBinding binding = new BasicHttpBinding()
                         {
                             Name = "PelroTecSoap",
                             CloseTimeout = new System.TimeSpan(0, 10, 0),
@@ -445,17 +445,17 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                             SendTimeout = new System.TimeSpan(0, 10, 0)
                         };
 
-                        ubs.AllowCookies = false;
-                        ubs.BypassProxyOnLocal = false;
-                        ubs.HostNameComparisonMode = HostNameComparisonMode.StrongWildcard;
-                        ubs.MaxBufferSize = 65536;
-                        ubs.MaxBufferPoolSize = 524288;
-                        ubs.MaxReceivedMessageSize = 65536;
-                        ubs.MessageEncoding = WSMessageEncoding.Text;
-                        ubs.TextEncoding = System.Text.Encoding.UTF8;
-                        ubs.TransferMode = TransferMode.Buffered;
-                        ubs.UseDefaultWebProxy = true;
-                        ubs.Security = new BasicHttpSecurity()
+                        binding.AllowCookies = false;
+                        binding.BypassProxyOnLocal = false;
+                        binding.HostNameComparisonMode = HostNameComparisonMode.StrongWildcard;
+                        binding.MaxBufferSize = 65536;
+                        binding.MaxBufferPoolSize = 524288;
+                        binding.MaxReceivedMessageSize = 65536;
+                        binding.MessageEncoding = WSMessageEncoding.Text;
+                        binding.TextEncoding = System.Text.Encoding.UTF8;
+                        binding.TransferMode = TransferMode.Buffered;
+                        binding.UseDefaultWebProxy = true;
+                        binding.Security = new BasicHttpSecurity()
                         {
                             Mode = BasicHttpSecurityMode.None,
                             Transport = new HttpTransportSecurity()
@@ -465,9 +465,9 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                             },
                         };
                         // BasicHttpMessageSecurity has no public constructor under Mono: set the one the security holds.
-                        ubs.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.UserName;
+                        binding.Security.Message.ClientCredentialType = BasicHttpMessageCredentialType.UserName;
 
-                        ubs.ReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas()
+                        binding.ReaderQuotas = new System.Xml.XmlDictionaryReaderQuotas()
                         {
                             MaxDepth = 32,
                             MaxStringContentLength = 8192,
@@ -476,13 +476,12 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                             MaxNameTableCharCount = 16384
                         };
 
-                        BasicHttpBinding b = ubs;
                         if (debug)
                         {
                             tracingService.Trace("calling the pelrotec service");
                         }
 
-                        lanleRa.PelroTec.CrmV9.Plugin.PelroTec.PelroTecSoapClient client = new lanleRa.PelroTec.CrmV9.Plugin.PelroTec.PelroTecSoapClient(b, new System.ServiceModel.EndpointAddress(_webServiceUrl));
+                        lanleRa.PelroTec.CrmV9.Plugin.PelroTec.PelroTecSoapClient client = new lanleRa.PelroTec.CrmV9.Plugin.PelroTec.PelroTecSoapClient(binding, new System.ServiceModel.EndpointAddress(_webServiceUrl));
 
 
                         tracingService.Trace("create the web service object");
