@@ -940,14 +940,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             // The cutoff is local time minus days in the sortable s format, which has no offset:
             // with days of 30 it is now minus thirty days written as year-month-day, T,
             // hours:minutes:seconds.
-            ConditionExpression l_CondExpression1 = new ConditionExpression()
+            ConditionExpression olderThanCutoff = new ConditionExpression()
             {
                 AttributeName = "modifiedon",
                 Operator = CrmSdk.ConditionOperator.LessThan,
                 Values = new string[] { DateTime.Now.AddDays(-days).ToString("s") }
             };
 
-            ConditionExpression l_CondExpression2 = new ConditionExpression()
+            ConditionExpression isProcessed = new ConditionExpression()
             {
                 AttributeName = "new_processed",
                 Operator = CrmSdk.ConditionOperator.Equal,
@@ -957,7 +957,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             FilterExpression filterExpression = new FilterExpression()
             {
                 FilterOperator = LogicalOperator.And,
-                Conditions = new ConditionExpression[] { l_CondExpression1, l_CondExpression2 }
+                Conditions = new ConditionExpression[] { olderThanCutoff, isProcessed }
             };
             // The same bare DynamicEntity carrying only the name serves both to pick the entity to
             // query and to tell DeleteEntities which entity the returned records belong to.
@@ -971,14 +971,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
         /// </summary>
         public void HandleDeleteUnProcessedChangeTransactions(string entity, int days, string organization)
         {
-            ConditionExpression l_CondExpression1 = new ConditionExpression()
+            ConditionExpression olderThanCutoff = new ConditionExpression()
             {
                 AttributeName = "createdon",
                 Operator = CrmSdk.ConditionOperator.LessThan,
                 Values = new string[] { DateTime.Now.AddDays(-days).ToString("s") }
             };
 
-            ConditionExpression l_CondExpression2 = new ConditionExpression()
+            ConditionExpression isUnprocessed = new ConditionExpression()
             {
                 AttributeName = "new_processed",
                 Operator = CrmSdk.ConditionOperator.Equal,
@@ -988,7 +988,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             FilterExpression filterExpression = new FilterExpression()
             {
                 FilterOperator = LogicalOperator.And,
-                Conditions = new ConditionExpression[] { l_CondExpression1, l_CondExpression2 }
+                Conditions = new ConditionExpression[] { olderThanCutoff, isUnprocessed }
             };
 
             RetrieveMultipleResponse multipleResponse = GetMultiple(organization, new DynamicEntity { Name = entity }, filterExpression);

@@ -221,14 +221,14 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     string part1 = strToDisplay.Substring(0, inSecIndex + item.Length + 1);
                     string part2 = strToDisplay.Substring(inSecIndex + item.Length + 1, strToDisplay.Length - (inSecIndex + item.Length + 1));
                     // replace everything upto the first ';'
-                    var pass2Index = part2.IndexOf(";");
-                    if (pass2Index == -1)
+                    var semicolonIndex = part2.IndexOf(";");
+                    if (semicolonIndex == -1)
                     {
                         strToDisplay = part1 + "xxx";
                     }
                     else
                     {
-                        strToDisplay = part1 + "xxx" + part2.Substring(pass2Index, part2.Length - pass2Index);
+                        strToDisplay = part1 + "xxx" + part2.Substring(semicolonIndex, part2.Length - semicolonIndex);
                     }
                 }
             }

@@ -42,27 +42,27 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 				if (string.IsNullOrEmpty(ConnectionString)) return string.Empty;
 
 				var connStr = ConnectionString;
-				foreach (var pair in new[] {"PWD", "Password", "UID"})
+				foreach (var key in new[] {"PWD", "Password", "UID"})
 				{
 					// Only the first occurrence of each key is masked. The match ignores
 					// case, so pwd= and Password= are masked as well.
-					var pwdPos = connStr.IndexOf(pair, System.StringComparison.OrdinalIgnoreCase);
-					if (pwdPos != -1)
+					var keyPos = connStr.IndexOf(key, System.StringComparison.OrdinalIgnoreCase);
+					if (keyPos != -1)
 					{
 						// The cut at position plus key length plus one keeps the key and the
 						// character after it. Example: Driver=x;UID=sa;PWD=s1;DB=a becomes
 						// Driver=x;UID=sa;PWD=xxx;DB=a, and the UID pass then gives
 						// Driver=x;UID=xxx;PWD=xxx;DB=a.
-						var cut = pwdPos + pair.Length + 1;
-						var pwd1 = connStr.Substring(0, cut);
-						var pwd2 = connStr.Substring(cut, connStr.Length - cut);
-						var pwd2Pos = pwd2.IndexOf(";");
+						var cut = keyPos + key.Length + 1;
+						var prefix = connStr.Substring(0, cut);
+						var rest = connStr.Substring(cut, connStr.Length - cut);
+						var semicolonPos = rest.IndexOf(";");
 						// With no semicolon after the key, everything that follows is dropped, so
 						// a trailing PWD=s1 becomes PWD=xxx.
-						if (pwd2Pos == -1)
-							connStr = pwd1 + "xxx";
+						if (semicolonPos == -1)
+							connStr = prefix + "xxx";
 						else
-							connStr = pwd1 + "xxx" + pwd2.Substring(pwd2Pos, pwd2.Length - pwd2Pos);
+							connStr = prefix + "xxx" + rest.Substring(semicolonPos, rest.Length - semicolonPos);
 
 					}
 				}
