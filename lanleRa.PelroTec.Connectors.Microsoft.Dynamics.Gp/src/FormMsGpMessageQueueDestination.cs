@@ -248,7 +248,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 // dialog opens.
                 if (dataTable.Rows.Count == 0)
                 {
-                    MessageHelper.Show( 293, MessageBoxButtons.OK, MessageBoxIcon.Information, _selectedGroup != null ? _selectedGroup.Id : buttonEditGroup.Text);
+                    MessageHelper.Show(PelroTecMessages.ERROR_NODE_TYPE_LOOKUP, MessageBoxButtons.OK, MessageBoxIcon.Information, _selectedGroup != null ? _selectedGroup.Id : buttonEditGroup.Text);
                     return;
                 }
 
@@ -276,7 +276,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         {
             if (_destination.Map.HasMappedLines)
             {
-                var result = MessageHelper.Show(7, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                var result = MessageHelper.Show(PelroTecMessages.WARN_DESTINATION_LINES_REMOVED, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                 if (result == DialogResult.No)
                 {
