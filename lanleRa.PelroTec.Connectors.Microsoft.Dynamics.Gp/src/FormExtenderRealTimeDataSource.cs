@@ -337,7 +337,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     // HandleChanges.
                     if (!bExists)
                     {
-                        MessageHelper.Show((int)MessageCode.RealTimeTrigger_ExtenderNotFound,
+                        MessageHelper.Show(MessageCode.RealTimeTrigger_ExtenderNotFound,
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error,
                             new List<string>
@@ -357,7 +357,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     {
                         var type = (ExtenderEnums.ExtenderTypes)Convert.ToInt32(cmbExtenderType.EditValue);
 
-                        MessageHelper.Show((int)MessageCode.FormLookUp_NoRecordsToDisplay,
+                        MessageHelper.Show(MessageCode.FormLookUp_NoRecordsToDisplay,
                                               MessageBoxButtons.OK,
                                               MessageBoxIcon.Information, type + "s");
 

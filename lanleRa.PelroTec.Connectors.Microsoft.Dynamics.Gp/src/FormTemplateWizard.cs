@@ -246,7 +246,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         // The group's id is passed as the message argument. Returning here leaves
                         // the node type unchanged, and the finally block still restores the
                         // cursor.
-                        MessageHelper.Show((int)PelroTecMessages.NodeTypeCountZero, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk, header.Id);
+                        MessageHelper.Show(PelroTecMessages.NodeTypeCountZero, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk, header.Id);
                         return;
                     }
 
