@@ -359,7 +359,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
         /// <param name="queryBuilder">Query Builder control</param>
         public override void SetQueryBuilder(QueryBuilder queryBuilder)
         {
-            //SB-33 QueryControl GP add map name
+            // Adds the map name to the query control.
             queryBuilder.MapDetails =
                 $"Map: {Map.Id} - {Map.MapDescription}";
 
