@@ -501,8 +501,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                         OptionSetValue optionSetValue = value as OptionSetValue;
                         if (optionSetValue != null)
                         {
-                            int optionSetValue1 = optionSetValue.Value;
-                            parsedValue = optionSetValue1.ToString();
+                            parsedValue = optionSetValue.Value.ToString();
                         }
                         else
                         {

@@ -276,8 +276,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                 {
                     foreach (DataRow item in orgs.Tables[0].Rows)
                     {
-                        var org = item;
-                        if (org["Organization"].ToString() == OrganizationName)
+                        if (item["Organization"].ToString() == OrganizationName)
                         {
                             return invalidTenants;
                         }
