@@ -651,8 +651,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             // its assigned Id.
             if (response.Entities.Count <= 0)
             {
-                var sid = OrganizationProxy.Create(solution);
-                solution.Id = new Guid(sid.ToString());
+                solution.Id = OrganizationProxy.Create(solution);
             }
             else
             {

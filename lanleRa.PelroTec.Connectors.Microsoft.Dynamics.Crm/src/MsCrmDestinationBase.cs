@@ -241,8 +241,8 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
                             {
                                 try
                                 {
-                                    var lateboundlookupvalue =  CrmHelper.LookupCrmEntityId( (MsCrmEntityLookupColumn)field.ColumnBase as MsCrmEntityLookupColumn, string.Empty, latebind.Organisation, message).ToString();
-                                    extraInformation = extraInformation + Environment.NewLine + field.ColumnName + " = " + lateboundlookupvalue.ToString();
+                                    var lateboundlookupvalue =  CrmHelper.LookupCrmEntityId( (MsCrmEntityLookupColumn)field.ColumnBase, string.Empty, latebind.Organisation, message).ToString();
+                                    extraInformation = extraInformation + Environment.NewLine + field.ColumnName + " = " + lateboundlookupvalue;
                                 }
                                 catch (Exception)
                                 {

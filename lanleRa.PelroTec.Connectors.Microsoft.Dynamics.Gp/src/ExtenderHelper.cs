@@ -678,7 +678,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     // static fields. An empty key string splits into a one-element array holding
                     // "", not null.
                     var helper = new ExtenderHelper();
-                    return new[] { helper.GetExtenderWindowKey(type, id, interCompanyId) }[0].Split(',');
+                    return helper.GetExtenderWindowKey(type, id, interCompanyId).Split(',');
                 }
             }
             // Only reached on Gp2013+ when no window row matched.
