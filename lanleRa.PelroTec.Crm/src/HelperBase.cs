@@ -549,10 +549,10 @@ namespace lanleRa.PelroTec.Crm
             queryRules.Values = new string [2]{ruleName, entityName};
 
             //Get all rules
-            BusinessEntityCollection encCollecton = Proxy.RetrieveMultiple(queryRules);
+            BusinessEntityCollection existingRules = Proxy.RetrieveMultiple(queryRules);
 
             //Delete existing
-            foreach (duplicaterule rule in encCollecton.BusinessEntities)
+            foreach (duplicaterule rule in existingRules.BusinessEntities)
             {
                 TargetDeleteDuplicateRule delRule = new TargetDeleteDuplicateRule();
                 delRule.EntityId = rule.duplicateruleid.Value;
@@ -567,7 +567,7 @@ namespace lanleRa.PelroTec.Crm
             duplicaterule.matchingentityname = entityName;
             duplicaterule.name = ruleName;
             duplicaterule.description = "PelroTec Key Rule for map id "+ mapName;
-            List<duplicaterulecondition> duplicaterulecodintions = new List<duplicaterulecondition>();
+            List<duplicaterulecondition> ruleConditions = new List<duplicaterulecondition>();
 
             foreach (string key in keys)
             {
@@ -581,14 +581,14 @@ namespace lanleRa.PelroTec.Crm
                 //same as base entity because we are comparing to rows
                 //in same entity as base entity
                 condition.matchingattributename = key; 
-                duplicaterulecodintions.Add(condition);
+                ruleConditions.Add(condition);
             }
 
             {
 
                 TargetCompoundDuplicateRule target = new TargetCompoundDuplicateRule();
                 target.DuplicateRule = duplicaterule;
-                target.DuplicateRuleConditions = duplicaterulecodintions.ToArray();
+                target.DuplicateRuleConditions = ruleConditions.ToArray();
 
                 CompoundCreateRequest req = new CompoundCreateRequest();
                 req.Target = target;
