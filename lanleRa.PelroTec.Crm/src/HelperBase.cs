@@ -537,7 +537,7 @@ namespace lanleRa.PelroTec.Crm
             ent.DuplicateDetection = new CrmMetaDataService.CrmBoolean();
             ent.DuplicateDetection.Value = true;
             UpdateEntityRequest updateReq = new UpdateEntityRequest();
-            updateReq.Entity = (EntityMetadata)ent;
+            updateReq.Entity = ent;
 
             UpdateEntityResponse updateResp = (UpdateEntityResponse)MetaProxy.Execute(updateReq);
 
