@@ -52,15 +52,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     update = true;
                 }
 
-                bool newName = false;
+                bool nameExists = false;
 
-                // newName ends true when a name already matches the node's display name; an empty
-                // name collection leaves it false, so a record is added.
+                // nameExists ends true when a name already matches the node's display name; an
+                // empty name collection leaves it false, so a record is added.
                 foreach (NodeToNodeTypeAssociationName name in association.NodeToNodeTypeAssociationNames)
                 {
                     if (name.DisplayName == association.Node.DisplayName)
                     {
-                        newName = true;
+                        nameExists = true;
 
                         break;
                     }
@@ -77,7 +77,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
                 // The name takes association.Sequence, which for a reused association in this
                 // overload is the stored value, not the argument.
-                if (!newName)
+                if (!nameExists)
                 {
                     NodeToNodeTypeAssociationName newAssociationName = new NodeToNodeTypeAssociationName(association, association.Node.DisplayName, association.Sequence);
 
@@ -131,13 +131,13 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 // too, and the name record added below takes this new value.
                 association.Sequence = sequence;
 
-                bool newName = false;
+                bool nameExists = false;
 
                 foreach (NodeToNodeTypeAssociationName name in association.NodeToNodeTypeAssociationNames)
                 {
                     if (name.DisplayName == association.Node.DisplayName)
                     {
-                        newName = true;
+                        nameExists = true;
 
                         break;
                     }
@@ -152,7 +152,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     _session.Insert(association);
                 }
 
-                if (!newName)
+                if (!nameExists)
                 {
                     NodeToNodeTypeAssociationName newAssociationName = new NodeToNodeTypeAssociationName(association, association.Node.DisplayName, association.Sequence);
 
