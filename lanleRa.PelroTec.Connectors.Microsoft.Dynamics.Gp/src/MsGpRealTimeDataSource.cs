@@ -974,15 +974,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 				if (node.Nodes[j].Text == this.ProductName)
 				{
 					found = true;
-					bool found2 = false;
+					bool foundSeries = false;
 
 					//check for series
 					for (int i = 0; i < node.Nodes[j].Nodes.Count; i++)
 					{
 						if (node.Nodes[j].Nodes[i].Text == this.SeriesName)
 						{
-							found2 = true;
-							bool found3 = false;
+							foundSeries = true;
+							bool foundTable = false;
 
 							//check for table
 							for (int q = 0; q < node.Nodes[j].Nodes[i].Nodes.Count; q++)
@@ -993,12 +993,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 								if (node.Nodes[j].Nodes[i].Nodes[q].Text == dataSource.EntityDescription)
 								{
 									node.Nodes[j].Nodes[i].Nodes[q].Tag = dataSource;
-									found3 = true;
+									foundTable = true;
 								}
 							}
 
 							//add table if not found
-							if (!found3)
+							if (!foundTable)
 							{
 								TreeNode myNode = new TreeNode(dataSource.EntityDescription);
 								myNode.Tag = dataSource;
@@ -1009,7 +1009,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 					}
 
 					//add series if not found
-					if (!found2)
+					if (!foundSeries)
 					{
 						// Here the node named "series" holds the table description and "myNode" is
 						// the series node. The result is still a series node with the table node
@@ -1058,15 +1058,15 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 				if (node.Nodes[j].GetValue("treeListColumn1").ToString() == this.ProductName)
 				{
 					found = true;
-					bool found2 = false;
+					bool foundSeries = false;
 
 					//check for series
 					for (int i = 0; i < node.Nodes[j].Nodes.Count; i++)
 					{
 						if (node.Nodes[j].Nodes[i].GetValue("treeListColumn1").ToString() == this.SeriesName)
 						{
-							found2 = true;
-							bool found3 = false;
+							foundSeries = true;
+							bool foundTable = false;
 
 							//check for table
 							for (int q = 0; q < node.Nodes[j].Nodes[i].Nodes.Count; q++)
@@ -1074,12 +1074,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 								if (node.Nodes[j].Nodes[i].Nodes[q].GetValue("treeListColumn1").ToString() == dataSource.EntityDescription)
 								{
 									node.Nodes[j].Nodes[i].Nodes[q].Tag = dataSource;
-									found3 = true;
+									foundTable = true;
 								}
 							}
 
 							//add table if not found
-							if (!found3)
+							if (!foundTable)
 							{
 								// The new table node is appended under the matched series node and
 								// tagged with the source.
@@ -1091,7 +1091,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 					}
 
 					//add series if not found
-					if (!found2)
+					if (!foundSeries)
 					{
 						TreeListNode series = treeList.AppendNode(new Object[] { this.SeriesName }, node.Nodes[j]);
 						TreeListNode myNode = treeList.AppendNode(new Object[] { dataSource.EntityDescription }, series);
