@@ -41,7 +41,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 			// field.FieldListItem and inserted. Each call runs in its own transaction on _session.
 			try
 			{
-				bool bInsert = false;
+				bool update = false;
                 // The match is on description only, so two items with the same value but different
                 // descriptions stay separate entries.
                 var item = GetListInField(field, description);
@@ -55,16 +55,16 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 				}
 				else
 				{
-					bInsert = true;
+					update = true;
 				}
 
                 // Started after the in-memory work, so a lookup failure never leaves a transaction
                 // open.
                 _session.BeginTransaction();
 
-                // bInsert is true when the item already existed, which selects Update; a newly
+                // update is true when the item already existed, which selects Update; a newly
                 // built item goes through Insert.
-                if (bInsert)
+                if (update)
 				{
                     _session.Update(item);
                     _session.Transaction.Commit();
