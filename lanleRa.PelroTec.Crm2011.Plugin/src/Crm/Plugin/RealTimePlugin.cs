@@ -90,15 +90,15 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                     bool doNothing = true;
                     tracingService.Trace("Reading the field filter string");
                     List<string> filterFields = new List<string>();
-                    foreach (XmlNode xmlNode1 in root.GetElementsByTagName("RealTimeDataSourceFields"))
+                    foreach (XmlNode fieldsNode in root.GetElementsByTagName("RealTimeDataSourceFields"))
                     {
-                        foreach (XmlNode xmlNode2 in xmlNode1.ChildNodes)
+                        foreach (XmlNode fieldNode in fieldsNode.ChildNodes)
                         {
-                            foreach (XmlNode xmlNode3 in xmlNode2.ChildNodes)
+                            foreach (XmlNode fieldPart in fieldNode.ChildNodes)
                             {
-                                if (xmlNode3.Name == "FieldName")
+                                if (fieldPart.Name == "FieldName")
                                 {
-                                    filterFields.Add(xmlNode3.InnerText);
+                                    filterFields.Add(fieldPart.InnerText);
                                 }
                             }
                         }
