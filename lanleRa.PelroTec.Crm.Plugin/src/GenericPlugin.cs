@@ -119,8 +119,8 @@ namespace lanleRa.PelroTec.Crm.Plugin
                     entityTechnicalName = entityTechnicalNode.InnerText.ToString();
                 }
 
-                XmlNodeList xmlCRMFieldTechnicalName = root.GetElementsByTagName("Id");
-                foreach (XmlNode idNode in xmlCRMFieldTechnicalName)
+                XmlNodeList xmlIdNodes = root.GetElementsByTagName("Id");
+                foreach (XmlNode idNode in xmlIdNodes)
                 {
                     // Id elements can appear at several depths, so only one whose parent is
                     // MsCrmRealTimeDataSource becomes the transaction id passed on to the service.
