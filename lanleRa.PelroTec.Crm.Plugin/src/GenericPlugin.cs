@@ -93,7 +93,7 @@ namespace lanleRa.PelroTec.Crm.Plugin
                 // Load specific details into varibles
                 foreach (XmlNode schemaString in xmlNodeSchemaString)
                 {
-                    xmlCrmDataSourceSchema = schemaString.InnerText.ToString();
+                    xmlCrmDataSourceSchema = schemaString.InnerText;
                 }
                 XmlNodeList xmlTriggerFromApi = root.GetElementsByTagName("TriggerFromApi");
 
@@ -102,21 +102,21 @@ namespace lanleRa.PelroTec.Crm.Plugin
                 {
                     // Convert.ToBoolean accepts only true or false in any letter case; any other
                     // text throws FormatException, which is not handled here.
-                    triggerFromAPI = Convert.ToBoolean(triggerApi.InnerText.ToString());
+                    triggerFromAPI = Convert.ToBoolean(triggerApi.InnerText);
                 }
 
                 XmlNodeList xmlCRMFetchXml = root.GetElementsByTagName("FetchXml");
                 //set fetchxml if present in CDS
                 foreach (XmlNode fetchXmlNode in xmlCRMFetchXml)
                 {
-                    fetchXml = fetchXmlNode.InnerText.ToString();
+                    fetchXml = fetchXmlNode.InnerText;
                 }
 
                 XmlNodeList xmlCRMEntityTechnicalName = root.GetElementsByTagName("EntityTechnicalName");
                 // Load specific details into varibles
                 foreach (XmlNode entityTechnicalNode in xmlCRMEntityTechnicalName)
                 {
-                    entityTechnicalName = entityTechnicalNode.InnerText.ToString();
+                    entityTechnicalName = entityTechnicalNode.InnerText;
                 }
 
                 XmlNodeList xmlIdNodes = root.GetElementsByTagName("Id");
@@ -126,14 +126,14 @@ namespace lanleRa.PelroTec.Crm.Plugin
                     // MsCrmRealTimeDataSource becomes the transaction id passed on to the service.
                     if (idNode.ParentNode.Name == "MsCrmRealTimeDataSource")
                         //set transaction id based on key relation
-                        transactionId = idNode.InnerText.ToString();
+                        transactionId = idNode.InnerText;
                 }
                 // Load the WebServiceUrl from the CRM DataSource XML
                 XmlNodeList xmlWebServiceUrl = root.GetElementsByTagName("WebServiceUrl");
                 foreach (XmlNode xmlNode in xmlWebServiceUrl)
                 {
                     // The URL is later copied into the worker object, which holds its own value.
-                    _webServiceUrl = xmlNode.InnerText.ToString();
+                    _webServiceUrl = xmlNode.InnerText;
                 }
 
                 // Events raised through the CRM web service API are skipped unless TriggerFromApi
