@@ -224,7 +224,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         }
                         if (this.IsOutputToXml)
                         {
-                            _outputXmlStrings.Add(document.InnerXml.ToString());
+                            _outputXmlStrings.Add(document.InnerXml);
                         }
                     }
                     if (map.LogDebug)
