@@ -82,8 +82,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 if (userProperties is null)
                 {
                     // Starts empty; nothing shown here adds entries.
-                    Dictionary<String, String> d = new Dictionary<String, String>();
-                    userProperties = d;
+                    userProperties = new Dictionary<String, String>();
                 }
                 return userProperties;
             }

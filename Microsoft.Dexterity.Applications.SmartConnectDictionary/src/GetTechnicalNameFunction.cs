@@ -76,8 +76,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 // dictionary, never null.
                 if (userProperties == null)
                 {
-                    var dict = new Dictionary<string, string>();
-                    userProperties = dict;
+                    userProperties = new Dictionary<string, string>();
                 }
                 return userProperties;
             }

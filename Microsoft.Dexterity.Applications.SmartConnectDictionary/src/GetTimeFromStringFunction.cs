@@ -87,8 +87,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     // Starts empty; nothing shown here fills it, so callers get an empty
                     // dictionary unless they add entries themselves.
-                    Dictionary<String, String> d = new Dictionary<String, String>();
-                    userProperties = d;
+                    userProperties = new Dictionary<String, String>();
                 }
                 return userProperties;
             }

@@ -74,8 +74,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 // The dictionary is created lazily, so this property never returns null.
                 if (userProperties == null)
                 {
-                    var dict = new Dictionary<string, string>();
-                    userProperties = dict;
+                    userProperties = new Dictionary<string, string>();
                 }
                 return userProperties;
             }

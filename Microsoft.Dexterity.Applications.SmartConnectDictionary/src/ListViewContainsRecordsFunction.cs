@@ -63,8 +63,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 // singleton.
                 if (userProperties == null)
                 {
-                    Dictionary<string, string> tempProperties = new Dictionary<string, string>();
-                    userProperties = tempProperties;
+                    userProperties = new Dictionary<string, string>();
                 }
                 return userProperties;
             }

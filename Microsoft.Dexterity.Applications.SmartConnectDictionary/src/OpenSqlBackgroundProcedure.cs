@@ -120,8 +120,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             get {
                 // Built lazily so that wrappers nobody tags never allocate a dictionary.
                 if ((this.userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> tempValue = new System.Collections.Generic.Dictionary<string, string>();
-                    this.userProperties = tempValue;
+                    this.userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return this.userProperties;
             }

@@ -118,8 +118,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             get {
                 // Allocated lazily so untagged wrappers never create a dictionary.
                 if ((this.userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> tempValue = new System.Collections.Generic.Dictionary<string, string>();
-                    this.userProperties = tempValue;
+                    this.userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return this.userProperties;
             }

@@ -58,8 +58,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 // null.
                 if (userProperties == null)
                 {
-                    Dictionary<string, string> tempProperties = new Dictionary<string, string>();
-                    userProperties = tempProperties;
+                    userProperties = new Dictionary<string, string>();
                 }
                 return userProperties;
             }

@@ -51,8 +51,7 @@ public    class GetFunctionLibraryCodeWinhelpFunction : FunctionBase {
                     // The dictionary is created on first read, so callers never see null and may
                     // add entries directly.
                     if (this.userProperties == null) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -198,8 +197,7 @@ public    class GetLogicRoutineTypeFunction : FunctionBase {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -322,8 +320,7 @@ public    class GetSanscriptCodeFunction : FunctionBase {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -453,8 +450,7 @@ public    class GetSanscriptCodeApplicationFunction : FunctionBase {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -573,8 +569,7 @@ public    class GetSanscriptCodeComFunction : FunctionBase {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -689,8 +684,7 @@ public    class GetSanscriptCodeCommandFunction : FunctionBase {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -809,8 +803,7 @@ public    partial class GetSanscriptCodeCurrencyFunction : FunctionBase {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        this.userProperties = temp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }

@@ -82,8 +82,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string,string> UserProperties{
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string,string> _userProperties = new Dictionary<string,string>();
-                        this.userProperties = _userProperties;
+                        this.userProperties = new Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -254,8 +253,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string,string> UserProperties{
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string,string> _userProperties = new Dictionary<string,string>();
-                        this.userProperties = _userProperties;
+                        this.userProperties = new Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -401,8 +399,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string,string> UserProperties{
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string,string> _userProperties = new Dictionary<string,string>();
-                        this.userProperties = _userProperties;
+                        this.userProperties = new Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -544,8 +541,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string,string> UserProperties{
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string,string> _userProperties = new Dictionary<string,string>();
-                        this.userProperties = _userProperties;
+                        this.userProperties = new Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -683,8 +679,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string,string> UserProperties{
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string,string> _userProperties = new Dictionary<string,string>();
-                        this.userProperties = _userProperties;
+                        this.userProperties = new Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -812,8 +807,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string,string> UserProperties{
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string,string> _userProperties = new Dictionary<string,string>();
-                        this.userProperties = _userProperties;
+                        this.userProperties = new Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -935,8 +929,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string,string> UserProperties{
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string,string> _userProperties = new Dictionary<string,string>();
-                        this.userProperties = _userProperties;
+                        this.userProperties = new Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -1046,8 +1039,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string,string> UserProperties{
                 get {
                     if ((this.userProperties == null)) {
-                        Dictionary<string,string> _userProperties = new Dictionary<string,string>();
-                        this.userProperties = _userProperties;
+                        this.userProperties = new Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }

@@ -67,8 +67,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}
@@ -167,8 +166,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}
@@ -243,8 +241,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}
@@ -317,8 +314,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}
@@ -389,8 +385,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}
@@ -461,8 +456,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}
@@ -533,8 +527,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}
@@ -605,8 +598,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}
@@ -677,8 +669,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}
@@ -749,8 +740,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			public Dictionary<string, string> UserProperties {
 				get {
 					if (userProperties == null) {
-						Dictionary<string, string> value = new Dictionary<string, string>();
-						userProperties = value;
+						userProperties = new Dictionary<string, string>();
 					}
 					return userProperties;
 				}

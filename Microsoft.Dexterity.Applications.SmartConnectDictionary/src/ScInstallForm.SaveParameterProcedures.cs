@@ -113,8 +113,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
           // Created on first read, so callers always get a non-null dictionary they can add to.
           // Its contents are kept only in this wrapper instance.
           if ((this.userProperties == null)) {
-            Dictionary<string, string> local = new Dictionary<string, string>();
-            this.userProperties = local;
+            this.userProperties = new Dictionary<string, string>();
           }
           return this.userProperties;
         }
@@ -306,8 +305,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
       public Dictionary<string, string> UserProperties {
         get {
           if ((this.userProperties == null)) {
-            Dictionary<string, string> local = new Dictionary<string, string>();
-            this.userProperties = local;
+            this.userProperties = new Dictionary<string, string>();
           }
           return this.userProperties;
         }
@@ -402,8 +400,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
       public Dictionary<string, string> UserProperties {
         get {
           if ((this.userProperties == null)) {
-            Dictionary<string, string> local = new Dictionary<string, string>();
-            this.userProperties = local;
+            this.userProperties = new Dictionary<string, string>();
           }
           return this.userProperties;
         }
@@ -494,8 +491,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
       public Dictionary<string, string> UserProperties {
         get {
           if ((this.userProperties == null)) {
-            Dictionary<string, string> local = new Dictionary<string, string>();
-            this.userProperties = local;
+            this.userProperties = new Dictionary<string, string>();
           }
           return this.userProperties;
         }
@@ -585,8 +581,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
       public Dictionary<string, string> UserProperties {
         get {
           if ((this.userProperties == null)) {
-            Dictionary<string, string> local = new Dictionary<string, string>();
-            this.userProperties = local;
+            this.userProperties = new Dictionary<string, string>();
           }
           return this.userProperties;
         }
@@ -675,8 +670,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
       public Dictionary<string, string> UserProperties {
         get {
           if ((this.userProperties == null)) {
-            Dictionary<string, string> local = new Dictionary<string, string>();
-            this.userProperties = local;
+            this.userProperties = new Dictionary<string, string>();
           }
           return this.userProperties;
         }
@@ -765,8 +759,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
       public Dictionary<string, string> UserProperties {
         get {
           if ((this.userProperties == null)) {
-            Dictionary<string, string> local = new Dictionary<string, string>();
-            this.userProperties = local;
+            this.userProperties = new Dictionary<string, string>();
           }
           return this.userProperties;
         }
@@ -855,8 +848,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
       public Dictionary<string, string> UserProperties {
         get {
           if ((this.userProperties == null)) {
-            Dictionary<string, string> local = new Dictionary<string, string>();
-            this.userProperties = local;
+            this.userProperties = new Dictionary<string, string>();
           }
           return this.userProperties;
         }
@@ -945,8 +937,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
       public Dictionary<string, string> UserProperties {
         get {
           if ((this.userProperties == null)) {
-            Dictionary<string, string> local = new Dictionary<string, string>();
-            this.userProperties = local;
+            this.userProperties = new Dictionary<string, string>();
           }
           return this.userProperties;
         }

@@ -20,8 +20,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                     // The dictionary is created on first read, so this property never returns
                     // null.
                     if ((userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        userProperties = temp;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -100,8 +99,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        userProperties = temp;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -173,8 +171,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        userProperties = temp;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -281,8 +278,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        userProperties = temp;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -376,8 +372,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        userProperties = temp;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -445,8 +440,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        userProperties = temp;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -527,8 +521,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        userProperties = temp;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -622,8 +615,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, string> temp = new Dictionary<string, string>();
-                        userProperties = temp;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }

@@ -65,8 +65,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.userProperties == null)
                     {
-                        Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-                        this.userProperties = dictionary1;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -189,8 +188,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.userProperties == null)
                     {
-                        Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-                        this.userProperties = dictionary1;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -292,8 +290,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.userProperties == null)
                     {
-                        Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-                        this.userProperties = dictionary1;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -418,8 +415,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.userProperties == null)
                     {
-                        Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-                        this.userProperties = dictionary1;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -520,8 +516,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.userProperties == null)
                     {
-                        Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-                        this.userProperties = dictionary1;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -622,8 +617,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.userProperties == null)
                     {
-                        Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-                        this.userProperties = dictionary1;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -724,8 +718,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.userProperties == null)
                     {
-                        Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-                        this.userProperties = dictionary1;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -827,8 +820,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.userProperties == null)
                     {
-                        Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-                        this.userProperties = dictionary1;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -977,8 +969,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (this.userProperties == null)
                     {
-                        Dictionary<string, string> dictionary1 = new Dictionary<string, string>();
-                        this.userProperties = dictionary1;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }

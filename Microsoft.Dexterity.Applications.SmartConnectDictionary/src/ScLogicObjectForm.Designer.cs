@@ -149,8 +149,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, String> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, String> tmp = new Dictionary<string, String>();
-                        userProperties = tmp;
+                        userProperties = new Dictionary<string, String>();
                     }
                     return userProperties;
                 }
@@ -262,8 +261,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, String> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, String> tmp = new Dictionary<string, String>();
-                        userProperties = tmp;
+                        userProperties = new Dictionary<string, String>();
                     }
                     return userProperties;
                 }
@@ -375,8 +373,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, String> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, String> tmp = new Dictionary<string, String>();
-                        userProperties = tmp;
+                        userProperties = new Dictionary<string, String>();
                     }
                     return userProperties;
                 }
@@ -508,8 +505,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, String> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, String> tmp = new Dictionary<string, String>();
-                        userProperties = tmp;
+                        userProperties = new Dictionary<string, String>();
                     }
                     return userProperties;
                 }
@@ -641,8 +637,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, String> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, String> tmp = new Dictionary<string, String>();
-                        userProperties = tmp;
+                        userProperties = new Dictionary<string, String>();
                     }
                     return userProperties;
                 }
@@ -762,8 +757,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, String> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        Dictionary<string, String> tmp = new Dictionary<string, String>();
-                        userProperties = tmp;
+                        userProperties = new Dictionary<string, String>();
                     }
                     return userProperties;
                 }

@@ -154,8 +154,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                     // The dictionary is created on first read, so this property never returns
                     // null.
                     if (this.userProperties == null) {
-                        Dictionary<string, string> tmp = new Dictionary<string, string>();
-                        this.userProperties = tmp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -319,8 +318,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                     // UserProperties is created lazily, so callers can add entries without
                     // checking for null.
                     if (this.userProperties == null) {
-                        Dictionary<string, string> tmp = new Dictionary<string, string>();
-                        this.userProperties = tmp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -462,8 +460,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> tmp = new Dictionary<string, string>();
-                        this.userProperties = tmp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -603,8 +600,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> tmp = new Dictionary<string, string>();
-                        this.userProperties = tmp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -744,8 +740,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> tmp = new Dictionary<string, string>();
-                        this.userProperties = tmp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -886,8 +881,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (this.userProperties == null) {
-                        Dictionary<string, string> tmp = new Dictionary<string, string>();
-                        this.userProperties = tmp;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }

@@ -167,8 +167,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public global::System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        global::System.Collections.Generic.Dictionary<string, string> _userproperties = new global::System.Collections.Generic.Dictionary<string, string>();
-                        this.userProperties = _userproperties;
+                        this.userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -336,8 +335,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public global::System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        global::System.Collections.Generic.Dictionary<string, string> _userproperties = new global::System.Collections.Generic.Dictionary<string, string>();
-                        this.userProperties = _userproperties;
+                        this.userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -495,8 +493,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public global::System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        global::System.Collections.Generic.Dictionary<string, string> _userproperties = new global::System.Collections.Generic.Dictionary<string, string>();
-                        this.userProperties = _userproperties;
+                        this.userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -653,8 +650,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public global::System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        global::System.Collections.Generic.Dictionary<string, string> _userproperties = new global::System.Collections.Generic.Dictionary<string, string>();
-                        this.userProperties = _userproperties;
+                        this.userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -812,8 +808,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public global::System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        global::System.Collections.Generic.Dictionary<string, string> _userproperties = new global::System.Collections.Generic.Dictionary<string, string>();
-                        this.userProperties = _userproperties;
+                        this.userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -970,8 +965,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public global::System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((this.userProperties == null)) {
-                        global::System.Collections.Generic.Dictionary<string, string> _userproperties = new global::System.Collections.Generic.Dictionary<string, string>();
-                        this.userProperties = _userproperties;
+                        this.userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }

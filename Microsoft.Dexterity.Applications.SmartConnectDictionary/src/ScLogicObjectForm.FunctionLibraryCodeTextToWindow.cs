@@ -29,8 +29,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        System.Collections.Generic.Dictionary<string, string> tempUserProperties = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -201,8 +200,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        System.Collections.Generic.Dictionary<string, string> tempUserProperties = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -376,8 +374,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        System.Collections.Generic.Dictionary<string, string> tempUserProperties = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -521,8 +518,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        System.Collections.Generic.Dictionary<string, string> tempUserProperties = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -666,8 +662,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        System.Collections.Generic.Dictionary<string, string> tempUserProperties = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -810,8 +805,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        System.Collections.Generic.Dictionary<string, string> tempUserProperties = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -954,8 +948,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public System.Collections.Generic.Dictionary<string, string> UserProperties {
                 get {
                     if ((userProperties == null)) {
-                        System.Collections.Generic.Dictionary<string, string> tempUserProperties = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }

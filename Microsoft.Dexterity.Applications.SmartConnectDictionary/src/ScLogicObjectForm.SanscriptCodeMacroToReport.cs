@@ -186,8 +186,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (userProperties == null)
                     {
-                        global::System.Collections.Generic.Dictionary<string, string> value = new global::System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = value;
+                        userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties; 
                 }
@@ -387,8 +386,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // Created on first read, so the property never returns null.
                     if (userProperties == null)
                     {
-                        global::System.Collections.Generic.Dictionary<string, string> value = new global::System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = value;
+                        userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties; 
                 }
@@ -570,8 +568,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // Never returns null.
                     if (userProperties == null)
                     {
-                        global::System.Collections.Generic.Dictionary<string, string> value = new global::System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = value;
+                        userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties; 
                 }
@@ -752,8 +749,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // Never returns null.
                     if (userProperties == null)
                     {
-                        global::System.Collections.Generic.Dictionary<string, string> value = new global::System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = value;
+                        userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties; 
                 }
@@ -931,8 +927,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // Never returns null.
                     if (userProperties == null)
                     {
-                        global::System.Collections.Generic.Dictionary<string, string> value = new global::System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = value;
+                        userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties; 
                 }
@@ -1111,8 +1106,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // Never returns null.
                     if (userProperties == null)
                     {
-                        global::System.Collections.Generic.Dictionary<string, string> value = new global::System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = value;
+                        userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties; 
                 }
@@ -1258,8 +1252,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // Created on first read, so the property never returns null.
                     if (userProperties == null)
                     {
-                        global::System.Collections.Generic.Dictionary<string, string> value = new global::System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = value;
+                        userProperties = new global::System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties; 
                 }

@@ -70,8 +70,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if ((this.userProperties == null))
                     {
-                        Dictionary<string, string> _tempUserProperties = new Dictionary<string, string>();
-                        this.userProperties = _tempUserProperties;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -255,8 +254,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if ((this.userProperties == null))
                     {
-                        Dictionary<string, string> _tempUserProperties = new Dictionary<string, string>();
-                        this.userProperties = _tempUserProperties;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -418,8 +416,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if ((this.userProperties == null))
                     {
-                        Dictionary<string, string> _tempUserProperties = new Dictionary<string, string>();
-                        this.userProperties = _tempUserProperties;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -582,8 +579,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if ((this.userProperties == null))
                     {
-                        Dictionary<string, string> _tempUserProperties = new Dictionary<string, string>();
-                        this.userProperties = _tempUserProperties;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -745,8 +741,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if ((this.userProperties == null))
                     {
-                        Dictionary<string, string> _tempUserProperties = new Dictionary<string, string>();
-                        this.userProperties = _tempUserProperties;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -907,8 +902,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if ((this.userProperties == null))
                     {
-                        Dictionary<string, string> _tempUserProperties = new Dictionary<string, string>();
-                        this.userProperties = _tempUserProperties;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }
@@ -1069,8 +1063,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if ((this.userProperties == null))
                     {
-                        Dictionary<string, string> _tempUserProperties = new Dictionary<string, string>();
-                        this.userProperties = _tempUserProperties;
+                        this.userProperties = new Dictionary<string, string>();
                     }
                     return this.userProperties;
                 }

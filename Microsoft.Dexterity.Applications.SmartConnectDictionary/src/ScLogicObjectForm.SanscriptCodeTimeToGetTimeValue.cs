@@ -231,8 +231,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // wrapper is a singleton, entries added here persist for every caller.
                     if ((this.userProperties == null))
                     {
-                        System.Collections.Generic.Dictionary<string,string> localUserProperties = new System.Collections.Generic.Dictionary<string,string>();
-                        this.userProperties = localUserProperties;
+                        this.userProperties = new System.Collections.Generic.Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -455,8 +454,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // singleton.
                     if ((this.userProperties == null))
                     {
-                        System.Collections.Generic.Dictionary<string,string> localUserProperties = new System.Collections.Generic.Dictionary<string,string>();
-                        this.userProperties = localUserProperties;
+                        this.userProperties = new System.Collections.Generic.Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -666,8 +664,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // singleton.
                     if ((this.userProperties == null))
                     {
-                        System.Collections.Generic.Dictionary<string,string> localUserProperties = new System.Collections.Generic.Dictionary<string,string>();
-                        this.userProperties = localUserProperties;
+                        this.userProperties = new System.Collections.Generic.Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -878,8 +875,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // singleton.
                     if ((this.userProperties == null))
                     {
-                        System.Collections.Generic.Dictionary<string,string> localUserProperties = new System.Collections.Generic.Dictionary<string,string>();
-                        this.userProperties = localUserProperties;
+                        this.userProperties = new System.Collections.Generic.Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -1124,8 +1120,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // singleton.
                     if ((this.userProperties == null))
                     {
-                        System.Collections.Generic.Dictionary<string,string> localUserProperties = new System.Collections.Generic.Dictionary<string,string>();
-                        this.userProperties = localUserProperties;
+                        this.userProperties = new System.Collections.Generic.Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }
@@ -1381,8 +1376,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     // singleton.
                     if ((this.userProperties == null))
                     {
-                        System.Collections.Generic.Dictionary<string,string> localUserProperties = new System.Collections.Generic.Dictionary<string,string>();
-                        this.userProperties = localUserProperties;
+                        this.userProperties = new System.Collections.Generic.Dictionary<string,string>();
                     }
                     return this.userProperties;
                 }

@@ -144,8 +144,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (userProperties == null)
                     {
-                        System.Collections.Generic.Dictionary<string, string> __temp = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = __temp;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -285,8 +284,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (userProperties == null)
                     {
-                        System.Collections.Generic.Dictionary<string, string> __temp = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = __temp;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -398,8 +396,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (userProperties == null)
                     {
-                        System.Collections.Generic.Dictionary<string, string> __temp = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = __temp;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -508,8 +505,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (userProperties == null)
                     {
-                        System.Collections.Generic.Dictionary<string, string> __temp = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = __temp;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -618,8 +614,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (userProperties == null)
                     {
-                        System.Collections.Generic.Dictionary<string, string> __temp = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = __temp;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -729,8 +724,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (userProperties == null)
                     {
-                        System.Collections.Generic.Dictionary<string, string> __temp = new System.Collections.Generic.Dictionary<string, string>();
-                        userProperties = __temp;
+                        userProperties = new System.Collections.Generic.Dictionary<string, string>();
                     }
                     return userProperties;
                 }

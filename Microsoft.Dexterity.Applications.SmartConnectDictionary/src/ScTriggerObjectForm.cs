@@ -260,8 +260,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -407,8 +406,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -552,8 +550,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -703,8 +700,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -836,8 +832,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -960,8 +955,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -1097,8 +1091,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -1220,8 +1213,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -1337,8 +1329,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -1470,8 +1461,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -1606,8 +1596,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -1738,8 +1727,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -1883,8 +1871,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -2015,8 +2002,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }
@@ -2147,8 +2133,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                        Dictionary<string, string> tempUserProperties = new Dictionary<string, string>();
-                        userProperties = tempUserProperties;
+                        userProperties = new Dictionary<string, string>();
                     }
                     return userProperties;
                 }

@@ -118,8 +118,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             get {
                 // Allocated lazily on first read.
                 if ((this.userProperties == null)) {
-                    System.Collections.Generic.Dictionary<string, string> tempValue = new System.Collections.Generic.Dictionary<string, string>();
-                    this.userProperties = tempValue;
+                    this.userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
                 return this.userProperties;
             }

@@ -56,8 +56,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 // Built once on first read and then shared, so the getter never returns null.
                 if (userProperties == null)
                 {
-                    Dictionary<string, string> tempProperties = new Dictionary<string, string>();
-                    userProperties = tempProperties;
+                    userProperties = new Dictionary<string, string>();
                 }
                 return userProperties;
             }

@@ -464,8 +464,7 @@ namespace Microsoft.Dexterity.Applications {
                             // The dictionary starts empty and is created on first read. It is then
                             // kept for the life of the procedure singleton, so every caller shares
                             // and can change the same entries.
-                            System.Collections.Generic.Dictionary<System.String, System.String> tmp = new System.Collections.Generic.Dictionary<System.String, System.String>();
-                            userProperties = tmp;
+                            userProperties = new System.Collections.Generic.Dictionary<System.String, System.String>();
                         }
                         return userProperties;
                     }
@@ -603,8 +602,7 @@ namespace Microsoft.Dexterity.Applications {
                 public System.Collections.Generic.Dictionary<System.String, System.String> UserProperties {
                     get {
                         if ((userProperties == null)) {
-                            System.Collections.Generic.Dictionary<System.String, System.String> tmp = new System.Collections.Generic.Dictionary<System.String, System.String>();
-                            userProperties = tmp;
+                            userProperties = new System.Collections.Generic.Dictionary<System.String, System.String>();
                         }
                         return userProperties;
                     }
@@ -728,8 +726,7 @@ namespace Microsoft.Dexterity.Applications {
                 public System.Collections.Generic.Dictionary<System.String, System.String> UserProperties {
                     get {
                         if ((userProperties == null)) {
-                            System.Collections.Generic.Dictionary<System.String, System.String> tmp = new System.Collections.Generic.Dictionary<System.String, System.String>();
-                            userProperties = tmp;
+                            userProperties = new System.Collections.Generic.Dictionary<System.String, System.String>();
                         }
                         return userProperties;
                     }
@@ -849,8 +846,7 @@ namespace Microsoft.Dexterity.Applications {
                 public System.Collections.Generic.Dictionary<System.String, System.String> UserProperties {
                     get {
                         if ((userProperties == null)) {
-                            System.Collections.Generic.Dictionary<System.String, System.String> tmp = new System.Collections.Generic.Dictionary<System.String, System.String>();
-                            userProperties = tmp;
+                            userProperties = new System.Collections.Generic.Dictionary<System.String, System.String>();
                         }
                         return userProperties;
                     }
@@ -970,8 +966,7 @@ namespace Microsoft.Dexterity.Applications {
                 public System.Collections.Generic.Dictionary<System.String, System.String> UserProperties {
                     get {
                         if ((userProperties == null)) {
-                            System.Collections.Generic.Dictionary<System.String, System.String> tmp = new System.Collections.Generic.Dictionary<System.String, System.String>();
-                            userProperties = tmp;
+                            userProperties = new System.Collections.Generic.Dictionary<System.String, System.String>();
                         }
                         return userProperties;
                     }
