@@ -1,5 +1,6 @@
 using lanleRa.PelroTec.Engine;
 using Microsoft.Dexterity.Applications;
+using Microsoft.Dexterity.Bridge;
 using System;
 using System.Data;
 using System.Threading;
@@ -139,7 +140,7 @@ namespace lanleRa.PelroTec.GpAddin2010
             {
                 webCred.Clear();
                 webCred.RangeClear();
-                if (webCred.GetFirst() == 0)
+                if (webCred.GetFirst() == TableError.NoError)
                 {
                     scUrl = webCred.Url.Value;
                     scDomain = webCred.ScDomain.Value;
@@ -186,7 +187,7 @@ namespace lanleRa.PelroTec.GpAddin2010
                 realtime.ExtenderFormId.Value = ExtFormID;
                 realtime.RangeEnd();
 
-                if (realtime.GetFirst() == 0)
+                if (realtime.GetFirst() == TableError.NoError)
                 {
                     selection = realtime.TextField.Value;
                     realtimeId = realtime.RealTimeId.Value;

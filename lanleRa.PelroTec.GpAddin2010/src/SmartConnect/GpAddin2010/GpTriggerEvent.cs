@@ -1,5 +1,6 @@
 using lanleRa.PelroTec.Engine;
 using Microsoft.Dexterity.Applications;
+using Microsoft.Dexterity.Bridge;
 using System;
 using System.Data;
 using System.Threading;
@@ -88,7 +89,7 @@ namespace lanleRa.PelroTec.GpAddin2010
             {
                 webCred.Clear();
                 webCred.RangeClear();
-                if (webCred.GetFirst() == 0)
+                if (webCred.GetFirst() == TableError.NoError)
                 {
                     scUrl = webCred.Url.Value;
                     scDomain = webCred.ScDomain.Value;
@@ -131,7 +132,7 @@ namespace lanleRa.PelroTec.GpAddin2010
                 realtime.EventType.Value = (short)Operation;
                 realtime.RangeEnd();
 
-                if (realtime.GetFirst() == 0)
+                if (realtime.GetFirst() == TableError.NoError)
                 {
                     selection = realtime.TextField.Value;
                     realtimeId = realtime.RealTimeId.Value;
