@@ -83,7 +83,7 @@ namespace lanleRa.PelroTec.GpAddin2010
             this.Text = "SmartConnect Maintenance";
             this.VResizeable = false;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMaintenance_FormClosing);
-            this.Load += new System.EventHandler(this.FormUpgrade_Load);
+            this.Load += new System.EventHandler(this.FormMaintenance_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -10,7 +10,7 @@ namespace lanleRa.PelroTec.GpAddin2010
 {
     public partial class FormMaintenance : DexUIForm
     {
-        private BackgroundWorker _worker1;
+        private BackgroundWorker _maintenanceWorker;
         private BackgroundWorker _updateWindowWorker;
         private bool _run = false;
         private bool _buildingCache = false;

@@ -22,7 +22,7 @@ namespace lanleRa.PelroTec.GpAddin2010
             _run = run;
         }
 
-        private void FormUpgrade_Load(object sender, EventArgs e)
+        private void FormMaintenance_Load(object sender, EventArgs e)
         {
             Focus();
             if (_run)
@@ -40,26 +40,26 @@ namespace lanleRa.PelroTec.GpAddin2010
             chkLoadGpCache.Enabled = false;
             // Both workers are rebuilt on each Start, so repeated Process clicks never reuse a
             // finished worker.
-            _worker1 = new BackgroundWorker {WorkerReportsProgress = true};
-            _worker1.DoWork += worker1_DoWork;
-            _worker1.RunWorkerCompleted += _worker1_RunWorkerCompleted;
-            _worker1.ProgressChanged += _worker1_ProgressChanged;
+            _maintenanceWorker = new BackgroundWorker {WorkerReportsProgress = true};
+            _maintenanceWorker.DoWork += maintenanceWorker_DoWork;
+            _maintenanceWorker.RunWorkerCompleted += _maintenanceWorker_RunWorkerCompleted;
+            _maintenanceWorker.ProgressChanged += _maintenanceWorker_ProgressChanged;
 
             _updateWindowWorker = new BackgroundWorker {WorkerReportsProgress = true};
             _updateWindowWorker.DoWork += _updateWindowWorker_DoWork;
             _updateWindowWorker.ProgressChanged += _updateWindowWorker_ProgressChanged;
             _updateWindowWorker.RunWorkerCompleted += _updateWindowWorker_RunWorkerCompleted;
 
-            _worker1.RunWorkerAsync();
-            // Starts after worker1 so that its first IsBusy check sees the maintenance run already
-            // going.
+            _maintenanceWorker.RunWorkerAsync();
+            // Starts after the maintenance worker so that its first IsBusy check sees the
+            // maintenance run already going.
             _updateWindowWorker.RunWorkerAsync();
         }
 
         private void _updateWindowWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Controls are re-enabled only when the progress worker ends, which happens once
-            // worker1 is no longer busy.
+            // the maintenance worker is no longer busy.
             btnProcess.Enabled = true;
             chkLoadGpCache.Enabled = true;
             progressBar1.Value = 0;
@@ -84,9 +84,9 @@ namespace lanleRa.PelroTec.GpAddin2010
         private void _updateWindowWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             var perc = 0;
-            // Polls rather than waiting on completion: the bar keeps moving while worker1 is busy
-            // or _buildingCache is set, checking every 500 ms.
-            while (_worker1.IsBusy || _buildingCache)
+            // Polls rather than waiting on completion: the bar keeps moving while the maintenance
+            // worker is busy or _buildingCache is set, checking every 500 ms.
+            while (_maintenanceWorker.IsBusy || _buildingCache)
             {
                 if (perc > 100)
                     perc = 0;
@@ -95,18 +95,18 @@ namespace lanleRa.PelroTec.GpAddin2010
                 System.Threading.Thread.Sleep(500);
             }
         }
-        private void _worker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void _maintenanceWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null)
                 MessageBox.Show("Maintenance failed: " + e.Error.Message, "SmartConnect");
         }
 
-        private void _worker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void _maintenanceWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             var file = e.UserState;
         }
 
-        private void worker1_DoWork(object sender, DoWorkEventArgs e)
+        private void maintenanceWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             var installer = new GpInstaller();
             if (chkLoadGpCache.Checked)
@@ -127,7 +127,7 @@ namespace lanleRa.PelroTec.GpAddin2010
         {
             // Blocks closing while maintenance runs; closing is allowed before Start has ever
             // created the worker.
-            e.Cancel = _worker1 != null && _worker1.IsBusy;
+            e.Cancel = _maintenanceWorker != null && _maintenanceWorker.IsBusy;
         }
     }
 }
