@@ -264,11 +264,11 @@ namespace lanleRa.PelroTec.GpAddin2010
                         request.ContentType = "text/xml";
 
 
-                        Stream _s1 = request.GetRequestStream();
+                        Stream requestStream = request.GetRequestStream();
 
 
-                        _s1.Write(dataBytes, 0, dataBytes.Length);
-                        _s1.Close();
+                        requestStream.Write(dataBytes, 0, dataBytes.Length);
+                        requestStream.Close();
                     }
 
                     //get the response back
@@ -318,9 +318,9 @@ namespace lanleRa.PelroTec.GpAddin2010
                                 }
 
                             }
-                            var dataTable = new DataSet();
+                            var validationErrorSet = new DataSet();
                             if (!string.IsNullOrEmpty(valErrors))
-                                dataTable.ReadXml(new StringReader(valErrors), XmlReadMode.InferSchema);
+                                validationErrorSet.ReadXml(new StringReader(valErrors), XmlReadMode.InferSchema);
                             valErrors = node.InnerText;
                         }
 
