@@ -45,7 +45,7 @@ namespace lanleRa.PelroTec.eConnect2013 {
             } catch (Exception e) {
                 bool success = false;
                 int retries = 0;
-                var outex = e.Message;
+                var lastMessage = e.Message;
                 var lastException = e;
                 // Only these three message fragments start retries; any other failure goes
                 // straight to the rethrow with its first message.
@@ -62,7 +62,7 @@ namespace lanleRa.PelroTec.eConnect2013 {
                             success = true;
                             break;
                         } catch (Exception ex) {
-                            outex = ex.Message;
+                            lastMessage = ex.Message;
                             lastException = ex;
                             // don't care, go agian.
                         }
@@ -73,7 +73,7 @@ namespace lanleRa.PelroTec.eConnect2013 {
                 // Rethrows a plain Exception with the last failure's message and that failure as
                 // its inner exception.
                 if (!success)
-                    throw new Exception(outex, lastException);
+                    throw new Exception(lastMessage, lastException);
             } finally {
                 _methods.Dispose();
                 _methods = null;
