@@ -117,12 +117,12 @@ namespace lanleRa.PelroTec.eConnect2010
                             created = true;
                             break;
                         }
-                        catch (Exception exx)
+                        catch (Exception retryException)
                         {
                             // message keeps the latest failure, so after twenty failed retries the
                             // text of the last attempt is thrown.
-                            message = exx.Message;
-                            lastException = exx;
+                            message = retryException.Message;
+                            lastException = retryException;
                         }
 
                         //  Increment
