@@ -63,8 +63,7 @@ public    class GetFunctionLibraryCodeWinhelpFunction : FunctionBase {
                 get {
                     // An unset value reads as an empty string, never null.
                     if (this.documentation == null) {
-                        string temp = "";
-                        this.documentation = temp;
+                        this.documentation = "";
                     }
                     return this.documentation;
                 }
@@ -208,8 +207,7 @@ public    class GetLogicRoutineTypeFunction : FunctionBase {
             public string Documentation {
                 get {
                     if (this.documentation == null) {
-                        string temp = "";
-                        this.documentation = temp;
+                        this.documentation = "";
                     }
                     return this.documentation;
                 }
@@ -331,8 +329,7 @@ public    class GetSanscriptCodeFunction : FunctionBase {
             public string Documentation {
                 get {
                     if (this.documentation == null) {
-                        string temp = "";
-                        this.documentation = temp;
+                        this.documentation = "";
                     }
                     return this.documentation;
                 }
@@ -461,8 +458,7 @@ public    class GetSanscriptCodeApplicationFunction : FunctionBase {
             public string Documentation {
                 get {
                     if (this.documentation == null) {
-                        string temp = "";
-                        this.documentation = temp;
+                        this.documentation = "";
                     }
                     return this.documentation;
                 }
@@ -580,8 +576,7 @@ public    class GetSanscriptCodeComFunction : FunctionBase {
             public string Documentation {
                 get {
                     if (this.documentation == null) {
-                        string temp = "";
-                        this.documentation = temp;
+                        this.documentation = "";
                     }
                     return this.documentation;
                 }
@@ -695,8 +690,7 @@ public    class GetSanscriptCodeCommandFunction : FunctionBase {
             public string Documentation {
                 get {
                     if (this.documentation == null) {
-                        string temp = "";
-                        this.documentation = temp;
+                        this.documentation = "";
                     }
                     return this.documentation;
                 }
@@ -814,8 +808,7 @@ public    partial class GetSanscriptCodeCurrencyFunction : FunctionBase {
             public string Documentation {
                 get {
                     if (this.documentation == null) {
-                        string temp = "";
-                        this.documentation = temp;
+                        this.documentation = "";
                     }
                     return this.documentation;
                 }

@@ -161,8 +161,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (documentation == null)
                     {
-                        string __temp = "";
-                        documentation = __temp;
+                        documentation = "";
                     }
                     return documentation;
                 }
@@ -297,8 +296,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (documentation == null)
                     {
-                        string __temp = "";
-                        documentation = __temp;
+                        documentation = "";
                     }
                     return documentation;
                 }
@@ -409,8 +407,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (documentation == null)
                     {
-                        string __temp = "";
-                        documentation = __temp;
+                        documentation = "";
                     }
                     return documentation;
                 }
@@ -518,8 +515,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (documentation == null)
                     {
-                        string __temp = "";
-                        documentation = __temp;
+                        documentation = "";
                     }
                     return documentation;
                 }
@@ -627,8 +623,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (documentation == null)
                     {
-                        string __temp = "";
-                        documentation = __temp;
+                        documentation = "";
                     }
                     return documentation;
                 }
@@ -737,8 +732,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 {
                     if (documentation == null)
                     {
-                        string __temp = "";
-                        documentation = __temp;
+                        documentation = "";
                     }
                     return documentation;
                 }

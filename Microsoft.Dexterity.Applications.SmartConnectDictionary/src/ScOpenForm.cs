@@ -130,9 +130,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                                    Dictionary<string, string> newDict = new Dictionary<string, string>();
-                        
-                        userProperties = newDict;
+                        userProperties = new Dictionary<string, string>();
                     }
                     
                     return userProperties;
@@ -233,9 +231,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                                    Dictionary<string, string> newDict = new Dictionary<string, string>();
-                        
-                        userProperties = newDict;
+                        userProperties = new Dictionary<string, string>();
                     }
                     
                     return userProperties;
@@ -369,9 +365,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             public Dictionary<string, string> UserProperties {
                 get {
                     if (userProperties == null) {
-                                    Dictionary<string, string> newDict = new Dictionary<string, string>();
-                        
-                        userProperties = newDict;
+                        userProperties = new Dictionary<string, string>();
                     }
                     
                     return userProperties;

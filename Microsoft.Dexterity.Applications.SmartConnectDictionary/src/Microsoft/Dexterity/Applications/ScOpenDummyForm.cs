@@ -294,9 +294,7 @@ namespace Microsoft.Dexterity.Applications {
                 // across all reads.
                 if (this.userProperties == null)
                 {
-                    Dictionary<string, string> temp = new System.Collections.Generic.Dictionary<string, string>();
-
-                    this.userProperties = temp;
+                    this.userProperties = new System.Collections.Generic.Dictionary<string, string>();
                 }
 
                 return this.userProperties;
