@@ -40,9 +40,9 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                 }
             }
             protected override void FireInvokeEvent(Argument[] args, Delegate handler) {
-                InvokeEventHandler totypedHandler = ((InvokeEventHandler)(handler));
+                InvokeEventHandler typedHandler = ((InvokeEventHandler)(handler));
                 // The cast fails for any handler that is not an InvokeEventHandler.
-                totypedHandler(this, new InvokeEventArgs(args));
+                typedHandler(this, new InvokeEventArgs(args));
             }
             public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
             public void Invoke() {
@@ -122,8 +122,8 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
             /// type throws InvalidCastException here.
             /// </summary>
             protected override void FireInvokeEvent(Argument[] args, Delegate handler) {
-                InvokeEventHandler totypedHandler = ((InvokeEventHandler)(handler));
-                totypedHandler(this, new InvokeEventArgs(args));
+                InvokeEventHandler typedHandler = ((InvokeEventHandler)(handler));
+                typedHandler(this, new InvokeEventArgs(args));
             }
             public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
             public void Invoke() {
@@ -207,10 +207,10 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                 }
             }
             protected override void FireInvokeEvent(Argument[] args, Delegate handler) {
-                InvokeEventHandler totypedHandler = ((InvokeEventHandler)(handler));
+                InvokeEventHandler typedHandler = ((InvokeEventHandler)(handler));
                 // Each handler gets new event args built from the shared argument array, so writes
                 // made through inoutParam1 carry over between handlers.
-                totypedHandler(this, new InvokeEventArgs(args));
+                typedHandler(this, new InvokeEventArgs(args));
             }
             public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
             /// <summary>
@@ -312,8 +312,8 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                 }
             }
             protected override void FireInvokeEvent(Argument[] args, Delegate handler) {
-                InvokeEventHandler totypedHandler = ((InvokeEventHandler)(handler));
-                totypedHandler(this, new InvokeEventArgs(args));
+                InvokeEventHandler typedHandler = ((InvokeEventHandler)(handler));
+                typedHandler(this, new InvokeEventArgs(args));
             }
             public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
             public void Invoke(ref Field<int> IlSqlConnection) {
@@ -391,8 +391,8 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                 }
             }
             protected override void FireInvokeEvent(Argument[] args, Delegate handler) {
-                InvokeEventHandler totypedHandler = ((InvokeEventHandler)(handler));
-                totypedHandler(this, new InvokeEventArgs(args));
+                InvokeEventHandler typedHandler = ((InvokeEventHandler)(handler));
+                typedHandler(this, new InvokeEventArgs(args));
             }
             public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
             public void Invoke() {
@@ -468,8 +468,8 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                 }
             }
             protected override void FireInvokeEvent(Argument[] args, Delegate handler) {
-                InvokeEventHandler totypedHandler = ((InvokeEventHandler)(handler));
-                totypedHandler(this, new InvokeEventArgs(args));
+                InvokeEventHandler typedHandler = ((InvokeEventHandler)(handler));
+                typedHandler(this, new InvokeEventArgs(args));
             }
             public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
             /// <summary>
@@ -555,8 +555,8 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                 }
             }
             protected override void FireInvokeEvent(Argument[] args, Delegate handler) {
-                InvokeEventHandler totypedHandler = ((InvokeEventHandler)(handler));
-                totypedHandler(this, new InvokeEventArgs(args));
+                InvokeEventHandler typedHandler = ((InvokeEventHandler)(handler));
+                typedHandler(this, new InvokeEventArgs(args));
             }
             public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
             public void Invoke(ref Field<int> IlSqlConnection) {
@@ -683,10 +683,10 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                 }
             }
             protected override void FireInvokeEvent(Argument[] args, Delegate handler) {
-                InvokeEventHandler totypedHandler = ((InvokeEventHandler)(handler));
+                InvokeEventHandler typedHandler = ((InvokeEventHandler)(handler));
                 // The handler receives a snapshot of all six values taken at the moment the event
                 // fires.
-                totypedHandler(this, new InvokeEventArgs(args));
+                typedHandler(this, new InvokeEventArgs(args));
             }
             public delegate void InvokeEventHandler(object sender, InvokeEventArgs e);
             public void Invoke(FieldReadOnly<short> IiScope, FieldReadOnly<string> IsConstantName, FieldReadOnly<string> IsConstantValue, FieldReadOnly<short> IiGroupNumber, FieldReadOnly<short> IiNodeType, FieldReadOnly<int> IlNodeNumber) {
