@@ -21,9 +21,9 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
         /// </summary>
         public ScReportListTempTable Clone()
         {
-            ScReportListTempTable __temp = new ScReportListTempTable();
-            __temp.wrappedTable = this.WrappedTable.Clone();
-            return __temp;
+            ScReportListTempTable clone = new ScReportListTempTable();
+            clone.wrappedTable = this.WrappedTable.Clone();
+            return clone;
         }
         /// <summary>
         /// Same as Clone(), but the copy is built from the given table reference rather than this
@@ -31,9 +31,9 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
         /// </summary>
         public ScReportListTempTable Clone(Microsoft.Dexterity.Bridge.TableReferenceValue arg)
         {
-            ScReportListTempTable __temp = new ScReportListTempTable();
-            __temp.wrappedTable = this.WrappedTable.Clone(arg);
-            return __temp;
+            ScReportListTempTable clone = new ScReportListTempTable();
+            clone.wrappedTable = this.WrappedTable.Clone(arg);
+            return clone;
         }
 // internal constructor should not be used to get singleton
         internal ScReportListTempTable(string formName)

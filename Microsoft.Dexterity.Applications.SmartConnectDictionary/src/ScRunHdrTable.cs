@@ -21,18 +21,18 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
         /// </summary>
         public ScRunHdrTable Clone()
         {
-            ScRunHdrTable __temp = new ScRunHdrTable();
-            __temp.wrappedTable = this.WrappedTable.Clone();
-            return __temp;
+            ScRunHdrTable clone = new ScRunHdrTable();
+            clone.wrappedTable = this.WrappedTable.Clone();
+            return clone;
         }
         /// <summary>
         /// Builds the clone from the supplied table reference instead of this proxy's own table.
         /// </summary>
         public ScRunHdrTable Clone(Microsoft.Dexterity.Bridge.TableReferenceValue arg)
         {
-            ScRunHdrTable __temp = new ScRunHdrTable();
-            __temp.wrappedTable = this.WrappedTable.Clone(arg);
-            return __temp;
+            ScRunHdrTable clone = new ScRunHdrTable();
+            clone.wrappedTable = this.WrappedTable.Clone(arg);
+            return clone;
         }
 // internal constructor should not be used to get singleton
         internal ScRunHdrTable(string formName)

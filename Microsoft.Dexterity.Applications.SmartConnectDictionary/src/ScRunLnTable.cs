@@ -21,18 +21,18 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
         /// </summary>
         public ScRunLnTable Clone()
         {
-            ScRunLnTable __temp = new ScRunLnTable();
-            __temp.wrappedTable = this.WrappedTable.Clone();
-            return __temp;
+            ScRunLnTable clone = new ScRunLnTable();
+            clone.wrappedTable = this.WrappedTable.Clone();
+            return clone;
         }
         /// <summary>
         /// Clone built from an explicit table reference rather than this proxy's table.
         /// </summary>
         public ScRunLnTable Clone(Microsoft.Dexterity.Bridge.TableReferenceValue arg)
         {
-            ScRunLnTable __temp = new ScRunLnTable();
-            __temp.wrappedTable = this.WrappedTable.Clone(arg);
-            return __temp;
+            ScRunLnTable clone = new ScRunLnTable();
+            clone.wrappedTable = this.WrappedTable.Clone(arg);
+            return clone;
         }
 // internal constructor should not be used to get singleton
         internal ScRunLnTable(string formName)

@@ -21,18 +21,18 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
         /// </summary>
         public ScScriptErrorsTempTable Clone()
         {
-            ScScriptErrorsTempTable __temp = new ScScriptErrorsTempTable();
-            __temp.wrappedTable = this.WrappedTable.Clone();
-            return __temp;
+            ScScriptErrorsTempTable clone = new ScScriptErrorsTempTable();
+            clone.wrappedTable = this.WrappedTable.Clone();
+            return clone;
         }
         /// <summary>
         /// Clone created from the given table reference instead of this table.
         /// </summary>
         public ScScriptErrorsTempTable Clone(Microsoft.Dexterity.Bridge.TableReferenceValue arg)
         {
-            ScScriptErrorsTempTable __temp = new ScScriptErrorsTempTable();
-            __temp.wrappedTable = this.WrappedTable.Clone(arg);
-            return __temp;
+            ScScriptErrorsTempTable clone = new ScScriptErrorsTempTable();
+            clone.wrappedTable = this.WrappedTable.Clone(arg);
+            return clone;
         }
 // internal constructor should not be used to get singleton
         internal ScScriptErrorsTempTable(string formName)

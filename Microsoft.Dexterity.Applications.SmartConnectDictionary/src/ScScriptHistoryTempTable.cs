@@ -19,18 +19,18 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
         /// </summary>
         public ScScriptHistoryTempTable Clone()
         {
-            ScScriptHistoryTempTable __temp = new ScScriptHistoryTempTable();
-            __temp.wrappedTable = this.WrappedTable.Clone();
-            return __temp;
+            ScScriptHistoryTempTable clone = new ScScriptHistoryTempTable();
+            clone.wrappedTable = this.WrappedTable.Clone();
+            return clone;
         }
         /// <summary>
         /// Clone made from the supplied table reference.
         /// </summary>
         public ScScriptHistoryTempTable Clone(Microsoft.Dexterity.Bridge.TableReferenceValue arg)
         {
-            ScScriptHistoryTempTable __temp = new ScScriptHistoryTempTable();
-            __temp.wrappedTable = this.WrappedTable.Clone(arg);
-            return __temp;
+            ScScriptHistoryTempTable clone = new ScScriptHistoryTempTable();
+            clone.wrappedTable = this.WrappedTable.Clone(arg);
+            return clone;
         }
 // internal constructor should not be used to get singleton
         internal ScScriptHistoryTempTable(string formName)
