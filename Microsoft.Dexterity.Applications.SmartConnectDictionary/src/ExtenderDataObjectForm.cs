@@ -1347,7 +1347,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             public short Invoke(FieldReadOnly<short> IiFieldType)
             {
                 Argument[] arguments = new Argument[2];
-                Field<short> result = (Field<short>)(short)0;
+                Field<short> result = (short)0;
                 arguments[0] = PrimitiveToArgument<short>(result);
                 arguments[1] = PrimitiveToArgument<short>(IiFieldType);
                 WrappedScript.Invoke(arguments, default(InvokeOptions));

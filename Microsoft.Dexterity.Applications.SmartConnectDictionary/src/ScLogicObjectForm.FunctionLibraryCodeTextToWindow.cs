@@ -55,7 +55,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 
             public string Invoke(Microsoft.Dexterity.Bridge.FieldReadOnly<short> IiFunction) {
                 Microsoft.Dexterity.Bridge.Argument[] argValues = new Microsoft.Dexterity.Bridge.Argument[2];
-                Microsoft.Dexterity.Bridge.Field<string> rtCode = ((Microsoft.Dexterity.Bridge.Field<string>)(null));
+                Microsoft.Dexterity.Bridge.Field<string> rtCode = null;
                 argValues[0] = PrimitiveToArgument(rtCode);
                 argValues[1] = PrimitiveToArgument(IiFunction);
                 // The Text script runs with slot 0 as the returned code and slot 1 as the function
@@ -235,7 +235,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
                 // The array size must equal the script's parameter count, which here is one
                 // returned string and one short.
                 Microsoft.Dexterity.Bridge.Argument[] argValues = new Microsoft.Dexterity.Bridge.Argument[2];
-                Microsoft.Dexterity.Bridge.Field<string> rtCode = ((Microsoft.Dexterity.Bridge.Field<string>)(null));
+                Microsoft.Dexterity.Bridge.Field<string> rtCode = null;
                 // The return slot is filled first, ahead of the input, because the script takes
                 // its returned value as its first parameter.
                 argValues[0] = PrimitiveToArgument(rtCode);
@@ -396,7 +396,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 
             public string Invoke(Microsoft.Dexterity.Bridge.FieldReadOnly<short> IiFunction) {
                 Microsoft.Dexterity.Bridge.Argument[] argValues = new Microsoft.Dexterity.Bridge.Argument[2];
-                Microsoft.Dexterity.Bridge.Field<string> rtCode = ((Microsoft.Dexterity.Bridge.Field<string>)(null));
+                Microsoft.Dexterity.Bridge.Field<string> rtCode = null;
                 argValues[0] = PrimitiveToArgument(rtCode);
                 argValues[1] = PrimitiveToArgument(IiFunction);
                 // Runs the Tools script with slot 0 as the returned code and slot 1 as the
@@ -540,7 +540,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 
             public string Invoke(Microsoft.Dexterity.Bridge.FieldReadOnly<short> IiFunction) {
                 Microsoft.Dexterity.Bridge.Argument[] argValues = new Microsoft.Dexterity.Bridge.Argument[2];
-                Microsoft.Dexterity.Bridge.Field<string> rtCode = ((Microsoft.Dexterity.Bridge.Field<string>)(null));
+                Microsoft.Dexterity.Bridge.Field<string> rtCode = null;
                 argValues[0] = PrimitiveToArgument(rtCode);
                 argValues[1] = PrimitiveToArgument(IiFunction);
                 // Slot order here is returned code first, then the function number, and must
@@ -684,7 +684,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 
             public string Invoke(Microsoft.Dexterity.Bridge.FieldReadOnly<short> IiFunction) {
                 Microsoft.Dexterity.Bridge.Argument[] argValues = new Microsoft.Dexterity.Bridge.Argument[2];
-                Microsoft.Dexterity.Bridge.Field<string> rtCode = ((Microsoft.Dexterity.Bridge.Field<string>)(null));
+                Microsoft.Dexterity.Bridge.Field<string> rtCode = null;
                 argValues[0] = PrimitiveToArgument(rtCode);
                 argValues[1] = PrimitiveToArgument(IiFunction);
                 // The Trigger script receives the returned code in slot 0 and the function number
@@ -827,7 +827,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 
             public string Invoke(Microsoft.Dexterity.Bridge.FieldReadOnly<short> IiFunction) {
                 Microsoft.Dexterity.Bridge.Argument[] argValues = new Microsoft.Dexterity.Bridge.Argument[2];
-                Microsoft.Dexterity.Bridge.Field<string> rtCode = ((Microsoft.Dexterity.Bridge.Field<string>)(null));
+                Microsoft.Dexterity.Bridge.Field<string> rtCode = null;
                 argValues[0] = PrimitiveToArgument(rtCode);
                 argValues[1] = PrimitiveToArgument(IiFunction);
                 // The Utility script gets the returned code first and the function number second,
@@ -970,7 +970,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 
             public string Invoke(Microsoft.Dexterity.Bridge.FieldReadOnly<short> IiFunction) {
                 Microsoft.Dexterity.Bridge.Argument[] argValues = new Microsoft.Dexterity.Bridge.Argument[2];
-                Microsoft.Dexterity.Bridge.Field<string> rtCode = ((Microsoft.Dexterity.Bridge.Field<string>)(null));
+                Microsoft.Dexterity.Bridge.Field<string> rtCode = null;
                 argValues[0] = PrimitiveToArgument(rtCode);
                 argValues[1] = PrimitiveToArgument(IiFunction);
                 // The Window script receives slot 0 for the returned code and slot 1 for the

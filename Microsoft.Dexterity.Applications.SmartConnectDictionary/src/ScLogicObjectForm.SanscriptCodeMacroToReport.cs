@@ -157,7 +157,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 // slot 1 carries the code number. Swapping them would pass the number into the
                 // return slot.
                 global::Microsoft.Dexterity.Bridge.Argument[] args = new global::Microsoft.Dexterity.Bridge.Argument[2];
-                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = ((global::Microsoft.Dexterity.Bridge.Field<string>)(null));
+                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = null;
                 
                 args[0] = PrimitiveToArgument(RtCode);
                 args[1] = PrimitiveToArgument(IiCodeNumber);
@@ -426,7 +426,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 // Slot 0 holds the returned code and slot 1 the number. This order follows the
                 // script's parameters.
                 global::Microsoft.Dexterity.Bridge.Argument[] args = new global::Microsoft.Dexterity.Bridge.Argument[2];
-                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = ((global::Microsoft.Dexterity.Bridge.Field<string>)(null));
+                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = null;
                 
                 args[0] = PrimitiveToArgument(RtCode);
                 args[1] = PrimitiveToArgument(IiCodeNumber);
@@ -607,7 +607,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 // Slot 0 is the return and slot 1 the number, matching the script's parameter
                 // order.
                 global::Microsoft.Dexterity.Bridge.Argument[] args = new global::Microsoft.Dexterity.Bridge.Argument[2];
-                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = ((global::Microsoft.Dexterity.Bridge.Field<string>)(null));
+                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = null;
                 
                 args[0] = PrimitiveToArgument(RtCode);
                 args[1] = PrimitiveToArgument(IiCodeNumber);
@@ -788,7 +788,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             {
                 // Slot 0 is the return and slot 1 the number, in the script's parameter order.
                 global::Microsoft.Dexterity.Bridge.Argument[] args = new global::Microsoft.Dexterity.Bridge.Argument[2];
-                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = ((global::Microsoft.Dexterity.Bridge.Field<string>)(null));
+                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = null;
                 
                 args[0] = PrimitiveToArgument(RtCode);
                 args[1] = PrimitiveToArgument(IiCodeNumber);
@@ -965,7 +965,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             {
                 // Slot 0 is the return and slot 1 the number.
                 global::Microsoft.Dexterity.Bridge.Argument[] args = new global::Microsoft.Dexterity.Bridge.Argument[2];
-                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = ((global::Microsoft.Dexterity.Bridge.Field<string>)(null));
+                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = null;
                 
                 args[0] = PrimitiveToArgument(RtCode);
                 args[1] = PrimitiveToArgument(IiCodeNumber);
@@ -1144,7 +1144,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             {
                 // Slot 0 is the return and slot 1 the number.
                 global::Microsoft.Dexterity.Bridge.Argument[] args = new global::Microsoft.Dexterity.Bridge.Argument[2];
-                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = ((global::Microsoft.Dexterity.Bridge.Field<string>)(null));
+                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = null;
                 
                 args[0] = PrimitiveToArgument(RtCode);
                 args[1] = PrimitiveToArgument(IiCodeNumber);
@@ -1230,7 +1230,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             {
                 // Slot 0 is the return and slot 1 the number, in the script's parameter order.
                 global::Microsoft.Dexterity.Bridge.Argument[] args = new global::Microsoft.Dexterity.Bridge.Argument[2];
-                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = ((global::Microsoft.Dexterity.Bridge.Field<string>)(null));
+                global::Microsoft.Dexterity.Bridge.Field<string> RtCode = null;
                 
                 args[0] = PrimitiveToArgument(RtCode);
                 args[1] = PrimitiveToArgument(IiCodeNumber);

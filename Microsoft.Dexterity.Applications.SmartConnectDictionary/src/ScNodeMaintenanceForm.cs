@@ -1579,7 +1579,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			/// </summary>
 			public Int16 Invoke() {
 				Argument[] arguments=new Argument[1];
-				Field<Int16> outParam1=(Field<Int16>)(Int16)0;
+				Field<Int16> outParam1=(Int16)0;
 				arguments[0]=root.PrimitiveToArgument<Int16>(outParam1);
 				System.Collections.Generic.Queue<string> queue=Script.Invoke(arguments);
 				if(!outParam1.IsAnchored) {
@@ -1662,7 +1662,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			}
 			public Int16 Invoke() {
 				Argument[] arguments=new Argument[1];
-				Field<Int16> outParam1=(Field<Int16>)(Int16)0;
+				Field<Int16> outParam1=(Int16)0;
 				arguments[0]=root.PrimitiveToArgument<Int16>(outParam1);
 				System.Collections.Generic.Queue<string> queue=Script.Invoke(arguments);
 				if(!outParam1.IsAnchored) {
@@ -1719,7 +1719,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary {
 			/// </summary>
 			public Int16 Invoke(FieldReadOnly<Int16> inParam1) {
 				Argument[] arguments=new Argument[2];
-				Field<Int16> outParam1=(Field<Int16>)(Int16)0;
+				Field<Int16> outParam1=(Int16)0;
 				arguments[0]=root.PrimitiveToArgument<Int16>(outParam1);
 				arguments[1]=root.PrimitiveToArgument<Int16>(inParam1);
 				System.Collections.Generic.Queue<string> queue=Script.Invoke(arguments);

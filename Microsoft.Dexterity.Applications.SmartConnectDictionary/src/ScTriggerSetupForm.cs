@@ -1325,7 +1325,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                 // The return slot is passed as the first argument (index 0). The script's declared
                 // parameters follow from index 1, so the argument order below must match the
                 // script's parameter order exactly.
-                Field<short> RiEventNumber = (Field<short>)(short)0;
+                Field<short> RiEventNumber = (short)0;
                 // Returns an int, unlike the other number lookups, which return short; callers
                 // must not narrow it without a range check.
                 Argument[] args = new Argument[] { 
@@ -1427,7 +1427,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
                     InvokeEventArgs e);
             public short Invoke(FieldReadOnly<string> IsRoutineId)
             {
-                Field<short> RiEventNumber = (Field<short>)(short)0;
+                Field<short> RiEventNumber = (short)0;
                 Argument[] args = new Argument[] { 
                         PrimitiveToArgument<short>(RiEventNumber),
                         PrimitiveToArgument<string>(IsRoutineId),};
@@ -1528,7 +1528,7 @@ namespace Microsoft.Dexterity.Applications.SmartConnectDictionary
             public short Invoke(FieldReadOnly<string> IsRoutineId, 
                     FieldReadOnly<short> IiEventNumber)
             {
-                Field<short> RiTaskNumber = (Field<short>)(short)0;
+                Field<short> RiTaskNumber = (short)0;
                 Argument[] args = new Argument[] { 
                         PrimitiveToArgument<short>(RiTaskNumber),
                         PrimitiveToArgument<string>(IsRoutineId),

@@ -245,7 +245,7 @@ public Dictionary<string, string> UserProperties
             FieldReadOnly<string> f2 = IsProcedureName;
             FieldReadOnly<short> f3 = IiParameterNumber;
             // Starts empty, so an unset name comes back as an empty string rather than null.
-            Field<string> f4 = (string)String.Empty;
+            Field<string> f4 = String.Empty;
             Invoke(f1, f2, f3, ref f4);
             // f4 is never anchored, so it always holds the script's result here.
             OsParameterName = (string)f4;
