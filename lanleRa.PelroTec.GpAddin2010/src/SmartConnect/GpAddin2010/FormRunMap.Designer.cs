@@ -279,13 +279,13 @@ namespace lanleRa.PelroTec.GpAddin2010
                     streamReader.Close();
                     var doc = new XmlDocument();
                     doc.LoadXml(result);
-                    var stack = doc.FirstChild;
+                    var resultNode = doc.FirstChild;
                     string status = string.Empty;
                     string errors = string.Empty;
                     string valErrors = string.Empty;
                     string errorMessage = string.Empty;
                     response.Close();
-                    foreach (XmlNode node in stack.ChildNodes)
+                    foreach (XmlNode node in resultNode.ChildNodes)
                     {
                         if (node.OuterXml.Contains(XMLTAG_MAPRUN_STATUS))
                         {
