@@ -1,5 +1,5 @@
 /*
- * Token kinds that OracleParser names in OracleParser.3.cs, where CheckLAToken and Expect take
+ * Token kinds that OracleParser names in OracleParser.ExpressionWays.cs, where CheckLAToken and Expect take
  * them directly: a word OracleScanner knows gets the kind the scanner gives it (after MapKind);
  * the brackets and identifiers their kinds; the names OracleScanner has no word for get numbers
  * from 1000 on, which no token carries, so those branches never match.
