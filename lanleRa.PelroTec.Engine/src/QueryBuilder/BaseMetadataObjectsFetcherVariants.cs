@@ -166,7 +166,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		}
 	}
 
-#if QB006_REPEAT // repeats of MetadataObject.cs, SQLQualifiedName.cs, SQLExpressionInterface.cs: the Engine copies are built
+#if OLDER_COPY_REPEAT // repeats of MetadataObject.cs, SQLQualifiedName.cs, SQLExpressionInterface.cs: the Engine copies are built
 
 	/// <summary>
 	/// Reads records from a DataTable whose columns are located by name; a column index of -1 means

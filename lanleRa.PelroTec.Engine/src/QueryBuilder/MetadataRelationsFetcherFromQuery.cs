@@ -3,7 +3,7 @@ using System.Data;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {
-#if QB006_REPEAT // repeat of MetadataRelationsFetcherFromDatatable.cs: the Engine copy is built
+#if OLDER_COPY_REPEAT // repeat of MetadataRelationsFetcherFromDatatable.cs: the Engine copy is built
 	/// <summary>
 	/// Reads relations row by row from a DataTable whose columns are located by name in Init; every
 	/// column index of -1 means that piece of the relation is not supplied and is skipped.

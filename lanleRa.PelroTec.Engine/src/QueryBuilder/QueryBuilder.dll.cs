@@ -10,7 +10,7 @@ using System.ComponentModel.Design;
 
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {
-#if QB006_REPEAT // repeats of BaseSQLBuilder.cs and Core.cs (LangTypeConverter): the Engine copies are built
+#if OLDER_COPY_REPEAT // repeats of BaseSQLBuilder.cs and Core.cs (LangTypeConverter): the Engine copies are built
 	#region BaseSQLBuilder
 
 [

@@ -1,6 +1,6 @@
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {
-#if QB006_REPEAT // repeats of SQLBuilder.cs (SQLAliasExpression, SQLAliasEqualsExpression, SQLAliasExpressionAlias): the Engine copies are built
+#if OLDER_COPY_REPEAT // repeats of SQLBuilder.cs (SQLAliasExpression, SQLAliasEqualsExpression, SQLAliasExpressionAlias): the Engine copies are built
     /// <summary>
     /// Writes just the alias token. The subclasses decide where it goes and whether "As" comes
     /// before it.

@@ -38,7 +38,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         Other = 5
     }
 
-#if QB006_REPEAT // repeat of ASTNodeBase.cs
+#if OLDER_COPY_REPEAT // repeat of ASTNodeBase.cs
     public delegate AstNodeBase AstNodeBaseDelegate(BaseSQLContext sqlContext);
 #endif
     

@@ -8,7 +8,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 	using System.Collections.Generic;
 
 
-#if QB006_REPEAT // repeat of BaseSyntaxProvider.cs: the Engine copy is built
+#if OLDER_COPY_REPEAT // repeat of BaseSyntaxProvider.cs: the Engine copy is built
 	/// <summary>
 	/// The base syntax provider class for SQL builder
 	/// </summary>
