@@ -1088,9 +1088,9 @@ internal partial class SybaseParser: BaseParser {
 				// A parenthesised query becomes a nested SQLSubQueryExpressions, so UNION inside
 				// the parentheses stays grouped apart from the outer list.
 				subExpr = new SQLSubQueryExpressions(SQLContext);
-				// The cast through object is needed because subExpr is typed as the base class. It
-				// is assigned the derived type on the line before.
-				queryExpression((SQLSubQueryExpressions)(object) subExpr);
+				// The cast is needed because subExpr is typed as the base class. It is assigned
+				// the derived type on the line before.
+				queryExpression((SQLSubQueryExpressions)subExpr);
 				Get(); // )
 				break;
 			default: throw new Exception("Inadmissible value.");
@@ -1099,22 +1099,22 @@ internal partial class SybaseParser: BaseParser {
 
 	public void querySpecification(out SQLSubQueryExpression /* Reference Parameter */ subExpr) {
 		subExpr = new SQLSubQuerySelectExpression(SQLContext);
-		selectClause((SQLSubQuerySelectExpression)(object) subExpr);
+		selectClause((SQLSubQuerySelectExpression)subExpr);
 		if (GetWayNode().Data==/* TOKEN(FROM) */1) {
 			// Each clause is optional and read in a fixed order: FROM, WHERE, GROUP BY, HAVING. A
 			// field that is never reached is not assigned here.
-			fromClause(out ((SQLSubQuerySelectExpression)(object) subExpr).From);
+			fromClause(out ((SQLSubQuerySelectExpression)subExpr).From);
 		}
 		if (GetWayNode().Data==/* TOKEN(WHERE) */1) {
 			Get();
-			expressionLogical(out ((SQLSubQuerySelectExpression)(object) subExpr).Where);
+			expressionLogical(out ((SQLSubQuerySelectExpression)subExpr).Where);
 		}
 		if (GetWayNode().Data==/* TOKEN(GROUP) */1) {
-			groupByList(out ((SQLSubQuerySelectExpression)(object) subExpr).GroupBy);
+			groupByList(out ((SQLSubQuerySelectExpression)subExpr).GroupBy);
 		}
 		if (GetWayNode().Data==/* TOKEN(HAVING) */1) {
 			Get(); // having
-			expressionLogical(out ((SQLSubQuerySelectExpression)(object) subExpr).Having);
+			expressionLogical(out ((SQLSubQuerySelectExpression)subExpr).Having);
 		}
 	}
 
@@ -1143,23 +1143,23 @@ internal partial class SybaseParser: BaseParser {
 					Get(); // top
 					// This assumes the Extender of a Sybase select expression is a
 					// SybaseSubQuerySelectExpressionExtender. The cast throws if it is not.
-					top = ((SybaseSubQuerySelectExpressionExtender)(object) subExpr.Extender);
+					top = ((SybaseSubQuerySelectExpressionExtender)subExpr.Extender);
 					// Case 0 consumes TOP but reads no count, and sets Top to a
 					// SQLSubQueryFirstSkipClause instead of a row count.
 					top.Top = new SQLSubQueryFirstSkipClause(SQLContext);
 					break;
 				case 1:
 					Get(); // top
-					top = ((SybaseSubQuerySelectExpressionExtender)(object) subExpr.Extender);
+					top = ((SybaseSubQuerySelectExpressionExtender)subExpr.Extender);
 					top.Top = new SQLSubQueryTopRows(SQLContext);
-					expression(out ((SQLSubQueryTopRows)(object) top.Top).Count);
+					expression(out ((SQLSubQueryTopRows)top.Top).Count);
 					if (GetWayNode().Data==/* TOKEN(START) */1) {
 						Get(); // start
 						Get(); // at
 						// The token after START AT becomes the starting value. For "TOP 10 START
 						// AT 5", Count holds 10 and Starting holds 5.
 						Get(); // integer
-						((SQLSubQueryTopRows)(object) top.Top).Starting = new AstTokenNumber(SQLContext, t.val);
+						((SQLSubQueryTopRows)top.Top).Starting = new AstTokenNumber(SQLContext, t.val);
 					}
 					break;
 				default: throw new Exception("Inadmissible value.");
