@@ -474,8 +474,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             } else {
                 // The null-provider fallback does not check for empty text, so an empty string
                 // gives an identifier with an empty token, not null.
-                AstTokenIdentifier result = new AstTokenIdentifier(this, identifier, false);
-                return result;
+                return new AstTokenIdentifier(this, identifier, false);
             }
         }
 

@@ -223,8 +223,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
       }
       if (PkDatabaseField != -1)
       {
-        AstTokenIdentifier tmp = new AstTokenIdentifier(SQLContext, TrimName(System.Convert.ToString(Datatable.Rows[_index][PkDatabaseField])), SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
-        database.Add(tmp);
+        database.Add(new AstTokenIdentifier(SQLContext, TrimName(System.Convert.ToString(Datatable.Rows[_index][PkDatabaseField])), SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive()));
       }
     }
 
@@ -242,8 +241,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
       }
       if (FkDatabaseField != -1)
       {
-        AstTokenIdentifier tmp = new AstTokenIdentifier(SQLContext, TrimName(System.Convert.ToString(Datatable.Rows[_index][FkDatabaseField])), SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
-        database.Add(tmp);
+        database.Add(new AstTokenIdentifier(SQLContext, TrimName(System.Convert.ToString(Datatable.Rows[_index][FkDatabaseField])), SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive()));
       }
     }
 
