@@ -2610,11 +2610,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                         // After simplification, brackets wrapping the whole condition are removed;
                         // if a different node comes back, the bracketed wrapper is disposed.
                         treatedExpr = Helpers.SimplifyLogicalExpression(treatedExpr);
-                        SQLExpressionItem newTreatedExpr2 = Helpers.ExpressionExtractFromBrackets(treatedExpr);
-                        if (!Object.ReferenceEquals(newTreatedExpr2, treatedExpr))
+                        SQLExpressionItem unbracketedExpr = Helpers.ExpressionExtractFromBrackets(treatedExpr);
+                        if (!Object.ReferenceEquals(unbracketedExpr, treatedExpr))
                         {
                             treatedExpr.Dispose();
-                            treatedExpr = newTreatedExpr2;
+                            treatedExpr = unbracketedExpr;
                         }
                         // A non-logical result, or a binary operator that already has a left
                         // operand, is wrapped as "= result". Example: text 5 parsed as a constant

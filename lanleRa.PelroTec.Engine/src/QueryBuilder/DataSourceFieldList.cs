@@ -554,18 +554,18 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 foreColor = (state & DrawItemState.Selected) == DrawItemState.Selected ? SystemColors.HighlightText : options.Color;
             }
             Rectangle rcWidth = rect;
-            TextFormatFlags flags2 = flags;
+            TextFormatFlags textFlags = flags;
             // Text that is not italic is drawn and measured without padding; italic text keeps the
             // default padding.
             if ((style & FontStyle.Italic) != FontStyle.Italic)
-                flags2 |= TextFormatFlags.NoPadding;
+                textFlags |= TextFormatFlags.NoPadding;
             using(Font font = new Font(Font, style)) {
                 // With Width 0 the column fits the text. Margin 4 plus a measured width of 60
                 // gives 64 pixels. An empty text then takes no room at all.
                 if (options.Width == 0) {
                     if (!string.IsNullOrEmpty(text)) {
                         rcWidth.Width = options.Margin + TextRenderer.MeasureText(g, text,
-                                                                     font, new Size(int.MaxValue, int.MaxValue), flags2).Width;
+                                                                     font, new Size(int.MaxValue, int.MaxValue), textFlags).Width;
                     }else 
                         return;
                 } else
@@ -576,7 +576,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 g.FillRectangle(brush, rcWidth);
                 // The cell background covers the margin, and the text starts after it.
                 rcWidth.X += options.Margin;
-                TextRenderer.DrawText(g, text, font, rcWidth, foreColor, flags2);
+                TextRenderer.DrawText(g, text, font, rcWidth, foreColor, textFlags);
             }
         }
 
@@ -631,16 +631,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                                 ? SystemColors.HighlightText : options.Color;
                 bounds = rect;
 
-                TextFormatFlags flags2 = flags;
+                TextFormatFlags textFlags = flags;
                 if ((options.FontStyle & FontStyle.Italic) != FontStyle.Italic)
-                    flags2 |= TextFormatFlags.NoPadding;
+                    textFlags |= TextFormatFlags.NoPadding;
                 using (var font = new Font(Font, options.FontStyle)) {
                     // Prefix and postfix are part of the measured text, so they widen an
                     // auto-sized column.
                     if (options.Width == 0) {
                         if(sb.Length > 0)
                             bounds.Width = options.Margin + TextRenderer.MeasureText(g, sb.ToString(),
-                                                                font, new Size(int.MaxValue, int.MaxValue), flags2).Width;
+                                                                font, new Size(int.MaxValue, int.MaxValue), textFlags).Width;
                         else
                             return;
                     } else
@@ -650,7 +650,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     var brush = (state & DrawItemState.Selected) == DrawItemState.Selected ? _highlightBrush : _backgroundBrush;
                     g.FillRectangle(brush, bounds);
                     bounds.X += options.Margin;
-                    TextRenderer.DrawText(g, sb.ToString(), font, bounds, foreColor, flags2);
+                    TextRenderer.DrawText(g, sb.ToString(), font, bounds, foreColor, textFlags);
                 }
             }
         }
@@ -672,14 +672,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 text = "";
             foreColor = (state & DrawItemState.Selected) == DrawItemState.Selected ? SystemColors.HighlightText : options.Color;
             Rectangle rcWidth = rect;
-            TextFormatFlags flags2 = flags;
+            TextFormatFlags textFlags = flags;
             if ((options.FontStyle & FontStyle.Italic) != FontStyle.Italic)
-                flags2 |= TextFormatFlags.NoPadding;
+                textFlags |= TextFormatFlags.NoPadding;
             using(Font font = new Font(Font, options.FontStyle)) {
                 if (options.Width == 0) {
                     if (!string.IsNullOrEmpty(text)) {
                         rcWidth.Width = options.Margin + TextRenderer.MeasureText(g, text,
-                                                                     font, new Size(int.MaxValue, int.MaxValue), flags2).Width;
+                                                                     font, new Size(int.MaxValue, int.MaxValue), textFlags).Width;
                     }else 
                         return;
                 } else
@@ -689,7 +689,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 var brush = (state & DrawItemState.Selected) == DrawItemState.Selected ? _highlightBrush : _backgroundBrush;
                 g.FillRectangle(brush, rcWidth);
                 rcWidth.X += options.Margin;
-                TextRenderer.DrawText(g, text, font, rcWidth, foreColor, flags2);
+                TextRenderer.DrawText(g, text, font, rcWidth, foreColor, textFlags);
             }
         }
 

@@ -593,14 +593,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// <returns>Possibly changed s</returns>
         private static SQLExpressionItem RemoveNots(SQLExpressionItem s)
         {
-          SQLExpressionItem temp;
-          SQLExpressionItem temp2;
-          while (CanRemove2Nots(s, out temp))
+          SQLExpressionItem innerNot;
+          SQLExpressionItem operand;
+          while (CanRemove2Nots(s, out innerNot))
           {
-            temp2 = ((SQLExpressionOperatorPrefix)temp).LExpression;
-            ((SQLExpressionOperatorPrefix)temp).LExpression = null;
+            operand = ((SQLExpressionOperatorPrefix)innerNot).LExpression;
+            ((SQLExpressionOperatorPrefix)innerNot).LExpression = null;
             s.Dispose();
-            s = temp2;
+            s = operand;
           }
           return s;
         }
@@ -1347,10 +1347,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         public static MetadataRelationCardinality StringToMetadataRelationCardinality(String value)
         {
-          String tmp = value.Trim();
-          if (tmp == "1")
+          String trimmed = value.Trim();
+          if (trimmed == "1")
             return MetadataRelationCardinality.One;
-          if (tmp == "*")
+          if (trimmed == "*")
             return MetadataRelationCardinality.Many;
           return MetadataRelationCardinality.Unknown;
         }

@@ -620,13 +620,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                         _expressionAST = null;
                     }
                 } else {
-                    SQLExpressionItem tmp = SQLContext.ParseExpression(expression);
+                    SQLExpressionItem parsedExpression = SQLContext.ParseExpression(expression);
                     _expression = expression;
                     if (_expressionAST != null) {
                         _expressionAST.Dispose();
                         _expressionAST = null;
                     }
-                    _expressionAST = tmp;
+                    _expressionAST = parsedExpression;
                 }
             }
         }

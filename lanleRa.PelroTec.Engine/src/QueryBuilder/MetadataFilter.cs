@@ -108,8 +108,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			string postfilterDenySchemaCondition;
 			string postfilterDenyObjectCondition;
 
-			string postfilterAllowCondition1 = "";
-			string postfilterDenyCondition1 = "";
+			string postfilterAllowConditions = "";
+			string postfilterDenyConditions = "";
 
 			string upperCaseFunction = sqlContext.SyntaxProvider.GetUpperCaseFunctionName();
 
@@ -155,8 +155,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 						// The parts are already in parentheses, so or needs no spaces around it.
 						// Two include items with object masks A and B give (obj like 'A')or(obj
 						// like 'B').
-						if (postfilterAllowCondition1 != "") postfilterAllowCondition1 = postfilterAllowCondition1 + "or";
-						postfilterAllowCondition1 = postfilterAllowCondition1 + postfilterAllowCondition;
+						if (postfilterAllowConditions != "") postfilterAllowConditions = postfilterAllowConditions + "or";
+						postfilterAllowConditions = postfilterAllowConditions + postfilterAllowCondition;
 					}
 				}
 			}
@@ -198,19 +198,19 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 					if (postfilterDenyCondition != "")
 					{
 						// Exclusions are joined with and, so each one narrows the result further.
-						if (postfilterDenyCondition1 != "") postfilterDenyCondition1 = postfilterDenyCondition1 + "and";
-						postfilterDenyCondition1 = postfilterDenyCondition1 + postfilterDenyCondition;
+						if (postfilterDenyConditions != "") postfilterDenyConditions = postfilterDenyConditions + "and";
+						postfilterDenyConditions = postfilterDenyConditions + postfilterDenyCondition;
 					}
 				}
 			}
 
 
-			if (postfilterAllowCondition1 != "" && postfilterDenyCondition1 != "")
-				result = "(" + postfilterAllowCondition1 + ") and (" + postfilterDenyCondition1 + ')';
-			else if (postfilterAllowCondition1 != "")
-				result = postfilterAllowCondition1;
-			else if (postfilterDenyCondition1 != "")
-				result = postfilterDenyCondition1;
+			if (postfilterAllowConditions != "" && postfilterDenyConditions != "")
+				result = "(" + postfilterAllowConditions + ") and (" + postfilterDenyConditions + ')';
+			else if (postfilterAllowConditions != "")
+				result = postfilterAllowConditions;
+			else if (postfilterDenyConditions != "")
+				result = postfilterDenyConditions;
 			else
 				result = "";
 
@@ -434,7 +434,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            StringBuilder sb2 = new StringBuilder();
+            StringBuilder kindsText = new StringBuilder();
 
             if (!Exclude)
                 sb.Append("+ ");
@@ -450,33 +450,33 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 sb.Append("%");
 
             if (ApplyFor == Helpers.MetadataFilterApplyForAll)
-                sb2.Append("All");
+                kindsText.Append("All");
             else
             {
                 if ((_applyFor & MetadataFilterApplyFor.Tables) == MetadataFilterApplyFor.Tables)
                 {
-                    sb2.Append("T");
+                    kindsText.Append("T");
                 }
                 if ((_applyFor & MetadataFilterApplyFor.Views) == MetadataFilterApplyFor.Views)
                 {
-                    if (sb2.Length > 0) sb2.Append(",");
-                    sb2.Append("V");
+                    if (kindsText.Length > 0) kindsText.Append(",");
+                    kindsText.Append("V");
                 }
                 if ((_applyFor & MetadataFilterApplyFor.Procedures) == MetadataFilterApplyFor.Procedures)
                 {
-                    if (sb2.Length > 0) sb2.Append(",");
-                    sb2.Append("P");
+                    if (kindsText.Length > 0) kindsText.Append(",");
+                    kindsText.Append("P");
                 }
                 if ((_applyFor & MetadataFilterApplyFor.Synonyms) == MetadataFilterApplyFor.Synonyms)
                 {
-                    if (sb2.Length > 0) sb2.Append(",");
-                    sb2.Append("S");
+                    if (kindsText.Length > 0) kindsText.Append(",");
+                    kindsText.Append("S");
                 }
             }
 
 
             sb.Append('(');
-            sb.Append(sb2);
+            sb.Append(kindsText);
             sb.Append(')');
 
             return sb.ToString();
