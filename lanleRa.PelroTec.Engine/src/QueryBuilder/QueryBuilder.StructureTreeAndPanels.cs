@@ -563,9 +563,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         protected override void WndProc(ref Message msg)
         {
             const int WM_VSCROLL = 0x115;
-            int msgCode = msg.Msg;
-
-            if (msgCode == WM_VSCROLL)
+            if (msg.Msg == WM_VSCROLL)
             {
                 if (this.Scrolling != null)
                     this.Scrolling(this, EventArgs.Empty);
