@@ -52,7 +52,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// Parsed statement waiting to be loaded into the Query; SetSqlInternal consumes it and
         /// sets it back to null, and IsSQLLoading reports whether it is set.
         /// </summary>
-        private SQLSelectStatement _tmpSQL = null;
+        private SQLSelectStatement _pendingStatement = null;
         /// <summary>
         /// Parameter list rebuilt from the result AST by GenerateResultQueryAST and marked invalid
         /// whenever that AST is dropped.
@@ -1264,18 +1264,18 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 SetSleepMode(false);
                 // If parsing fails and SqlError handles it, ParseSQL returns null and the current
                 // query is left as it is.
-                _tmpSQL = ParseSQL(value);
+                _pendingStatement = ParseSQL(value);
 
-                if (_tmpSQL != null)
+                if (_pendingStatement != null)
                 {
                     string sql = _query.GetResultSQL(SQLContext.SQLBuilderExpressionForServer);
                     // Parsed and current SQL are compared in the same server form, so text that
                     // differs only in spacing or quoting does not rebuild the diagram.
-                    if (_tmpSQL.SimpleSQL(SQLContext.SQLBuilderExpressionForServer) != sql)
+                    if (_pendingStatement.SimpleSQL(SQLContext.SQLBuilderExpressionForServer) != sql)
                     {
                         // With a parent and a live handle, loading is deferred to WndProc through
                         // message 1025; without a parent it loads at once. With a parent but no
-                        // handle, nothing is posted and the parsed statement stays in _tmpSQL.
+                        // handle, nothing is posted and the parsed statement stays in _pendingStatement.
                         if (Parent != null)
                         {
                             if (!IsDisposing && IsHandleCreated)
@@ -1292,8 +1292,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     {
                         // Equal SQL: the pending statement is dropped and the diagram is left as
                         // it is.
-                        _tmpSQL.Dispose();
-                        _tmpSQL = null;
+                        _pendingStatement.Dispose();
+                        _pendingStatement = null;
                         return;
                     }
                 }
@@ -1328,13 +1328,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     {
                         // Disposes any statement still waiting from a deferred SetSQL before
                         // replacing it, so a later message 1025 finds nothing to load.
-                        if (_tmpSQL != null)
+                        if (_pendingStatement != null)
                         {
-                            _tmpSQL.Dispose();
+                            _pendingStatement.Dispose();
                         }
-                        _tmpSQL = ast;
+                        _pendingStatement = ast;
                         SetSqlInternal();
-                        _tmpSQL = null;
+                        _pendingStatement = null;
                         return;
                     }
                     else
@@ -1354,7 +1354,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// </summary>
         private void SetSqlInternal()
         {
-            if (_tmpSQL != null)
+            if (_pendingStatement != null)
             {
                 BeginUpdate();
                 try
@@ -1362,8 +1362,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     // ClearInternal rather than Clear is used because LoadFromAST rebuilds the
                     // union parts itself, and Clear would add an extra empty one.
                     ClearInternal();
-                    _query.LoadFromAST(_tmpSQL);
-                    _tmpSQL = null;
+                    _query.LoadFromAST(_pendingStatement);
+                    _pendingStatement = null;
                     if (Parent != null)
                     {
                         // The union navigation bar is aligned only when the control sits in a
@@ -2000,7 +2000,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// </summary>
         public bool IsSQLLoading()
         {
-            return _tmpSQL != null;
+            return _pendingStatement != null;
         }
 
         /// <summary>
