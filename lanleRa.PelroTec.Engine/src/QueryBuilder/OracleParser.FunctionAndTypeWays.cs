@@ -2,10 +2,10 @@
  * Way-calculation steps of the Oracle grammar that neither copy of the parser holds: the choices,
  * optional parts and repetitions that SQLFunction, analyticExpression, caseFunction,
  * substringFunction, the date-time field rules, windowingItem, qualifiedName and SQLType read
- * back with GetWayNode, recorded in the same order (see BaseParser.2.cs). Token numbers are the
- * parser's (OracleScanner.MapKind). Of SQLType only the user-defined type (branch 0) is offered:
- * the built-in type branch needs the parser's numbers of some forty type words, which this copy
- * does not show.
+ * back with GetWayNode, recorded in the same order (see BaseParser.WayStepsAndSubQuery.cs).
+ * Token numbers are the parser's (OracleScanner.MapKind). Of SQLType only the user-defined type
+ * (branch 0) is offered: the built-in type branch needs the parser's numbers of some forty type
+ * words, which this copy does not show.
  */
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {
