@@ -478,22 +478,23 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// <summary>
         /// ScrollableControl calls this when a child becomes active; returning the current
         /// DisplayRectangle origin keeps the view still when a box is clicked. Only
-        /// EnsureDataSourceVisible sets flag, so its ScrollControlIntoView call really scrolls.
+        /// EnsureDataSourceVisible sets scrollingIntoView, so its ScrollControlIntoView call
+        /// really scrolls.
         /// </summary>
         protected override Point ScrollToControl(Control activeControl)
         {
-            if (flag != true)
+            if (scrollingIntoView != true)
             {
                 return new Point(DisplayRectangle.X, DisplayRectangle.Y);
             }
             return base.ScrollToControl(activeControl);
         }
-        private bool flag;
+        private bool scrollingIntoView;
         public void EnsureDataSourceVisible(IDataSourceControl c)
         {
-            this.flag = true;
+            this.scrollingIntoView = true;
             base.ScrollControlIntoView(c.GetControl());
-            this.flag = false;
+            this.scrollingIntoView = false;
         }
 
         /// <summary>
