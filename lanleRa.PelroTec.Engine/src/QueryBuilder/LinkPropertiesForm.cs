@@ -36,13 +36,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label5;
-        private Link l;
+        private Link link;
         private bool reverseDatasources;
         private DataSourceBase left;
         private DataSourceBase right;
         private SQLExpressionItem expr;
         private SQLExpressionItem newExpr;
-        private SQLExpressionOperatorBinary ec;
+        private SQLExpressionOperatorBinary comparison;
         private bool showSimplePanel;
 
         /// <summary> 
@@ -403,8 +403,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         private void checkAllFromLeft_CheckedChanged(object sender, System.EventArgs e)
         {
             // with Oracle-style outer joins in WHERE, can't select all from both tables
-            if (cbAllFromLeft.Checked && l.Place == LinkPlace.Where &&
-                l.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
+            if (cbAllFromLeft.Checked && link.Place == LinkPlace.Where &&
+                link.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
             {
                 // Unchecking the other box raises its own handler. That handler does nothing
                 // because its box is no longer checked, so this cannot loop.
@@ -415,8 +415,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         private void checkAllFromRight_CheckedChanged(object sender, System.EventArgs e)
         {
             // with Oracle-style outer joins in WHERE, can't select all from both tables
-            if (cbAllFromRight.Checked && l.Place == LinkPlace.Where && 
-                l.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
+            if (cbAllFromRight.Checked && link.Place == LinkPlace.Where && 
+                link.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
             {
                 cbAllFromLeft.Checked = false;
             }
@@ -433,18 +433,18 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             // The objects direct
             if (!AReverse)
             {
-                left = l.LeftDatasource;
-                right = l.RightDatasource;
-                cbAllFromLeft.Checked = (l.LeftType == LinkSideType.Outer);
-                cbAllFromRight.Checked = (l.RightType == LinkSideType.Outer);
+                left = link.LeftDatasource;
+                right = link.RightDatasource;
+                cbAllFromLeft.Checked = (link.LeftType == LinkSideType.Outer);
+                cbAllFromRight.Checked = (link.RightType == LinkSideType.Outer);
             }
                 // The objects reverce
             else
             {
-                left = l.RightDatasource;
-                right = l.LeftDatasource;
-                cbAllFromLeft.Checked = (l.RightType == LinkSideType.Outer);
-                cbAllFromRight.Checked = (l.LeftType == LinkSideType.Outer);
+                left = link.RightDatasource;
+                right = link.LeftDatasource;
+                cbAllFromLeft.Checked = (link.RightType == LinkSideType.Outer);
+                cbAllFromRight.Checked = (link.LeftType == LinkSideType.Outer);
             }
 
             textLeftObj.Text = left.DataSourceName;
@@ -452,11 +452,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
             // if the link is placed in the FROM condition as a Join, then all joins are supported.
             // if the link is placed in the WHERE then can't select all from both tables (this join is Oracle-specific syntax)
-            if (l.Place == LinkPlace.Where)
+            if (link.Place == LinkPlace.Where)
             {
                 // In WHERE without Oracle-style joins, both boxes are disabled but still show the
                 // link's current outer state.
-                if (l.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
+                if (link.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
                 {
                     cbAllFromLeft.Enabled = true;
                     cbAllFromRight.Enabled = true;
@@ -478,11 +478,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         {
             base.LoadProps();
             // Must be assigned before LoadObjects runs. Setting the checkboxes there raises
-            // CheckedChanged, and those handlers read l.
-            l = (Link) obj;
+            // CheckedChanged, and those handlers read link.
+            link = (Link) obj;
 
             // Load the form and its objects
-            expr = l.LinkExpression;
+            expr = link.LinkExpression;
             // Follow only the left operand through nested brackets, so "((a = b))" reaches the "a
             // = b" comparison inside.
             SQLExpressionItem item = expr;
@@ -496,22 +496,22 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 ((SQLExpressionOperatorBinary) item).LExpression is SQLExpressionColumn &&
                 ((SQLExpressionOperatorBinary) item).RExpression is SQLExpressionColumn)
             {
-                ec = (SQLExpressionOperatorBinary) item;
+                comparison = (SQLExpressionOperatorBinary) item;
                 // showSimplePanel records the mode, so SaveProps knows whether to write the
                 // operator or the expression.
                 panelSimple.Visible = showSimplePanel = true;
 
                 SQLExpressionColumn column;
 
-                column = (SQLExpressionColumn) ec.LExpression;
+                column = (SQLExpressionColumn) comparison.LExpression;
                 textLeftCol.Text = column.Column.QualifiedName;
-                column = (SQLExpressionColumn) ec.RExpression;
+                column = (SQLExpressionColumn) comparison.RExpression;
                 textRightCol.Text = column.Column.QualifiedName;
 
                 // The combo is filled with the provider's comparison operators before the current
                 // operator text is shown in it.
                 SQLContext.SyntaxProvider.GetComparisonOperators(comboOperator.Items);
-                comboOperator.Text = ec.OperatorObj.SimpleSQL(SQLContext.SQLBuilderExpression);
+                comboOperator.Text = comparison.OperatorObj.SimpleSQL(SQLContext.SQLBuilderExpression);
 
                 // Fit the height to the visible panels only. panelExpression stays hidden and
                 // takes no space.
@@ -522,7 +522,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 // column now holds the right-hand operand. If it is not from the link's right
                 // datasource, the expression lists the sides in the opposite order, so the sides
                 // are swapped to line up with the column boxes.
-                LoadObjects(!(column.Column.Datasource == l.RightDatasource.FromSource));
+                LoadObjects(!(column.Column.Datasource == link.RightDatasource.FromSource));
             }
             else
             {
@@ -542,9 +542,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
             if (showSimplePanel)
             {
-                ec.OperatorObj.OperatorName = comboOperator.Text;
+                comparison.OperatorObj.OperatorName = comboOperator.Text;
                 // This because the operator can show a dialog that influences the simple sql
-                l.NotifySQLUpdated();
+                link.NotifySQLUpdated();
             }
             else
             {
@@ -554,10 +554,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     ArrayList fixedUpContexts = new ArrayList();
                     // Contexts are collected from the link before the new expression is prepared
                     // and fixed up against them.
-                    l.GatherPrepareAndFixupContext(preparedContexts, fixedUpContexts, true);
+                    link.GatherPrepareAndFixupContext(preparedContexts, fixedUpContexts, true);
                     newExpr.PrepareAndFixupRecursive(preparedContexts, fixedUpContexts);
                 }
-                l.LinkExpression = newExpr;
+                link.LinkExpression = newExpr;
             }
 
             Type joinKindClass;
@@ -589,7 +589,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             else
             {
                 // The displayed sides are swapped here, so one-sided choices invert. "All from
-                // left" now means all rows from l.RightDatasource, which is a right join on the
+                // left" now means all rows from link.RightDatasource, which is a right join on the
                 // link. Checking both boxes, or neither, gives the same kind in either order.
                 if (cbAllFromLeft.Checked)
                 {
@@ -615,11 +615,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 }
             }
 
-            l.SetJoinKindClass(joinKindClass);
+            link.SetJoinKindClass(joinKindClass);
             // A link may have no owner, in which case nothing else is notified.
-            if (l.DatasourceOwner != null)
+            if (link.DatasourceOwner != null)
             {
-                l.DatasourceOwner.NotifySQLUpdated();
+                link.DatasourceOwner.NotifySQLUpdated();
             }
         }
 
@@ -633,7 +633,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 {
                     // The typed expression is parsed here before an OK close, so only text that
                     // parses can be accepted from the expression panel.
-                    newExpr = l.SQLContext.ParseLogicalExpression(textExpression.Text, true);
+                    newExpr = link.SQLContext.ParseLogicalExpression(textExpression.Text, true);
                 }
             }
         }
