@@ -16,8 +16,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         private System.ComponentModel.IContainer components;
         private lanleRa.PelroTec.Engine.QueryBuilder.UnionSubQuery usq;
-        private SQLSubQuerySelectExpression q;
-        private lanleRa.PelroTec.Engine.QueryBuilder.SybaseSubQuerySelectExpressionExtender e;
+        private SQLSubQuerySelectExpression selectExpression;
+        private lanleRa.PelroTec.Engine.QueryBuilder.SybaseSubQuerySelectExpressionExtender extender;
         private System.Windows.Forms.Button bOk;
         private System.Windows.Forms.GroupBox gbSelectType;
         private System.Windows.Forms.RadioButton rbAll;
@@ -257,16 +257,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
             // obj must be a UnionSubQuery; the cast throws otherwise.
             usq = (UnionSubQuery)obj;
-            q = usq.QueryAST;
+            selectExpression = usq.QueryAST;
 
             // A null or unrecognised select mode shows as Default.
-            if (q.SelectMode != null)
+            if (selectExpression.SelectMode != null)
             {
-                if (q.SelectMode is SQLSubQuerySelectModeAll)
+                if (selectExpression.SelectMode is SQLSubQuerySelectModeAll)
                 {
                     rbAll.Checked = true;
                 }
-                else if (q.SelectMode is SQLSubQuerySelectModeDistinct)
+                else if (selectExpression.SelectMode is SQLSubQuerySelectModeDistinct)
                 {
                     rbDistinct.Checked = true;
                 }
@@ -281,16 +281,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             }
 
             // The query's extender must be the Sybase extender type; any other type throws here.
-            e = (lanleRa.PelroTec.Engine.QueryBuilder.SybaseSubQuerySelectExpressionExtender)(q.Extender);
+            extender = (lanleRa.PelroTec.Engine.QueryBuilder.SybaseSubQuerySelectExpressionExtender)(selectExpression.Extender);
 
             // A null or unrecognised clause shows as All records.
-            if (e.Top != null)
+            if (extender.Top != null)
             {
-                if (e.Top is SQLSubQueryFirstSkipClause)
+                if (extender.Top is SQLSubQueryFirstSkipClause)
                 {
                     rbFirst.Checked = true;
                 }
-                else if (e.Top is SQLSubQueryTopRows)
+                else if (extender.Top is SQLSubQueryTopRows)
                 {
                     rbTop.Checked = true;
                 }
@@ -308,14 +308,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 // The count is shown as SQL text, and SaveProps parses it back with
                 // ParseExpression.
-                eTop.Text = ((SQLSubQueryTopRows)e.Top).Count.SimpleSQL(SQLContext.SQLBuilderExpression);
+                eTop.Text = ((SQLSubQueryTopRows)extender.Top).Count.SimpleSQL(SQLContext.SQLBuilderExpression);
 
                 cbStartingAt.Enabled = true;
-                cbStartingAt.Checked = ((SQLSubQueryTopRows)e.Top).Starting != null;
+                cbStartingAt.Checked = ((SQLSubQueryTopRows)extender.Top).Starting != null;
 
                 if (cbStartingAt.Checked)
                 {
-                    eStartingAt.Text = ((SQLSubQueryTopRows)e.Top).Starting.Token;
+                    eStartingAt.Text = ((SQLSubQueryTopRows)extender.Top).Starting.Token;
                 }
             }
             // Setting Checked above does not raise the handler for every control, and rbAllRecords
@@ -329,64 +329,64 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
             if (rbDistinct.Checked)
             {
-                q.SelectMode = new SQLSubQuerySelectModeDistinct(SQLContext);
+                selectExpression.SelectMode = new SQLSubQuerySelectModeDistinct(SQLContext);
             }
             else if (rbAll.Checked)
             {
-                q.SelectMode = new SQLSubQuerySelectModeAll(SQLContext);
+                selectExpression.SelectMode = new SQLSubQuerySelectModeAll(SQLContext);
             }
             else
             {
                 // Default is stored as a null mode, which LoadProps reads back as Default.
-                q.SelectMode = null;
+                selectExpression.SelectMode = null;
             }
 
             if (rbAllRecords.Checked)
             {
-                e.Top = null;
+                extender.Top = null;
             }
             else if (rbTop.Checked)
             {
                 // A clause of another kind, such as FIRST, is dropped and replaced, while an
                 // existing TOP clause is reused and only its fields are set.
-                if (e.Top != null && !(e.Top is SQLSubQueryTopRows))
+                if (extender.Top != null && !(extender.Top is SQLSubQueryTopRows))
                 {
-                    e.Top = null;
+                    extender.Top = null;
                 }
-                if (e.Top == null)
+                if (extender.Top == null)
                 {
-                    e.Top = new SQLSubQueryTopRows(SQLContext);
+                    extender.Top = new SQLSubQueryTopRows(SQLContext);
                 }
 
-                ((SQLSubQueryTopRows)e.Top).Count = SQLContext.ParseExpression(eTop.Text);
+                ((SQLSubQueryTopRows)extender.Top).Count = SQLContext.ParseExpression(eTop.Text);
 
                 if (cbStartingAt.Checked)
                 {
                     // An existing starting node is kept and only its token text is replaced.
-                    if (((SQLSubQueryTopRows)e.Top).Starting == null)
+                    if (((SQLSubQueryTopRows)extender.Top).Starting == null)
                     {
-                        ((SQLSubQueryTopRows)e.Top).Starting = new AstTokenNumber(SQLContext, eStartingAt.Text);
+                        ((SQLSubQueryTopRows)extender.Top).Starting = new AstTokenNumber(SQLContext, eStartingAt.Text);
                     }
                     else
                     {
-                        ((SQLSubQueryTopRows)e.Top).Starting.Token = eStartingAt.Text;
+                        ((SQLSubQueryTopRows)extender.Top).Starting.Token = eStartingAt.Text;
                     }
                 }
                 else
                 {
-                    ((SQLSubQueryTopRows)e.Top).Starting = null;
+                    ((SQLSubQueryTopRows)extender.Top).Starting = null;
                 }
             }
             else if (rbFirst.Checked)
             {
                 // FIRST needs only the clause to exist; the dialog sets no count for it.
-                if (e.Top != null && !(e.Top is SQLSubQueryFirstSkipClause))
+                if (extender.Top != null && !(extender.Top is SQLSubQueryFirstSkipClause))
                 {
-                    e.Top = null;
+                    extender.Top = null;
                 }
-                if (e.Top == null)
+                if (extender.Top == null)
                 {
-                    e.Top = new SQLSubQueryFirstSkipClause(SQLContext);
+                    extender.Top = new SQLSubQueryFirstSkipClause(SQLContext);
                 }
             }
         }
