@@ -587,7 +587,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// Tooltip shows the full lower-case operator name, such as "union all"; the icon itself is
         /// drawn in OnPaint.
         /// </summary>
-        private readonly ToolTip tt = new ToolTip();
+        private readonly ToolTip toolTip = new ToolTip();
         /// <summary>
         /// Owner passed to the constructor, cast to QueryBase. It supplies the SQL AST, the syntax
         /// provider and the shared popup menu.
@@ -736,7 +736,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 text += " all";
             }
-            tt.SetToolTip(this, text);
+            toolTip.SetToolTip(this, text);
         }
         public ContextMenu GetPopupMenu()
         {
