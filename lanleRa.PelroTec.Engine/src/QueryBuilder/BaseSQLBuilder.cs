@@ -479,12 +479,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         private KeywordFormat GetKeywordFormat()
         {
-            return ((SQLBuilder)_builder).KeywordFormat;
+            return _builder.KeywordFormat;
         }
 
         private void SetKeywordFormat(KeywordFormat value)
         {
-            ((SQLBuilder)_builder).KeywordFormat = value;
+            _builder.KeywordFormat = value;
         }
 
         [Browsable(false)]
@@ -544,32 +544,32 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         /// </summary>
         private bool GetUseAltNames()
         {
-            return ((SQLBuilder)_builder).UseAltNames;
+            return _builder.UseAltNames;
         }
 
         private void SetUseAltNames(bool value)
         {
-            ((SQLBuilder)_builder).UseAltNames = value;
+            _builder.UseAltNames = value;
         }
 
         private SkipKeywordMode GetOuterKeywordInLinks()
         {
-            return ((SQLBuilder)_builder).OuterKeywordInLinks;
+            return _builder.OuterKeywordInLinks;
         }
 
         private void SetOuterKeywordInLinks(SkipKeywordMode value)
         {
-            ((SQLBuilder)_builder).OuterKeywordInLinks = value;
+            _builder.OuterKeywordInLinks = value;
         }
 
         private SkipKeywordMode GetInnerKeywordInLinks()
         {
-            return ((SQLBuilder)_builder).InnerKeywordInLinks;
+            return _builder.InnerKeywordInLinks;
         }
 
         private void SetInnerKeywordInLinks(SkipKeywordMode value)
         {
-            ((SQLBuilder)_builder).InnerKeywordInLinks = value;
+            _builder.InnerKeywordInLinks = value;
         }
 
         /// <summary>
@@ -583,62 +583,62 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
         private bool GetParenthesizeANDGroups()
         {
-            return ((SQLBuilder)_builder).ParenthesizeANDGroups;
+            return _builder.ParenthesizeANDGroups;
         }
 
         private bool GetParenthesizeSingleCriterion()
         {
-            return ((SQLBuilder)_builder).ParenthesizeSingleCriterion;
+            return _builder.ParenthesizeSingleCriterion;
         }
 
         private void SetParenthesizeANDGroups(bool value)
         {
-            ((SQLBuilder)_builder).ParenthesizeANDGroups = value;
+            _builder.ParenthesizeANDGroups = value;
         }
 
         private void SetParenthesizeSingleCriterion(bool value)
         {
-            ((SQLBuilder)_builder).ParenthesizeSingleCriterion = value;
+            _builder.ParenthesizeSingleCriterion = value;
         }
 
         private SkipKeywordMode GetAsKeywordInExpressionAlias()
         {
-            return ((SQLBuilder)_builder).AsKeywordInExpressionAlias;
+            return _builder.AsKeywordInExpressionAlias;
         }
 
         private void SetAsKeywordInExpressionAlias(SkipKeywordMode value)
         {
-            ((SQLBuilder)_builder).AsKeywordInExpressionAlias = value;
+            _builder.AsKeywordInExpressionAlias = value;
         }
 
         private SkipKeywordMode GetAsKeywordInObjectAlias()
         {
-            return ((SQLBuilder)_builder).AsKeywordInObjectAlias;
+            return _builder.AsKeywordInObjectAlias;
         }
 
         private void SetAsKeywordInObjectAlias(SkipKeywordMode value)
         {
-            ((SQLBuilder)_builder).AsKeywordInObjectAlias = value;
+            _builder.AsKeywordInObjectAlias = value;
         }
 
         private bool GetExpandVirtualFields()
         {
-            return ((SQLBuilder)_builder).ExpandVirtualFields;
+            return _builder.ExpandVirtualFields;
         }
 
         private void SetExpandVirtualFields(bool value)
         {
-            ((SQLBuilder)_builder).ExpandVirtualFields = value;
+            _builder.ExpandVirtualFields = value;
         }
 
         private bool GetExpandVirtualObjects()
         {
-            return ((SQLBuilder)_builder).ExpandVirtualObjects;
+            return _builder.ExpandVirtualObjects;
         }
 
         private void SetExpandVirtualObjects(bool value)
         {
-            ((SQLBuilder)_builder).ExpandVirtualObjects = value;
+            _builder.ExpandVirtualObjects = value;
         }
     }
 }

@@ -12,23 +12,23 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void expressionFactorWayCalc(WayPointList ends)
         {
-          expressionUnaryWayCalc((WayPointList) ends);
-          Iter14((WayPointList) ends);
+          expressionUnaryWayCalc(ends);
+          Iter14(ends);
         }
 
         public void expressionUnaryWayCalc(WayPointList ends)
         {
-          Alt29((WayPointList) ends);
+          Alt29(ends);
         }
 
         public void expressionTermWayCalc(WayPointList ends)
         {
-          Alt31((WayPointList) ends);
+          Alt31(ends);
         }
 
         public void constantWayCalc(WayPointList ends)
         {
-          Alt33((WayPointList) ends);
+          Alt33(ends);
         }
 
         /// <summary>
@@ -37,18 +37,18 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void dbColumnWayCalc(WayPointList ends)
         {
-          Opt30((WayPointList) ends);
-          identifierWayCalc((WayPointList) ends);
+          Opt30(ends);
+          identifierWayCalc(ends);
         }
 
         public void SQLAggregateFunctionWayCalc(WayPointList ends)
         {
-          Alt34((WayPointList) ends);
+          Alt34(ends);
         }
 
         public void SQLfunctionWayCalc(WayPointList ends)
         {
-          Alt39((WayPointList) ends);
+          Alt39(ends);
         }
 
         /// <summary>
@@ -57,10 +57,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void caseFunctionWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 38);
-          Alt41((WayPointList) ends);
-          Opt35((WayPointList) ends);
-          Expect((WayPointList) ends, 98);
+          Expect(ends, 38);
+          Alt41(ends);
+          Opt35(ends);
+          Expect(ends, 98);
         }
 
         /// <summary>
@@ -69,17 +69,17 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void castFunctionWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 39);
-          Expect((WayPointList) ends, 300);
-          expressionWayCalc((WayPointList) ends);
-          Expect((WayPointList) ends, 19);
-          dataTypeWayCalc((WayPointList) ends);
-          Expect((WayPointList) ends, 301);
+          Expect(ends, 39);
+          Expect(ends, 300);
+          expressionWayCalc(ends);
+          Expect(ends, 19);
+          dataTypeWayCalc(ends);
+          Expect(ends, 301);
         }
 
         public void numericValueFunctionWayCalc(WayPointList ends)
         {
-          extractExpressionWayCalc((WayPointList) ends);
+          extractExpressionWayCalc(ends);
         }
 
         /// <summary>
@@ -88,37 +88,37 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void extractExpressionWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 108);
-          Expect((WayPointList) ends, 300);
-          extractFieldWayCalc((WayPointList) ends);
-          Expect((WayPointList) ends, 117);
-          expressionWayCalc((WayPointList) ends);
-          Expect((WayPointList) ends, 301);
+          Expect(ends, 108);
+          Expect(ends, 300);
+          extractFieldWayCalc(ends);
+          Expect(ends, 117);
+          expressionWayCalc(ends);
+          Expect(ends, 301);
         }
 
         public void extractFieldWayCalc(WayPointList ends)
         {
-          Alt42((WayPointList) ends);
+          Alt42(ends);
         }
 
         public void datetimeFieldWayCalc(WayPointList ends)
         {
-          Alt43((WayPointList) ends);
+          Alt43(ends);
         }
 
         public void timeZoneFieldWayCalc(WayPointList ends)
         {
-          Alt44((WayPointList) ends);
+          Alt44(ends);
         }
 
         public void nonSecondDatetimeFieldWayCalc(WayPointList ends)
         {
-          Alt45((WayPointList) ends);
+          Alt45(ends);
         }
 
         public void dataTypeUserWayCalc(WayPointList ends)
         {
-          qualifiedNameWayCalc((WayPointList) ends);
+          qualifiedNameWayCalc(ends);
         }
 
         /// <summary>
@@ -127,91 +127,91 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void qualifiedNameWayCalc(WayPointList ends)
         {
-          Iter17((WayPointList) ends);
-          identifierWayCalc((WayPointList) ends);
+          Iter17(ends);
+          identifierWayCalc(ends);
         }
 
         public void dataTypeWayCalc(WayPointList ends)
         {
-          Alt46((WayPointList) ends);
+          Alt46(ends);
         }
 
         public void predefinedTypeWayCalc(WayPointList ends)
         {
-          Alt48((WayPointList) ends);
+          Alt48(ends);
         }
 
         public void rowTypeWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 228);
-          rowTypeBodyWayCalc((WayPointList) ends);
+          Expect(ends, 228);
+          rowTypeBodyWayCalc(ends);
         }
 
         public void referenceTypeWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 208);
-          Expect((WayPointList) ends, 300);
-          referencedTypeWayCalc((WayPointList) ends);
-          Expect((WayPointList) ends, 301);
-          Opt39((WayPointList) ends);
+          Expect(ends, 208);
+          Expect(ends, 300);
+          referencedTypeWayCalc(ends);
+          Expect(ends, 301);
+          Opt39(ends);
         }
 
         public void characterStringTypeWayCalc(WayPointList ends)
         {
-          Alt49((WayPointList) ends);
+          Alt49(ends);
         }
 
         public void charactedSetSpecificationWayCalc(WayPointList ends)
         {
-          qualifiedNameWayCalc((WayPointList) ends);
+          qualifiedNameWayCalc(ends);
         }
 
         public void collateClauseWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 50);
-          qualifiedNameWayCalc((WayPointList) ends);
+          Expect(ends, 50);
+          qualifiedNameWayCalc(ends);
         }
 
         public void nationalCharacterStringTypeWayCalc(WayPointList ends)
         {
-          Alt50((WayPointList) ends);
+          Alt50(ends);
         }
 
         public void binaryLargeObjectStringTypeWayCalc(WayPointList ends)
         {
-          Alt51((WayPointList) ends);
+          Alt51(ends);
         }
 
         public void numericTypeWayCalc(WayPointList ends)
         {
-          Alt52((WayPointList) ends);
+          Alt52(ends);
         }
 
         public void booleanTypeWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 31);
+          Expect(ends, 31);
         }
 
         public void datetimeTypeWayCalc(WayPointList ends)
         {
-          Alt53((WayPointList) ends);
+          Alt53(ends);
         }
 
         public void intervalTypeWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 140);
-          intervalQualifierWayCalc((WayPointList) ends);
+          Expect(ends, 140);
+          intervalQualifierWayCalc(ends);
         }
 
         public void lengthWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 1);
-          Opt51((WayPointList) ends);
+          Expect(ends, 1);
+          Opt51(ends);
         }
 
         public void characterLargeObjectTypeWayCalc(WayPointList ends)
         {
-          Alt54((WayPointList) ends);
+          Alt54(ends);
         }
 
         /// <summary>
@@ -220,44 +220,44 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void largeObjectLengthWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 1);
-          Opt55((WayPointList) ends);
-          Opt56((WayPointList) ends);
+          Expect(ends, 1);
+          Opt55(ends);
+          Opt56(ends);
         }
 
         public void nationalCharacterLargeObjectTypeWayCalc(WayPointList ends)
         {
-          Alt55((WayPointList) ends);
+          Alt55(ends);
         }
 
         public void exactNumericTypeWayCalc(WayPointList ends)
         {
-          Alt56((WayPointList) ends);
+          Alt56(ends);
         }
 
         public void approximateNumericTypeWayCalc(WayPointList ends)
         {
-          Alt57((WayPointList) ends);
+          Alt57(ends);
         }
 
         public void charLengthUnitsWayCalc(WayPointList ends)
         {
-          Alt58((WayPointList) ends);
+          Alt58(ends);
         }
 
         public void multiplierWayCalc(WayPointList ends)
         {
-          Alt59((WayPointList) ends);
+          Alt59(ends);
         }
 
         public void withOrWithoutTimeZoneWayCalc(WayPointList ends)
         {
-          Alt60((WayPointList) ends);
+          Alt60(ends);
         }
 
         public void intervalQualifierWayCalc(WayPointList ends)
         {
-          Alt61((WayPointList) ends);
+          Alt61(ends);
         }
 
         /// <summary>
@@ -266,63 +266,63 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void rowTypeBodyWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 300);
-          fieldDefinitionWayCalc((WayPointList) ends);
-          Iter18((WayPointList) ends);
-          Expect((WayPointList) ends, 301);
+          Expect(ends, 300);
+          fieldDefinitionWayCalc(ends);
+          Iter18(ends);
+          Expect(ends, 301);
         }
 
         public void fieldDefinitionWayCalc(WayPointList ends)
         {
-          identifierWayCalc((WayPointList) ends);
-          dataTypeWayCalc((WayPointList) ends);
+          identifierWayCalc(ends);
+          dataTypeWayCalc(ends);
         }
 
         public void referencedTypeWayCalc(WayPointList ends)
         {
-          qualifiedNameWayCalc((WayPointList) ends);
+          qualifiedNameWayCalc(ends);
         }
 
         public void scopeClauseWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 232);
-          localOrSchemaQualifierWayCalc((WayPointList) ends);
+          Expect(ends, 232);
+          localOrSchemaQualifierWayCalc(ends);
         }
 
         public void localOrSchemaQualifierWayCalc(WayPointList ends)
         {
-          Alt62((WayPointList) ends);
+          Alt62(ends);
         }
 
         public void singleDatetimeFieldWayCalc(WayPointList ends)
         {
-          Alt63((WayPointList) ends);
+          Alt63(ends);
         }
 
         public void nonSecondPrimaryDatetimeFieldWayCalc(WayPointList ends)
         {
-          Alt64((WayPointList) ends);
+          Alt64(ends);
         }
 
         public void startFieldWayCalc(WayPointList ends)
         {
-          nonSecondPrimaryDatetimeFieldWayCalc((WayPointList) ends);
-          Opt70((WayPointList) ends);
+          nonSecondPrimaryDatetimeFieldWayCalc(ends);
+          Opt70(ends);
         }
 
         public void endFieldWayCalc(WayPointList ends)
         {
-          Alt65((WayPointList) ends);
+          Alt65(ends);
         }
 
         public void builtInFunctionNameWayCalc(WayPointList ends)
         {
-          Alt66((WayPointList) ends);
+          Alt66(ends);
         }
 
         public void keywordAsIdentifierWayCalc(WayPointList ends)
         {
-          Alt67((WayPointList) ends);
+          Alt67(ends);
         }
 
         /// <summary>
@@ -331,10 +331,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void intervalLiteralWayCalc(WayPointList ends)
         {
-          Expect((WayPointList) ends, 140);
-          Opt72((WayPointList) ends);
-          stringLiteralWayCalc((WayPointList) ends);
-          intervalQualifierWayCalc((WayPointList) ends);
+          Expect(ends, 140);
+          Opt72(ends);
+          stringLiteralWayCalc(ends);
+          intervalQualifierWayCalc(ends);
         }
 
 // Production: SQL2003 = selectStatement EOF .

@@ -156,7 +156,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         {
             get
             {
-                return (KeywordFormat)_keywordFormat;
+                return _keywordFormat;
             }
             set
             {
