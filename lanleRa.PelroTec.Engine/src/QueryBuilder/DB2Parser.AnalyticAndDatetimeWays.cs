@@ -100,7 +100,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		}
 #endif
 
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.18.cs holds the one the Engine copy calls
+#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		protected void Opt55( WayPointList ends )  
 		{
 			if ( ends.Count == 0 )	return; 

@@ -6,7 +6,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 
     internal partial class DB2Parser : BaseParser {
 		#region Alternatives
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.18.cs holds the one the Engine copy calls
+#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// Tries every alternative against the same set of incoming way points and merges all the
 		/// survivors, instead of stopping at the first match. This keeps every reading of the text
@@ -208,7 +208,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		}
 #endif
 
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.18.cs holds the one the Engine copy calls
+#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// Chooses between two bracketed forms: one led by token 13, and one led by one of the four
 		/// tokens that Alt45 accepts.
@@ -289,7 +289,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 			} finally { Helpers.WayPointListCache.Put(lends); }
 		}
 
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.18.cs holds the one the Engine copy calls
+#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// Optional prefix: either nothing, token 39, or token 129.
 		/// </summary>
