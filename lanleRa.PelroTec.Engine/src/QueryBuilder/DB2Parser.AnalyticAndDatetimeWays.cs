@@ -37,7 +37,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Alternative group. MoveFrom empties ends into endsClone1, and each branch restarts from
 		/// a fresh copy of it. The branches that match collect their ends in endsClone2. When no
@@ -100,7 +100,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		}
 #endif
 
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		protected void Opt55( WayPointList ends )  
 		{
 			if ( ends.Count == 0 )	return; 
@@ -158,7 +158,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Alt57( WayPointList ends )  
 		{
 			if ( ends.Count == 0 )	return; 
@@ -201,7 +201,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		}
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Opt57( WayPointList ends )  
 		{
 			if ( ends.Count == 0 )	return; 
@@ -226,7 +226,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		}
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Opt58( WayPointList ends )  
 		{
 			if ( ends.Count == 0 )	return; 
@@ -251,7 +251,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		}
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Both branches accept the same lookahead tokens (404, 184, 236, 106, 241), so one input
 		/// can follow both ways. The ends from each are merged rather than the first match being
@@ -304,7 +304,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		}
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Opt59( WayPointList ends )  
 		{
 			if ( ends.Count == 0 )	return; 
@@ -372,7 +372,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Opt60( WayPointList ends )  
 		{
 			if ( ends.Count == 0 )	return; 
@@ -443,7 +443,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Opt61( WayPointList ends )  
 		{
 			if ( ends.Count == 0 )	return; 
@@ -468,7 +468,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		}
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Opt62( WayPointList ends )  
 		{
 			if ( ends.Count == 0 )	return; 
@@ -496,7 +496,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		}
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// This follows the same rule as Opt56. Node 0 depends on lookahead 518 checked on the
 		/// copy, and the copy is always merged.

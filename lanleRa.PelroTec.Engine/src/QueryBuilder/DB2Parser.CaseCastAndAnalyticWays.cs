@@ -10,7 +10,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 {
 	internal partial class DB2Parser : BaseParser
 	{
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Explores every alternative of an object-type choice at once rather than picking one.
 		/// Each branch starts from the same saved set of parse paths, and the survivors of all
@@ -122,7 +122,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		} // Alt50
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Optional clause. The result is the union of the paths that skip the clause and the paths
 		/// that take it, so both readings survive.
@@ -163,7 +163,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		} // Opt48
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Case-style choice. Branch 0 begins with a full expression, and branch 1 begins directly
 		/// with the branch keyword. Token 395 appears in both lookahead sets, so both branches can
@@ -311,7 +311,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		} // Iter21
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Optional clause led by token 137 followed by an expression. The skip path is only marked
 		/// when token 142 is the lookahead.
@@ -384,7 +384,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		} // Iter22
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Column data type. The first lookahead set overlaps the second (131, 370 and others
 		/// appear in both), so a built-in type keyword is also tried as a user-defined type name.
@@ -432,7 +432,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		} // Alt52
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Built-in type families. Each branch consumes its keyword or keywords, then an optional
 		/// trailing part.
@@ -514,7 +514,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		} // Alt53
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Alt54(WayPointList ends)
 		{
 			if (ends.Count == 0)
@@ -589,7 +589,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		} // Alt54
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Opt50(WayPointList ends)
 		{
 			if (ends.Count == 0)
@@ -621,7 +621,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		} // Opt50
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Exactly one of tokens 70 and 71. Any other lookahead empties the set.
 		/// </summary>
@@ -668,7 +668,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 		} // Alt55
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		protected void Opt51(WayPointList ends)
 		{
 			if (ends.Count == 0)

@@ -239,7 +239,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				Helpers.WayPointListCache.Put(symbolSrcWayPoints);
 			}
 		}
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// Three alternatives share the entry paths. Indices 0, 1 and 2 follow the order ANY, ALL,
 		/// keywordAsIdentifier.
@@ -284,7 +284,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 #endif
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// The check accepts either null-placement token. Alt9 then chooses between them, listing
 		/// 519 first even though 520 comes first here.
@@ -310,7 +310,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 #endif
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		protected void Alt9(WayPointList ends){ // (NULLS LAST) | (NULLS FIRST)
 			if(ends.Count==0){ return; } // if
 			WayPointList symbolDstWayPoints=Helpers.WayPointListCache.Get();
@@ -344,7 +344,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 #endif
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// querySpecification is tried only on token 339, and the nested form only on 517. Any
 		/// other lookahead leaves no paths.
@@ -384,7 +384,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 #endif
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// The condition is parsed with expressionLogical, not the plain expression rule, even
 		/// though the trailing comment names expression.
@@ -412,7 +412,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 #endif
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		protected void Opt19(WayPointList ends){ // (groupByList)?
 			if (ends.Count == 0)
 			{ 
@@ -434,7 +434,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 #endif
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		protected void Opt20(WayPointList ends){ // ('HAVING' expression)?
 			if (ends.Count == 0)
 			{ 
@@ -457,7 +457,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			}
 		}
 #endif
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		protected void Opt21(WayPointList ends){ // (fetchFirstClause)?
 			if (ends.Count == 0)
 			{ 

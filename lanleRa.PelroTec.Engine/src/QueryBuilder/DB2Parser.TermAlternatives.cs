@@ -6,7 +6,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 
     internal partial class DB2Parser : BaseParser {
 		#region Alternatives
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// Tries every alternative against the same set of incoming way points and merges all the
 		/// survivors, instead of stopping at the first match. This keeps every reading of the text
@@ -208,7 +208,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		}
 #endif
 
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// Chooses between two bracketed forms: one led by token 13, and one led by one of the four
 		/// tokens that Alt45 accepts.
@@ -289,7 +289,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 			} finally { Helpers.WayPointListCache.Put(lends); }
 		}
 
-#if QB006_OTHER_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
+#if OLDER_GRAMMAR_NUMBERING // the older grammar numbered this step differently; DB2Parser.SelectAndFunctionWays.cs holds the one the Engine copy calls
 		/// <summary>
 		/// Optional prefix: either nothing, token 39, or token 129.
 		/// </summary>
@@ -327,7 +327,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		}
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Inside the brackets of the second Alt44 form, the content is either the single token 522
 		/// or an optionally prefixed expression.
@@ -363,7 +363,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		}
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Has the same structure and lookahead lists as Alt46. A change to one of the two usually
 		/// needs the same change in the other.
@@ -400,7 +400,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 		}
 #endif
 
-#if QB006_REPEAT // repeat of a method the Engine copy holds
+#if OLDER_COPY_REPEAT // repeat of a method the Engine copy holds
 		/// <summary>
 		/// Function call forms: either a general call with a name chosen by Alt50 and a parameter
 		/// list in brackets, or token 362 followed by two expressions separated by token 166 and an
