@@ -105,86 +105,86 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             start.DefaultState = _BETWEEN;
             // Control characters and the space map to state 0, which yields noSym. They reach the
             // state machine only when AllowSpaces is off.
-            start[(object)1] = (object)0;
-            start[(object)2] = (object)0;
-            start[(object)3] = (object)0;
-            start[(object)4] = (object)0;
-            start[(object)5] = (object)0;
-            start[(object)6] = (object)0;
-            start[(object)7] = (object)0;
-            start[(object)8] = (object)0;
-            start[(object)9] = (object)0;
-            start[(object)_MIN] = (object)0;
-            start[(object)_MAX] = (object)0;
-            start[(object)_SUM] = (object)0;
-            start[(object)_COUNT] = (object)0;
-            start[(object)_RANGE] = (object)0;
-            start[(object)_STDEV] = (object)0;
-            start[(object)_VARIANCE] = (object)0;
-            start[(object)_LIKE] = (object)0;
-            start[(object)_BETWEEN] = (object)0;
-            start[(object)_IN] = (object)0;
-            start[(object)20] = (object)0;
-            start[(object)21] = (object)0;
-            start[(object)22] = (object)0;
-            start[(object)23] = (object)0;
-            start[(object)24] = (object)0;
-            start[(object)25] = (object)0;
-            start[(object)26] = (object)0;
-            start[(object)27] = (object)0;
-            start[(object)28] = (object)0;
-            start[(object)29] = (object)0;
-            start[(object)30] = (object)0;
-            start[(object)31] = (object)0;
-            start[(object)32] = (object)0;
+            start[1] = 0;
+            start[2] = 0;
+            start[3] = 0;
+            start[4] = 0;
+            start[5] = 0;
+            start[6] = 0;
+            start[7] = 0;
+            start[8] = 0;
+            start[9] = 0;
+            start[_MIN] = 0;
+            start[_MAX] = 0;
+            start[_SUM] = 0;
+            start[_COUNT] = 0;
+            start[_RANGE] = 0;
+            start[_STDEV] = 0;
+            start[_VARIANCE] = 0;
+            start[_LIKE] = 0;
+            start[_BETWEEN] = 0;
+            start[_IN] = 0;
+            start[20] = 0;
+            start[21] = 0;
+            start[22] = 0;
+            start[23] = 0;
+            start[24] = 0;
+            start[25] = 0;
+            start[26] = 0;
+            start[27] = 0;
+            start[28] = 0;
+            start[29] = 0;
+            start[30] = 0;
+            start[31] = 0;
+            start[32] = 0;
             // From here the keys are character codes. For example, 39 (the single quote) enters
             // the string state 24, 48 ('0') enters state 29, which is the only number state that
             // accepts 'x', and 49 to 57 ('1' to '9') enter state 28.
-            start[(object)33] = (object)65;
+            start[33] = 65;
             // The double quote enters state 19, for quoted identifiers; _IN serves only as the
             // number 19.
-            start[(object)34] = (object)_IN;
-            start[(object)35] = (object)55;
-            start[(object)37] = (object)0;
-            start[(object)38] = (object)0;
-            start[(object)39] = (object)24;
-            start[(object)40] = (object)41;
-            start[(object)41] = (object)42;
-            start[(object)42] = (object)43;
-            start[(object)43] = (object)46;
-            start[(object)44] = (object)40;
-            start[(object)45] = (object)47;
-            start[(object)46] = (object)62;
-            start[(object)47] = (object)48;
-            start[(object)48] = (object)29;
-            start[(object)49] = (object)28;
-            start[(object)50] = (object)28;
-            start[(object)51] = (object)28;
-            start[(object)52] = (object)28;
-            start[(object)53] = (object)28;
-            start[(object)54] = (object)28;
-            start[(object)55] = (object)28;
-            start[(object)56] = (object)28;
-            start[(object)57] = (object)28;
-            start[(object)58] = (object)63;
-            start[(object)59] = (object)39;
-            start[(object)60] = (object)64;
-            start[(object)61] = (object)44;
-            start[(object)62] = (object)66;
-            start[(object)63] = (object)54;
-            start[(object)64] = (object)27;
+            start[34] = _IN;
+            start[35] = 55;
+            start[37] = 0;
+            start[38] = 0;
+            start[39] = 24;
+            start[40] = 41;
+            start[41] = 42;
+            start[42] = 43;
+            start[43] = 46;
+            start[44] = 40;
+            start[45] = 47;
+            start[46] = 62;
+            start[47] = 48;
+            start[48] = 29;
+            start[49] = 28;
+            start[50] = 28;
+            start[51] = 28;
+            start[52] = 28;
+            start[53] = 28;
+            start[54] = 28;
+            start[55] = 28;
+            start[56] = 28;
+            start[57] = 28;
+            start[58] = 63;
+            start[59] = 39;
+            start[60] = 64;
+            start[61] = 44;
+            start[62] = 66;
+            start[63] = 54;
+            start[64] = 27;
             // '[', ']' and '?' each form a one-character token. '\', '^', '`' and '}' map to 0 and
             // yield noSym.
-            start[(object)91] = (object)52;
-            start[(object)92] = (object)0;
-            start[(object)93] = (object)53;
-            start[(object)94] = (object)0;
-            start[(object)96] = (object)0;
+            start[91] = 52;
+            start[92] = 0;
+            start[93] = 53;
+            start[94] = 0;
+            start[96] = 0;
             // '{' opens an ODBC date/time escape at state 8. '|' is valid only when doubled, which
             // state 49 checks.
-            start[(object)123] = (object)8;
-            start[(object)124] = (object)49;
-            start[(object)125] = (object)0;
+            start[123] = 8;
+            start[124] = 49;
+            start[125] = 0;
         }
 
 		/// <summary>

@@ -353,7 +353,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
     /// so it is never null, unlike the result of functionParametersList.
     /// </summary>
     public void dateFunctionWithDatePartParam( out SQLExpressionItem ei ) {
-      ei = new SQLExpressionFunction(SQLContext) as SQLExpressionFunction;
+      ei = new SQLExpressionFunction(SQLContext);
       var thisei = (SQLExpressionFunction)ei;
       
       thisei.Name = new SQLQualifiedName(SQLContext);
@@ -522,7 +522,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           ((SQLSelectItemExpression)si).Alias = aenl;
           break;
         case  2: 
-          si = new SQLSelectItemAllTableColumns(SQLContext) as SQLSelectItemAllTableColumns;
+          si = new SQLSelectItemAllTableColumns(SQLContext);
           dbObject(out 
           ((SQLSelectItemAllTableColumns)si).DatabaseObject);
           Get();
@@ -657,7 +657,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                   // A derived query always gets an alias, because aliasObject is called
                   // unconditionally. Its column name list, when present, is read between two
                   // consumed tokens.
-                  fs = new SQLFromQuery(SQLContext) as SQLFromQuery;
+                  fs = new SQLFromQuery(SQLContext);
                   subSelectStatement(out 
                   ((SQLFromQuery)fs).SubQuery);
                   Get();
@@ -675,7 +675,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
               }
               break;
             case  1: 
-              fs = new SQLFromFunction(SQLContext) as SQLFromFunction;
+              fs = new SQLFromFunction(SQLContext);
               dbObject(out 
               ((SQLFromFunction)fs).Name);
               Get();
@@ -688,7 +688,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
               }
               break;
             case  2: 
-              fs = new SQLFromObject(SQLContext) as SQLFromObject;
+              fs = new SQLFromObject(SQLContext);
               // The extender is taken before FromObj is filled, and the cast requires the Extender
               // of the new SQLFromObject to be an MSSQLFromSourceExtender. The hint list is stored
               // on the extender, not on fs.
@@ -710,7 +710,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
               // string, an optional count, closing token and optional alias. FromObj is reached
               // through a SQLFromObject cast. When case 1 takes the one-token form, FromCol stays
               // unset.
-              fs = new MSSQLFromFullTextQuery(SQLContext) as MSSQLFromFullTextQuery;
+              fs = new MSSQLFromFullTextQuery(SQLContext);
               switch(GetWayNode().Data) {
                 case  0: 
                   Get(); 
@@ -758,7 +758,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
               // Consumes a leading token, then reads the function the same way as case 1 but
               // builds a SQLFromBuiltInFunction.
               Get();
-              fs = new SQLFromBuiltInFunction(SQLContext) as SQLFromBuiltInFunction;
+              fs = new SQLFromBuiltInFunction(SQLContext);
               dbObject(out 
               ((SQLFromFunction)fs).Name);
               Get();
@@ -777,7 +777,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         case  1: 
           // Name is built directly as a keyword instead of through dbObject, so it always reads
           // OpenQuery. Params may be null when the argument list is empty.
-          fs = new SQLFromBuiltInFunction(SQLContext) as SQLFromBuiltInFunction;
+          fs = new SQLFromBuiltInFunction(SQLContext);
           ((SQLFromFunction)fs).Name = new SQLDatabaseObject(SQLContext);
           Get();
           ((SQLFromFunction)fs).Name.AddKeyword("OpenQuery");
