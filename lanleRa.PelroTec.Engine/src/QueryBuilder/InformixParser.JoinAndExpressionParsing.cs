@@ -15,8 +15,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             SQLJoinKind sjk; 
             // The rule index chooses the plain, CROSS JOIN or qualified-join alternative; any
             // index outside 0 to 2 is rejected by the default branch.
-            int rule = GetWayNode().Data;
-            switch (rule) {
+            switch (GetWayNode().Data) {
                 case 0:
                     // joinedTable => stSubTableSource 
                     Get();
@@ -39,12 +38,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     sjk = null;
                     // Index 0 means an explicit join type precedes JOIN; index 1 means a bare
                     // JOIN.
-                    int rule2 = GetWayNode().Data;
-                    switch (rule2) {
+                    switch (GetWayNode().Data) {
                         case 0: {
                             // joinType 'JOIN' 
-                            int rule3 = GetWayNode().Data;
-                            switch (rule3) {
+                            switch (GetWayNode().Data) {
                                 case 0:
                                     // 'INNER' 
                                     Get();
@@ -55,8 +52,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                                 // on the same node and is not a separate join kind.
                                 case 1: {
                                     // ('LEFT' | 'RIGHT' | 'FULL') ['OUTER'] 
-                                    int rule4 = GetWayNode().Data;
-                                    switch (rule4) {
+                                    switch (GetWayNode().Data) {
                                         case 0:
                                             Get();
                                             sjk = new SQLJoinKindLeft(this.SQLContext);
@@ -100,8 +96,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 
                     // Index 1 takes a bracketed group of joined sources, which is parsed straight
                     // into a new SQLFromGroup.
-                    int rule5 = GetWayNode().Data;
-                    switch (rule5) {
+                    switch (GetWayNode().Data) {
                         case 0:
                             subTableSource(out js);
                             break;
@@ -194,8 +189,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         public void aliasObject( out SQLAliasObjectAlias a ) {
             // Index 0 is the explicit AS form; its own node type keeps the keyword so it can
             // appear again when the tree is rendered.
-            int rule = GetWayNode().Data;
-            switch (rule) {
+            switch (GetWayNode().Data) {
                 case 0:
                     // 'AS' .asKeyword
                     Get();
@@ -297,8 +291,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         //		expressionLogicalTerm
         public void expressionNot(out SQLExpressionItem ei) {
             // NOT is handled by recursion, so NOT NOT x gives two nested SQLExpressionNot nodes.
-            int rule = GetWayNode().Data;
-            switch (rule) {
+            switch (GetWayNode().Data) {
                 case 0:
                     // 'NOT' expressionNot 
                     Get();
@@ -337,8 +330,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 
             // Index 0 is a bracketed logical expression, 1 is an optional left operand followed by
             // a predicate, and 2 is EXISTS.
-            int rule = GetWayNode().Data;
-            switch (rule) {
+            switch (GetWayNode().Data) {
                 case 0: {
                     // LPAREN expressionLogical RPAREN
                     Get();
@@ -352,8 +344,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 
                 case 1: {
                     // [expression]
-                    int rule2 = GetWayNode().Data;
-                    switch (rule2) {
+                    switch (GetWayNode().Data) {
                         case 0:
                             // With no left operand, ei stays null and each predicate below is
                             // built with a null left side.
@@ -370,8 +361,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     // not must be reset here because the IS and IN branches set it only when NOT
                     // is present.
                     not = false;
-                    int rule3 = GetWayNode().Data;
-                    switch (rule3) {
+                    switch (GetWayNode().Data) {
                         case 0:
                             // '=' boolean constant
                             Get();
@@ -380,8 +370,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                             co = new SQLOperator( this.SQLContext, "=" );
                             constantExpression = new SQLExpressionConstant( this.SQLContext );
 
-                            int rule4 = GetWayNode().Data;
-                            switch (rule4) {
+                            switch (GetWayNode().Data) {
                                 case 0:
                                     Get();
                                     // The keyword is stored in a fixed spelling, so true and TRUE
@@ -404,8 +393,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                             comparisonOperator(out co);
                             // Index 1 means the operator is followed by ALL, SOME or ANY and a
                             // subquery; index 0 is an ordinary right operand.
-                            int rule5 = GetWayNode().Data;
-                            switch (rule5) {
+                            switch (GetWayNode().Data) {
                                 case 0:
                                     // The binary node is created before the right operand is
                                     // parsed, and that operand is written straight into its
@@ -493,8 +481,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 
                             // Index 0 is a subquery and 1 is a literal list; both fill a subtype
                             // of SQLExpressionIn so the NOT flag can be set in one place.
-                            int rule6 = GetWayNode().Data;
-                            switch (rule6) {
+                            switch (GetWayNode().Data) {
                                 case 0:
                                     // selectStatement
                                     inPredicate = new SQLExpressionInSubQuery(this.SQLContext, ei);
@@ -543,8 +530,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         public void comparisonOperator(out SQLOperator o) {
             // Every branch consumes one token, and the operator is then built from that token's
             // text, so != and <> stay distinct in the tree.
-            int rule = GetWayNode().Data;
-            switch (rule) {
+            switch (GetWayNode().Data) {
                 case 0:
                     // '='
                     Get();
@@ -608,8 +594,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             // comparisonOperator 'ALL' 
             //		comparisonOperator 'SOME' 
             //		comparisonOperator 'ANY' 
-            int rule = GetWayNode().Data;
-            switch (rule) {
+            switch (GetWayNode().Data) {
                 case 0:
                     // 'ALL' 
                     Get();
@@ -657,8 +642,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             // picks which operator it is.
             while ( GetWayNode().Data == 1 ) {
 
-                int rule = GetWayNode().Data;
-                switch (rule) {
+                switch (GetWayNode().Data) {
                     case 0:
                         // '+'
                         Get();
@@ -703,12 +687,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         public void expressionUnary(out SQLExpressionItem ei) {
             
             // Index 0 is a sign prefix, handled by recursion, so - - x nests two prefix nodes.
-            int rule = GetWayNode().Data;
-            switch (rule) {
+            switch (GetWayNode().Data) {
 
                 case 0: {
-                    int rule2 = GetWayNode().Data;
-                    switch (rule2) {
+                    switch (GetWayNode().Data) {
                         case 0:
                             // '+'
                             Get();
@@ -756,8 +738,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 AstToken field;
                 // Index 0 is a '::' cast, 1 is a '.' member access and 2 is the '[first,last]'
                 // substring form.
-                int rule = GetWayNode().Data;
-                switch (rule) {
+                switch (GetWayNode().Data) {
                     case 0:
                         // '::' SQLType
                         Get();
@@ -774,8 +755,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                         // field stays null when case 2 of the inner switch consumes a token
                         // without recording a name.
                         field = null;
-                        int rule2 = GetWayNode().Data;
-                        switch (rule2) {
+                        switch (GetWayNode().Data) {
                             case 0:
                                 identifier(out id);
                                 field = id;
@@ -845,8 +825,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         public void expressionTerm(out SQLExpressionItem ei) {
             SQLObjectColumn oc;
             AstTokenIdentifier at;
-            int rule = GetWayNode().Data;
-            switch (rule) {
+            switch (GetWayNode().Data) {
 
                 case 0:
                     castExpression(out ei);
@@ -858,8 +837,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     oc = new SQLObjectColumn( this.SQLContext );
                     ei = new SQLExpressionColumn(this.SQLContext);
                     ((SQLExpressionColumn)ei).Column = oc;
-                    int rule2 = GetWayNode().Data;
-                    switch (rule2) {
+                    switch (GetWayNode().Data) {
                         case 0: {
                             // identifier 
                             identifier(out at);
@@ -940,8 +918,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     // A ':' parameter must be named either by an identifier or by a number.
                     ei = new SQLExpressionParameter(this.SQLContext);
                     ((SQLExpressionParameter)ei).Symbol = new AstTokenSymbol(this.SQLContext, ":");
-                    int rule3 = GetWayNode().Data;
-                    switch (rule3) {
+                    switch (GetWayNode().Data) {
                         case 0:
                             // identifier
                             identifier(out at);
@@ -1014,8 +991,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 sst.Tokens = nl;
                 st = sst;
 
-                int rule = GetWayNode().Data;
-                switch (rule) {
+                switch (GetWayNode().Data) {
 
                     case 0: {
                         // DEC .val [LBRA float [COMMA float] RBRA] |
@@ -1024,8 +1000,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                         // SQLSmallInt .val |
                         // SQLInt .val |
                         // DOUBLE .val PRECISION |
-                        int rule2 = GetWayNode().Data;
-                        switch (rule2) {
+                        switch (GetWayNode().Data) {
                             case 0:
                                 Get();
                                 nl.AddKeyword( "Int" );
@@ -1154,8 +1129,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                         // (MONEY.val)|(MONEY.val LBRA float [COMMA float] RBRA) |
                         // (NVARCHAR .val [LBRA float RBRA])|
                         // (CHARACTER VARYING.val)|(CHARACTER VARYING.val LBRA float RBRA) |
-                        int rule3 = GetWayNode().Data;
-                        switch (rule3) {
+                        switch (GetWayNode().Data) {
                             // Cases 0 and 1 both record NVarChar, so the two source spellings give
                             // the same tree.
                             case 0:
@@ -1224,8 +1198,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                         // ('DATETIME'.val qualifSQLDateTime [LBRA float RBRA] KEYWORD_TO qualifSQLDateTime [LBRA float RBRA]) |
                         AstNode param;
 
-                        int rule4 = GetWayNode().Data;
-                        switch (rule4) {
+                        switch (GetWayNode().Data) {
                             case 0:
                                 Get();
                                 nl.AddKeyword( "Interval" );
@@ -1314,8 +1287,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                         // 'LIST'.val LPAREN st RPAREN
                         SQLType coltype;
 
-                        int rule5 = GetWayNode().Data;
-                        switch (rule5) {
+                        switch (GetWayNode().Data) {
                             case 0:
                                 Get();
                                 nl.AddKeyword( "Set" );
@@ -1386,8 +1358,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 
             // Index 0 is the simple CASE with a value and plain WHEN values; index 1 is the
             // searched CASE with a logical condition in each WHEN.
-            int rule = GetWayNode().Data;
-            switch (rule) {
+            switch (GetWayNode().Data) {
                 case 0:
                     // expression        
                     expression(out caseFunc.Value);
