@@ -113,107 +113,107 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			{
 				case 0:
 					Get();
-					qn.AddKeyword( "All", false, 2 );
+					qn.AddKeyword( "All", false, Indent.Row );
 					return;
 
 				case 1:
 					Get();
-					qn.AddKeyword( "Asc", false, 2 );
+					qn.AddKeyword( "Asc", false, Indent.Row );
 					return;
 
 				case 2:
 					Get();
-					qn.AddKeyword( "BNot", false, 2 );
+					qn.AddKeyword( "BNot", false, Indent.Row );
 					return;
 
 				case 3:
 					Get();
-					qn.AddKeyword( "Date", false, 2 );
+					qn.AddKeyword( "Date", false, Indent.Row );
 					return;
 
 				case 4:
 					Get();
-					qn.AddKeyword( "Day", false, 2 );
+					qn.AddKeyword( "Day", false, Indent.Row );
 					return;
 
 				case 5:
 					Get();
-					qn.AddKeyword( "Distinct", false, 2 );
+					qn.AddKeyword( "Distinct", false, Indent.Row );
 					return;
 
 				case 6:
 					Get();
-					qn.AddKeyword( "First", false, 2 );
+					qn.AddKeyword( "First", false, Indent.Row );
 					return;
 
 				case 7:
 					Get();
-					qn.AddKeyword( "Hour", false, 2 );
+					qn.AddKeyword( "Hour", false, Indent.Row );
 					return;
 
 				case 8:
 					Get();
-					qn.AddKeyword( "Int", false, 2 );
+					qn.AddKeyword( "Int", false, Indent.Row );
 					return;
 
 				case 9:
 					Get();
-					qn.AddKeyword( "Last", false, 2 );
+					qn.AddKeyword( "Last", false, Indent.Row );
 					return;
 
 				case 10:
 					Get();
-					qn.AddKeyword( "Left", false, 2 );
+					qn.AddKeyword( "Left", false, Indent.Row );
 					return;
 
 				case 11:
 					Get();
-					qn.AddKeyword( "Minute", false, 2 );
+					qn.AddKeyword( "Minute", false, Indent.Row );
 					return;
 
 				case 12:
 					Get();
-					qn.AddKeyword( "Month", false, 2 );
+					qn.AddKeyword( "Month", false, Indent.Row );
 					return;
 
 				case 13:
 					Get();
-					qn.AddKeyword( "Not", false, 2 );
+					qn.AddKeyword( "Not", false, Indent.Row );
 					return;
 
 				case 14:
 					Get();
-					qn.AddKeyword( "Right", false, 2 );
+					qn.AddKeyword( "Right", false, Indent.Row );
 					return;
 
 				case 15:
 					Get();
-					qn.AddKeyword( "Second", false, 2 );
+					qn.AddKeyword( "Second", false, Indent.Row );
 					return;
 
 				case 16:
 					Get();
-					qn.AddKeyword( "Space", false, 2 );
+					qn.AddKeyword( "Space", false, Indent.Row );
 					return;
 
 				case 17:
 					Get();
-					qn.AddKeyword( "String", false, 2 );
+					qn.AddKeyword( "String", false, Indent.Row );
 					return;
 
 				case 18:
 					Get();
-					qn.AddKeyword( "Time", false, 2 );
+					qn.AddKeyword( "Time", false, Indent.Row );
 					return;
 
 				case 19:
 					Get();
-					qn.AddKeyword( "Trim", false, 2 );
+					qn.AddKeyword( "Trim", false, Indent.Row );
 					return;
 
 				case 20:
 					Get();
-					qn.AddKeyword( "Year", false, 2 );
+					qn.AddKeyword( "Year", false, Indent.Row );
 					return;
 
 				default:

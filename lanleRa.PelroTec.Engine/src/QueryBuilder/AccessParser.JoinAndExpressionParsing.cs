@@ -525,15 +525,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				case 0 : // 0 INTEGER
 					// Numeric text is kept as written, not converted to a number.
 					Get();
-					((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+					((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
 					break;
 				case 1 : // 1 NUMBER
 					Get();
-					((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+					((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
 					break;
 				case 2 : // 2 KW_Null
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("Null", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("Null", false, Indent.Row);
 					break;
 				case 3 : // 3 STRING_LITERAL
 					// Read through stringLiteral so the value is added as an AstTokenString.
@@ -542,27 +542,27 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 					break;
 				case 4 : // 4 N STRING_LITERAL
 					Get();
-					((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+					((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
 					break;
 				case 5 : // 5 KW_Yes
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("Yes", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("Yes", false, Indent.Row);
 					break;
 				case 6 : // 6 KW_No
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("No", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("No", false, Indent.Row);
 					break;
 				case 7 : // 7 KW_True
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("True", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("True", false, Indent.Row);
 					break;
 				case 8 : // 8 KW_False
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("False", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("False", false, Indent.Row);
 					break;
 				case 9 : // 9 CURRENCY
 					Get();
-					((SQLExpressionConstant)ei).AddString(t.val, false, 2);
+					((SQLExpressionConstant)ei).AddString(t.val, false, Indent.Row);
 					break;
 				default :
 					throw new System.Exception("Inadmissible value.");

@@ -1790,12 +1790,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             this.Get(); /// HANDLER
             this.Get(); /// FOR
 
-            nl.AddKeyword("Return", false, 2);
-            nl.AddSpace(2);
-            nl.AddKeyword("Data", false, 2);
-            nl.AddSpace(2);
-            nl.AddKeyword("Until", false, 2);
-            nl.AddSpace(2);
+            nl.AddKeyword("Return", false, Indent.Row);
+            nl.AddSpace(Indent.Row);
+            nl.AddKeyword("Data", false, Indent.Row);
+            nl.AddSpace(Indent.Row);
+            nl.AddKeyword("Until", false, Indent.Row);
+            nl.AddSpace(Indent.Row);
 
             AstNodeWithList nl1;
             this.specificConditionValue(out nl1);
@@ -1806,8 +1806,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 this.Get(); /// Comma Character
                 this.specificConditionValue(out nl1);
 
-                nl.AddSymbol(",", false, 2);
-                nl.AddSpace(2);
+                nl.AddSymbol(",", false, Indent.Row);
+                nl.AddSpace(Indent.Row);
                 nl.Add(nl1);
             }
         }

@@ -25,20 +25,20 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             // Consumes the keyword token; the emitted keyword text is fixed, so the source
             // spelling and letter case are not kept.
             Get();
-            tl.AddKeyword("TableSample", false, 2);
-            tl.AddSpace(2);
+            tl.AddKeyword("TableSample", false, Indent.Row);
+            tl.AddSpace(Indent.Row);
             // Branch 0 is Bernoulli and branch 1 is System; any other value means the decision
             // sequence does not fit this rule, and parsing stops with an exception.
             switch (GetWayNode().Data)
             {
                 case 0:
                     Get();
-                    tl.AddKeyword("Bernoulli", false, 2);
-                    tl.AddSpace(2);
+                    tl.AddKeyword("Bernoulli", false, Indent.Row);
+                    tl.AddSpace(Indent.Row);
                     break;
                 case 1:
                     Get();
-                    tl.AddKeyword("System", false, 2);
+                    tl.AddKeyword("System", false, Indent.Row);
                     break;
                 default:
                     throw new Exception("Inadmissible value.");
@@ -50,23 +50,23 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             SQLExpressionItem e;
             expression(out e);
             Get();
-            tl.AddSymbol("(", false, 2);
+            tl.AddSymbol("(", false, Indent.Row);
             tl.Add(e);
-            tl.AddSymbol(")", false, 2);
+            tl.AddSymbol(")", false, Indent.Row);
             // In the optional Repeatable clause the first Get takes the keyword and the next two
             // surround its expression; e can be reused because the first expression has already
             // been added to the list.
             if (GetWayNode().Data == 1)
             {
                 Get();
-                tl.AddSpace(2);
-                tl.AddKeyword("Repeatable", false, 2);
+                tl.AddSpace(Indent.Row);
+                tl.AddKeyword("Repeatable", false, Indent.Row);
                 Get();
                 expression(out e);
                 Get();
-                tl.AddSymbol("(", false, 2);
+                tl.AddSymbol("(", false, Indent.Row);
                 tl.Add(e);
-                tl.AddSymbol(")", false, 2);
+                tl.AddSymbol(")", false, Indent.Row);
             }
 
         }
@@ -79,23 +79,23 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
         {
             nl = new AstNodeWithList(SQLContext);
             Get();
-            nl.AddKeyword("Federated", false, 2);
-            nl.AddSpace(2);
+            nl.AddKeyword("Federated", false, Indent.Row);
+            nl.AddSpace(Indent.Row);
             Get();
-            nl.AddKeyword("SQLState", false, 2);
-            nl.AddSpace(2);
+            nl.AddKeyword("SQLState", false, Indent.Row);
+            nl.AddSpace(Indent.Row);
             // Value is optional; when it is absent the list goes straight from SQLState to the
             // string literal.
             if (GetWayNode().Data == 1)
             {
                 Get();
-                nl.AddKeyword("Value", false, 2);
-                nl.AddSpace(2);
+                nl.AddKeyword("Value", false, Indent.Row);
+                nl.AddSpace(Indent.Row);
             }
             AstTokenString ss;
             stringLiteral(out ss);
             nl.Add(ss);
-            nl.AddSpace(2);
+            nl.AddSpace(Indent.Row);
             // The SQLCode part is optional but needs at least one number once present; the two Get
             // calls take the keyword and then the number, so t.val here is the number text, added
             // verbatim.
@@ -103,18 +103,18 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 Get();
                 Get();
-                nl.AddKeyword("SQLCode", false, 2);
-                nl.AddSpace(2);
-                nl.AddNumber(t.val, false, 2);
+                nl.AddKeyword("SQLCode", false, Indent.Row);
+                nl.AddSpace(Indent.Row);
+                nl.AddNumber(t.val, false, Indent.Row);
                 // Each further code costs two Get calls, the separator and the number, and is
                 // written as ", n"; SQLCode 1, 2, 3 therefore yields three numbers and two commas.
                 while (GetWayNode().Data == 1)
                 {
                     Get();
                     Get();
-                    nl.AddSymbol(",", false, 2);
-                    nl.AddSpace(2);
-                    nl.AddNumber(t.val, false, 2);
+                    nl.AddSymbol(",", false, Indent.Row);
+                    nl.AddSpace(Indent.Row);
+                    nl.AddNumber(t.val, false, Indent.Row);
                 }
             }
 
@@ -262,11 +262,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                             {
                                 case 0:
                                     Get();
-                                    cd.AddKeyword("True", false, 2);
+                                    cd.AddKeyword("True", false, Indent.Row);
                                     break;
                                 case 1:
                                     Get();
-                                    cd.AddKeyword("False", false, 2);
+                                    cd.AddKeyword("False", false, Indent.Row);
                                     break;
                                 default:
                                     throw new Exception("Inadmissible value.");
@@ -807,15 +807,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 case 0:
                     Get();
-                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
                     break;
                 case 1:
                     Get();
-                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
                     break;
                 case 2:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Null", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Null", false, Indent.Row);
                     break;
                 case 3:
                     stringLiteral(out ss);
@@ -823,102 +823,102 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     break;
                 case 4:
                     Get();
-                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
                     break;
                 // Branch 5 keeps the token text as a string through AddString, whereas branch 3
                 // goes through stringLiteral and adds an AstTokenString node.
                 case 5:
                     Get();
-                    ((SQLExpressionConstant)ei).AddString(t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddString(t.val, false, Indent.Row);
                     break;
                 // "Current" is written before the register is chosen, and each register takes one
                 // Get per source word; the Default Transform Group branch, for example, takes
                 // three tokens and writes three keywords separated by spaces.
                 case 6:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Current", false, 2);
-                    ((SQLExpressionConstant)ei).AddSpace(2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Current", false, Indent.Row);
+                    ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
                     switch (GetWayNode().Data)
                     {
                         case 0:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Client_Acctng", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Client_Acctng", false, Indent.Row);
                             break;
                         case 1:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Client_ApplName", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Client_ApplName", false, Indent.Row);
                             break;
                         case 2:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Client_UserId", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Client_UserId", false, Indent.Row);
                             break;
                         case 3:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Client_WrkStnName", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Client_WrkStnName", false, Indent.Row);
                             break;
                         case 4:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Date", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Date", false, Indent.Row);
                             break;
                         case 5:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("DBPartitionNum", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("DBPartitionNum", false, Indent.Row);
                             break;
                         case 6:
                             Get();
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Default", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Transform", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Group", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Default", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Transform", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Group", false, Indent.Row);
                             break;
                         case 7:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Degree", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Degree", false, Indent.Row);
                             break;
                         case 8:
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Explain", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Mode", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Explain", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Mode", false, Indent.Row);
                             break;
                         case 9:
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Explain", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Snapshot", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Explain", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Snapshot", false, Indent.Row);
                             break;
                         case 10:
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Federated", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Asynchrony", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Federated", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Asynchrony", false, Indent.Row);
                             break;
                         case 11:
                             Get();
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Implicit", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("XMLParse", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Option", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Implicit", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("XMLParse", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Option", false, Indent.Row);
                             break;
                         case 12:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Isolation", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Isolation", false, Indent.Row);
                             break;
                         case 13:
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Lock", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Timeout", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Lock", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Timeout", false, Indent.Row);
                             break;
                         // The longest register spans five tokens, and each becomes its own keyword
                         // with spaces between them.
@@ -928,64 +928,64 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                             Get();
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Maintained", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Table", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Types", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("For", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Optimization", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Maintained", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Table", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Types", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("For", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Optimization", false, Indent.Row);
                             break;
                         case 15:
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Package", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Path", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Package", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Path", false, Indent.Row);
                             break;
                         case 16:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Path", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Path", false, Indent.Row);
                             break;
                         case 17:
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Query", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Optimization", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Query", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Optimization", false, Indent.Row);
                             break;
                         case 18:
                             Get();
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Refresh", false, 2);
-                            ((SQLExpressionConstant)ei).AddSpace(2);
-                            ((SQLExpressionConstant)ei).AddKeyword("Age", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Refresh", false, Indent.Row);
+                            ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                            ((SQLExpressionConstant)ei).AddKeyword("Age", false, Indent.Row);
                             break;
                         case 19:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Schema", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Schema", false, Indent.Row);
                             break;
                         case 20:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Server", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Server", false, Indent.Row);
                             break;
                         case 21:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("Time", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("Time", false, Indent.Row);
                             break;
                         case 22:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("TimeStamp", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("TimeStamp", false, Indent.Row);
                             break;
                         case 23:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("TimeZone", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("TimeZone", false, Indent.Row);
                             break;
                         case 24:
                             Get();
-                            ((SQLExpressionConstant)ei).AddKeyword("User", false, 2);
+                            ((SQLExpressionConstant)ei).AddKeyword("User", false, Indent.Row);
                             break;
                         default:
                             throw new Exception("Inadmissible value.");
@@ -997,76 +997,76 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                 case 7:
                     Get();
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Client", false, 2);
-                    ((SQLExpressionConstant)ei).AddSpace(2);
-                    ((SQLExpressionConstant)ei).AddKeyword("Acctng", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Client", false, Indent.Row);
+                    ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                    ((SQLExpressionConstant)ei).AddKeyword("Acctng", false, Indent.Row);
                     break;
                 case 8:
                     Get();
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Client", false, 2);
-                    ((SQLExpressionConstant)ei).AddSpace(2);
-                    ((SQLExpressionConstant)ei).AddKeyword("ApplName", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Client", false, Indent.Row);
+                    ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                    ((SQLExpressionConstant)ei).AddKeyword("ApplName", false, Indent.Row);
                     break;
                 case 9:
                     Get();
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Client", false, 2);
-                    ((SQLExpressionConstant)ei).AddSpace(2);
-                    ((SQLExpressionConstant)ei).AddKeyword("UserId", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Client", false, Indent.Row);
+                    ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                    ((SQLExpressionConstant)ei).AddKeyword("UserId", false, Indent.Row);
                     break;
                 case 10:
                     Get();
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Client", false, 2);
-                    ((SQLExpressionConstant)ei).AddSpace(2);
-                    ((SQLExpressionConstant)ei).AddKeyword("WrkStnName", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Client", false, Indent.Row);
+                    ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
+                    ((SQLExpressionConstant)ei).AddKeyword("WrkStnName", false, Indent.Row);
                     break;
                 // From here on each register is a single token, emitted as one keyword with its
                 // own underscore spelling.
                 case 11:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Current_Date", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Current_Date", false, Indent.Row);
                     break;
                 case 12:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Current_Path", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Current_Path", false, Indent.Row);
                     break;
                 case 13:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Current_Schema", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Current_Schema", false, Indent.Row);
                     break;
                 case 14:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Current_Server", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Current_Server", false, Indent.Row);
                     break;
                 case 15:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Current_Time", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Current_Time", false, Indent.Row);
                     break;
                 case 16:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Current_TimeStamp", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Current_TimeStamp", false, Indent.Row);
                     break;
                 case 17:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Current_TimeZone", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Current_TimeZone", false, Indent.Row);
                     break;
                 case 18:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Current_User", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Current_User", false, Indent.Row);
                     break;
                 case 19:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Session_User", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Session_User", false, Indent.Row);
                     break;
                 case 20:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("User", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("User", false, Indent.Row);
                     break;
                 case 21:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("System_User", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("System_User", false, Indent.Row);
                     break;
                 default:
                     throw new Exception("Inadmissible value.");

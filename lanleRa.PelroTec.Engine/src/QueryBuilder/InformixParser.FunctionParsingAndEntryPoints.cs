@@ -19,28 +19,28 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
       switch(this.GetWayNode().Data) {
       case 0:
         this.Get();
-        node.AddKeyword("Current", false, 2);
+        node.AddKeyword("Current", false, Indent.Row);
         
         // When the next way is 1, a qualifier range follows CURRENT. The token between the two
         // qualifiers is consumed at the next Get without being recorded. "To" is written back
         // explicitly, and only after both qualifiers are read.
         if (this.GetWayNode().Data == 1) {
           this.SQLDateTimeQualifier(out x);
-          node.AddNode(x, true, 2);
+          node.AddNode(x, true, Indent.Row);
           this.Get();
           this.SQLDateTimeQualifier(out x);
           // "To" is added before the second qualifier node, so the node reads first-qualifier To
           // second-qualifier. Swapping these two lines changes the written order.
-          node.AddKeyword("To", true, 2);
-          node.AddNode(x, true, 2);
+          node.AddKeyword("To", true, Indent.Row);
+          node.AddNode(x, true, Indent.Row);
           if (this.GetWayNode().Data == 1) {
             this.Get();
             this.Get();
-            node.AddSymbol("(", false, 2);
+            node.AddSymbol("(", false, Indent.Row);
             // t.val holds the token consumed by the Get just before it. Each AddNumber must stay
             // after the Get that reads its number, or it records the previous token.
-            node.AddNumber(this.t.val, false, 2);
-            node.AddSymbol(")", false, 2);
+            node.AddNumber(this.t.val, false, Indent.Row);
+            node.AddSymbol(")", false, Indent.Row);
             // This consumes the closing parenthesis of the precision. The ")" is already emitted
             // above, so it is not added again here.
             this.Get();
@@ -50,53 +50,53 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         break;
       case 1:
         this.Get();
-        node.AddKeyword("Current_Role", false, 2);
+        node.AddKeyword("Current_Role", false, Indent.Row);
         break;
       case 2:
         this.Get();
-        node.AddKeyword("Default_Role", false, 2);
+        node.AddKeyword("Default_Role", false, Indent.Row);
         break;
       case 3:
         this.Get();
-        node.AddKeyword("DBServerName", false, 2);
+        node.AddKeyword("DBServerName", false, Indent.Row);
         break;
       case 4:
         this.Get();
-        node.AddKeyword("SiteName", false, 2);
+        node.AddKeyword("SiteName", false, Indent.Row);
         break;
       case 5:
         this.Get();
-        node.AddKeyword("Today", false, 2);
+        node.AddKeyword("Today", false, Indent.Row);
         break;
       case 6:
         this.Get();
-        node.AddKeyword("User", false, 2);
+        node.AddKeyword("User", false, Indent.Row);
         break;
       case 7:
         this.stringLiteral(out sl);
-        node.AddNode(sl, false, 2);
+        node.AddNode(sl, false, Indent.Row);
         break;
       case 8:
         this.Get();
-        node.AddNumber(this.t.val, false, 2);
+        node.AddNumber(this.t.val, false, Indent.Row);
 
         if (this.GetWayNode().Data == 1) {
           this.Get();
           this.SQLDateTimeQualifier(out x);
-          node.AddKeyword("Units", true, 2);
-          node.AddNode(x, true, 2);
+          node.AddKeyword("Units", true, Indent.Row);
+          node.AddNode(x, true, Indent.Row);
           break;
         }
         break;
       case 9:
         this.Get();
-        node.AddNumber(this.t.val, false, 2);
+        node.AddNumber(this.t.val, false, Indent.Row);
         
         if (this.GetWayNode().Data == 1) {
           this.Get();
           this.SQLDateTimeQualifier(out x);
-          node.AddKeyword("Units", true, 2);
-          node.AddNode(x, true, 2);
+          node.AddKeyword("Units", true, Indent.Row);
+          node.AddNode(x, true, Indent.Row);
           break;
         }
         break;
@@ -105,16 +105,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         // The first Get reads the DATETIME word and the second reads the opening parenthesis. Both
         // are written back as fixed text, not as the source spelling.
         this.Get();
-        node.AddKeyword("DateTime", false, 2);
-        node.AddSymbol("(", false, 2);
+        node.AddKeyword("DateTime", false, Indent.Row);
+        node.AddSymbol("(", false, Indent.Row);
         switch(this.GetWayNode().Data) {
         case 0:
           this.Get();
-          node.AddNumber(this.t.val, false, 2);
+          node.AddNumber(this.t.val, false, Indent.Row);
           break;
         case 1:
           this.Get();
-          node.AddNumber(this.t.val, false, 2);
+          node.AddNumber(this.t.val, false, Indent.Row);
           
           switch(this.GetWayNode().Data) {
           case 0:
@@ -123,14 +123,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (this.GetWayNode().Data == 1) {
               this.Get();
               this.Get();
-              node.AddSymbol("-", false, 2);
-              node.AddNumber(this.t.val, false, 2);
+              node.AddSymbol("-", false, Indent.Row);
+              node.AddNumber(this.t.val, false, Indent.Row);
               
               if (this.GetWayNode().Data == 1) {
                 this.Get();
                 this.Get();
-                node.AddSymbol("-", false, 2);
-                node.AddNumber(this.t.val, false, 2);
+                node.AddSymbol("-", false, Indent.Row);
+                node.AddNumber(this.t.val, false, Indent.Row);
 
                 if (this.GetWayNode().Data == 1) {
                   this.Get();
@@ -141,8 +141,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                   if (this.GetWayNode().Data == 1) {
                     this.Get();
                     this.Get();
-                    node.AddSymbol(":", false, 2);
-                    node.AddNumber(this.t.val, false, 2);
+                    node.AddSymbol(":", false, Indent.Row);
+                    node.AddNumber(this.t.val, false, Indent.Row);
                     
                     if (this.GetWayNode().Data == 1) {
                       // This Get consumes the separator before the last part. Either inner
@@ -160,8 +160,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                       default:
                         throw new System.Exception("Inadmissible value.");
                       }
-                      node.AddSymbol(":", false, 2);
-                      node.AddNumber(this.t.val, false, 2);
+                      node.AddSymbol(":", false, Indent.Row);
+                      node.AddNumber(this.t.val, false, Indent.Row);
                     }
                   }
                 }
@@ -171,16 +171,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           case 1:
             this.Get();
             this.Get();
-            node.AddSymbol("-", false, 2);
-            node.AddNumber(this.t.val, false, 2);
+            node.AddSymbol("-", false, Indent.Row);
+            node.AddNumber(this.t.val, false, Indent.Row);
             this.Get();
             node.AddNumber(this.t.val, true, 0);
 
             if (this.GetWayNode().Data == 1) {
               this.Get();
               this.Get();
-              node.AddSymbol(":", false, 2);
-              node.AddNumber(this.t.val, false, 2);
+              node.AddSymbol(":", false, Indent.Row);
+              node.AddNumber(this.t.val, false, Indent.Row);
               
               if (this.GetWayNode().Data == 1) {
                 this.Get();
@@ -194,8 +194,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 default:
                   throw new System.Exception("Inadmissible value.");
                 }
-                node.AddSymbol(":", false, 2);
-                node.AddNumber(this.t.val, false, 2);
+                node.AddSymbol(":", false, Indent.Row);
+                node.AddNumber(this.t.val, false, Indent.Row);
               }
             }
             break;
@@ -206,8 +206,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             if (this.GetWayNode().Data == 1) {
               this.Get();
               this.Get();
-              node.AddSymbol(":", false, 2);
-              node.AddNumber(this.t.val, false, 2);
+              node.AddSymbol(":", false, Indent.Row);
+              node.AddNumber(this.t.val, false, Indent.Row);
               
               if (this.GetWayNode().Data == 1) {
                 this.Get();
@@ -221,16 +221,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 default:
                   throw new System.Exception("Inadmissible value.");
                 }
-                node.AddSymbol(":", false, 2);
-                node.AddNumber(this.t.val, false, 2);
+                node.AddSymbol(":", false, Indent.Row);
+                node.AddNumber(this.t.val, false, Indent.Row);
               }
             }
             break;
           case 3:
             this.Get();
             this.Get();
-            node.AddSymbol(":", false, 2);
-            node.AddNumber(this.t.val, false, 2);
+            node.AddSymbol(":", false, Indent.Row);
+            node.AddNumber(this.t.val, false, Indent.Row);
             if (this.GetWayNode().Data == 1) {
               this.Get();
               switch(this.GetWayNode().Data) {
@@ -243,15 +243,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
               default:
                 throw new System.Exception("Inadmissible value.");
               }
-              node.AddSymbol(":", false, 2);
-              node.AddNumber(this.t.val, false, 2);
+              node.AddSymbol(":", false, Indent.Row);
+              node.AddNumber(this.t.val, false, Indent.Row);
             }
             break;
           case 4:
             this.Get();
             this.Get();
-            node.AddSymbol(":", false, 2);
-            node.AddNumber(this.t.val, false, 2);
+            node.AddSymbol(":", false, Indent.Row);
+            node.AddNumber(this.t.val, false, Indent.Row);
             break;
           default:
             throw new System.Exception("Inadmissible value.");
@@ -263,20 +263,20 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         // This consumes the closing parenthesis of the value part. Every inner branch must leave
         // the parser exactly at that token.
         this.Get();
-        node.AddSymbol(")", false, 2);
+        node.AddSymbol(")", false, Indent.Row);
         this.SQLDateTimeQualifier(out x);
-        node.AddNode(x, true, 2);
+        node.AddNode(x, true, Indent.Row);
         this.Get();
         this.SQLDateTimeQualifier(out x);
-        node.AddKeyword("To", true, 2);
-        node.AddNode(x, true, 2);
+        node.AddKeyword("To", true, Indent.Row);
+        node.AddNode(x, true, Indent.Row);
         
         if (this.GetWayNode().Data == 1) {
           this.Get();
           this.Get();
-          node.AddSymbol("(", false, 2);
-          node.AddNumber(this.t.val, false, 2);
-          node.AddSymbol(")", false, 2);
+          node.AddSymbol("(", false, Indent.Row);
+          node.AddNumber(this.t.val, false, Indent.Row);
+          node.AddSymbol(")", false, Indent.Row);
           this.Get();
           break;
         }
@@ -287,8 +287,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           // Both are written back as fixed text, not as the source spelling.
           this.Get();
           this.Get();
-          node.AddKeyword("Interval", false, 2);
-          node.AddSymbol("(", false, 2);
+          node.AddKeyword("Interval", false, Indent.Row);
+          node.AddSymbol("(", false, Indent.Row);
           // Alternatives 1 and 2 consume one optional sign token, which is added to the node.
           // Alternative 0 consumes nothing.
           switch(this.GetWayNode().Data) {
@@ -296,11 +296,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             break;
           case 1:
             this.Get();
-            node.AddSymbol(this.t.val, false, 2);
+            node.AddSymbol(this.t.val, false, Indent.Row);
             break;
           case 2:
             this.Get();
-            node.AddSymbol(this.t.val, false, 2);
+            node.AddSymbol(this.t.val, false, Indent.Row);
             break;
           default:
             throw new System.Exception("Inadmissible value.");
@@ -308,26 +308,26 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           switch(this.GetWayNode().Data) {
           case 0:
             this.Get();
-            node.AddNumber(this.t.val, false, 2);
+            node.AddNumber(this.t.val, false, Indent.Row);
             
             if (this.GetWayNode().Data == 1) {
               this.Get();
               this.Get();
-              node.AddSymbol("-", false, 2);
-              node.AddNumber(this.t.val, false, 2);
+              node.AddSymbol("-", false, Indent.Row);
+              node.AddNumber(this.t.val, false, Indent.Row);
             }
             break;
           case 1:
             this.Get();
-            node.AddNumber(this.t.val, false, 2);
+            node.AddNumber(this.t.val, false, Indent.Row);
             this.Get();
             node.AddNumber(this.t.val, true, 0);
             
             if (this.GetWayNode().Data == 1) {
               this.Get();
               this.Get();
-              node.AddSymbol(":", false, 2);
-              node.AddNumber(this.t.val, false, 2);
+              node.AddSymbol(":", false, Indent.Row);
+              node.AddNumber(this.t.val, false, Indent.Row);
               
               if (this.GetWayNode().Data == 1) {
                 this.Get();
@@ -341,18 +341,18 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 default:
                   throw new System.Exception("Inadmissible value.");
                 }
-                node.AddSymbol(":", false, 2);
-                node.AddNumber(this.t.val, false, 2);
+                node.AddSymbol(":", false, Indent.Row);
+                node.AddNumber(this.t.val, false, Indent.Row);
               }
             }
             break;
           case 2:
             this.Get();
-            node.AddNumber(this.t.val, false, 2);
+            node.AddNumber(this.t.val, false, Indent.Row);
             this.Get();
             this.Get();
-            node.AddSymbol(":", false, 2);
-            node.AddNumber(this.t.val, false, 2);
+            node.AddSymbol(":", false, Indent.Row);
+            node.AddNumber(this.t.val, false, Indent.Row);
             if (this.GetWayNode().Data == 1) {
               this.Get();
               switch(this.GetWayNode().Data) {
@@ -365,51 +365,51 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
               default:
                 throw new System.Exception("Inadmissible value.");
               }
-              node.AddSymbol(":", false, 2);
-              node.AddNumber(this.t.val, false, 2);
+              node.AddSymbol(":", false, Indent.Row);
+              node.AddNumber(this.t.val, false, Indent.Row);
             }
             break;
           case 3:
             this.Get();
-            node.AddNumber(this.t.val, false, 2);
+            node.AddNumber(this.t.val, false, Indent.Row);
             this.Get();
             this.Get();
-            node.AddSymbol(":", false, 2);
-            node.AddNumber(this.t.val, false, 2);
+            node.AddSymbol(":", false, Indent.Row);
+            node.AddNumber(this.t.val, false, Indent.Row);
             break;
           case 4:
             this.Get();
-            node.AddNumber(this.t.val, false, 2);
+            node.AddNumber(this.t.val, false, Indent.Row);
             break;
           default:
             throw new System.Exception("Inadmissible value.");
           }
           this.Get();
-          node.AddSymbol(")", false, 2);
+          node.AddSymbol(")", false, Indent.Row);
           this.SQLDateTimeQualifier(out x);
-          node.AddNode(x, true, 2);
+          node.AddNode(x, true, Indent.Row);
           
           // Here an optional precision may follow the first qualifier as well as the second. The
           // DATETIME branch above allows it only after the second.
           if (this.GetWayNode().Data == 1) {
             this.Get();
             this.Get();
-            node.AddSymbol("(", false, 2);
-            node.AddNumber(this.t.val, false, 2);
-            node.AddSymbol(")", false, 2);
+            node.AddSymbol("(", false, Indent.Row);
+            node.AddNumber(this.t.val, false, Indent.Row);
+            node.AddSymbol(")", false, Indent.Row);
             this.Get();
           }
           this.Get();
           this.SQLDateTimeQualifier(out x);
-          node.AddKeyword("To", true, 2);
-          node.AddNode(x, true, 2);
+          node.AddKeyword("To", true, Indent.Row);
+          node.AddNode(x, true, Indent.Row);
           
           if (this.GetWayNode().Data == 1) {
             this.Get();
             this.Get();
-            node.AddSymbol("(", false, 2);
-            node.AddNumber(this.t.val, false, 2);
-            node.AddSymbol(")", false, 2);
+            node.AddSymbol("(", false, Indent.Row);
+            node.AddNumber(this.t.val, false, Indent.Row);
+            node.AddSymbol(")", false, Indent.Row);
             this.Get();
             break;
           }
@@ -420,23 +420,23 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         // dot after it.
         if (this.GetWayNode().Data == 1) {
           this.identifier(out id);
-          node.AddNode(id, false, 2);
-          node.AddSymbol(".", false, 2);
+          node.AddNode(id, false, Indent.Row);
+          node.AddSymbol(".", false, Indent.Row);
           this.Get();
         }
         this.identifier(out id);
-        node.AddNode(id, false, 2);
+        node.AddNode(id, false, Indent.Row);
         // This consumes the dot before CURVAL or NEXTVAL. The dot is written back as fixed text.
         this.Get();
-        node.AddSymbol(".", false, 2);
+        node.AddSymbol(".", false, Indent.Row);
         switch(this.GetWayNode().Data) {
         case 0:
           this.Get();
-          node.AddKeyword("CurVal", false, 2);
+          node.AddKeyword("CurVal", false, Indent.Row);
           break;
         case 1:
           this.Get();
-          node.AddKeyword("NextVal", false, 2);
+          node.AddKeyword("NextVal", false, Indent.Row);
           break;
         default:
           throw new System.Exception("Inadmissible value.");
@@ -444,7 +444,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         break;
       case 13:
         this.Get();
-        node.AddKeyword("Null", false, 2);
+        node.AddKeyword("Null", false, Indent.Row);
         break;
       default:
         throw new System.Exception("Inadmissible value.");
@@ -542,7 +542,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         }
         ei = aggrfunc= new SQLExpressionAggregate(this.SQLContext);
         aggrfunc.FuncName = new SQLQualifiedName(this.SQLContext);
-        aggrfunc.FuncName.AddIdentifier(this.t.val, false, 2);
+        aggrfunc.FuncName.AddIdentifier(this.t.val, false, Indent.Row);
         // This consumes the opening parenthesis after the aggregate name.
         this.Get();
 
@@ -571,7 +571,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
       case 1:
         this.Get();
         funcname = new SQLQualifiedName(this.SQLContext);
-        funcname.AddIdentifier(this.t.val, false, 2);
+        funcname.AddIdentifier(this.t.val, false, Indent.Row);
         this.Get();
         switch(this.GetWayNode().Data) {
         // This form consumes one token instead of an argument expression, so Param is never
@@ -670,12 +670,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
       this.identifier(out identifier);
       AstTokenList list;
       n = list= new AstTokenList(this.SQLContext);
-      list.AddNode(identifier, false, 2);
+      list.AddNode(identifier, false, Indent.Row);
       // The token between the name and the type is consumed and always written back as "#".
       this.Get();
-      list.AddSymbol("#", true, 2);
+      list.AddSymbol("#", true, Indent.Row);
       this.SQLType(out type);
-      list.AddNode(type, true, 2);
+      list.AddNode(type, true, Indent.Row);
     }
 
     /// <summary>

@@ -375,11 +375,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                                     Get();
                                     // The keyword is stored in a fixed spelling, so true and TRUE
                                     // render the same way.
-                                    constantExpression.AddKeyword("True", false, 2);
+                                    constantExpression.AddKeyword("True", false, Indent.Row);
                                     break;
                                 case 1:
                                     Get();
-                                    constantExpression.AddKeyword("False", false, 2);
+                                    constantExpression.AddKeyword("False", false, Indent.Row);
                                     break;
                                 default:
                                     throw new Exception("Inadmissible value.");
@@ -848,7 +848,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                         case 1:
                             Get();
                             // ROWID is stored as a keyword part of the column name.
-                            oc.InsertKeyword( 0, "RowId", false, 2 );
+                            oc.InsertKeyword( 0, "RowId", false, Indent.Row );
                             break;
 
                         default:

@@ -27,17 +27,17 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         case  0: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+          ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
           break;
         case  1: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+          ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
           break;
         case  2: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddKeyword("Null", false, 2);
+          ((SQLExpressionConstant)ei).AddKeyword("Null", false, Indent.Row);
           break;
         case  3: 
           AstTokenString tmpStringLiteral1;
@@ -48,54 +48,54 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         case  4: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+          ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
           break;
         case  5: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddString(t.val, false, 2);
+          ((SQLExpressionConstant)ei).AddString(t.val, false, Indent.Row);
           break;
         case  6: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddBuiltin(t.val, false, 2);
+          ((SQLExpressionConstant)ei).AddBuiltin(t.val, false, Indent.Row);
           break;
         case  7: 
           // systemVariable consumes one token in every case, so t.val on the next line is that
           // token's text and the keyword keeps its written form.
           systemVariable();
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddKeyword(t.val, false, 2);
+          ((SQLExpressionConstant)ei).AddKeyword(t.val, false, Indent.Row);
           break;
         case  8: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddKeyword("Current_TimeStamp", false, 2);
+          ((SQLExpressionConstant)ei).AddKeyword("Current_TimeStamp", false, Indent.Row);
           break;
         case  9: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddKeyword("Current_User", false, 2);
+          ((SQLExpressionConstant)ei).AddKeyword("Current_User", false, Indent.Row);
           break;
         case  10: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddKeyword("Session_User", false, 2);
+          ((SQLExpressionConstant)ei).AddKeyword("Session_User", false, Indent.Row);
           break;
         case  11: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddKeyword("System_User", false, 2);
+          ((SQLExpressionConstant)ei).AddKeyword("System_User", false, Indent.Row);
           break;
         case  12: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddKeyword("IdentityCol", false, 2);
+          ((SQLExpressionConstant)ei).AddKeyword("IdentityCol", false, Indent.Row);
           break;
         case  13: 
           Get(); 
           ei = new SQLExpressionConstant(SQLContext);
-          ((SQLExpressionConstant)ei).AddKeyword("User", false, 2);
+          ((SQLExpressionConstant)ei).AddKeyword("User", false, Indent.Row);
           break;
         default: 
           throw new Exception("Inadmissible value.");
@@ -192,23 +192,23 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
       SQLFunction( out tmpSQLFunction1 );
       nl.Add(tmpSQLFunction1)
       ;
-      nl.AddSpace(2);
+      nl.AddSpace(Indent.Row);
       // Each Get() in this method is paired with fixed text added after it, so the consumed
       // token's own spelling is never copied into the list.
       Get();
-      nl.AddKeyword("Over", false, 2);
-      nl.AddSpace(2);
+      nl.AddKeyword("Over", false, Indent.Row);
+      nl.AddSpace(Indent.Row);
       Get();
-      nl.AddSymbol("(", false, 2);
+      nl.AddSymbol("(", false, Indent.Row);
       bool isPartition = false;
       if (GetWayNode().Data == 1) {
         Get();
         isPartition = true;
-        nl.AddKeyword("Partition", false, 2);
-        nl.AddSpace(2);
+        nl.AddKeyword("Partition", false, Indent.Row);
+        nl.AddSpace(Indent.Row);
         Get();
-        nl.AddKeyword("By", false, 2);
-        nl.AddSpace(2);
+        nl.AddKeyword("By", false, Indent.Row);
+        nl.AddSpace(Indent.Row);
         expression( out tmpexpression1 );
         nl.Add(tmpexpression1);
         // Each further partition expression is parsed before its comma is appended. The comma is
@@ -216,8 +216,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         while(GetWayNode().Data == 1) {
           Get();
           expression( out tmpexpression1 );
-          nl.AddSymbol(",", false, 2);
-          nl.AddSpace(2);
+          nl.AddSymbol(",", false, Indent.Row);
+          nl.AddSpace(Indent.Row);
           nl.Add(tmpexpression1);
         }
       }
@@ -225,18 +225,18 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         // The separating space is needed only after a Partition By list; without one, Order
         // follows the opening symbol directly.
         if (isPartition) {
-          nl.AddSpace(2);
+          nl.AddSpace(Indent.Row);
         }
         // orderByClause runs before Order and By are appended, but its node is added after them,
         // so the keywords come before the clause in the output.
         orderByClause( out tmporderByClause1 );
-        nl.AddKeyword("Order", false, 2);
-        nl.AddKeyword("By", true, 2);
-        nl.AddSpace(2);
+        nl.AddKeyword("Order", false, Indent.Row);
+        nl.AddKeyword("By", true, Indent.Row);
+        nl.AddSpace(Indent.Row);
         nl.Add(tmporderByClause1);
       }
       Get();
-      nl.AddSymbol(")", false, 2);
+      nl.AddSymbol(")", false, Indent.Row);
     }
 
     /// <summary>
@@ -570,7 +570,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 o.Insert(0, tmpidentifier1);
                 break;
               case  1: 
-                o.InsertIdentifier(0, "", false, 2);
+                o.InsertIdentifier(0, "", false, Indent.Row);
                 break;
               default: 
                 throw new Exception("Inadmissible value.");
@@ -585,7 +585,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
               o.Insert(0, tmpidentifier1);
               break;
             case  1: 
-              o.InsertIdentifier(0, "", false, 2);
+              o.InsertIdentifier(0, "", false, Indent.Row);
               break;
             default: 
               throw new Exception("Inadmissible value.");
@@ -599,7 +599,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             o.Insert(0, tmpidentifier1);
             break;
           case  1: 
-            o.InsertIdentifier(0, "", false, 2);
+            o.InsertIdentifier(0, "", false, Indent.Row);
             break;
           default: 
             throw new Exception("Inadmissible value.");
@@ -939,8 +939,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
       nl = new AstNodeWithList(SQLContext);
       Get();
       Get();
-      nl.AddKeyword("With", false, 2);
-      nl.AddSymbol("(", false, 2);
+      nl.AddKeyword("With", false, Indent.Row);
+      nl.AddSymbol("(", false, Indent.Row);
       AstNode tmptableHint1;
       tableHint( out tmptableHint1 );
       nl.Add(tmptableHint1);
@@ -949,12 +949,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         tableHint( out tmptableHint1 );
         // The comma is added before the hint node even though the hint is parsed first, which
         // keeps the written order.
-        nl.AddSymbol(",", false, 2);
-        nl.AddSpace(2);
+        nl.AddSymbol(",", false, Indent.Row);
+        nl.AddSpace(Indent.Row);
         nl.Add(tmptableHint1);
       }
       Get();
-      nl.AddSymbol(")", false, 2);
+      nl.AddSymbol(")", false, Indent.Row);
     }
 
     public void joinTypeHint() {
@@ -989,11 +989,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
           Get();
           var nl = new AstNodeWithList(SQLContext);
           th = nl;
-          nl.AddKeyword("Index", false, 2);
+          nl.AddKeyword("Index", false, Indent.Row);
           switch(GetWayNode().Data) {
             case  0: 
               Get();
-              nl.AddSymbol("(", false, 2);
+              nl.AddSymbol("(", false, Indent.Row);
               switch(GetWayNode().Data) {
                 case  0: 
                   AstTokenIdentifier tmpidentifier1;
@@ -1002,15 +1002,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                   break;
                 case  1: 
                   Get();
-                  nl.AddNumber(t.val, false, 2);
+                  nl.AddNumber(t.val, false, Indent.Row);
                   break;
                 default: 
                   throw new Exception("Inadmissible value.");
               }
               if (GetWayNode().Data == 1) {
                 Get();
-                nl.AddSymbol(",", false, 2);
-                nl.AddSpace(2);
+                nl.AddSymbol(",", false, Indent.Row);
+                nl.AddSpace(Indent.Row);
                 switch(GetWayNode().Data) {
                   case  0: 
                     AstTokenIdentifier tmpidentifier2;
@@ -1020,20 +1020,20 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     break;
                   case  1: 
                     Get();
-                    nl.AddNumber(t.val, false, 2);
+                    nl.AddNumber(t.val, false, Indent.Row);
                     break;
                   default: 
                     throw new Exception("Inadmissible value.");
                 }
               }
               Get();
-              nl.AddSymbol(")", false, 2);
+              nl.AddSymbol(")", false, Indent.Row);
               break;
             case  1: 
               Get();
               AstTokenIdentifier tmpidentifier3;
               identifier(out tmpidentifier3);
-              nl.AddSymbol("=", false, 2);
+              nl.AddSymbol("=", false, Indent.Row);
               nl.Add(tmpidentifier3);
               break;
             default: 
@@ -1110,11 +1110,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
       switch(GetWayNode().Data) {
         case  0: 
           Get(); 
-          qn.AddKeyword("All", false, 2);
+          qn.AddKeyword("All", false, Indent.Row);
           break;
         case  1: 
           Get(); 
-          qn.AddKeyword("Distinct", false, 2);
+          qn.AddKeyword("Distinct", false, Indent.Row);
           break;
         case  2: 
           Get(); 

@@ -898,7 +898,7 @@ Alt69(ends);
 		default: throw new Exception("Inadmissible value.");
 		}
 		qn = new SQLQualifiedName(SQLContext);
-		qn.AddIdentifier(t.val, false, 2);
+		qn.AddIdentifier(t.val, false, Indent.Row);
 	}
 
 	public void expressionList(out SQLExpressionList el) { 
@@ -1002,12 +1002,12 @@ Alt69(ends);
 				switch (GetWayNode().Data) {
 				case 0: {
 					Get();
-					constExpr.AddKeyword("True", false, 2); 
+					constExpr.AddKeyword("True", false, Indent.Row); 
 					break;
 				}
 				case 1: {
 					Get();
-					constExpr.AddKeyword("False", false, 2); 
+					constExpr.AddKeyword("False", false, Indent.Row); 
 					break;
 				}
 				default: throw new Exception("Inadmissible value.");
@@ -1307,7 +1307,7 @@ Alt69(ends);
 							break;
 						}
 						case 1: {
-							c.InsertIdentifier(0, "Default", false, 2); 
+							c.InsertIdentifier(0, "Default", false, Indent.Row); 
 							break;
 						}
 						default: throw new Exception("Inadmissible value.");
@@ -1321,7 +1321,7 @@ Alt69(ends);
 						break;
 					}
 					case 1: {
-						c.InsertIdentifier(0, "Default", false, 2); 
+						c.InsertIdentifier(0, "Default", false, Indent.Row); 
 						break;
 					}
 					default: throw new Exception("Inadmissible value.");
@@ -1335,7 +1335,7 @@ Alt69(ends);
 					break;
 				}
 				case 1: {
-					c.InsertIdentifier(0, "Default", false, 2); 
+					c.InsertIdentifier(0, "Default", false, Indent.Row); 
 					break;
 				}
 				default: throw new Exception("Inadmissible value.");
@@ -1358,12 +1358,12 @@ Alt69(ends);
 		}
 		case 1: {
 			Get();
-			c.InsertKeyword(0, "IdentityCol", false, 2); 
+			c.InsertKeyword(0, "IdentityCol", false, Indent.Row); 
 			break;
 		}
 		case 2: {
 			Get();
-			c.InsertKeyword(0, "RowGUIDCol", false, 2); 
+			c.InsertKeyword(0, "RowGUIDCol", false, Indent.Row); 
 			break;
 		}
 		default: throw new Exception("Inadmissible value.");

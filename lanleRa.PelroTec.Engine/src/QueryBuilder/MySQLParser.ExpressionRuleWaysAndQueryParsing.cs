@@ -952,7 +952,7 @@ internal partial class MySQLParser: BaseParser {
 					o.Insert(0, Identifier0);
 					break;
 				case 1:
-					o.InsertIdentifier(0, "", false, 2);
+					o.InsertIdentifier(0, "", false, Indent.Row);
 					break;
 				default:
 					throw new System.Exception("Inadmissible value.");
@@ -1365,11 +1365,11 @@ internal partial class MySQLParser: BaseParser {
 						{
 							case 0:
 								Get();
-								BoolValue0.AddKeyword("True", false, 2);
+								BoolValue0.AddKeyword("True", false, Indent.Row);
 								break;
 							case 1:
 								Get();
-								BoolValue0.AddKeyword("False", false, 2);
+								BoolValue0.AddKeyword("False", false, Indent.Row);
 								break;
 							default:
 								throw new System.Exception("Inadmissible value.");

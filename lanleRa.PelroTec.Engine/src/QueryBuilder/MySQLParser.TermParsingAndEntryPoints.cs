@@ -108,17 +108,17 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				// text as a number, so a literal such as "12.5" is kept exactly as written.
 				case 0:
 				Get();
-				((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+				((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
 				break;
                 case 1:
 				Get();
-				((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+				((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
 				break;
                 // Null is written with fixed casing, so both "NULL" and "null" in the input become
                 // "Null".
                 case 2:
 				Get();
-				((SQLExpressionConstant)ei).AddKeyword("Null", false, 2);
+				((SQLExpressionConstant)ei).AddKeyword("Null", false, Indent.Row);
 				break;
                 case 3:
 				AstTokenString token1;
@@ -127,19 +127,19 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				break;
                 case 4:
 				Get();
-				((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+				((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
 				break;
                 // This case stores the consumed token's raw text through AddString. Case 3 instead
                 // goes through stringLiteral and adds the resulting AstTokenString.
                 case 5:
 				Get();
-				((SQLExpressionConstant)ei).AddString( t.val, false, 2);
+				((SQLExpressionConstant)ei).AddString( t.val, false, Indent.Row);
 				break;
                 // systemVariable consumes one token and nothing more, so t.val here is that
                 // token's text, and it becomes the keyword.
                 case 6:
 				systemVariable();
-				((SQLExpressionConstant)ei).AddKeyword(t.val, false, 2);
+				((SQLExpressionConstant)ei).AddKeyword(t.val, false, Indent.Row);
 				break;
                 // Cases 7 to 12 share one shape: a keyword with fixed casing, then, if the next
                 // choice is 1, two Gets that consume an empty argument list and add "(" and ")".
@@ -247,7 +247,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 						break;
 						case 1:
 						// is "", add empty alias
-						c.InsertIdentifier(0, "", false, 2);
+						c.InsertIdentifier(0, "", false, Indent.Row);
 						break;
 						default:
 							throw new Exception("Inadmissible value.");
@@ -468,15 +468,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			// The two Gets consume the function name and the opening token. Both are written back
 			// as fixed text, so the stored name is "Group_Concat" whatever casing the input used.
 			Get();
-			list.AddKeyword("Group_Concat", false, 2);
-			list.AddSymbol("(", false, 2);
+			list.AddKeyword("Group_Concat", false, Indent.Row);
+			list.AddSymbol("(", false, Indent.Row);
 
 			// Distinct
 			if (GetWayNode().Data == 1)
 			{
 				Get();
-				list.AddKeyword("Distinct", false, 2);
-				list.AddSpace(2);
+				list.AddKeyword("Distinct", false, Indent.Row);
+				list.AddSpace(Indent.Row);
 			}
 
 			//<Expression>
@@ -493,8 +493,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				// therefore stores a, ",", space, b. The separator token consumed by the Get above
 				// is not read.
 				expression(out itemExpression);
-				list.AddSymbol(",", false, 2);
-				list.AddSpace(2);
+				list.AddSymbol(",", false, Indent.Row);
+				list.AddSpace(Indent.Row);
 				list.Add(itemExpression);
 			}
 
@@ -505,7 +505,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				// needs this. The whole clause node is added after a space.
 				SQLOrderByClause orderByClause;
 				this.orderByClause(out orderByClause);
-				list.AddSpace(2);
+				list.AddSpace(Indent.Row);
 				list.Add(orderByClause);
 			}
 
@@ -518,15 +518,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				// after a fixed "Separator" keyword with spaces around it.
 				AstTokenString separatorValue;
 				stringLiteral(out separatorValue);
-				list.AddSpace(2);
-				list.AddKeyword("Separator", false, 2);
-				list.AddSpace(2);
+				list.AddSpace(Indent.Row);
+				list.AddKeyword("Separator", false, Indent.Row);
+				list.AddSpace(Indent.Row);
 				list.Add(separatorValue);
 			}
 
 			// close
 			Get();
-			list.AddSymbol(")", false, 2);
+			list.AddSymbol(")", false, Indent.Row);
 		}
 
 		/// <summary>
@@ -599,97 +599,97 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
 			// interval
 			Get();
-			structure.AddKeyword("Interval", false, 2);
-			structure.AddSpace(2);
+			structure.AddKeyword("Interval", false, Indent.Row);
+			structure.AddSpace(Indent.Row);
 
 			// expression
 			SQLExpressionItem expression;
 			this.expression(out expression);
 			structure.Add(expression);
-			structure.AddSpace(2);
+			structure.AddSpace(Indent.Row);
 
 			#region <IntervalExpressionPart2>
 			switch (GetWayNode().Data)
 			{
 				case 0:
 				Get();
-				structure.AddKeyword("Microsecond", false, 2);
+				structure.AddKeyword("Microsecond", false, Indent.Row);
 				break;
 				case 1:
 				Get();
-				structure.AddKeyword("Second", false, 2);
+				structure.AddKeyword("Second", false, Indent.Row);
 				break;
 				case 2:
 				Get();
-				structure.AddKeyword("Minute", false, 2);
+				structure.AddKeyword("Minute", false, Indent.Row);
 				break;
 				case 3:
 				Get();
-				structure.AddKeyword("Hour", false, 2);
+				structure.AddKeyword("Hour", false, Indent.Row);
 				break;
 				case 4:
 				Get();
-				structure.AddKeyword("Day", false, 2);
+				structure.AddKeyword("Day", false, Indent.Row);
 				break;
 				case 5:
 				Get();
-				structure.AddKeyword("Week", false, 2);
+				structure.AddKeyword("Week", false, Indent.Row);
 				break;
 				case 6:
 				Get();
-				structure.AddKeyword("Month", false, 2);
+				structure.AddKeyword("Month", false, Indent.Row);
 				break;
 				case 7:
 				Get();
-				structure.AddKeyword("Quarter", false, 2);
+				structure.AddKeyword("Quarter", false, Indent.Row);
 				break;
 				case 8:
 				Get();
-				structure.AddKeyword("Year", false, 2);
+				structure.AddKeyword("Year", false, Indent.Row);
 				break;
 				case 9:
 				Get();
-				structure.AddKeyword("Second_Microsecond", false, 2);
+				structure.AddKeyword("Second_Microsecond", false, Indent.Row);
 				break;
 				case 10:
 				Get();
-				structure.AddKeyword("Minute_Microsecond", false, 2);
+				structure.AddKeyword("Minute_Microsecond", false, Indent.Row);
 				break;
 				case 11:
 				Get();
-				structure.AddKeyword("Minute_Second", false, 2);
+				structure.AddKeyword("Minute_Second", false, Indent.Row);
 				break;
 				case 12:
 				Get();
-				structure.AddKeyword("Hour_Microsecond", false, 2);
+				structure.AddKeyword("Hour_Microsecond", false, Indent.Row);
 				break;
 				case 13:
 				Get();
-				structure.AddKeyword("Hour_Second", false, 2);
+				structure.AddKeyword("Hour_Second", false, Indent.Row);
 				break;
 				case 14:
 				Get();
-				structure.AddKeyword("Hour_Minute", false, 2);
+				structure.AddKeyword("Hour_Minute", false, Indent.Row);
 				break;
 				case 15:
 				Get();
-				structure.AddKeyword("Day_Microsecond", false, 2);
+				structure.AddKeyword("Day_Microsecond", false, Indent.Row);
 				break;
 				case 16:
 				Get();
-				structure.AddKeyword("Day_Second", false, 2);
+				structure.AddKeyword("Day_Second", false, Indent.Row);
 				break;
 				case 17:
 				Get();
-				structure.AddKeyword("Day_Minute", false, 2);
+				structure.AddKeyword("Day_Minute", false, Indent.Row);
 				break;
 				case 18:
 				Get();
-				structure.AddKeyword("Day_Hour", false, 2);
+				structure.AddKeyword("Day_Hour", false, Indent.Row);
 				break;
 				case 19:
 				Get();
-				structure.AddKeyword("Year_Month", false, 2);
+				structure.AddKeyword("Year_Month", false, Indent.Row);
 				break;
 				default:
 					throw new Exception("Inadmissible value.");
