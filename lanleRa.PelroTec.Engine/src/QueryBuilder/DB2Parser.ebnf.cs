@@ -1190,13 +1190,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             al.AddSymbol("(");
 
             SQLOrderByClause ol;
-            // was records that a Partition By list has been written, so that a space separates it
+            // hasPartition records that a Partition By list has been written, so that a space separates it
             // from a following Order By; without a partition, "(" is followed directly by Order.
-            bool was = false;
+            bool hasPartition = false;
             if (GetWayNode().Data == 1)
             {
                 Get();
-                was = true;
+                hasPartition = true;
                 al.AddKeyword("Partition");
                 al.AddSpace();
                 Get();
@@ -1218,7 +1218,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             }
             if (GetWayNode().Data == 1)
             {
-                if (was)
+                if (hasPartition)
                     al.AddSpace();
                 al.AddKeyword("Order");
                 al.AddSpace();
