@@ -815,21 +815,21 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				Get();
 				AccessSubQuerySelectExpressionExtender sqse = (AccessSubQuerySelectExpressionExtender)subExpr.Extender;
 
-				SQLExpressionItem tmp;
-				expression(out tmp);
+				SQLExpressionItem topExpr;
+				expression(out topExpr);
 				// Node 0 consumes no further token and gives a row count, while node 1 consumes
 				// PERCENT. For example, "TOP 10 PERCENT" gives SQLSubQueryTopPercent whose Count
 				// holds the expression for 10, and "TOP 10" alone gives SQLSubQueryTopRows.
 				switch(GetWayNode().Data) {
 				case 0 : // 'ROWS'
 					sqse.Top = new SQLSubQueryTopRows(SQLContext); 
-					((SQLSubQueryTopRows)sqse.Top).Count = tmp;
+					((SQLSubQueryTopRows)sqse.Top).Count = topExpr;
 											
 					break;
 				case 1 : // 'PERCENT'
 					Get();
 					sqse.Top = new SQLSubQueryTopPercent(SQLContext);
-					((SQLSubQueryTopPercent)sqse.Top).Count = tmp;
+					((SQLSubQueryTopPercent)sqse.Top).Count = topExpr;
 								
 					break;
 
