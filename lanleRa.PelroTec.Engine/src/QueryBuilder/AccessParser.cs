@@ -12,10 +12,11 @@
 namespace lanleRa.PelroTec.Engine.QueryBuilder
 {
     /// <summary>
-    /// Not declared partial, so every ...WayCalc routine, CheckLAToken, AddWayNode, Expect,
-    /// ListAddWithWayNode and ServerVersion used here comes from BaseParser or its bases. The
-    /// numeric arguments to AddWayNode are choice indexes local to each routine, so reordering
-    /// alternatives inside a routine changes the indexes recorded on the paths.
+    /// The ...WayCalc routines used here are in AccessParser.RuleWaysAndQueryParsing.cs;
+    /// CheckLAToken, AddWayNode, Expect, ListAddWithWayNode and ServerVersion come from
+    /// BaseParser or its bases. The numeric arguments to AddWayNode are choice indexes local
+    /// to each routine, so reordering alternatives inside a routine changes the indexes
+    /// recorded on the paths.
     /// </summary>
     internal partial class AccessParser : BaseParser
     {
