@@ -183,7 +183,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
             Method,
             Parameter,
             Property,
-            // the line kinds AssemblyHelper (019) tells apart on a send run
+            // the line kinds AssemblyHelper (Connectors.WebService.RemoteFactory) tells apart on a send run
             WebServiceInput,
             WebServiceOutput,
             Custom
