@@ -386,14 +386,14 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                 string errMessages = string.Empty;
                 if (ex is DynamicProxyException)
                 {
-                    var ex1 = ex as DynamicProxyException;
-                    if (ex1.MetadataImportErrors != null)
-                        foreach (MetadataConversionError error in ex1.MetadataImportErrors)
+                    var proxyException = ex as DynamicProxyException;
+                    if (proxyException.MetadataImportErrors != null)
+                        foreach (MetadataConversionError error in proxyException.MetadataImportErrors)
                         {
                             errMessages += Environment.NewLine + error.Message;
                         }
-                    if (ex1.CompilationErrors != null)
-                        foreach (CompilerError error in ex1.CompilationErrors)
+                    if (proxyException.CompilationErrors != null)
+                        foreach (CompilerError error in proxyException.CompilationErrors)
                         {
                             errMessages += error.ErrorText + Environment.NewLine + Environment.NewLine;
                         }
@@ -486,15 +486,15 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                 AbortProxy(proxy);
                 if (ex is DynamicProxyException)
                 {
-                    var ex1 = ex as DynamicProxyException;
+                    var proxyException = ex as DynamicProxyException;
                     string errMessages = string.Empty;
-                    if (ex1.MetadataImportErrors != null)
-                        foreach (MetadataConversionError error in ex1.MetadataImportErrors)
+                    if (proxyException.MetadataImportErrors != null)
+                        foreach (MetadataConversionError error in proxyException.MetadataImportErrors)
                         {
                             errMessages += Environment.NewLine + error.Message;
                         }
-                    if (ex1.CompilationErrors != null)
-                        foreach (CompilerError error in ex1.CompilationErrors)
+                    if (proxyException.CompilationErrors != null)
+                        foreach (CompilerError error in proxyException.CompilationErrors)
                         {
                             errMessages += error.ErrorText + Environment.NewLine + Environment.NewLine;
                         }
@@ -542,14 +542,14 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                 String errMessages = string.Empty;
                 if (ex is DynamicProxyException)
                 {
-                    var ex1 = ex as DynamicProxyException;
-                    if (ex1.MetadataImportErrors != null)
-                        foreach (MetadataConversionError error in ex1.MetadataImportErrors)
+                    var proxyException = ex as DynamicProxyException;
+                    if (proxyException.MetadataImportErrors != null)
+                        foreach (MetadataConversionError error in proxyException.MetadataImportErrors)
                         {
                             errMessages += Environment.NewLine + error.Message;
                         }
-                    if (ex1.CompilationErrors != null)
-                        foreach (CompilerError error in ex1.CompilationErrors)
+                    if (proxyException.CompilationErrors != null)
+                        foreach (CompilerError error in proxyException.CompilationErrors)
                         {
                             errMessages += error.ErrorText + Environment.NewLine + Environment.NewLine;
                         }
@@ -612,15 +612,15 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                 AbortProxy(proxy);
                 if (ex is DynamicProxyException)
                 {
-                    var ex1 = ex as DynamicProxyException;
+                    var proxyException = ex as DynamicProxyException;
                     string errMessages = string.Empty;
-                    if (ex1.MetadataImportErrors != null)
-                        foreach (MetadataConversionError error in ex1.MetadataImportErrors)
+                    if (proxyException.MetadataImportErrors != null)
+                        foreach (MetadataConversionError error in proxyException.MetadataImportErrors)
                         {
                             errMessages += Environment.NewLine + error.Message;
                         }
-                    if (ex1.CompilationErrors != null)
-                        foreach (CompilerError error in ex1.CompilationErrors)
+                    if (proxyException.CompilationErrors != null)
+                        foreach (CompilerError error in proxyException.CompilationErrors)
                         {
                             errMessages += error.ErrorText + Environment.NewLine + Environment.NewLine;
                         }

@@ -388,10 +388,10 @@ namespace lanleRa.PelroTec.Connectors.WebService
                         if (!string.IsNullOrEmpty(header))
                         {
                             var cleanHeader = header.Replace("[]", string.Empty);
-                            var pointIdex = cleanHeader.LastIndexOf('.');
-                            if (pointIdex != -1)
+                            var lastDotIndex = cleanHeader.LastIndexOf('.');
+                            if (lastDotIndex != -1)
                             {
-                                cleanHeader = cleanHeader.Substring(pointIdex + 1);
+                                cleanHeader = cleanHeader.Substring(lastDotIndex + 1);
                             }
                             eventualHeaderName = eventualHeaderName + cleanHeader + "_";
                         }   

@@ -784,9 +784,9 @@ namespace lanleRa.PelroTec.Scripting
             else
             {
                 // Any non-zero authtype sends Basic credentials without a domain.
-                var networkCred2 = new CredentialCache();
-                networkCred2.Add(new Uri(url), "Basic", new NetworkCredential(username, password));
-                _service.GetType().GetProperty("Credentials").SetValue(_service, networkCred2, null);
+                var basicCredentials = new CredentialCache();
+                basicCredentials.Add(new Uri(url), "Basic", new NetworkCredential(username, password));
+                _service.GetType().GetProperty("Credentials").SetValue(_service, basicCredentials, null);
             }
 
             _allServiceTypes = assembly.GetTypes();
@@ -1016,9 +1016,9 @@ namespace lanleRa.PelroTec.Scripting
             }
             else
             {
-                var networkCred2 = new CredentialCache();
-                networkCred2.Add(new Uri(widenedBackToBaseUrl), "Basic", new NetworkCredential(_username, _password));
-                _service.GetType().GetProperty("Credentials").SetValue(_service, networkCred2, null);
+                var basicCredentials = new CredentialCache();
+                basicCredentials.Add(new Uri(widenedBackToBaseUrl), "Basic", new NetworkCredential(_username, _password));
+                _service.GetType().GetProperty("Credentials").SetValue(_service, basicCredentials, null);
             }
 
         }

@@ -77,8 +77,8 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers.Maintenance
                     if (line._destroy.Value && !string.IsNullOrEmpty(line.id.Value) && tableData.Lines.Any(t => t.Id.ToString() == line.id.Value))
                     {
                         {
-                            var unuseableConfig = tableData.Lines.First(t => t.Id.ToString() == line.id.Value);
-                            tableData.Lines.Remove(unuseableConfig);
+                            var lineToRemove = tableData.Lines.First(t => t.Id.ToString() == line.id.Value);
+                            tableData.Lines.Remove(lineToRemove);
                         };
                     }
                     if (string.IsNullOrEmpty(line.id.Value) && !line._destroy.Value)
