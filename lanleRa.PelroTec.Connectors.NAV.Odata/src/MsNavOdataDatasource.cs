@@ -542,8 +542,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
 
         public override IList<TenantBase> GetDataSourceTenants()
         {
-            var tenants = new List<TenantBase>();
-            return tenants;
+            return new List<TenantBase>();
         }
 
         public override string GetDataSourceDetails()

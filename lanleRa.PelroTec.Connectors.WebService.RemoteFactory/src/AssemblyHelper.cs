@@ -814,8 +814,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             // including suffixed columns and enums stored as strings.
             dataTable.WriteXml(strWriter, XmlWriteMode.WriteSchema);
 
-            var str = strWriter.ToString();
-            return str;
+            return strWriter.ToString();
         }
 
         /// <summary>
@@ -2932,8 +2931,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                         dataTable.WriteXml(strWriter, XmlWriteMode.WriteSchema);
 
-                        var str = strWriter.ToString();
-                        return str;
+                        return strWriter.ToString();
                     }
                     // Without return lines a null result counts as success, and string, bool and
                     // int results are returned unchanged.

@@ -22,8 +22,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
 
         public static IList<MsGpNodeModel> GetNodeTypes(string grp)
         {
-            var objectIds = EntityBase.ReturnSQLResults(string.Format("select NodeTypeId, DisplayName from NodeType where GroupId = '{0}'", EscapeSql(grp))).Cast<object[]>().Select(obj => new MsGpNodeModel { objectId = obj[0].ToString(), objectName = obj[1].ToString() }).ToList();
-            return objectIds;
+            return EntityBase.ReturnSQLResults(string.Format("select NodeTypeId, DisplayName from NodeType where GroupId = '{0}'", EscapeSql(grp))).Cast<object[]>().Select(obj => new MsGpNodeModel { objectId = obj[0].ToString(), objectName = obj[1].ToString() }).ToList();
         }
 
         public static List<LineSetupModel> RefreshGpDestinationLines(MsGpDestinationModel model)
