@@ -145,15 +145,15 @@ public class PelroTec : System.Web.Services.WebService
             int evType = 0;
             if ( eventType == "Create" )
             {
-                evType = 1;
+                evType = (int)RealTimeDataSourceEventType.Create;
             }
             if ( eventType == "Update" )
             {
-                evType = 2;
+                evType = (int)RealTimeDataSourceEventType.Update;
             }
             if (eventType == "Delete")
             {
-                evType = 3;
+                evType = (int)RealTimeDataSourceEventType.Delete;
             }
 
             RealTimeThread realTimeThread = new RealTimeThread(dsb, _ds, evType, string.Empty);
