@@ -998,7 +998,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
         public override void ValidateImportDestination()
         {
             MsNavConnector.SetMetaData();
-            ((EntityBase)MsNavConnector).Save();
+            MsNavConnector.Save();
 
             DataTable dt = new DataTable("Services");
             dt.Columns.Add("Name");

@@ -394,11 +394,11 @@ namespace lanleRa.PelroTec.Connectors.Nav
                 // unchanged; anything that is not a field lookup is copied as a key lookup.
                 if (columnBase is MsNavPageFieldLookupColumn)
                 {
-                    column = new MsNavPageFieldLookupColumn((MsNavPageBaseColumn)(columnBase as MsNavPageFieldLookupColumn));
+                    column = new MsNavPageFieldLookupColumn(columnBase as MsNavPageFieldLookupColumn);
                 }
                 else
                 {
-                    column = new MsNavPageKeyLookupColumn((MsNavPageBaseColumn)(columnBase as MsNavPageKeyLookupColumn));
+                    column = new MsNavPageKeyLookupColumn(columnBase as MsNavPageKeyLookupColumn);
                 }
 
                 try

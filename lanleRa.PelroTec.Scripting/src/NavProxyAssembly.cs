@@ -1035,7 +1035,7 @@ namespace lanleRa.PelroTec.Scripting
                     {
                         // Fields not marked as parameters become filters on the lookup service,
                         // each value passed as text.
-                        lookupFilter.Add(tempHelper.CreateFilter(lookupField.FieldName, ((object)lookupField.RowValue).ToString()));
+                        lookupFilter.Add(tempHelper.CreateFilter(lookupField.FieldName, lookupField.RowValue.ToString()));
                     }
                     
 
@@ -1087,7 +1087,7 @@ namespace lanleRa.PelroTec.Scripting
                             //Get the simple filters
                             foreach (var lookupField in lookup.LookupFields.Where(x => !x.IsParameter))
                             {
-                                lookupFilter.Add(tempHelper.CreateFilter(lookupField.FieldName, ((object)lookupField.RowValue).ToString()));
+                                lookupFilter.Add(tempHelper.CreateFilter(lookupField.FieldName, lookupField.RowValue.ToString()));
                             }
 
 

@@ -306,7 +306,7 @@ namespace lanleRa.PelroTec.Web.Controllers
                             row.Add(dc.ColumnName, dt.Rows[x][dc].ToString().Trim());
                     }
 
-                    ((List<Dictionary<string, object>>)gridData.Data).Add(row);
+                    gridData.Data.Add(row);
                 }
 
                 dt.Dispose();
