@@ -1693,20 +1693,20 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                 if (_currentServiceLine.ServiceLineType == WsServiceLine.ServiceLineTypes.Property
                     || _currentServiceLine.ServiceLineType == WsServiceLine.ServiceLineTypes.Parameter)
                 {
-                    string temName = string.Empty;
+                    string typeKey = string.Empty;
                     if (!string.IsNullOrEmpty(property.HeaderPropertyTypes))
                     {
-                        temName = _currentServiceLine.TypeName + ";" + property.HeaderPropertyTypes;
+                        typeKey = _currentServiceLine.TypeName + ";" + property.HeaderPropertyTypes;
                     }
                     else
                     {
-                        temName = _currentServiceLine.TypeName;
+                        typeKey = _currentServiceLine.TypeName;
                     }
 
                     // The name key is HeaderPropertyName, ';' and TechnicalName. For a top-level
                     // node on Parameter line "Ns.Order", with an empty or missing header name,
                     // this gives type key "Ns.Order" and name key ";Id" for property Id.
-                    if (!(temName == parameterTechnicalName && (property.HeaderPropertyName + ";" + property.TechnicalName) == parameterTechnicalValue))
+                    if (!(typeKey == parameterTechnicalName && (property.HeaderPropertyName + ";" + property.TechnicalName) == parameterTechnicalValue))
                     {
                         continue;
                     }

@@ -23,23 +23,23 @@ namespace lanleRa.PelroTec.Web.Controllers
             ViewBag.menuLink = "maps";
             ViewBag.last_list_sort = string.Empty;
 
-            var mo = UserHelper.GetFormOptionModelByName("map_options");
+            var mapOptions = UserHelper.GetFormOptionModelByName("map_options");
 
-            if (mo != null)
+            if (mapOptions != null)
             {
-                if (mo.FormDetails.Any(t => t.Identifier == "last_view"))
+                if (mapOptions.FormDetails.Any(t => t.Identifier == "last_view"))
                 {
                     // Any saved view other than "list", such as "grid", redirects before the view
                     // is set and before last_view is overwritten.
-                    if (mo.FormDetails.First(t => t.Identifier == "last_view").SelectedValue.ToString() != "list")
+                    if (mapOptions.FormDetails.First(t => t.Identifier == "last_view").SelectedValue.ToString() != "list")
                     {
                         return RedirectToAction("Grid", "Maps");
                     }
                 }
 
-                if (mo.FormDetails.Any(t => t.Identifier == "last_list_sort"))
+                if (mapOptions.FormDetails.Any(t => t.Identifier == "last_list_sort"))
                 {
-                    ViewBag.last_list_sort = mo.FormDetails.First(t => t.Identifier == "last_list_sort").SelectedValue;
+                    ViewBag.last_list_sort = mapOptions.FormDetails.First(t => t.Identifier == "last_list_sort").SelectedValue;
                 }
             }
 
@@ -80,17 +80,17 @@ namespace lanleRa.PelroTec.Web.Controllers
             ViewBag.menuLink = "maps";
             ViewBag.grid_settings = string.Empty;
 
-            var mo = UserHelper.GetFormOptionModelByName("map_options");
+            var mapOptions = UserHelper.GetFormOptionModelByName("map_options");
 
-            if (mo != null)
+            if (mapOptions != null)
             {
 
-                if (mo.FormDetails.Any(t => t.Identifier == "last_grid_setting"))
+                if (mapOptions.FormDetails.Any(t => t.Identifier == "last_grid_setting"))
                 {
                     // An empty saved setting is skipped, so grid_settings stays an empty string.
-                    if (mo.FormDetails.First(t => t.Identifier == "last_grid_setting").SelectedValue.ToString() != string.Empty)
+                    if (mapOptions.FormDetails.First(t => t.Identifier == "last_grid_setting").SelectedValue.ToString() != string.Empty)
                     {
-                        ViewBag.grid_settings = mo.FormDetails.First(t => t.Identifier == "last_grid_setting").SelectedValue;
+                        ViewBag.grid_settings = mapOptions.FormDetails.First(t => t.Identifier == "last_grid_setting").SelectedValue;
                     }
                 }
             }
