@@ -100,9 +100,7 @@ namespace lanleRa.PelroTec.Connectors.NAV.Odata
             reb.ButtonClick += RepButton_ButtonClick;
             gridControl1.RepositoryItems.Add(reb);
 
-            var un = UnboundColumnType.Object;
-
-            nameColumn.UnboundType = un;
+            nameColumn.UnboundType = UnboundColumnType.Object;
             nameColumn.ColumnEdit = reb;
             // ShowAlways draws the button on every row, not only on the focused cell.
             nameColumn.ShowButtonMode = ShowButtonModeEnum.ShowAlways;

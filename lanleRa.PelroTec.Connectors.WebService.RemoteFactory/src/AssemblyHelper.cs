@@ -2056,8 +2056,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             // Converts through the type's TypeDescriptor converter using the current culture, so
             // 1.5 parses as a decimal only where the culture's separator is a point; a type with
             // no converter from the value's type throws NotSupportedException.
-            TypeConverter tc = TypeDescriptor.GetConverter(t);
-            return tc.ConvertFrom(value);
+            return TypeDescriptor.GetConverter(t).ConvertFrom(value);
         }
 
         /// <summary>

@@ -2890,8 +2890,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
             // Calls a method of this helper by name through reflection, so a remote caller can
             // reach it with a name and an argument array. Overloads are resolved from the runtime
             // types of the arguments.
-            Type loType = GetType();
-            return loType.InvokeMember(lcMethod, BindingFlags.InvokeMethod, null, this, parameters);
+            return GetType().InvokeMember(lcMethod, BindingFlags.InvokeMethod, null, this, parameters);
         }
 
         #region New Datasource functions

@@ -538,8 +538,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                 sb.AppendFormat("order by EndTime desc ");
             }
             // Each result row is an object array, which the cast relies on.
-            var rtn = EntityBase.ReturnSQLResults(sb.ToString());
-            return rtn.Cast<object[]>().Select(obj => new RecentMapRunItemModel(obj)).ToList();
+            return EntityBase.ReturnSQLResults(sb.ToString()).Cast<object[]>().Select(obj => new RecentMapRunItemModel(obj)).ToList();
         }
 
         /// <summary>
@@ -641,8 +640,7 @@ namespace lanleRa.PelroTec.Web.Engine.DataHelpers
                 sb.Append("where m.AllowAnyRun = 1 or isnull(mp.Access, 0) = 1 ");
                 sb.Append("order by StartTime desc ");
             }
-            var rtn = EntityBase.ReturnSQLResults(sb.ToString());
-            return rtn.Cast<object[]>().Select(obj => new RecentMapRunItemModel(obj)).ToList();
+            return EntityBase.ReturnSQLResults(sb.ToString()).Cast<object[]>().Select(obj => new RecentMapRunItemModel(obj)).ToList();
         }
         
         /// <summary>
