@@ -1397,13 +1397,13 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
         /// Builds a nullable column typed by GetFieldType and tags it with the parent and
         /// systemField extended properties; on failure it returns null plus the message.
         /// </summary>
-        private DataColumn CreateDataColumn(string name, string objectName, Type o, out string error)
+        private DataColumn CreateDataColumn(string name, string objectName, Type propertyType, out string error)
         {
             try
             {
                 var col = new DataColumn(name);
                 col.ExtendedProperties.Add("parent", objectName);
-                col.DataType = GetFieldType(o);
+                col.DataType = GetFieldType(propertyType);
                 col.AllowDBNull = true;
                 col.ExtendedProperties.Add("systemField", false);
                 error = string.Empty;
@@ -1421,21 +1421,21 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
         /// Nullable types their underlying type because DataColumn does not accept Nullable types,
         /// and everything else is kept. Example: int? gives Int32.
         /// </summary>
-        private Type GetFieldType(Type o)
+        private Type GetFieldType(Type propertyType)
         {
-            if (o.IsEnum)
+            if (propertyType.IsEnum)
             {
                 return typeof(string);
             }
-            if (o.FullName.StartsWith("System.Nullable"))
+            if (propertyType.FullName.StartsWith("System.Nullable"))
             {
-                if (Nullable.GetUnderlyingType(o).IsEnum)
+                if (Nullable.GetUnderlyingType(propertyType).IsEnum)
                 {
                     return typeof(string);
                 }
-                return Nullable.GetUnderlyingType(o);
+                return Nullable.GetUnderlyingType(propertyType);
             }
-            return o;
+            return propertyType;
         }
 
         /// <summary>

@@ -365,8 +365,8 @@ namespace lanleRa.PelroTec.Scripting
                                 string headerName = o.GetType().FullName + ";" + pInfo.Name;
                                 if (subValue.GetType().IsArray)
                                 {
-                                    Type tempType = subValue.GetType().GetElementType();
-                                    if (!(tempType.IsPrimitive || tempType.IsValueType || tempType == typeof(string)))
+                                    Type elementType = subValue.GetType().GetElementType();
+                                    if (!(elementType.IsPrimitive || elementType.IsValueType || elementType == typeof(string)))
                                     {
                                         headerName = headerName + ";" + pInfo.Name;
                                     }
@@ -526,8 +526,8 @@ namespace lanleRa.PelroTec.Scripting
                             {
                                 // The property name is repeated only for arrays of complex
                                 // elements, matching the path rule used in AddMainObjectTable.
-                                Type tempType = newObject.GetType().GetElementType();
-                                if (!(tempType.IsPrimitive || tempType.IsValueType || tempType == typeof(string)))
+                                Type elementType = newObject.GetType().GetElementType();
+                                if (!(elementType.IsPrimitive || elementType.IsValueType || elementType == typeof(string)))
                                 {
                                     if (!string.IsNullOrEmpty(headerName))
                                     {
