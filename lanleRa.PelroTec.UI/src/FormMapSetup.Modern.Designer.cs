@@ -1,6 +1,7 @@
 /*
- * Written for the build: the designer part of the modern map setup screen (FormMapSetup.cs with .2
- * to .6; FormMapSetup.Designer.cs belongs to the classic copy). It builds, in its plainest form,
+ * Written for the build: the designer part of the modern map setup screen (FormMapSetup.cs with its
+ * pieces ControlEvents, ChecksAndSave, DisplayAndDataSource, DestinationAndTaskMenu and
+ * TaskTreeEvents; FormMapSetup.Designer.cs belongs to the classic copy). It builds, in its plainest form,
  * the controls that those files declare and use and wires the handlers they hold: the tool bar,
  * the map id and description, the data source and destination groups with their hosted setup
  * forms, the map lines and key fields, the task tree with its menu, and the options and global
