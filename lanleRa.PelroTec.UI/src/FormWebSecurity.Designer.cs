@@ -1,6 +1,7 @@
 /*
- * Written for the build: the designer part of the web security screen (FormWebSecurity.cs, .2 and
- * .3 hold the class and its handlers), in its plainest form. One row per web service operation on
+ * Written for the build: the designer part of the web security screen (FormWebSecurity.cs,
+ * FormWebSecurity.OperationSecurityAndLogging.cs and FormWebSecurity.LoggingAndSecurityLog.cs
+ * hold the class and its handlers), in its plainest form. One row per web service operation on
  * the security tab (allowed, and how callers are checked) and on the logging tab (logged, and with
  * the standard or its own settings), each combo's second button opening that operation's settings;
  * the security log tab holds the clearing and email settings.
