@@ -82,7 +82,7 @@ namespace lanleRa.PelroTec.UI
         {
             // Full executer: AssemblyOptions.None, built from the global variables, the form's
             // namespaces, references, connections and map data, plus the map's current script.
-            return (IRemoteInterface)RemoteFactory.Create(
+            return RemoteFactory.Create(
                 SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables().ToList(),
                 Namespaces, ReferencedAssemblies, AssemblyOptions.None, null, Connections,
                 _map.ScriptLanguage, MapLines, _map.DestinationDefinition, MapColumns, MapTasks);
@@ -91,7 +91,7 @@ namespace lanleRa.PelroTec.UI
         public override IRemoteInterface HandleCreateFunctionOnlyExecuter()
         {
             // Same inputs as the full executer, but built with AssemblyOptions.CodeComplete.
-            return (IRemoteInterface)RemoteFactory.Create(
+            return RemoteFactory.Create(
                 SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables().ToList(),
                 Namespaces, ReferencedAssemblies, AssemblyOptions.CodeComplete, null, Connections,
                 _map.ScriptLanguage, MapLines, _map.DestinationDefinition, MapColumns, MapTasks);

@@ -2338,7 +2338,7 @@ namespace lanleRa.PelroTec.UI
                 // connector node itself is not consulted; only the leaves' ticks matter.
                 var connector =
                     SessionFactory.GetConnectors()
-                        .RegisteredConnectors.First(x => (Type) x.GetType() == (Type) node1.Tag);
+                        .RegisteredConnectors.First(x => x.GetType() == (Type) node1.Tag);
                 string errorMessage = string.Empty;
                 connector.HandleConnectorImportObjects(convertedNodes, out errorMessage, _worker);
                 if (!string.IsNullOrEmpty(errorMessage))

@@ -89,7 +89,7 @@ namespace lanleRa.PelroTec.UI
     {
       // Gathers the global variables and the map context and passes AssemblyOptions.None to get
       // the full executer.
-      List<GlobalVariable> globalVariables = ((IEnumerable<GlobalVariable>) SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables()).ToList<GlobalVariable>();
+      List<GlobalVariable> globalVariables = SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables().ToList<GlobalVariable>();
       var namespaces = this.Namespaces;
       var referencedAssemblies = this.ReferencedAssemblies;
       var connections = this.Connections;
@@ -98,12 +98,12 @@ namespace lanleRa.PelroTec.UI
       var destinationDefinition = this.es.DestinationDefinition;
       var mapColumns = this.MapColumns;
       var mapTasks = this.MapTasks;
-      return (IRemoteInterface) RemoteFactory.Create((object) globalVariables, (object) namespaces, (object) referencedAssemblies, (object) AssemblyOptions.None, (object) null, (object) connections, (object) scriptOptions, (object) mapLines, (object) destinationDefinition, (object) mapColumns, (object) mapTasks);
+      return RemoteFactory.Create(globalVariables, namespaces, referencedAssemblies, AssemblyOptions.None, null, connections, scriptOptions, mapLines, destinationDefinition, mapColumns, mapTasks);
     }
 
     public override IRemoteInterface HandleCreateFunctionOnlyExecuter()
     {
-      List<GlobalVariable> globalVariables = ((IEnumerable<GlobalVariable>) SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables()).ToList<GlobalVariable>();
+      List<GlobalVariable> globalVariables = SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables().ToList<GlobalVariable>();
       var namespaces = this.Namespaces;
       var referencedAssemblies = this.ReferencedAssemblies;
       var connections = this.Connections;
@@ -113,7 +113,7 @@ namespace lanleRa.PelroTec.UI
       var mapColumns = this.MapColumns;
       var mapTasks = this.MapTasks;
       // Same arguments as the full executer except AssemblyOptions.FunctionsOnly.
-      return (IRemoteInterface) RemoteFactory.Create((object) globalVariables, (object) namespaces, (object) referencedAssemblies, (object) AssemblyOptions.FunctionsOnly, (object) null, (object) connections, (object) scriptOptions, (object) mapLines, (object) destinationDefinition, (object) mapColumns, (object) mapTasks);
+      return RemoteFactory.Create(globalVariables, namespaces, referencedAssemblies, AssemblyOptions.FunctionsOnly, null, connections, scriptOptions, mapLines, destinationDefinition, mapColumns, mapTasks);
     }
 
     public override void HandleNameChanged()
@@ -139,11 +139,11 @@ namespace lanleRa.PelroTec.UI
 
     public override void HandleSetupTree()
     {
-      this._calculatedNode = this.tlSource.AppendNode((object) new object[] { (object) "Calculated Fields" }, (TreeListNode) null);
+      this._calculatedNode = this.tlSource.AppendNode(new object[] { "Calculated Fields" }, (TreeListNode) null);
       // The exact-type test skips subclasses of CalculationColumn. Each column is shown with an
       // underscore prefix, so a column named Total appears as "_Total".
-      foreach (CalculationColumn calculationColumn in Enumerable.Where<ColumnBase>((IEnumerable<ColumnBase>) this._mapLine.Map.Columns, (Func<ColumnBase, bool>) (w => w.GetType() == typeof (CalculationColumn))))
-        this.tlSource.AppendNode((object) new object[] { (object) ("_" + calculationColumn.Name) }, this._calculatedNode);
+      foreach (CalculationColumn calculationColumn in Enumerable.Where<ColumnBase>(this._mapLine.Map.Columns, w => w.GetType() == typeof (CalculationColumn)))
+        this.tlSource.AppendNode(new object[] { "_" + calculationColumn.Name }, this._calculatedNode);
     }
 
     public override void HandleSetupVisual()

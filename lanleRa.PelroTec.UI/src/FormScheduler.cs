@@ -625,7 +625,7 @@ namespace lanleRa.PelroTec.UI
         private void SaveSchedule()
         {
             Trigger trigger = null;
-            switch ((int)cmbScheduleTask.SelectedIndex)
+            switch (cmbScheduleTask.SelectedIndex)
             {
                 case (int)TaskScheduleType.Daily:
                     trigger = AddDailyTrigger();

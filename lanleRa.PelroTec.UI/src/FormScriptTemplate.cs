@@ -186,12 +186,12 @@ namespace lanleRa.PelroTec.UI
             // Both executer factories pass the session's global variables, the form's namespaces,
             // references and connections, and empty column, task and pair lists; they differ only
             // in the AssemblyOptions value.
-            return (RemoteLoader.IRemoteInterface)RemoteFactory.Create(SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables().ToList(), Namespaces, ReferencedAssemblies, AssemblyOptions.FullCompliation, null, Connections, null, new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>(), string.Empty, new System.Collections.Generic.List<ColumnBase>(), new System.Collections.Generic.List<TaskBase>());
+            return RemoteFactory.Create(SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables().ToList(), Namespaces, ReferencedAssemblies, AssemblyOptions.FullCompliation, null, Connections, null, new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>(), string.Empty, new System.Collections.Generic.List<ColumnBase>(), new System.Collections.Generic.List<TaskBase>());
         }
 
         public override RemoteLoader.IRemoteInterface HandleCreateFunctionOnlyExecuter()
         {
-            return (RemoteLoader.IRemoteInterface)RemoteFactory.Create(SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables().ToList(), Namespaces, ReferencedAssemblies, AssemblyOptions.FunctionWithConnectionSetup, null, Connections, null, new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>(), string.Empty, new System.Collections.Generic.List<ColumnBase>(), new System.Collections.Generic.List<TaskBase>());
+            return RemoteFactory.Create(SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables().ToList(), Namespaces, ReferencedAssemblies, AssemblyOptions.FunctionWithConnectionSetup, null, Connections, null, new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>(), string.Empty, new System.Collections.Generic.List<ColumnBase>(), new System.Collections.Generic.List<TaskBase>());
         }
 
         public override void HandleNameChanged()
