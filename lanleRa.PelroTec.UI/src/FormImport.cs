@@ -183,9 +183,9 @@ namespace lanleRa.PelroTec.UI
                 // dialog's default folder.
                 if (_files.Count() > 0)
                 {
-                    string str = _files[0];
+                    string firstFile = _files[0];
                     openFileDialog1.InitialDirectory =
-                        str.Substring(0, str.LastIndexOf("\\", StringComparison.InvariantCulture));
+                        firstFile.Substring(0, firstFile.LastIndexOf("\\", StringComparison.InvariantCulture));
                 }
             }
             catch
@@ -249,13 +249,13 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void MarkUnMarkNodes(TreeListNode node, bool mark)
         {
-            foreach (TreeListNode node1 in node.Nodes)
+            foreach (TreeListNode child in node.Nodes)
             {
-                node1.Checked = mark;
-                foreach (TreeListNode node2 in node1.Nodes)
+                child.Checked = mark;
+                foreach (TreeListNode grandchild in child.Nodes)
                 {
-                    node2.Checked = mark;
-                    MarkUnMarkNodes(node2, mark);
+                    grandchild.Checked = mark;
+                    MarkUnMarkNodes(grandchild, mark);
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void txtFile_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            var str = string.Empty;
+            var fileList = string.Empty;
 
             var fileDialog = new OpenFileDialog
             {
@@ -301,9 +301,9 @@ namespace lanleRa.PelroTec.UI
             {
                 if (_files.Count() > 0)
                 {
-                    string str3 = _files[0];
+                    string firstFile = _files[0];
                     fileDialog.InitialDirectory =
-                        str3.Substring(0, str3.LastIndexOf("\\", StringComparison.InvariantCulture));
+                        firstFile.Substring(0, firstFile.LastIndexOf("\\", StringComparison.InvariantCulture));
                 }
             }
             catch
@@ -322,14 +322,14 @@ namespace lanleRa.PelroTec.UI
 
                 // Joins the paths with a semicolon and a space; choosing C:\a\x.xml and C:\a\y.sce
                 // shows "C:\a\x.xml; C:\a\y.sce".
-                foreach (var str2 in _files)
+                foreach (var file in _files)
                 {
-                    if (str != string.Empty)
-                        str = str + "; " + str2;
+                    if (fileList != string.Empty)
+                        fileList = fileList + "; " + file;
                     else
-                        str = str2;
+                        fileList = file;
                 }
-                txtFile.Text = str;
+                txtFile.Text = fileList;
 
                 ReadFiles();
             }
@@ -2323,10 +2323,10 @@ namespace lanleRa.PelroTec.UI
         /// </summary>
         private void ProcessConnectorObjects(TreeListNode node)
         {
-            foreach (TreeListNode node1 in node.Nodes)
+            foreach (TreeListNode connectorNode in node.Nodes)
             {
                 IList<TreeListNode> childNodes = new List<TreeListNode>();
-                AddFinalNodeToList(childNodes, node1);
+                AddFinalNodeToList(childNodes, connectorNode);
                 IList<EntityBase> convertedNodes = new List<EntityBase>();
                 foreach (var childNode in childNodes)
                 {
@@ -2338,7 +2338,7 @@ namespace lanleRa.PelroTec.UI
                 // connector node itself is not consulted; only the leaves' ticks matter.
                 var connector =
                     SessionFactory.GetConnectors()
-                        .RegisteredConnectors.First(x => x.GetType() == (Type) node1.Tag);
+                        .RegisteredConnectors.First(x => x.GetType() == (Type) connectorNode.Tag);
                 string errorMessage = string.Empty;
                 connector.HandleConnectorImportObjects(convertedNodes, out errorMessage, _worker);
                 if (!string.IsNullOrEmpty(errorMessage))

@@ -696,9 +696,9 @@ namespace lanleRa.PelroTec.UI
 				MapLineParameter par = dgvDestination.GetFocusedRow() as MapLineParameter;
 				if (par.ColumnSetting == null || par.ColumnSetting.ColumnName != constant.Id)
 				{
-					var column1 = _mapLine.Map.FindColumnByName(constant.Id);
+					var mapColumn = _mapLine.Map.FindColumnByName(constant.Id);
 					// ReSharper disable once PossibleNullReferenceException
-					if (column1 == null)
+					if (mapColumn == null)
 					{
 						GlobalConstantColumn globalConstantColumn = new GlobalConstantColumn(_mapLine.Map)
 						{
@@ -717,7 +717,7 @@ namespace lanleRa.PelroTec.UI
 						return;
 					}
 
-					if (column1 is GlobalConstantColumn)
+					if (mapColumn is GlobalConstantColumn)
 					{
 						ColumnSetting lineColumn = _mapLine.FindColumnSettingByColumnName(constant.Id);
 
@@ -727,7 +727,7 @@ namespace lanleRa.PelroTec.UI
 							return;
 						}
 					}
-					else if (!(column1 is GlobalConstantColumn))
+					else if (!(mapColumn is GlobalConstantColumn))
 					{
 						MessageHelper.Show(82, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						par.ColumnSetting = null;
@@ -754,9 +754,9 @@ namespace lanleRa.PelroTec.UI
 				MapLineParameter par = dgvDestination.GetFocusedRow() as MapLineParameter;
 				if (par.ColumnSetting == null || par.ColumnSetting.ColumnName != rollingColumn.Id)
 				{
-					var column1 = _mapLine.Map.FindColumnByName(rollingColumn.Id);
+					var mapColumn = _mapLine.Map.FindColumnByName(rollingColumn.Id);
 					// ReSharper disable once PossibleNullReferenceException
-					if (column1 == null)
+					if (mapColumn == null)
 					{
 						GlobalRollingColumn globalRollingColumn = new GlobalRollingColumn(_mapLine.Map)
 						{
@@ -774,7 +774,7 @@ namespace lanleRa.PelroTec.UI
 						BindSourceGrid(_sourceSortField, _directionSource);
 						return;
 					}
-					if (column1 is GlobalRollingColumn)
+					if (mapColumn is GlobalRollingColumn)
 					{
 						ColumnSetting lineColumn = _mapLine.FindColumnSettingByColumnName(rollingColumn.Id);
 
@@ -784,7 +784,7 @@ namespace lanleRa.PelroTec.UI
 							return;
 						}
 					}
-					else if (!(column1 is GlobalRollingColumn))
+					else if (!(mapColumn is GlobalRollingColumn))
 					{
 						MessageHelper.Show(82, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						par.ColumnSetting = null;

@@ -510,13 +510,13 @@ namespace lanleRa.PelroTec.UI
             // nothing to bind to.
             this._errorList.Columns.Add("Information");
 
-            DevExpress.XtraGrid.Columns.GridColumn column1 = new DevExpress.XtraGrid.Columns.GridColumn();
-            column1.Name = "Information";
-            column1.FieldName = "Information";
-            column1.Caption = "Information";
-            column1.VisibleIndex = 0;
-            column1.OptionsColumn.AllowEdit = false;
-            this.dgvErrors.Columns.Add(column1);
+            DevExpress.XtraGrid.Columns.GridColumn informationColumn = new DevExpress.XtraGrid.Columns.GridColumn();
+            informationColumn.Name = "Information";
+            informationColumn.FieldName = "Information";
+            informationColumn.Caption = "Information";
+            informationColumn.VisibleIndex = 0;
+            informationColumn.OptionsColumn.AllowEdit = false;
+            this.dgvErrors.Columns.Add(informationColumn);
             // Binding the table makes every row that DisplayError or DisplayInformation adds
             // appear in the grid.
             this.gridControl.DataSource = this._errorList;

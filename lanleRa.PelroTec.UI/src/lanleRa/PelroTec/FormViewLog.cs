@@ -352,9 +352,9 @@ namespace lanleRa.PelroTec
                                 return;
                             }
 
-                            foreach (var result1 in results)
+                            foreach (var storedLog in results)
                             {
-                                result1.Delete();
+                                storedLog.Delete();
                             }
                         }
 
