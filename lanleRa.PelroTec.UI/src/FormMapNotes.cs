@@ -65,7 +65,7 @@ namespace lanleRa.PelroTec.UI
             var note = new MapNotes(_mapId) { Message = txtNote.Text };
             if (!note.CheckRequired())
             {
-                MessageHelper.Show(MessageIds._026, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageHelper.Show(MessageIds.RequiredFields, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             note.Save();

@@ -35,11 +35,11 @@ namespace lanleRa.PelroTec.UI
             var schedulers = EntityBase.GetList<ScheduleServer>();
             if (schedulers.Count == 0)
             {
-                MessageHelper.Show(MessageIds._332, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageHelper.Show(MessageIds.ServiceRequiredToSchedule, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             else if (schedulers.Where(s => s.ServerActive).Count() == 0)
             {
-                MessageHelper.Show(MessageIds._333, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageHelper.Show(MessageIds.NoActiveService, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
 
             // Gate order matters: schedulability is tested first (message 053), then required
@@ -115,7 +115,7 @@ namespace lanleRa.PelroTec.UI
                         {
                             // The warning lists every match found, but scheduling still proceeds
                             // after it is dismissed.
-                            MessageHelper.Show(MessageIds._339, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, stringBuilder.ToString());
+                            MessageHelper.Show(MessageIds.ScheduledMapsRunInBackground, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, stringBuilder.ToString());
                         }
 
                         // The scheduler is opened by map ID as a modal dialog and disposed once it
@@ -128,12 +128,12 @@ namespace lanleRa.PelroTec.UI
                 }
                 else
                 {
-                    MessageHelper.Show(MessageIds._026, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageHelper.Show(MessageIds.RequiredFields, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             else
             {
-                MessageHelper.Show(MessageIds._053, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageHelper.Show(MessageIds.DataSourceCannotBeScheduled, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -160,7 +160,7 @@ namespace lanleRa.PelroTec.UI
             }
             else
             {
-                MessageHelper.Show(MessageIds._026, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageHelper.Show(MessageIds.RequiredFields, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -213,7 +213,7 @@ namespace lanleRa.PelroTec.UI
             }
             else
             {
-                MessageHelper.Show(MessageIds._026, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageHelper.Show(MessageIds.RequiredFields, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -475,7 +475,7 @@ namespace lanleRa.PelroTec.UI
             {
                 txtMapID.Focus();
                 btnNote.Visible = !string.IsNullOrEmpty(txtMapID.Text);
-                MessageHelper.Show(MessageIds._176, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageHelper.Show(MessageIds.MapIdRequired, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             // The read-only flag doubles as a "map already loaded" marker, stopping a second load

@@ -6,12 +6,12 @@ namespace lanleRa.PelroTec.UI
 {
     public static class MessageIds
     {
-        public const int _026 = 26;
-        public const int _053 = 53;
-        public const int _176 = 176;
-        public const int _332 = 332;
-        public const int _333 = 333;
-        public const int _339 = 339;
+        public const int RequiredFields = 26;
+        public const int DataSourceCannotBeScheduled = 53;
+        public const int MapIdRequired = 176;
+        public const int ServiceRequiredToSchedule = 332;
+        public const int NoActiveService = 333;
+        public const int ScheduledMapsRunInBackground = 339;
     }
 
     public static class MapMessages
