@@ -700,7 +700,7 @@ namespace lanleRa.PelroTec.UI
 
 				if(_map.Required() == false)
 				{
-					MessageHelper.Show(26, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageHelper.Show(MapMessages.SAVE_NEW, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
 				}
 

@@ -340,7 +340,7 @@ namespace lanleRa.PelroTec.UI
                 // fail. The close is cancelled either way.
                 if (!_map.Required())
                 {
-                    MessageHelper.Show(26, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageHelper.Show(MapMessages.SAVE_NEW, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
                 e.Cancel = true;
                 return;
@@ -662,7 +662,7 @@ namespace lanleRa.PelroTec.UI
             }
             else
             {
-                MessageHelper.Show(26, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageHelper.Show(MapMessages.SAVE_NEW, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
