@@ -45,7 +45,7 @@ namespace lanleRa.PelroTec.WindowsService
         /// ticks from overlapping); OnStop reads it to report that a map was running when the
         /// service stopped.
         /// </summary>
-        private bool _isBusy;
+        private bool _isBusySchedule;
         /// <summary>
         /// Overlap guard for a folder registration pass; CheckSessionFactory also counts it as
         /// running work that blocks a rebuild.
@@ -57,7 +57,7 @@ namespace lanleRa.PelroTec.WindowsService
         /// </summary>
         private readonly System.Timers.Timer _logMaintenanceTimer = new System.Timers.Timer();
         private readonly System.Timers.Timer _scheduleTimer = new System.Timers.Timer();
-        private readonly System.Timers.Timer _changeMaintenance = new System.Timers.Timer();
+        private readonly System.Timers.Timer _changeMaintenanceTimer = new System.Timers.Timer();
         private readonly System.Timers.Timer _webServiceLogMaintenanceTimer = new System.Timers.Timer();
         private readonly System.Timers.Timer _webServiceSecurityEmailTimer = new System.Timers.Timer();
         private readonly System.Timers.Timer _folderRealTimer = new System.Timers.Timer(); // add for real time folders
@@ -735,7 +735,7 @@ namespace lanleRa.PelroTec.WindowsService
             // blocked rebuild is carried out from here once nothing is busy.
             if (!CheckSessionFactory(false)) return;
 
-            _isBusy = true;
+            _isBusySchedule = true;
 
             // Starts at 1, and the loop breaks once it passes 10, so at most ten threads start per
             // tick.
@@ -775,7 +775,7 @@ namespace lanleRa.PelroTec.WindowsService
             }
             finally
             {
-                _isBusy = false;
+                _isBusySchedule = false;
                 Monitor.Exit(_activeScheduledMaps);
             }
         }
@@ -945,11 +945,11 @@ namespace lanleRa.PelroTec.WindowsService
 
                 // Change maintenance
 
-                _changeMaintenance.Elapsed += (changeMaintenance_Elapsed);
+                _changeMaintenanceTimer.Elapsed += (changeMaintenance_Elapsed);
                 Engine.Setup.CreateDebugLogEntry("Starting change maintenance process", WriteToDebugLogHelper.DebugLogType.Saas);
-                _changeMaintenance.Interval = 1000 * 60 * Engine.Setup.ChangeMaintenanceInterval;
+                _changeMaintenanceTimer.Interval = 1000 * 60 * Engine.Setup.ChangeMaintenanceInterval;
                 Engine.Setup.CreateDebugLogEntry("PelroTec change maintenance interval set to " + Engine.Setup.ChangeMaintenanceInterval + " minutes.", WriteToDebugLogHelper.DebugLogType.Saas);
-                _changeMaintenance.Enabled = true;
+                _changeMaintenanceTimer.Enabled = true;
 
                 // Web service log maintenance timer
 
@@ -1005,7 +1005,7 @@ namespace lanleRa.PelroTec.WindowsService
             {
                 // Scheduled threads are background threads and end with the process, so this only
                 // records that a map was interrupted.
-                if (_isBusy || _activeScheduledMaps.Count > 0)
+                if (_isBusySchedule || _activeScheduledMaps.Count > 0)
                 {
                     Engine.Setup.CreateDebugLogEntry("PelroTec was busy running a map when the service was stopped");
                     EventLogHelper.Entry("PelroTec was busy running a map when the service was stopped", EventLogEntryType.Error);
@@ -1055,38 +1055,38 @@ namespace lanleRa.PelroTec.WindowsService
                 {
                     Engine.Setup.CreateDebugLogEntry("Starting web service activity log removal process for " + requestType);
 
-                    int days1;
+                    int days;
 
                     // Zero days means one, as for the security logs; the cutoff is midnight at the
                     // start of the resulting date.
                     if (loggingSetting.ClearActivityDays == 0)
                     {
-                        days1 = 1;
+                        days = 1;
                     }
                     else
                     {
-                        days1 = loggingSetting.ClearActivityDays;
+                        days = loggingSetting.ClearActivityDays;
                     }
 
-                    var deletionString1 = new StringBuilder();
+                    var deletionString = new StringBuilder();
 
-                    var queryString1 = "from WebServiceActivityLog where ActivityDate < convert(datetime,'{0}')";
+                    var queryString = "from WebServiceActivityLog where ActivityDate < convert(datetime,'{0}')";
 
-                    deletionString1.AppendFormat(queryString1, DateTime.Now.AddDays(-days1).ToString("yyyyMMdd"));
+                    deletionString.AppendFormat(queryString, DateTime.Now.AddDays(-days).ToString("yyyyMMdd"));
                     // Filters on the method name passed in, never on the Standard settings name.
-                    deletionString1.AppendFormat(" and RequestName = '{0}'", requestType);
+                    deletionString.AppendFormat(" and RequestName = '{0}'", requestType);
 
                     // When set, failed calls are kept and only successful ones older than the
                     // cutoff are removed.
                     if (loggingSetting.ClearSuccessActivityOnly)
                     {
-                        deletionString1.Append(" and Successful = 1");
+                        deletionString.Append(" and Successful = 1");
                     }
 
 
 
 
-                    var activityLogs = EntityBase.GetByQuery<WebServiceActivityLog>(deletionString1.ToString());
+                    var activityLogs = EntityBase.GetByQuery<WebServiceActivityLog>(deletionString.ToString());
 
                     Engine.Setup.CreateDebugLogEntry(activityLogs.Count + " web service activity logs found for removal - " + requestType);
 
@@ -1105,22 +1105,22 @@ namespace lanleRa.PelroTec.WindowsService
                 {
                     Engine.Setup.CreateDebugLogEntry("Starting web service request log removal process for " + requestType);
 
-                    int days1;
+                    int days;
 
                     if (loggingSetting.ClearRequestDays == 0)
                     {
-                        days1 = 1;
+                        days = 1;
                     }
                     else
                     {
-                        days1 = loggingSetting.ClearRequestDays;
+                        days = loggingSetting.ClearRequestDays;
                     }
 
                     StringBuilder deletionString = new StringBuilder();
 
                     var queryString = "from WebServiceRequestLog where RequestDate < convert(datetime,'{0}')";
 
-                    deletionString.AppendFormat(queryString, DateTime.Now.AddDays(-days1).ToString("yyyyMMdd"));
+                    deletionString.AppendFormat(queryString, DateTime.Now.AddDays(-days).ToString("yyyyMMdd"));
                     deletionString.AppendFormat(" and RequestName = '{0}'", requestType);
 
                     if (loggingSetting.ClearSuccessRequestOnly)
