@@ -1,7 +1,7 @@
 /*
  * Runs one stored map, named by the first command-line argument, for a scheduler. Main clears the
  * console colour and checks that an id was given. It then calls CreateSession, which reads the
- * setup config beside the executable, opens the database session and sets the shared _intialized
+ * setup config beside the executable, opens the database session and sets the shared _initialized
  * flag. RunMap runs only when that flag is true. Every failure is written to the event log as an
  * Error entry and never thrown, so the process always ends quietly.
  */
@@ -25,7 +25,7 @@ namespace lanleRa.PelroTec.RunMapConsole
 		/// Written only by CreateSession, and true only after every check passed and
 		/// Setup.CreateSession returned.
 		/// </summary>
-		private static bool _intialized;
+		private static bool _initialized;
 
 		[DllImport("kernel32.dll")]
 		public static extern bool SetConsoleTextAttribute(
@@ -62,7 +62,7 @@ namespace lanleRa.PelroTec.RunMapConsole
 			}
 
 			CreateSession();
-			if (_intialized)
+			if (_initialized)
 			{
 				RunMap();
 			}
@@ -134,21 +134,21 @@ namespace lanleRa.PelroTec.RunMapConsole
 				if (string.IsNullOrEmpty(Setup.SetupInstallPath))
 				{
 					EventLogHelper.Entry("PelroTec RunMapConsole : The installation path is missing.", EventLogEntryType.Error);
-					_intialized = false;
+					_initialized = false;
 					return;
 				}
 
 				if (string.IsNullOrEmpty(sqlServer) || string.IsNullOrEmpty(databaseName) || string.IsNullOrEmpty(username) || string.IsNullOrEmpty(password))
 				{
 					EventLogHelper.Entry("PelroTec RunMapConsole : The PelroTec SQL server, database name, username or password is missing in the configuration file.", EventLogEntryType.Error);
-					_intialized = false;
+					_initialized = false;
 					return;
 				}
 
 				if (string.IsNullOrEmpty(Setup.SetupConnectorPath))
 				{
 					EventLogHelper.Entry("PelroTec RunMapConsole : Please enter a connector path.", EventLogEntryType.Error);
-					_intialized = false;
+					_initialized = false;
 					return;
 				}
 
@@ -157,11 +157,11 @@ namespace lanleRa.PelroTec.RunMapConsole
 			catch (Exception exception)
 			{
 				EventLogHelper.Entry("PelroTec could not be loaded: " + Environment.NewLine + exception.Message, EventLogEntryType.Error);
-				_intialized = false;
+				_initialized = false;
 				return;
 			}
 			// Reached only when no step returned early or threw.
-			_intialized = true;
+			_initialized = true;
 		}
 	}
 }
