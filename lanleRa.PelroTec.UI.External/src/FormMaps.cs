@@ -274,17 +274,17 @@ namespace lanleRa.PelroTec.UI.External
             {
                 try
                 {
-                    DialogResult result1;
+                    DialogResult answer;
                     if (_selectedMaps.Any(m => EntityBase.Get<ScheduleMaster>(m.MapId) != null))
                     {
-                        result1 = MessageHelper.Show("There is at least one scheduled map in your selection. Are you sure you want to delete selected maps?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        answer = MessageHelper.Show("There is at least one scheduled map in your selection. Are you sure you want to delete selected maps?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     }
                     else
                     {
-                        result1 = MessageHelper.Show("Are you sure you want to delete selected maps?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        answer = MessageHelper.Show("Are you sure you want to delete selected maps?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     }
 
-                    switch (result1)
+                    switch (answer)
                     {
                         case DialogResult.No:
                             break;
@@ -973,8 +973,8 @@ namespace lanleRa.PelroTec.UI.External
                 // gives null without a further message.
                 if (ex.Message == MessageHelper.GetMessage(1))
                 {
-                    DialogResult result1 = MessageHelper.Show(ex.Message + "Would you like to view the map activity?", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
-                    if (result1 == DialogResult.Yes)
+                    DialogResult answer = MessageHelper.Show(ex.Message + "Would you like to view the map activity?", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
+                    if (answer == DialogResult.Yes)
                     {
                         using (FormActivity frm = new FormActivity())
                         {
