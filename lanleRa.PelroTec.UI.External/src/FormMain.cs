@@ -3,7 +3,7 @@
  * Program.Main runs after the login. It hosts the dashboard (FormManagement), the maps list
  * (FormMaps) and the process errors list (FormProcessErrors), borderless windows made to be hosted,
  * as non-top-level windows on its tabs. Its bar calls their public actions (each item shows the
- * tab of the window it acts on) and opens the 028 screens that nothing else in the program opens.
+ * tab of the window it acts on) and opens the UI screens that nothing else in the program opens.
  * Its bar manager is a RibbonBarManager, the sender the connectors' own button handlers expect; each
  * registered connector's setup and admin buttons go on the bar under the connector's name.
  * Closing it closes the hosted windows, so each saves its layout, and ends the program.
