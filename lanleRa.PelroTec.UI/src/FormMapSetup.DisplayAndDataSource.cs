@@ -4,7 +4,7 @@
  * source-type and source combos, the embedded source settings form, the destination and the tab
  * captions. `_dataSourceType` caches the base type of the map's current source, and
  * `HasDataSourceTypeChanged` and `SetMapLogSourceFlag` compare against it. The source combos must
- * be filled in a fixed order: `DataSourceTypeList`, then `DatsSourceTypeSelected` to build the
+ * be filled in a fixed order: `DataSourceTypeList`, then `DataSourceTypeSelected` to build the
  * source list, then `DataSourceSetCurrent`, then `DataSourceSetupSourceFields`. `ResizeDataSource`
  * then grows the panels to fit the embedded form.
  */
@@ -442,7 +442,7 @@ namespace lanleRa.PelroTec.UI
         if (_map.DataSource is ChangeDataSourceBase && _map.DisplayingExistingRecord)
         {
           // Maintenance is offered only for change-based sources on saved maps. `btnMaintenance`
-          // visibility is set only in this branch; `DatsSourceTypeSelected` hides it.
+          // visibility is set only in this branch; `DataSourceTypeSelected` hides it.
           barButtonItem1.Enabled = ((ChangeDataSourceBase)_map.DataSource).EnableMaintenance;
           barButtonItem2.Enabled =
             ((ChangeDataSourceBase)_map.DataSource).MaintenanceUIExists(SessionFactory.GetConnectors().FindConnector(_map.DataSource.GetType().FullName).Assembly);
@@ -550,7 +550,7 @@ namespace lanleRa.PelroTec.UI
     /// Rebuilds the source list for the current type and clears the selection. The `ItemIndex` of
     /// -1 makes `cmbDataSource_EditValueChanged` ignore the resulting change.
     /// </summary>
-    private void DatsSourceTypeSelected()
+    private void DataSourceTypeSelected()
     {
       // Build the data source list
       try
@@ -714,7 +714,7 @@ namespace lanleRa.PelroTec.UI
         cmbDataSourceType.EditValue = TYPE_BULK;
       }
 
-      DatsSourceTypeSelected();
+      DataSourceTypeSelected();
       DataSourceSetCurrent();
       DataSourceSetupSourceFields();
     }
@@ -767,7 +767,7 @@ namespace lanleRa.PelroTec.UI
           cmbDataSourceType.EditValue = TYPE_BULK;
         }
 
-        DatsSourceTypeSelected();
+        DataSourceTypeSelected();
 
         DataSourceSetCurrent();
         DataSourceSetupSourceFields();
@@ -843,7 +843,7 @@ namespace lanleRa.PelroTec.UI
     /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
     private void cmbDataSource_EditValueChanged(object sender, EventArgs e)
     {
-      // -1 comes from `DatsSourceTypeSelected` clearing the selection, which is not a user choice.
+      // -1 comes from `DataSourceTypeSelected` clearing the selection, which is not a user choice.
       if (cmbDataSource.ItemIndex == -1) return;
 
       var ds = cmbDataSource.EditValue as ConnectorDataSource;
@@ -913,7 +913,7 @@ namespace lanleRa.PelroTec.UI
 
       // The list is rebuilt after the cache is updated, so it shows only sources of the newly
       // chosen type.
-      DatsSourceTypeSelected();
+      DataSourceTypeSelected();
 
       // Real-time maps are registered rather than run, so the run button's caption follows the
       // type.
