@@ -326,15 +326,15 @@ namespace lanleRa.PelroTec.UI
                 if (removedLinesWithMappings.Count > 0)
                 {
                     int count = 1;
-                    string s = string.Empty;
+                    string removedLineList = string.Empty;
 
                     foreach (MapLine mapLine in removedLinesWithMappings)
                     {
-                        s += Environment.NewLine + count + ". " + mapLine.Description;
+                        removedLineList += Environment.NewLine + count + ". " + mapLine.Description;
                         count++;
                     }
 
-                    MessageHelper.Show(194, MessageBoxButtons.OK, MessageBoxIcon.Warning, true, "", Environment.NewLine + s);
+                    MessageHelper.Show(194, MessageBoxButtons.OK, MessageBoxIcon.Warning, true, "", Environment.NewLine + removedLineList);
                 }
             }
             catch { }

@@ -344,7 +344,7 @@ namespace lanleRa.PelroTec.UI
                 // The tooltip key joins the hit type and the row handle, for example "RowCell3",
                 // so each row gets its own key and the tip changes when the mouse moves to another
                 // row.
-                object o = hInfo.HitTest.ToString() + hInfo.RowHandle.ToString();
+                object tooltipKey = hInfo.HitTest.ToString() + hInfo.RowHandle.ToString();
                 try
                 {
                     DataRow row = this.dgvErrors.GetDataRow(hInfo.RowHandle);
@@ -352,11 +352,11 @@ namespace lanleRa.PelroTec.UI
                     {
                         if (row.RowError != string.Empty)
                         {
-                            info = new DevExpress.Utils.ToolTipControlInfo(o, row.RowError);
+                            info = new DevExpress.Utils.ToolTipControlInfo(tooltipKey, row.RowError);
                         }
                         else
                         {
-                            info = new DevExpress.Utils.ToolTipControlInfo(o, row[0].ToString());
+                            info = new DevExpress.Utils.ToolTipControlInfo(tooltipKey, row[0].ToString());
                         }
                     }
                 }

@@ -632,7 +632,7 @@ namespace lanleRa.PelroTec.UI
 			{
 				//Create an object that identifies this tooltip
 				//(a unique string is used to identify the hovered cell)
-				object o = hitInfo.HitTest.ToString() + hitInfo.RowHandle.ToString();
+				object tooltipKey = hitInfo.HitTest.ToString() + hitInfo.RowHandle.ToString();
 				try
 				{
 					var row = (DataRow)dgvErrors.GetDataRow(hitInfo.RowHandle);
@@ -640,11 +640,11 @@ namespace lanleRa.PelroTec.UI
 					{
 						if (row.RowError != string.Empty)
 						{
-							info = new ToolTipControlInfo(o, row.RowError);
+							info = new ToolTipControlInfo(tooltipKey, row.RowError);
 						}
 						else
 						{
-							info = new ToolTipControlInfo(o, row[0].ToString());
+							info = new ToolTipControlInfo(tooltipKey, row[0].ToString());
 						}
 					}
 				}
