@@ -635,7 +635,7 @@ namespace lanleRa.PelroTec.UI
 				object tooltipKey = hitInfo.HitTest.ToString() + hitInfo.RowHandle.ToString();
 				try
 				{
-					var row = (DataRow)dgvErrors.GetDataRow(hitInfo.RowHandle);
+					var row = dgvErrors.GetDataRow(hitInfo.RowHandle);
 					if (row != null)
 					{
 						if (row.RowError != string.Empty)
@@ -665,7 +665,7 @@ namespace lanleRa.PelroTec.UI
 			GridHitInfo hitInfo = view.CalcHitInfo(e.Location);
 			if(hitInfo.HitTest == GridHitTest.RowCell)
 			{
-				var row = (DataRow)dgvErrors.GetDataRow(hitInfo.RowHandle);
+				var row = dgvErrors.GetDataRow(hitInfo.RowHandle);
 				if (row != null)
 				{
 					if (row.RowError != string.Empty)
