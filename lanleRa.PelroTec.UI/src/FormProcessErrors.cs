@@ -1075,18 +1075,18 @@ namespace lanleRa.PelroTec.UI
                     }
                     else
                     {
-                        var temp = new ProcessErrors();
+                        var processErrors = new ProcessErrors();
                         // Without a break, the last record with these names is used.
                         foreach (var add in _processErrors.Where(error => error.TenantServerName == tenant.Key && error.TenantTechnicalName == tenant.Value))
                         {
-                            temp = add;
+                            processErrors = add;
                         }
                         // Other tabs are titled server-technical with no space, for example
                         // SRV1-DB1, and get no width limit.
-                        var tempTab = xtraTabControl1.TabPages.Add(string.Format("{0}-{1}", tenant.Key, tenant.Value));
+                        var tenantTab = xtraTabControl1.TabPages.Add(string.Format("{0}-{1}", tenant.Key, tenant.Value));
                         {
                             var grid = new GridControl();
-                            tempTab.Controls.Add(grid);
+                            tenantTab.Controls.Add(grid);
                             grid.Dock = DockStyle.Fill;
 
                             // These views get the first grid's options only when their tab is
@@ -1094,8 +1094,8 @@ namespace lanleRa.PelroTec.UI
                             var gridView = new GridView();
                             grid.ViewCollection.Add(gridView);
 
-                            var processData = BuildDataTable(temp);
-                            _processErrorsData.Add(temp, processData);
+                            var processData = BuildDataTable(processErrors);
+                            _processErrorsData.Add(processErrors, processData);
                             DisplayData(grid, processData);
                         }
                     }
