@@ -21,7 +21,7 @@ namespace lanleRa.PelroTec.RemoteLoader
         /// parameters match the types in constructorObjects, and a null array selects the
         /// parameterless one.
         /// </summary>
-        const BindingFlags bfi = BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance;
+        const BindingFlags CreateInstanceFlags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.CreateInstance;
 
         /// <summary>
         /// Each object handed out is added here under a fresh Guid, which keeps a reference to it
@@ -44,7 +44,7 @@ namespace lanleRa.PelroTec.RemoteLoader
             // ObjectHandle, and Unwrap yields the object. The cast throws InvalidCastException if
             // the type does not implement IRemoteInterface. A missing file or an unmatched
             // constructor throws before anything is recorded.
-            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Scripting.dll"), "lanleRa.PelroTec.Scripting.DynamicAssembly", false, bfi, null, constructorObjects, null, null).Unwrap();
+            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Scripting.dll"), "lanleRa.PelroTec.Scripting.DynamicAssembly", false, CreateInstanceFlags, null, constructorObjects, null, null).Unwrap();
 
             instances.Add(new KeyValuePair<Guid, IRemoteInterface>(Guid.NewGuid(), dynamicAssemblyInstance));
 
@@ -53,7 +53,7 @@ namespace lanleRa.PelroTec.RemoteLoader
 
         public IRemoteInterface CreateRest(Object[] constructorObjects)
         {
-            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Scripting.dll"), "lanleRa.PelroTec.Scripting.RestScriptingAssembly", false, bfi, null, constructorObjects, null, null).Unwrap();
+            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Scripting.dll"), "lanleRa.PelroTec.Scripting.RestScriptingAssembly", false, CreateInstanceFlags, null, constructorObjects, null, null).Unwrap();
 
             instances.Add(new KeyValuePair<Guid, IRemoteInterface>(Guid.NewGuid(), dynamicAssemblyInstance));
 
@@ -63,7 +63,7 @@ namespace lanleRa.PelroTec.RemoteLoader
 
         public IRemoteInterface CreateNavProxy(Object[] constructorObjects)
         {
-            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Scripting.dll"), "lanleRa.PelroTec.Scripting.NavProxyAssembly", false, bfi, null, constructorObjects, null, null).Unwrap();
+            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Scripting.dll"), "lanleRa.PelroTec.Scripting.NavProxyAssembly", false, CreateInstanceFlags, null, constructorObjects, null, null).Unwrap();
 
             instances.Add(new KeyValuePair<Guid, IRemoteInterface>(Guid.NewGuid(), dynamicAssemblyInstance));
 
@@ -74,7 +74,7 @@ namespace lanleRa.PelroTec.RemoteLoader
         public IRemoteInterface CreateWebProxy(Object[] constructorObjects)
         {
             // Same steps as Create, but the type comes from the web service connector assembly.
-            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Connectors.WebService.RemoteFactory.dll"), "lanleRa.PelroTec.Connectors.WebService.RemoteFactory.DynamicProxyHelper", false, bfi, null, constructorObjects, null, null).Unwrap();
+            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Connectors.WebService.RemoteFactory.dll"), "lanleRa.PelroTec.Connectors.WebService.RemoteFactory.DynamicProxyHelper", false, CreateInstanceFlags, null, constructorObjects, null, null).Unwrap();
 
             instances.Add(new KeyValuePair<Guid, IRemoteInterface>(Guid.NewGuid(), dynamicAssemblyInstance));
 
@@ -83,7 +83,7 @@ namespace lanleRa.PelroTec.RemoteLoader
 
         public IRemoteInterface CreateAssemblyHelper(Object[] constructorObjects)
         {
-            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Connectors.WebService.RemoteFactory.dll"), "lanleRa.PelroTec.Connectors.WebService.RemoteFactory.AssemblyHelper", false, bfi, null, constructorObjects, null, null).Unwrap();
+            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Connectors.WebService.RemoteFactory.dll"), "lanleRa.PelroTec.Connectors.WebService.RemoteFactory.AssemblyHelper", false, CreateInstanceFlags, null, constructorObjects, null, null).Unwrap();
 
             instances.Add(new KeyValuePair<Guid, IRemoteInterface>(Guid.NewGuid(), dynamicAssemblyInstance));
             return dynamicAssemblyInstance;
@@ -93,7 +93,7 @@ namespace lanleRa.PelroTec.RemoteLoader
         {
             // ERP proxy types come from their own connector assembly, and loading and recording
             // follow Create.
-            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Connectors.Axapta.Scripting.dll"), "lanleRa.PelroTec.Connectors.Axapta.Scripting.DynamicProxyHelper", false, bfi, null, constructorObjects, null, null).Unwrap();
+            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Connectors.Axapta.Scripting.dll"), "lanleRa.PelroTec.Connectors.Axapta.Scripting.DynamicProxyHelper", false, CreateInstanceFlags, null, constructorObjects, null, null).Unwrap();
 
             instances.Add(new KeyValuePair<Guid, IRemoteInterface>(Guid.NewGuid(), dynamicAssemblyInstance));
 
@@ -102,7 +102,7 @@ namespace lanleRa.PelroTec.RemoteLoader
 
         public IRemoteInterface CreateAxAssemblyHelper(Object[] constructorObjects)
         {
-            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Connectors.Axapta.Scripting.dll"), "lanleRa.PelroTec.Connectors.Axapta.Scripting.AssemblyHelper", false, bfi, null, constructorObjects, null, null).Unwrap();
+            var dynamicAssemblyInstance = (IRemoteInterface)Activator.CreateInstanceFrom(String.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "lanleRa.PelroTec.Connectors.Axapta.Scripting.dll"), "lanleRa.PelroTec.Connectors.Axapta.Scripting.AssemblyHelper", false, CreateInstanceFlags, null, constructorObjects, null, null).Unwrap();
 
             instances.Add(new KeyValuePair<Guid, IRemoteInterface>(Guid.NewGuid(), dynamicAssemblyInstance));
 
