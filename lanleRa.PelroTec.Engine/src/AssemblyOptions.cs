@@ -1,6 +1,6 @@
 /*
  * Written for the build: the kind of script assembly that is compiled for a map. DestinationBase
- * and the UI pass it to the scripting part (015) through RemoteFactory.Create, which names the
+ * and the UI pass it to the scripting part (Scripting) through RemoteFactory.Create, which names the
  * same kinds Function, Cancel and TaskBefore/TaskAfter/TaskDocument.
  */
 namespace lanleRa.PelroTec.Engine
