@@ -160,7 +160,7 @@ namespace lanleRa.PelroTec.Engine
 
     public virtual CalculationColumn Clone()
     {
-      return (CalculationColumn)this;
+      return this;
     }
 
     public override void ValidateImportColumn() { }

@@ -147,9 +147,8 @@ namespace lanleRa.PelroTec.Engine
 
     public virtual DataSourceColumn Clone()
     {
-      // Returns this same instance cast to its type, not a new object. CopyColumn makes a separate
-      // column.
-      return (DataSourceColumn)this;
+      // Returns this same instance, not a new object. CopyColumn makes a separate column.
+      return this;
     }
   }
 }

@@ -596,7 +596,7 @@ namespace lanleRa.PelroTec.Engine
                 }
                 
                 _detailsWorksheet.Cells[1, _currentColumn] = selField.TechnicalName;
-                var excelRange = (Range)_detailsWorksheet.Range[_detailsWorksheet.Cells[2, _currentColumn], _detailsWorksheet.Cells[MaxNumberOfRows, _currentColumn]];
+                var excelRange = _detailsWorksheet.Range[_detailsWorksheet.Cells[2, _currentColumn], _detailsWorksheet.Cells[MaxNumberOfRows, _currentColumn]];
                 if (selField.DataType == "DateTime" || selField.DataType == "Date")
                 {
                     var culture = CultureInfo.CurrentCulture;
@@ -616,7 +616,7 @@ namespace lanleRa.PelroTec.Engine
                                                                           XlReferenceStyle.xlA1, Missing.Value,
                                                                           Missing.Value]);
                 }
-                var keyColumnRange = (Range)_headerWorksheet.Range[_headerWorksheet.Cells[_currentRow, columnPosition], _headerWorksheet.Cells[_currentRow, columnPosition + 1]];
+                var keyColumnRange = _headerWorksheet.Range[_headerWorksheet.Cells[_currentRow, columnPosition], _headerWorksheet.Cells[_currentRow, columnPosition + 1]];
 
                 var keyColumnCell = (Range)_headerWorksheet.Cells[_currentRow, columnPosition];
                 keyColumnCell.Cells.Interior.Color = ColorTranslator.ToOle(Color.LightBlue);
@@ -637,7 +637,7 @@ namespace lanleRa.PelroTec.Engine
            
             if (selectedFields.Count > 0)
             {
-                var workRange = (Range)_headerWorksheet.Range[_headerWorksheet.Cells[1, 1], _headerWorksheet.Cells[_currentRow, isSecondColumn
+                var workRange = _headerWorksheet.Range[_headerWorksheet.Cells[1, 1], _headerWorksheet.Cells[_currentRow, isSecondColumn
                                                                                        ? 6
                                                                                        : columnPosition + 1]];
                 workRange.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, Missing.Value);
@@ -659,7 +659,7 @@ namespace lanleRa.PelroTec.Engine
         {
             try
             {
-                var buttonRange = (Range)_headerWorksheet.Range[_headerWorksheet.Cells[1, 7], _headerWorksheet.Cells[2, 8]];
+                var buttonRange = _headerWorksheet.Range[_headerWorksheet.Cells[1, 7], _headerWorksheet.Cells[2, 8]];
                 const int buttonTop = 5;
                 var buttonLeft = Convert.ToInt32(buttonRange.Left) + 5;
                 const int buttonHeight = 25;
@@ -693,7 +693,7 @@ namespace lanleRa.PelroTec.Engine
                 _headerWorksheet.Cells[row, columnPosition] = selField.NiceName;
                 _detailsWorksheet.Cells[1, columnFormulaPos] = selField.TechnicalName;
                 var csCell = (Range)_headerWorksheet.Cells[row + 1, columnPosition];
-                var excelRange = (Range)_detailsWorksheet.Range[_detailsWorksheet.Cells[2, columnFormulaPos], _detailsWorksheet.Cells[MaxNumberOfRows, columnFormulaPos]];
+                var excelRange = _detailsWorksheet.Range[_detailsWorksheet.Cells[2, columnFormulaPos], _detailsWorksheet.Cells[MaxNumberOfRows, columnFormulaPos]];
                 if (selField.MakeRequired)
                 {
                     excelRangeFKeyName.Cells.Interior.Color = ColorTranslator.ToOle(Color.BlanchedAlmond);
@@ -719,7 +719,7 @@ namespace lanleRa.PelroTec.Engine
             }
             if(selectedFields.Count > 0)
             {
-                var workRange = (Range)_headerWorksheet.Range[_headerWorksheet.Cells[row, 1], _headerWorksheet.Cells[row, columnPosition - 1]];
+                var workRange = _headerWorksheet.Range[_headerWorksheet.Cells[row, 1], _headerWorksheet.Cells[row, columnPosition - 1]];
                 workRange.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, Missing.Value);
 
                 foreach (Range cell in workRange)

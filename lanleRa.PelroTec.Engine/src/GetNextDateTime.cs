@@ -414,10 +414,10 @@ namespace lanleRa.PelroTec.Engine
             {
                 if (dateTimeToIncrement.AddMinutes(trigger.IntervalMinutesData).Day == calculatedDate.Day)
                 {
-                    if (dateTimeToIncrement.AddMinutes(trigger.IntervalMinutesData).Day == (int)trigger.DaysData[0])
+                    if (dateTimeToIncrement.AddMinutes(trigger.IntervalMinutesData).Day == trigger.DaysData[0])
                     {
                         if (trigger.MonthsData.ToString().Contains(dateTimeToIncrement.AddMinutes(trigger.IntervalMinutesData).ToString("MMMM")))
-                            return dateTimeToIncrement.AddMinutes((int)trigger.IntervalMinutesData);
+                            return dateTimeToIncrement.AddMinutes(trigger.IntervalMinutesData);
                     }
                 }
 
@@ -456,7 +456,7 @@ namespace lanleRa.PelroTec.Engine
                             if (_isNew)
                                 return GetNextMonthDowDateNew(trigger, dateTimeToIncrement.AddMinutes(trigger.IntervalMinutesData));
                             else
-                                return dateTimeToIncrement.AddMinutes((int)trigger.IntervalMinutesData);
+                                return dateTimeToIncrement.AddMinutes(trigger.IntervalMinutesData);
                         }
                 }
 
@@ -499,7 +499,7 @@ namespace lanleRa.PelroTec.Engine
                     // is selected and that run is already past. Every other case goes to the next
                     // selected weekday.
                     if (trigger.WeekDaysData.ToString().Contains(dateTimeToIncrement.DayOfWeek.ToString()) && dateTimeToIncrement < DateTime.Now)
-                        return dateTimeToIncrement.AddMinutes((int)trigger.IntervalMinutesData);
+                        return dateTimeToIncrement.AddMinutes(trigger.IntervalMinutesData);
 
                 }
                 

@@ -210,7 +210,7 @@ namespace lanleRa.PelroTec.Engine
 
         public override int GetHashCode()
         {
-            return ((string)(this.ServerName?.ToUpper() + "|"+ this.TechnicalName)).GetHashCode();
+            return (this.ServerName?.ToUpper() + "|"+ this.TechnicalName).GetHashCode();
         }
 
     }

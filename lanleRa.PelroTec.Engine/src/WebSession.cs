@@ -70,7 +70,7 @@ namespace lanleRa.PelroTec.Engine
             fluentConfiguration.ExposeConfiguration(BuildSchema);
 
             sessionFactory = fluentConfiguration.BuildSessionFactory();
-            ((ICollection<KeyValuePair<string, ISessionFactory>>)SessionFactoryContainer.SessionFactoryCache).Add(new KeyValuePair<string, ISessionFactory>(Connection,
+            SessionFactoryContainer.SessionFactoryCache.Add(new KeyValuePair<string, ISessionFactory>(Connection,
                 sessionFactory));
             return sessionFactory;
         }
