@@ -855,8 +855,7 @@ namespace lanleRa.PelroTec.Engine
             try
             {
                 var serializer = new JavaScriptSerializer();
-                var obj = serializer.Deserialize<T>(instanceJson);
-                return obj;
+                return serializer.Deserialize<T>(instanceJson);
             }
             catch
             {
@@ -1060,8 +1059,7 @@ namespace lanleRa.PelroTec.Engine
             // The form type must exist in uiAssembly and have a public constructor taking exactly
             // this connector's runtime type. If either is missing, a null is dereferenced and
             // NullReferenceException follows. The as cast yields null if the type is not a Form.
-            var form = type.GetConstructor(new[] {GetType()}).Invoke(new object[] {this}) as Form;
-            return form;
+            return type.GetConstructor(new[] {GetType()}).Invoke(new object[] {this}) as Form;
         }
 
         /// <summary>

@@ -153,8 +153,7 @@ namespace lanleRa.PelroTec.Engine
             sb.AppendLine(string.Format("CREATE TABLE [{0}] (", TempTableName(table.TableName)));
             sb.AppendLine(GetDataTableFields(table));
             sb.AppendLine(")");
-            var sql = sb.ToString();
-            return sql;
+            return sb.ToString();
         }
 
         private string GetDataTableFields(DataTable table)

@@ -81,8 +81,7 @@ namespace lanleRa.PelroTec.Engine
                         // Read MemoryStream contents into a StreamReader.
                         StreamReader sr = new StreamReader(ms);
                         // Extract the text from the StreamReader.
-                        string FormattedXML = sr.ReadToEnd();
-                        return FormattedXML;
+                        return sr.ReadToEnd();
                     }
                     catch (Exception)
                     {

@@ -332,8 +332,7 @@ namespace lanleRa.PelroTec.Engine
             {
                 serializer.WriteObject(ms, request);
                 ms.Seek(0, SeekOrigin.Begin);
-                var readToEnd = new StreamReader(ms).ReadToEnd();
-                return readToEnd;
+                return new StreamReader(ms).ReadToEnd();
             }
         }
 
@@ -343,8 +342,7 @@ namespace lanleRa.PelroTec.Engine
             // the data contract of T.
             var deSerializer = new DataContractSerializer(typeof(T));
             var ms = new MemoryStream(Encoding.UTF8.GetBytes(xml));
-            var returnObject = (T)deSerializer.ReadObject(ms);
-           return returnObject;
+            return (T)deSerializer.ReadObject(ms);
         }
     }
 }

@@ -189,8 +189,7 @@ namespace lanleRa.PelroTec.Engine
             try
             {
                 int decValue = int.Parse(decimalNumber);
-                string hexValue = decValue.ToString("x");
-                return hexValue;
+                return decValue.ToString("x");
             }
             catch
             {

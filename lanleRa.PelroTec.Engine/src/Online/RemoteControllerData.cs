@@ -1344,8 +1344,7 @@ namespace lanleRa.PelroTec.Engine.Online
             Email = history[2].ToString();
             Username = history[1].ToString();
 
-            DateTime temp = Convert.ToDateTime(history[0]);
-            LoginDate = temp.ToString(SessionFactory.GetSetup().DateFormat == "en-US" ? "MMM dd yyyy HH:mm:ss" : "dd MMM yyyy HH:mm:ss");
+            LoginDate = Convert.ToDateTime(history[0]).ToString(SessionFactory.GetSetup().DateFormat == "en-US" ? "MMM dd yyyy HH:mm:ss" : "dd MMM yyyy HH:mm:ss");
             // A null user id becomes the Guid.Empty string, so UserId is never empty after this
             // constructor.
             UserId = history[3] == null ? Guid.Empty.ToString() : history[3].ToString();
