@@ -74,19 +74,19 @@ namespace lanleRa.PelroTec.Engine
 
         public string GetEncryptedValue(string key)
         {
-            var encryptedText = string.Empty;
-            var unencrpytedValue = this.UseProduction ? EncryptedProductionSection.Settings[key].Value : EncryptedTestSection.Settings[key].Value;
+            var decryptedText = string.Empty;
+            var encryptedValue = this.UseProduction ? EncryptedProductionSection.Settings[key].Value : EncryptedTestSection.Settings[key].Value;
             
             try
             {
-                encryptedText = EncryptionHelper.DecryptStringAES(unencrpytedValue);
+                decryptedText = EncryptionHelper.DecryptStringAES(encryptedValue);
             }
             catch (Exception)
             {
                 throw;
             }
 
-            return encryptedText;
+            return decryptedText;
         }
 
         /// <summary>
@@ -95,19 +95,19 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public string GetEncryptedValueForSection(bool production, string key)
         {
-			var encryptedText = string.Empty;
-			var unencrpytedValue = production ? EncryptedProductionSection.Settings[key].Value : EncryptedTestSection.Settings[key].Value;
+			var decryptedText = string.Empty;
+			var encryptedValue = production ? EncryptedProductionSection.Settings[key].Value : EncryptedTestSection.Settings[key].Value;
 
 			try
 			{
-				encryptedText = EncryptionHelper.DecryptStringAES(unencrpytedValue);
+				decryptedText = EncryptionHelper.DecryptStringAES(encryptedValue);
 			}
 			catch (Exception)
 			{
 				throw;
 			}
 
-			return encryptedText;
+			return decryptedText;
         }
 
         /// <summary>
