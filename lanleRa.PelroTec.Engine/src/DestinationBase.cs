@@ -4844,14 +4844,14 @@ namespace lanleRa.PelroTec.Engine
                 _tableErrorData = _tblData.Clone();
             }
             
-            var x = _currentTenantBase != null ? GetCurrentTenantTable(_currentTenantBase) : new KeyValuePair<TenantBase, DataTable>(null, _tblData.Clone());
+            var tenantTable = _currentTenantBase != null ? GetCurrentTenantTable(_currentTenantBase) : new KeyValuePair<TenantBase, DataTable>(null, _tblData.Clone());
             try
             {
                 foreach (var row in _tblData.Select(filter))
                 {
                     row.RowError = errorMessage;
                     _tableErrorData.ImportRow(row);
-                    x.Value.ImportRow(row);
+                    tenantTable.Value.ImportRow(row);
                 }
             }
             catch
@@ -5108,10 +5108,10 @@ namespace lanleRa.PelroTec.Engine
                 // The destination definition runs for every document, but its result is kept only
                 // when the map uses defined destinations; the result is trimmed before it is
                 // collected.
-                var result2 = DefinedDestination();
+                var definedDestination = DefinedDestination();
                 if (this.Map.UsesDefinedDestination)
                 {
-                    _definedTenantStrings.Add(result2.Trim());
+                    _definedTenantStrings.Add(definedDestination.Trim());
                 }
 
                 if (_worker != null)

@@ -161,14 +161,14 @@ namespace lanleRa.PelroTec.Engine
             request.Method = "POST";
             request.ContentType = "application/json";
 
-            string obj;
+            string connectorsJson;
             using (var response = request.GetResponse())
             using (var reader = new StreamReader(response.GetResponseStream()))
             {
-                obj = reader.ReadToEnd();
+                connectorsJson = reader.ReadToEnd();
             }
 
-            this.AddUpdateConnectors(obj);
+            this.AddUpdateConnectors(connectorsJson);
         }
 
         /// <summary>

@@ -868,17 +868,17 @@ namespace lanleRa.PelroTec.Engine
             }
             catch(Exception)
             {
-                string search = string.Format("exec E1_SCDeleteMap '{0}'", QuoteSql(Id));
+                string deleteMapSql = string.Format("exec E1_SCDeleteMap '{0}'", QuoteSql(Id));
                 try
                 {
-                    EntityBase.ExecuteSQLQuery(search);
+                    EntityBase.ExecuteSQLQuery(deleteMapSql);
                     return true;
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
                     // Builds "Failed to delete map : " plus the message and, when present, ", "
                     // and the inner exception's message, then shows it and returns false.
-                    string exString = string.Format("Failed to delete map : {0}{1}{2}", ex1.Message, ex1.InnerException != null ? " , " : "", ex1.InnerException != null ? ex1.InnerException.Message : "");
+                    string exString = string.Format("Failed to delete map : {0}{1}{2}", ex.Message, ex.InnerException != null ? " , " : "", ex.InnerException != null ? ex.InnerException.Message : "");
                     MessageHelper.Show(exString, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
@@ -1149,11 +1149,11 @@ namespace lanleRa.PelroTec.Engine
                 {
                     // An existing entry keeps its value and only its four script-usage flags are
                     // copied from the scanned entry.
-                    MapVariable gv = this.Variables.First(x => x.Variable.Name == mapVariable.Variable.Name);
-                    gv.OnMapScript = mapVariable.OnMapScript;
-                    gv.OnDocumentScript = mapVariable.OnDocumentScript;
-                    gv.OnPreTaskScript = mapVariable.OnPreTaskScript;
-                    gv.OnPostTaskScript = mapVariable.OnPostTaskScript;
+                    MapVariable existingVariable = this.Variables.First(x => x.Variable.Name == mapVariable.Variable.Name);
+                    existingVariable.OnMapScript = mapVariable.OnMapScript;
+                    existingVariable.OnDocumentScript = mapVariable.OnDocumentScript;
+                    existingVariable.OnPreTaskScript = mapVariable.OnPreTaskScript;
+                    existingVariable.OnPostTaskScript = mapVariable.OnPostTaskScript;
                 }
 
             }
