@@ -4782,21 +4782,21 @@ namespace lanleRa.PelroTec.Engine
 
             if (taskSuccess == false)//Unwanted outcome..
             {
-                if (iotask.OnFailure == 1)//Ignore
+                if (iotask.OnFailure == TaskBase.TaskActionNextstepValue)//Ignore
                 {
                     string innerMessage = MessageHelper.GetMessage(93,iotask.TaskName).Replace("Map",taskLevel);
                     innerMessage = string.Format("{0} {1}", innerMessage, error);
                     OnRunErrored(new RunErrorEventArgs(innerMessage, this.Map.Id));
                     resume = TaskBase.TaskResult.Continue;
                 }
-                else if (iotask.OnFailure == 0)//Stop
+                else if (iotask.OnFailure == TaskBase.TaskActionQuitValue)//Stop
                 {
                     string messageProcessing = MessageHelper.GetMessage(94,iotask.TaskName).Replace("Map", taskLevel);
                     messageProcessing = string.Format("{0} {1}", messageProcessing, error);
                     OnRunErrored(new RunErrorEventArgs(messageProcessing, this.Map.Id));
                     resume = TaskBase.TaskResult.Quit;
                 }
-                else if (iotask.OnFailure == 2)//Cancel and inform the user
+                else if (iotask.OnFailure == TaskBase.TaskActionCancelValue)//Cancel and inform the user
                 {
                     string messageProcessing = MessageHelper.GetMessage(454,iotask.TaskName).Replace("Map", taskLevel);
                     messageProcessing = string.Format("{0} {1}", messageProcessing, error);
@@ -4806,18 +4806,18 @@ namespace lanleRa.PelroTec.Engine
             }
             else //Wanted outcome
             {
-                if (iotask.OnSuccess == 1)//Continue
+                if (iotask.OnSuccess == TaskBase.TaskActionNextstepValue)//Continue
                 {
                     resume = TaskBase.TaskResult.Continue;
                 }
-                else if (iotask.OnSuccess == 0)//Stop
+                else if (iotask.OnSuccess == TaskBase.TaskActionQuitValue)//Stop
                 {
                     string messageProcessing = MessageHelper.GetMessage(95,iotask.TaskName);
                     messageProcessing = string.Format("{0} {1}", messageProcessing, error);
                     OnRunErrored(new RunErrorEventArgs(messageProcessing, this.Map.Id));
                     resume = TaskBase.TaskResult.Quit;   
                 }
-                else if (iotask.OnSuccess == 2)//Cancel and inform the user
+                else if (iotask.OnSuccess == TaskBase.TaskActionCancelValue)//Cancel and inform the user
                 {
                     string messageProcessing = MessageHelper.GetMessage(455,iotask.TaskName);
                     messageProcessing = string.Format("{0} {1}", messageProcessing, error);

@@ -198,10 +198,10 @@ namespace lanleRa.PelroTec.Engine
                     // moves on.
                     try
                     {
-                        if ((trigger.WhichWeeksData == 1) ||
-                            (trigger.WhichWeeksData == 2) ||
-                            (trigger.WhichWeeksData == 3) ||
-                            (trigger.WhichWeeksData == 4))
+                        if ((trigger.WhichWeeksData == (short)WhichWeek.FirstWeek) ||
+                            (trigger.WhichWeeksData == (short)WhichWeek.SecondWeek) ||
+                            (trigger.WhichWeeksData == (short)WhichWeek.ThirdWeek) ||
+                            (trigger.WhichWeeksData == (short)WhichWeek.FourthWeek))
                         {
                             // Scans days 1 to 7 for the first whose DayOfWeek name appears in
                             // WeekDaysData; if none matches, newMonthDate ends on day 7.
@@ -217,13 +217,13 @@ namespace lanleRa.PelroTec.Engine
                                 // Later occurrences are whole weeks after the first. For example,
                                 // in a month starting on a Thursday the first Monday is day 5, so
                                 // WhichWeeksData 3 gives day 19.
-                                if (trigger.WhichWeeksData == 1 && newMonthDate >= DateTime.Now)
+                                if (trigger.WhichWeeksData == (short)WhichWeek.FirstWeek && newMonthDate >= DateTime.Now)
                                     return newMonthDate;
-                                else if (trigger.WhichWeeksData == 2 && newMonthDate.AddDays(7) >= DateTime.Now)
+                                else if (trigger.WhichWeeksData == (short)WhichWeek.SecondWeek && newMonthDate.AddDays(7) >= DateTime.Now)
                                     return newMonthDate.AddDays(7);
-                                else if (trigger.WhichWeeksData == 3 && newMonthDate.AddDays(14) >= DateTime.Now)
+                                else if (trigger.WhichWeeksData == (short)WhichWeek.ThirdWeek && newMonthDate.AddDays(14) >= DateTime.Now)
                                     return newMonthDate.AddDays(14);
-                                else if (trigger.WhichWeeksData == 4 && newMonthDate.AddDays(21) >= DateTime.Now)
+                                else if (trigger.WhichWeeksData == (short)WhichWeek.FourthWeek && newMonthDate.AddDays(21) >= DateTime.Now)
                                     return newMonthDate.AddDays(21);
                             }
                             // Months not named in MonthsData fall through to the next month.
@@ -275,28 +275,28 @@ namespace lanleRa.PelroTec.Engine
                     if (trigger.WeekDaysData.ToString().Contains(newMonthDate.DayOfWeek.ToString()))
                         break;
                 }
-                if (trigger.WhichWeeks == 1)
+                if (trigger.WhichWeeks == (short)WhichWeek.FirstWeek)
                 {
                     if (dateTimeToIncrement.Day == newMonthDate.Day)
                         return dateTimeToIncrement;
                 }
-                else if (trigger.WhichWeeks == 2)
+                else if (trigger.WhichWeeks == (short)WhichWeek.SecondWeek)
                 {
                     if (dateTimeToIncrement.Day == newMonthDate.AddDays(7).Day)
                         return dateTimeToIncrement;
                 }
-                else if (trigger.WhichWeeks == 3)
+                else if (trigger.WhichWeeks == (short)WhichWeek.ThirdWeek)
                 {
                     if (dateTimeToIncrement.Day == newMonthDate.AddDays(14).Day)
                         return dateTimeToIncrement;
                 }
-                else if (trigger.WhichWeeks == 4)
+                else if (trigger.WhichWeeks == (short)WhichWeek.FourthWeek)
                 {
                     if (dateTimeToIncrement.Day == newMonthDate.AddDays(21).Day)
                         return dateTimeToIncrement;
                 }
 
-                if (trigger.WhichWeeks == 5)
+                if (trigger.WhichWeeks == (short)WhichWeek.LastWeek)
                 {
                     // Uses the same backward walk from the month's last day as
                     // GetNextMonthDowDate.

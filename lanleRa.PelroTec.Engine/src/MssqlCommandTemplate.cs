@@ -94,8 +94,8 @@ namespace lanleRa.PelroTec.Engine
 			_sqlCommand = string.Empty;
             _gvarname = string.Empty;
 			_usemappedcompany = false;
-			_onfailure = 0;
-			_onsuccess = 1;
+			_onfailure = TaskBase.TaskActionQuitValue;
+			_onsuccess = TaskBase.TaskActionNextstepValue;
             _sqlConnection = string.Empty;
 		}
 

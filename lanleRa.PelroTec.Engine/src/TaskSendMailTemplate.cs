@@ -111,8 +111,8 @@ namespace lanleRa.PelroTec.Engine
             this.FromAddress = String.Empty;
             this.Message = String.Empty;
             this.Subject = String.Empty;
-            this.OnFailure = 0;
-            this.OnSuccess = 1;
+            this.OnFailure = TaskBase.TaskActionQuitValue;
+            this.OnSuccess = TaskBase.TaskActionNextstepValue;
         }
 
         /// <summary>

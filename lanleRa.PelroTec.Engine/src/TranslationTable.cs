@@ -112,7 +112,7 @@ namespace lanleRa.PelroTec.Engine
         {
             if (_id == string.Empty || _displayName == string.Empty)
             {
-                MessageHelper.Show(26, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageHelper.Show(UserMessage.ErrorOnSave, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
             return true;
