@@ -157,8 +157,8 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public virtual Form GetMaintenanceUI(Assembly uiAssembly)
         {
-            var mapNamespace = this.GetType().Namespace;
-            var newEngineAssemblyName = uiAssembly.GetName().Name;
+            var dataSourceNamespace = this.GetType().Namespace;
+            var uiAssemblyName = uiAssembly.GetName().Name;
 
             var maintenanceFormTypeName = this.GetType().FullName.Replace(this.GetType().Name, "Form" + this.GetType().Name + "Maintenance");
             var formType = uiAssembly.GetType(maintenanceFormTypeName);
@@ -173,8 +173,8 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public virtual bool MaintenanceUIExists(Assembly uiAssembly)
         {
-            var mapNamespace = this.GetType().Namespace;
-            var newEngineAssemblyName = uiAssembly.GetName().Name;
+            var dataSourceNamespace = this.GetType().Namespace;
+            var uiAssemblyName = uiAssembly.GetName().Name;
 
             var maintenanceFormTypeName = this.GetType().FullName.Replace(this.GetType().Name, "Form" + this.GetType().Name + "Maintenance");
             var formType = uiAssembly.GetType(maintenanceFormTypeName);

@@ -144,9 +144,9 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public static Form GetSetupUIForNew(Assembly uiAssembly, ConnectorColumn column, Map map) {
             string columnNamespace = column.ColumnType.Namespace;
-            string columnAssemblyName = uiAssembly.GetName().Name;
+            string uiAssemblyName = uiAssembly.GetName().Name;
 
-            string formTypeName = column.ColumnType.FullName.Replace(column.ColumnType.Name, ("Form" + column.ColumnType.Name)).Replace(columnNamespace, columnAssemblyName);
+            string formTypeName = column.ColumnType.FullName.Replace(column.ColumnType.Name, ("Form" + column.ColumnType.Name)).Replace(columnNamespace, uiAssemblyName);
 
             Type formType = uiAssembly.GetType(formTypeName);
 
@@ -159,9 +159,9 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public virtual Form GetSetupUIForExisting(Assembly uiAssembly, Map map) {
             string columnNamespace = this.GetType().Namespace;
-            string columnAssemblyName = uiAssembly.GetName().Name;
+            string uiAssemblyName = uiAssembly.GetName().Name;
 
-            string formTypeName = this.GetType().FullName.Replace(this.GetType().Name, ("Form" + this.GetType().Name)).Replace(columnNamespace, columnAssemblyName);
+            string formTypeName = this.GetType().FullName.Replace(this.GetType().Name, ("Form" + this.GetType().Name)).Replace(columnNamespace, uiAssemblyName);
 
             Type formType = uiAssembly.GetType(formTypeName);
 

@@ -611,18 +611,18 @@ namespace lanleRa.PelroTec.Engine
         private bool HasDestinationAttribute(Type t)
         {
             object[] customAttribures = t.GetCustomAttributes(false);
-            DestinationAttribute dsa = null;
+            DestinationAttribute destinationAttribute = null;
 
             foreach (Attribute attribute in customAttribures)
             {
                 if (attribute is DestinationAttribute)
                 {
-                    dsa = attribute as DestinationAttribute;
+                    destinationAttribute = attribute as DestinationAttribute;
                     break;
                 }
             }
 
-            if (dsa != null)
+            if (destinationAttribute != null)
             {
                 return true;
             }

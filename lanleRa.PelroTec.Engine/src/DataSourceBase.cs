@@ -232,10 +232,10 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public virtual Form GetSetupUI(Assembly uiAssembly, bool allowCreateNew)
         {
-            var mapNamespace = GetType().Namespace;
-            var newEngineAssemblyName = uiAssembly.GetName().Name;
+            var dataSourceNamespace = GetType().Namespace;
+            var uiAssemblyName = uiAssembly.GetName().Name;
 
-            var maintenanceFormTypeName = GetType().FullName.Replace(GetType().Name, "Form" + GetType().Name).Replace(mapNamespace, newEngineAssemblyName);
+            var maintenanceFormTypeName = GetType().FullName.Replace(GetType().Name, "Form" + GetType().Name).Replace(dataSourceNamespace, uiAssemblyName);
             var formType = uiAssembly.GetType(maintenanceFormTypeName);
 
             var constructorInfoObj = formType.GetConstructor(new[] { GetType(), typeof(bool) });
@@ -248,10 +248,10 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public virtual Form GetLogUI(Assembly uiAssembly)
         {
-            var mapNamespace = GetType().Namespace;
-            var newEngineAssemblyName = uiAssembly.GetName().Name;
+            var dataSourceNamespace = GetType().Namespace;
+            var uiAssemblyName = uiAssembly.GetName().Name;
 
-            var maintenanceFormTypeName = GetType().FullName.Replace(GetType().Name, "Form" + GetType().Name + "ViewLog").Replace(mapNamespace, newEngineAssemblyName);
+            var maintenanceFormTypeName = GetType().FullName.Replace(GetType().Name, "Form" + GetType().Name + "ViewLog").Replace(dataSourceNamespace, uiAssemblyName);
             var formType = uiAssembly.GetType(maintenanceFormTypeName);
 
             var constructorInfoObj = formType.GetConstructor(new[] { GetType() });
@@ -265,11 +265,11 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public virtual string GetWebUI(Assembly uiAssembly, bool allowCreateNew)
         {
-            var mapNamespace = GetType().Namespace;
-            var newEngineAssemblyName = uiAssembly.GetName().Name;
+            var dataSourceNamespace = GetType().Namespace;
+            var uiAssemblyName = uiAssembly.GetName().Name;
 
-            var maintenanceFormTypeName = GetType().FullName.Replace(GetType().Name, "DataSources.Web.WebForm" + GetType().Name).Replace(mapNamespace, newEngineAssemblyName);
-            return "/Connectors/" + newEngineAssemblyName + ".dll/" + maintenanceFormTypeName + ".ascx";
+            var maintenanceFormTypeName = GetType().FullName.Replace(GetType().Name, "DataSources.Web.WebForm" + GetType().Name).Replace(dataSourceNamespace, uiAssemblyName);
+            return "/Connectors/" + uiAssemblyName + ".dll/" + maintenanceFormTypeName + ".ascx";
             
         }
 
