@@ -579,11 +579,11 @@ namespace lanleRa.PelroTec.Engine
         {
             foreach (T item in list)
             {
-                var type = item as object;
+                var element = item as object;
 
-                if (type is EntityBase)
+                if (element is EntityBase)
                 {
-                    ((EntityBase)type).DisplayingExistingRecord = true;
+                    ((EntityBase)element).DisplayingExistingRecord = true;
                 }
             }
         }

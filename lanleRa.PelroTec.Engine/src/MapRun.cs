@@ -616,7 +616,7 @@ namespace lanleRa.PelroTec.Engine
             switch (_realTimeType)
             {
                 case RealTimeDataSourceType.MsCrm:
-                    RealTimeDataSourceBase realTimeMaps = EntityBase.Get<RealTimeDataSourceBase>(_realTimeId);
+                    RealTimeDataSourceBase rtCrm = EntityBase.Get<RealTimeDataSourceBase>(_realTimeId);
 
                     using (DataSet ds = new DataSet())
                     {
@@ -624,9 +624,9 @@ namespace lanleRa.PelroTec.Engine
                         // carry the intercompany id and the raw XML in the GP and Salesforce
                         // cases; CRM passes empty strings for both.
                         ds.ReadXml(new StringReader(_xmlData), XmlReadMode.InferSchema);
-                        if (realTimeMaps != null)
+                        if (rtCrm != null)
                         {
-                            this.RealTimeMapRuns = realTimeMaps.RunMaps(ds.Tables[0], (int)_eventType, string.Empty, string.Empty, this._activityLog, this._requestLog);
+                            this.RealTimeMapRuns = rtCrm.RunMaps(ds.Tables[0], (int)_eventType, string.Empty, string.Empty, this._activityLog, this._requestLog);
                         }
 
                     }
@@ -649,12 +649,12 @@ namespace lanleRa.PelroTec.Engine
                     }
                     break;
                 case RealTimeDataSourceType.SalesForce:
-                    RealTimeDataSourceBase rtMaps = EntityBase.Get<RealTimeDataSourceBase>(_realTimeId);
-                    if (rtMaps != null)
+                    RealTimeDataSourceBase rtSalesForce = EntityBase.Get<RealTimeDataSourceBase>(_realTimeId);
+                    if (rtSalesForce != null)
                     {
                         // Salesforce data is not parsed here: an empty table is passed, and the
                         // raw XML travels as the fourth argument.
-                        this.RealTimeMapRuns = rtMaps.RunMaps(new DataTable(), (int)_eventType, string.Empty, this._xmlData, this._activityLog, this._requestLog);
+                        this.RealTimeMapRuns = rtSalesForce.RunMaps(new DataTable(), (int)_eventType, string.Empty, this._xmlData, this._activityLog, this._requestLog);
                     }
                     break;
                 case RealTimeDataSourceType.Mssql:
