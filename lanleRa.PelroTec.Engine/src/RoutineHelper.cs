@@ -686,9 +686,9 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public static bool HasInvalidCSharpChars(string str)
         {
-            string hasInvalid = ReplaceAllInvalidCSharpChars(str);
-            hasInvalid = hasInvalid.Replace(" ", string.Empty);
-            return hasInvalid != str;
+            string cleanedName = ReplaceAllInvalidCSharpChars(str);
+            cleanedName = cleanedName.Replace(" ", string.Empty);
+            return cleanedName != str;
         }
 
 
