@@ -363,20 +363,20 @@ namespace lanleRa.PelroTec.Engine
                             data.AppendLine();
                         }
 
-                        var fixedXml = data.ToString();
+                        var csvLines = data.ToString();
 
                         // Overwrites any existing file, writing the header line first and then the
                         // data lines.
                         using (var sw = new StreamWriter(tempFilePath, false))
                         {
                             sw.WriteLine(colHeadings.ToString());
-                            sw.WriteLine(fixedXml);
+                            sw.WriteLine(csvLines);
                         }
 
                         // The attachment keeps the file open until the message is disposed, so the
                         // file can only be deleted after the Dispose in the finally block.
-                        var dataS = new Attachment(tempFilePath);
-                        message.Attachments.Add(dataS);
+                        var attachment = new Attachment(tempFilePath);
+                        message.Attachments.Add(attachment);
                     }
                 }
                 // Same conversion as for process errors, but written to the validation file.
@@ -425,16 +425,16 @@ namespace lanleRa.PelroTec.Engine
                             data.AppendLine();
                         }
 
-                        var fixedXml = data.ToString();
+                        var csvLines = data.ToString();
 
                         using (var sw = new StreamWriter(validationTempFilePath, false))
                         {
                             sw.WriteLine(colHeadings.ToString());
-                            sw.WriteLine(fixedXml);
+                            sw.WriteLine(csvLines);
                         }
 
-                        var dataS = new Attachment(validationTempFilePath);
-                        message.Attachments.Add(dataS);
+                        var attachment = new Attachment(validationTempFilePath);
+                        message.Attachments.Add(attachment);
                     }
 
                 }

@@ -81,22 +81,22 @@ namespace lanleRa.PelroTec.Engine
         {
             var sqlQueryStatistics = _queryBuilder.QueryStatistics;
             _columns = new List<KeyValuePair<string, List<string>>>();
-            var columns = sqlQueryStatistics.OutputColumns.Count - 1;
-            while (columns != -1)
+            var columnIndex = sqlQueryStatistics.OutputColumns.Count - 1;
+            while (columnIndex != -1)
             {
                 // An ObjectName that repeats after trimming adds to the existing group rather than
                 // making a second entry.
-                if (_columns.Any(c => c.Key == sqlQueryStatistics.OutputColumns[columns].ObjectName.Trim()))
+                if (_columns.Any(c => c.Key == sqlQueryStatistics.OutputColumns[columnIndex].ObjectName.Trim()))
                 {
-                    _columns.Where(c => c.Key == sqlQueryStatistics.OutputColumns[columns].ObjectName.Trim()).First().Value.Add(sqlQueryStatistics.OutputColumns[columns].MetadataField.Name.QualifiedNameForServer);
+                    _columns.Where(c => c.Key == sqlQueryStatistics.OutputColumns[columnIndex].ObjectName.Trim()).First().Value.Add(sqlQueryStatistics.OutputColumns[columnIndex].MetadataField.Name.QualifiedNameForServer);
                 }
                 else
                 {
                     var fields = new List<string>();
-                    fields.Add(sqlQueryStatistics.OutputColumns[columns].MetadataField.Name.QualifiedNameForServer);
-                    _columns.Add(new KeyValuePair<string, List<string>>(sqlQueryStatistics.OutputColumns[columns].ObjectName.Trim(), fields));
+                    fields.Add(sqlQueryStatistics.OutputColumns[columnIndex].MetadataField.Name.QualifiedNameForServer);
+                    _columns.Add(new KeyValuePair<string, List<string>>(sqlQueryStatistics.OutputColumns[columnIndex].ObjectName.Trim(), fields));
                 }
-                columns--;
+                columnIndex--;
             }
         }
 
