@@ -973,12 +973,12 @@ namespace lanleRa.PelroTec.Engine
         {
             get
             {
-                List<TaskBase> columns = new List<TaskBase>();
+                List<TaskBase> tasks = new List<TaskBase>();
                 foreach (TaskBase task in _map.Tasks)
                 {
-                    columns.Add(task.CopyTask());
+                    tasks.Add(task.CopyTask());
                 }
-                return columns;
+                return tasks;
             }
         }
 
