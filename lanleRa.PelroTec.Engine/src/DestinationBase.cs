@@ -3298,8 +3298,7 @@ namespace lanleRa.PelroTec.Engine
                     obj = new Char[1];
                     break;
                 case "DateTime":
-                    var date = new DateTime(1900, 01, 01);
-                    obj = date;
+                    obj = new DateTime(1900, 01, 01);
                     break;
                 case "Decimal":
                     obj = Convert.ToDecimal(0);

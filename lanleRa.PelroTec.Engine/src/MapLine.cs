@@ -867,8 +867,7 @@ namespace lanleRa.PelroTec.Engine
                             oldParm.TechnicalName == parm.TechnicalName &&
                             parm.ColumnSetting == null)
                         {
-                            ColumnSetting cs = this.FindColumnSettingByName(oldParm.ColumnSettingColumnName);
-                            parm.ColumnSetting = cs;
+                            parm.ColumnSetting = this.FindColumnSettingByName(oldParm.ColumnSettingColumnName);
                         }
                     }
                 }
