@@ -257,7 +257,7 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public virtual List<RealTimeDataSourceMapListItem> GetRealTimeMapLinks()
         {
-            var mapListItem = new List<RealTimeDataSourceMapListItem>();
+            var mapListItems = new List<RealTimeDataSourceMapListItem>();
             var maps = GetAssociatedMaps();
 
             foreach (RealTimeDataSourceAssociationBase map in maps)
@@ -299,10 +299,10 @@ namespace lanleRa.PelroTec.Engine
                     break;
                 }
 
-                mapListItem.Add(mapItem);
+                mapListItems.Add(mapItem);
             }
 
-            return mapListItem;
+            return mapListItems;
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace lanleRa.PelroTec.Engine
         /// </summary>
         public virtual List<RealTimeDataSourceMapListItem> RefreshRealTimeMapLinks(List<RealTimeDataSourceMapListItem> list)
         {
-            var mapListItem = new List<RealTimeDataSourceMapListItem>();
+            var mapListItems = new List<RealTimeDataSourceMapListItem>();
 
             foreach (RealTimeDataSourceMapListItem item in list)
             {
@@ -346,10 +346,10 @@ namespace lanleRa.PelroTec.Engine
                     item.Update = true;
                 }
 
-                mapListItem.Add(item);
+                mapListItems.Add(item);
             }
 
-            return mapListItem;
+            return mapListItems;
         }
 
         /// <summary>
@@ -357,14 +357,14 @@ namespace lanleRa.PelroTec.Engine
         /// Update and Delete all set yields three links, each taking its sequence from the matching
         /// column of that row.
         /// </summary>
-        public void SetRealTimeMapLinks(List<RealTimeDataSourceMapListItem> mapListItem)
+        public void SetRealTimeMapLinks(List<RealTimeDataSourceMapListItem> mapListItems)
         {
             _linkedMapsForCreate.Clear();
             _linkedMapsForUpdate.Clear();
             _linkedMapsForDelete.Clear();
 
 
-            foreach (RealTimeDataSourceMapListItem item in mapListItem)
+            foreach (RealTimeDataSourceMapListItem item in mapListItems)
             {
                 if (item.Create)
                 {
