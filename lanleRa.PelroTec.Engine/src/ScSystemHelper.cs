@@ -199,7 +199,7 @@ namespace lanleRa.PelroTec.Engine
 		/// </summary>
 		public IList<GlobalVariable> GetAllSystemUnusedGlobalVariables()
 		{
-			var returnUnusedVariable = new List<GlobalVariable>();
+			var unusedVariables = new List<GlobalVariable>();
 			SessionFactory.GetSetup().GlobalVariables.Dispose();
 			var globalVariables = SessionFactory.GetSetup().GlobalVariables.GetGlobalVariables();
 			foreach (var variable in globalVariables)
@@ -221,9 +221,9 @@ namespace lanleRa.PelroTec.Engine
                 }
                 
 
-				returnUnusedVariable.Add(variable);
+				unusedVariables.Add(variable);
 			}
-			return returnUnusedVariable;
+			return unusedVariables;
 		}
 
 		private bool IsVarInSystemTaskScript(GlobalVariable variable)
@@ -535,8 +535,8 @@ namespace lanleRa.PelroTec.Engine
 	        {
 		        // Quotes in the name are doubled because it is placed inside a quoted literal in
 		        // the query.
-		        var objvar = EntityBase.GetFirstByQuery<GlobalVariable>(String.Format("from GlobalVariable where Name = '{0}'", name.Replace("'", "''")));
-		        objvar.Delete();				
+		        var variable = EntityBase.GetFirstByQuery<GlobalVariable>(String.Format("from GlobalVariable where Name = '{0}'", name.Replace("'", "''")));
+		        variable.Delete();				
 			}
 			catch (Exception)
 			{
