@@ -251,13 +251,13 @@ namespace lanleRa.PelroTec.Engine
 
     public override string ValidateColumnOrder()
     {
-      var columnMapping = this.Map.FindColumnByName(this._sourceColumn);
+      var sourceColumn = this.Map.FindColumnByName(this._sourceColumn);
 
       // Reports the source column when it comes later in the sequence than this one, because it
       // would not yet be set when this column runs.
-      if (columnMapping != null && columnMapping.Sequence > this.Sequence)
+      if (sourceColumn != null && sourceColumn.Sequence > this.Sequence)
       {
-        return string.Format("Value of field '{0}' is invalid as it is not set until after this rolling column", columnMapping.Name);
+        return string.Format("Value of field '{0}' is invalid as it is not set until after this rolling column", sourceColumn.Name);
       }
       return string.Empty;
     }
