@@ -5793,7 +5793,7 @@ streamRetrievalItem(out si);
 sr.Add(si);
 while(GetWayNode().Data == 1) {
 streamRetrievalItem (out si);
-sr.AddSpace(2);
+sr.AddSpace(Indent.Row);
 sr.Add(si); }
 		}
 
@@ -5804,14 +5804,14 @@ l = new AstNodeWithList(SQLContext);
 // Consumes SORT and '(' and rebuilds them as keyword, space and symbol; the last Get takes ')'.
 Get ();
 Get();
-l.AddKeyword("Sort", false, 2);
-l.AddSpace(2);
+l.AddKeyword("Sort", false, Indent.Row);
+l.AddSpace(Indent.Row);
 l.AddSymbol ("(", false, 2);
 AstNodeWithList s;
 sortedStreamsList(out s);
 l.Add(s);
 Get();
-l.AddSymbol(")", false, 2);
+l.AddSymbol(")", false, Indent.Row);
 }
 
 
@@ -5821,14 +5821,14 @@ l = new AstNodeWithList(SQLContext);
 // Consumes JOIN and '(' and rebuilds them the same way as sortedStreams.
 Get ();
 Get();
-l.AddKeyword("Join", false, 2);
-l.AddSpace(2);
+l.AddKeyword("Join", false, Indent.Row);
+l.AddSpace(Indent.Row);
 l.AddSymbol ("(", false, 2);
 AstNodeWithList s;
 joinStreamsList(out s);
 l.Add(s);
 Get();
-l.AddSymbol(")", false, 2);
+l.AddSymbol(")", false, Indent.Row);
 }
 
 
@@ -5837,18 +5837,18 @@ l.AddSymbol(")", false, 2);
 l = new AstNodeWithList(SQLContext);
 // Opt23: the optional SORT before MERGE becomes a 'Sort' keyword and a space in front of 'Merge'.
 if (GetWayNode().Data == 1) { Get();
-l.AddKeyword("Sort", false, 2);
-l.AddSpace(2); }
+l.AddKeyword("Sort", false, Indent.Row);
+l.AddSpace(Indent.Row); }
 Get ();
 Get();
-l.AddKeyword("Merge", false, 2);
-l.AddSpace(2);
+l.AddKeyword("Merge", false, Indent.Row);
+l.AddSpace(Indent.Row);
 l.AddSymbol ("(", false, 2);
 AstNodeWithList s;
 mergeStreamsList(out s);
 l.Add(s);
 Get();
-l.AddSymbol(")", false, 2);
+l.AddSymbol(")", false, Indent.Row);
 }
 
 
@@ -5879,8 +5879,8 @@ SQLDatabaseObject oName;
 dbObject(out oName);
 l.Add(oName);
 Get();
-l.AddSpace(2);
-l.AddKeyword("Natural", false, 2);
+l.AddSpace(Indent.Row);
+l.AddKeyword("Natural", false, Indent.Row);
 }
 
 
@@ -5893,7 +5893,7 @@ dbObject(out oName);
 l.Add(oName);
 AstNodeWithList i;
 indexList(out i);
-l.AddSpace(2);
+l.AddSpace(Indent.Row);
 l.Add(i);
 }
 
@@ -5907,15 +5907,15 @@ SQLDatabaseObject oName;
 dbObject(out oName);
 l.Add(oName);
 Get();
-l.AddSpace(2);
-l.AddKeyword("Order", false, 2);
+l.AddSpace(Indent.Row);
+l.AddKeyword("Order", false, Indent.Row);
 AstTokenIdentifier r;
 identifier(out r);
-l.AddSpace(2);
+l.AddSpace(Indent.Row);
 l.Add(r);
 if (GetWayNode().Data == 1) { AstNodeWithList i;
 indexList(out i);
-l.AddSpace(2);
+l.AddSpace(Indent.Row);
 l.Add(i); }
 }
 
@@ -6128,11 +6128,11 @@ switch(GetWayNode().Data) {
 		switch(GetWayNode().Data) {
   case 0: 
     Get();
-    ec.AddKeyword("True", false, 2);
+    ec.AddKeyword("True", false, Indent.Row);
     break;
   case 1: 
     Get();
-    ec.AddKeyword("False", false, 2);
+    ec.AddKeyword("False", false, Indent.Row);
     break;
   default:
     throw new System.Exception ("Inadmissible value.");
@@ -6516,15 +6516,15 @@ AstTokenString strLit;
 switch(GetWayNode().Data) {
   case 0:
     Get();
-	((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+	((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
     break;
   case 1:
     Get();
-    ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+    ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
     break;
   case 2:
     Get();
-    ((SQLExpressionConstant)ei).AddKeyword("Null", false, 2);
+    ((SQLExpressionConstant)ei).AddKeyword("Null", false, Indent.Row);
     break;
   case 3:
     stringLiteral(out strLit);
@@ -6532,15 +6532,15 @@ switch(GetWayNode().Data) {
     break;
   case 4:
     Get();
-    ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+    ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
     break;
   case 5:
     Get();
-    ((SQLExpressionConstant)ei).AddKeyword("User", false, 2);
+    ((SQLExpressionConstant)ei).AddKeyword("User", false, Indent.Row);
     break;
   case 6:
     Get();
-    ((SQLExpressionConstant)ei).AddKeyword("RDB$DB_Key", false, 2);
+    ((SQLExpressionConstant)ei).AddKeyword("RDB$DB_Key", false, Indent.Row);
     break;
   case 7:
     // DATE is consumed and followed by its string literal, giving keyword, space and literal.

@@ -114,11 +114,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 						{
 							case 0: //'True'
 								Get();
-								ec.AddKeyword("True", false, 2);
+								ec.AddKeyword("True", false, Indent.Row);
 								break;
 							case 1: //'False'
 								Get();
-								ec.AddKeyword("False", false, 2);
+								ec.AddKeyword("False", false, Indent.Row);
 								break;
 							default: throw new Exception("Inadmissible value.");
 						}
@@ -449,15 +449,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			{
 				case 0: // 0
 				Get();
-				(ei as SQLExpressionConstant).AddNumber(t.val, false, 2);
+				(ei as SQLExpressionConstant).AddNumber(t.val, false, Indent.Row);
 				break;
 				case 1: // Num
 				Get();
-				(ei as SQLExpressionConstant).AddNumber(t.val, false, 2);
+				(ei as SQLExpressionConstant).AddNumber(t.val, false, Indent.Row);
 				break;
 				case 2: // null
 				Get();
-				(ei as SQLExpressionConstant).AddKeyword("Null", false, 2);
+				(ei as SQLExpressionConstant).AddKeyword("Null", false, Indent.Row);
 				break;
 				case 3: // stringLiteral
 				AstTokenString a;
@@ -466,11 +466,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				break;
 				case 4: // true
 				Get();
-				(ei as SQLExpressionConstant).AddNumber(t.val, false, 2);
+				(ei as SQLExpressionConstant).AddNumber(t.val, false, Indent.Row);
 				break;
 				case 5: // false
 				Get();
-				(ei as SQLExpressionConstant).AddString(t.val, false, 2);
+				(ei as SQLExpressionConstant).AddString(t.val, false, Indent.Row);
 				break;
 				case 6: // intervalLiteral(ei)
 				// Interval literals fill the same constant node through intervalLiteral instead of
@@ -479,19 +479,19 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				break;
 				case 7: // Q_SysDate
 				Get();
-				(ei as SQLExpressionConstant).AddKeyword("SysDate", false, 2);
+				(ei as SQLExpressionConstant).AddKeyword("SysDate", false, Indent.Row);
 				break;
 				case 8: //Q_UId
 				Get();
-				(ei as SQLExpressionConstant).AddKeyword("UId", false, 2);
+				(ei as SQLExpressionConstant).AddKeyword("UId", false, Indent.Row);
 				break;
 				case 9: //Q_User
 				Get();
-				(ei as SQLExpressionConstant).AddKeyword("User", false, 2);
+				(ei as SQLExpressionConstant).AddKeyword("User", false, Indent.Row);
 				break;
 				case 10: //Q_RowId
 				Get();
-				(ei as SQLExpressionConstant).AddKeyword("RowId", false, 2);
+				(ei as SQLExpressionConstant).AddKeyword("RowId", false, Indent.Row);
 				break;
 				case 11: //Q_Level
 				Get();
@@ -580,12 +580,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			SQLExpressionItem e;
 			SQLFunction(out e);
 			l.Add(e);
-			l.AddSpace(2);
+			l.AddSpace(Indent.Row);
 			// Consumes OVER, then the opening bracket. The matching keyword and symbol are
 			// appended after each Get().
 			Get();
-			l.AddKeyword("Over", false, 2);
-			l.AddSpace(2);
+			l.AddKeyword("Over", false, Indent.Row);
+			l.AddSpace(Indent.Row);
 			Get();
 			l.AddSymbol("(", false, 2);//open bracket
 			SQLOrderByClause o;
@@ -596,11 +596,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			{
 				Get();
 				querryPartitionPresented = true;
-				l.AddKeyword("Partition", false, 2);
-				l.AddSpace(2);
+				l.AddKeyword("Partition", false, Indent.Row);
+				l.AddSpace(Indent.Row);
 				Get();
-				l.AddKeyword("By", false, 2);
-				l.AddSpace(2);
+				l.AddKeyword("By", false, Indent.Row);
+				l.AddSpace(Indent.Row);
 				expression(out e);
 				l.Add(e);
 				// Each further partition expression is parsed first, and then a comma and a space
@@ -609,40 +609,40 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				{
 					Get();
 					expression(out e);
-					l.AddSymbol(",", false, 2);
-					l.AddSpace(2);
+					l.AddSymbol(",", false, Indent.Row);
+					l.AddSpace(Indent.Row);
 					l.Add(e);
 				}
 			}
 			if(GetWayNode().Data == 1)
 			{
 				if(querryPartitionPresented)
-					l.AddSpace(2);
+					l.AddSpace(Indent.Row);
 				orderByClause(out o);
 				// The Order and By keywords are appended only after orderByClause returns, yet
 				// they still come before the clause in the list.
-				l.AddKeyword("Order", false, 2);
-				l.AddKeyword("By", true, 2);
-				l.AddSpace(2);
+				l.AddKeyword("Order", false, Indent.Row);
+				l.AddKeyword("By", true, Indent.Row);
+				l.AddSpace(Indent.Row);
 				l.Add(o);
 				if(GetWayNode().Data == 1)
 				{
-					l.AddSpace(2);
+					l.AddSpace(Indent.Row);
 					// The window is ROWS or RANGE, followed by either BETWEEN bound AND bound or a
 					// single bound.
 					switch(GetWayNode().Data)
 					{
 						case 0:
 							Get();
-							l.AddKeyword("Rows", false, 2);
+							l.AddKeyword("Rows", false, Indent.Row);
 							break;
 						case 1:
 							Get();
-							l.AddKeyword("Range", false, 2);
+							l.AddKeyword("Range", false, Indent.Row);
 							break;
 						default:  throw new Exception("Inadmissible value.");
 					}
-					l.AddSpace(2);
+					l.AddSpace(Indent.Row);
 					AstNodeWithList wi;
 					switch(GetWayNode().Data)
 					{
@@ -650,12 +650,12 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 							// The Get() before each windowingItem consumes BETWEEN and AND
 							// respectively.
 							Get(); windowingItem(out wi);
-							l.AddKeyword("Between", false, 2);
-							l.AddSpace(2);
+							l.AddKeyword("Between", false, Indent.Row);
+							l.AddSpace(Indent.Row);
 							l.Add(wi);
 							Get(); windowingItem(out wi);
-							l.AddKeyword("And", true, 2);
-							l.AddSpace(2);
+							l.AddKeyword("And", true, Indent.Row);
+							l.AddSpace(Indent.Row);
 							l.Add(wi);
 							break;
 						case 1:
@@ -888,16 +888,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 				case 0:
 					Get();//current
 					Get();//row
-					wi.AddKeyword("Current", false, 2);
-					wi.AddSpace(2);
-					wi.AddKeyword("Row", false, 2);
+					wi.AddKeyword("Current", false, Indent.Row);
+					wi.AddSpace(Indent.Row);
+					wi.AddKeyword("Row", false, Indent.Row);
 					break;
 				case 1:
 					switch(GetWayNode().Data)
 					{
 						case 0:
 							Get();//unbounded
-							wi.AddKeyword("Unbounded", false, 2);
+							wi.AddKeyword("Unbounded", false, Indent.Row);
 							break;
 						case 1:
 							expression(out e);
@@ -905,16 +905,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 							break;
 						default:  throw new Exception("Inadmissible value.");
 					}
-					wi.AddSpace(2);
+					wi.AddSpace(Indent.Row);
 					switch(GetWayNode().Data)
 					{
 						case 0:
 							Get(); //preceding
-							wi.AddKeyword("Preceding", false, 2);
+							wi.AddKeyword("Preceding", false, Indent.Row);
 							break;
 						case 1:
 							Get(); //following
-							wi.AddKeyword("Following", false, 2);
+							wi.AddKeyword("Following", false, Indent.Row);
 							break;
 						default:  throw new Exception("Inadmissible value.");
 					}
@@ -1166,7 +1166,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 									Get();
 									Get();
 									l.AddKeyword("Double");
-									l.AddKeyword("Precision", true, 2);
+									l.AddKeyword("Precision", true, Indent.Row);
 									break;
 								case 5:
 									Get();
@@ -1187,7 +1187,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 									{
 										Get();
 										l.AddKeyword("National");
-										l.AddSpace(2);
+										l.AddSpace(Indent.Row);
 									}
 									//'character'|'national' 'character'
 									Get();

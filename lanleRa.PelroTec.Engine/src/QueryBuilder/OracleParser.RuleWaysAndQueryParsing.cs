@@ -1382,7 +1382,7 @@ internal partial class OracleParser : BaseParser
 			break;
 		case 1: 
 			Get();
-			c.InsertKeyword(0, "RowNum", false, 2);
+			c.InsertKeyword(0, "RowNum", false, Indent.Row);
 			break;
 		default: 
 			throw new System.Exception("Inadmissible value.");

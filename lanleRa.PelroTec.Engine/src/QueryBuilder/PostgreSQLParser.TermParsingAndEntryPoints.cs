@@ -644,34 +644,34 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     // kept and no numeric conversion happens, unlike the int.Parse in the
                     // positional parameter branch.
                     Get();
-                    ((SQLExpressionConstant) ei).AddNumber(t.val, false, 2);
+                    ((SQLExpressionConstant) ei).AddNumber(t.val, false, Indent.Row);
                     break;
                 case 1:
                     Get();
-                    ((SQLExpressionConstant) ei).AddNumber(t.val, false, 2);
+                    ((SQLExpressionConstant) ei).AddNumber(t.val, false, Indent.Row);
                     break;
                 case 2:
                     // Null, True and False are stored with fixed spellings rather than t.val.
                     Get();
-                    ((SQLExpressionConstant) ei).AddKeyword("Null", false, 2);
+                    ((SQLExpressionConstant) ei).AddKeyword("Null", false, Indent.Row);
                     break;
                 case 3:
                     Get();
-                    ((SQLExpressionConstant) ei).AddKeyword("True", false, 2);
+                    ((SQLExpressionConstant) ei).AddKeyword("True", false, Indent.Row);
                     break;
                 case 4:
                     Get();
-                    ((SQLExpressionConstant) ei).AddKeyword("False", false, 2);
+                    ((SQLExpressionConstant) ei).AddKeyword("False", false, Indent.Row);
                     break;
                 case 5:
                     // Branches 5 and 6 pass t.val to AddString, while branch 7 goes through
                     // stringLiteral and adds the resulting string token as is.
                     Get();
-                    ((SQLExpressionConstant) ei).AddString(t.val, false, 2);
+                    ((SQLExpressionConstant) ei).AddString(t.val, false, Indent.Row);
                     break;
                 case 6:
                     Get();
-                    ((SQLExpressionConstant) ei).AddString(t.val, false, 2);
+                    ((SQLExpressionConstant) ei).AddString(t.val, false, Indent.Row);
                     break;
                 case 7:
                     AstTokenString sl;
@@ -719,7 +719,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                                     c.Insert(0, id);
                                     break;
                                 case 1:
-                                    c.InsertIdentifier(0, "", false, 2);
+                                    c.InsertIdentifier(0, "", false, Indent.Row);
                                     break;
                                 default:
                                     throw new Exception("Inadmissible value.");
@@ -735,7 +735,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                                 c.Insert(0, id);
                                 break;
                             case 1:
-                                c.InsertIdentifier(0, "", false, 2);
+                                c.InsertIdentifier(0, "", false, Indent.Row);
                                 break;
                             default:
                                 throw new Exception("Inadmissible value.");
@@ -751,7 +751,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                             c.Insert(0, id);
                             break;
                         case 1:
-                            c.InsertIdentifier(0, "", false, 2);
+                            c.InsertIdentifier(0, "", false, Indent.Row);
                             break;
                         default:
                             throw new Exception("Inadmissible value.");
@@ -959,9 +959,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             ei = new SQLExpressionNodeList(SQLContext);
             ((SQLExpressionNodeList) ei).Items = list;
             Get();
-            list.AddBuiltin("Extract", false, 2);
+            list.AddBuiltin("Extract", false, Indent.Row);
             Get();
-            list.AddSymbol("(", false, 2);
+            list.AddSymbol("(", false, Indent.Row);
 
             AstTokenKeyword field;
             // The field keyword is a new token with a fixed spelling from extractField, not t.val.
@@ -969,10 +969,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
             list.Add(field);
 
-            list.AddSpace(2);
+            list.AddSpace(Indent.Row);
             Get();
-            list.AddKeyword("From", false, 2);
-            list.AddSpace(2);
+            list.AddKeyword("From", false, Indent.Row);
+            list.AddSpace(Indent.Row);
 
             SQLExpressionItem extractSource;
             // The source is added as a nested expression node, so the list mixes plain tokens with
@@ -981,7 +981,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
             list.Add(extractSource);
             Get();
-            list.AddSymbol(")", false, 2);
+            list.AddSymbol(")", false, Indent.Row);
         }
 
         /// <summary>
@@ -999,33 +999,33 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 case 0:
                     Get();
-                    list.AddBuiltin("Char_Length", false, 2);
+                    list.AddBuiltin("Char_Length", false, Indent.Row);
                     break;
                 case 1:
                     Get();
-                    list.AddBuiltin("Character_Length", false, 2);
+                    list.AddBuiltin("Character_Length", false, Indent.Row);
                     break;
                 case 2:
                     Get();
-                    list.AddBuiltin("Octet_Length", false, 2);
+                    list.AddBuiltin("Octet_Length", false, Indent.Row);
                     break;
                 case 3:
                     Get();
-                    list.AddBuiltin("Bit_Length", false, 2);
+                    list.AddBuiltin("Bit_Length", false, Indent.Row);
                     break;
                 default:
                     throw new Exception("Inadmissible value.");
             }
 
             Get();
-            list.AddSymbol("(", false, 2);
+            list.AddSymbol("(", false, Indent.Row);
 
             SQLExpressionItem extractSource;
             expression(out extractSource);
 
             list.Add(extractSource);
             Get();
-            list.AddSymbol(")", false, 2);
+            list.AddSymbol(")", false, Indent.Row);
         }
 
         /// <summary>

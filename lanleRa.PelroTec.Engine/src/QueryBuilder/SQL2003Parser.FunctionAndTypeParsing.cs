@@ -22,15 +22,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     // token is consumed first because t only holds the token after Get() has
                     // returned.
                     Get();
-                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
                     break; 
                 case  1:
                     Get();
-                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
                     break; 
                 case  2:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Null", false , 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Null", false , Indent.Row);
                     break; 
                 case  3:
                     stringLiteral(out buf);
@@ -42,22 +42,22 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     // followed by the string.
                     Get();
                     stringLiteral(out buf);
-                    ((SQLExpressionConstant)ei).AddKeyword("Date", false , 2);
-                    ((SQLExpressionConstant)ei).AddSpace(2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Date", false , Indent.Row);
+                    ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
                     ((SQLExpressionConstant)ei).Add(buf);
                     break; 
                 case  5:
                     Get();
                     stringLiteral(out buf);
-                    ((SQLExpressionConstant)ei).AddKeyword("Time", false , 2);
-                    ((SQLExpressionConstant)ei).AddSpace(2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Time", false , Indent.Row);
+                    ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
                     ((SQLExpressionConstant)ei).Add(buf);
                     break; 
                 case  6:
                     Get();
                     stringLiteral(out buf);
-                    ((SQLExpressionConstant)ei).AddKeyword("Timestamp", false , 2);
-                    ((SQLExpressionConstant)ei).AddSpace(2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Timestamp", false , Indent.Row);
+                    ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
                     ((SQLExpressionConstant)ei).Add(buf);
                     break; 
                 case  7:
@@ -67,27 +67,27 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     break; 
                 case  8:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("True", false , 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("True", false , Indent.Row);
                     break; 
                 case  9:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("False", false , 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("False", false , Indent.Row);
                     break; 
                 case  10:
                     Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Unknown", false , 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Unknown", false , Indent.Row);
                     break; 
                 case  11:
                     Get();
-                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Default_Transform_Group", false , 2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Default_Transform_Group", false , Indent.Row);
                     break; 
                 case  12:
                     Get();
-                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Path", false , 2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Path", false , Indent.Row);
                     break; 
                 case  13:
                     Get();
-                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Role", false , 2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Role", false , Indent.Row);
                     break; 
                 case  14:
                     // The keyword comes first and is followed by the type's qualified name. The
@@ -95,33 +95,33 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     Get();
                     SQLQualifiedName qn;
                     qualifiedName(out qn);
-                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Transform_Group_For_Type", false , 2);
-                    ((SQLExpressionConstant)ei).AddSpace(2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Transform_Group_For_Type", false , Indent.Row);
+                    ((SQLExpressionConstant)ei).AddSpace(Indent.Row);
                     ((SQLExpressionConstant)ei).Add(qn);
                     break; 
                 case  15:
                     Get();
-                    ((SQLExpressionConstant)ei).AddBuiltin("Current_User", false , 2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("Current_User", false , Indent.Row);
                     break; 
                 case  16:
                     Get();
-                    ((SQLExpressionConstant)ei).AddBuiltin("Session_User", false , 2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("Session_User", false , Indent.Row);
                     break; 
                 case  17:
                     Get();
-                    ((SQLExpressionConstant)ei).AddBuiltin("System_User", false , 2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("System_User", false , Indent.Row);
                     break; 
                 case  18:
                     Get();
-                    ((SQLExpressionConstant)ei).AddBuiltin("User", false , 2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("User", false , Indent.Row);
                     break; 
                 case  19:
                     Get();
-                    ((SQLExpressionConstant)ei).AddBuiltin("Value", false , 2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("Value", false , Indent.Row);
                     break; 
                 case  20:
                     Get();
-                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Timestamp", false , 2);
+                    ((SQLExpressionConstant)ei).AddBuiltin("Current_Timestamp", false , Indent.Row);
                     break; 
                 // An out parameter must be assigned on every path. Here ei is set before the
                 // switch, so this throw is only the guard for an unknown branch number.
@@ -413,21 +413,21 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             Get();
             // Each Get() consumes the source token, and the canonical spelling is then appended.
             // The list holds fixed text rather than the user's casing.
-            l.AddBuiltin("Extract" , false , 2);
+            l.AddBuiltin("Extract" , false , Indent.Row);
             Get();
-            l.AddSymbol("(", false , 2);
+            l.AddSymbol("(", false , Indent.Row);
             AstTokenKeyword kw;
             extractField(out kw);
             l.Add(kw);
-            l.AddSpace(2);
+            l.AddSpace(Indent.Row);
             Get();
-            l.AddKeyword("From", false , 2);
-            l.AddSpace(2); 
+            l.AddKeyword("From", false , Indent.Row);
+            l.AddSpace(Indent.Row); 
             SQLExpressionItem eit;
             expression(out eit); 
             l.Add(eit);
             Get();
-            l.AddSymbol(")", false , 2);
+            l.AddSymbol(")", false , Indent.Row);
         }
         
         public void extractField(out  AstTokenKeyword  kw)
@@ -581,17 +581,17 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     if (GetWayNode().Data == 1) { 
                         Get();
                         Get();
-                        l.AddSpace(2);
-                        l.AddKeyword("Character", false , 2);
-                        l.AddSpace(2);
-                        l.AddKeyword("Set", false , 2);
-                        l.AddSpace(2);
+                        l.AddSpace(Indent.Row);
+                        l.AddKeyword("Character", false , Indent.Row);
+                        l.AddSpace(Indent.Row);
+                        l.AddKeyword("Set", false , Indent.Row);
+                        l.AddSpace(Indent.Row);
                         charactedSetSpecification(l);
                     };
                     // The collation follows the character set when both are present. This order is
                     // fixed by the checks running one after the other.
                     if (GetWayNode().Data == 1) { 
-                        l.AddSpace(2);
+                        l.AddSpace(Indent.Row);
                         collateClause(l);
                     };
                     break; 
@@ -599,7 +599,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     nationalCharacterStringType(l);
                     // National types accept a collation but no character set.
                     if (GetWayNode().Data == 1) { 
-                        l.AddSpace(2);
+                        l.AddSpace(Indent.Row);
                         collateClause(l);
                     };
                     break; 
@@ -625,7 +625,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         
         public void rowType(AstNodeWithList l)
         {    Get();
-            l.AddKeyword("Row", false , 2);
+            l.AddKeyword("Row", false , Indent.Row);
             rowTypeBody(l);
         }
         
@@ -636,13 +636,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         public void referenceType(AstNodeWithList l)
         {    Get();
             Get();
-            l.AddKeyword("Ref", false , 2);
-            l.AddSymbol("(", false , 2);
+            l.AddKeyword("Ref", false , Indent.Row);
+            l.AddSymbol("(", false , Indent.Row);
             referencedType(l);
             Get();
-            l.AddSymbol(")", false , 2);
+            l.AddSymbol(")", false , Indent.Row);
             if (GetWayNode().Data == 1) { 
-                l.AddSpace(2);
+                l.AddSpace(Indent.Row);
                 scopeClause(l);
             };
         }
@@ -651,24 +651,24 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         {    switch (GetWayNode().Data) { 
                 case  0:
                     Get();
-                    l.AddKeyword("Character", false , 2);
+                    l.AddKeyword("Character", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         length(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  1:
                     Get();
-                    l.AddKeyword("Char", false , 2);
+                    l.AddKeyword("Char", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         length(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  2:
@@ -676,35 +676,35 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     // require a length, while plain Character and Char make it optional.
                     Get();
                     Get();
-                    l.AddKeyword("Character", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Varying", false , 2);
+                    l.AddKeyword("Character", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Varying", false , Indent.Row);
                     Get();
-                    l.AddSymbol("(", false , 2);
+                    l.AddSymbol("(", false , Indent.Row);
                     length(l);
                     Get();
-                    l.AddSymbol(")", false , 2);
+                    l.AddSymbol(")", false , Indent.Row);
                     break; 
                 case  3:
                     Get();
                     Get();
-                    l.AddKeyword("Char", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Varying", false , 2);
+                    l.AddKeyword("Char", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Varying", false , Indent.Row);
                     Get();
-                    l.AddSymbol("(", false , 2);
+                    l.AddSymbol("(", false , Indent.Row);
                     length(l);
                     Get();
-                    l.AddSymbol(")", false , 2);
+                    l.AddSymbol(")", false , Indent.Row);
                     break; 
                 case  4:
                     Get();
-                    l.AddKeyword("VarChar", false , 2);
+                    l.AddKeyword("VarChar", false , Indent.Row);
                     Get();
-                    l.AddSymbol("(", false , 2);
+                    l.AddSymbol("(", false , Indent.Row);
                     length(l);
                     Get();
-                    l.AddSymbol(")", false , 2);
+                    l.AddSymbol(")", false , Indent.Row);
                     break; 
                 case  5:
                     characterLargeObjectType(l);
@@ -722,8 +722,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         
         public void collateClause(AstNodeWithList l)
         {    Get();
-            l.AddKeyword("Collate", false , 2);
-            l.AddSpace(2);
+            l.AddKeyword("Collate", false , Indent.Row);
+            l.AddSpace(Indent.Row);
             SQLQualifiedName qn;
             qualifiedName(out qn);
             l.Add(qn);
@@ -734,40 +734,40 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 case  0:
                     Get();
                     Get();
-                    l.AddKeyword("National", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Character", false , 2);
+                    l.AddKeyword("National", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Character", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         length(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  1:
                     Get();
                     Get();
-                    l.AddKeyword("National", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Char", false , 2);
+                    l.AddKeyword("National", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Char", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         length(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  2:
                     Get();
-                    l.AddKeyword("NChar", false , 2);
+                    l.AddKeyword("NChar", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         length(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  3:
@@ -776,43 +776,43 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     Get();
                     Get();
                     Get();
-                    l.AddKeyword("National", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Character", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Varying", false , 2);
+                    l.AddKeyword("National", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Character", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Varying", false , Indent.Row);
                     Get();
-                    l.AddSymbol("(", false , 2);
+                    l.AddSymbol("(", false , Indent.Row);
                     length(l);
                     Get();
-                    l.AddSymbol(")", false , 2);
+                    l.AddSymbol(")", false , Indent.Row);
                     break; 
                 case  4:
                     Get();
                     Get();
                     Get();
-                    l.AddKeyword("National", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Char", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Varying", false , 2);
+                    l.AddKeyword("National", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Char", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Varying", false , Indent.Row);
                     Get();
-                    l.AddSymbol("(", false , 2);
+                    l.AddSymbol("(", false , Indent.Row);
                     length(l);
                     Get();
-                    l.AddSymbol(")", false , 2);
+                    l.AddSymbol(")", false , Indent.Row);
                     break; 
                 case  5:
                     Get();
                     Get();
-                    l.AddKeyword("NChar", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Varying", false , 2);
+                    l.AddKeyword("NChar", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Varying", false , Indent.Row);
                     Get();
-                    l.AddSymbol("(", false , 2);
+                    l.AddSymbol("(", false , Indent.Row);
                     length(l);
                     Get();
-                    l.AddSymbol(")", false , 2);
+                    l.AddSymbol(")", false , Indent.Row);
                     break; 
                 case  6:
                     nationalCharacterLargeObjectType(l);
@@ -828,28 +828,28 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     Get();
                     Get();
                     Get();
-                    l.AddKeyword("Binary", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Large", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Object", false , 2);
+                    l.AddKeyword("Binary", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Large", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Object", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         largeObjectLength(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  1:
                     Get();
-                    l.AddKeyword("BLOB", false , 2);
+                    l.AddKeyword("BLOB", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         largeObjectLength(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 default:
@@ -873,48 +873,48 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         public void booleanType(AstNodeWithList l)
         {    
             Get();
-            l.AddKeyword("Boolean", false , 2);
+            l.AddKeyword("Boolean", false , Indent.Row);
         }
         
         public void datetimeType(AstNodeWithList l)
         {    switch (GetWayNode().Data) { 
                 case  0:
                     Get();
-                    l.AddKeyword("Date", false , 2);
+                    l.AddKeyword("Date", false , Indent.Row);
                     break; 
                 case  1:
                     Get();
-                    l.AddKeyword("Time", false , 2);
+                    l.AddKeyword("Time", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         // The first Get() consumes the opening token and the second the precision.
                         // AddNumber then reads t.val, which is the precision.
                         Get();
                         Get();
-                        l.AddSymbol("(", false , 2);
-                        l.AddNumber(t.val , false , 2); 
+                        l.AddSymbol("(", false , Indent.Row);
+                        l.AddNumber(t.val , false , Indent.Row); 
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     // The precision comes before the time zone clause. Each part is optional on
                     // its own.
                     if (GetWayNode().Data == 1) { 
-                        l.AddSpace(2);
+                        l.AddSpace(Indent.Row);
                         withOrWithoutTimeZone(l);
                     };
                     break; 
                 case  2:
                     Get();
-                    l.AddKeyword("Timestamp", false , 2);
+                    l.AddKeyword("Timestamp", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
                         Get();
-                        l.AddSymbol("(", false , 2);
-                        l.AddNumber(t.val , false , 2); 
+                        l.AddSymbol("(", false , Indent.Row);
+                        l.AddNumber(t.val , false , Indent.Row); 
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     if (GetWayNode().Data == 1) { 
-                        l.AddSpace(2);
+                        l.AddSpace(Indent.Row);
                         withOrWithoutTimeZone(l);
                     };
                     break; 
@@ -925,8 +925,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         
         public void intervalType(AstNodeWithList l)
         {    Get();
-            l.AddKeyword("Interval", false , 2);
-            l.AddSpace(2);
+            l.AddKeyword("Interval", false , Indent.Row);
+            l.AddSpace(Indent.Row);
             intervalQualifier(l);
         }
         
@@ -936,9 +936,9 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void length(AstNodeWithList l)
         {    Get();
-            l.AddNumber(t.val , false , 2); 
+            l.AddNumber(t.val , false , Indent.Row); 
             if (GetWayNode().Data == 1) { 
-                l.AddSpace(2);
+                l.AddSpace(Indent.Row);
                 charLengthUnits(l);
             };
         }
@@ -949,45 +949,45 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     Get();
                     Get();
                     Get();
-                    l.AddKeyword("Character", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Large", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Object", false , 2);
+                    l.AddKeyword("Character", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Large", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Object", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         largeObjectLength(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  1:
                     Get();
                     Get();
                     Get();
-                    l.AddKeyword("Char", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Large", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Object", false , 2);
+                    l.AddKeyword("Char", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Large", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Object", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         largeObjectLength(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  2:
                     Get();
-                    l.AddKeyword("CLOB", false , 2);
+                    l.AddKeyword("CLOB", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         largeObjectLength(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 default:
@@ -1001,13 +1001,13 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void largeObjectLength(AstNodeWithList l)
         {    Get();
-            l.AddNumber(t.val , false , 2); 
+            l.AddNumber(t.val , false , Indent.Row); 
             if (GetWayNode().Data == 1) { 
-                l.AddSpace(2);
+                l.AddSpace(Indent.Row);
                 multiplier(l);
             };
             if (GetWayNode().Data == 1) { 
-                l.AddSpace(2);
+                l.AddSpace(Indent.Row);
                 charLengthUnits(l);
             };
         }
@@ -1020,47 +1020,47 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     Get();
                     Get();
                     Get();
-                    l.AddKeyword("National", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Character", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Large", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Object", false , 2);
+                    l.AddKeyword("National", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Character", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Large", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Object", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         largeObjectLength(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  1:
                     Get();
                     Get();
                     Get();
-                    l.AddKeyword("NChar", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Large", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Object", false , 2);
+                    l.AddKeyword("NChar", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Large", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Object", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         largeObjectLength(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  2:
                     Get();
-                    l.AddKeyword("NCLOB", false , 2);
+                    l.AddKeyword("NCLOB", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         largeObjectLength(l);
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 default:
@@ -1072,80 +1072,80 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         {    switch (GetWayNode().Data) { 
                 case  0:
                     Get();
-                    l.AddKeyword("Numeric", false , 2);
+                    l.AddKeyword("Numeric", false , Indent.Row);
                     // The precision is optional. If it is given, the scale is also optional, and
                     // it is written as ", " followed by the number. Each pair of Get() calls
                     // consumes a separator and then the number that t.val is read from.
                     if (GetWayNode().Data == 1) { 
                         Get();
                         Get();
-                        l.AddSymbol("(", false , 2);
-                        l.AddNumber(t.val , false , 2); 
+                        l.AddSymbol("(", false , Indent.Row);
+                        l.AddNumber(t.val , false , Indent.Row); 
                         if (GetWayNode().Data == 1) { 
                             Get();
                             Get();
-                            l.AddSymbol(",", false , 2);
-                            l.AddSpace(2);
-                            l.AddNumber(t.val , false , 2); 
+                            l.AddSymbol(",", false , Indent.Row);
+                            l.AddSpace(Indent.Row);
+                            l.AddNumber(t.val , false , Indent.Row); 
                         };
                         // This consumes the closing token of the precision and scale list.
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  1:
                     Get();
-                    l.AddKeyword("Decimal", false , 2);
+                    l.AddKeyword("Decimal", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
                         Get();
-                        l.AddSymbol("(", false , 2);
-                        l.AddNumber(t.val , false , 2); 
+                        l.AddSymbol("(", false , Indent.Row);
+                        l.AddNumber(t.val , false , Indent.Row); 
                         if (GetWayNode().Data == 1) { 
                             Get();
                             Get();
-                            l.AddSymbol(",", false , 2);
-                            l.AddSpace(2);
-                            l.AddNumber(t.val , false , 2); 
+                            l.AddSymbol(",", false , Indent.Row);
+                            l.AddSpace(Indent.Row);
+                            l.AddNumber(t.val , false , Indent.Row); 
                         };
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  2:
                     Get();
-                    l.AddKeyword("Dec", false , 2);
+                    l.AddKeyword("Dec", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
                         Get();
-                        l.AddSymbol("(", false , 2);
-                        l.AddNumber(t.val , false , 2); 
+                        l.AddSymbol("(", false , Indent.Row);
+                        l.AddNumber(t.val , false , Indent.Row); 
                         if (GetWayNode().Data == 1) { 
                             Get();
                             Get();
-                            l.AddSymbol(",", false , 2);
-                            l.AddSpace(2);
-                            l.AddNumber(t.val , false , 2); 
+                            l.AddSymbol(",", false , Indent.Row);
+                            l.AddSpace(Indent.Row);
+                            l.AddNumber(t.val , false , Indent.Row); 
                         };
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  3:
                     Get();
-                    l.AddKeyword("SmallInt", false , 2);
+                    l.AddKeyword("SmallInt", false , Indent.Row);
                     break; 
                 case  4:
                     Get();
-                    l.AddKeyword("Integer", false , 2);
+                    l.AddKeyword("Integer", false , Indent.Row);
                     break; 
                 case  5:
                     Get();
-                    l.AddKeyword("Int", false , 2);
+                    l.AddKeyword("Int", false , Indent.Row);
                     break; 
                 case  6:
                     Get();
-                    l.AddKeyword("BigInt", false , 2);
+                    l.AddKeyword("BigInt", false , Indent.Row);
                     break; 
                 default:
                     throw new System.Exception("Inadmissible value.");
@@ -1156,27 +1156,27 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         {    switch (GetWayNode().Data) { 
                 case  0:
                     Get();
-                    l.AddKeyword("Float", false , 2);
+                    l.AddKeyword("Float", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
                         Get();
-                        l.AddSymbol("(", false , 2);
-                        l.AddNumber(t.val , false , 2); 
+                        l.AddSymbol("(", false , Indent.Row);
+                        l.AddNumber(t.val , false , Indent.Row); 
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  1:
                     Get();
-                    l.AddKeyword("Real", false , 2);
+                    l.AddKeyword("Real", false , Indent.Row);
                     break; 
                 case  2:
                     // This consumes two tokens, one per word.
                     Get();
                     Get();
-                    l.AddKeyword("Double", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Precision", false , 2);
+                    l.AddKeyword("Double", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Precision", false , Indent.Row);
                     break; 
                 default:
                     throw new System.Exception("Inadmissible value.");
@@ -1187,11 +1187,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         {    switch (GetWayNode().Data) { 
                 case  0:
                     Get();
-                    l.AddKeyword("Characters", false , 2);
+                    l.AddKeyword("Characters", false , Indent.Row);
                     break; 
                 case  1:
                     Get();
-                    l.AddKeyword("Octets", false , 2);
+                    l.AddKeyword("Octets", false , Indent.Row);
                     break; 
                 default:
                     throw new System.Exception("Inadmissible value.");
@@ -1206,15 +1206,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         {    switch (GetWayNode().Data) { 
                 case  0:
                     Get();
-                    l.AddSymbol("K", false , 2);
+                    l.AddSymbol("K", false , Indent.Row);
                     break; 
                 case  1:
                     Get();
-                    l.AddSymbol("M", false , 2);
+                    l.AddSymbol("M", false , Indent.Row);
                     break; 
                 case  2:
                     Get();
-                    l.AddSymbol("G", false , 2);
+                    l.AddSymbol("G", false , Indent.Row);
                     break; 
                 default:
                     throw new System.Exception("Inadmissible value.");
@@ -1227,21 +1227,21 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     Get();
                     Get();
                     Get();
-                    l.AddKeyword("With", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Time", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Zone", false , 2);
+                    l.AddKeyword("With", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Time", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Zone", false , Indent.Row);
                     break; 
                 case  1:
                     Get();
                     Get();
                     Get();
-                    l.AddKeyword("Without", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Time", false , 2);
-                    l.AddSpace(2);
-                    l.AddKeyword("Zone", false , 2);
+                    l.AddKeyword("Without", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Time", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
+                    l.AddKeyword("Zone", false , Indent.Row);
                     break; 
                 default:
                     throw new System.Exception("Inadmissible value.");
@@ -1256,10 +1256,10 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         {    switch (GetWayNode().Data) { 
                 case  0:
                     startField(l);
-                    l.AddSpace(2);
+                    l.AddSpace(Indent.Row);
                     Get();
-                    l.AddKeyword("To", false , 2);
-                    l.AddSpace(2);
+                    l.AddKeyword("To", false , Indent.Row);
+                    l.AddSpace(Indent.Row);
                     endField(l);
                     break; 
                 case  1:
@@ -1276,16 +1276,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void rowTypeBody(AstNodeWithList l)
         {    Get();
-            l.AddSymbol("(", false , 2);
+            l.AddSymbol("(", false , Indent.Row);
             fieldDefinition(l);
             while (GetWayNode().Data == 1) { 
                 Get();
-                l.AddSymbol(",", false , 2);
-                l.AddSpace(2);
+                l.AddSymbol(",", false , Indent.Row);
+                l.AddSpace(Indent.Row);
                 fieldDefinition(l);
             };
             Get();
-            l.AddSymbol(")", false , 2);
+            l.AddSymbol(")", false , Indent.Row);
         }
         
         /// <summary>
@@ -1296,7 +1296,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         {    AstTokenIdentifier i;
             identifier(out i);
             l.Add(i);
-            l.AddSpace(2);
+            l.AddSpace(Indent.Row);
             SQLType t;
             dataType(out t);
             l.Add(t);
@@ -1313,8 +1313,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         /// </summary>
         public void scopeClause(AstNodeWithList l)
         {    Get();
-            l.AddKeyword("Scope", false , 2);
-            l.AddSpace(2);
+            l.AddKeyword("Scope", false , Indent.Row);
+            l.AddSpace(Indent.Row);
             localOrSchemaQualifier(l);
         }
         
@@ -1327,7 +1327,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     break; 
                 case  1:
                     Get();
-                    l.AddKeyword("Module", false , 2);
+                    l.AddKeyword("Module", false , Indent.Row);
                     break; 
                 default:
                     throw new System.Exception("Inadmissible value.");
@@ -1342,32 +1342,32 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                     // consumed on its own, because AddNumber has to read t.val after that Get().
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         Get();
-                        l.AddNumber(t.val , false , 2); 
+                        l.AddNumber(t.val , false , Indent.Row); 
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 case  1:
                     Get();
-                    l.AddKeyword("Second", false , 2);
+                    l.AddKeyword("Second", false , Indent.Row);
                     if (GetWayNode().Data == 1) { 
                         Get();
-                        l.AddSymbol("(", false , 2);
+                        l.AddSymbol("(", false , Indent.Row);
                         Get();
-                        l.AddNumber(t.val , false , 2); 
+                        l.AddNumber(t.val , false , Indent.Row); 
                         // Second may carry a second number after the first, written with ", "
                         // between them.
                         if (GetWayNode().Data == 1) { 
                             Get();
-                            l.AddSymbol(",", false , 2);
-                            l.AddSpace(2);
+                            l.AddSymbol(",", false , Indent.Row);
+                            l.AddSpace(Indent.Row);
                             Get();
-                            l.AddNumber(t.val , false , 2); 
+                            l.AddNumber(t.val , false , Indent.Row); 
                         };
                         Get();
-                        l.AddSymbol(")", false , 2);
+                        l.AddSymbol(")", false , Indent.Row);
                     };
                     break; 
                 default:

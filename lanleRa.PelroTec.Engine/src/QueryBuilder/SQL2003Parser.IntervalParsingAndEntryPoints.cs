@@ -11,23 +11,23 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             switch (GetWayNode().Data) {
             case 0:
                 Get();
-                l.AddKeyword("Year", false, 2);
+                l.AddKeyword("Year", false, Indent.Row);
                 break;
             case 1:
                 Get();
-                l.AddKeyword("Month", false, 2);
+                l.AddKeyword("Month", false, Indent.Row);
                 break;
             case 2:
                 Get();
-                l.AddKeyword("Day", false, 2);
+                l.AddKeyword("Day", false, Indent.Row);
                 break;
             case 3:
                 Get();
-                l.AddKeyword("Hour", false, 2);
+                l.AddKeyword("Hour", false, Indent.Row);
                 break;
             case 4:
                 Get();
-                l.AddKeyword("Minute", false, 2);
+                l.AddKeyword("Minute", false, Indent.Row);
                 break;
             default:
                 throw new System.Exception("Inadmissible value.");
@@ -43,14 +43,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             // other value leaves the field without one, for example "Year" rather than "Year(4)".
             if (GetWayNode().Data == 1) {
                 Get();
-                l.AddSymbol("(", false, 2);
+                l.AddSymbol("(", false, Indent.Row);
                 // The three Get calls take the opening parenthesis, the number and the closing
                 // parenthesis in that order. AddNumber reads t.val only after the second Get has
                 // made the number the current token.
                 Get();
-                l.AddNumber(t.val, false, 2);
+                l.AddNumber(t.val, false, Indent.Row);
                 Get();
-                l.AddSymbol(")", false, 2);
+                l.AddSymbol(")", false, Indent.Row);
             }
         }
 
@@ -66,16 +66,16 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                 break;
             case 1:
                 Get();
-                l.AddKeyword("Second", false, 2);
+                l.AddKeyword("Second", false, Indent.Row);
                 // Only Second may carry its own precision here. Branch 0 has none, because
                 // nonSecondPrimaryDatetimeField adds no parentheses.
                 if (GetWayNode().Data == 1) {
                     Get();
-                    l.AddSymbol("(", false, 2);
+                    l.AddSymbol("(", false, Indent.Row);
                     Get();
-                    l.AddNumber(t.val, false, 2);
+                    l.AddNumber(t.val, false, Indent.Row);
                     Get();
-                    l.AddSymbol(")", false, 2);
+                    l.AddSymbol(")", false, Indent.Row);
                 }
                 break;
             default:
@@ -273,17 +273,17 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             // The first Get consumes the Interval keyword itself. It is then written back in a
             // fixed casing followed by a space.
             Get();
-            ei.AddKeyword("Interval", false, 2);
-            ei.AddSpace(2);
+            ei.AddKeyword("Interval", false, Indent.Row);
+            ei.AddSpace(Indent.Row);
             if (GetWayNode().Data == 1) {
                 switch (GetWayNode().Data) {
                 case 0:
                     Get();
-                    ei.AddSymbol("+", false, 2);
+                    ei.AddSymbol("+", false, Indent.Row);
                     break;
                 case 1:
                     Get();
-                    ei.AddSymbol("-", false, 2);
+                    ei.AddSymbol("-", false, Indent.Row);
                     break;
                 default:
                     throw new System.Exception("Inadmissible value.");
@@ -294,7 +294,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
             AstTokenString literal;
             stringLiteral(out literal);
             ei.Add(literal);
-            ei.AddSpace(2);
+            ei.AddSpace(Indent.Row);
             // The qualifier node is attached to ei before it is filled. intervalQualifier then
             // writes into a node that already has its place in the tree.
             AstNodeWithList qualifier = new AstNodeWithList(SQLContext);

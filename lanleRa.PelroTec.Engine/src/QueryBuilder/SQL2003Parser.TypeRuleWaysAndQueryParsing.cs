@@ -1143,11 +1143,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
 					case 0 : {
 						// Boolean literals are stored as keyword constants with an equals
 						// operator, not as generic comparisons.
-						Get(); 						e.AddKeyword("True", false, 2);
+						Get(); 						e.AddKeyword("True", false, Indent.Row);
 						break;
 					}
 					case 1 : {
-						Get(); 						e.AddKeyword("False", false, 2);
+						Get(); 						e.AddKeyword("False", false, Indent.Row);
 						break;
 					}
 					default: throw new System.Exception("Inadmissible value.");

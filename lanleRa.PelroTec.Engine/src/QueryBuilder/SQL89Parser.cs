@@ -4642,11 +4642,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 							{
 								case 0:
 									Get();
-									cts.AddKeyword("True", false, 2);
+									cts.AddKeyword("True", false, Indent.Row);
 									break;
 								case 1:
 									Get();
-									cts.AddKeyword("False", false, 2);
+									cts.AddKeyword("False", false, Indent.Row);
 									break;
 								default:
 									throw new System.Exception("Inadmissible value.");
@@ -5007,15 +5007,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 			{
 				case 0:
 					Get();
-					((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+					((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
 					break;
 				case 1:
 					Get();
-					((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+					((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
 					break;
 				case 2:
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("Null", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("Null", false, Indent.Row);
 					break;
 				case 3:
 					AstTokenString s;
@@ -5024,27 +5024,27 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 					break;
 				case 4:
 					Get();
-					((SQLExpressionConstant)ei).AddNumber(t.val, false, 2);
+					((SQLExpressionConstant)ei).AddNumber(t.val, false, Indent.Row);
 					break;
 				case 5:
 					Get();
-					((SQLExpressionConstant)ei).AddString(t.val, false, 2);
+					((SQLExpressionConstant)ei).AddString(t.val, false, Indent.Row);
 					break;
 				case 6:
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("Current_TimeStamp", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("Current_TimeStamp", false, Indent.Row);
 					break;
 				case 7:
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("Current_User", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("Current_User", false, Indent.Row);
 					break;
 				case 8:
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("Session_User", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("Session_User", false, Indent.Row);
 					break;
 				case 9:
 					Get();
-					((SQLExpressionConstant)ei).AddKeyword("System_User", false, 2);
+					((SQLExpressionConstant)ei).AddKeyword("System_User", false, Indent.Row);
 					break;
 				default:
 					throw new System.Exception("Inadmissible value.");

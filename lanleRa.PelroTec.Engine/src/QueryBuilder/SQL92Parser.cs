@@ -4599,11 +4599,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
               switch(GetWayNode().Data) {
                 case 0:
                   Get();
-                  boolConstant.AddKeyword("True", false, 2);
+                  boolConstant.AddKeyword("True", false, Indent.Row);
                   break;
                 case 1:
                   Get();
-                  boolConstant.AddKeyword("False", false, 2);
+                  boolConstant.AddKeyword("False", false, Indent.Row);
                   break;
                 default:
                   throw new System.Exception("Inadmissible value.");
@@ -4941,15 +4941,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
       switch(GetWayNode().Data) {
         case 0:
           Get();
-          constantExpression.AddNumber(t.val, false, 2);
+          constantExpression.AddNumber(t.val, false, Indent.Row);
           return;
         case 1:
           Get();
-          constantExpression.AddNumber(t.val, false, 2);
+          constantExpression.AddNumber(t.val, false, Indent.Row);
           return;
         case 2:
           Get();
-          constantExpression.AddKeyword("Null", false, 2);
+          constantExpression.AddKeyword("Null", false, Indent.Row);
           return;
         case 3: {
           AstTokenString text;
@@ -4959,27 +4959,27 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
         }
         case 4:
           Get();
-          constantExpression.AddNumber(t.val, false, 2);
+          constantExpression.AddNumber(t.val, false, Indent.Row);
           return;
         case 5:
           Get();
-          constantExpression.AddString(t.val, false, 2);
+          constantExpression.AddString(t.val, false, Indent.Row);
           return;
         case 6:
           Get();
-          constantExpression.AddKeyword("Current_TimeStamp", false, 2);
+          constantExpression.AddKeyword("Current_TimeStamp", false, Indent.Row);
           return;
         case 7:
           Get();
-          constantExpression.AddKeyword("Current_User", false, 2);
+          constantExpression.AddKeyword("Current_User", false, Indent.Row);
           return;
         case 8:
           Get();
-          constantExpression.AddKeyword("Session_User", false, 2);
+          constantExpression.AddKeyword("Session_User", false, Indent.Row);
           return;
         case 9:
           Get();
-          constantExpression.AddKeyword("System_User", false, 2);
+          constantExpression.AddKeyword("System_User", false, Indent.Row);
           return;
         default:
           throw new System.Exception("Inadmissible value.");
@@ -5294,7 +5294,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
                   if(GetWayNode().Data == 1) {
                     Get();
                     tokens.AddKeyword("National");
-                    tokens.AddSpace(2);
+                    tokens.AddSpace(Indent.Row);
                   }
                   switch(GetWayNode().Data) {
                     case 0:
@@ -5421,14 +5421,14 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder {
               // Consumes 125. The Get after startField consumes 209.
               Get();
               tokens.AddKeyword("Interval");
-              tokens.AddSpace(2);
+              tokens.AddSpace(Indent.Row);
               switch(GetWayNode().Data) {
                 case 0:
                   startField(tokens);
                   Get();
-                  tokens.AddSpace(2);
+                  tokens.AddSpace(Indent.Row);
                   tokens.AddKeyword("To", true);
-                  tokens.AddSpace(2);
+                  tokens.AddSpace(Indent.Row);
                   endField(tokens);
                   return;
                 case 1:

@@ -5451,15 +5451,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 case 0:
                     this.Get();
-                    ((SQLExpressionConstant)ei).AddNumber(this.t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddNumber(this.t.val, false, Indent.Row);
                     break;
                 case 1:
                     this.Get();
-                    ((SQLExpressionConstant)ei).AddNumber(this.t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddNumber(this.t.val, false, Indent.Row);
                     break;
                 case 2:
                     this.Get();
-                    ((SQLExpressionConstant)ei).AddKeyword("Null", false, 2);
+                    ((SQLExpressionConstant)ei).AddKeyword("Null", false, Indent.Row);
                     break;
                 case 3:
                     this.stringLiteral(out s);
@@ -5467,11 +5467,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     break;
                 case 4:
                     this.Get();
-                    ((SQLExpressionConstant)ei).AddNumber(this.t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddNumber(this.t.val, false, Indent.Row);
                     break;
                 case 5:
                     this.Get();
-                    ((SQLExpressionConstant)ei).AddString(this.t.val, false, 2);
+                    ((SQLExpressionConstant)ei).AddString(this.t.val, false, Indent.Row);
                     break;
                 default:
                     throw new System.Exception("Inadmissible value.");
@@ -5510,15 +5510,15 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     break;
                 case 1:
                     this.Get();
-                    c.InsertKeyword(0, "RowId", false, 2);
+                    c.InsertKeyword(0, "RowId", false, Indent.Row);
                     break;
                 case 2:
                     this.Get();
-                    c.InsertKeyword(0, "OId", false, 2);
+                    c.InsertKeyword(0, "OId", false, Indent.Row);
                     break;
                 case 3:
                     this.Get();
-                    c.InsertKeyword(0, "_RowId_", false, 2);
+                    c.InsertKeyword(0, "_RowId_", false, Indent.Row);
                     break;
                 default:
                     throw new System.Exception("Inadmissible value.");
@@ -5557,7 +5557,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     ei = SQLiteWayCalc;
                     SQLiteWayCalc.FuncName = new SQLQualifiedName(this.SQLContext);
                     // The name is taken from t.val before the Get that consumes 40.
-                    SQLiteWayCalc.FuncName.AddIdentifier(this.t.val, false, 2);
+                    SQLiteWayCalc.FuncName.AddIdentifier(this.t.val, false, Indent.Row);
                     this.Get();
                     expression(out SQLiteWayCalc.Param);
                     this.Get();
@@ -5566,7 +5566,7 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
                     this.Get();
                     f = new SQLQualifiedName(this.SQLContext);
                     // The name is taken from t.val before the Get that consumes 40.
-                    f.AddIdentifier(this.t.val, false, 2);
+                    f.AddIdentifier(this.t.val, false, Indent.Row);
                     this.Get();
                     switch ((GetWayNode().Data))
                     {

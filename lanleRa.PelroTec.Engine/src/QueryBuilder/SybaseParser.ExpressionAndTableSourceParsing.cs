@@ -1103,7 +1103,7 @@ AstNodeWithList tl;
           tl.AddKeyword ("National");
           // Explicit spacing between NATIONAL and CHAR, since those keywords are not added as
           // continuations.
-          tl.AddSpace(2);
+          tl.AddSpace(Indent.Row);
         }
         switch (GetWayNode().Data)
         {
