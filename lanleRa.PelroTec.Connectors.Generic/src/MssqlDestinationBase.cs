@@ -919,11 +919,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             // name becomes a tenant on the same server.
             List<TenantBase> tenants = new List<TenantBase>();
             MssqlTableTenant mssqlTableTenant = new MssqlTableTenant();
-            string connectionString;
-            if (!UseWindowsAuthentication)
-                connectionString = new SqlConnectionStringBuilder { DataSource = MssqlServer, InitialCatalog = MssqlDatabase, UserID = Login ?? string.Empty, Password = Password ?? string.Empty, PacketSize = 4096 }.ConnectionString;
-            else
-                connectionString = string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096", MssqlServer, MssqlDatabase);
+            string connectionString = ConnectionString;
 
             try
             {
