@@ -64,7 +64,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
         /// Node under the last right-click, used by the popup menu's Mark All and Unmark All items.
         /// </summary>
         private TreeListNode _selectedNode;
-        private static readonly Font _cellBoldFont = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
+        private static readonly Font _boldCellFont = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
 
         //Setup up proxy instance
         private RemoteLoaderFactory RemoteFactory
@@ -459,7 +459,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
                     if (line != null && line.DerivedClasses.Any())
                     {
                         e.Appearance.ForeColor = SystemColors.Highlight;
-                        e.Appearance.Font = _cellBoldFont;
+                        e.Appearance.Font = _boldCellFont;
                     }
                 }
                 catch (Exception)
