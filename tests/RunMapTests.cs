@@ -76,6 +76,22 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("10", value);
         }
 
+        [Fact]
+        public void SqlCommandTaskReadsARowValueOutsideQuotesAsAValue()
+        {
+            var server = new System.Data.SqlClient.SqlConnectionStringBuilder(SessionFactory.GetSetup().ConnectionString);
+            var task = new TaskSqlCommand { Server = server.DataSource, Login = server.UserID, Password = server.Password, SqlDatabase = server.InitialCatalog, Code = "select _Name" };
+            var rows = new System.Data.DataTable();
+            rows.Columns.Add("Name");
+            rows.Rows.Add("O'Brien");
+            string error, value;
+            Assert.True(task.RunTask(out error, out value, rows.Select()), error);
+            Assert.Equal("O'Brien", value);
+            task.Code = "select 'Mr _Name'";
+            Assert.True(task.RunTask(out error, out value, rows.Select()), error);
+            Assert.Equal("Mr O'Brien", value);
+        }
+
         /// <summary>
         /// Built through the program's own classes: two orders read by the Generic XML data source,
         /// written by the XML file destination (its path joined with '\' as on Windows, which

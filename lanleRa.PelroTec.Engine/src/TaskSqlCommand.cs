@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Runtime.Serialization;
+using System.Text.RegularExpressions;
 using lanleRa.PelroTec.Engine.Encryption;
 
 namespace lanleRa.PelroTec.Engine
@@ -16,6 +17,8 @@ namespace lanleRa.PelroTec.Engine
 		private string _code;
         private string _returnVariable;
         private bool _useTenantConnection;
+        [NonSerialized]
+        private List<SqlParameter> _parameters;
 
 		[DataMember]
 		public virtual string Code
@@ -70,12 +73,19 @@ namespace lanleRa.PelroTec.Engine
             var originalLogin = base.Login;
             var originalPassword = base.Password;
             var originalServer = base.Server;
+            _parameters = new List<SqlParameter>();
             if (currentRows != null && currentRows.Count() > 0)
             {
                 var row = currentRows.First();
                 foreach (DataColumn column in row.Table.Columns)
                 {
-                    _code = _code.Replace("_" + column.ColumnName, row[column.ColumnName].ToString().Replace("'", "''"));
+                    // Inside a quoted literal the value goes in with its quotes doubled; elsewhere
+                    // the placeholder becomes a parameter, so the value is never read as SQL.
+                    var parameterName = "@PelroTecValue" + _parameters.Count;
+                    var code = _code;
+                    _code = Regex.Replace(code, Regex.Escape("_" + column.ColumnName), match => code.Substring(0, match.Index).Count(c => c == '\'') % 2 == 1 ? row[column.ColumnName].ToString().Replace("'", "''") : parameterName);
+                    if (_code.Contains(parameterName))
+                        _parameters.Add(new SqlParameter(parameterName, row[column.ColumnName]));
                     base.SqlDatabase = base.SqlDatabase.Replace("_" + column.ColumnName, row[column.ColumnName].ToString());
                     base.Login = base.Login.Replace("_" + column.ColumnName, row[column.ColumnName].ToString());
                     base.Password = base.Password.Replace("_" + column.ColumnName, row[column.ColumnName].ToString());
@@ -88,6 +98,7 @@ namespace lanleRa.PelroTec.Engine
             base.Login = originalLogin;
             base.Password = originalPassword;
             base.Server = originalServer;
+            _parameters = null;
             return result;
         }
 
@@ -103,6 +114,8 @@ namespace lanleRa.PelroTec.Engine
 					using (var cmd = new SqlCommand(Code, conn))
                     {
                         cmd.CommandTimeout = Convert.ToInt32(Setup.SetupCommandTimeout);
+                        if (_parameters != null)
+                            cmd.Parameters.AddRange(_parameters.ToArray());
 						conn.Open();
 						variable = Convert.ToString(cmd.ExecuteScalar());
 						conn.Close();
