@@ -147,11 +147,11 @@ namespace lanleRa.PelroTec.Engine
                 if (UseWindowsAuthentication)
                 {
                     return string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096",
-                        Server, SqlDatabase);
+                        MssqlDefaults.QuoteValue(Server), MssqlDefaults.QuoteValue(SqlDatabase));
                 }
 
                 return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                    Server, SqlDatabase, MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
+                    MssqlDefaults.QuoteValue(Server), MssqlDefaults.QuoteValue(SqlDatabase), MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
             }
         }
 
@@ -166,11 +166,11 @@ namespace lanleRa.PelroTec.Engine
                 if (UseWindowsAuthentication)
                 {
                     return string.Format("Server={0};initial catalog={1};Integrated Security=SSPI;packet size=4096",
-                        Server, "master");
+                        MssqlDefaults.QuoteValue(Server), "master");
                 }
 
                 return string.Format("Server={0};initial catalog={1};User={2};Password={3};packet size=4096",
-                    Server, "master", MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
+                    MssqlDefaults.QuoteValue(Server), "master", MssqlDefaults.QuoteValue(Login), MssqlDefaults.QuoteValue(Password));
             }
         }
 
