@@ -431,6 +431,19 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// A GP instance's password is stored encrypted, as the other credentials are, and reads
+        /// back as typed.
+        /// </summary>
+        [Fact]
+        public void GpInstancePasswordIsStoredEncrypted()
+        {
+            var instance = new MsGpInstance { InstanceName = "ENCRYPTED", Description = "Encrypted", Password = "secret" };
+            Assert.True(instance.Save());
+            Assert.DoesNotContain("secret", EntityBase.ReturnSQLResults("select Password from MsGpInstance").Cast<object>().Select(Convert.ToString));
+            Assert.Equal("secret", EntityBase.Get<MsGpInstance>(instance.Id).Password);
+        }
+
+        /// <summary>
         /// The Salesforce real-time log screen lists the logged changes and removes the selected
         /// entry with its log.
         /// </summary>

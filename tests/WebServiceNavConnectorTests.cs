@@ -351,8 +351,10 @@ namespace lanleRa.PelroTec.Tests
             new WebServiceDataSourceSetup
             {
                 Id = "WHOAMI", Url = _site.Url + "?wsdl", IgnoreWsdlErrors = true, EndpointName = method.EndpointName, MethodName = method.MethodName, MethodReturnType = method.MethodReturnType,
-                ProxyClientName = method.ProxyClientName, BindingType = method.Binding, MaxTimeOutMins = 1, DllFile = File.ReadAllBytes(path)
+                ProxyClientName = method.ProxyClientName, BindingType = method.Binding, MaxTimeOutMins = 1, DllFile = File.ReadAllBytes(path), Password = "secret"
             }.Save();
+            // The password is stored encrypted.
+            Assert.NotEqual("secret", EntityBase.ReturnSQLResults("select Password from WebServiceDataSourceSetup where WebServiceDataSourceSetupId = 'WHOAMI'")[0]);
 
             var map = NewMap("WSIN");
             map.DataSource = new WebServiceQueryDataSource(map) { DataSourceName = "WHOAMI", Parameters = new List<DataSourceParameter>() };
@@ -394,7 +396,11 @@ namespace lanleRa.PelroTec.Tests
             }
             var service = EntityBase.GetFirstByQuery<WsService>("from WsService where WebServiceName = 'RUNWITHDATA'");
             service.DestinationReturnType = new StringReturnType { WsService = service, UseStringAsError = 0 };
+            service.Password = "secret";
             Assert.True(service.Save());
+            // Stored encrypted, read back as typed.
+            Assert.NotEqual("secret", EntityBase.ReturnSQLResults("select Password from WsService where WebServiceName = 'RUNWITHDATA'")[0]);
+            Assert.Equal("secret", EntityBase.GetFirstByQuery<WsService>("from WsService where WebServiceName = 'RUNWITHDATA'").Password);
 
             var file = Path.Combine(_proxies, "runs.xml");
             File.WriteAllText(file, new XElement("Runs",

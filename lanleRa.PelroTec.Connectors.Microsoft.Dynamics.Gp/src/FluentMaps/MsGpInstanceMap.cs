@@ -16,7 +16,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp.FluentMaps
             Map(m => m.DefaultCompany);
             Map(m => m.GpVersion);
             Map(m => m.Username);
-            Map(m => m.Password);
+            Map(m => m.Password).CustomType(typeof(Engine.EncryptedString));
             Map(m => m.RequireProxyService);
             Map(m => m.QueuePath);
 	        Map(m => m.LocalServerName);

@@ -257,7 +257,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.FluentMaps
             Map(x => x.UseCredentials);
             Map(x => x.DomainName);
             Map(x => x.UserName);
-            Map(x => x.Password);
+            Map(x => x.Password).CustomType(typeof(EncryptedString));
             Map(x => x.MaxTimeOutMins);
             // DllFile goes through the BinaryBlob type; CustomSqlType only affects generated
             // schema, giving an unbounded varbinary column on SQL Server.

@@ -24,7 +24,7 @@ namespace lanleRa.PelroTec.Connectors.WebService.FluentMaps
 			Map(x => x.DllFile).CustomType("BinaryBlob").CustomSqlType("varbinary(MAX)");
 			Map(x => x.UseCredentials);
 			Map(x => x.UserName);
-			Map(x => x.Password);
+			Map(x => x.Password).CustomType(typeof(Engine.EncryptedString));
 
             // This is an optional foreign key and may be left empty.
             References(x => x.DestinationReturnType).Nullable();
