@@ -27,9 +27,9 @@ namespace lanleRa.PelroTec.GpAddin2010
             Focus();
             if (_run)
             {
-                // An automatic run clears the cache option, so the cache is not rebuilt unless the
-                // user starts the run again.
-                chkLoadGpCache.Checked = false;
+                // An automatic run keeps the cache option set, so the cache it reports as done is
+                // built.
+                chkLoadGpCache.Checked = true;
                 Start();
             }
         }
