@@ -27,6 +27,7 @@ namespace lanleRa.PelroTec.Engine
         public DestinationListItem(ConnectorDestination destination)
         {
             _connectorDestination = destination;
+            _description = destination.Name;
         }
 
         /// <summary>
