@@ -759,8 +759,9 @@ namespace lanleRa.PelroTec.QueryBuilder
                 }
             }
             selectList( out subExpr.SelectItems );
-            // INTO OUTFILE clause. Case 0 allows FIELDS and LINES options, while case 1 takes only
-            // the file name. Both paths consume two keyword tokens before the file name.
+            // INTO OUTFILE or INTO DUMPFILE clause. Case 0 (OUTFILE) allows FIELDS and LINES options,
+            // while case 1 (DUMPFILE) takes only the file name. Both paths consume two keyword tokens
+            // before the file name.
             if ( GetWayNode().Data == 1 )
             {
                 switch ( GetWayNode().Data )
@@ -825,7 +826,7 @@ namespace lanleRa.PelroTec.QueryBuilder
                     case 1:
                         Get();
                         Get();
-                        ex.IntoFile = new MySQLSelectIntoOutfile( SQLContext );
+                        ex.IntoFile = new MySQLSelectIntoDumpFile( SQLContext );
                         stringLiteral( out ex.IntoFile.FileName );
                         break;
 
