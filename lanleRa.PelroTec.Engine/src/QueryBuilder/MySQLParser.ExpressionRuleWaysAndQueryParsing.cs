@@ -555,8 +555,8 @@ internal partial class MySQLParser: BaseParser {
 		// Case 0 consumes two tokens, reads the file name, then optionally reads a FIELDS group
 		// and a LINES group. Their sub-options are read in a fixed order: terminated, enclosed,
 		// escaped, then starting, terminated. Each sub-option consumes two keyword tokens before
-		// its string literal. Case 1 reads only a file name into the same MySQLSelectIntoOutfile
-		// type, with none of these options.
+		// its string literal. Case 1 (DUMPFILE) reads only a file name into a
+		// MySQLSelectIntoDumpFile, which has none of these options.
 		if (this.GetWayNode().Data == 1)
 		{
 			switch (this.GetWayNode().Data)
@@ -627,7 +627,7 @@ internal partial class MySQLParser: BaseParser {
 				case 1:
 					Get();
 					Get();
-					Extender0.IntoFile = new lanleRa.PelroTec.Engine.QueryBuilder.MySQLSelectIntoOutfile(this.SQLContext);
+					Extender0.IntoFile = new lanleRa.PelroTec.Engine.QueryBuilder.MySQLSelectIntoDumpFile(this.SQLContext);
 					stringLiteral(out Extender0.IntoFile.FileName);
 					break;
 				default:
