@@ -552,10 +552,10 @@ public class PrepareAndFixupVisitor: AstNodeVisitor
                     param.ComparedField = column[0].SimpleSQL(column.SQLContext.SQLBuilderExpressionForServer);
                 }
             }
-        }
-        else
-        {
-            param.ComparedField = column[0].SimpleSQL(column.SQLContext.SQLBuilderExpressionForServer);
+            else
+            {
+                param.ComparedField = column[0].SimpleSQL(column.SQLContext.SQLBuilderExpressionForServer);
+            }
         }
 
     }
