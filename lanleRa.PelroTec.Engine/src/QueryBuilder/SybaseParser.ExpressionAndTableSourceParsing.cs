@@ -663,7 +663,7 @@ AstTokenIdentifier tid;
 
 /// <summary>
 /// Aggregate call. The first case takes a name and an argument, with an optional '*' or DISTINCT
-/// marker. The second allows empty brackets, as in "Count_Big()".
+/// marker. The second, for Count and Count_Big, takes '*' or an argument, as in "Count_Big(*)".
 /// </summary>
 public void    SQLAggregateFunction
                (out SQLExpressionItem ei)
@@ -736,9 +736,8 @@ SQLQualifiedName fn;
     switch (GetWayNode().Data)
     {
     case 0:
-      // Empty brackets leave Param unset. This Get closes the call here, so the shared Get after
-      // the switch consumes one more token in this path.
-      Get();// ')'
+      // A '*' argument leaves Param unset; the shared Get after the switch closes the call.
+      Get();// '*'
       af = new SQLExpressionAggregate (SQLContext);// SQLAggregateFunction(af.FuncName=@NAME af)
       ei = af;
       af.FuncName = fn;// SQLAggregateFunction(af.FuncName=@NAME af)
