@@ -4,8 +4,8 @@
  * at once: a language-specific assembly model gets one class, __Rest_Processing, holding
  * processMain, a _result field and processValue, and the model goes to the inherited
  * CompileAssembly. Created instances are kept in a static list keyed by full type name and shared
- * by every object of this class. Create must therefore come before Execute or Clear, and these
- * calls may come from different objects.
+ * by every object of this class. Execute and Clear use only an instance created from the object's
+ * own compiled assembly, so Create must come first on the same object.
  */
 namespace lanleRa.PelroTec.Scripting
 {
@@ -29,7 +29,8 @@ namespace lanleRa.PelroTec.Scripting
 
         /// <summary>
         /// Shared by all objects. Keys are the namespace plus the class name, so duplicate keys can
-        /// exist, and every lookup takes the earliest entry with that key.
+        /// exist. Execute and Clear take the earliest entry with that key whose instance comes from
+        /// this object's compiled assembly.
         /// </summary>
         private static List<KeyValuePair<string, object>> instances = new List<KeyValuePair<string, object>>(); 
 
@@ -98,9 +99,9 @@ namespace lanleRa.PelroTec.Scripting
         {
             try
             {
-                // Removes only the earliest matching entry. When none exists, First throws, and
-                // the empty catch turns the call into a no-op.
-                var instanceToRemove = instances.Where(t => t.Key == $"{_namespace}.{className}").First();
+                // Removes only the earliest matching entry of this object's assembly. When none
+                // exists, First throws, and the empty catch turns the call into a no-op.
+                var instanceToRemove = instances.Where(t => t.Key == $"{_namespace}.{className}" && t.Value.GetType().Assembly == this.Assembly).First();
                 instances.Remove(instanceToRemove);
             }
             catch (Exception)
@@ -120,7 +121,7 @@ namespace lanleRa.PelroTec.Scripting
                     // InvokeMember wraps an exception thrown by the script, and its inner
                     // exception carries the generated label, e.g. Calculation column : processMain
                     // : followed by the script's message.
-                    var objInstance = instances.Where(t => t.Key == $"{_namespace}.{className}").First().Value;
+                    var objInstance = instances.Where(t => t.Key == $"{_namespace}.{className}" && t.Value.GetType().Assembly == this.Assembly).First().Value;
                     response = objInstance.GetType().InvokeMember(method, BindingFlags.InvokeMethod, null, objInstance, parameters);
                 }
                 catch (Exception ex)
@@ -154,7 +155,7 @@ namespace lanleRa.PelroTec.Scripting
                 object response = defaultReturn;
                 try
                 {
-                    var objInstance = instances.Where(t => t.Key == $"{_namespace}.{className}").First().Value;
+                    var objInstance = instances.Where(t => t.Key == $"{_namespace}.{className}" && t.Value.GetType().Assembly == this.Assembly).First().Value;
                     response = objInstance.GetType().InvokeMember(method, BindingFlags.InvokeMethod, null, objInstance, parameters);
                 }
                 catch (Exception ex)
