@@ -101,6 +101,24 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void RestScriptsOfTwoObjectsInOneDomainEachRunTheirOwn()
+        {
+            // As RestHelper makes them: one script domain, arguments main, value, language,
+            // namespaces, assemblies, global variables and input; both instances created.
+            var factory = ScriptDomainFactory();
+            var namespaces = new List<string> { "System", "lanleRa.PelroTec.RemoteLoader" };
+            var references = new List<string> { "System.dll", "lanleRa.PelroTec.RemoteLoader.dll" };
+            var first = factory.CreateRest(new object[] { "return \"first\";", string.Empty, "csharp", namespaces, references, new List<GlobalVariable>(), "= @\"a\"" });
+            var second = factory.CreateRest(new object[] { "return \"second\";", string.Empty, "csharp", namespaces, references, new List<GlobalVariable>(), "= @\"b\"" });
+            Assert.True((bool)second.Invoke("GetCompiled", null), Convert.ToString(second.Invoke("GetErrorString", null)));
+            first.Invoke("CreateRestClassInstance", new object[] { "__Rest_Processing" });
+            second.Invoke("CreateRestClassInstance", new object[] { "__Rest_Processing" });
+
+            Assert.Equal("second", second.Invoke("ExecuteRestClassInstanceMethod", new object[] { "__Rest_Processing", "processMain", string.Empty }));
+            Assert.Equal("first", first.Invoke("ExecuteRestClassInstanceMethod", new object[] { "__Rest_Processing", "processMain", string.Empty }));
+        }
+
+        [Fact]
         public void EngineFunctionsCountAcrossYearAndRoundFindAndStripPlainValues()
         {
             Assert.Equal(30, fn.DAYS360(new DateTime(2023, 12, 30), new DateTime(2024, 1, 30)));
