@@ -23,7 +23,8 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
     {
         /// <summary>
         /// Client ids whose sessions are being built right now. The list is shared by every
-        /// request, and each path out of CreateSession removes the id again.
+        /// request, so it is only read or changed under a lock on itself, and each path out of
+        /// CreateSession removes the id again.
         /// </summary>
         private static IList<Guid> _creating = new List<Guid>();
 
@@ -37,15 +38,18 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
         {
             if (SessionFactory.Exists(clientId)) return;
 
-            // Polls every 100 ms while another call builds the same client's session.
-            while (_creating.Contains(clientId))
-                Thread.Sleep(100);
+            lock (_creating)
+            {
+                // Polls every 100 ms while another call builds the same client's session; the wait
+                // lets go of the lock, so that call can remove its id.
+                while (_creating.Contains(clientId))
+                    Monitor.Wait(_creating, 100);
 
-            
-            // Checked again because the call we waited on may have finished the session.
-            if (SessionFactory.Exists(clientId)) return;
+                // Checked again because the call we waited on may have finished the session.
+                if (SessionFactory.Exists(clientId)) return;
 
-            _creating.Add(clientId);
+                _creating.Add(clientId);
+            }
 
             //Create session for remote client
             string conn = string.Empty;
@@ -73,7 +77,7 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                 // callers are released.
                 if (LogonUser(instanceData.ImpersonateUsername, instanceData.ImpersonateDomain, instanceData.ImpersonatePassword, 2, 0, ref userToken) == false)
                 {
-                    _creating.Remove(clientId);
+                    lock (_creating) _creating.Remove(clientId);
                     throw new Exception("Invalid impersonation user");
                 }
 
@@ -96,19 +100,19 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
             // in-progress mark before it throws.
             if (string.IsNullOrEmpty(conn))
             {
-                _creating.Remove(clientId);
+                lock (_creating) _creating.Remove(clientId);
                 EventLogHelper.Entry("PelroTec Webservice : The connection string is missing from the web.config", System.Diagnostics.EventLogEntryType.Error, clientId);
                 throw new Exception("PelroTec Webservice : The connection string is missing from the web.config");
             }
             if (string.IsNullOrEmpty(path))
             {
-                _creating.Remove(clientId);
+                lock (_creating) _creating.Remove(clientId);
                 EventLogHelper.Entry("PelroTec Webservice : The connection path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
                 throw new Exception("PelroTec Webservice : The connection path is missing from the web.config");
             }
             if (string.IsNullOrEmpty(installpath))
             {
-                _creating.Remove(clientId);
+                lock (_creating) _creating.Remove(clientId);
                 EventLogHelper.Entry("PelroTec Webservice : The installation path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
                 throw new Exception("PelroTec Webservice : The installation path is missing from the web.config");
             }
@@ -155,7 +159,7 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                 EventLogHelper.Entry(error, System.Diagnostics.EventLogEntryType.Error, clientId);
                 // The mark is cleared and impersonation ended before rethrowing, so later calls
                 // for this client can try again.
-                _creating.Remove(clientId);
+                lock (_creating) _creating.Remove(clientId);
 
                 if(context != null)
                     context.Undo();
@@ -171,7 +175,7 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
             DataHelpers.UserHelper.UpdateUserLogin();
 
             // The mark is cleared only after the whole session is built and the login recorded.
-            _creating.Remove(clientId);
+            lock (_creating) _creating.Remove(clientId);
         }
     }
 }
