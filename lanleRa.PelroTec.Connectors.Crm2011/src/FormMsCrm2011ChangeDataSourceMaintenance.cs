@@ -95,6 +95,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 // get the associated data row
                 DataRowView row = gridView1.GetRow(rowHandle) as DataRowView;
                 row["IsProcessed"] = true;
+                _changesMade = true;
             }
 
             // this forces all the changes over to the data table so we can then accept the changes.
@@ -113,6 +114,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 // get the associated data row
                 DataRowView row = gridView1.GetRow(rowHandle) as DataRowView;
                 row["IsProcessed"] = false;
+                _changesMade = true;
             }
 
             // this forces all the changes over to the data table so we can then accept the changes.
