@@ -100,6 +100,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 var r = gridView1.GetRow(i) as DataRowView;
                 r["sc_Processed"] = true;
+                _changesMade = true;
             }
             // Commits any open cell edit so the grid shows the new values.
             gridView1.CloseEditor();
@@ -114,6 +115,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 // Same as processing, but clears the flag; the save step then clears
                 // sc_DateProcessed.
                 r["sc_Processed"] = false;
+                _changesMade = true;
             }
             gridView1.CloseEditor();
             gridView1.UpdateCurrentRow();
