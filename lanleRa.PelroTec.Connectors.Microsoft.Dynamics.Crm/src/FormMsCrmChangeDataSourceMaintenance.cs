@@ -134,6 +134,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             {
                 DataRowView row = gridView1.GetRow(rowHandle) as DataRowView;
                 row["IsProcessed"] = true;
+                _changesMade = true;
             }
             gridView1.CloseEditor();
             gridView1.UpdateCurrentRow();
@@ -148,6 +149,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm
             {
                 DataRowView row = gridView1.GetRow(rowHandle) as DataRowView;
                 row["IsProcessed"] = false;
+                _changesMade = true;
             }
             gridView1.CloseEditor();
             gridView1.UpdateCurrentRow();
