@@ -195,6 +195,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 var row = gridView1.GetRow(rowIndx) as DataRowView;
                 row["Processed"] = true;
+                _changesMade = true;
             }
             // Commits the grid's open editor and current row so the DataRow values reach _table
             // and the rows show as Modified for _worker_DoWork.
@@ -208,6 +209,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
             {
                 var row = gridView1.GetRow(rowIndx) as DataRowView;
                 row["Processed"] = false;
+                _changesMade = true;
             }
             gridView1.CloseEditor();
             gridView1.UpdateCurrentRow();
