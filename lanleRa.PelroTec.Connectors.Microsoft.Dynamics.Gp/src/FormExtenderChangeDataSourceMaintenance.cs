@@ -122,6 +122,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 			{
 				var row = gridView1.GetRow(handle) as DataRowView;
 				row["Processed"] = true;
+				_changesMade = true;
 			}
 			// Commits any open cell edit so the new values reach the DataRow, whose Modified state
 			// drives the save step.
@@ -135,6 +136,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 			{
 				var row = gridView1.GetRow(handle) as DataRowView;
 				row["Processed"] = false;
+				_changesMade = true;
 			}
 			gridView1.CloseEditor();
 			gridView1.UpdateCurrentRow();
