@@ -571,6 +571,42 @@ namespace lanleRa.PelroTec.Tests
             }
         }
 
+        /// <summary>
+        /// A row marked processed with the MSSQL change data source maintenance screen's Process
+        /// Selected button is written to the tracking table when the save is answered Yes.
+        /// </summary>
+        [Fact]
+        public void MssqlChangeMaintenanceSavesTheRowsMarkedProcessed()
+        {
+            _session.Sql("Changes", "CREATE TABLE sc_gen_Orders_tracking_SCREENS (sc_Sequence int, sc_MapId nvarchar(20), sc_Processed bit, sc_DateCreated datetime, sc_Action nvarchar(2), sc_DateProcessed datetime)",
+                "INSERT INTO sc_gen_Orders_tracking_SCREENS VALUES (1, 'SCREENS', 0, GETDATE(), 'CR', NULL)",
+                "INSERT INTO sc_gen_Orders_tracking_SCREENS VALUES (2, 'SCREENS', 0, GETDATE(), 'UP', NULL)");
+            var map = NewMap();
+            map.DataSource = new MssqlChangeDataSource(map) { QueryText = "select * from [dbo].[Orders]", MssqlServer = _session.Server, UseWindowsAuthentication = false, Login = "sa", Password = "sa", MssqlDatabase = "Changes", MssqlTable = "[dbo].[Orders]" };
+            using (var form = new FormMssqlChangeDataSourceMaintenance(null))
+            {
+                Assert.Empty(Show(form));
+                // The map the screen's load would read with Map.Get.
+                typeof(FormChangeDataSourceMaintenanceBase).GetField("_mapId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, map.Id);
+                typeof(FormChangeDataSourceMaintenanceBase).GetField("_map", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, map);
+                form.SetChangeTypes();
+                form.SetStatus();
+                form.GetData();
+                form.SetGridColumns();
+                var grid = Find<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView1");
+                grid.ClearSelection();
+                grid.SelectRow(1);
+                form.barButtonProcessSelected(null, null);
+                Assert.Single(Answering(() => form._worker_DoWork(null, null), "Yes"));
+            }
+            using (var connection = new SqlConnection(string.Format("data source={0};initial catalog=Changes;user id=sa;password=sa", _session.Server)))
+            using (var processed = new SqlCommand("SELECT sc_Sequence FROM sc_gen_Orders_tracking_SCREENS WHERE sc_Processed = 1 AND sc_DateProcessed IS NOT NULL", connection))
+            {
+                connection.Open();
+                Assert.Equal(2, Convert.ToInt32(processed.ExecuteScalar()));
+            }
+        }
+
         private static IEnumerable<string> Texts(Control control)
         {
             return new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts)).Where(t => !string.IsNullOrEmpty(t));
