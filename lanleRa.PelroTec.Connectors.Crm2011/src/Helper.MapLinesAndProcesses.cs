@@ -77,23 +77,19 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             // with none of them it stays false and no AssignRequest is sent.
             if (message.Entity.Attributes.ContainsKey("owninguser") || message.Entity.Attributes.ContainsKey("ownerid") || message.Entity.Attributes.ContainsKey("owningbusinessunit") || message.Entity.Attributes.ContainsKey("owningteam"))
             {
-                if (message.Entity.GetAttributeValue<EntityReference>("owninguser") !=
-                    message.Entity.GetAttributeValue<EntityReference>("owninguser"))
+                if (message.Entity.GetAttributeValue<EntityReference>("owninguser") != null)
                 {
                     ownershipChanged = true;
                 }
-                else if (message.Entity.GetAttributeValue<EntityReference>("ownerid") !=
-                    message.Entity.GetAttributeValue<EntityReference>("ownerid"))
+                else if (message.Entity.GetAttributeValue<EntityReference>("ownerid") != null)
                 {
                     ownershipChanged = true;
                 }
-                else if (message.Entity.GetAttributeValue<EntityReference>("owningbusinessunit") !=
-                    message.Entity.GetAttributeValue<EntityReference>("owningbusinessunit"))
+                else if (message.Entity.GetAttributeValue<EntityReference>("owningbusinessunit") != null)
                 {
                     ownershipChanged = true;
                 }
-                else if (message.Entity.GetAttributeValue<EntityReference>("owningteam") !=
-                    message.Entity.GetAttributeValue<EntityReference>("owningteam"))
+                else if (message.Entity.GetAttributeValue<EntityReference>("owningteam") != null)
                 {
                     ownershipChanged = true;
                 }
@@ -108,7 +104,8 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
             // that property decides whether the server checks for duplicates on this create.
             request["SuppressDuplicateDetection"] = SuppressDuplicateDetection;
 
-            // The response carries the id of the new record, which the state change below needs.
+            // The response carries the id of the new record, which the assign and the state change
+            // below need.
             var response = (CreateResponse)OrganizationProxy.Execute(request);
 
             // Change ownership
@@ -117,7 +114,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                 // The assignee is chosen in the order owninguser, owningbusinessunit, owningteam,
                 // and ownerid only when none of the other three keys is present.
                 var assignRequest = new AssignRequest();
-                assignRequest.Target = message.Entity.ToEntityReference();
+                assignRequest.Target = new EntityReference(message.Entity.LogicalName, response.id);
                 if (message.Entity.Attributes.ContainsKey("owninguser"))
                 {
                     assignRequest.Assignee = message.Entity.GetAttributeValue<EntityReference>("owninguser");
