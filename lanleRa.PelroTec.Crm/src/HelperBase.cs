@@ -129,7 +129,7 @@ namespace lanleRa.PelroTec.Crm
                         discoveryADProxy.Url = "https://dev.crm.dynamics.com/MSCRMServices/2007/Passport/CrmDiscoveryService.asmx";
                     else
                     {
-                        discoveryADProxy.Url = "http://" + Config.Instance.ServerName + "/MSCRMServices/2007/" + Config.Instance.AuthenticationType.ToString() + "/CrmDiscoveryService.asmx";
+                        discoveryADProxy.Url = (Config.Instance.AuthenticationType == Config.AuthenticationTypes.SPLA ? "https://" : "http://") + Config.Instance.ServerName + "/MSCRMServices/2007/" + Config.Instance.AuthenticationType.ToString() + "/CrmDiscoveryService.asmx";
                         discoveryADProxy.Credentials = Credentials;
                     }
                 }

@@ -202,8 +202,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Crm.CrmSdk
                     else
                     {
                         // The path segment is the enum name of the authentication type; for SPLA
-                        // the URL ends in /MSCRMServices/2007/SPLA/CrmDiscoveryService.asmx.
-                        _discoveryAdProxy.Url = "http://" + _config.ServerName + "/MSCRMServices/2007/" + _config.AuthenticationType.ToString() + "/CrmDiscoveryService.asmx";
+                        // the URL ends in /MSCRMServices/2007/SPLA/CrmDiscoveryService.asmx and is
+                        // https, because SPLA requests carry the user's password.
+                        _discoveryAdProxy.Url = (_config.AuthenticationType == Config.AuthenticationTypes.SPLA ? "https://" : "http://") + _config.ServerName + "/MSCRMServices/2007/" + _config.AuthenticationType.ToString() + "/CrmDiscoveryService.asmx";
                         // Only the non-Passport branch sets network credentials; Passport requests
                         // carry the ticket in the request itself.
                         _discoveryAdProxy.Credentials = Credentials;
