@@ -114,6 +114,21 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// For an Internet-facing deployment, whose discovery requests carry the user's password, the
+        /// organizations are discovered over https, and so are the service URLs listed for them.
+        /// </summary>
+        [Fact]
+        public void InternetFacingDeploymentDiscoversOrganizationsOverHttps()
+        {
+            var connector = Connector("secret");
+            connector.AuthenticationType = MsCrmConnector.AuthenticationTypes.InternetFacingDeployment;
+
+            DataTable organizations = connector.Helper.GetOrganisations().Tables[0];
+
+            Assert.Equal("https://127.0.0.1:5555/MSCRMServices/2007/MetadataService.asmx", organizations.Select("Organization = 'Org'").Single()["Meta Url"]);
+        }
+
+        /// <summary>
         /// An entity lookup condition on a processing value (a name no column of the map has) is
         /// no column order error: the order check reports nothing instead of failing.
         /// </summary>

@@ -96,6 +96,26 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("http://crm4/MSCRMServices/2007/MetadataService.asmx", row["Meta Url"]);
         }
 
+        /// <summary>SPLA discovery requests carry the user's password, so its organizations are discovered over https.</summary>
+        [Fact]
+        public void SplaOrganizationsAreDiscoveredOverHttps()
+        {
+            Config.Instance.AuthenticationType = Config.AuthenticationTypes.SPLA;
+            HelperBase.DiscoveryADProxy = null;
+            try
+            {
+                DataTable organizations = HelperBase.RetrieveOrganizations().Tables[0];
+
+                DataRow row = organizations.Select("Organization = 'Org'").Single();
+                Assert.Equal("https://crm4/MSCRMServices/2007/MetadataService.asmx", row["Meta Url"]);
+            }
+            finally
+            {
+                // the other cases discover with Active Directory
+                HelperBase.DiscoveryADProxy = null;
+            }
+        }
+
         [Fact]
         public void DuplicateDetectionRuleIsReplacedNotRepeated()
         {
