@@ -89,12 +89,12 @@ namespace lanleRa.PelroTec.Engine
         #region Clone/Copy function
 
         /// <summary>
-        /// Returns this same instance, not a copy; changes made through the result also change the
-        /// original.
+        /// Returns a separate copy with the same map ID, node number and values; changes made
+        /// through the result leave the original unchanged.
         /// </summary>
         public MapLineTranslation Clone()
         {
-            return this;
+            return (MapLineTranslation)this.MemberwiseClone();
         }
 
         #endregion
