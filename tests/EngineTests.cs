@@ -201,6 +201,16 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void EditingACloneOfACalculationColumnLeavesTheOriginal()
+        {
+            var column = new CalculationColumn { Name = "TOTAL", Code = "return 1;" };
+            var columnCopy = column.Clone();
+            columnCopy.Code = "return 2;";
+            Assert.Equal("return 1;", column.Code);
+            Assert.Equal("TOTAL", columnCopy.Name);
+        }
+
+        [Fact]
         public void RunFileTaskWithSourceRowsReportsAWrongExitCodeAndKeepsItsPlaceholder()
         {
             var rows = new DataTable();

@@ -160,7 +160,7 @@ namespace lanleRa.PelroTec.Engine
 
     public virtual CalculationColumn Clone()
     {
-      return this;
+      return (CalculationColumn)this.MemberwiseClone();
     }
 
     public override void ValidateImportColumn() { }
