@@ -141,10 +141,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 
 
         /// <summary>
-        /// Expands a star over one FROM source. Only virtual calculated fields of the source take a
-        /// FieldList entry, and their usage is recorded both on that entry and on the star select
-        /// item. Example: a source has three fields and only the second is virtual, and fieldNumber
-        /// starts at 4. FieldList[4] gets the usage and fieldNumber ends at 5.
+        /// Expands a star over one FROM source. As in the FieldList the star filled, virtual
+        /// calculated fields are skipped and every other field takes the next entry; its usage is
+        /// recorded both on that entry and on the star select item. Example: a source has three
+        /// fields and only the second is virtual, and fieldNumber starts at 4. FieldList[4] and
+        /// FieldList[5] get the usage and fieldNumber ends at 6.
         /// </summary>
         private int AddAllColumnsOfFromItem(SQLSelectItem selectItem,
             ref int fieldNumber, SQLFromSource fs)
@@ -156,8 +157,8 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
             {
                 source = fs.FieldList[i];
 
-                // virtual fields are aliased / rewritten
-                if (source.IsVirtualCalculatedField())
+                // virtual fields are aliased / rewritten, so the star skips them
+                if (!source.IsVirtualCalculatedField())
                 {
                     destination = this.FieldList[fieldNumber++];
                     result += destination.UsedDatabaseObjects.AddObjects(source.UsedDatabaseObjects);
