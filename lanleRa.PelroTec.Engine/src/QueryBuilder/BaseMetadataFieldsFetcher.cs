@@ -179,10 +179,11 @@ namespace lanleRa.PelroTec.Engine.QueryBuilder
 								{
 									typeOnServer = CalcTypeOnServer();
 									// Strips a size suffix, for example "varchar(50)" becomes
-									// "varchar". The result is not stored on the field.
+									// "varchar", and stores the result as the field's type name.
 									index = typeOnServer.IndexOf('(');
 									if (index > -1)
 										typeOnServer = typeOnServer.Substring(0, index);
+									field.FieldTypeName = typeOnServer;
 								}
 								if (CanCalcSize())
 									field.Size = CalcSize();
