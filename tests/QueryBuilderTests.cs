@@ -197,6 +197,45 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void Statistics_StarCountsTheRealFieldsOfItsSource()
+        {
+            using (var qb = new QueryBuilder(true) { SyntaxProvider = new MSSQLSyntaxProvider() })
+            {
+                MetadataTable customers = qb.MetadataContainer.AddTable("", "Customers", false, null);
+                customers.Fields.AddField("Id");
+                customers.Fields.AddField("Name");
+                MetadataTable t = qb.MetadataContainer.AddTable("", "T", false, null);
+                t.Fields.AddField("A");
+                t.Fields.AddField("V1").Expression = "A + 1";
+                t.Fields.AddField("V2").Expression = "A + 2";
+
+                // A star's real fields are used columns; the virtual calculated ones are not among its output.
+                qb.SQL = "SELECT c.* FROM Customers c";
+                var used = qb.QueryStatistics.UsedDatabaseObjectColumns;
+                Assert.Equal(new[] { "Id", "Name" }, Enumerable.Range(0, used.Count).Select(i => used[i].Name.QualifiedName).OrderBy(n => n).ToArray());
+                qb.SQL = "SELECT * FROM T";
+                used = qb.QueryStatistics.UsedDatabaseObjectColumns;
+                Assert.Equal(new[] { "A" }, Enumerable.Range(0, used.Count).Select(i => used[i].Name.QualifiedName).ToArray());
+            }
+        }
+
+        [Fact]
+        public void FieldsFetcher_KeepsTheServerTypeName()
+        {
+            using (var qb = new QueryBuilder(true) { SyntaxProvider = new MSSQLSyntaxProvider() })
+            {
+                var rows = new System.Data.DataTable();
+                rows.Columns.Add("COLUMN_NAME");
+                rows.Columns.Add("TYPE_NAME");
+                rows.Rows.Add("Name", "varchar(50)");
+                MetadataTable table = qb.MetadataContainer.AddTable("", "Customers", false, null);
+                new MetadataFieldsFetcherFromDatatable(qb.SQLContext) { Datatable = rows, NameFieldName = "COLUMN_NAME", ServerTypeFieldName = "TYPE_NAME" }
+                    .LoadFields(table.Fields);
+                Assert.Equal("varchar", table.Fields[0].FieldTypeName);
+            }
+        }
+
+        [Fact]
         public void Control_ShowsOfflineTablesAndBuildsSelectFromCheckedFields()
         {
             using (var form = new Form { Width = 900, Height = 700 })
