@@ -138,7 +138,7 @@ namespace lanleRa.PelroTec.Connectors.REST
             _method.SetGroupAssociation(provider.GetGroupByName("Lists"));
                         
             _method = provider.GetMethodByName("Get inbound and outbound calls");
-            _method.UpdateMethod(string.Empty, "application/json", "https://www.callfire.com/api/1.1/rest/call.json", provider.GetReturnTypeByName("Texts"), "GET", true, false, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml", string.Empty);
+            _method.UpdateMethod(string.Empty, "application/json", "https://www.callfire.com/api/1.1/rest/call.json", provider.GetReturnTypeByName("Calls"), "GET", true, false, "application/json, application/xml, text/json, text/x-json, text/javascript, text/xml", string.Empty);
             _method.GetParameter(provider.GetParameterByName("Username"));
             _method.GetParameter(provider.GetParameterByName("Password"));
             _method.SetGroupAssociation(provider.GetGroupByName("Lists"));
