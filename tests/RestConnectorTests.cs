@@ -318,6 +318,36 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("York", table.Rows[1]["city"]);
         }
 
+        /// <summary>
+        /// A paged read asks for each page in turn, its Step placeholder filled with the page number,
+        /// until the page count the replies give, and keeps the rows of every page.
+        /// </summary>
+        [Fact]
+        public void RestDataSourceReadsEveryPageOfAPagedReply()
+        {
+            SaveShopProvider("ShopPaged", provider =>
+            {
+                var read = provider.GetMethodByName("Get Customers");
+                read.MethodUrl = _session.BaseUrl + "ShopPaged/customers?page={page}&size={size}";
+                provider.GetQueryParameterByName(RestQueryParameter.QueryName.Step).UpdateParameter("1", "page", true);
+                provider.GetQueryParameterByName(RestQueryParameter.QueryName.Take).UpdateParameter("1", "size", true);
+                provider.GetQueryParameterByName(RestQueryParameter.QueryName.TotalPageRecords).UpdateParameter("", "total", true);
+                provider.GetQueryParameterByName(RestQueryParameter.QueryName.NumberOfPages).UpdateParameter("", "pages", true);
+                foreach (var parameter in provider.ProviderQueryParameters)
+                    read.GetParameter(parameter);
+                provider.GetReturnTypeByName("Customers").GetFieldByName("total").UpdateField(true);
+                provider.GetReturnTypeByName("Customers").GetFieldByName("pages").UpdateField(true);
+            });
+            _session.Reply("GET /ShopPaged/customers?page=1&size=1", 200, "[{\"id\":1,\"name\":\"Smith\",\"city\":\"Leeds\",\"total\":2,\"pages\":2}]");
+            _session.Reply("GET /ShopPaged/customers?page=2&size=1", 200, "[{\"id\":2,\"name\":\"Jones\",\"city\":\"York\",\"total\":2,\"pages\":2}]");
+            var map = MapReadingCustomers("ShopPaged");
+
+            DataTable table;
+            Assert.True(map.ValidateDataSource(out table, true));
+
+            Assert.Equal(new[] { "Smith", "Jones" }, table.Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+        }
+
         [Fact]
         public void RestDataSourceConditionFillsTheMethodParameterInTheUrl()
         {

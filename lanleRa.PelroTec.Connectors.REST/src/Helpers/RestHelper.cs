@@ -893,13 +893,14 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
             #endregion
 
             #region Parameter Modifications
+            // The Step placeholder stays in the URL; the paging loop fills it for each page.
             foreach (var item in method.RestMethodParameters)
             {
                 string parameter =
                 string.Format(
                 "{{{0}}}",
                 item.RestParameter.ParameterTechnicalName);
-                while (methodUrl.Contains(parameter))
+                while (methodUrl.Contains(parameter) && item.RestParameter.ParameterName != RestQueryParameter.QueryName.Step.ToString())
                 {
                     methodUrl = methodUrl.Replace(parameter, item.RestParameter.RunTimeValue);
                 }
@@ -960,66 +961,13 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
             }
             #endregion
 
-            #region Setup Request (Initial Setup)
-            // The request is built once, before the paging loop, using the URL as substituted
-            // above.
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(methodUrl);
-
-            NetworkCredential myNetworkCredential = new NetworkCredential();
-
-            foreach (var item in method.RestMethodParameters)
-            {
-                if (item.RestParameter is RestParameter && ((RestParameter)item.RestParameter).IsHeader)
-                {
-                    if (item.RestParameter.ParameterTechnicalName == "Username" ||
-                        item.RestParameter.ParameterTechnicalName == "Password")
-                    {
-                        if (item.RestParameter.ParameterTechnicalName == "Username")
-                        {
-                            myNetworkCredential.UserName = item.RestParameter.RunTimeValue;
-                        }
-                        else if (item.RestParameter.ParameterTechnicalName == "Password")
-                        {
-                            myNetworkCredential.Password = item.RestParameter.RunTimeValue;
-                        }
-                        request.Credentials = myNetworkCredential;
-                    }
-                    else
-                    {
-                        request.Headers.Add(item.RestParameter.ParameterTechnicalName, item.RestParameter.RunTimeValue);
-                    }
-                }
-            }
-
-            request.Method = method.MethodVerb;
-
-            if (!string.IsNullOrEmpty(method.MethodContentType))
-            {
-                request.ContentType = method.MethodContentType;
-            }
-
-            if (!string.IsNullOrEmpty(method.MethodAccepts))
-            {
-                request.Accept = method.MethodAccepts;
-            }
-
-            if (!string.IsNullOrEmpty(methodBody))
-            {
-                byte[] data = new System.Text.UTF8Encoding().GetBytes(methodBody);
-                request.ContentLength = data.Length;
-                Stream writer = request.GetRequestStream();
-                writer.Write(data, 0, data.Length);
-                writer.Close();
-            }
-
-            #endregion
-
             // Each pass reads one reply, turns it into rows and then decides whether to stop. Rows
             // gather in table across passes, because the table builders add to the table they are
             // given.
             while (!completed)
             {
                 #region SetParameters
+                string pageUrl = methodUrl;
                 foreach (var item in method.RestMethodParameters)
                 {
                     if (item.RestParameter.ParameterName == RestQueryParameter.QueryName.Step.ToString())
@@ -1030,10 +978,63 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
                         item.RestParameter.ParameterTechnicalName);
                         if (methodUrl.Contains(parameterStep))
                         {
-                            methodUrl = methodUrl.Replace(parameterStep, currentStep.ToString());
+                            pageUrl = methodUrl.Replace(parameterStep, currentStep.ToString());
                         }
                     }
                 }
+                #endregion
+
+                #region Setup Request
+                // A new request is built for each page, on the URL with this page's step.
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(pageUrl);
+
+                NetworkCredential myNetworkCredential = new NetworkCredential();
+
+                foreach (var item in method.RestMethodParameters)
+                {
+                    if (item.RestParameter is RestParameter && ((RestParameter)item.RestParameter).IsHeader)
+                    {
+                        if (item.RestParameter.ParameterTechnicalName == "Username" ||
+                            item.RestParameter.ParameterTechnicalName == "Password")
+                        {
+                            if (item.RestParameter.ParameterTechnicalName == "Username")
+                            {
+                                myNetworkCredential.UserName = item.RestParameter.RunTimeValue;
+                            }
+                            else if (item.RestParameter.ParameterTechnicalName == "Password")
+                            {
+                                myNetworkCredential.Password = item.RestParameter.RunTimeValue;
+                            }
+                            request.Credentials = myNetworkCredential;
+                        }
+                        else
+                        {
+                            request.Headers.Add(item.RestParameter.ParameterTechnicalName, item.RestParameter.RunTimeValue);
+                        }
+                    }
+                }
+
+                request.Method = method.MethodVerb;
+
+                if (!string.IsNullOrEmpty(method.MethodContentType))
+                {
+                    request.ContentType = method.MethodContentType;
+                }
+
+                if (!string.IsNullOrEmpty(method.MethodAccepts))
+                {
+                    request.Accept = method.MethodAccepts;
+                }
+
+                if (!string.IsNullOrEmpty(methodBody))
+                {
+                    byte[] data = new System.Text.UTF8Encoding().GetBytes(methodBody);
+                    request.ContentLength = data.Length;
+                    Stream writer = request.GetRequestStream();
+                    writer.Write(data, 0, data.Length);
+                    writer.Close();
+                }
+
                 #endregion
 
                 #region Read Result
