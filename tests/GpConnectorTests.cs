@@ -154,6 +154,55 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// A GP service data source reads the XML reply of the service's .xml resource, whose
+        /// status element reports 200, into rows. A small listener on 127.0.0.1 plays the service.
+        /// </summary>
+        [Fact]
+        public void GpServiceDataSourceReadsTheXmlReplyOfASuccessfulRequest()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var url = string.Format("http://127.0.0.1:{0}/GPService", ((IPEndPoint)probe.LocalEndpoint).Port);
+            probe.Stop();
+            var requested = new List<string>();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(url + "/");
+                listener.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        var context = listener.GetContext();
+                        requested.Add(context.Request.Url.AbsolutePath);
+                        var body = System.Text.Encoding.UTF8.GetBytes("<DexResponse><Status><CorrelationId>1</CorrelationId><HttpCode>200</HttpCode></Status>" +
+                            "<Payload><Customer><CustomerId>AARONFIT0001</CustomerId><Name>Aaron Fitz Electrical</Name></Customer></Payload></DexResponse>");
+                        context.Response.ContentType = "application/xml";
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                    catch (HttpListenerException) { }
+                }) { IsBackground = true }.Start();
+                var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
+                map.Id = "GPSERVICE";
+                map.Variables = new List<MapVariable>();
+                var source = new MsGpServiceDataSource(map)
+                {
+                    MsGpSbaSetup = new MsGpSbaSetup { Name = "GP", Url = url, Tenant = "T1", UserName = "sa", Password = "sa", Domain = "" },
+                    CompanyName = "TWO",
+                    ActionUrl = "/Sales/Customers",
+                    Parameters = new List<MsGpServiceDataSourceParameter>()
+                };
+
+                DataTable table;
+                Assert.True(source.BuildData(out table));
+
+                Assert.Equal(new[] { "/GPService/Tenants(T1)/Companies(TWO)/Sales/Customers.xml" }, requested.ToArray());
+                Assert.Equal("Aaron Fitz Electrical", table.Rows.Cast<DataRow>().Single()["Customer_Name"]);
+            }
+        }
+
+        /// <summary>
         /// An import that swaps two companies (TWO to FOUR, FOUR to TWO) moves an extender source on
         /// TWO to FOUR, not on to FOUR and back.
         /// </summary>

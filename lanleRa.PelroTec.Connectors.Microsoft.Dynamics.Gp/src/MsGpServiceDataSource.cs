@@ -519,11 +519,12 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                 throw new Exception(response.ErrorMessage, response.ErrorException);
             var content = response.Content;
 
-            // Success is recognised only by the text "HttpCode":200 appearing in the body.
+            // Success is recognised by the status code 200 in the body, as the XML reply of the
+            // .xml resource gives it (<HttpCode>200</HttpCode>) or a JSON one ("HttpCode":200).
             // Otherwise the body is parsed as JSON and its Message.Value becomes the exception
             // text, with literal backslash-r sequences turned into line breaks; a body that is not
             // JSON throws the HTTP status instead.
-            if (!response.Content.Contains("\"HttpCode\":200"))
+            if (!response.Content.Contains("\"HttpCode\":200") && !response.Content.Contains("<HttpCode>200</HttpCode>"))
             {
                 JObject jsonObject;
                 try
