@@ -160,6 +160,20 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// A helper made with the path of the application's certificate file opens the example
+        /// organisation, as one made with the certificate's bytes does.
+        /// </summary>
+        [Fact]
+        public void HelperMadeWithTheCertificateFileOpensTheOrganisation()
+        {
+            XeroHelper helper = null;
+            var messages = AnswerMessageBoxes(() => helper = new XeroHelper(Key, StandInData.Stub("Xero", "example.p12"), Password));
+
+            Assert.Empty(messages);
+            Assert.Equal(Org.Contacts.Count(), helper.Repository.Contacts.Count());
+        }
+
+        /// <summary>
         /// Every condition must hold, each compares as its property's type (a decimal total of 25
         /// is under 100, though "25" sorts after "100"), and a field can read a property of a
         /// record the entity holds (the invoice's contact name).
@@ -296,6 +310,27 @@ namespace lanleRa.PelroTec.Tests
                 foreach (var form in forms)
                     form.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Runs the action and closes each message box it shows; returns their texts.
+        /// </summary>
+        private static List<string> AnswerMessageBoxes(Action action)
+        {
+            var texts = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                    if (box == null) return;
+                    texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
         }
 
         private static string Text(Form form, string control)

@@ -212,6 +212,9 @@ namespace lanleRa.PelroTec.Connectors.Xero
         public XeroHelper(string consumerKey, string certificatePath, string certificatePassword)
         {
             _consumerKey = consumerKey;
+            // The certificate bytes are read from the file before getRepository builds the
+            // X509Certificate2 from them.
+            _certificateBinary = File.ReadAllBytes(certificatePath);
             _certificatePassword = certificatePassword;
 
             // Connects at once. When getRepository catches a failure it has already shown a
