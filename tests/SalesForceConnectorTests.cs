@@ -259,5 +259,22 @@ namespace lanleRa.PelroTec.Tests
 
             Assert.Equal(new object[] { "a01000000000001AAA", "", "a01000000000003AAA" }, ids);
         }
+
+        /// <summary>
+        /// A real-time log records the outcome of a map run that has no entry in it yet.
+        /// </summary>
+        [Fact]
+        public void RealTimeLogRecordsTheRunOfAMapWithoutAnEntry()
+        {
+            var log = new SalesForceRealTimeDataSourceLog("001A", "Update") { Entity = "Account" };
+
+            log.UpdateMapStatus("SFMAP", "Timeout", false);
+
+            var status = Assert.Single(log.Maps);
+            Assert.Equal("SFMAP", status.MapId);
+            Assert.Equal("Timeout", status.RunError);
+            Assert.Same(log, status.SalesForceRealTimeDataSourceLog);
+            Assert.False(log.Successful);
+        }
     }
 }

@@ -3,7 +3,7 @@
  * action and when it was logged, plus one status entry per map run for that event. The setup hook
  * gives every field an empty or current value and an empty map list. Overall success is computed
  * from the map entries rather than stored, and each run's outcome is recorded by finding its entry
- * by MapId.
+ * by MapId, or on a new entry when the map has none yet.
  */
 #region Using Directives
 
@@ -136,11 +136,17 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
         }
 
         /// <summary>
-        /// Updates only the first entry whose MapId matches exactly, case included.
+        /// Updates only the first entry whose MapId matches exactly, case included; a map with no
+        /// entry gets a new one in the list.
         /// </summary>
         public void UpdateMapStatus(string map, string error, bool status)
         {
             var mapStatus = GetMapStatus(map);
+            if (mapStatus == null)
+            {
+                mapStatus = new SalesForceRealTimeDataSourceLogMapStatus(this, map);
+                _maps.Add(mapStatus);
+            }
             mapStatus.RunError = error;
             mapStatus.WasSuccessful = status;
         }
