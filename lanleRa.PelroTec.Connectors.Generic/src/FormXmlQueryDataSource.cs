@@ -89,7 +89,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
 
             // On cancel nothing is copied, but the steps below still run and rebuild the tree from
             // the path already held.
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            var fileChosen = openFileDialog.ShowDialog() == DialogResult.OK;
+            if (fileChosen)
             {
                 txtXmlPath.Text = openFileDialog.FileName;
                 _xmlDataSource.Path = txtXmlPath.Text;
@@ -101,9 +102,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
                 // ReadXmlFile reloads from _xmlDataSource.Path, which was just updated, and any
                 // load or parse error ends in the warning below; the query text is reset only when
-                // a file path is shown.
+                // a file was chosen, so a cancelled dialog keeps the existing query.
                 ReadXmlFile();
-                if (!string.IsNullOrEmpty(txtXmlPath.Text))
+                if (fileChosen && !string.IsNullOrEmpty(txtXmlPath.Text))
                 {
                     _xmlDataSource.QueryText = _xmlDataSource.HandleDefaultQueryString();
                 }
@@ -141,7 +142,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 {
                 }
 
-                if (openFileDialog.ShowDialog() == DialogResult.OK)
+                var fileChosen = openFileDialog.ShowDialog() == DialogResult.OK;
+                if (fileChosen)
                 {
                     txtXslPath.Text = openFileDialog.FileName;
                     _xmlDataSource.XslPath = txtXslPath.Text;
@@ -153,7 +155,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 {
                     // The default query is recomputed after a transform is picked, but only once
                     // an XML file has been chosen.
-                    if (!string.IsNullOrEmpty(txtXmlPath.Text))
+                    if (fileChosen && !string.IsNullOrEmpty(txtXmlPath.Text))
                     {
                         _xmlDataSource.QueryText = _xmlDataSource.HandleDefaultQueryString();
                     }
@@ -302,7 +304,8 @@ namespace lanleRa.PelroTec.Connectors.Generic
             {
             }
 
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            var fileChosen = openFileDialog.ShowDialog() == DialogResult.OK;
+            if (fileChosen)
             {
                 txtXmlPath.Text = openFileDialog.FileName;
                 _xmlDataSource.Path = txtXmlPath.Text;
@@ -313,7 +316,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             try
             {
                 ReadXmlFile();
-                if (!string.IsNullOrEmpty(txtXmlPath.Text))
+                if (fileChosen && !string.IsNullOrEmpty(txtXmlPath.Text))
                 {
                     _xmlDataSource.QueryText = _xmlDataSource.HandleDefaultQueryString();
                 }
