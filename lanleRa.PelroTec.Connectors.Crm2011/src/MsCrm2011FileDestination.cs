@@ -271,17 +271,16 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     map.Log.AddDocumentDetail(current, "Serializing document", string.Empty, true, LogDocumentDetailType.Debug, tenantName, "");
 
 
-                //write serializable object to file
-                var stream = new FileStream(_path + "/" + fileName + ".xml", FileMode.Create);
                 // Never changes from empty here; it is passed as the detail text of the final
                 // debug log entry.
                 var utf8WithoutBom = string.Empty;   
 
-                // The stream above is opened with FileMode.Create before this choice, which
-                // creates or truncates the file on either path. Only the file path writes XML into
-                // it.
+                // Only the file path opens the file (FileMode.Create creates or truncates it) and
+                // writes XML into it; the in-memory path touches no file.
                 if (!IsOutputToXml)
                 {
+                    //write serializable object to file
+                    var stream = new FileStream(_path + "/" + fileName + ".xml", FileMode.Create);
                     // A UTF8Encoding built with no arguments writes no byte order mark. Closing
                     // the writer at the end of the using block also closes the file stream.
                     using (var writer = new XmlTextWriter(stream, new UTF8Encoding()))
@@ -435,6 +434,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     entityNode.AppendChild(idNode);
 
                     XmlNode xmlNodePropertie = doc.CreateNode(XmlNodeType.Element, "Properties", String.Empty);
+                    entityNode.AppendChild(xmlNodePropertie);
                     foreach (var property in message.Entity.Attributes)
                     {
                         XmlNode xmlNodeProperty = doc.CreateNode(XmlNodeType.Element, "Property", String.Empty);
@@ -451,7 +451,6 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 
                     if (message.Filter != null)
                     {
-                        entityNode.AppendChild(xmlNodePropertie);
                         // FilterExpression holds the operator and a Conditions list. Each
                         // condition has an attribute, an operator and a Values list of text
                         // values, the same shape as on the writer path.
