@@ -205,9 +205,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                     // write it to an xml file
                     XmlSerializer serializer = new XmlSerializer(document.GetType());
                     // FileMode.Create replaces any earlier file of the same name, so every send
-                    // with the same Name overwrites the last one. The stream is opened before the
-                    // IsOutputToXml test, so in that mode the file is still created or emptied.
-                    using (FileStream fs = new FileStream(_path + @"/" + Name + ".xml", FileMode.Create))
+                    // with the same Name overwrites the last one. When IsOutputToXml is set no
+                    // stream is opened, so the file is neither created nor emptied.
+                    using (FileStream fs = this.IsOutputToXml ? null : new FileStream(_path + @"/" + Name + ".xml", FileMode.Create))
                     {
                         if (!this.IsOutputToXml)
                         {
