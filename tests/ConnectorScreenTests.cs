@@ -607,6 +607,117 @@ namespace lanleRa.PelroTec.Tests
             }
         }
 
+        /// <summary>
+        /// On the MSSQL change data source maintenance screen, a row marked processed before
+        /// another row is deleted is still written as processed on save, and the deleted row is
+        /// removed.
+        /// </summary>
+        [Fact]
+        public void MssqlChangeMaintenanceKeepsTheStatusEditsWhenRowsAreDeleted()
+        {
+            _session.Sql("Changes", "CREATE TABLE sc_gen_Refunds_tracking_SCREENS (sc_Sequence int, sc_MapId nvarchar(20), sc_Processed bit, sc_DateCreated datetime, sc_Action nvarchar(2), sc_DateProcessed datetime)",
+                "INSERT INTO sc_gen_Refunds_tracking_SCREENS VALUES (1, 'SCREENS', 0, GETDATE(), 'CR', NULL)",
+                "INSERT INTO sc_gen_Refunds_tracking_SCREENS VALUES (2, 'SCREENS', 0, GETDATE(), 'UP', NULL)");
+            var map = NewMap();
+            map.DataSource = new MssqlChangeDataSource(map) { QueryText = "select * from [dbo].[Refunds]", MssqlServer = _session.Server, UseWindowsAuthentication = false, Login = "sa", Password = "sa", MssqlDatabase = "Changes", MssqlTable = "[dbo].[Refunds]" };
+            using (var form = new FormMssqlChangeDataSourceMaintenance(null))
+            {
+                Assert.Empty(Show(form));
+                typeof(FormChangeDataSourceMaintenanceBase).GetField("_mapId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, map.Id);
+                typeof(FormChangeDataSourceMaintenanceBase).GetField("_map", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, map);
+                form.SetChangeTypes();
+                form.SetStatus();
+                form.GetData();
+                form.SetGridColumns();
+                var grid = Find<DevExpress.XtraGrid.Views.Grid.GridView>(form, "gridView1");
+                grid.ClearSelection();
+                grid.SelectRow(0);
+                form.barButtonProcessSelected(null, null);
+                grid.ClearSelection();
+                grid.SelectRow(1);
+                Assert.Single(Answering(() => form.barButtonDeleteSelected_ItemClick(null, null), null));
+                Assert.Equal(2, Answering(() => form._worker_DoWork(null, null), "Yes").Count);
+            }
+            using (var connection = new SqlConnection(string.Format("data source={0};initial catalog=Changes;user id=sa;password=sa", _session.Server)))
+            using (var rows = new SqlCommand("SELECT sc_Sequence, sc_Processed FROM sc_gen_Refunds_tracking_SCREENS", connection))
+            {
+                connection.Open();
+                using (var reader = rows.ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("1 True", reader[0] + " " + Convert.ToBoolean(reader[1]));
+                    Assert.False(reader.Read());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Cancelling the XML query data source screen's file dialogs (XML file and transform)
+        /// keeps the data source's query.
+        /// </summary>
+        [Fact]
+        public void XmlQueryScreenKeepsTheQueryWhenTheFileDialogIsCancelled()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "orders-" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<Orders><Order><Id>1001</Id></Order></Orders>");
+            var dataSource = new XmlQueryDataSource(NewMap()) { Path = file, QueryText = "select [Order].[Id] from [Order]" };
+            using (var form = dataSource.GetSetupUI(dataSource.Connector.Assembly, false))
+            {
+                Assert.Empty(Show(form));
+                foreach (var box in new[] { "txtXmlPath", "txtXslPath" })
+                {
+                    var edit = Find<DevExpress.XtraEditors.ButtonEdit>(form, box);
+                    Assert.Single(Answering(() => edit.PerformClick(edit.Properties.Buttons[0]), null));
+                }
+            }
+            Assert.Equal("select [Order].[Id] from [Order]", dataSource.QueryText);
+        }
+
+        /// <summary>
+        /// A CRM 2011 file destination sending to memory keeps the attribute values of a message
+        /// without a filter, and creates no file.
+        /// </summary>
+        [Fact]
+        public void Crm2011FileDestinationSendingToMemoryKeepsTheAttributesAndWritesNoFile()
+        {
+            // An instance named after its organization, whose address needs no discovery.
+            Assert.True(new MsCrm2011Instance { InstanceName = "Org", ServerAndPort = "127.0.0.1:5555" }.Save());
+            var folder = Path.Combine(Path.GetTempPath(), "crm2011-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var map = NewMap();
+            var destination = new MsCrm2011FileDestination(map) { InstanceName = "Org", Path = folder, IsOutputToXml = true };
+            var entity = new Microsoft.Xrm.Sdk.Entity("account");
+            entity["name"] = "Crane";
+            var args = new SendEventArgs(new MsCrm2011Tenant { Name = "Org", TechnicalName = "Org" });
+
+            Assert.True(destination.HandleSend(new MsCrm2011Message { Entity = entity }, args, 1, map, "Org"), args.Error);
+
+            Assert.Contains("<Properties><Property><Name>name</Name><Value>Crane</Value></Property></Properties>", destination.OutXmlStrings.Single());
+            Assert.Empty(Directory.GetFiles(folder));
+        }
+
+        /// <summary>
+        /// A GP file destination sending to memory leaves the file its earlier send wrote as it was.
+        /// </summary>
+        [Fact]
+        public void GpFileDestinationSendingToMemoryKeepsTheWrittenFile()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "gpfile-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var map = NewMap();
+            var destination = new MsGpFileDestination { Map = map, Name = "Invoices", Path = folder };
+            var document = new System.Xml.XmlDocument();
+            document.LoadXml("<eConnect><SOPTransactionType /></eConnect>");
+            Assert.True(destination.HandleSend(document, new SendEventArgs(), 1, map, "TWO"));
+            var written = File.ReadAllText(Path.Combine(folder, "Invoices.xml"));
+
+            destination.IsOutputToXml = true;
+            Assert.True(destination.HandleSend(document, new SendEventArgs(), 2, map, "TWO"));
+
+            Assert.Equal(written, File.ReadAllText(Path.Combine(folder, "Invoices.xml")));
+            Assert.Single(destination.OutXmlStrings);
+        }
+
         private static IEnumerable<string> Texts(Control control)
         {
             return new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts)).Where(t => !string.IsNullOrEmpty(t));
