@@ -410,7 +410,7 @@ namespace lanleRa.PelroTec.Wcf.Library.Security
                 // when the end time is on the next day after the start time
                 else
                 {
-                    if (now > startTime || now < endTime)
+                    if (now < startTime && now > endTime)
                     {
                         String user = security.Username;
                         serviceParameters[0] = user;
