@@ -99,6 +99,7 @@ namespace lanleRa.PelroTec.Connectors.WebService
             foreach (var wsService in wsServices)
             {
                 _wsService = wsService;
+                _dynAssembly = null;
                 IList<WsServiceLine> serviceLines = new List<WsServiceLine>(); 
                 try
                 {
