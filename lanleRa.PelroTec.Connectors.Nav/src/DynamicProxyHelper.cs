@@ -137,12 +137,16 @@ namespace lanleRa.PelroTec.Connectors.Nav
                             _scriptDomain = null;
                             _refreshed = true;
                         }
+                        else
+                        {
+                            throw;
+                        }
                     }
                 }
 
                 // After a disconnect both references are null, so this call rebuilds the domain
                 // and factory at once, and the proxy is made again in them; any other exception
-                // leaves it null.
+                // is thrown on to the caller.
                 RemoteFactory.GetLifetimeService();
 
                 if (_refreshed)
