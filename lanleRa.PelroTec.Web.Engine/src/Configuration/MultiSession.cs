@@ -51,131 +51,138 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                 _creating.Add(clientId);
             }
 
-            //Create session for remote client
-            string conn = string.Empty;
-            string path = ConfigurationManager.AppSettings.GetValues("ConnectorPath").First();
-            var installpath = ConfigurationManager.AppSettings.GetValues("InstallPath").First();
-
-            // The empty client id uses the plain appSettings connection string and skips
-            // impersonation.
-            if (clientId == Guid.Empty)
-                conn = ConfigurationManager.AppSettings.GetValues("ConnectionString").First();
-            else
-            {
-                // The instance named "PelroTec" is always used, whatever the client id is.
-                var instanceData = ((PelroTecInstanceSection)ConfigurationManager.GetSection("PelroTecInstanceSection")).InstanceItems
-                    .Cast<InstanceElement>()
-                    .Select(instance => instance)
-                    .ToList<InstanceElement>()
-                    .Cast<InstanceElement>()
-                    .First(t => t.Name == "PelroTec");
-
-                conn = instanceData.ConnectionString;
-
-                IntPtr userToken = IntPtr.Zero;
-                // When logon fails, the in-progress mark is cleared before throwing, so waiting
-                // callers are released.
-                if (LogonUser(instanceData.ImpersonateUsername, instanceData.ImpersonateDomain, instanceData.ImpersonatePassword, 2, 0, ref userToken) == false)
-                {
-                    lock (_creating) _creating.Remove(clientId);
-                    throw new Exception("Invalid impersonation user");
-                }
-
-                // The token is stored under the client id, and GetImpersonateUser below reads it
-                // back.
-                SessionFactoryContainer.Current.AddImpersonators(clientId, userToken);
-            }
-
-            WindowsImpersonationContext context = null;
-            // Everything from here until Undo runs as the impersonated account. The recorded user
-            // session name is therefore that account's name.
-            if (SessionFactory.GetImpersonateUser(clientId) != IntPtr.Zero)
-                context = WindowsIdentity.Impersonate(SessionFactory.GetImpersonateUser(clientId));
-
-            SessionFactoryContainer.Current.AddUserSession(clientId, WindowsIdentity.GetCurrent().Name);
-            
-            EventLogHelper.Initialise();
-
-            // These three checks run after impersonation has started. Each one clears the
-            // in-progress mark before it throws.
-            if (string.IsNullOrEmpty(conn))
-            {
-                lock (_creating) _creating.Remove(clientId);
-                EventLogHelper.Entry("PelroTec Webservice : The connection string is missing from the web.config", System.Diagnostics.EventLogEntryType.Error, clientId);
-                throw new Exception("PelroTec Webservice : The connection string is missing from the web.config");
-            }
-            if (string.IsNullOrEmpty(path))
-            {
-                lock (_creating) _creating.Remove(clientId);
-                EventLogHelper.Entry("PelroTec Webservice : The connection path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
-                throw new Exception("PelroTec Webservice : The connection path is missing from the web.config");
-            }
-            if (string.IsNullOrEmpty(installpath))
-            {
-                lock (_creating) _creating.Remove(clientId);
-                EventLogHelper.Entry("PelroTec Webservice : The installation path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
-                throw new Exception("PelroTec Webservice : The installation path is missing from the web.config");
-            }
-            var session = new WebSession(clientId) { Connection = conn, ConnectorPath = path, CommonUi = UiType.Web };
-            
             try
             {
-                // The order matters here. Connectors come first, then the factory built from the
-                // connection, and only then the setup for the email, which is registered last.
-                Setup.CommonUi = UiType.Web;
-                Setup.SetupInstallPath = installpath;
+                //Create session for remote client
+                string conn = string.Empty;
+                string path = ConfigurationManager.AppSettings.GetValues("ConnectorPath").First();
+                var installpath = ConfigurationManager.AppSettings.GetValues("InstallPath").First();
 
-                //Add connector factory - meant to merge connectors from all connectors
-                SessionFactoryContainer.Current.AddConnectors(clientId, new ConnectorFactory(session.ConnectorPath));
+                // The empty client id uses the plain appSettings connection string and skips
+                // impersonation.
+                if (clientId == Guid.Empty)
+                    conn = ConfigurationManager.AppSettings.GetValues("ConnectionString").First();
+                else
+                {
+                    // The instance named "PelroTec" is always used, whatever the client id is.
+                    var instanceData = ((PelroTecInstanceSection)ConfigurationManager.GetSection("PelroTecInstanceSection")).InstanceItems
+                        .Cast<InstanceElement>()
+                        .Select(instance => instance)
+                        .ToList<InstanceElement>()
+                        .Cast<InstanceElement>()
+                        .First(t => t.Name == "PelroTec");
 
-                // Building the factory makes one of each mapped entity, and some stamp the current user.
-                Setup.User = new User { Email = email };
+                    conn = instanceData.ConnectionString;
 
-                //create session factory with connection
-                var factory = session.Create();
-                SessionFactoryContainer.Current.Add(clientId, factory);
+                    IntPtr userToken = IntPtr.Zero;
+                    // When logon fails, the in-progress mark is cleared before throwing, so waiting
+                    // callers are released.
+                    if (LogonUser(instanceData.ImpersonateUsername, instanceData.ImpersonateDomain, instanceData.ImpersonatePassword, 2, 0, ref userToken) == false)
+                    {
+                        lock (_creating) _creating.Remove(clientId);
+                        throw new Exception("Invalid impersonation user");
+                    }
 
-                //get setup data - setup memory for session+ current logged in user
-                var setup = new SetupInstance(clientId, session.Connection, session.ConnectorPath);
-                setup.ApplySetup(email);
-                Setup.User = setup.User;
+                    // The token is stored under the client id, and GetImpersonateUser below reads it
+                    // back.
+                    SessionFactoryContainer.Current.AddImpersonators(clientId, userToken);
+                }
 
-                // Register storage
-                SessionFactoryContainer.Current.AddSetup(clientId, setup);
+                WindowsImpersonationContext context = null;
+                // Everything from here until Undo runs as the impersonated account. The recorded user
+                // session name is therefore that account's name.
+                if (SessionFactory.GetImpersonateUser(clientId) != IntPtr.Zero)
+                    context = WindowsIdentity.Impersonate(SessionFactory.GetImpersonateUser(clientId));
 
-                string url = HttpContext.Current.Request.ToString();
+                SessionFactoryContainer.Current.AddUserSession(clientId, WindowsIdentity.GetCurrent().Name);
+            
+                EventLogHelper.Initialise();
 
-                foreach (var b in SessionFactory.GetConnectors().LoadConnectors(true))
-                    b.Save();
-            }
-            catch (Exception ex)
-            {
-                // The outer and inner messages are joined into one event-log entry, for example
-                // "Login failed : Timeout".
-                string error = ex.Message;
-                if( ex.InnerException != null)
-                    error += " : " + ex.InnerException.Message;
+                // These three checks run after impersonation has started. Each one clears the
+                // in-progress mark before it throws.
+                if (string.IsNullOrEmpty(conn))
+                {
+                    lock (_creating) _creating.Remove(clientId);
+                    EventLogHelper.Entry("PelroTec Webservice : The connection string is missing from the web.config", System.Diagnostics.EventLogEntryType.Error, clientId);
+                    throw new Exception("PelroTec Webservice : The connection string is missing from the web.config");
+                }
+                if (string.IsNullOrEmpty(path))
+                {
+                    lock (_creating) _creating.Remove(clientId);
+                    EventLogHelper.Entry("PelroTec Webservice : The connection path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
+                    throw new Exception("PelroTec Webservice : The connection path is missing from the web.config");
+                }
+                if (string.IsNullOrEmpty(installpath))
+                {
+                    lock (_creating) _creating.Remove(clientId);
+                    EventLogHelper.Entry("PelroTec Webservice : The installation path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
+                    throw new Exception("PelroTec Webservice : The installation path is missing from the web.config");
+                }
+                var session = new WebSession(clientId) { Connection = conn, ConnectorPath = path, CommonUi = UiType.Web };
+            
+                try
+                {
+                    // The order matters here. Connectors come first, then the factory built from the
+                    // connection, and only then the setup for the email, which is registered last.
+                    Setup.CommonUi = UiType.Web;
+                    Setup.SetupInstallPath = installpath;
+
+                    //Add connector factory - meant to merge connectors from all connectors
+                    SessionFactoryContainer.Current.AddConnectors(clientId, new ConnectorFactory(session.ConnectorPath));
+
+                    // Building the factory makes one of each mapped entity, and some stamp the current user.
+                    Setup.User = new User { Email = email };
+
+                    //create session factory with connection
+                    var factory = session.Create();
+                    SessionFactoryContainer.Current.Add(clientId, factory);
+
+                    //get setup data - setup memory for session+ current logged in user
+                    var setup = new SetupInstance(clientId, session.Connection, session.ConnectorPath);
+                    setup.ApplySetup(email);
+                    Setup.User = setup.User;
+
+                    // Register storage
+                    SessionFactoryContainer.Current.AddSetup(clientId, setup);
+
+                    string url = HttpContext.Current.Request.ToString();
+
+                    foreach (var b in SessionFactory.GetConnectors().LoadConnectors(true))
+                        b.Save();
+                }
+                catch (Exception ex)
+                {
+                    // The outer and inner messages are joined into one event-log entry, for example
+                    // "Login failed : Timeout".
+                    string error = ex.Message;
+                    if( ex.InnerException != null)
+                        error += " : " + ex.InnerException.Message;
                
-                EventLogHelper.Entry(error, System.Diagnostics.EventLogEntryType.Error, clientId);
-                // The mark is cleared and impersonation ended before rethrowing, so later calls
-                // for this client can try again.
-                lock (_creating) _creating.Remove(clientId);
+                    EventLogHelper.Entry(error, System.Diagnostics.EventLogEntryType.Error, clientId);
+                    // The mark is cleared and impersonation ended before rethrowing, so later calls
+                    // for this client can try again.
+                    lock (_creating) _creating.Remove(clientId);
 
-                if(context != null)
-                    context.Undo();
+                    if(context != null)
+                        context.Undo();
                 
-                throw ex;
+                    throw ex;
+                }
+
+                // Impersonation ends before the login update, so UpdateUserLogin runs under the
+                // process's own identity.
+                if (context != null)
+                    context.Undo();
+
+                DataHelpers.UserHelper.UpdateUserLogin();
             }
-
-            // Impersonation ends before the login update, so UpdateUserLogin runs under the
-            // process's own identity.
-            if (context != null)
-                context.Undo();
-
-            DataHelpers.UserHelper.UpdateUserLogin();
-
-            // The mark is cleared only after the whole session is built and the login recorded.
-            lock (_creating) _creating.Remove(clientId);
+            finally
+            {
+                // The mark is cleared on every way out: after the whole session is built and the
+                // login recorded, or when any step before that throws, so later calls for this
+                // client are not left waiting.
+                lock (_creating) _creating.Remove(clientId);
+            }
         }
     }
 }
