@@ -187,5 +187,17 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(new[] { "DUEMAP" }, due.Select(x => x.Id).ToArray());
             Assert.Equal(8, ((DailyTrigger)EntityBase.Get<ScheduleMaster>("DUEMAP").Trigger).StartHourData);
         }
+
+        // The web app's session of a client, under a configuration without the web app's settings:
+        // each request for the client gets the error; none waits on the one that failed before it.
+        [Fact]
+        public void WebSessionThatFailsIsTriedAgainByTheNextRequest()
+        {
+            var client = Guid.NewGuid();
+            Assert.ThrowsAny<Exception>(() => lanleRa.PelroTec.Web.Engine.Configuration.MultiSession.CreateSession(client, "web.user@example.com"));
+            var again = System.Threading.Tasks.Task.Run(() =>
+                Assert.ThrowsAny<Exception>(() => lanleRa.PelroTec.Web.Engine.Configuration.MultiSession.CreateSession(client, "web.user@example.com")));
+            Assert.True(again.Wait(TimeSpan.FromSeconds(10)), "The second request still waits on the first");
+        }
     }
 }

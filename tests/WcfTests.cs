@@ -323,6 +323,21 @@ namespace lanleRa.PelroTec.Tests
                 Assert.Equal("Basic realm=\"PelroTec\"", wrong.Headers["WWW-Authenticate"]);
             }
         }
+
+        // A request time window that runs past midnight (its start later in the day than its end)
+        // lets a request inside it through and refuses one outside it.
+        [Fact]
+        public void TimeWindowOverMidnightAdmitsTheRequestsInsideIt()
+        {
+            var validate = typeof(lanleRa.PelroTec.Wcf.Library.Security.ServiceConfiguration).GetMethod("ValidateRequestTime", BindingFlags.NonPublic | BindingFlags.Static);
+            var now = DateTime.Now;
+            // from a minute ago to two minutes ago on the next day
+            validate.Invoke(null, new object[] { new WebServiceRequestSecurity { Username = "bob", StartTime = now.AddMinutes(-1), EndTime = now.AddMinutes(-2) } });
+            // from a minute on to a minute ago on the next day
+            var outside = Assert.Throws<TargetInvocationException>(() =>
+                validate.Invoke(null, new object[] { new WebServiceRequestSecurity { Username = "bob", StartTime = now.AddMinutes(1), EndTime = now.AddMinutes(-1) } }));
+            Assert.IsType<lanleRa.PelroTec.Wcf.Library.ServiceModel.Web.Exceptions.UnauthorizedException>(outside.InnerException);
+        }
     }
 
     public class IPRangeTests

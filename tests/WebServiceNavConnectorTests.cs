@@ -220,6 +220,32 @@ namespace lanleRa.PelroTec.Tests
                 Assert.Equal("FormMsNavDestination", form.GetType().Name);
             }
         }
+
+        /// <summary>
+        /// A page proxy that cannot be made (here the install folder holds the loader and the connector
+        /// but not the scripting part that makes the proxy) reports why instead of giving no proxy.
+        /// </summary>
+        [Fact]
+        public void ProxyThatCannotBeMadeReportsWhy()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "nav-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            foreach (var assembly in new[] { typeof(lanleRa.PelroTec.RemoteLoader.RemoteLoaderFactory).Assembly, typeof(DynamicProxyHelper).Assembly })
+                File.Copy(assembly.Location, Path.Combine(folder, Path.GetFileName(assembly.Location)));
+            var installPath = Setup.SetupInstallPath;
+            Setup.SetupInstallPath = folder;
+            var helper = new DynamicProxyHelper(0, "Customer", _session.Connector.ServiceUrl + "/Page/Customer", false, false, "", "", "", 1);
+            try
+            {
+                Assert.ThrowsAny<Exception>(() => helper.DynAssembly);
+            }
+            finally
+            {
+                helper.Dispose();
+                Setup.SetupInstallPath = installPath;
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
 
