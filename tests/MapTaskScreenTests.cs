@@ -49,7 +49,7 @@ namespace lanleRa.PelroTec.Tests
         /// <summary>
         /// Runs the action and answers each message box it shows; returns their texts.
         /// </summary>
-        private static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        internal static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
         {
             var texts = new List<string>();
             using (var timer = new Timer { Interval = 100 })

@@ -167,7 +167,7 @@ namespace lanleRa.PelroTec.Tests
         public void HelperMadeWithTheCertificateFileOpensTheOrganisation()
         {
             XeroHelper helper = null;
-            var messages = AnswerMessageBoxes(() => helper = new XeroHelper(Key, StandInData.Stub("Xero", "example.p12"), Password));
+            var messages = MapTaskScreenTests.AnswerMessageBoxes(() => helper = new XeroHelper(Key, StandInData.Stub("Xero", "example.p12"), Password));
 
             Assert.Empty(messages);
             Assert.Equal(Org.Contacts.Count(), helper.Repository.Contacts.Count());
@@ -310,27 +310,6 @@ namespace lanleRa.PelroTec.Tests
                 foreach (var form in forms)
                     form.Dispose();
             }
-        }
-
-        /// <summary>
-        /// Runs the action and closes each message box it shows; returns their texts.
-        /// </summary>
-        private static List<string> AnswerMessageBoxes(Action action)
-        {
-            var texts = new List<string>();
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                    if (box == null) return;
-                    texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
-                    box.Close();
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
         }
 
         private static string Text(Form form, string control)
