@@ -75,11 +75,8 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                     conn = instanceData.ConnectionString;
 
                     IntPtr userToken = IntPtr.Zero;
-                    // When logon fails, the in-progress mark is cleared before throwing, so waiting
-                    // callers are released.
                     if (LogonUser(instanceData.ImpersonateUsername, instanceData.ImpersonateDomain, instanceData.ImpersonatePassword, 2, 0, ref userToken) == false)
                     {
-                        lock (_creating) _creating.Remove(clientId);
                         throw new Exception("Invalid impersonation user");
                     }
 
@@ -98,23 +95,19 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
             
                 EventLogHelper.Initialise();
 
-                // These three checks run after impersonation has started. Each one clears the
-                // in-progress mark before it throws.
+                // These three checks run after impersonation has started.
                 if (string.IsNullOrEmpty(conn))
                 {
-                    lock (_creating) _creating.Remove(clientId);
                     EventLogHelper.Entry("PelroTec Webservice : The connection string is missing from the web.config", System.Diagnostics.EventLogEntryType.Error, clientId);
                     throw new Exception("PelroTec Webservice : The connection string is missing from the web.config");
                 }
                 if (string.IsNullOrEmpty(path))
                 {
-                    lock (_creating) _creating.Remove(clientId);
                     EventLogHelper.Entry("PelroTec Webservice : The connection path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
                     throw new Exception("PelroTec Webservice : The connection path is missing from the web.config");
                 }
                 if (string.IsNullOrEmpty(installpath))
                 {
-                    lock (_creating) _creating.Remove(clientId);
                     EventLogHelper.Entry("PelroTec Webservice : The installation path is missing from the web.config", System.Diagnostics.EventLogEntryType.Error);
                     throw new Exception("PelroTec Webservice : The installation path is missing from the web.config");
                 }
@@ -159,10 +152,8 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                         error += " : " + ex.InnerException.Message;
                
                     EventLogHelper.Entry(error, System.Diagnostics.EventLogEntryType.Error, clientId);
-                    // The mark is cleared and impersonation ended before rethrowing, so later calls
-                    // for this client can try again.
-                    lock (_creating) _creating.Remove(clientId);
-
+                    // Impersonation is ended before rethrowing; the finally below clears the mark,
+                    // so later calls for this client can try again.
                     if(context != null)
                         context.Undo();
                 
