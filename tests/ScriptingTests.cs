@@ -32,7 +32,7 @@ namespace lanleRa.PelroTec.Tests
 
         // The constructor arguments of DestinationBase.CompileAssembly, its Namespaces and
         // ReferencedAssemblies built from the setup namespaces as it builds them.
-        static IRemoteInterface Compile(AssemblyOptions option, List<KeyValuePair<string, string>> mapLines, List<ColumnBase> columns, List<TaskBase> tasks)
+        static IRemoteInterface Compile(AssemblyOptions option, List<KeyValuePair<string, string>> mapLines, List<ColumnBase> columns, List<TaskBase> tasks, string region = "North")
         {
             var namespaces = new List<string>();
             var references = new List<string>();
@@ -43,7 +43,7 @@ namespace lanleRa.PelroTec.Tests
             }
             return ScriptDomainFactory().Create(new object[]
             {
-                new List<GlobalVariable> { new GlobalVariable { Name = "Region", Value = "North" } },
+                new List<GlobalVariable> { new GlobalVariable { Name = "Region", Value = region } },
                 namespaces, references, option, null, new List<string>(), Map.ScriptOptions.CSharp,
                 mapLines, "return string.Empty;", columns, tasks
             });
@@ -64,6 +64,24 @@ namespace lanleRa.PelroTec.Tests
             var value = column.GetColumnValue(parameter, null, executer, new List<KeyValuePair<string, object>>(), string.Empty);
 
             Assert.Equal("North-7", value);
+            executer.Invoke("Release", null);
+        }
+
+        [Fact]
+        public void GlobalVariableWithPathAndQuotesKeepsItsValue()
+        {
+            // A global variable's value goes into the script source as a string literal.
+            var column = new CalculationColumn { Name = "TOTAL", Code = "return Region;" };
+            var executer = Compile(AssemblyOptions.List,
+                new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("Sales Line1", "return true;") },
+                new List<ColumnBase> { column.CopyColumn() }, new List<TaskBase>(), @"C:\Data\""North""");
+            Assert.True((bool)executer.Invoke("GetCompiled", null), Convert.ToString(executer.Invoke("GetErrorString", new object[] { })));
+
+            executer.Invoke("CreateClassInstance", new object[] { "Sales__Line1" });
+            var parameter = new MapLineParameter(new MapLine { TechnicalName = "Sales Line-1" });
+            var value = column.GetColumnValue(parameter, null, executer, new List<KeyValuePair<string, object>>(), string.Empty);
+
+            Assert.Equal(@"C:\Data\""North""", value);
             executer.Invoke("Release", null);
         }
 

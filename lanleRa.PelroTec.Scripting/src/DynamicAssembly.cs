@@ -1037,14 +1037,14 @@ namespace lanleRa.PelroTec.Scripting
 
         /// <summary>
         /// Emits each global variable as a string field whose initializer is its value in quotes,
-        /// whatever the value represents. For example, Region with value West becomes field Region
-        /// initialized to "West".
+        /// escaped for the script language, whatever the value represents. For example, Region
+        /// with value West becomes field Region initialized to "West".
         /// </summary>
         private void SetGlobalVariables(ClassBase classBase)
         {
             foreach (GlobalVariable gv in _globalVariables)
             {
-                classBase.AddField(gv.Name, string.Format("= \"{0}\"", gv.Value), "string");
+                classBase.AddField(gv.Name, string.Format("=\"{0}\"", EscapeConstant(gv.Value)), "string");
             }
         }
         
