@@ -735,22 +735,24 @@ Public Class fn
     <FunctionAttribute(""Gets the account index from the account number in table TWO..GL00105."")> _
     Public Shared Function FORMATACCOUNTNUMBER(ByVal AccountNumber As String, ByVal SqlConnectionString As String) As Integer
         Dim conn As New SqlConnection(SqlConnectionString)
-        conn.Open()
-        Dim strSQL As String = ""select * from GL00105 where ACTNUMST=@ACTNUMST""
-        Dim DBCmd As New SqlCommand(strSQL, conn)
-        DBCmd.Parameters.AddWithValue(""@ACTNUMST"", AccountNumber & """")
-        Dim myDataReader As SqlDataReader
-        myDataReader = DBCmd.ExecuteReader()
+        Try
+            conn.Open()
+            Dim strSQL As String = ""select * from GL00105 where ACTNUMST=@ACTNUMST""
+            Dim DBCmd As New SqlCommand(strSQL, conn)
+            DBCmd.Parameters.AddWithValue(""@ACTNUMST"", AccountNumber & """")
+            Dim myDataReader As SqlDataReader
+            myDataReader = DBCmd.ExecuteReader()
 
-        Dim returnAccountNumber As Integer
+            Dim returnAccountNumber As Integer
 
-        While myDataReader.Read()
-            returnAccountNumber = Convert.ToInt32(myDataReader(""ACTINDX""))
-        End While
+            While myDataReader.Read()
+                returnAccountNumber = Convert.ToInt32(myDataReader(""ACTINDX""))
+            End While
 
-        conn.Close()
-
-        Return returnAccountNumber
+            Return returnAccountNumber
+        Finally
+            conn.Close()
+        End Try
     End Function
 
     <FunctionAttribute(""Formats a given account number as defined in tables sy00300 and sy01500"")> _
