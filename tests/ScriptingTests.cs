@@ -67,21 +67,23 @@ namespace lanleRa.PelroTec.Tests
             executer.Invoke("Release", null);
         }
 
-        [Fact]
-        public void GlobalVariableWithPathAndQuotesKeepsItsValue()
+        [Theory]
+        [InlineData(@"C:\Data\""North""")]
+        [InlineData(@"say ""hi""")]
+        public void GlobalVariableWithPathAndQuotesKeepsItsValue(string region)
         {
             // A global variable's value goes into the script source as a string literal.
             var column = new CalculationColumn { Name = "TOTAL", Code = "return Region;" };
             var executer = Compile(AssemblyOptions.List,
                 new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("Sales Line1", "return true;") },
-                new List<ColumnBase> { column.CopyColumn() }, new List<TaskBase>(), @"C:\Data\""North""");
+                new List<ColumnBase> { column.CopyColumn() }, new List<TaskBase>(), region);
             Assert.True((bool)executer.Invoke("GetCompiled", null), Convert.ToString(executer.Invoke("GetErrorString", new object[] { })));
 
             executer.Invoke("CreateClassInstance", new object[] { "Sales__Line1" });
             var parameter = new MapLineParameter(new MapLine { TechnicalName = "Sales Line-1" });
             var value = column.GetColumnValue(parameter, null, executer, new List<KeyValuePair<string, object>>(), string.Empty);
 
-            Assert.Equal(@"C:\Data\""North""", value);
+            Assert.Equal(region, value);
             executer.Invoke("Release", null);
         }
 

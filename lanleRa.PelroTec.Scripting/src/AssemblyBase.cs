@@ -297,12 +297,12 @@ namespace lanleRa.PelroTec.Scripting
                     if (fieldType.ToString() == "lanleRa.PelroTec.Scripting.CSharpClass")
                     {
                         // A value with single backslashes, e.g. = "C:\temp", has them doubled to =
-                        // "C:\\temp".
+                        // "C:\\temp"; an escaped quote \" keeps its one backslash.
                         if (field.Value.IndexOf(@"\") != -1 && field.Value.IndexOf(@"\\") == -1)
                             classSource += field.FieldDeclaration()
                             .Replace("{0}", field.FieldName)
                             .Replace("{1}", field.FormatReturnFieldType())
-                            .Replace("{2}", field.Value.Replace(@"\", @"\\"));
+                            .Replace("{2}", field.Value.Replace(@"\", @"\\").Replace(@"\\""", @"\"""));
 
                         else if (field.Value.Contains(@"\"))
                         {
