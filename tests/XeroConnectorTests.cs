@@ -264,6 +264,41 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// The file destination writes a file for each entity of a parent line: a second invoice
+        /// line writes its own invoice, and the line item line writes no file, its item being
+        /// inside its invoice's file.
+        /// </summary>
+        [Fact]
+        public void FileDestinationWritesEachLinesOwnEntity()
+        {
+            var map = new Map { Id = "XEROFILES" };
+            var table = Read(map, "XeroApi.Model.Item", "Code,Description", Where("Code", "<", "C-3"));
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var destination = new XeroFileDestination(map) { SelectedEntities = "XeroApi.Model.Invoice", Path = folder };
+            map.Destination = destination;
+            var lines = destination.HandleGetDefaultDestinationLines();
+            lines.Add(new MapLine(map) { Description = "Second", TechnicalName = lines[0].TechnicalName, TechnicalValue = lines[0].TechnicalValue });
+            var tenant = destination.CreateDefinedDestinationTenant("Xero");
+            Assert.True(destination.HandleMapBegin());
+            for (var i = 0; i < lines.Count; i++)
+            {
+                // Invoice: Reference C-1; its line item: Description Acme; Second: Reference C-2
+                lines[i].Parameters = destination.HandleGetDefaultDestinationLineParameters(lines[i]);
+                map.Lines.Add(lines[i]);
+                var parameter = lines[i].Parameters.Single(p => p.TechnicalName == (i == 1 ? "Description" : "Reference"));
+                parameter.ColumnSetting = new ColumnSetting(lines[i], map.Columns.Single(c => c.Name == (i == 1 ? "Description" : "Code")));
+                destination.HandleLineParametersBegin(lines[i], 1, tenant.Name);
+                destination.HandleParamterColumnValue(parameter, table.Rows[i == 2 ? 1 : 0], 1, tenant.Name, null, new List<KeyValuePair<string, object>>());
+            }
+            Assert.True(destination.Send(tenant, 1, map).Success);
+
+            var files = Directory.GetFiles(folder).OrderBy(f => f)
+                .Select(f => Path.GetFileName(f) + ":" + string.Join(",", System.Xml.Linq.XDocument.Load(f).Descendants().Where(e => e.Name == "Reference" || e.Name == "Description").Select(e => e.Value)));
+            Assert.Equal(new[] { "SC-XEROFILES-Invoice-Invoice-0.xml:C-1,Acme", "SC-XEROFILES-Invoice-Second-0.xml:C-2" }, files.ToArray());
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
         /// The screens the map setup opens (GetSetupUI finds "Form" + class name in the connector's
         /// assembly) show the stored choices; the destination screens build the default lines.
         /// </summary>

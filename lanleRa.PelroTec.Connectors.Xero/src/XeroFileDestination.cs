@@ -1,10 +1,10 @@
 /*
  * Builds one accounting entity per map line while a map runs, fills its properties from column
  * values and attaches child entities to their parent. On Send it resolves lookup columns, then
- * writes each line's entity as an XML file in the configured folder, together with that line's
- * update and delete flags. HandleMapBegin must run first, since it creates the entity list that
- * HandleLineParametersBegin appends to and Send reads. HandleParamterColumnValue always writes
- * into whichever entity was created last.
+ * writes each entity of a parent line, its children inside it, as an XML file in the configured
+ * folder, together with that line's update and delete flags. HandleMapBegin must run first, since
+ * it creates the entity list that HandleLineParametersBegin appends to and Send reads.
+ * HandleParamterColumnValue always writes into whichever entity was created last.
  */
 using System;
 using System.Collections.Generic;
@@ -43,6 +43,10 @@ namespace lanleRa.PelroTec.Connectors.Xero
         /// full type name matches.
         /// </summary>
         private IList<ModelBase> _entities;
+        /// <summary>
+        /// The map line each entity in _entities was created for, at the same position.
+        /// </summary>
+        private IList<MapLine> _entityLines;
         private IList<string> _outputStrings = new List<string>();
         /// <summary>
         /// Folder the XML files are written into; it is joined to the file name with "/".
@@ -94,6 +98,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
         public override bool HandleMapBegin()
         {
             _entities = new List<ModelBase>();
+            _entityLines = new List<MapLine>();
             _lookupcolumns = new List<XeroEntityLookupColumn>();
             _lookupColumnsEntities = new List<ModelBase>();
             return true;
@@ -120,11 +125,13 @@ namespace lanleRa.PelroTec.Connectors.Xero
                 var entity = _entities.First(x => x.GetType().FullName == entityValues[0]);
                 XeroConnector.Helper.AddSubEntityToEntity(entity, _currentEntity);
                 _entities.Add(_currentEntity);
+                _entityLines.Add(mapLine);
                 return true;
             }
 
             _currentEntity = XeroConnector.Helper.CreateEntity(mapLine.TechnicalValue);
             _entities.Add(_currentEntity);
+            _entityLines.Add(mapLine);
             return true;
         }
 
@@ -186,11 +193,19 @@ namespace lanleRa.PelroTec.Connectors.Xero
             foreach (var mapLine in map.Lines)
             {
                 var entityValues = mapLine.TechnicalValue.Split(':');
-                // A sub-entity line picks its parent entity, so the child is written inside the
-                // parent's XML. Lines sharing a parent type write the same entity to files that
-                // differ by description.
-                var entity = _entities.First(x => x.GetType().FullName == entityValues[0]);
-                HandleSend(entity, mapLine, response, current, map, tenantBase.Name);
+                // A sub-entity is written inside its parent's XML, so only a parent line writes
+                // files, one for each entity created for that line.
+                if (entityValues.Count() > 1)
+                {
+                    continue;
+                }
+                for (var i = 0; i < _entities.Count; i++)
+                {
+                    if (_entityLines[i] == mapLine)
+                    {
+                        HandleSend(_entities[i], mapLine, response, current, map, tenantBase.Name);
+                    }
+                }
             }
 
             return response;
