@@ -299,6 +299,20 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// A tracking category sent for delete reaches the organisation with the status DELETED.
+        /// </summary>
+        [Fact]
+        public void DestinationDeletesATrackingCategory()
+        {
+            Org.Create(new TrackingCategory { Name = "Region", Status = "ACTIVE" });
+
+            var result = _connector.Helper.CreateOrUpdate(new XeroTenant(), new TrackingCategory { Name = "Region", Status = "ACTIVE" }, false, true);
+
+            Assert.True(result.Success, result.Error);
+            Assert.Equal("DELETED", Org.TrackingCategories.Single().Status);
+        }
+
+        /// <summary>
         /// The screens the map setup opens (GetSetupUI finds "Form" + class name in the connector's
         /// assembly) show the stored choices; the destination screens build the default lines.
         /// </summary>

@@ -3130,6 +3130,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
                             {
                                 en.Status = "DELETED";
                             }
+                            newItem = Repository.UpdateOrCreate(en);
                         }
                         else
                         {
