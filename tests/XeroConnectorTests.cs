@@ -313,6 +313,33 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// A lookup field whose column is mapped on the invoice line (among unmapped fields) but
+        /// not yet computed for the row has no value, not the one an earlier row gave it.
+        /// </summary>
+        [Fact]
+        public void LookupFieldKeepsNoValueOfAnEarlierRow()
+        {
+            var map = new Map { Id = "XEROLOOKUP" };
+            var row = Read(map, "XeroApi.Model.Item", "Code,Description", Where("Code", "=", "C-1")).Rows[0];
+            var who = new LocalConstantColumn(map) { Name = "Who", ReturnValue = "Acme" };
+            var lookup = new XeroEntityLookupColumn(map) { Name = "Customer", Entity = "XeroApi.Model.Contact" };
+            lookup.Fields.Add(new XeroEntityLookupField(lookup) { EntityAttribute = "Name", ColumnName = "Who" });
+            map.Columns.Add(who);
+            map.Columns.Add(lookup);
+            var destination = new XeroDestination(map) { SelectedEntities = "XeroApi.Model.Invoice" };
+            var line = destination.HandleGetDefaultDestinationLines().First();
+            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+            line.Parameters.Single(p => p.TechnicalName == "Reference").ColumnSetting = new ColumnSetting(line, who);
+            var contact = line.Parameters.Single(p => p.TechnicalName == "Contact");
+            contact.ColumnSetting = new ColumnSetting(line, lookup);
+
+            lookup.GetColumnValue(contact, row, null, new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>("Who", "Acme") }, string.Empty);
+            Assert.Equal("Acme", lookup.Fields[0].RowValue);
+            lookup.GetColumnValue(contact, row, null, new List<KeyValuePair<string, object>>(), string.Empty);
+            Assert.Null(lookup.Fields[0].RowValue);
+        }
+
+        /// <summary>
         /// The screens the map setup opens (GetSetupUI finds "Form" + class name in the connector's
         /// assembly) show the stored choices; the destination screens build the default lines.
         /// </summary>

@@ -226,8 +226,12 @@ namespace lanleRa.PelroTec.Connectors.Xero
                         // the first entry is used.
                         field.RowValue = processingValues.First(t => t.Key == field.ColumnName).Value?.ToString();
                     }
-                    else if (parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == field.ColumnName))
-                    { }
+                    else if (parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == field.ColumnName))
+                    {
+                        // A column mapped on this line but not computed yet has no value for this
+                        // row, so none is kept from an earlier one.
+                        field.RowValue = null;
+                    }
                     else
                     {
                         // Here the column is neither a source column, computed yet, nor mapped on
