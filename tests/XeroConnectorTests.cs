@@ -339,6 +339,30 @@ namespace lanleRa.PelroTec.Tests
             Assert.Null(lookup.Fields[0].RowValue);
         }
 
+        private static Engine.Entities.MapLineParameter Field(string technicalName, bool updateBlanks)
+        {
+            return new Engine.Entities.MapLineParameter(new MapLine { UpdateBlanks = updateBlanks }) { TechnicalName = technicalName };
+        }
+
+        /// <summary>
+        /// A tracking slot mapped with UpdateBlanks on adds the category its id finds to the line
+        /// item's tracking, and a receipt reference puts that receipt in the claim's receipts.
+        /// </summary>
+        [Fact]
+        public void CollectionFieldsReceiveTheRecordTheirValueFinds()
+        {
+            var region = Org.Create(new TrackingCategory { Name = "Region", Status = "ACTIVE" });
+            Org.Create(new Receipt { Reference = "R-1", Contact = new Contact { Name = "Acme" }, User = new XeroApi.Model.User { UserID = "U-1" } });
+            var item = new LineItem();
+            var claim = new ExpenseClaim();
+
+            _connector.Helper.SetProperty(item, Field("Tracking_1", true), region.TrackingCategoryID.ToString(), null);
+            _connector.Helper.SetProperty(claim, Field("Receipts", false), "R-1", null);
+
+            Assert.Equal(region.TrackingCategoryID, item.Tracking.Single().TrackingCategoryID);
+            Assert.Equal("R-1", claim.Receipts.Single().Reference);
+        }
+
         /// <summary>
         /// The screens the map setup opens (GetSetupUI finds "Form" + class name in the connector's
         /// assembly) show the stored choices; the destination screens build the default lines.

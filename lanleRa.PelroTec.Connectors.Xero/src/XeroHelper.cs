@@ -4026,8 +4026,8 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     var trackingCategories = entity.GetType().GetProperty("Tracking").GetValue(entity, null) as TrackingCategories
                         ?? new TrackingCategories();
                     // With UpdateBlanks false, an empty value leaves the entity untouched. With
-                    // UpdateBlanks true, the value is applied even when empty, so a reference
-                    // lookup that finds nothing sets the property to null.
+                    // UpdateBlanks true, the value is looked up even when empty, and the tracking
+                    // category found by that id is added to the collection.
                     if (!parameter.MapLine.UpdateBlanks)
                     {
                         if (!string.IsNullOrEmpty(propertyValue.ToString()))
@@ -4057,7 +4057,12 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     }
                     else
                     {
-                        property.SetValue(entityInstance, GetTrackingCategory(new[] { propertyValue.ToString() }), null);
+                        TrackingCategory trackingCategory = GetTrackingCategory(new[] { propertyValue.ToString() });
+                        if (trackingCategory != null)
+                        {
+                            trackingCategories.Add(trackingCategory);
+                        }
+                        property.SetValue(entityInstance, trackingCategories, null);
                     }
                 }
                 else if (property.PropertyType == typeof(Account))
@@ -4096,12 +4101,15 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     {
                         if (!string.IsNullOrEmpty(propertyValue.ToString()))
                         {
-                            property.SetValue(entityInstance, GetReceipt(new[] { propertyValue.ToString() }), null);
+                            // The receipt found goes into a new collection; none found sets null.
+                            Receipt receipt = GetReceipt(new[] { propertyValue.ToString() });
+                            property.SetValue(entityInstance, receipt == null ? null : new Receipts { receipt }, null);
                         }
                     }
                     else
                     {
-                        property.SetValue(entityInstance, GetReceipt(new[] { propertyValue.ToString() }), null);
+                        Receipt receipt = GetReceipt(new[] { propertyValue.ToString() });
+                        property.SetValue(entityInstance, receipt == null ? null : new Receipts { receipt }, null);
                     }
                 }
                 else if (property.PropertyType == typeof(User))
