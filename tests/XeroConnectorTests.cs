@@ -364,6 +364,20 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// An empty value for an enum property with UpdateBlanks off leaves the property as it
+        /// was.
+        /// </summary>
+        [Fact]
+        public void EmptyEnumValueIsSkippedWithoutUpdateBlanks()
+        {
+            var contact = new Contact { ValidationStatus = ValidationStatus.WARNING };
+
+            _connector.Helper.SetProperty(contact, Field("ValidationStatus", false), string.Empty, null);
+
+            Assert.Equal(ValidationStatus.WARNING, contact.ValidationStatus);
+        }
+
+        /// <summary>
         /// The screens the map setup opens (GetSetupUI finds "Form" + class name in the connector's
         /// assembly) show the stored choices; the destination screens build the default lines.
         /// </summary>

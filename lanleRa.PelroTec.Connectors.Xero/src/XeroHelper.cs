@@ -4130,17 +4130,16 @@ namespace lanleRa.PelroTec.Connectors.Xero
                 else if (property.PropertyType.IsEnum)
                 {
                     // Enum values are parsed by member name, and the match is case-sensitive.
-                    object value = Enum.Parse(property.PropertyType, propertyValue.ToString());
                     if (!parameter.MapLine.UpdateBlanks)
                     {
                         if (!string.IsNullOrEmpty(propertyValue.ToString()))
                         {
-                            property.SetValue(entityInstance, value, null);
+                            property.SetValue(entityInstance, Enum.Parse(property.PropertyType, propertyValue.ToString()), null);
                         }
                     }
                     else
                     {
-                        property.SetValue(entityInstance, value, null);
+                        property.SetValue(entityInstance, Enum.Parse(property.PropertyType, propertyValue.ToString()), null);
                     }
                 }
                 else
