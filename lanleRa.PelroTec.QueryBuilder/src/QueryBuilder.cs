@@ -254,7 +254,14 @@ namespace lanleRa.PelroTec.QueryBuilder
         [Browsable(false)]
         public ParameterList Parameters
         {
-            get { return fParameters; }
+            get
+            {
+                if (!IsResultQueryASTGenerated())
+                {
+                    GenerateResultQueryAST();
+                }
+                return fParameters;
+            }
         }
 
         [Browsable(false)]
