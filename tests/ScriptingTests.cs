@@ -211,5 +211,23 @@ namespace lanleRa.PelroTec.Tests
                 listener.Close();
             }
         }
+
+        // A NAV page proxy as the WSDL import makes it: ReadMultiple takes the page's filters.
+        public enum NavCustomer_Fields { No, City }
+        public class NavCustomer_Filter { public NavCustomer_Fields Field { get; set; } public string Criteria { get; set; } }
+        public class NavCustomer { }
+        public class NavCustomer_Service { public NavCustomer[] ReadMultiple(NavCustomer_Filter[] filter, string bookmarkKey, int setSize) { return null; } }
+
+        [Fact]
+        public void NavPageViewFiltersAreReadWithOrWithoutSorting()
+        {
+            var helper = new lanleRa.PelroTec.Scripting.NavPageServiceHelper(new NavCustomer_Service());
+            foreach (var view in new[] { "SORTING(No) WHERE(City=FILTER(Leeds))", "WHERE(City=FILTER(Leeds))" })
+            {
+                var filter = (NavCustomer_Filter)Assert.Single(helper.GetFiltersFromView(view));
+                Assert.Equal(NavCustomer_Fields.City, filter.Field);
+                Assert.Equal("Leeds", filter.Criteria);
+            }
+        }
     }
 }

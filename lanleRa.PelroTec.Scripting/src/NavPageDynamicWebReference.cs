@@ -1099,8 +1099,9 @@ namespace lanleRa.PelroTec.Scripting
             ArrayList filtersFromReport = new ArrayList();
             if (!string.IsNullOrEmpty(view))
             {
-                // The SORTING block is read only to move view past it.
-                GetBlock("SORTING", ref view);
+                // The SORTING block, when there is one, is read only to move view past it.
+                if (view.Contains("SORTING("))
+                    GetBlock("SORTING", ref view);
                 var _whereClauseAndFilters = GetBlock("WHERE", ref view);
                 while (true)
                 {
