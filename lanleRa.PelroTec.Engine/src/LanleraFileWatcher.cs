@@ -20,8 +20,8 @@ namespace lanleRa.PelroTec.Engine
     public class LanleraFileWatcher : FileSystemWatcher
     {
         /// <summary>
-        /// Shared by every watcher: it blocks new thread starts in OnCreated and new runs in Run
-        /// while set.
+        /// Shared by every watcher: it blocks new thread starts in OnCreated while one is being set
+        /// up.
         /// </summary>
         private static bool _isBusy;
         private static readonly object _runLock = new object();
@@ -94,7 +94,7 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// when the new file is created in the watched folder.  update the map and run it if it isnt currently running.
+        /// when the new file is created in the watched folder.  update the map and run it once any map currently running has finished.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -126,7 +126,7 @@ namespace lanleRa.PelroTec.Engine
 
 
                 // The flag is set only around the thread's setup and is clear again before the new
-                // thread starts, so Run does not find it set and skip the map.
+                // thread starts.
                 _isBusy = true;
                 var thread = new Thread(new ThreadFolderRealTime().Process);
                 thread.IsBackground = true;
@@ -180,10 +180,9 @@ namespace lanleRa.PelroTec.Engine
             {
                 return;
             }
-            if (_isBusy || !Monitor.TryEnter(_runLock))
-            {
-                return;
-            }
+            // A map that is already running is waited for, not skipped: it read its folder before
+            // this event's file came, so this run is the one that reads that file.
+            Monitor.Enter(_runLock);
 
             Map map = null;
 
@@ -207,8 +206,6 @@ namespace lanleRa.PelroTec.Engine
 
             try
             {
-                _isBusy = true;
-
                 // The access check runs against the watched folder before the map runs. A failure
                 // is logged and the map is skipped.
                 if (!CheckUserAccess(Path))
@@ -231,7 +228,7 @@ namespace lanleRa.PelroTec.Engine
             }
             finally
             {
-                // Clears the shared flag on every exit path, including exceptions, so a failed run
+                // Releases the lock on every exit path, including exceptions, so a failed run
                 // does not block later events.
                 _isBusy = false;
                 Monitor.Exit(_runLock);
