@@ -141,6 +141,19 @@ namespace lanleRa.PelroTec.Tests
         }
 
         [Fact]
+        public void DeserialiseDecryptsEachMarkedPropertyPastOneThatDoesNotDecrypt()
+        {
+            // The server name is plain text and does not decrypt; the login and password after it do.
+            var written = new MssqlDefaults { ConnectionName = "Sales", MssqlServer = "localhost", Login = EncryptionHelper.EncryptText("sa"), Password = EncryptionHelper.EncryptText("secret") };
+
+            var read = EntityBase.Deserialise<MssqlDefaults>(written.Serialise());
+
+            Assert.Equal("localhost", read.MssqlServer);
+            Assert.Equal("sa", read.Login);
+            Assert.Equal("secret", read.Password);
+        }
+
+        [Fact]
         public void DebugLogEntryIsWrittenWhenDebugIsOn()
         {
             Setup.CreateDebugLogEntry("Calling Setup.CreateSession completed");

@@ -883,20 +883,21 @@ namespace lanleRa.PelroTec.Engine
             {
                 var result = (T)ser.ReadObject(ms);
 
-                try
+                // Decrypt any required properties
+                foreach (var prop in result.GetType().GetProperties().Where(x => Attribute.IsDefined(x, typeof(EncryptionAttribute), false)).ToArray())
                 {
-                    // Decrypt any required properties
-                    foreach (var prop in result.GetType().GetProperties().Where(x => Attribute.IsDefined(x, typeof(EncryptionAttribute), false)).ToArray())
+                    try
                     {
                         // Each property marked with EncryptionAttribute directly on itself
                         // (inherited marks are not looked up) is replaced by the AES-decrypted
-                        // form of its current value. The property must accept a string.
+                        // form of its current value. The property must accept a string. A null
+                        // value, or one that does not decrypt, is kept as it is.
                         var unencryptedVal = EncryptionHelper.DecryptStringAES((prop.GetValue(result, null).ToString()));
                         prop.SetValue(result, unencryptedVal, null);
                     }
-                }
-                catch (Exception)
-                {                    
+                    catch (Exception)
+                    {
+                    }
                 }
                 
                 return result;
