@@ -618,7 +618,7 @@ namespace lanleRa.PelroTec.Connectors.Generic
             string trigger;
             if (triggerName.Contains("."))
             {
-                databaseOwner = triggerName.Substring(1, MssqlTable.IndexOf("]", StringComparison.Ordinal) - 1);
+                databaseOwner = triggerName.Substring(1, triggerName.IndexOf("]", StringComparison.Ordinal) - 1);
                 trigger = triggerName.Substring(triggerName.IndexOf(".[", StringComparison.Ordinal) + 2,
                    triggerName.Length - (triggerName.IndexOf(".[", StringComparison.Ordinal) + 3));
             }
