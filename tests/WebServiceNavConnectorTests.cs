@@ -548,7 +548,9 @@ namespace lanleRa.PelroTec.Tests
                 new WsDestinationBase(map).GetSetupUI(assembly),
                 WebServiceConnector.Instance.GetSetupForm(assembly),
                 // a new map whose destination names a service that was deleted
-                new WsDestinationBase(map) { WsServiceName = "DELETED" }.GetSetupUI(assembly)
+                new WsDestinationBase(map) { WsServiceName = "DELETED" }.GetSetupUI(assembly),
+                // a reply source that names a service that was deleted
+                new WebDestinationDataSource(map) { WebDestinationName = "DELETED" }.GetSetupUI(assembly, false)
             };
             foreach (var form in forms)
             {
@@ -556,7 +558,7 @@ namespace lanleRa.PelroTec.Tests
                 Assert.True(form.Visible);
                 form.Close();
             }
-            Assert.Equal(new[] { "FormWebServiceQueryDataSource", "FormWebDestinationDataSource", "FormWsDestinationBase", "FormWebServiceConnector", "FormWsDestinationBase" },
+            Assert.Equal(new[] { "FormWebServiceQueryDataSource", "FormWebDestinationDataSource", "FormWsDestinationBase", "FormWebServiceConnector", "FormWsDestinationBase", "FormWebDestinationDataSource" },
                 forms.Select(f => f.GetType().Name));
         }
 

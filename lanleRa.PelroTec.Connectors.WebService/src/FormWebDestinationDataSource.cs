@@ -115,8 +115,8 @@ namespace lanleRa.PelroTec.Connectors.WebService
         txtDestinationName.Text = _dataSource.WebDestinationName;
         var returnType = EntityBase.ReturnSQLResults(
           string.Format("Select MethodReturnType from WsService where WebServiceName = '{0}'", _dataSource.WebDestinationName.Replace("'", "''")));
-        // Expects at least one row for the stored name.
-        txtReturnType.Text = returnType[0].ToString();
+        // A service renamed or deleted since leaves no row, and the return type is shown empty.
+        txtReturnType.Text = returnType.Count > 0 ? returnType[0].ToString() : string.Empty;
         chkOnFail.Checked = _dataSource.OnFail;
         chkOnsuccess.Checked = _dataSource.OnSuccess;
         _display = false;
