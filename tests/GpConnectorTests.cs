@@ -12,6 +12,7 @@ using System.Security.Principal;
 using System.Threading;
 using lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.Engine.Entities;
 using lanleRa.PelroTec.Engine.Import;
 using lanleRa.PelroTec.Engine.Security;
 using Xunit;
@@ -200,6 +201,45 @@ namespace lanleRa.PelroTec.Tests
                 Assert.Equal(new[] { "/GPService/Tenants(T1)/Companies(TWO)/Sales/Customers.xml" }, requested.ToArray());
                 Assert.Equal("Aaron Fitz Electrical", table.Rows.Cast<DataRow>().Single()["Customer_Name"]);
             }
+        }
+
+        /// <summary>
+        /// Two records of a GP service line that differ only in Qty stay two Line elements when a
+        /// blank value left the nested Item element before Qty empty.
+        /// </summary>
+        [Fact]
+        public void GpServiceDestinationKeepsRepeatedLinesWithAnEmptyElement()
+        {
+            var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
+            map.Id = "GPSERVICE";
+            map.Columns = new List<ColumnBase> { new DataSourceColumn(map, "Id", "System.String"), new DataSourceColumn(map, "Note", "System.String"), new DataSourceColumn(map, "Qty", "System.String") };
+            var table = new DataTable();
+            table.Columns.Add("Id");
+            table.Columns.Add("Note");
+            table.Columns.Add("Qty");
+            table.Rows.Add("1", "", "5");
+            table.Rows.Add("1", "", "7");
+            var destination = new MsGpServiceDestination(map) { MainNodeName = "Order", ServiceLines = new List<MsGpServiceLine> { new MsGpServiceLine { TechnicalName = "Lines", HeaderNames = "Line" } }, ServiceParameters = new List<MsGpServiceParameter>() };
+            var line = new MapLine(map) { TechnicalName = "Lines" };
+            line.Parameters = map.Columns.Select(c => new MapLineParameter(line) { TechnicalName = c.Name, TechnicalValue = c.Name == "Note" ? "q;Line:Item" : string.Empty }).ToList();
+            foreach (var parameter in line.Parameters)
+                parameter.ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == parameter.TechnicalName));
+
+            Assert.True(destination.HandleMapBegin());
+            for (var record = 0; record < table.Rows.Count; record++)
+            {
+                destination.HandleLineBegin(line, new[] { table.Rows[record] });
+                destination.HandleLineParametersBegin(line, record + 1, "TWO");
+                foreach (var parameter in line.Parameters)
+                {
+                    destination.HandleParameterBegin(parameter, record + 1, "TWO");
+                    destination.HandleParamterColumnValue(parameter, table.Rows[record], record + 1, "TWO", null, new List<KeyValuePair<string, object>>());
+                }
+                Assert.True(destination.HandleLineParametersEnd(line, record + 1, "TWO"));
+            }
+
+            var request = (System.Xml.XmlDocument)typeof(MsGpServiceDestination).GetField("_xmlDoc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(destination);
+            Assert.Equal("<Order><Line><Id>1</Id><Item /><Qty>5</Qty></Line><Line><Id>1</Id><Item /><Qty>7</Qty></Line></Order>", request.SelectSingleNode("//Order").OuterXml);
         }
 
         /// <summary>

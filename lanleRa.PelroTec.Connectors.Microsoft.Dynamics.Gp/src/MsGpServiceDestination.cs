@@ -545,9 +545,9 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
 
             foreach (XmlNode childNode in previousLine.ChildNodes)
             {
-                // A child counts as a leaf when its first child is not an element, for example
-                // plain text.
-                if (childNode.FirstChild.NodeType != XmlNodeType.Element)
+                // A child counts as a leaf when it is empty or its first child is not an element,
+                // for example plain text.
+                if (childNode.FirstChild == null || childNode.FirstChild.NodeType != XmlNodeType.Element)
                 {
                     var newNode = currentElement.SelectSingleNode("//" + childNode.Name) as XmlElement;
 
