@@ -198,6 +198,40 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// A create line whose update-if-exists is switched on after its fields were listed (as the
+        /// mapping screen's check box does) upserts by the external id Code__c.
+        /// </summary>
+        [Fact]
+        public void CreateLineSwitchedToUpdateIfExistsUpsertsByTheExternalId()
+        {
+            DataTable table;
+            var map = MapReading("SFSWITCH", "SELECT Prospect__c.Name, Prospect__c.Code__c FROM Prospect__c WHERE Prospect__c.Code__c = 'B2'", out table);
+            var destination = new SalesForceDestination(map) { SalesForceObject = "Account" };
+            map.Destination = destination;
+            var line = new MapLine(map) { Description = "Account", TechnicalName = "Account_createable", LineNumber = 1, Sequence = 1, Allowed = true };
+            line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+            map.Lines.Add(line);
+            line.UpdateIfExists = true;
+            destination.HandleSetUpdateIfExits(line);
+            var mapped = line.Parameters.Where(p => p.TechnicalName == "Name" || p.TechnicalName == "Code__c").ToList();
+            foreach (var parameter in mapped)
+                parameter.ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == parameter.TechnicalName));
+
+            Assert.True(destination.HandleMapBegin());
+            var tenant = destination.CreateDefinedDestinationTenant("Account");
+            destination.HandleLineBegin(line, new[] { table.Rows[0] });
+            destination.HandleLineParametersBegin(line, 1, tenant.Name);
+            foreach (var parameter in mapped)
+                destination.HandleParamterColumnValue(parameter, table.Rows[0], 1, tenant.Name, null, new List<KeyValuePair<string, object>>());
+            destination.HandleLineParametersEnd(line, 1, tenant.Name);
+            var result = destination.Send(tenant, 1, map);
+
+            Assert.True(result.Success, result.Error);
+            var accounts = JObject.Parse(File.ReadAllText(_session.DataFile))["Objects"].Single(o => (string)o["Name"] == "Account")["Records"];
+            Assert.Equal("Bolt Ltd", (string)accounts.Single(a => (string)a["Code__c"] == "B2")["Name"]);
+        }
+
+        /// <summary>
         /// A file destination sent the prospects as one document writes each record to its own file,
         /// with the record's update type as the UpdateType element's text.
         /// </summary>

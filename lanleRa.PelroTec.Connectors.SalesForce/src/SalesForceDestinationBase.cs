@@ -745,6 +745,9 @@ namespace lanleRa.PelroTec.Connectors.SalesForce
                     }
                 }
 
+                // Stored on the line, as HandleGetDefaultDestinationLineParameters does, so the
+                // upsert at run time is keyed on the external ids.
+                line.TechnicalValue = UpdateField;
                 return;
             }
             // When existing records are not matched, external ids are still added to UpdateField,
