@@ -1619,8 +1619,8 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
 
             fieldMatch = FindCurrentField(node, method.RestReturnType);
             // OverwriteName wins over the path name, as in the JSON readers. The name must match a
-            // table column for any value to be written. If no field matches the path, fieldMatch
-            // is null here.
+            // table column for any value to be written. A path with no configured field gets a new
+            // one from GetFieldByNameByParent, so fieldMatch is never null here.
             nodeName = string.IsNullOrEmpty(fieldMatch.OverwriteName) ? GetFieldName(method, fieldMatch) : fieldMatch.OverwriteName;
 
             if (table.Columns[nodeName] != null)
