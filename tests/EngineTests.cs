@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using lanleRa.PelroTec.Engine;
+using lanleRa.PelroTec.Engine.Entities;
 using lanleRa.PelroTec.Engine.TaskScheduler;
 using Xunit;
 
@@ -220,6 +221,28 @@ namespace lanleRa.PelroTec.Tests
             string error;
             Assert.False(task.RunTask(out error, rows.Select()));
             Assert.Equal("/bin/_CMD", task.FilePath);
+        }
+
+        [Fact]
+        public void DateColumnReadsAnUnmappedSourceColumnOnALineWithAnUnmappedParameter()
+        {
+            // The date's source is a constant that no parameter of the line uses, and the line's
+            // second parameter is left unmapped. The map is made without its constructor, which
+            // reads the program's database.
+            var map = (Map)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Map));
+            map.Columns = new List<ColumnBase>();
+            var when = new LocalConstantColumn(map) { Name = "When", ReturnValue = "2026-03-10" };
+            var due = new DateColumn(map) { Name = "Due", SourceColumn = "When", ExpectedFormat = "yyyy-MM-dd", TargetFormat = "dd/MM/yyyy" };
+            map.Columns.Add(when);
+            map.Columns.Add(due);
+            var line = new MapLine(map);
+            var parameter = new MapLineParameter(line) { Number = 1 };
+            parameter.ColumnSetting = new ColumnSetting(line, due);
+            line.Parameters = new List<MapLineParameter> { parameter, new MapLineParameter(line) { Number = 2 } };
+            var rows = new DataTable();
+            rows.Columns.Add("Id");
+            rows.Rows.Add("1");
+            Assert.Equal("10/03/2026", due.GetColumnValue(parameter, rows.Rows[0], null, new List<KeyValuePair<string, object>>(), string.Empty));
         }
     }
 }

@@ -142,7 +142,7 @@ namespace lanleRa.PelroTec.Engine
           sourceValue = processingValues.First(t => t.Key == this.SourceColumn).Value;
         }
         /* get the dependent value from another mapping calculation */
-        else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == this.SourceColumn))
+        else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == this.SourceColumn))
         {
           // This branch is reached only when no parameter of this map line uses the source column.
           // First throws when the map has no column of that name, and the catch below wraps that

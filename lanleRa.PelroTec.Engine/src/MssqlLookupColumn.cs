@@ -450,7 +450,7 @@ namespace lanleRa.PelroTec.Engine
                     if (queryParameter.Length > 0) { queryParameter.Append("and "); }
                     queryParameter.AppendFormat("[{0}] {1} '{2}' ", relation.TargetColumn, relation.Operator == MssqlLookupOperator.EqualTo ? "=" : "<>", processingValues.First(t => t.Key == relation.SourceColumn).Value.ToString().Replace("'", "''"));
                 }
-                else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == relation.SourceColumn))
+                else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == relation.SourceColumn))
                 {
                     // First throws when no map column has this name, which is the case
                     // ValidateColumnOrder reports.

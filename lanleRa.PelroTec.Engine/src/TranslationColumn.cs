@@ -171,7 +171,7 @@ namespace lanleRa.PelroTec.Engine
                     else
                     {
                         // Check if we need to process the ColumnSetting first
-                        if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == SourceColumn))
+                        if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == SourceColumn))
                         {
                             // The source column has not run yet for this line. It is evaluated
                             // here, but only when its Sequence is not after this column's. A later
