@@ -161,7 +161,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 							{
 								row.EntityValue = processingValues.First(t => t.Key == row.EntityName.Substring(1)).Value.ToString();
 							}
-							else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == row.EntityName.Substring(1)))
+							else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == row.EntityName.Substring(1)))
 							{
 								cbase = Map.Columns.First(t => t.Name == row.EntityName.Substring(1));
 								if (cbase != null && cbase.Sequence <= this.Sequence && !(cbase is MsCrm2011EntityLookupColumn))
@@ -206,7 +206,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
 								// string instead of being evaluated.
 								row.ColumnValue = string.Empty;
 							}
-							else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == row.ColumnName.Substring(1)))
+							else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == row.ColumnName.Substring(1)))
 							{
 								cbase = Map.Columns.First(t => t.Name == row.ColumnName.Substring(1));
 								// On-demand evaluation here excludes entity reference columns, not

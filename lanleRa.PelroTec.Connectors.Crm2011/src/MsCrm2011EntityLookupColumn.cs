@@ -259,7 +259,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     {
                         field.RowValue = processingValues.First(t => t.Key == field.ColumnName).Value.ToString();
                     }
-                    else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == field.ColumnName))
+                    else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == field.ColumnName))
                     {
                         // First throws when no map column has that name, which ends in the
                         // rewrapped exception below.

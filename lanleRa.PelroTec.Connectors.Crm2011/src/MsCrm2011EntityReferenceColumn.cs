@@ -214,7 +214,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     {
                         value.LogicalName = processingValues.First(t => t.Key == EntityName.Substring(1)).Value.ToString();
                     }
-                    else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == EntityName.Substring(1)))
+                    else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == EntityName.Substring(1)))
                     {
                         // First throws if no map column has that name, and the error is rewrapped
                         // below. Unlike the lookup column, a column of equal sequence is also
@@ -250,7 +250,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     {
                         value.Id = new Guid(processingValues.First(t => t.Key == Reference.Substring(1)).Value.ToString());
                     }
-                    else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == Reference.Substring(1)))
+                    else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == Reference.Substring(1)))
                     {
                         columnBase = this.Map.Columns.First(t => t.Name == Reference.Substring(1));
                         if (columnBase.Sequence <= this.Sequence)

@@ -467,7 +467,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                     // it against the option labels.
                     lookup.RowValue = processingValues.First(t => t.Key == lookup.ColumnName).Value;
                 }
-                else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == lookup.ColumnName))
+                else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == lookup.ColumnName))
                 {
                     ColumnBase cbase = Map.Columns.First(t => t.Name == lookup.ColumnName);
                     // Only columns strictly earlier in sequence are evaluated here, and never

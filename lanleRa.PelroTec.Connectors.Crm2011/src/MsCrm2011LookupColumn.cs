@@ -631,7 +631,7 @@ namespace lanleRa.PelroTec.Connectors.Crm2011
                                 q1.Criteria.AddCondition(new ConditionExpression(criteriaField.Attribute, criteriaField.GetOperator,
                                     processingValues.First(t => t.Key == criteriaField.ColumnName).Value));
                             }
-                            else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == criteriaField.ColumnName))
+                            else if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == criteriaField.ColumnName))
                             {
                                 //We need to manually process the column if the column hasnt been assigned a value and has already been processed
                                 ColumnBase childColumn = Map.Columns.First(t => t.Name == criteriaField.ColumnName);

@@ -240,7 +240,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                         try
                         {
                             // try to get the column value if not blank
-                            if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == columnName))
+                            if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == columnName))
                             {
                                 var column = this.Map.Columns.First(t => t.Name == columnName);
                                 if (column.Sequence < this.Sequence)
@@ -299,7 +299,7 @@ namespace lanleRa.PelroTec.Connectors.Microsoft.Dynamics.Gp
                             try
                             {
                                 // try to get the column value if not blank
-                                if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == columnName))
+                                if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == columnName))
                                 {
                                     var column = this.Map.Columns.First(t => t.Name == columnName);
                                     if (column.Sequence < this.Sequence)

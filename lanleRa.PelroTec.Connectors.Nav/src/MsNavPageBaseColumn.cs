@@ -338,7 +338,7 @@ namespace lanleRa.PelroTec.Connectors.Nav
                     {
                         // When another parameter on the same map line uses this source name,
                         // nothing is resolved here and RowValue stays unset.
-                        if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting.ColumnName == field.DataSourceColumn))
+                        if (!parameter.MapLine.Parameters.Any(t => t.ColumnSetting != null && t.ColumnSetting.ColumnName == field.DataSourceColumn))
                         {
                             try
                             {
