@@ -29,10 +29,10 @@ namespace lanleRa.PelroTec.Tests
 
             List<Dictionary<string, object>> page = Table().Select(request);
 
-            // page 2 of 3 holds the fourth row and two empty entries; values come back trimmed
-            Assert.Equal(3, page.Count);
-            Assert.Equal("Anna", page[0]["Name"]);
-            Assert.Empty(page[1]);
+            // page 2 of 3 holds only the fourth row, values trimmed; page 3 is past the data
+            Assert.Equal("Anna", Assert.Single(page)["Name"]);
+            request.Page = 3;
+            Assert.Empty(Table().Select(request));
         }
 
         [Fact]
@@ -46,8 +46,7 @@ namespace lanleRa.PelroTec.Tests
 
             request.Filters[0] = new FilterDescriptor { Member = "Name", Operator = FilterOperator.Contains, Value = "or" };
             rows = Table().Select(request);
-            Assert.Equal("Dora", rows[0]["Name"]);
-            Assert.Empty(rows[1]);
+            Assert.Equal("Dora", Assert.Single(rows)["Name"]);
         }
 
         [Fact]
@@ -61,9 +60,9 @@ namespace lanleRa.PelroTec.Tests
 
             var rows = Table().Select(request);
 
+            Assert.Equal(2, rows.Count);
             Assert.Equal("Bert", rows[0]["Name"]);
             Assert.Equal("Dora", rows[1]["Name"]);
-            Assert.Empty(rows[2]);
         }
     }
 }

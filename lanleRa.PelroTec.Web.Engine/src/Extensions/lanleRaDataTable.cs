@@ -61,15 +61,14 @@ namespace lanleRa.PelroTec.Web.Engine.Extensions
             // Page is 1-based: page 3 with PageSize 20 gives skip 40, so rows 40 to 59 are read.
             var skip = request.Page * request.PageSize - request.PageSize;
 
-            for (int i = skip; i < skip + request.PageSize; i++)
+            // The page ends at the last row, so a short last page or one past the data holds
+            // only the rows there are.
+            for (int i = skip; i < skip + request.PageSize && i < tbl.Rows.Count; i++)
             {
                 var column = new Dictionary<string, object>();
                 foreach (DataColumn col in tbl.Columns)
                 {
-                    // Past the last row the dictionary stays empty but is still added below, so
-                    // the list always holds PageSize entries.
-                    if (tbl.Rows.Count > i)
-                        column.Add(col.ColumnName, tbl.Rows[i][col].ToString().Trim());
+                    column.Add(col.ColumnName, tbl.Rows[i][col].ToString().Trim());
                 }
 
                 reponseList.Add(column);
