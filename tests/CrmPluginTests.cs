@@ -76,7 +76,8 @@ namespace lanleRa.PelroTec.Tests
 
         // On create, update and delete the real-time plug-in sends the record's DataSet XML to
         // the web service of its configuration: REST POST {url}/crm/{id}/{1|2|3} for a .svc URL,
-        // else the SOAP call RunMapCrmEntity(xml, id, message). Accented text arrives unchanged.
+        // else the SOAP call RunMapCrmEntity(xml, id, message), which sends the configured web user
+        // when the service asks for it. Accented text arrives unchanged.
         [Theory]
         [InlineData("PelroTec.svc")]
         [InlineData("PelroTec.asmx")]
@@ -88,7 +89,8 @@ namespace lanleRa.PelroTec.Tests
             port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             var received = new List<Tuple<string, string, string>>();
-            var listener = new HttpListener();
+            var users = new List<string>();
+            var listener = new HttpListener { AuthenticationSchemes = service.EndsWith("svc") ? AuthenticationSchemes.Anonymous : AuthenticationSchemes.Basic };
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             listener.Start();
             var thread = new Thread(() =>
@@ -100,6 +102,8 @@ namespace lanleRa.PelroTec.Tests
                         var http = listener.GetContext();
                         string body = new StreamReader(http.Request.InputStream).ReadToEnd();
                         lock (received) received.Add(Tuple.Create(http.Request.HttpMethod + " " + http.Request.Url.AbsolutePath, http.Request.Headers["SOAPAction"], body));
+                        if (http.User != null)
+                            lock (users) users.Add(((HttpListenerBasicIdentity)http.User.Identity).Name + ":" + ((HttpListenerBasicIdentity)http.User.Identity).Password);
                         byte[] answer = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><RunMapCrmEntityResponse xmlns=\"http://tempuri.org\"><RunMapCrmEntityResult>done</RunMapCrmEntityResult></RunMapCrmEntityResponse></s:Body></s:Envelope>");
                         http.Response.ContentType = "text/xml; charset=utf-8";
                         http.Response.OutputStream.Write(answer, 0, answer.Length);
@@ -140,6 +144,8 @@ namespace lanleRa.PelroTec.Tests
                 crm.Delete("account", id);
 
                 Assert.Equal(3, received.Count);
+                if (!service.EndsWith("svc"))
+                    Assert.Equal(new[] { "crm:secret", "crm:secret", "crm:secret" }, users);
                 string[] names = { "Contoso", "Zo\u00eb's Caf\u00e9", "Zo\u00eb's Caf\u00e9" };
                 string[] messages = { "Create", "Update", "Delete" };
                 for (int i = 0; i < 3; i++)

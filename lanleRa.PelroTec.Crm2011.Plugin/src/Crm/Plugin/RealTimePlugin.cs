@@ -457,10 +457,11 @@ namespace lanleRa.PelroTec.Crm.Plugin {
                         binding.UseDefaultWebProxy = true;
                         binding.Security = new BasicHttpSecurity()
                         {
-                            Mode = BasicHttpSecurityMode.None,
+                            // The web user and password below go with each call at the HTTP level, as in the REST call above.
+                            Mode = BasicHttpSecurityMode.TransportCredentialOnly,
                             Transport = new HttpTransportSecurity()
                             {
-                                ClientCredentialType = HttpClientCredentialType.None,
+                                ClientCredentialType = HttpClientCredentialType.Basic,
                                 ProxyCredentialType = HttpProxyCredentialType.None
                             },
                         };
