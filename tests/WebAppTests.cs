@@ -64,5 +64,19 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("Bert", rows[0]["Name"]);
             Assert.Equal("Dora", rows[1]["Name"]);
         }
+
+        [Fact]
+        public void Select_JoinsThreeFiltersAndNestedGroups()
+        {
+            var request = new DataSourceRequest { Page = 1, PageSize = 4 };
+            request.Filters.Add(DataSourceDescriptorParser.ParseFilters("Name~eq~'Anna'~or~Name~eq~'Bert'~or~Name~eq~'Dora'")[0]);
+            Assert.Equal(3, Table().Select(request).Count);
+
+            request.Filters[0] = DataSourceDescriptorParser.ParseFilters("(City~eq~'Oslo'~or~City~eq~'Rome')~and~(Name~contains~'r'~or~Name~eq~'Dora')")[0];
+            var rows = Table().Select(request);
+            Assert.Equal(2, rows.Count);
+            Assert.Equal("Bert", rows[0]["Name"]);
+            Assert.Equal("Carl", rows[1]["Name"]);
+        }
     }
 }

@@ -82,11 +82,13 @@ namespace lanleRa.PelroTec.Web.Engine.Extensions
             var filterString = new StringBuilder();
             foreach (var filter in filters.FilterDescriptors)
             {
-                var item = (FilterDescriptor)filter;
-                filterString.AppendFormat("{0}{1} {2} {3}", filterString.Length == 0 ? "(" : "", GetFilter(item), filterString.Length == 0 ? filters.LogicalOperator.ToString().ToUpper() : "", filterString.Length == 0 ? "" : ")");
+                // The operator goes between every two filters, and a nested group is bracketed too:
+                // "(a OR b OR (c AND d))".
+                var item = filter as FilterDescriptor;
+                filterString.AppendFormat("{0}{1}", filterString.Length == 0 ? "(" : " " + filters.LogicalOperator.ToString().ToUpper() + " ", item != null ? GetFilter(item) : GetCompositeFilter((CompositeFilterDescriptor)filter));
             }
 
-            return filterString.ToString();
+            return filterString.Append(")").ToString();
         }
 
         private string GetFilter(FilterDescriptor filter)
