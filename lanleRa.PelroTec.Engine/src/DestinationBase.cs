@@ -2779,7 +2779,7 @@ namespace lanleRa.PelroTec.Engine
                 // destination definition exists, so its script can name destinations; tenant hooks
                 // and Send are skipped for it. Rolling columns are not re-armed for this document.
                 if (runsForATenant == false && 
-                    _map.DestinationDefinition != string.Empty && _map.DestinationDefinition != @"return string.Empty")
+                    _map.DestinationDefinition != string.Empty && _map.DestinationDefinition != @"return string.Empty" && _map.DestinationDefinition != @"return string.Empty;")
                 {
                     _currentTenantBase = null;
                     SetRollingColumnStatus(false);
@@ -3978,8 +3978,9 @@ namespace lanleRa.PelroTec.Engine
             }
 
             // The destination definition is compared case-insensitively with 'return
-            // string.empty', so a definition that only returns string.Empty counts as none.
-            if ((selectedTenants == 0) && ((_map.DestinationDefinition == string.Empty) || (_map.DestinationDefinition.ToLower() == "return string.empty")))
+            // string.empty', with or without the C# semicolon, so a definition that only returns
+            // string.Empty counts as none.
+            if ((selectedTenants == 0) && ((_map.DestinationDefinition == string.Empty) || (_map.DestinationDefinition.ToLower() == "return string.empty") || (_map.DestinationDefinition.ToLower() == "return string.empty;")))
             {
                 error = MessageHelper.GetMessage(173,_map.Id);
                 OnRunErrored(new RunErrorEventArgs(error, this.Map.Id));
