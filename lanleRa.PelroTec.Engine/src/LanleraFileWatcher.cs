@@ -199,7 +199,6 @@ namespace lanleRa.PelroTec.Engine
             // if null lock then map is being edited by user, kill the thread;
             if (map == null)
             {
-                _isBusy = false;
                 Monitor.Exit(_runLock);
                 return;
             }
@@ -211,7 +210,6 @@ namespace lanleRa.PelroTec.Engine
                 if (!CheckUserAccess(Path))
                 {
                     EventLogHelper.Entry("Map:" + this.MapId + "- PelroTec User does not have access to folder:" + Path + ".", System.Diagnostics.EventLogEntryType.Error);
-                    _isBusy = false;
                     return;
                 }
 
@@ -230,7 +228,6 @@ namespace lanleRa.PelroTec.Engine
             {
                 // Releases the lock on every exit path, including exceptions, so a failed run
                 // does not block later events.
-                _isBusy = false;
                 Monitor.Exit(_runLock);
             }
         }
