@@ -42,12 +42,12 @@ namespace lanleRa.PelroTec.QueryBuilder
         }
 
         /// <summary>
-        /// Anything other than optASC writes " Desc". Ascending writes nothing, which relies on
+        /// Anything other than Asc writes " Desc". Ascending writes nothing, which relies on
         /// ascending being the default.
         /// </summary>
         public void BuildSortOrder(SQLBuilder builder, SQLBuilderSelectFormat format)
         {
-            if (Sort != SQLOrderByOrders.optASC)
+            if (Sort != SQLOrderByOrders.Asc)
             {
                 builder.Space();
                 builder.WriteKeyword("Desc");
