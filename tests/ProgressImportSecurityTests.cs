@@ -185,6 +185,14 @@ namespace lanleRa.PelroTec.Tests
                 Field<SimpleButton>(form, "ButtonDeleteRows").PerformClick();
                 var shown = ((DataSet)Field<DevExpress.XtraGrid.GridControl>(form, "gridControl1").DataSource).Tables[0];
                 Assert.Equal(new[] { "1001" }, shown.Rows.Cast<DataRow>().Select(r => (string)r["Id"]));
+
+                // The run's errors are deleted elsewhere meanwhile, so saving the edit on close
+                // (answered Yes) fails: the window says why and stays open with the edit.
+                EntityBase.GetByQuery<ProcessErrors>("from ProcessErrors where MapId = 'SORTERRORSMAP'").Single().Delete();
+                var messages = MapTaskScreenTests.AnswerMessageBoxes(form.Close, DialogResult.Yes);
+                Assert.Equal(2, messages.Count);
+                Assert.True(form.Visible);
+                MapTaskScreenTests.AnswerMessageBoxes(form.Close, DialogResult.No);
             }
         }
     

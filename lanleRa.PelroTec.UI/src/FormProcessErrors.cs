@@ -159,7 +159,7 @@ namespace lanleRa.PelroTec.UI
 
         /// <summary>
         /// Only a close started by the user, and not by ReProcess, asks about saving. Yes saves the
-        /// edited grids, and any exception from Save is discarded so the window still closes. No
+        /// edited grids; if Save throws, its message is shown and the window stays open. No
         /// closes without saving, and Cancel keeps the window open.
         /// </summary>
         private void FormProcessErrors_FormClosing(object sender, FormClosingEventArgs e)
@@ -174,8 +174,10 @@ namespace lanleRa.PelroTec.UI
                         {
                             Save();
                         }
-                        catch (Exception)
+                        catch (Exception exception)
                         {
+                            MessageHelper.Show(exception.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            e.Cancel = true;
                         }
                         break;
                     case DialogResult.No:
