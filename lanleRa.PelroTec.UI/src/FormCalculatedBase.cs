@@ -458,15 +458,13 @@ namespace lanleRa.PelroTec.UI
         #endregion template button
 
         /// <summary>
-        /// HandleSave's result is not checked here, so the form closes as soon as validation
-        /// passes.
+        /// The form closes only when validation passes and HandleSave succeeds; a failed save
+        /// leaves it open with the edits.
         /// </summary>
         public void btnOk_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (HandleValidate(false))
+            if (HandleValidate(false) && HandleSave())
             {
-                HandleSave();
-
                 SafeClose = true;
 
                 Close();
@@ -1026,7 +1024,7 @@ namespace lanleRa.PelroTec.UI
         public abstract void HandleNameChanged();
 
         /// <summary>
-        /// ValidateCode stops when this returns false; the OK button ignores its result.
+        /// ValidateCode stops when this returns false, and the OK button then keeps the form open.
         /// </summary>
         public abstract bool HandleSave();
 
