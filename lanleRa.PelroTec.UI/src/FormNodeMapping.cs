@@ -1779,9 +1779,13 @@ namespace lanleRa.PelroTec.UI
 		/// </summary>
 		private void OpenLineColumns(Type typeToShow)
 		{
-			// Builds FormLineColumns for the line, then reloads the column settings and rebinds
-			// the source grid.
-			new FormLineColumns(_mapLine);
+			// Shows the setup form for a new column of the chosen type, as FormLineColumns does,
+			// then reloads the column settings and rebinds the source grid.
+			ConnectorColumn connectorColumn = SessionFactory.GetConnectors().AllColumns().Single(m => m.ColumnType == typeToShow);
+			Form setupForm = ColumnBase.GetSetupUIForNew(typeToShow.Assembly.GetName().Name == "lanleRa.PelroTec.Engine" ? GetType().Assembly : typeToShow.Assembly, connectorColumn, _mapLine.Map);
+			RoutineHelper.CentreWindowsForm(setupForm, this);
+			setupForm.ShowDialog();
+			setupForm.Dispose();
 			GetColumnSettings();
 			BindSourceGrid(_sourceSortField, _directionSource);
 		}
