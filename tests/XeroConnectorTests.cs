@@ -345,8 +345,8 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
-        /// A tracking slot mapped with UpdateBlanks on adds the category its id finds to the line
-        /// item's tracking, and a receipt reference puts that receipt in the claim's receipts.
+        /// A tracking slot mapped with UpdateBlanks on or off adds the category its id finds to the
+        /// line item's tracking, and a receipt reference puts that receipt in the claim's receipts.
         /// </summary>
         [Fact]
         public void CollectionFieldsReceiveTheRecordTheirValueFinds()
@@ -354,12 +354,15 @@ namespace lanleRa.PelroTec.Tests
             var region = Org.Create(new TrackingCategory { Name = "Region", Status = "ACTIVE" });
             Org.Create(new Receipt { Reference = "R-1", Contact = new Contact { Name = "Acme" }, User = new XeroApi.Model.User { UserID = "U-1" } });
             var item = new LineItem();
+            var other = new LineItem();
             var claim = new ExpenseClaim();
 
             _connector.Helper.SetProperty(item, Field("Tracking_1", true), region.TrackingCategoryID.ToString(), null);
+            _connector.Helper.SetProperty(other, Field("Tracking_1", false), region.TrackingCategoryID.ToString(), null);
             _connector.Helper.SetProperty(claim, Field("Receipts", false), "R-1", null);
 
             Assert.Equal(region.TrackingCategoryID, item.Tracking.Single().TrackingCategoryID);
+            Assert.Equal(region.TrackingCategoryID, other.Tracking.Single().TrackingCategoryID);
             Assert.Equal("R-1", claim.Receipts.Single().Reference);
         }
 

@@ -4025,9 +4025,9 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     // is written back when the value is non-empty.
                     var trackingCategories = entity.GetType().GetProperty("Tracking").GetValue(entity, null) as TrackingCategories
                         ?? new TrackingCategories();
-                    // With UpdateBlanks false, an empty value leaves the entity untouched. With
-                    // UpdateBlanks true, the value is looked up even when empty, and the tracking
-                    // category found by that id is added to the collection.
+                    // With UpdateBlanks false, an empty value leaves the entity untouched. A value
+                    // is looked up as a tracking category id (with UpdateBlanks true even when
+                    // empty), and the tracking category found is added to the collection.
                     if (!parameter.MapLine.UpdateBlanks)
                     {
                         if (!string.IsNullOrEmpty(propertyValue.ToString()))
@@ -4049,6 +4049,14 @@ namespace lanleRa.PelroTec.Connectors.Xero
                                     }
                                 }
                                 trackingCategories.Add(trackingCategory);
+                            }
+                            else
+                            {
+                                TrackingCategory trackingCategory = GetTrackingCategory(new[] { propertyValue.ToString() });
+                                if (trackingCategory != null)
+                                {
+                                    trackingCategories.Add(trackingCategory);
+                                }
                             }
 
 
