@@ -367,6 +367,27 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// A sub-entity added to its parent is the one the parent holds, so the values its line
+        /// then sets reach the parent: an item's two price lines fill its sales and purchase
+        /// details.
+        /// </summary>
+        [Fact]
+        public void SubEntitiesJoinTheirParent()
+        {
+            var item = new Item();
+            var sales = new ItemPrice();
+            var purchase = new ItemPrice();
+
+            _connector.Helper.AddSubEntityToEntity(item, sales);
+            sales.UnitPrice = 5;
+            _connector.Helper.AddSubEntityToEntity(item, purchase);
+            purchase.UnitPrice = 3;
+
+            Assert.Equal(5, item.SalesDetails.UnitPrice);
+            Assert.Equal(3, item.PurchaseDetails.UnitPrice);
+        }
+
+        /// <summary>
         /// An empty value for an enum property with UpdateBlanks off leaves the property as it
         /// was.
         /// </summary>

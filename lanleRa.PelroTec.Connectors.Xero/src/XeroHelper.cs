@@ -1940,8 +1940,9 @@ namespace lanleRa.PelroTec.Connectors.Xero
                 }
                 // These substring tests ignore the child's type. If a parent's ItemPrice, Tracking
                 // or Receipts property comes first in reflection order, it is chosen even when the
-                // plural match would have fitted a later property.
-                if (info.PropertyType.FullName.Contains("ItemPrice"))
+                // plural match would have fitted a later property. An ItemPrice property is chosen
+                // only while it holds no price, so a second price line fills the next one.
+                if (info.PropertyType.FullName.Contains("ItemPrice") && info.GetValue(mainEntity, null) == null)
                 {
                     property = info;
                     break;
@@ -1973,10 +1974,9 @@ namespace lanleRa.PelroTec.Connectors.Xero
                 }
                 else if (property.PropertyType.FullName.Contains("ItemPrice"))
                 {
-                    // For a nested price the existing ItemPrice is kept; a new instance of the
-                    // child's type is created only when the property is null.
-                    ilines = property.GetValue(mainEntity, null) ??
-                             Repository.GetType().Assembly.CreateInstance(underlyingEntity.GetType().FullName);
+                    // The child price itself is stored, so the values later set on it reach the
+                    // parent.
+                    ilines = underlyingEntity;
                 }
 
                 if (ilines != null)
