@@ -369,7 +369,7 @@ namespace lanleRa.PelroTec.Tests
         /// <summary>
         /// A sub-entity added to its parent is the one the parent holds, so the values its line
         /// then sets reach the parent: an item's two price lines fill its sales and purchase
-        /// details.
+        /// details, and a tracking category joins a line item's tracking.
         /// </summary>
         [Fact]
         public void SubEntitiesJoinTheirParent()
@@ -377,14 +377,19 @@ namespace lanleRa.PelroTec.Tests
             var item = new Item();
             var sales = new ItemPrice();
             var purchase = new ItemPrice();
+            var line = new LineItem();
+            var region = new TrackingCategory { Name = "Region" };
 
             _connector.Helper.AddSubEntityToEntity(item, sales);
             sales.UnitPrice = 5;
             _connector.Helper.AddSubEntityToEntity(item, purchase);
             purchase.UnitPrice = 3;
+            _connector.Helper.AddSubEntityToEntity(line, region);
+            region.Option = "North";
 
             Assert.Equal(5, item.SalesDetails.UnitPrice);
             Assert.Equal(3, item.PurchaseDetails.UnitPrice);
+            Assert.Equal("North", line.Tracking.Single().Option);
         }
 
         /// <summary>

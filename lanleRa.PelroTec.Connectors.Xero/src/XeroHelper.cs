@@ -1978,12 +1978,16 @@ namespace lanleRa.PelroTec.Connectors.Xero
                     // parent.
                     ilines = underlyingEntity;
                 }
+                else if (property.PropertyType == typeof(TrackingCategories))
+                {
+                    ilines = property.GetValue(mainEntity, null) ?? new TrackingCategories();
+                }
 
                 if (ilines != null)
                 {
-                    // LineItems, Options and Receipts collections receive the child through their
-                    // Add method, called by reflection. Writing the collection back is what
-                    // attaches a newly created collection to the parent.
+                    // LineItems, Options, Receipts and TrackingCategories collections receive the
+                    // child through their Add method, called by reflection. Writing the collection
+                    // back is what attaches a newly created collection to the parent.
                     if (ilines is LineItems)
                     {
                         ilines.GetType().InvokeMember("Add", BindingFlags.InvokeMethod, null, ilines, new object[] { underlyingEntity });
@@ -1994,7 +1998,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
                         ilines.GetType().InvokeMember("Add", BindingFlags.InvokeMethod, null, ilines, new object[] { underlyingEntity });
                         property.SetValue(mainEntity, ilines, null);
                     }
-                    else if (ilines is Receipts)
+                    else if (ilines is Receipts || ilines is TrackingCategories)
                     {
                         ilines.GetType().InvokeMember("Add", BindingFlags.InvokeMethod, null, ilines, new object[] { underlyingEntity });
                         property.SetValue(mainEntity, ilines, null);
