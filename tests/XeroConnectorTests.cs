@@ -407,6 +407,21 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// An id field receives the Guid mapped to it (the destination reads a Guid parameter's
+        /// column as a Guid).
+        /// </summary>
+        [Fact]
+        public void IdFieldReceivesItsGuid()
+        {
+            var contact = new Contact();
+            var id = Guid.NewGuid();
+
+            _connector.Helper.SetProperty(contact, Field("ContactID", false), id, null);
+
+            Assert.Equal(id, contact.ContactID);
+        }
+
+        /// <summary>
         /// The screens the map setup opens (GetSetupUI finds "Form" + class name in the connector's
         /// assembly) show the stored choices; the destination screens build the default lines.
         /// </summary>

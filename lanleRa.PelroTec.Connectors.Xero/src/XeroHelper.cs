@@ -2288,8 +2288,8 @@ namespace lanleRa.PelroTec.Connectors.Xero
         {
             // Converts a mapped value to the CLR type named by its short name (Type.Name), which
             // is how SetProperty passes it. Numeric and char conversions parse the value's text,
-            // so current-culture number formats apply. Names not listed, such as Guid, fall
-            // through to the value's string form.
+            // so current-culture number formats apply. A Guid is read from the value's text.
+            // Names not listed fall through to the value's string form.
             if (memberType == "Decimal")
             {
                 return Convert.ToDecimal(objectValue);
@@ -2307,6 +2307,10 @@ namespace lanleRa.PelroTec.Connectors.Xero
             if (memberType == "DateTime")
             {
                 return Convert.ToDateTime(objectValue.ToString());
+            }
+            if (memberType == "Guid")
+            {
+                return new Guid(objectValue.ToString());
             }
             // Tries Convert.ToBoolean first, which accepts true/false text in any case. If that
             // fails, the value goes through Int32, so "1" gives true and "0" gives false. If both
