@@ -369,7 +369,8 @@ namespace lanleRa.PelroTec.Tests
         /// <summary>
         /// A sub-entity added to its parent is the one the parent holds, so the values its line
         /// then sets reach the parent: an item's two price lines fill its sales and purchase
-        /// details, and a tracking category joins a line item's tracking.
+        /// details, a tracking category joins a line item's tracking and a journal line its manual
+        /// journal's lines.
         /// </summary>
         [Fact]
         public void SubEntitiesJoinTheirParent()
@@ -379,6 +380,8 @@ namespace lanleRa.PelroTec.Tests
             var purchase = new ItemPrice();
             var line = new LineItem();
             var region = new TrackingCategory { Name = "Region" };
+            var journal = new ManualJournal();
+            var journalLine = new ManualJournalLineItem();
 
             _connector.Helper.AddSubEntityToEntity(item, sales);
             sales.UnitPrice = 5;
@@ -386,10 +389,13 @@ namespace lanleRa.PelroTec.Tests
             purchase.UnitPrice = 3;
             _connector.Helper.AddSubEntityToEntity(line, region);
             region.Option = "North";
+            _connector.Helper.AddSubEntityToEntity(journal, journalLine);
+            journalLine.LineAmount = 10;
 
             Assert.Equal(5, item.SalesDetails.UnitPrice);
             Assert.Equal(3, item.PurchaseDetails.UnitPrice);
             Assert.Equal("North", line.Tracking.Single().Option);
+            Assert.Equal(10, journal.JournalLines.Single().LineAmount);
         }
 
         /// <summary>

@@ -1985,9 +1985,9 @@ namespace lanleRa.PelroTec.Connectors.Xero
 
                 if (ilines != null)
                 {
-                    // LineItems, Options, Receipts and TrackingCategories collections receive the
-                    // child through their Add method, called by reflection. Writing the collection
-                    // back is what attaches a newly created collection to the parent.
+                    // LineItems, Options, Receipts, TrackingCategories and journal line collections
+                    // receive the child through their Add method, called by reflection. Writing the
+                    // collection back is what attaches a newly created collection to the parent.
                     if (ilines is LineItems)
                     {
                         ilines.GetType().InvokeMember("Add", BindingFlags.InvokeMethod, null, ilines, new object[] { underlyingEntity });
@@ -1998,7 +1998,7 @@ namespace lanleRa.PelroTec.Connectors.Xero
                         ilines.GetType().InvokeMember("Add", BindingFlags.InvokeMethod, null, ilines, new object[] { underlyingEntity });
                         property.SetValue(mainEntity, ilines, null);
                     }
-                    else if (ilines is Receipts || ilines is TrackingCategories)
+                    else if (ilines is Receipts || ilines is TrackingCategories || ilines is ManualJournalLineItems || ilines is JournalLines)
                     {
                         ilines.GetType().InvokeMember("Add", BindingFlags.InvokeMethod, null, ilines, new object[] { underlyingEntity });
                         property.SetValue(mainEntity, ilines, null);
