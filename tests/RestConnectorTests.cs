@@ -348,6 +348,40 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(new[] { "Smith", "Jones" }, table.Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
         }
 
+        /// <summary>
+        /// The customers' return type with a list of orders, each order's total read into the
+        /// orders_total column.
+        /// </summary>
+        private static void CustomerOrders(RestProvider provider)
+        {
+            var customers = provider.GetReturnTypeByName("Customers");
+            var orders = customers.GetFieldByName("orders");
+            orders.UpdateField(false, RestReturnTypeGrouping.List);
+            customers.GetFieldByNameByParent("total", orders.FieldNo).UpdateField(true);
+        }
+
+        /// <summary>
+        /// A list field gives a row per element; a record without the list keeps its one row, and a
+        /// list that is not an array fails the read instead of dropping the record.
+        /// </summary>
+        [Fact]
+        public void RestDataSourceKeepsRecordsWithoutTheirListAndReportsAListThatIsNoArray()
+        {
+            SaveShopProvider("ShopOrders", CustomerOrders);
+            _session.Reply("GET /ShopOrders/customers?region=all", 200,
+                "[{\"id\":1,\"name\":\"Smith\",\"city\":\"Leeds\",\"orders\":[{\"total\":5},{\"total\":7}]},{\"id\":2,\"name\":\"Jones\",\"city\":\"York\"}]");
+            var map = MapReadingCustomers("ShopOrders");
+
+            DataTable table;
+            Assert.True(map.ValidateDataSource(out table, true));
+
+            Assert.Equal(new object[] { "Smith", "Smith", "Jones" }, table.Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+            Assert.Equal(new[] { "5", "7", "" }, table.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["orders_total"])).ToArray());
+
+            _session.Reply("GET /ShopOrders/customers?region=all", 200, "[{\"id\":2,\"name\":\"Jones\",\"city\":\"York\",\"orders\":\"none\"}]");
+            Assert.Throws<Exception>(() => map.ValidateDataSource(out table, true));
+        }
+
         [Fact]
         public void RestDataSourceConditionFillsTheMethodParameterInTheUrl()
         {

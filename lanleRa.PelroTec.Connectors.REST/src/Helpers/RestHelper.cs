@@ -1470,80 +1470,78 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
         /// <summary>
         /// Expands a list field. For each element of the array at currentSelect, it copies the
         /// incoming rows and fills them from the child fields, so 2 incoming rows and 3 elements
-        /// give 6 rows. An empty array keeps each incoming row once. Any exception, including a
-        /// missing or non-array token, is swallowed, and the rows built so far are returned, which
-        /// can be none.
+        /// give 6 rows. An empty array, or a missing or null token, keeps each incoming row once.
+        /// A token that is not an array, or a failing value script, throws to the caller.
         /// </summary>
         private static List<DataRow> GetDataTableFromJsonList(List<DataRow> rows, string json, RestMethod method, RestReturnTypeField field, string currentSelect)
         {
             List<DataRow> returnRows = new List<DataRow>();
 
-            try
+            // A missing or null token reads as empty text and counts as an empty array.
+            string listText = Convert.ToString(GetJsonValue(json, currentSelect));
+            Newtonsoft.Json.Linq.JArray jArray = string.IsNullOrEmpty(listText) ?
+                new Newtonsoft.Json.Linq.JArray() :
+                Newtonsoft.Json.Linq.JArray.Parse(listText);
+
+            if (jArray.Count == 0)
             {
-                Newtonsoft.Json.Linq.JArray jArray = Newtonsoft.Json.Linq.JArray.Parse(Convert.ToString(GetJsonValue(json, currentSelect)));
+                List<DataRow> addRows = new List<DataRow>();
 
-                if (jArray.Count == 0)
+                string error = null;
+
+                foreach (var item in rows)
                 {
-                    List<DataRow> addRows = new List<DataRow>();
-
-                    string error = null;
-
-                    foreach (var item in rows)
+                    // Copies are made through the source row's own table, so they carry the
+                    // same columns and stay detached until the caller adds them.
+                    DataRow row = item.Table.NewRow();
+                    foreach (DataColumn col in item.Table.Columns)
                     {
-                        // Copies are made through the source row's own table, so they carry the
-                        // same columns and stay detached until the caller adds them.
-                        DataRow row = item.Table.NewRow();
-                        foreach (DataColumn col in item.Table.Columns)
-                        {
-                            object fieldValue = item[col.ColumnName];
+                        object fieldValue = item[col.ColumnName];
 
-                            #region Return Result SpecialProcessingValues
-                            // On the empty-array path every column goes through the value script;
-                            // an unset cell holds DBNull, which ToString turns into an empty
-                            // string first.
-                            row[col.ColumnName] = GetResultFromSpecialFieldProcessing(ref error, method, fieldValue.ToString());
-                            #endregion
-                        }
-                        addRows.Add(row);
+                        #region Return Result SpecialProcessingValues
+                        // On the empty-array path every column goes through the value script;
+                        // an unset cell holds DBNull, which ToString turns into an empty
+                        // string first.
+                        row[col.ColumnName] = GetResultFromSpecialFieldProcessing(ref error, method, fieldValue.ToString());
+                        #endregion
                     }
-                    returnRows.AddRange(addRows);
+                    addRows.Add(row);
                 }
-
-                for (int i = 0; i < jArray.Count; i++)
-                {
-                    // The element index is appended to the path, so lines becomes lines[0],
-                    // lines[1] and so on, and child paths point into a single element.
-                    string workSelect = string.Format("{0}[{1}]", currentSelect, i);
-
-                    List<DataRow> addRows = new List<DataRow>();
-
-                    foreach (var item in rows)
-                    {
-                        DataRow row = item.Table.NewRow();
-                        foreach (DataColumn col in item.Table.Columns)
-                        {
-                            row[col.ColumnName] = item[col.ColumnName];
-                        }
-                        addRows.Add(row);
-                    }
-                    // Children run one after another on the same copies. A nested list child
-                    // multiplies them again by the length of its own array for that element.
-                    foreach (var child in method.RestReturnType.ReturnTypeFields.Where(t => t.ParentFieldNo == field.FieldNo))
-                    {
-                        // json is always the whole reply text, so child paths are built in full
-                        // from the root and not relative to the element.
-                        string childSelect = string.Format("{0}.{1}", workSelect, child.GetSelectToken());
-
-                        addRows = child.FieldGrouping != RestReturnTypeGrouping.List ?
-                            GetDataTableFromJson(addRows, json, method, child, childSelect) :
-                            GetDataTableFromJsonList(addRows, json, method, child, childSelect);
-                    }
-
-                    returnRows.AddRange(addRows);
-                }
+                returnRows.AddRange(addRows);
             }
-            catch
-            { }
+
+            for (int i = 0; i < jArray.Count; i++)
+            {
+                // The element index is appended to the path, so lines becomes lines[0],
+                // lines[1] and so on, and child paths point into a single element.
+                string workSelect = string.Format("{0}[{1}]", currentSelect, i);
+
+                List<DataRow> addRows = new List<DataRow>();
+
+                foreach (var item in rows)
+                {
+                    DataRow row = item.Table.NewRow();
+                    foreach (DataColumn col in item.Table.Columns)
+                    {
+                        row[col.ColumnName] = item[col.ColumnName];
+                    }
+                    addRows.Add(row);
+                }
+                // Children run one after another on the same copies. A nested list child
+                // multiplies them again by the length of its own array for that element.
+                foreach (var child in method.RestReturnType.ReturnTypeFields.Where(t => t.ParentFieldNo == field.FieldNo))
+                {
+                    // json is always the whole reply text, so child paths are built in full
+                    // from the root and not relative to the element.
+                    string childSelect = string.Format("{0}.{1}", workSelect, child.GetSelectToken());
+
+                    addRows = child.FieldGrouping != RestReturnTypeGrouping.List ?
+                        GetDataTableFromJson(addRows, json, method, child, childSelect) :
+                        GetDataTableFromJsonList(addRows, json, method, child, childSelect);
+                }
+
+                returnRows.AddRange(addRows);
+            }
             return returnRows;
         }
 
