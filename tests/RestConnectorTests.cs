@@ -23,9 +23,9 @@ namespace lanleRa.PelroTec.Tests
 {
     /// <summary>
     /// The session these tests run in: the REST connector loaded from a connectors folder, and the
-    /// records the connector stores (its provider model, with the engine's global variables and event
-    /// log) in a SQLite file, reached through a principal of its own so no other test's session is
-    /// touched. A small HTTP listener on 127.0.0.1 plays the
+    /// records the connector stores (its provider model, with the engine's global variables, script
+    /// namespaces and event log) in a SQLite file, reached through a principal of its own so no
+    /// other test's session is touched. A small HTTP listener on 127.0.0.1 plays the
     /// REST service: it answers GETs from a table of replies and records what is sent to it.
     /// </summary>
     public class RestSessionFixture : IDisposable
@@ -93,6 +93,8 @@ namespace lanleRa.PelroTec.Tests
                     m.FluentMappings.Add(map).Conventions.AddFromAssemblyOf<PropertyConvention>();
                 m.FluentMappings.Add<lanleRa.PelroTec.Engine.FluentMaps.GlobalVariableMap>().Conventions.AddFromAssemblyOf<PropertyConvention>();
                 m.FluentMappings.Add<lanleRa.PelroTec.Engine.FluentMaps.LogEventLogMap>().Conventions.AddFromAssemblyOf<PropertyConvention>();
+                // the setup's script namespaces, which the REST value scripts read
+                m.FluentMappings.Add(typeof(SetupInstance).Assembly.GetType("lanleRa.PelroTec.Engine.FluentMaps.ScriptNamespaceMap")).Conventions.AddFromAssemblyOf<PropertyConvention>();
             };
             var connection = "Data Source=" + Path.Combine(_folder, "PelroTec.db") + ";Version=3";
             NHibernate.Cfg.Configuration configuration = null;
@@ -111,6 +113,10 @@ namespace lanleRa.PelroTec.Tests
             }
             SessionFactoryContainer.Current.Add(Key, factory);
             SessionFactoryContainer.Current.AddSetup(Key, new SetupInstance(Key, "", Path.Combine(_folder, "Connectors")) { ScriptOption = "CSharp" });
+            // the script namespaces an install stores
+            var previous = Enter();
+            InstallNamespaces.CreateScriptNamespaces();
+            Thread.CurrentPrincipal = previous;
 
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -380,6 +386,27 @@ namespace lanleRa.PelroTec.Tests
 
             _session.Reply("GET /ShopOrders/customers?region=all", 200, "[{\"id\":2,\"name\":\"Jones\",\"city\":\"York\",\"orders\":\"none\"}]");
             Assert.Throws<Exception>(() => map.ValidateDataSource(out table, true));
+        }
+
+        /// <summary>
+        /// The value script runs once on each value read, also for a record whose list is empty.
+        /// </summary>
+        [Fact]
+        public void RestDataSourceValueScriptRunsOnceOnARecordWithAnEmptyList()
+        {
+            SaveShopProvider("ShopNoOrders", provider =>
+            {
+                CustomerOrders(provider);
+                provider.GetReturnTypeByName("Customers").SpecialProcessingValues = "return _result + \"!\";";
+            });
+            _session.Reply("GET /ShopNoOrders/customers?region=all", 200, "[{\"id\":1,\"name\":\"Smith\",\"city\":\"Leeds\",\"orders\":[]}]");
+            var map = MapReadingCustomers("ShopNoOrders");
+
+            DataTable table;
+            Assert.True(map.ValidateDataSource(out table, true));
+
+            var row = Assert.Single(table.Rows.Cast<DataRow>());
+            Assert.Equal(new object[] { "1!", "Smith!", "Leeds!", DBNull.Value }, row.ItemArray);
         }
 
         [Fact]

@@ -1487,23 +1487,15 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
             {
                 List<DataRow> addRows = new List<DataRow>();
 
-                string error = null;
-
                 foreach (var item in rows)
                 {
                     // Copies are made through the source row's own table, so they carry the
-                    // same columns and stay detached until the caller adds them.
+                    // same columns and stay detached until the caller adds them. The values were
+                    // processed when they were written, so they are copied as they are.
                     DataRow row = item.Table.NewRow();
                     foreach (DataColumn col in item.Table.Columns)
                     {
-                        object fieldValue = item[col.ColumnName];
-
-                        #region Return Result SpecialProcessingValues
-                        // On the empty-array path every column goes through the value script;
-                        // an unset cell holds DBNull, which ToString turns into an empty
-                        // string first.
-                        row[col.ColumnName] = GetResultFromSpecialFieldProcessing(ref error, method, fieldValue.ToString());
-                        #endregion
+                        row[col.ColumnName] = item[col.ColumnName];
                     }
                     addRows.Add(row);
                 }
