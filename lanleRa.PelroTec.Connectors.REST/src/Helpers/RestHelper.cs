@@ -516,22 +516,27 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
                 if (ex is WebException)
                 {
                     WebException webEx = ex as WebException;
-                    if (method.RestSuccessDefinition != null)
+                    // The error response holds its connection until it is closed, and nothing
+                    // reads it after this block, so it is closed here on every path.
+                    using (webEx.Response)
                     {
-                        // In this path json was never read, so it is empty. For example, a 404
-                        // with a definition item for 404 marked unsuccessful fills args inside the
-                        // check. A status that no item names gets the default message with an
-                        // empty LongError.
-                        if (CheckRestSuccessDefinition((HttpWebResponse)webEx.Response, method.RestSuccessDefinition, error, args))
+                        if (method.RestSuccessDefinition != null)
                         {
-                            return json;
-                        }
-                        else
-                        {
-                            args.Success = false;
-                            args.Error = string.Format(method.RestSuccessDefinition.DefaultErrorMessage, error);
-                            args.LongError = json;
-                            return json;
+                            // In this path json was never read, so it is empty. For example, a
+                            // 404 with a definition item for 404 marked unsuccessful fills args
+                            // inside the check. A status that no item names gets the default
+                            // message with an empty LongError.
+                            if (CheckRestSuccessDefinition((HttpWebResponse)webEx.Response, method.RestSuccessDefinition, error, args))
+                            {
+                                return json;
+                            }
+                            else
+                            {
+                                args.Success = false;
+                                args.Error = string.Format(method.RestSuccessDefinition.DefaultErrorMessage, error);
+                                args.LongError = json;
+                                return json;
+                            }
                         }
                     }
                 }
