@@ -324,7 +324,21 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
 
             // The reply is always decoded as UTF-8, whatever charset the server declares, and the
             // whole body is read into memory.
-            WebResponse response = request.GetResponse();
+            // An error status throws with the error response open, holding its connection;
+            // nothing reads it, so it is closed before the exception goes on.
+            WebResponse response;
+            try
+            {
+                response = request.GetResponse();
+            }
+            catch (WebException ex)
+            {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
+                throw;
+            }
             string json = string.Empty;
             Encoding encoding = Encoding.GetEncoding("utf-8");
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
@@ -684,7 +698,21 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
             }
 
 
-            WebResponse response = request.GetResponse();
+            // An error status throws with the error response open, holding its connection;
+            // nothing reads it, so it is closed before the exception goes on.
+            WebResponse response;
+            try
+            {
+                response = request.GetResponse();
+            }
+            catch (WebException ex)
+            {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
+                throw;
+            }
             string json = string.Empty;
             Encoding encoding = Encoding.GetEncoding("utf-8");
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
@@ -845,7 +873,21 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
             }
 
 
-            WebResponse response = request.GetResponse();
+            // An error status throws with the error response open, holding its connection;
+            // nothing reads it, so it is closed before the exception goes on.
+            WebResponse response;
+            try
+            {
+                response = request.GetResponse();
+            }
+            catch (WebException ex)
+            {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
+                throw;
+            }
             string json = string.Empty;
             Encoding encoding = Encoding.GetEncoding("utf-8");
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
@@ -1044,7 +1086,21 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
 
                 #region Read Result
 
-                WebResponse response = request.GetResponse();
+                // An error status throws with the error response open, holding its connection;
+                // nothing reads it, so it is closed before the exception goes on.
+                WebResponse response;
+                try
+                {
+                    response = request.GetResponse();
+                }
+                catch (WebException ex)
+                {
+                    if (ex.Response != null)
+                    {
+                        ex.Response.Close();
+                    }
+                    throw;
+                }
                 string json = string.Empty;
                 Encoding encoding = Encoding.GetEncoding("utf-8");
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
