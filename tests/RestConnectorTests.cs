@@ -550,6 +550,21 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// The Campaign Monitor preset's client-creation body names its fields as the API does.
+        /// </summary>
+        [Fact]
+        public void CampaignMonitorPresetCreatesClientsWithTheApiFieldNames()
+        {
+            using (var form = new FormSetupDefault())
+                typeof(FormSetupDefault).GetMethod("ButtonSetupCampaignM_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+
+            var provider = EntityBase.GetList<RestProvider>().Single(p => p.ProviderName == "Campaign Monitor");
+            var body = JObject.Parse(provider.GetMethodByName("Create Client").MethodBody);
+
+            Assert.Equal(new[] { "CompanyName", "Country", "TimeZone" }, body.Properties().Select(p => p.Name).ToArray());
+        }
+
+        /// <summary>
         /// A REST method result column takes the list element its filter picks; an element without
         /// the filtered field is passed over.
         /// </summary>

@@ -1059,9 +1059,9 @@ namespace lanleRa.PelroTec.Connectors.REST
             _method.GetParameter(restProvider.GetParameterByName("Username"));
             _method.GetParameter(restProvider.GetParameterByName("Company Name"));
             _method.GetParameter(restProvider.GetParameterByName("Country"));
-            _method.GetFieldByName("Company Name").UpdateField("Company Name", true, 2, "");
+            _method.GetFieldByName("Company Name").UpdateField("CompanyName", true, 2, "");
             _method.GetFieldByName("Country").UpdateField("Country", true, 3, "");
-            _method.GetFieldByName("Time Zone").UpdateField("Time Zone", false, 4, "");
+            _method.GetFieldByName("Time Zone").UpdateField("TimeZone", false, 4, "");
             _method.UpdateMethod(_method.GetJsonString(_method),
                 "application/json", "https://api.createsend.com/api/v3.1/clients.json",
                 restProvider.GetReturnTypeByName("Client List"), "POST",
