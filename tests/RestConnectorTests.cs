@@ -409,11 +409,21 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(new object[] { "1!", "Smith!", "Leeds!", DBNull.Value }, row.ItemArray);
         }
 
+        /// <summary>
+        /// A condition fills its parameter in the URL, and so does a parameter built from it.
+        /// </summary>
         [Fact]
         public void RestDataSourceConditionFillsTheMethodParameterInTheUrl()
         {
-            SaveShopProvider("ShopNorth");
-            _session.Reply("GET /ShopNorth/customers?region=north", 200, "[{\"id\":7,\"name\":\"Brown\",\"city\":\"Hull\"}]");
+            SaveShopProvider("ShopNorth", provider =>
+            {
+                var key = provider.GetParameterByName("Key");
+                key.UpdateParameter(true, "k-{region}", false, false, "key");
+                var read = provider.GetMethodByName("Get Customers");
+                read.GetParameter(key);
+                read.MethodUrl += "&key={key}";
+            });
+            _session.Reply("GET /ShopNorth/customers?region=north&key=k-north", 200, "[{\"id\":7,\"name\":\"Brown\",\"city\":\"Hull\"}]");
             var map = MapReadingCustomers("ShopNorth");
             var source = (RestDataSource)map.DataSource;
             source.Conditions.Add(new RestDataSourceCondition(source) { ParameterName = "Region", ParameterValue = "north" });

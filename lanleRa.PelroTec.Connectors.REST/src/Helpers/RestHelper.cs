@@ -1963,9 +1963,11 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
                     {
                         item.RestParameter.RunTimeValue = item.RestParameter.DefaultValue;
 
+                        // Each other parameter whose value is not itself built from parameters
+                        // fills its placeholder.
                         foreach (var item1 in method.RestMethodParameters)
                         {
-                            if (!parm.ContainsParameters)
+                            if (!(item1.RestParameter is RestParameter && ((RestParameter)item1.RestParameter).ContainsParameters))
                             {
                                 string parameter =
                                 string.Format(
