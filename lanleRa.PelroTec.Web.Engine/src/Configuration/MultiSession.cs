@@ -51,6 +51,7 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                 _creating.Add(clientId);
             }
 
+            WindowsImpersonationContext context = null;
             try
             {
                 //Create session for remote client
@@ -85,7 +86,6 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                     SessionFactoryContainer.Current.AddImpersonators(clientId, userToken);
                 }
 
-                WindowsImpersonationContext context = null;
                 // Everything from here until Undo runs as the impersonated account. The recorded user
                 // session name is therefore that account's name.
                 if (SessionFactory.GetImpersonateUser(clientId) != IntPtr.Zero)
@@ -152,23 +152,26 @@ namespace lanleRa.PelroTec.Web.Engine.Configuration
                         error += " : " + ex.InnerException.Message;
                
                     EventLogHelper.Entry(error, System.Diagnostics.EventLogEntryType.Error, clientId);
-                    // Impersonation is ended before rethrowing; the finally below clears the mark,
-                    // so later calls for this client can try again.
-                    if(context != null)
-                        context.Undo();
-                
+                    // The finally below ends impersonation and clears the mark, so later calls for
+                    // this client can try again.
                     throw ex;
                 }
 
                 // Impersonation ends before the login update, so UpdateUserLogin runs under the
-                // process's own identity.
+                // process's own identity; the context is dropped so the finally does not undo it again.
                 if (context != null)
                     context.Undo();
+                context = null;
 
                 DataHelpers.UserHelper.UpdateUserLogin();
             }
             finally
             {
+                // Impersonation still running when a step throws, such as an empty connection
+                // string, connector path or install path in the configuration, is ended here, so
+                // the thread does not go on as the impersonated account.
+                if (context != null)
+                    context.Undo();
                 // The mark is cleared on every way out: after the whole session is built and the
                 // login recorded, or when any step before that throws, so later calls for this
                 // client are not left waiting.
