@@ -1051,9 +1051,9 @@ namespace lanleRa.PelroTec.Connectors.Generic
         {
             var query = new StringBuilder();
             // The query to find out whether any other tracking tables exist.
-            query.AppendFormat("select * from sysobjects where name like '{0}' escape'!' ",
+            query.AppendFormat("select o.name, s.name as owner from sysobjects o inner join sys.schemas s on s.schema_id = o.uid where o.name like '{0}' escape'!' ",
                                "sc!_gen!_%!_tracking!_" + Map.Id);
-            query.AppendFormat("and name <> '{0}' ", TrackTableName);
+            query.AppendFormat("and o.name <> '{0}' ", TrackTableName);
             // do the query
             var dataSet = MssqlHelper.GetDataSet(ConnectionString, query.ToString());
             if (dataSet.Tables[0].Rows.Count > 0)
@@ -1061,26 +1061,27 @@ namespace lanleRa.PelroTec.Connectors.Generic
                 // do the cleanup
                 foreach (DataRow row in dataSet.Tables[0].Rows)
                 {
-                    // Cutting the seven characters "sc_gen_" and then everything from the next
-                    // underscore gives the table part, e.g. "sc_gen_Orders_tracking_M1" gives
-                    // "Orders".
+                    // Cutting the seven characters "sc_gen_" and the "_tracking_" + Map.Id suffix
+                    // gives the table part that TriggerName used, e.g. "sc_gen_Order_Lines_tracking_M1"
+                    // gives "Order_Lines"; the triggers and the tracking table share its schema.
                     var deadTable = row["name"].ToString().Substring(7);
-                    deadTable = deadTable.Substring(0, deadTable.IndexOf('_'));
+                    deadTable = deadTable.Substring(0, deadTable.Length - ("_tracking_" + Map.Id).Length);
+                    var owner = "[" + row["owner"] + "]";
                     // drop the triggers of the underlying table of that dead table
-                    if (TriggerExists(string.Format("sc_trgen_{0}_create_{1}", deadTable, Map.Id)))
+                    if (TriggerExists(string.Format("{0}.[sc_trgen_{1}_create_{2}]", owner, deadTable, Map.Id)))
                     {
-                        ExecuteSql("drop trigger " + string.Format("sc_trgen_{0}_create_{1}", deadTable, Map.Id));
+                        ExecuteSql("drop trigger " + string.Format("{0}.[sc_trgen_{1}_create_{2}]", owner, deadTable, Map.Id));
                     }
-                    if (TriggerExists(string.Format("sc_trgen_{0}_update_{1}", deadTable, Map.Id)))
+                    if (TriggerExists(string.Format("{0}.[sc_trgen_{1}_update_{2}]", owner, deadTable, Map.Id)))
                     {
-                        ExecuteSql("drop trigger " + string.Format("sc_trgen_{0}_update_{1}", deadTable, Map.Id));
+                        ExecuteSql("drop trigger " + string.Format("{0}.[sc_trgen_{1}_update_{2}]", owner, deadTable, Map.Id));
                     }
-                    if (TriggerExists(string.Format("sc_trgen_{0}_delete_{1}", deadTable, Map.Id)))
+                    if (TriggerExists(string.Format("{0}.[sc_trgen_{1}_delete_{2}]", owner, deadTable, Map.Id)))
                     {
-                        ExecuteSql("drop trigger " + string.Format("sc_trgen_{0}_delete_{1}", deadTable, Map.Id));
+                        ExecuteSql("drop trigger " + string.Format("{0}.[sc_trgen_{1}_delete_{2}]", owner, deadTable, Map.Id));
                     }
                     // now drop teh dead table.
-                    ExecuteSql("drop table " + row["name"]);
+                    ExecuteSql("drop table " + owner + ".[" + row["name"] + "]");
                 }
             }
         }
