@@ -237,5 +237,24 @@ namespace lanleRa.PelroTec.Tests
 
             Assert.Equal(new[] { ",1001", "Jones,1002" }, File.ReadAllLines(output));
         }
+
+        [Fact]
+        public void ChangeSourceSwitchedToAnotherTableDropsTheKeysOfTheOldOne()
+        {
+            var map = (Map)FormatterServices.GetUninitializedObject(typeof(Map));
+            map.Id = "CHANGEMAP";
+            // Saved on [dbo].[Orders] with its key column and query; no server is set, so no key
+            // column can be read for another table.
+            var source = new MssqlChangeDataSource(map) { QueryText = "select * from [dbo].[sc_gen_Orders_tracking_CHANGEMAP]", MssqlTable = "[dbo].[Orders]" };
+            source.MssqlChangeTableField = new List<MssqlChangeTableField> { new MssqlChangeTableField { FieldName = "OrderId", FieldType = "int", FieldParam = "int", IsKey = true, MssqlChangeDataSource = source } };
+
+            // The same table written without its schema keeps them.
+            source.MssqlTable = "Orders";
+            Assert.Contains(source.MssqlChangeTableField, f => f.FieldName == "OrderId");
+
+            source.MssqlTable = "[dbo].[Order_Lines]";
+
+            Assert.DoesNotContain(source.MssqlChangeTableField, f => f.FieldName == "OrderId");
+        }
     }
 }

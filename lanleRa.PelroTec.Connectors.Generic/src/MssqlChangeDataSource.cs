@@ -1173,7 +1173,15 @@ namespace lanleRa.PelroTec.Connectors.Generic
             }
             set
             {
+                // Key columns loaded for another table are dropped, so the new table's are read.
+                // A first value (null before, as when deserialised after its key columns) or the
+                // same table written another way ("Orders" made "[dbo].[Orders]") keeps them.
+                var previous = _mssqlTable == null ? null : MssqlTable.Replace("[dbo].", "");
                 _mssqlTable = value;
+                if (previous != null && previous != (MssqlTable ?? string.Empty).Replace("[dbo].", ""))
+                {
+                    _sourceKeyFields = null;
+                }
                 // A new table gets a default query unless an existing record is being shown or a
                 // query is already present; if the query is still empty afterwards, the table is
                 // cleared.
