@@ -105,8 +105,8 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void ScriptHelperLibraryConvertsOctalAndProperCase()
         {
-            // 100 is 144 in octal; only the letter after each space is raised.
-            var column = new CalculationColumn { Name = "TOTAL", Code = "return fn.DEC2OCT(100).ToString() + \"|\" + fn.PROPER(\"anna banana\");" };
+            // 100 is 144 in octal; only the letter after each space is raised; MOD by zero throws.
+            var column = new CalculationColumn { Name = "TOTAL", Code = "string m; try { m = fn.MOD(7, 0).ToString(); } catch (DivideByZeroException) { m = \"none\"; } return fn.DEC2OCT(100).ToString() + \"|\" + fn.PROPER(\"anna banana\") + \"|\" + m;" };
             var executer = Compile(AssemblyOptions.List,
                 new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("Sales Line1", "return true;") },
                 new List<ColumnBase> { column.CopyColumn() }, new List<TaskBase>());
@@ -116,7 +116,7 @@ namespace lanleRa.PelroTec.Tests
             var parameter = new MapLineParameter(new MapLine { TechnicalName = "Sales Line-1" });
             var value = column.GetColumnValue(parameter, null, executer, new List<KeyValuePair<string, object>>(), string.Empty);
 
-            Assert.Equal("144|Anna Banana", value);
+            Assert.Equal("144|Anna Banana|none", value);
             executer.Invoke("Release", null);
         }
 
@@ -145,6 +145,8 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal(10m, fn.FLOOR(10m, 5m));
             Assert.Equal(100m, fn.DEC2OCT(64m));
             Assert.Equal(0m, fn.CEILING(0m, 5m));
+            Assert.Throws<DivideByZeroException>(() => fn.FLOOR(7m, 0m));
+            Assert.Throws<DivideByZeroException>(() => fn.MOD(7m, 0m));
             Assert.Equal(-1, fn.FIND("abc", "z"));
             Assert.Equal("Xbcabc", fn.REPLACEB("abcabc", 0, "X"));
             Assert.Equal("Costco ", fn.STRIPCOMPANYNAME("Costco Co."));

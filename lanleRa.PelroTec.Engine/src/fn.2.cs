@@ -175,6 +175,7 @@ namespace lanleRa.PelroTec.Engine
         public static decimal FLOOR(decimal NumericSourceField, decimal Multiple_Ammount)
         {
             // Climbs past the value, then one step back. For 7 and 3 it climbs to 9 and returns 6.
+            if (Multiple_Ammount == 0) throw new DivideByZeroException();
             decimal value = Multiple_Ammount;
 
             while (value <= NumericSourceField)
@@ -459,7 +460,8 @@ namespace lanleRa.PelroTec.Engine
         {
             // Remainder by repeated addition. For 17 and 3, multiple runs 3,6,…,18 and the result
             // is 17−15 = 2. A number below the divisor comes back unchanged, and a large quotient
-            // means many iterations.
+            // means many iterations. A zero divisor throws, as decimal division does.
+            if (Devisor == 0) throw new DivideByZeroException();
             decimal multiple = Devisor;
             while (multiple <= NumericSourceField) { multiple = multiple + Devisor; }
 

@@ -320,11 +320,13 @@ namespace lanleRa.PelroTec.Engine
         /// <summary>
         /// Steps up in multiples and returns the step before the one that passed the value, so
         /// FLOOR(12, 5) goes 5, 10, 15 and returns 10, and FLOOR(10, 5) returns 10. A value below
-        /// Multiple_Ammount returns 0.
+        /// Multiple_Ammount returns 0. A zero Multiple_Ammount throws DivideByZeroException, as in
+        /// CEILING.
         /// </summary>
         [FunctionAttribute("Rounds a number down to the nearest multiple of a specified significance.")]
         public static decimal FLOOR(decimal NumericSourceField, decimal Multiple_Ammount)
         {
+            if (Multiple_Ammount == 0) throw new DivideByZeroException();
             decimal result = Multiple_Ammount;
             while (result <= NumericSourceField) result += Multiple_Ammount;
             return result - Multiple_Ammount;
@@ -715,11 +717,13 @@ namespace lanleRa.PelroTec.Engine
         /// <summary>
         /// Adds Devisor repeatedly until the running total passes the number, then subtracts the
         /// last whole multiple. For example, MOD(17, 5) runs 5, 10, 15, 20 and returns 17 - 15 = 2.
-        /// The number of loop passes grows with number / Devisor.
+        /// The number of loop passes grows with number / Devisor. A zero Devisor throws
+        /// DivideByZeroException.
         /// </summary>
         [FunctionAttribute("Returns the remainder after dividing a number by a specified divisor.")]
         public static decimal MOD(decimal NumericSourceField, decimal Devisor)
         {
+            if (Devisor == 0) throw new DivideByZeroException();
             // Number Of devisors in the Number:
             decimal NumOfdevisors = Devisor;
             while (NumOfdevisors <= NumericSourceField) NumOfdevisors += Devisor;

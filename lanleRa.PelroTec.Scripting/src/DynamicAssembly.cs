@@ -1270,6 +1270,7 @@ Public Class fn
 
     <FunctionAttribute(""Rounds a number down to the nearest multiple of a specified significance."")> _
     Public Shared Function FLOOR(ByVal NumericSourceField As Decimal, ByVal MultipleAmount As Decimal) As Decimal
+        If MultipleAmount = 0 Then Throw New DivideByZeroException()
         Dim multiple As Decimal = MultipleAmount
         While multiple <= NumericSourceField
             multiple += MultipleAmount
@@ -1518,6 +1519,7 @@ Public Class fn
 
     <FunctionAttribute(""Returns the remainder after dividing a number by a specified divisor."")> _
     Public Shared Function [MOD](ByVal NumericSourceField As Decimal, ByVal Devisor As Decimal) As Decimal
+        If Devisor = 0 Then Throw New DivideByZeroException()
         Dim SumOfDivisor As Decimal = Devisor
         While SumOfDivisor <= NumericSourceField
             SumOfDivisor += Devisor
@@ -2113,6 +2115,7 @@ End Class";
         [FunctionAttribute(""Rounds a number down to the nearest multiple of a specified significance."")]
         public static decimal FLOOR(decimal NumericSourceField, decimal Multiple_Ammount)
         {
+            if (Multiple_Ammount == 0) { throw new DivideByZeroException(); }
             decimal multiple = Multiple_Ammount;
             while (multiple <= NumericSourceField)
             {
@@ -2394,6 +2397,7 @@ End Class";
         [FunctionAttribute(""Returns the remainder after dividing a number by a specified divisor."")]
         public static decimal MOD(decimal NumericSourceField, decimal Devisor)
         {
+            if (Devisor == 0) { throw new DivideByZeroException(); }
             decimal SumOfDivisor = Devisor;
             while (SumOfDivisor <= NumericSourceField)
             {
