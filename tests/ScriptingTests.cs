@@ -105,8 +105,9 @@ namespace lanleRa.PelroTec.Tests
         [Fact]
         public void ScriptHelperLibraryConvertsOctalAndProperCase()
         {
-            // 100 is 144 in octal; only the letter after each space is raised; MOD by zero throws.
-            var column = new CalculationColumn { Name = "TOTAL", Code = "string m; try { m = fn.MOD(7, 0).ToString(); } catch (DivideByZeroException) { m = \"none\"; } return fn.DEC2OCT(100).ToString() + \"|\" + fn.PROPER(\"anna banana\") + \"|\" + m;" };
+            // 100 is 144 in octal; only the letter after each space is raised; MOD by zero throws; a
+            // short phone extension is kept.
+            var column = new CalculationColumn { Name = "TOTAL", Code = "string m; try { m = fn.MOD(7, 0).ToString(); } catch (DivideByZeroException) { m = \"none\"; } return fn.DEC2OCT(100).ToString() + \"|\" + fn.PROPER(\"anna banana\") + \"|\" + m + \"|\" + fn.USPHONENUMBERFORMAT(\"555-123-4567 x12\");" };
             var executer = Compile(AssemblyOptions.List,
                 new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("Sales Line1", "return true;") },
                 new List<ColumnBase> { column.CopyColumn() }, new List<TaskBase>());
@@ -116,7 +117,7 @@ namespace lanleRa.PelroTec.Tests
             var parameter = new MapLineParameter(new MapLine { TechnicalName = "Sales Line-1" });
             var value = column.GetColumnValue(parameter, null, executer, new List<KeyValuePair<string, object>>(), string.Empty);
 
-            Assert.Equal("144|Anna Banana|none", value);
+            Assert.Equal("144|Anna Banana|none|(555) 123-4567 x12", value);
             executer.Invoke("Release", null);
         }
 

@@ -891,7 +891,7 @@ namespace lanleRa.PelroTec.Engine
                 string test = "(" + removed.Substring(0, 3) + ") " + removed.Substring(3, 3) + "-" + removed.Substring(6, 4);
 
                 if (removed.Length > 10)
-                    test = test + " x" + removed.Substring(10, 3);
+                    test = test + " x" + removed.Substring(10, Math.Min(3, removed.Length - 10));
                 return test;
             }
 

@@ -1858,7 +1858,7 @@ Public Shared Function USPHONENUMBERFORMAT(ByVal Phone_Number As String) As Stri
             Dim n As String = Convert.ToString(STRIPPHONENUMBER(Phone_Number))
             Dim ans As String = ""("" & n.Substring(0, 3) & "") "" & n.Substring(3, 3) & ""-"" & n.Substring(6, 4)
             If n.Length > 10 Then
-                ans += "" x"" & n.Substring(10, 4)
+                ans += "" x"" & n.Substring(10, Math.Min(4, n.Length - 10))
             End If
             Return ans
         Catch e As Exception
@@ -2759,7 +2759,7 @@ End Class";
                 string n = Convert.ToString(STRIPPHONENUMBER(Phone_Number));
                 string ans = ""("" + n.Substring(0, 3) + "") "" +
                     n.Substring(3, 3) + ""-"" + n.Substring(6, 4);
-                if (n.Length > 10) { ans += "" x"" + n.Substring(10, 4); }
+                if (n.Length > 10) { ans += "" x"" + n.Substring(10, Math.Min(4, n.Length - 10)); }
                 return ans;
             }
             catch { return """"; }            
