@@ -152,6 +152,8 @@ namespace lanleRa.PelroTec.Tests
             Assert.Equal("Xbcabc", fn.REPLACEB("abcabc", 0, "X"));
             Assert.Equal("Costco ", fn.STRIPCOMPANYNAME("Costco Co."));
             Assert.Equal(5551234567L, fn.STRIPPHONENUMBER("(555) 123-4567"));
+            Assert.Equal("(555) 123-4567", fn.USPHONENUMBERFORMAT("(555) 123-4567"));
+            Assert.Equal("(555) 123-4567 Ext12", fn.USPHONENUMBERFORMAT("555-123-4567 x12"));
         }
 
         // A SOAP service description, as a web service's ?wsdl page serves it.

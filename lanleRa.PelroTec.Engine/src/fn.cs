@@ -1266,21 +1266,21 @@ namespace lanleRa.PelroTec.Engine
         }
 
         /// <summary>
-        /// Slices the digits returned by STRIPPHONENUMBER into groups of 3, 4 and 4, starting at
-        /// positions 0, 3 and 7. The extension slice starts at position 11. Any exception from
-        /// stripping or slicing returns an empty string.
+        /// Slices the digits returned by STRIPPHONENUMBER into groups of 3, 3 and 4, starting at
+        /// positions 0, 3 and 6. The extension slice starts at position 10 and takes up to three
+        /// digits. Any exception from stripping or slicing returns an empty string.
         /// </summary>
-        [FunctionAttribute(" Formats the numbers-only phone number into '(###) ####-#### Ext. ###' format.")]
+        [FunctionAttribute(" Formats the numbers-only phone number into '(###) ###-#### Ext. ###' format.")]
         public static string USPHONENUMBERFORMAT(string Phone_Number)
         {
                 try
                 {
                     string number = Convert.ToString(STRIPPHONENUMBER(Phone_Number));
 
-                    string formatedNumber = "(" + number.Substring(0, 3) + ") " + number.Substring(3, 4) + "-" + number.Substring(7, 4);
+                    string formatedNumber = "(" + number.Substring(0, 3) + ") " + number.Substring(3, 3) + "-" + number.Substring(6, 4);
                     if (number.Length > 10)
                     {
-                        formatedNumber += " Ext" + number.Substring(11, 3);
+                        formatedNumber += " Ext" + number.Substring(10, Math.Min(3, number.Length - 10));
                     }
                     return formatedNumber;
                 }
