@@ -476,6 +476,77 @@ namespace lanleRa.PelroTec.Tests
         }
 
         /// <summary>
+        /// A service with return lines whose operation returns nothing (a void ASMX method, served
+        /// from a folder of its own) reports the send as a success.
+        /// </summary>
+        [Fact]
+        public void DestinationWithReturnLinesSendsToAVoidOperation()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "PelroTecVoid." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Ping.asmx"), "<%@ WebService Language=\"C#\" Class=\"Ping\" %>\nusing System.Web.Services;\n" +
+                "[WebService(Namespace = \"http://tempuri.org/\")]\npublic class Ping : WebService { [WebMethod] public void Touch(string text) { } }\n");
+            var port = WebServiceTests.FreePort();
+            var host = WebServiceTests.Start(Path.Combine(WebServiceTests.Root(), "stubs", "WebHost"), "--root \"{0}\" --port {1}", folder, port);
+            try
+            {
+                var url = string.Format("http://127.0.0.1:{0}/Ping.asmx?wsdl", port);
+                Assert.Equal(HttpStatusCode.OK, WebServiceTests.Send(url).Item1);
+                using (var form = new FormWebServiceMaint())
+                {
+                    form.Show();
+                    Find<TextBox>(form, "txtName").Text = "VOIDRETURN";
+                    Find<TextBox>(form, "txtUrl").Text = url;
+                    Find<CheckBox>(form, "chkIgnoreErrors").Checked = true;
+                    Find<Button>(form, "btnConnect").PerformClick();
+                    var methods = Find<ComboBox>(form, "cmbMethod");
+                    methods.SelectedIndex = methods.Items.IndexOf("PingSoap - Touch");
+                    Find<Button>(form, "btnSave").PerformClick();
+                }
+                var service = EntityBase.GetFirstByQuery<WsService>("from WsService where WebServiceName = 'VOIDRETURN'");
+                service.ReturnLines.Add(new ReturnLine { WsService = service, EnpointName = "PingSoap", MethodName = "Touch", PropertyName = "Text", PropertyType = "System.String", AddColumn = true, NodeId = 1 });
+                Assert.True(service.Save());
+
+                var file = Path.Combine(folder, "touch.xml");
+                File.WriteAllText(file, new XElement("Touches", new XElement("Touch", new XElement("Text", "a"))).ToString());
+                var map = NewMap("WSVOID");
+                map.DataSource = new XmlDataSource(map) { Path = file };
+                DataTable table;
+                Assert.True(map.ValidateDataSource(out table, true));
+                var destination = new WsDestinationBase(map) { WsServiceName = "VOIDRETURN" };
+                map.Destination = destination;
+                var line = destination.HandleGetDefaultDestinationLines().Single();
+                line.Parameters = destination.HandleGetDefaultDestinationLineParameters(line);
+                map.Lines.Add(line);
+                foreach (var parameter in line.Parameters)
+                    parameter.ColumnSetting = new ColumnSetting(line, map.Columns.Single(c => c.Name == "Text"));
+
+                var tenant = destination.HandleGetDefaultTenants(0).Single();
+                Assert.True(destination.HandleMapBegin());
+                destination.HandleLineBegin(line, new[] { table.Rows[0] });
+                destination.HandleLineParametersBegin(line, 1, tenant.Name);
+                foreach (var parameter in line.Parameters)
+                {
+                    Assert.True(destination.HandleParameterBegin(parameter, 1, tenant.Name));
+                    destination.HandleParamterColumnValue(parameter, table.Rows[0], 1, tenant.Name, null, new List<KeyValuePair<string, object>>());
+                    destination.HandleParameterEnd(parameter, 1, tenant.Name);
+                }
+                destination.HandleLineParametersEnd(line, 1, tenant.Name);
+                var result = destination.Send(tenant, 1, map);
+                destination.HandleRunEnded();
+
+                Assert.True(result.Success, result.Error);
+            }
+            finally
+            {
+                if (!host.HasExited)
+                    host.Kill();
+                host.WaitForExit();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
         /// Deleting a derived class entry or a list item of a service property keeps the property.
         /// </summary>
         [Fact]

@@ -2910,12 +2910,12 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
                     // Send calls pass true for ignoreErrors, so metadata errors that are not
                     // warnings do not stop the first download.
                     var obj = CallWebServiceMethod(lcParamsConverted.ToArray(), messageclass.MethodName, _currentService.WebServiceUrl, messageclass.ServiceEndPoint, messageclass.ProxyClientName, true, useCredentials, domain, userName, password);
-                    // With return lines configured, the result is flattened into a table named
+                    // With return lines configured, a result is flattened into a table named
                     // after its type with dots as underscores, so Ns.OrderResult gives
                     // Ns_OrderResult. Any return here ends HandleSend, so messages after this one
                     // are not sent in the same call; a result of another type moves on to the next
                     // message.
-                    if (_currentService.ReturnLines.Any())
+                    if (obj != null && _currentService.ReturnLines.Any())
                     {
                         DataTable dataTable = new DataTable(obj.GetType().FullName.Replace(".", "_"));
 
@@ -2932,8 +2932,8 @@ namespace lanleRa.PelroTec.Connectors.WebService.RemoteFactory
 
                         return strWriter.ToString();
                     }
-                    // Without return lines a null result counts as success, and string, bool and
-                    // int results are returned unchanged.
+                    // A null result (also a void method's) counts as success; without return lines
+                    // string, bool and int results are returned unchanged.
                     if (obj == null)
                     {
                         return true;
