@@ -1546,21 +1546,9 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
 
             if (jArray.Count == 0)
             {
-                List<DataRow> addRows = new List<DataRow>();
-
-                foreach (var item in rows)
-                {
-                    // Copies are made through the source row's own table, so they carry the
-                    // same columns and stay detached until the caller adds them. The values were
-                    // processed when they were written, so they are copied as they are.
-                    DataRow row = item.Table.NewRow();
-                    foreach (DataColumn col in item.Table.Columns)
-                    {
-                        row[col.ColumnName] = item[col.ColumnName];
-                    }
-                    addRows.Add(row);
-                }
-                returnRows.AddRange(addRows);
+                // The incoming rows are still detached, and their values were processed when they
+                // were written, so they are kept as they are.
+                returnRows.AddRange(rows);
             }
 
             for (int i = 0; i < jArray.Count; i++)
@@ -1573,6 +1561,8 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
 
                 foreach (var item in rows)
                 {
+                    // Copies are made through the source row's own table, so they carry the
+                    // same columns and stay detached until the caller adds them.
                     DataRow row = item.Table.NewRow();
                     foreach (DataColumn col in item.Table.Columns)
                     {
