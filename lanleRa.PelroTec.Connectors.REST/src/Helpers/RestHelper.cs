@@ -324,21 +324,7 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
 
             // The reply is always decoded as UTF-8, whatever charset the server declares, and the
             // whole body is read into memory.
-            // An error status throws with the error response open, holding its connection;
-            // nothing reads it, so it is closed before the exception goes on.
-            WebResponse response;
-            try
-            {
-                response = request.GetResponse();
-            }
-            catch (WebException ex)
-            {
-                if (ex.Response != null)
-                {
-                    ex.Response.Close();
-                }
-                throw;
-            }
+            WebResponse response = GetResponseClosingError(request);
             string json = string.Empty;
             Encoding encoding = Encoding.GetEncoding("utf-8");
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
@@ -698,21 +684,7 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
             }
 
 
-            // An error status throws with the error response open, holding its connection;
-            // nothing reads it, so it is closed before the exception goes on.
-            WebResponse response;
-            try
-            {
-                response = request.GetResponse();
-            }
-            catch (WebException ex)
-            {
-                if (ex.Response != null)
-                {
-                    ex.Response.Close();
-                }
-                throw;
-            }
+            WebResponse response = GetResponseClosingError(request);
             string json = string.Empty;
             Encoding encoding = Encoding.GetEncoding("utf-8");
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
@@ -873,21 +845,7 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
             }
 
 
-            // An error status throws with the error response open, holding its connection;
-            // nothing reads it, so it is closed before the exception goes on.
-            WebResponse response;
-            try
-            {
-                response = request.GetResponse();
-            }
-            catch (WebException ex)
-            {
-                if (ex.Response != null)
-                {
-                    ex.Response.Close();
-                }
-                throw;
-            }
+            WebResponse response = GetResponseClosingError(request);
             string json = string.Empty;
             Encoding encoding = Encoding.GetEncoding("utf-8");
             using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
@@ -1086,21 +1044,7 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
 
                 #region Read Result
 
-                // An error status throws with the error response open, holding its connection;
-                // nothing reads it, so it is closed before the exception goes on.
-                WebResponse response;
-                try
-                {
-                    response = request.GetResponse();
-                }
-                catch (WebException ex)
-                {
-                    if (ex.Response != null)
-                    {
-                        ex.Response.Close();
-                    }
-                    throw;
-                }
+                WebResponse response = GetResponseClosingError(request);
                 string json = string.Empty;
                 Encoding encoding = Encoding.GetEncoding("utf-8");
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), encoding))
@@ -1490,6 +1434,26 @@ namespace lanleRa.PelroTec.Connectors.REST.Helpers
             }
 
             return resultName;
+        }
+
+        /// <summary>
+        /// Sends the request. An error status throws with the error response open, holding its
+        /// connection; nothing reads it, so it is closed before the exception goes on.
+        /// </summary>
+        private static WebResponse GetResponseClosingError(HttpWebRequest request)
+        {
+            try
+            {
+                return request.GetResponse();
+            }
+            catch (WebException ex)
+            {
+                if (ex.Response != null)
+                {
+                    ex.Response.Close();
+                }
+                throw;
+            }
         }
 
         /// <summary>
