@@ -274,7 +274,7 @@ namespace lanleRa.PelroTec.Tests
             XmlToXml(form, Path.Combine(_folder, "scheduled.xml"));
             var enabled = new List<bool>();
             // The scheduler opens once the program has said whether a schedule server is running.
-            Dialogs(Field<BarButtonItem>(form, "btnSchedule").PerformClick, f =>
+            var messages = Dialogs(Field<BarButtonItem>(form, "btnSchedule").PerformClick, f =>
             {
                 var endTime = Field<TimeEdit>(f, "timeEditEndTime");
                 var duration = Field<SpinEdit>(f, "numericUpDownRepeatDuration");
@@ -286,9 +286,16 @@ namespace lanleRa.PelroTec.Tests
                 Field<SpinEdit>(f, "numericUpDownRepeatMinutes").Value = 30;
                 Field<TimeEdit>(f, "dateTimePickerStartTime").Time = DateTime.Today.AddHours(8);
                 endTime.Time = DateTime.Today.AddHours(9.5);
-                Field<BarButtonItem>(f, "btnSave").PerformClick();
+                // Saved after this answer, so a message the save raises is answered in turn; a
+                // scheduler that a refused save leaves open is closed.
+                f.BeginInvoke(new Action(() =>
+                {
+                    Field<BarButtonItem>(f, "btnSave").PerformClick();
+                    if (f.DialogResult == DialogResult.None) f.Close();
+                }));
             });
             Assert.Equal(new[] { false, true, false }, enabled);
+            Assert.True(EntityBase.Get<ScheduleMaster>("UISCHEDULED") != null, string.Join(" | ", messages));
             Assert.Equal("Orders on a schedule", EntityBase.Get<Map>("UISCHEDULED").MapDescription);
             var trigger = Assert.IsType<lanleRa.PelroTec.Engine.TaskScheduler.DailyTrigger>(EntityBase.Get<ScheduleMaster>("UISCHEDULED").Trigger);
             Assert.Equal(90, trigger.DurationMinutes);
