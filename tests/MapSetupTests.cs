@@ -295,12 +295,13 @@ namespace lanleRa.PelroTec.Tests
                 }));
             });
             Assert.Equal(new[] { false, true, false }, enabled);
-            Assert.True(EntityBase.Get<ScheduleMaster>("UISCHEDULED") != null, string.Join(" | ", messages));
+            var schedule = EntityBase.Get<ScheduleMaster>("UISCHEDULED");
+            Assert.True(schedule != null, string.Join(" | ", messages));
             Assert.Equal("Orders on a schedule", EntityBase.Get<Map>("UISCHEDULED").MapDescription);
-            var trigger = Assert.IsType<lanleRa.PelroTec.Engine.TaskScheduler.DailyTrigger>(EntityBase.Get<ScheduleMaster>("UISCHEDULED").Trigger);
+            var trigger = Assert.IsType<lanleRa.PelroTec.Engine.TaskScheduler.DailyTrigger>(schedule.Trigger);
             Assert.Equal(90, trigger.DurationMinutes);
             // Other tests read the maps list, whose first map must not be scheduled.
-            Assert.True(EntityBase.Get<ScheduleMaster>("UISCHEDULED").Delete());
+            Assert.True(schedule.Delete());
             form.Dispose();
         }
 
